@@ -1,0 +1,18 @@
+using commComponents.GlobalizedPropertyGrid;
+using LogicModuleUtils;
+using NetworkModel.Nodes.Timer.Resources;
+using NetworkModel.Connectors.Logic.Resources;
+using NetworkModel.Connectors.Analog.Resources;
+
+namespace NetworkModel.Nodes.Timer
+{
+    /// <summary>
+    /// Leading underscores keep these member names apart from keywords.
+    /// </summary>
+    public enum StopwatchTriggerPolicy { _switch, _toggle }
+
+    /// <summary>
+    /// Unit for stopwatch time values, from smallest to largest.
+    /// </summary>
+    public enum TimeUomType { milliseconds, seconds, minutes, hours }
+}

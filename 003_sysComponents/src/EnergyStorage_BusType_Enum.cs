@@ -1,0 +1,21 @@
+using MODELS = GWToolset.Models;
+using Newtonsoft.Json;
+using System.Windows.Forms;
+using Utilities;
+using GWDBManager;
+using GWToolset;
+
+namespace sysComponents
+{
+    /// <summary>
+    /// Indica il tipo di BUS a cui è connesso il dispositivo
+    /// </summary>
+    public enum EnergyStorage_BusType_Enum
+    {
+        /// <summary>
+        /// Values are implicit: KNX is 0 and MODBUS is 1, so reordering changes their numbers.
+        /// </summary>
+        KNX,
+        MODBUS,
+    }
+}

@@ -1,0 +1,83 @@
+using commComponents;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing.Design;
+using System.Windows.Forms;
+
+namespace sysComponents
+
+{
+    /// <summary>
+    /// Modal property-grid editor for the sensor device list: edits clones in a dialog and writes
+    /// them back only when the user confirms with OK.
+    /// </summary>
+    public class SysElrivexSensDevCollectionEditor : UITypeEditor
+    {
+        #region Public Methods
+
+        public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
+        {
+            return UITypeEditorEditStyle.Modal;
+        }
+
+        public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
+        {
+            // The edited object must be a SysElrivexSensors; any other context instance makes this
+            // cast throw.
+            SysElrivexSensors sys_obj = (SysElrivexSensors)context.Instance;
+
+            CollectionEditorPlus coll_win = new CollectionEditorPlus();
+            coll_win.SetObjType(typeof(SysElrivexSensDev));
+            List<SysElrivexSensDev> cav = (List<SysElrivexSensDev>)value;
+            coll_win.getTextDel = getTextForObject;
+            coll_win.SetObjParent(sys_obj);
+            // Cloning runs between a save and a restore of the undo stack state, so the copies
+            // made here do not leave entries on the undo stack.
+            UndoMethods.UndoRedoManager.Instance().saveStackCondition();
+
+            coll_win.my_list = new List<SysElrivexSensDev>();
+            foreach (SysElrivexSensDev elem in cav)
+            {
+                SysElrivexSensDev new_srv = elem.Clone();
+                coll_win.my_list.Add(new_srv);
+            }
+
+            UndoMethods.UndoRedoManager.Instance().restoreStackCondition();
+            // A fresh save is taken before the dialog opens, so the restore after it discards
+            // whatever the dialog pushed, whether the user confirms or cancels.
+            UndoMethods.UndoRedoManager.Instance().saveStackCondition();
+
+            coll_win.Populate();
+            coll_win.Text = "Elrivex Sensors";
+            if (coll_win.ShowDialog() == DialogResult.OK)
+            {
+                // The index dictionary is rebuilt from the edited list; two devices with the same
+                // index make Add throw an ArgumentException.
+                sys_obj._devices_by_index.Clear();
+                foreach (SysElrivexSensDev srv in coll_win.my_list)
+                {
+                    sys_obj._devices_by_index.Add(srv.index.ToString(), srv);
+                }
+                // On cancel the original list is returned unchanged and the clones are dropped.
+                value = coll_win.my_list;
+            }
+            UndoMethods.UndoRedoManager.Instance().restoreStackCondition();
+            return value;
+        }
+
+        /// <summary>
+        /// Label shown for each list entry: the device name, or the default resource label when the
+        /// name is null or empty.
+        /// </summary>
+        public string getTextForObject(Object obj)
+        {
+            SysElrivexSensDev srv = (SysElrivexSensDev)obj;
+            if (srv.name != null && srv.name != string.Empty)
+                return srv.name;
+            return sysComponents.Resources.SysElrivexSensDev.object_default_label;
+        }
+
+        #endregion Public Methods
+    }
+}

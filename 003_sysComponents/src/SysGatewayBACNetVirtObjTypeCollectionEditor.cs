@@ -1,0 +1,80 @@
+using commComponents;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms.Design;
+using System.Windows.Forms;
+using Utils;
+using System.Drawing.Design;
+using UndoMethods;
+using commComponents.GlobalizedPropertyGrid;
+using sysComponents.Resources;
+
+namespace sysComponents
+{
+    /// <summary>
+    /// Modal editor for the gateway's virtual object dictionary, keyed by index.
+    /// </summary>
+    public class SysGatewayBACNetVirtObjTypeCollectionEditor : UITypeEditor
+    {
+        public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
+        {
+            return UITypeEditorEditStyle.Modal;
+        }
+        public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
+        {
+            SysGatewayBACNet c = (SysGatewayBACNet)(context.Instance);
+            CollectionEditorPlus editor = new CollectionEditorPlus();
+            editor.SetObjType(typeof(SysGatewayBACNetVirtualObject));
+            Dictionary<int, SysGatewayBACNetVirtualObject> l = (Dictionary<int, SysGatewayBACNetVirtualObject>)value;
+            editor.getTextDel = getTextForObject;
+            editor.SetObjParent(c);
+            editor.max_elements = 1000;
+            // Cloning runs between save and restore of the undo stack, so building the working
+            // copies records no undo steps.
+            UndoRedoManager.Instance().saveStackCondition();
+            //equalize the objects once
+            editor.my_list = new List<SysGatewayBACNetVirtualObject>();
+            foreach (SysGatewayBACNetVirtualObject v in l.Values)
+            {
+                SysGatewayBACNetVirtualObject my_v = v.Clone();
+                editor.my_list.Add(my_v);
+            }
+            UndoRedoManager.Instance().restoreStackCondition();
+            // Saved again so nothing done inside the dialog stays on the undo stack after the
+            // final restore.
+            UndoRedoManager.Instance().saveStackCondition();
+  
+            editor.Populate();
+            editor.Text = Resources.SysGatewayBACNetVirtualObject.editor_value;
+            // On OK a new dictionary is built from the edited list; two items with the same index
+            // make Add throw. On cancel the original dictionary is returned untouched.
+            if (editor.ShowDialog() == DialogResult.OK)
+            {
+                l = new Dictionary<int, SysGatewayBACNetVirtualObject>();
+                foreach (SysGatewayBACNetVirtualObject v in editor.my_list)
+                {
+                    l.Add(v.index, v);
+                }
+                value = l;
+            }
+            UndoRedoManager.Instance().restoreStackCondition();
+            return value;
+        }
+
+        /// <summary>
+        /// An item with a null or empty name is listed under the resource default name.
+        /// </summary>
+        public string getTextForObject(object obj)
+        {
+            SysGatewayBACNetVirtualObject v = (SysGatewayBACNetVirtualObject)obj;
+            if (v.name != null && v.name != string.Empty)
+            {
+                return v.name;
+            }
+            return Resources.SysGatewayBACNetVirtualObject.default_name;
+        }
+    }
+}

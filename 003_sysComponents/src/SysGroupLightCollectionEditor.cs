@@ -1,0 +1,69 @@
+using commComponents;
+using System;
+using System.Collections.Generic;
+using UndoMethods;
+
+namespace sysComponents
+{
+    public class SysGroupLightCollectionEditor : System.Drawing.Design.UITypeEditor
+    {
+        public override System.Drawing.Design.UITypeEditorEditStyle GetEditStyle(System.ComponentModel.ITypeDescriptorContext context)
+        {
+            return System.Drawing.Design.UITypeEditorEditStyle.Modal;
+        }
+
+        /// <summary>
+        /// Edits a working copy of the light groups in a modal list; the property value changes
+        /// only when the dialog returns OK.
+        /// </summary>
+        public override object EditValue(System.ComponentModel.ITypeDescriptorContext context, IServiceProvider provider, object value)
+        {
+            SysGroupManager OwnerObj = (SysGroupManager)context.Instance;
+            CollectionEditorPlus list = new CollectionEditorPlus();
+            list.SetObjType(typeof(SysGroupLight));
+            list.SetObjParent(OwnerObj);
+            Dictionary<int, SysGroupLight> val = (Dictionary<int, SysGroupLight>)value;
+            list.getTextDel = new CollectionEditorPlus.getTextDelegate(getTextForObject);
+            list.max_elements = 1000;
+            // Cloning happens between save and restore of the undo stack so the copies leave no
+            // undo entries.
+            UndoRedoManager.Instance().saveStackCondition();
+            list.my_list = new List<SysGroupLight>();
+            foreach (SysGroupLight val2 in val.Values)
+            {
+                SysGroupLight clone = (SysGroupLight)val2.Clone();
+                list.my_list.Add(clone);
+            }
+            UndoRedoManager.Instance().restoreStackCondition();
+            // Saved again so the edits made in the dialog can be discarded as one block at the
+            // end.
+            UndoRedoManager.Instance().saveStackCondition();
+            list.Populate();
+            list.Text = Resources.SysGroupManager.editor_light;
+            // Exposes the groups being edited to the owner while the dialog is open; it is set
+            // back to null once the dialog closes.
+            OwnerObj.EditingLights = list.my_list;
+            if (list.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            {
+                val = new Dictionary<int, SysGroupLight>();
+                foreach (SysGroupLight elem in list.my_list)
+                {
+                    // Items are keyed by index, so two items with the same index make Add throw.
+                    val.Add(elem.index, elem);
+                }
+                value = val;
+            }
+            OwnerObj.EditingLights = null;
+            UndoRedoManager.Instance().restoreStackCondition();
+            return value;
+        }
+
+        public string getTextForObject(object obj)
+        {
+            SysGroupLight val = (SysGroupLight)obj;
+            if (val.name != null && val.name != string.Empty)
+                return val.name;
+            return Resources.SysGroupManager.name_light;
+        }
+    }
+}

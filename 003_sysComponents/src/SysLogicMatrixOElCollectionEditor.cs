@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+
+using System.ComponentModel;
+using System.Drawing.Design;
+using System.Windows.Forms;
+
+using commComponents;
+
+namespace sysComponents
+{
+    /// <summary>
+    /// Modal editor for logic matrix elements. It edits clones, so cancelling leaves the original
+    /// list untouched.
+    /// </summary>
+    public class SysLogicMatrixOElCollectionEditor : UITypeEditor
+    {
+        public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
+        {
+            return UITypeEditorEditStyle.Modal;
+        }
+        public override Object EditValue(ITypeDescriptorContext context, IServiceProvider provider, Object value)
+        {
+            SysGenericObj sub = (SysGenericObj)context.Instance;
+
+            //show collection dialog
+            CollectionEditorPlus m = new CollectionEditorPlus();
+            m.SetObjType(typeof(SysLogicMatrixElement));
+
+            List<SysLogicMatrixElement> e = (List<SysLogicMatrixElement>)value;
+            m.getTextDel = new CollectionEditorPlus.getTextDelegate(getTextForObject);
+
+            // -1 means the number of matrix elements is unlimited.
+            m.max_elements = -1;
+
+            // The undo stack is saved and restored around the cloning so it records nothing, then
+            // saved again while the dialog is open.
+            UndoMethods.UndoRedoManager.Instance().saveStackCondition();
+            //populate dialog with data
+            m.my_list = new List<SysLogicMatrixElement>();
+            foreach (SysLogicMatrixElement e1 in e)
+            {
+                SysLogicMatrixElement input1 = (SysLogicMatrixElement)e1.Clone();
+                m.my_list.Add(input1);
+            }
+            UndoMethods.UndoRedoManager.Instance().restoreStackCondition();
+            UndoMethods.UndoRedoManager.Instance().saveStackCondition();
+            m.Populate();
+            m.Text = Resources.SysLogicMatrixElement.editor_title;
+
+            if (m.ShowDialog() == DialogResult.OK)
+            {
+                // The edited clone list replaces the value only when the dialog ends with OK.
+                value = m.my_list;
+            }
+            UndoMethods.UndoRedoManager.Instance().restoreStackCondition();
+
+            return value;
+        }
+
+        public string getTextForObject(object obj)
+        {
+            SysLogicMatrixElement o = (SysLogicMatrixElement)obj;
+            if (o.name != null && o.name != "")
+                return o.name;
+            return Resources.SysLogicMatrixElement.default_name;
+        }
+    }
+}

@@ -1,0 +1,152 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing.Design;
+using System.Windows.Forms;
+using System.Xml;
+
+using commComponents;
+using commComponents.CustomAttributes;
+using Utils;
+using CommsToElriVex;
+using commComponents.GlobalizedPropertyGrid;
+using commComponents.UIControls.ExpandablePanel;
+using UndoMethods;
+
+namespace sysComponents
+{
+    /// <summary>
+    /// Property-grid editor for the meter dictionary of a SysIrisBox; edits clones in a modal list
+    /// and only writes back when the dialog returns OK.
+    /// </summary>
+    public class SysOnomCountersCollectionEditor : UITypeEditor
+    {
+        public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
+        {
+            return UITypeEditorEditStyle.Modal;
+        }
+        public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
+        {
+            // The grid context must be a SysIrisBox; any other owner makes this cast throw.
+            SysIrisBox irisBox = (SysIrisBox)context.Instance;
+
+            CollectionEditorPlus form = new CollectionEditorPlus();
+
+            form.ShowImportExportBtn();
+
+            form.SetObjType(typeof(SysIrisCounter));
+            form.SetObjParent(irisBox);
+
+            Dictionary<int, SysIrisCounter> counterList = (Dictionary<int, SysIrisCounter>)value;
+
+            form.getTextDel = getTextForObject; 
+            form.getXmlForExport = exportXmlForObject;
+
+            // The list form refuses to grow past 100 meters.
+            form.max_elements = 100;
+
+            // Cloning runs between a save and a restore of the undo stack, so building the copies
+            // records no undo steps.
+            UndoRedoManager.Instance().saveStackCondition();
+            form.my_list = new List<SysIrisCounter>();
+            foreach (SysIrisCounter dbv in counterList.Values)
+            {
+                SysIrisCounter cloned = (SysIrisCounter)dbv.Clone();
+                form.my_list.Add(cloned);
+            }
+            UndoRedoManager.Instance().restoreStackCondition();
+
+            // A second save brackets the whole dialog and is restored at the end whatever the
+            // dialog result, so edits inside the form leave no undo entries behind.
+            UndoRedoManager.Instance().saveStackCondition();
+            form.Populate();
+            form.Text = Resources.SysIrisCounter.editor_title;
+
+            if (form.ShowDialog() == DialogResult.OK)
+            {
+                XmlDocument doc;
+
+                doc = irisBox.my_node.OwnerDocument;
+                XmlNode variables = irisBox.my_node["meters"];
+                if (variables == null)
+                {
+                    variables = doc.CreateElement("meters");
+                    irisBox.my_node.AppendChild(variables);
+                }
+                // The meters element is emptied and rebuilt from the edited list, so the XML
+                // always mirrors the dictionary after OK.
+                variables.RemoveAll();
+
+                // Old meters are taken off Modbus before the dictionary is cleared; once cleared,
+                // the previous instances can no longer be reached to remove them.
+                foreach (SysIrisCounter dbv in counterList.Values)
+                {
+                    if (dbv.counter_bus == SysIrisBox.SysIrisAvailableBuses.Modbus)
+                    {
+                        dbv.removeMeterFromModbus();
+                    }
+                }
+                counterList.Clear();
+
+                foreach (SysIrisCounter c in form.my_list)
+                {
+                    // Keyed by _index, so two edited meters with the same index leave only the
+                    // last one in the dictionary, though both are still written as meter nodes.
+                    counterList[c._index] = c;
+
+                    XmlElement child = (XmlElement)doc.CreateElement("meter");
+                    c.updateNode(ref child);
+
+                    if (c.counter_bus == SysIrisBox.SysIrisAvailableBuses.Modbus)
+                    {
+                        c.recreateMeterIntoModbus();
+                    }
+
+                    variables.AppendChild(child);
+                }
+
+                irisBox.recreateStatusDesc();
+            }
+
+            UndoRedoManager.Instance().restoreStackCondition();
+            // The same dictionary instance is returned; it was changed in place, so the grid sees
+            // no new reference.
+            return value;
+        }
+
+        public string getTextForObject(Object obj)
+        {
+            SysIrisCounter c = (SysIrisCounter)obj;
+
+            // Empty or null names fall back to the generic resource label so list rows never show
+            // blank.
+            if (c.name != null && c.name != string.Empty)
+            {
+                return (c.name);
+            }
+            else return Resources.SysIrisCounter.VariableName;
+        }
+
+        public XmlNode exportXmlForObject(IList ls, XmlNode my_node)
+        {
+            XmlDocument doc;
+
+            doc = my_node.OwnerDocument;
+            XmlNode variables = my_node["variables"];
+            if (variables == null)
+            {
+                variables = doc.CreateElement("variables");
+                my_node.AppendChild(variables);
+            }
+
+            foreach (SysDBVariable c in ls)
+            {
+                XmlElement child = doc.CreateElement("DBVariable");
+                c.updateNode(ref child);
+                variables.AppendChild(child);
+            }
+            return my_node;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Zenbeto.Common.EventContracts.Actors;
+
+/// <summary>
+/// ActorResponse per compatibilità
+/// </summary>
+public record ActorResponse(bool Success);

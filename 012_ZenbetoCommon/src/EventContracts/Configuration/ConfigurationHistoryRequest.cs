@@ -1,0 +1,4 @@
+namespace Zenbeto.Common.EventContracts.Configuration;
+
+/// <param name="HubIdentifier">The device identifier</param>
+public record ConfigurationHistoryRequest(string HubIdentifier);

@@ -1,0 +1,32 @@
+using System;
+
+namespace LordaLix
+{
+  /// <summary>
+  /// "P:a:b" prints the value, then b if the value is 1, else a. A missing word leaves only the
+  /// value and a space.
+  /// </summary>
+  public class PluralFormatter : ICustomFormatter, IFormatProvider
+  {
+    public string Format(string format, object arg, IFormatProvider formatProvider)
+    {
+      if (arg != null)
+      {
+        string[] strArray = format.Split(':');
+        if (strArray[0] == "P")
+        {
+          int num = arg.ToString() == "1" ? 2 : 1;
+          return string.Format("{0} {1}", arg, strArray.Length <= num ? (object) "" : (object) strArray[num]);
+        }
+      }
+      return string.Format(format, arg);
+    }
+
+    public object GetFormat(Type formatType)
+    {
+      // Returned only for ICustomFormatter, so string.Format sends each placeholder through
+      // Format.
+      return !(formatType == typeof (ICustomFormatter)) ? (object) null : (object) this;
+    }
+  }
+}

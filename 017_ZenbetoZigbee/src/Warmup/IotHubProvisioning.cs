@@ -1,0 +1,12 @@
+using System.Text.Json.Serialization;
+
+namespace Zenbeto.Zigbee.Warmup
+{
+    public class IotHubProvisioning
+    {
+        [JsonPropertyName("fc")]
+        public string FunctionChannelId { get; set; }
+        [JsonPropertyName("hash")]
+        public string Hash { get; set; }
+    }
+}

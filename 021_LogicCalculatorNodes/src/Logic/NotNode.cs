@@ -1,0 +1,83 @@
+namespace LogicCalculator.Nodes.Logic
+{
+    /// <summary>
+    /// NOT: inverts its single input. With any other input count the output is false.
+    /// </summary>
+    public class NotNode : GenericLogicNode
+    {
+        public NotNode()
+            : base()
+        { }
+
+
+        public override bool EvaluateIfInputsArePopulated()
+        {
+            // Only a one-input node is checked. With more inputs the node counts as ready even if
+            // data is missing.
+            if (_awaitAllInputs)
+                if (_inputConnectors.Count == 1)
+                    if (this._inputConnectors[0].data == null)
+                        return false;
+            return true;
+        }
+
+        public override void conn_dataChanged(InputConnector trigger)
+        {
+            if (!EvaluateIfInputsArePopulated())
+                return;
+
+            bool calculate_result = false;
+            bool force = false;
+            //i'll first check if the node is enabled to be calculated
+            if (gateEnabled)
+            {
+                var gateConn = gateConnector;
+                if (gateConn.convertedValue)
+                {
+                    //if i change a data that was already in the node (connected to the input before),
+                    //i want to enable the recalculate of this node only if the gate is set to "recalculate on connect"
+                    //if it was not in there before (it's the gate connector),  enable the recalculate
+                    if (trigger == gateConn)
+                    {
+                        if (gateConn.recalculate_node)
+                        {
+                            calculate_result = true;
+                            if (gateConn.force_out)
+                                force = true;
+                        }
+                    }
+                    else
+                    {
+                        calculate_result = true;
+                    }
+                }
+            }
+            else
+            {
+                calculate_result = true;
+            }
+
+            // The trigger condition is checked before calculate_result, so a failed condition
+            // stops even gate-allowed updates.
+            if (!((LogicInputConnector)trigger).triggerConditionSatisfied)
+                return;
+
+            if (calculate_result )
+            {
+                bool res = false;
+                if (_inputConnectors.Count == 1)
+                {
+                    res = !((LogicInputConnector)_inputConnectors[0]).convertedValue;
+                }
+                if (_outputConnectors.Count > 0)
+                {
+                    // Clearing _data forces the next assignment to be sent even if the value is
+                    // unchanged.
+                    if (force)
+                        _outputConnectors[0]._data = null;
+                    _outputConnectors[0].data = res;
+                }
+            }
+        }
+    }
+}

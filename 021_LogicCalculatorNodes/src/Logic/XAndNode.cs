@@ -1,0 +1,87 @@
+namespace LogicCalculator.Nodes.Logic
+{
+    /// <summary>
+    /// Equivalence gate: true when every input has the same value, so two falses also give true.
+    /// </summary>
+    public class XandNode : GenericLogicNode
+    {
+        public XandNode() : base()
+        {
+            //inputConnectors[0] and
+            //outputConnectors[0] Data out
+        }
+
+        /// <summary>
+        /// When _awaitAllInputs is set, nothing is computed until every input has received a value.
+        /// </summary>
+        public override bool EvaluateIfInputsArePopulated()
+        {
+            if (_awaitAllInputs)
+            {
+                foreach (var conn in _inputConnectors.Values)
+                {
+                    if (((LogicInputConnector)conn).data == null) return false;
+                }
+            }
+            return true;
+        }
+
+        public override void conn_dataChanged(InputConnector trigger)
+        {
+            if (!EvaluateIfInputsArePopulated()) return;
+                        
+            bool recalculate = false;
+            bool force_out = false;
+            // Same gate rules as the other logic nodes: a closed gate blocks; a gate change
+            // recalculates only with recalculate_node.
+            if (gateEnabled)
+            {
+                if (gateConnector.convertedValue)
+                {
+                    if (trigger == gateConnector)
+                    {
+                        if (gateConnector.recalculate_node)
+                        {
+                            recalculate = true;
+                            if (gateConnector.force_out) force_out = true;
+                        }
+                    }
+                    else
+                    {
+                        recalculate = true;
+                    }
+                }
+            }
+            else
+            {
+                recalculate = true;
+            }
+            if (!((LogicInputConnector)trigger).triggerConditionSatisfied) return;
+
+            if (recalculate)
+            {
+                bool result = true;
+
+                // Compares everything with input 0, e.g. (true, true, true) gives true and (true,
+                // false, true) gives false. A single input always gives true.
+                bool startVal = ((LogicInputConnector)_inputConnectors[0]).convertedValue;
+                for (int i = 1; i < _inputConnectors.Count; i++)
+                {
+                    if (((LogicInputConnector)_inputConnectors[i]).convertedValue != startVal)
+                    {
+                        result = false;
+                        break;
+                    }
+                }
+
+                if (_outputConnectors.Count > 0)
+                {
+                    // Clearing _data first makes the write count as a change even when the result
+                    // is unchanged.
+                    if (force_out) _outputConnectors[0]._data = null; //clearing out connector (forcing)
+                    _outputConnectors[0].data = result;
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Reflection;
+using System.Resources;
+
+namespace commComponents.DataFormat
+{
+    public static class DataFormatConversionTypeEnumExtensions
+    {
+        /// <summary>
+        /// An instance call code.ToString() binds to Enum.ToString, so this runs only when called
+        /// statically.
+        /// </summary>
+        public static string ToString(this DataFormatConversionType code)
+        {
+            ResourceManager rm = new ResourceManager("Resources", Assembly.GetExecutingAssembly());
+            var output = rm.GetString("DataFormatConversionType" + code);
+            return Enum.GetName(code.GetType(), code);
+        }
+    }
+}

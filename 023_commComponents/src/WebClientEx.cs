@@ -1,0 +1,60 @@
+using System;
+using System.Net;
+
+namespace commComponents
+{
+    public class WebClientEx : WebClient
+    {
+        public int Timeout;
+
+        protected override WebRequest GetWebRequest(Uri address)
+        {
+            // The cast only succeeds for HTTP and HTTPS addresses; other schemes throw
+            // InvalidCastException here.
+            HttpWebRequest req = (HttpWebRequest)base.GetWebRequest(address);
+            req.KeepAlive = false;
+            req.Timeout = Timeout;
+            // Redirects arrive as 3xx responses, so ValidateResponse can check the scheme before
+            // anything follows them.
+            req.AllowAutoRedirect = false;
+            return req;
+        }
+
+        protected override WebResponse GetWebResponse(WebRequest request)
+        {
+            return ValidateResponse((HttpWebResponse)base.GetWebResponse(request));
+        }
+
+        protected override WebResponse GetWebResponse(WebRequest request, IAsyncResult result)
+        {
+            return ValidateResponse((HttpWebResponse)base.GetWebResponse(request, result));
+        }
+
+        private WebResponse ValidateResponse(HttpWebResponse response)
+        {
+            // Check for redirect status codes (300-399)
+            if ((int)response.StatusCode >= 300 && (int)response.StatusCode < 400)
+            {
+                string location = response.Headers["Location"];
+                if (!string.IsNullOrEmpty(location))
+                {
+                    Uri redirected;
+                    // Relative Location values are returned unchanged because they cannot carry a
+                    // different scheme.
+                    if (Uri.TryCreate(location, UriKind.Absolute, out redirected))
+                    {
+                        // With auto-redirect off, ResponseUri is the requested address.
+                        Uri original = response.ResponseUri;
+                        if (!String.Equals(original.Scheme, redirected.Scheme, StringComparison.OrdinalIgnoreCase))
+                        {
+                            // Attaching the response lets callers still read its status and
+                            // headers.
+                            throw new WebException("Scheme change blocked: " + original.Scheme + " → " + redirected.Scheme, null, WebExceptionStatus.ProtocolError, response);
+                        }
+                    }
+                }
+            }
+            return response;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace CyvoDex.Constants
+{
+    public enum ChangeType
+    {
+        DELETED,
+        MODIFIED
+    }
+}

@@ -1,0 +1,111 @@
+using CyvoDex.Constants;
+
+namespace CyvoDex.Frames
+{
+    public class FrameBase
+    {
+        public const int SlipESC = 0xDB;
+        public const int SlipEND = 0xC0;
+        public const int SlipESC_END = 0xDC;
+        public const int SlipESC_ESC = 0xDD;
+
+        private Command command;
+
+        public FrameBase(Command command)
+        {
+            this.command = command;
+        }
+
+        public byte[] GetRequets()
+        {
+            var payload = get_payload();
+
+            validate_payload_len(payload);
+
+            var frame = build_frameWStuffing(command, payload);
+            return frame;
+        }
+
+        public virtual bool validate_payload_len(byte[] payload)
+        {
+            return true;
+        }
+
+        public virtual byte[] get_payload()
+        {
+            return new byte[0];
+        }
+
+        public virtual byte[] build_frameWStuffing(Command command, byte[] payload)
+        {
+            var lenght = 2 + payload.Length + 1;
+
+            var out_buf = new byte[lenght + 2];
+
+            out_buf[0] = (byte)(0);
+            out_buf[1] = (byte)(lenght);
+            out_buf[2] = (byte)(((ushort)command & 0xff00) >> 8);
+            out_buf[3] = (byte)((ushort)command & 0x00ff);
+
+            for (int i = 4; i < payload.Length + 4; i++)
+            {
+                out_buf[i] = payload[i - 4];
+            }
+
+            out_buf[out_buf.Length - 1] = (byte)(0);
+            for (int i = 0; i < out_buf.Length - 1; i++)
+            {
+                out_buf[out_buf.Length - 1] ^= out_buf[i];
+            }
+
+            // stuffing - escaping the END and ESC chars
+            int offset = 0;
+            byte[] out_buf_woutESC = new byte[out_buf.Length * 2];
+            for (int i = 1; i < out_buf.Length - 1; i++)
+            {
+                // if the actual element char is equal to END
+                if (out_buf[i] == SlipEND)
+                {
+                    // adding 2 elements to out_buf[i+count]
+                    out_buf_woutESC[i + offset] = SlipESC;
+                    offset++;
+                    out_buf_woutESC[i + offset] = SlipESC_END;
+                }
+                // if the actual element char is equal to ESC
+                else if (out_buf[i] == SlipESC)
+                {
+                    // adding 2 elements to out_buf[i+count]
+                    out_buf_woutESC[i + offset] = SlipESC;
+                    offset++;
+                    out_buf_woutESC[i + offset] = SlipESC_ESC;
+                }
+                else
+                {
+                    // maintain the elements
+                    out_buf_woutESC[i + offset] = out_buf[i];
+                }
+            }
+
+            if (offset > 0)
+            {
+                // the first and last element are taken over unchanged
+                out_buf_woutESC[0] = out_buf[0];
+                out_buf_woutESC[out_buf.Length + offset - 1] = out_buf[out_buf.Length - 1];
+                out_buf = new byte[lenght + 2 + offset];
+
+                // write the stuffed frame
+                for (int i = 0; i < lenght + 2 + offset; i++)
+                {
+                    out_buf[i] = out_buf_woutESC[i];
+                }
+            }
+
+            var out_buf_with_slip = new byte[out_buf.Length + 2];
+            out_buf.CopyTo(out_buf_with_slip, 1);
+            out_buf_with_slip[0] = SlipEND;
+            out_buf_with_slip[out_buf_with_slip.Length - 1] = SlipEND;
+
+            return out_buf_with_slip;
+        }
+    }
+}

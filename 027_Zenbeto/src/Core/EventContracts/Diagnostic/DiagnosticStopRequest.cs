@@ -1,0 +1,5 @@
+namespace Zenbeto.Core.EventContracts.Diagnostic
+{
+    // Event contract
+    public record DiagnosticStopRequest(string HubIdentifier);
+}

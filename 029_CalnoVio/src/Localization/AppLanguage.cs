@@ -1,0 +1,12 @@
+namespace CalnoVio.Localization
+{
+    public enum AppLanguage
+    {
+        English,
+        Italian,
+        German,
+        French,
+        Dutch,
+        Russian
+    }
+}

@@ -1,0 +1,9 @@
+namespace CalnoVio
+{
+    internal enum ConfiguratorIpcSignal
+    {
+        None,
+        Opened,
+        Closed
+    }
+}
