@@ -137,7 +137,7 @@ namespace PulsarWeb
         private bool first_start = true;
         private bool serve_fast;
         private Hashtable clientList;
-        private int update_id;
+        private int update_id = -1;
         public  string message_to_send = "";
         private int client_updated;
         private int update_timecounter;
@@ -219,7 +219,7 @@ namespace PulsarWeb
         public string GetMimeType(string sRequestedFile)
         {
             // Let's not needlessly slow down request processing! 
-            return "";
+            return Path.GetExtension(sRequestedFile).StartsWith(".htm", StringComparison.OrdinalIgnoreCase) ? "text/html" : "";
         }
 
         public string GetLocalPath(string sMyWebServerRoot, string sDirName)
@@ -231,7 +231,7 @@ namespace PulsarWeb
             int iStartPos = 0;
 
             //Remove extra spaces
-            sDirName.Trim();
+            sDirName = sDirName.Trim();
 
             //Convert to lowercase
             sMyWebServerRoot = sMyWebServerRoot.ToLower();
@@ -244,7 +244,7 @@ namespace PulsarWeb
                 while ((sLine = sr.ReadLine()) != null)
                 {
                     //Remove extra spaces
-                    sLine.Trim();
+                    sLine = sLine.Trim();
                     if (sLine.Length > 0)
                     {
                         //Find the Seperator
@@ -801,7 +801,7 @@ namespace PulsarWeb
                                     //something of new happened. Unlikely.
                                     update_timecounter = 0;
                                     sMessage = GetStatus();
-                                    SendHeader(sHttpVersion, "text/html", sMessage.Length, " 200 OK", ref mySocket);
+                                    SendHeader(sHttpVersion, "text/html", System.Text.Encoding.UTF8.GetByteCount(sMessage), " 200 OK", ref mySocket);
                                     SendToBrowser(sMessage, ref mySocket);
                                 }
 
@@ -827,21 +827,21 @@ namespace PulsarWeb
                                 clientList.Add(((IPEndPoint)s.RemoteEndPoint).Address.ToString(), 100);
                             }
                             sMessage = GetStatus();
-                            SendHeader(sHttpVersion, "text/html", sMessage.Length, " 200 OK", ref mySocket);
+                            SendHeader(sHttpVersion, "text/html", System.Text.Encoding.UTF8.GetByteCount(sMessage), " 200 OK", ref mySocket);
                             SendToBrowser(sMessage, ref mySocket);
                             return;
 
                         case "updateAll":
                             //this is the http respond to an update request
                             sMessage = GetStatus();
-                            SendHeader(sHttpVersion, "text/html", sMessage.Length, " 200 OK", ref mySocket);
+                            SendHeader(sHttpVersion, "text/html", System.Text.Encoding.UTF8.GetByteCount(sMessage), " 200 OK", ref mySocket);
                             SendToBrowser(sMessage, ref mySocket);
                             return;
 
                         case "fieldsStatus":
                             //this is the http respond to a fields status request
                             sMessage = GetFieldsStatus();
-                            SendHeader(sHttpVersion, "text/html", sMessage.Length, " 200 OK", ref mySocket);
+                            SendHeader(sHttpVersion, "text/html", System.Text.Encoding.UTF8.GetByteCount(sMessage), " 200 OK", ref mySocket);
                             SendToBrowser(sMessage, ref mySocket);
                             return;
 
@@ -851,7 +851,7 @@ namespace PulsarWeb
                             cmd_routine(actions);
 
                             sMessage = "OK";
-                            SendHeader(sHttpVersion, "text/html", sMessage.Length, " 200 OK", ref mySocket);
+                            SendHeader(sHttpVersion, "text/html", System.Text.Encoding.UTF8.GetByteCount(sMessage), " 200 OK", ref mySocket);
                             SendToBrowser(sMessage, ref mySocket);
                             return;
 
@@ -878,7 +878,7 @@ namespace PulsarWeb
                         }
                         iTotBytes = read;
                     }
-                    if (string.Compare(sMimeType, " text/html") == 0)
+                    if (string.Compare(sMimeType, "text/html") == 0)
                     {
                         String file_string = System.Text.Encoding.UTF8.GetString(bytes, 0, iTotBytes);
                         //if the file is HTML we are interested in interpreting some commands
@@ -890,13 +890,13 @@ namespace PulsarWeb
                             int cmd_last_char_pos = file_string.IndexOf(">", pos_var);
                             string cmd = file_string.Substring(pos_var, cmd_last_char_pos - pos_var + 1);
                             string cmd_name = cmd.Substring(10, cmd.Length - 11);
-                            file_string.Remove(pos_var, cmd.Length);
-                            file_string = file_string.Substring(0, pos_var) + "1" + file_string.Substring(cmd_last_char_pos + 1, file_string.Length - cmd_last_char_pos - 1);
+                            file_string = file_string.Remove(pos_var, cmd.Length);
+                            file_string = file_string.Insert(pos_var, "1");
                             pos_var = file_string.IndexOf("<TMPL_VAR", pos_var + 1);
                         }
 
                         //send the contents of the file
-                        SendHeader(sHttpVersion, sMimeType, file_string.Length, " 200 OK", ref mySocket);
+                        SendHeader(sHttpVersion, sMimeType, System.Text.Encoding.UTF8.GetByteCount(file_string), " 200 OK", ref mySocket);
                         SendToBrowser(file_string, ref mySocket);
                     }
                     else

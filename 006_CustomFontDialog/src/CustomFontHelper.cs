@@ -7,8 +7,6 @@ using System.Drawing.Text;
 using System.Windows.Media;
 using System.Windows.Markup;
 using System.IO;
-using Microsoft.WindowsAPICodePack.Shell;
-using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
 namespace CustomFontDialog
 {
     public static class CustomFontHelper
@@ -22,6 +20,12 @@ namespace CustomFontDialog
         {
             get
             {
+                if (Registry.LocalMachine.OpenSubKey(GlobalVars.REG_FONT, false) == null)
+                {
+                    // No font registry (as under mono): the font files of the Fonts folder are the list.
+                    return Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Fonts), "*", SearchOption.AllDirectories)
+                        .Where(e => e.ToLower().EndsWith(".ttf") | e.ToLower().EndsWith(".otf")).ToList();
+                }
                 IEnumerable<object> fonts =
               (from keyname in Registry.LocalMachine.OpenSubKey(GlobalVars.REG_FONT, false).GetValueNames()
                select Registry.LocalMachine.OpenSubKey(GlobalVars.REG_FONT, false).GetValue(keyname));
@@ -115,15 +119,17 @@ namespace CustomFontDialog
    
 
         /// <summary>
-        /// Reads the shell Title property of the file. The extension is returned through ext.
+        /// Reads the font's English family and face names through WPF, e.g. "Arial Bold". The
+        /// extension is returned through ext.
         /// </summary>
         public static string GetFontName(string filePath, out string ext)
         {
            
             FileInfo f = new FileInfo(filePath);
             ext = f.Extension;
-            ShellObject file_source = ShellFile.FromFilePath(f.FullName);
-            return  file_source.Properties.System.Title.Value;
+            GlyphTypeface typeface = new GlyphTypeface(new Uri(f.FullName));
+            System.Globalization.CultureInfo en = System.Globalization.CultureInfo.GetCultureInfo("en-us");
+            return typeface.Win32FamilyNames[en] + " " + typeface.Win32FaceNames[en];
         }
 
        

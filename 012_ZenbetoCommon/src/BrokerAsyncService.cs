@@ -139,7 +139,7 @@ public abstract class BrokerAsyncService: IRabbitAsyncService
     /// <param name="qos1"></param>
     /// <returns></returns>
     public async Task CallAsync<T, Q>(string subSystem, int rid, string hub,
-        string funcName, MessageParser<T> parser, Q request, bool qos1)
+        string funcName, MessageParser<T> parser, Q request, bool qos1 = false)
         where T : Google.Protobuf.IMessage<T>
         where Q : Google.Protobuf.IMessage<Q>
     {

@@ -13,7 +13,7 @@ namespace ServerMgr
         /// <summary>
         /// Unknown models are returned unchanged, and so are null and empty.
         /// </summary>
-        public static string ToServerDisplayName(string model)
+        public static string ToServerDisplayName(this string model)
         {
             if (string.IsNullOrEmpty(model)) return model;
             switch (model)

@@ -7,7 +7,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Ionic.Zip;
 using Newtonsoft.Json;
-using Pulsar.Classes;
 
 namespace ServerMgr
 {
@@ -16,9 +15,9 @@ namespace ServerMgr
     /// </summary>
     public class FwManifestClient
     {
-        private const string ManifestUrl = "https://updates.example/apps/fw_manifest.json";
-        private const string ClientEnvisionManifestUrl = "https://updates.example/apps/client_manifest_envision.json";
-        private const string ClientTrendlineManifestUrl = "https://updates.example/apps/client_manifest_trendline.json";
+        private static string ManifestUrl { get { return Properties.Settings.Default.UpdatesUrl + "fw_manifest.json"; } }
+        private static string ClientEnvisionManifestUrl { get { return Properties.Settings.Default.UpdatesUrl + "client_manifest_envision.json"; } }
+        private static string ClientTrendlineManifestUrl { get { return Properties.Settings.Default.UpdatesUrl + "client_manifest_trendline.json"; } }
 
         public class ClientManifestPayload
         {

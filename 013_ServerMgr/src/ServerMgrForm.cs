@@ -15,7 +15,7 @@ using System.Resources;
 using System.Diagnostics;
 using ServerMgr.Properties;
 using Utils;
-using Pulsar.UI.Controls;
+using UltraVncClientViewerForm = Pulsar.UI.Controls.UltraVncClientViewerForm;
 using Ionic.Zlib;
 
 namespace ServerMgr

@@ -391,7 +391,35 @@ namespace ServerMgr
             Micro = 3,
             TouchScreen = 4,
             Compact20 = 5,
-            BrickBox = 20
+            BrickBox = 20,
+            // Names the configurator and the licences use. The wizard compares its choice with
+            // DeciperServerType, so a product name of a decoded type shares that type's value.
+            Brickbox = BrickBox,
+            TripleLo120 = Compact,
+            Envision = TouchScreen,
+            Pg1 = RackMount,
+            Rack = RackMount,
+            Compact_BT = Compact20,
+            None = Unknow,
+            Undefined = Unknow,
+            ERack = 21,
+            Virtual,
+            Nexus,
+            ElriVex,
+            DomusPro,
+            DomusPlusRack,
+            CDm1,
+            CDm1A02,
+            WinCdm1A02,
+            WinMe01,
+            Domz1,
+            THX_COMPACT,
+            THX_COMPACT_HW_1_1,
+            THX_MICRO,
+            THX_BRIDGE,
+            THX_PROFESSIONAL,
+            THX_TOUCH_PANEL,
+            THX_BRICKBOX
         }
     }
 }

@@ -10,11 +10,12 @@ namespace BrabeVo
     /* ------------------------------------------------------------------ */
     internal static class Config
     {
-        public const string ServiceName        = "ElrivexVPN";
-        public const string ServiceDisplayName = "Elrivex VPN Client";
-        public const string ServiceDescription = "Elrivex VPN Client Background Service";
+        public const string ServiceName        = "ElrivexRemoteService";
+        public const string ServiceDisplayName = "Elrivex Remote Service";
+        public const string ServiceDescription = "Elrivex Remote Service Background Service";
 
         public const string LegacyServiceName  = "ElrivexSEVPNCLIENT";
+        public static readonly string[] LegacyServiceNames = { "ElrivexVPN", LegacyServiceName };
 
         public const string NicInstance        = "VPN";
         public const string ConnectionName     = "FenritorVpn";
@@ -325,7 +326,7 @@ namespace BrabeVo
             else
             {
                 Log.Line("Creating virtual NIC 'VPN'");
-                SeResult nic = se.NicCreate("VPN");
+                ProcResult nic = se.NicCreate("VPN");
                 if (!nic.Ok)
                 {
                     // NicCreate can report failure even when the NIC was created,
@@ -394,7 +395,7 @@ namespace BrabeVo
                 // still runs.
                 if (!Poll.Until("service STOPPED", se.ServiceStopped, ServiceStopTimeout, 1000))
                 {
-                    Log.Line("SERVICE_STUCK: ElrivexVPN did not stop in time");
+                    Log.Line("SERVICE_STUCK: " + Config.ServiceName + " did not stop in time");
                     exit = 14;
                 }
                 se.ServiceDelete();
@@ -503,7 +504,7 @@ namespace BrabeVo
             }
 
             // avoid renaming onto a clash
-            string listing = Proc.Run("netsh.exe", "interface show interface", 30, true);
+            string listing = Proc.Run("netsh.exe", "interface show interface", 30, true).Output;
             // Plain substring test over the whole netsh listing, so any line containing the name,
             // even as part of a longer name, blocks the rename.
             if (listing.Contains(Config.ConnectionName))

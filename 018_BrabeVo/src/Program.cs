@@ -17,7 +17,10 @@ namespace BrabeVo
         {
             // When run from cmd.exe this attaches to the parent console so
             // console output is visible interactively.
-            bool attached = AttachConsole(ATTACH_PARENT_PROCESS);
+            bool attached;
+            // Without kernel32 (mono) there is no parent console to attach; the output already goes to the shell.
+            try { attached = AttachConsole(ATTACH_PARENT_PROCESS); }
+            catch (EntryPointNotFoundException) { attached = true; }
 
             var opts = Options.Parse(args);
 

@@ -18,24 +18,13 @@ using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization.Formatters.Binary;
 
 using System.Data;
-using commStructLib;
-using commConfigReader;
-using serverMgmt;
-using BTHlwLib;
 using Ionic.Zip;
 using System.Net.Sockets;
 using System.Net.NetworkInformation;
 using UndoMethods;
 using System.IO.MemoryMappedFiles;
-using GenericUndoRedoLib;
 using Newtonsoft.Json;
-using WindowsFormsControlLibrary1.Class;
-using PluginManager;
-using FlexIDE.Struct;
 using Svg;
-using commDBManager;
-using spaa;
-using BetterListViewExpress;
 
 namespace commComponents
 {

@@ -17,8 +17,6 @@ namespace commComponents
     using UndoMethods;
     using Utils;
     using commComponents.Properties;
-    using commComponents.Forms;
-    using SharedComponents;
 
 
     public partial class CollectionEditorPlus : Form

@@ -4,8 +4,6 @@ using System.Xml;
 using System.ComponentModel;
 using System.Drawing.Design;
 using commComponents.GlobalizedPropertyGrid;
-using commonLib;
-using dbHandler;
 
 namespace commComponents
 {

@@ -7,13 +7,11 @@ using System.Reflection;
 using System.Collections;
 using System.Xml.Schema;
 using System.Windows.Forms;
-using UtilityRoutines;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Text;
 using System.Threading;
 using System.Globalization;
-using sModule;
 using System.Linq;
 
 namespace commComponents

@@ -1,6 +1,4 @@
 using commComponents.Resources;
-using ETSLib;
-using ETSLib.ETSImporter;
 using LordaLix;
 using Svg.FilterEffects;
 using System;
@@ -16,7 +14,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Utils;
-using static ETSLib.ETSImporter.ProjectInfoList;
 using static Utils.Utilities;
 
 namespace commComponents

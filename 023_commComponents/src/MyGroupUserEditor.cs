@@ -7,7 +7,6 @@ using System.Collections.Specialized;
 using System.Collections.Generic;
 using System.Threading;
 
-using commComponents.Globalization;
 using commComponents.Resources;
 using commComponents.GlobalizedPropertyGrid;
 

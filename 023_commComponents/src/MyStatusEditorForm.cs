@@ -11,8 +11,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.Linq;
 using Utils;
-using Organization;
-using MyCommComponents;
 
 
 namespace commComponents 

@@ -6,7 +6,6 @@ using System.Text.RegularExpressions;
 using System.Xml;
 using commComponents.GlobalizedPropertyGrid;
 using Utils;
-using serverMgmt;
 
 namespace commComponents
 {

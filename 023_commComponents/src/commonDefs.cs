@@ -3,28 +3,19 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using serverMgmt;
 using CustomFontDialog;
 using Utils;
 
-using UIComponents;
-using UIComponents.Addressbook;
 using System.Drawing;
-using UIComponents.HomeTheaterCommands;
-using UIComponents.AVECommands;
-using UIComponents.Scenes;
 using System.Net.Http;
 using Newtonsoft.Json;
 using Ionic.Zip;
 using System.Security.Principal;
 using System.Diagnostics;
 using System.IO;
-using ProjectManager;
 using System.Linq;
-using BetterListViewExpress;
 using Microsoft.Win32;
 using LordaLix;
-using UIComponents.UICommands;
 
 namespace commComponents {
     public static class commonDefs {

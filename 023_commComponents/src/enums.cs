@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using commComponents.DataFormat;
 using Ionic.BZip2;
-using serverMgmt.Models;
 
 namespace commComponents
 {

@@ -189,7 +189,7 @@ namespace CyvoDex
                     if (lib.Nodes != null && lib.Nodes.ContainsKey(nn.NodeId))
                     {
                         //a known node changed, change its position...
-                        VeluxNode nod = lib.Nodes[nn.NodeId];
+                        SytemexNode nod = lib.Nodes[nn.NodeId];
                         nod.current_position = nn.current_position;
                         nod.target = nn.target;
                     }
@@ -266,6 +266,7 @@ namespace CyvoDex
         {
             GetAllScenesRequest gai_requests = new GetAllScenesRequest();
             byte[] cmd = gai_requests.GetRequets();
+            EnqueueForSending(cmd);
         }
 
         #region Top Layer Messages API
@@ -305,7 +306,7 @@ namespace CyvoDex
 
                 case Command.GW_GET_VERSION_CFM:
                     {
-                        localNotificationHandler(new VeluxVersion(CommandFrame),this);
+                        localNotificationHandler(new SytemexVersion(CommandFrame),this);
                         break;
                     }
 
@@ -358,7 +359,7 @@ namespace CyvoDex
                     {
                         try
                         {
-                            VeluxNode node = null;
+                            SytemexNode node = null;
                             // The node type is the 16-bit value in bytes 73 and 74, high byte
                             // first, and the node id is byte 4. A frame shorter than 75 bytes
                             // throws here; the catch below logs it and skips the node.
@@ -530,7 +531,7 @@ namespace CyvoDex
                             Groups = new AllGroups();
                         }
 
-                        VeluxGroup gr = new VeluxGroup(this, CommandFrame);
+                        SytemexGroup gr = new SytemexGroup(this, CommandFrame);
                         if (Groups.ContainsKey(gr.GroupID))
                         {
                             Groups[gr.GroupID] = gr;
@@ -1096,7 +1097,7 @@ namespace CyvoDex
                     //connection started...
                     isConnecting = false;
                     //Start authentication on the bridge ...
-                    PasswordEntryFrame.FramePasswordEnterRequest PEreq = new PasswordEntryFrame.FramePasswordEnterRequest(this.Password);
+                    Frames.PasswordEntryFrame.FramePasswordEnterRequest PEreq = new Frames.PasswordEntryFrame.FramePasswordEnterRequest(this.Password);
                     byte[] PGEcmd = PEreq.GetRequets();
                     EnqueueForSending(PGEcmd);
                     this.WriteCallBack("Connection is fully started", null);

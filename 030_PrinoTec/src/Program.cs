@@ -295,54 +295,61 @@ namespace PrinoTec
 
         private static void UninstallExistingMsiProducts(Version currentVersion)
         {
-            foreach (string productCode in EnumerateRelatedProducts(ProductUpgradeCode))
+            try
             {
-                try
+                foreach (string productCode in EnumerateRelatedProducts(ProductUpgradeCode))
                 {
-                    string installedVersion = TryGetInstalledProductVersion(productCode);
-                    Log("Found related MSI product " + productCode + " (installed version: " + (installedVersion ?? "unknown") + ").");
-
-                    Version parsed;
-                    if (installedVersion == null ||
-                        !Version.TryParse(NormalizeVersion(installedVersion), out parsed))
+                    try
                     {
-                        Log("  Skipping " + productCode + ": could not determine its version.");
-                        continue;
+                        string installedVersion = TryGetInstalledProductVersion(productCode);
+                        Log("Found related MSI product " + productCode + " (installed version: " + (installedVersion ?? "unknown") + ").");
+
+                        Version parsed;
+                        if (installedVersion == null ||
+                            !Version.TryParse(NormalizeVersion(installedVersion), out parsed))
+                        {
+                            Log("  Skipping " + productCode + ": could not determine its version.");
+                            continue;
+                        }
+
+                        // Equal and newer products are left alone, so running the same version again
+                        // never uninstalls itself. The comparison is Version's component order: 1.2.10
+                        // is newer than 1.2.9.
+                        if (parsed >= currentVersion)
+                        {
+                            Log(string.Format(
+                                "  Skipping {0}: installed version {1} is not older than {2}.",
+                                productCode, parsed, currentVersion));
+                            continue;
+                        }
+
+                        // The location is read before msiexec runs because afterwards the product and
+                        // its uninstall key are gone and the folder can no longer be looked up.
+                        string installLocation = TryGetProductInstallLocation(productCode);
+                        Log("  Detected install location for " + productCode + ": '" + (installLocation ?? "(not found in MSI/registry)") + "'.");
+
+                        Log("  Uninstalling " + productCode + " (msiexec /x, silent)...");
+                        // The exit code is only logged. The folder is deleted whether or not msiexec
+                        // succeeded; 3010 (reboot required) is a normal outcome here because
+                        // REBOOT=ReallySuppress keeps the machine from restarting.
+                        int exitCode = RunMsiExecUninstall(productCode);
+                        Log(string.Format("  msiexec /x {0} exited with code {1}.", productCode, exitCode));
+
+                        // Post-uninstall aggressive cleanup of leftover folder
+                        if (!string.IsNullOrEmpty(installLocation))
+                        {
+                            DeleteFolderRecursively(installLocation);
+                        }
                     }
-
-                    // Equal and newer products are left alone, so running the same version again
-                    // never uninstalls itself. The comparison is Version's component order: 1.2.10
-                    // is newer than 1.2.9.
-                    if (parsed >= currentVersion)
+                    catch (Exception e)
                     {
-                        Log(string.Format(
-                            "  Skipping {0}: installed version {1} is not older than {2}.",
-                            productCode, parsed, currentVersion));
-                        continue;
-                    }
-
-                    // The location is read before msiexec runs because afterwards the product and
-                    // its uninstall key are gone and the folder can no longer be looked up.
-                    string installLocation = TryGetProductInstallLocation(productCode);
-                    Log("  Detected install location for " + productCode + ": '" + (installLocation ?? "(not found in MSI/registry)") + "'.");
-
-                    Log("  Uninstalling " + productCode + " (msiexec /x, silent)...");
-                    // The exit code is only logged. The folder is deleted whether or not msiexec
-                    // succeeded; 3010 (reboot required) is a normal outcome here because
-                    // REBOOT=ReallySuppress keeps the machine from restarting.
-                    int exitCode = RunMsiExecUninstall(productCode);
-                    Log(string.Format("  msiexec /x {0} exited with code {1}.", productCode, exitCode));
-
-                    // Post-uninstall aggressive cleanup of leftover folder
-                    if (!string.IsNullOrEmpty(installLocation))
-                    {
-                        DeleteFolderRecursively(installLocation);
+                        Log("  ERROR while handling " + productCode + ": " + e.Message);
                     }
                 }
-                catch (Exception e)
-                {
-                    Log("  ERROR while handling " + productCode + ": " + e.Message);
-                }
+            }
+            catch (Exception e)
+            {
+                Log("ERROR while enumerating related MSI products: " + e.Message);
             }
 
             // Also check standard installation folders just in case MSI doesn't register InstallLocation properly

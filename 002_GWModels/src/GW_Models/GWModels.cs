@@ -231,6 +231,7 @@ namespace GW_Models
                 am.Add(model.ModelName, dict);
             }
             string json = JsonSerializer.Serialize(am);
+            File.WriteAllText(Path.Combine(path, "model-alarms.json"), json);
         }
 
     }

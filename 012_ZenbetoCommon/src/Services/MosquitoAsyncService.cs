@@ -2,9 +2,11 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Zenbeto.Common.Interfaces.Provided;
 using Microsoft.Extensions.Logging;
+using Zenbeto.Common.Attributes;
 
 namespace Zenbeto.Common.Services
 {
+    [AutoWireSingleton]
     public class MosquitoAsyncService : BrokerAsyncService
     {
         private readonly ILogger<MosquitoAsyncService> _logger;

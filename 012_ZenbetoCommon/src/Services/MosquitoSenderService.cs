@@ -7,12 +7,14 @@ using MQTTnet;
 using MQTTnet.Client;
 using MQTTnet.Protocol;
 using Newtonsoft.Json;
+using Zenbeto.Common.Attributes;
 
 namespace Zenbeto.Common.Services;
 
 /// <summary>
-/// The routing key becomes the MQTT topic; this class never connects the injected client.
+/// The routing key becomes the MQTT topic; the injected client is connected where it is registered.
 /// </summary>
+[AutoWireSingleton]
 public class MosquitoSenderService : IBrokerSenderService
 {
     private readonly IMqttClient _mqttClient;

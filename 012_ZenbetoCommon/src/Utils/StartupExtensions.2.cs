@@ -81,8 +81,15 @@ namespace Zenbeto.Common.Utils
             try
             {
                 // The MQTT client is added before the assembly load, so it remains registered even
-                // if the load fails.
-                services.AddSingleton<MQTTnet.Client.IMqttClient>((s) => new MQTTnet.MqttFactory().CreateMqttClient());
+                // if the load fails. It connects to ConnectionStrings:Broker, e.g. "mqtt://127.0.0.1:1883".
+                services.AddSingleton<MQTTnet.Client.IMqttClient>((s) =>
+                {
+                    var client = new MQTTnet.MqttFactory().CreateMqttClient();
+                    var broker = new Uri(s.GetRequiredService<IConfiguration>().ApplicationConfiguration().ConnectionStrings.Broker);
+                    client.ConnectAsync(new MQTTnet.Client.MqttClientOptionsBuilder()
+                        .WithTcpServer(broker.Host, broker.Port > 0 ? broker.Port : null).Build()).GetAwaiter().GetResult();
+                    return client;
+                });
 
                 string currentDir = Directory.GetCurrentDirectory();
 

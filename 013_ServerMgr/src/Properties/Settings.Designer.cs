@@ -10,5 +10,17 @@ namespace ServerMgr.Properties {
                 return defaultInstance;
             }
         }
+
+        /// <summary>Folder URL that holds the firmware and client manifests.</summary>
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://updates.example/apps/")]
+        public string UpdatesUrl {
+            get {
+                return ((string)(this["UpdatesUrl"]));
+            }
+            set {
+                this["UpdatesUrl"] = value;
+            }
+        }
     }
 }

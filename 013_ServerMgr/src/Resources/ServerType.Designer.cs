@@ -1,4 +1,6 @@
-namespace ServerMgr.Resources {
+// In Properties beside Resources: a namespace ServerMgr.Resources would hide the Resources class
+// from every file of namespace ServerMgr. The manifest name below stays as it is.
+namespace ServerMgr.Properties {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     internal class ServerType {

@@ -4,7 +4,6 @@ using System.Xml;
 using System.IO;
 using UndoMethods;
 using System.Windows.Forms;
-using serverMgmt;
 using Newtonsoft.Json.Linq;
 
 

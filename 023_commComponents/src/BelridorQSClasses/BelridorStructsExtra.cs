@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml;
 using UndoMethods;
 using System.Windows.Forms;
-using serverMgmt;
 using Newtonsoft.Json.Linq;
 
 namespace BelridorQSClasses

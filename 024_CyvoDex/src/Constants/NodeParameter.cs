@@ -23,6 +23,12 @@ namespace CyvoDex.Constants
         FP14 = 0x0e, // 14
         FP15 = 0x0f, // 15
         FP16 = 0x10, // 16
+        /// <summary>
+        /// The upper (OP) and lower (ON) curtain entries of a side-by-side tilt node in
+        /// sysComponents.
+        /// </summary>
+        OP = 0x11, // 17
+        ON = 0x12, // 18
         NOT_USED = 0xFF, // 255
     }
 }

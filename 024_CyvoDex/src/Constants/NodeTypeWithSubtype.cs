@@ -53,5 +53,15 @@ namespace CyvoDex.Constants
         /// 0x740 = 29 * 64, which is a type number beyond those listed in NodeType.
         /// </summary>
         BLADE_OPENER = 0x740, // 1856
+        /// <summary>
+        /// Tilting types that sysComponents lists with an extra slat or curtain entry; they take
+        /// the next free type numbers, 30 to 35.
+        /// </summary>
+        TILT_SIDE_BY_SIDE = 0x780, // 1920
+        DUALRELAY_WITH_TILT = 0x7c0, // 1984
+        OPENING_WINDOW_WITH_TILT = 0x800, // 2048
+        VERTICAL_TILT = 0x840, // 2112
+        VENETIAN_BLIND_WITH_TILT = 0x880, // 2176
+        OPENING_NOTTILT = 0x8c0, // 2240
     }
 }

@@ -1,5 +1,4 @@
 using System.Diagnostics.CodeAnalysis;
-using Alsavan.Proto.Core;
 
 namespace Zenbeto.Common.EventContracts.Core;
 

@@ -63,7 +63,7 @@ namespace CyvoDex.Frames.PasswordEntryFrame
             // stuffing - escaping the END and ESC chars
             int offset = 0;
             byte[] out_buf_woutESC = new byte[out_buf.Length * 2];
-            for (int i = 1; i < out_buf.Length - 1; i++)
+            for (int i = 1; i < out_buf.Length; i++)
             {
                 // if the actual element char is equal to END
                 if (out_buf[i] == SlipEND)
@@ -90,9 +90,8 @@ namespace CyvoDex.Frames.PasswordEntryFrame
 
             if (offset > 0)
             {
-                // the first and last element are taken over unchanged
+                // the first element is taken over unchanged
                 out_buf_woutESC[0] = out_buf[0];
-                out_buf_woutESC[out_buf.Length + offset - 1] = out_buf[out_buf.Length - 1];
                 out_buf = new byte[lenght + 2 + offset];
 
                 // write the stuffed frame

@@ -1,10 +1,4 @@
-using commComponents.GlobalizedPropertyGrid;
-using LogicModuleUtils;
-using NetworkModel.Nodes.Timer.Resources;
-using NetworkModel.Connectors.Logic.Resources;
-using NetworkModel.Connectors.Analog.Resources;
-
-namespace NetworkModel.Nodes.Analog
+namespace LogicCalculator
 {
     /// <summary>
     /// Order in which the thresholds are stepped through.
@@ -24,5 +18,5 @@ namespace NetworkModel.Nodes.Analog
     /// <summary>
     /// How values in a time window are combined.
     /// </summary>
-    enum TimeFilterComputation { avg, min, max }
+    public enum AnalogFilterComputation { avg, min, max }
 }

@@ -1,4 +1,4 @@
-namespace Zenbeto.Zigbee.Models;
+namespace Zenbeto.HappyHome20.Hardware.AlsavanVirtual.Proto.Common;
 
 /// <summary>
 /// Backed by byte so a confirm status byte casts directly; values from APS and MAC layers share one

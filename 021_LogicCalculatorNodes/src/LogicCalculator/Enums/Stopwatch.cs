@@ -1,10 +1,4 @@
-using commComponents.GlobalizedPropertyGrid;
-using LogicModuleUtils;
-using NetworkModel.Nodes.Timer.Resources;
-using NetworkModel.Connectors.Logic.Resources;
-using NetworkModel.Connectors.Analog.Resources;
-
-namespace NetworkModel.Nodes.Timer
+namespace LogicCalculator
 {
     /// <summary>
     /// Leading underscores keep these member names apart from keywords.
