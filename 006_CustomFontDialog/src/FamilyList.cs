@@ -185,14 +185,21 @@ namespace CustomFontDialog {
                 FontFamily fam = ffam.Family;
                 FontStyle st = FontStyle.Regular;
 
+                Font rowFont;
+                try {
                 // choose pt that yields approximately item height
                 float targetHeight = textArea.Height - 2;      // keep some padding
                 float ptForHeight = FitPointSize(g, fam, st, (int)targetHeight);
                 // With 30 px rows the fitted size often exceeds this, about 17.9 pt in the example
                 // above, so the cap usually decides.
                 ptForHeight = Math.Min(ptForHeight, 12);             // obey 12 pt cap
+                rowFont = new Font(fam, ptForHeight, st, GraphicsUnit.Point);
+                } catch (ArgumentException) {
+                    // Under mono a family loaded from a file cannot draw: the list's font stands in.
+                    rowFont = new Font(this.Font, st);
+                }
 
-                using (Font rowFont = new Font(fam, ptForHeight, st, GraphicsUnit.Point)) {
+                using (rowFont) {
                     Color col = ((e.State & DrawItemState.Selected) != 0) ? SystemColors.HighlightText : e.ForeColor;
 
                     TextRenderer.DrawText(

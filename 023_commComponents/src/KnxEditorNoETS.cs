@@ -111,7 +111,7 @@ namespace commComponents
                 }
                 else
                 {
-                    contorl = new KnxSingleGroupUserControl(this.InstanceGroupAddress.ToString(), onCogClick: onSetClick);
+                    contorl = new KnxSingleGroupUserControl(this.InstanceGroupAddress.ToString(), setButtonAction: onSetClick);
                 }
             }
             else // KnxUtils.KNXProperty.Write
@@ -123,7 +123,7 @@ namespace commComponents
                 contorl = new KnxSingleGroupUserControl(this.InstanceGroupAddress.ToString(),
                     ((KnxWriteGroup) this.InstanceGroupAddress).internal_enabled
                         ? ((KnxWriteGroup) this.InstanceGroupAddress).internal_use
-                        : (bool?) null, onCogClick: onSetClick);
+                        : (bool?) null, setButtonAction: onSetClick);
             }
 
             contorl.Name = HOSTED_CONTROL_NAME;

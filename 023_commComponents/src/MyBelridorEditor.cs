@@ -5,7 +5,7 @@ using System.Drawing.Design;
 using System.Reflection;
 using System.Windows.Forms;
 using LordaLix;
-using static LordaLix.Belridor;
+using static commComponents.Belridor;
 
 namespace commComponents
 {

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using System.Text;
+using Zenbeto.HappyHome20.Hardware.AlsavanVirtual.Proto.Common;
 
 
 namespace Zenbeto.Zigbee.Models
@@ -303,7 +304,7 @@ namespace Zenbeto.Zigbee.Models
 			return GetZigbeeValueBytes(new ZigbeeAttributeValue { Value = value, Type = type });
 		}
 
-		public static IEnumerable<byte> GetZigbeeValueBytes(ZigbeeAttributeValue v)
+		public static IEnumerable<byte> GetZigbeeValueBytes(this ZigbeeAttributeValue v)
 		{
 			switch (v.Type)
 			{

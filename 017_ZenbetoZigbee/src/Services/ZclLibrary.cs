@@ -867,7 +867,7 @@ namespace Zenbeto.Zigbee.Services
                     offset += 4;
                     // FromZigbeeValueBytes advances offset past the value by ref. The loop depends
                     // on this to reach the next record.
-                    var v = ZigbeeAttributeHelpers.FromZigbeeValueBytes(dataTypeId, payload, ref offset);
+                    var v = Models.ZigbeeAttributeHelpers.FromZigbeeValueBytes(dataTypeId, payload, ref offset);
 
                     result[attributeId] = v;
                 }

@@ -3,17 +3,6 @@ using System.Xml;
 
 using LogicCalculator.Utils;
 
-/// <summary>
-/// Unit for PWM period; the numeric value (0, 1, 2) is what gets saved in XML, so the order of
-/// members must not change.
-/// </summary>
-public enum TimeUomType {
-	seconds,
-	minutes,
-	hours
-}
-
-
 namespace LogicCalculator.Nodes.Analog {
 
 	/// <summary>

@@ -5,7 +5,7 @@ using System.Xml;
 using LogicCalculator.Core;
 using System.Globalization;
 using LogicCalculator.Utils;
-using MathCalculator.Parser;
+using MibeRa.Calculator.Parser;
 using System.Reflection;
 
 namespace LogicCalculator

@@ -1,6 +1,6 @@
 using System;
 using LogicCalculator.Utils;
-using MathCalculator.Parser;
+using MibeRa.Calculator.Parser;
 
 namespace LogicCalculator
 {

@@ -5,9 +5,8 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Threading;
 
-using MathCalculator;
-using MathCalculator.Parser;
-using MathCalculator.Support;
+using MibeRa.Calculator.Parser;
+using MibeRa.Calculator.Support;
 
 
 namespace LogicCalculator.Nodes.Math
@@ -153,7 +152,7 @@ namespace LogicCalculator.Nodes.Math
 
                         TokenItem t_item = new TokenItem(name_string, type_string, data_type_string, inOpFunction);
                         t_item.WillBeAssigned = assigned;
-                        if (t_item.TokenDataType == TokenDataType.Variable)
+                        if (t_item.TokenDataType == TokenDataType.Token_DataType_Variable)
                         {
 
                             Variable temp_var = new Variable(t_item.TokenName);
@@ -188,7 +187,7 @@ namespace LogicCalculator.Nodes.Math
                             }
                             t_item.variable_obj = temp_var;
                         }
-                        else if(t_item.TokenType == TokenType.Number)
+                        else if(t_item.TokenDataType == TokenDataType.Token_DataType_Double)
                         {
                             // Numbers in the main RPN are turned from the culture decimal
                             // separator to "." before use. For example, "2,5" becomes "2.5" under
@@ -225,7 +224,7 @@ namespace LogicCalculator.Nodes.Math
 
                                     t_item_i.WillBeAssigned = assigned_i;
 
-                                    if (t_item_i.TokenDataType == TokenDataType.Variable)
+                                    if (t_item_i.TokenDataType == TokenDataType.Token_DataType_Variable)
                                     {
                                         Variable temp_var = new Variable(t_item_i.TokenName);
                                         temp_var = t.Variables.Add(temp_var);
@@ -255,7 +254,7 @@ namespace LogicCalculator.Nodes.Math
                                         t_item_i.variable_obj = temp_var;
                                         t_item_i.parent = t.TokenItems;
                                     }
-                                    else if (t_item_i.TokenType == TokenType.Number)
+                                    else if (t_item_i.TokenDataType == TokenDataType.Token_DataType_Double)
                                     {
                                         // The branch lists convert numbers the other way, from "."
                                         // to the culture separator.
@@ -290,7 +289,7 @@ namespace LogicCalculator.Nodes.Math
 
                                     t_item_i.WillBeAssigned = assigned_i;
 
-                                    if (t_item_i.TokenDataType == TokenDataType.Variable)
+                                    if (t_item_i.TokenDataType == TokenDataType.Token_DataType_Variable)
                                     {
                                         Variable temp_var = new Variable(t_item_i.TokenName);
                                         temp_var = t.Variables.Add(temp_var);
@@ -317,7 +316,7 @@ namespace LogicCalculator.Nodes.Math
                                         t_item_i.variable_obj = temp_var;
                                         t_item_i.parent = t.TokenItems;
                                     }
-                                    else if (t_item_i.TokenType == TokenType.Number)
+                                    else if (t_item_i.TokenDataType == TokenDataType.Token_DataType_Double)
                                     {
                                         t_item_i.TokenName = t_item_i.TokenName.Replace(".", Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                                     }
@@ -350,7 +349,7 @@ namespace LogicCalculator.Nodes.Math
 
                                     t_item_i.WillBeAssigned = assigned_i;
 
-                                    if (t_item_i.TokenDataType == TokenDataType.Variable)
+                                    if (t_item_i.TokenDataType == TokenDataType.Token_DataType_Variable)
                                     {
                                         Variable temp_var = new Variable(t_item_i.TokenName);
                                         temp_var = t.Variables.Add(temp_var);
@@ -377,7 +376,7 @@ namespace LogicCalculator.Nodes.Math
                                         t_item_i.variable_obj = temp_var;
                                         t_item_i.parent = t.TokenItems;
                                     }
-                                    else if (t_item_i.TokenType == TokenType.Number)
+                                    else if (t_item_i.TokenDataType == TokenDataType.Token_DataType_Double)
                                     {
                                         t_item_i.TokenName = t_item_i.TokenName.Replace(".", Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                                     }
@@ -471,7 +470,7 @@ namespace LogicCalculator.Nodes.Math
                         tItem.SetAttribute("in_op_function", it.InOperandFunction.ToString());
                         tItem.SetAttribute("will_be_assigned", it.WillBeAssigned.ToString());
                         tItem.SetAttribute("if", it.CanShortCircuit.ToString());
-                        if (it.TokenDataType == TokenDataType.Variable)
+                        if (it.TokenDataType == TokenDataType.Token_DataType_Variable)
                         {
                             Variable temp = it.variable_obj;
                         }
@@ -486,7 +485,7 @@ namespace LogicCalculator.Nodes.Math
                                 cItem.SetAttribute("datatype", cit.TokenDataType.ToString());
                                 cItem.SetAttribute("in_op_function", cit.InOperandFunction.ToString());
                                 cItem.SetAttribute("will_be_assigned", cit.WillBeAssigned.ToString());
-                                if (cit.TokenDataType == TokenDataType.Variable)
+                                if (cit.TokenDataType == TokenDataType.Token_DataType_Variable)
                                 {
                                     Variable temp = cit.variable_obj;
                                 }
@@ -501,7 +500,7 @@ namespace LogicCalculator.Nodes.Math
                                 tItem_t.SetAttribute("datatype", trit.TokenDataType.ToString());
                                 tItem_t.SetAttribute("in_op_function", trit.InOperandFunction.ToString());
                                 tItem_t.SetAttribute("will_be_assigned", trit.WillBeAssigned.ToString());
-                                if (trit.TokenDataType == TokenDataType.Variable)
+                                if (trit.TokenDataType == TokenDataType.Token_DataType_Variable)
                                 {
                                     Variable temp = trit.variable_obj;
                                 }
@@ -516,7 +515,7 @@ namespace LogicCalculator.Nodes.Math
                                 tItem_f.SetAttribute("datatype", fit.TokenDataType.ToString());
                                 tItem_f.SetAttribute("will_be_assigned", fit.WillBeAssigned.ToString());
                                 tItem_f.SetAttribute("in_op_function", fit.InOperandFunction.ToString());
-                                if (fit.TokenDataType == TokenDataType.Variable)
+                                if (fit.TokenDataType == TokenDataType.Token_DataType_Variable)
                                 {
                                     Variable temp = fit.variable_obj;
                                 }

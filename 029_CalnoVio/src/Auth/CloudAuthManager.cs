@@ -82,7 +82,18 @@ namespace CalnoVio.Auth
 
         public bool TryLoadSavedCredentials()
         {
-            if (WindowsCredentialManager.ReadCredential(CREDENTIAL_TARGET, out string username, out string token))
+            string username = null, token = null;
+            bool found;
+            try
+            {
+                found = Utils.WindowsCredentialManager.ReadCredential(CREDENTIAL_TARGET, out username, out token);
+            }
+            catch (Exception ex) when (ex is DllNotFoundException || ex is EntryPointNotFoundException)
+            {
+                // No Windows credential store on this platform: start logged out.
+                found = false;
+            }
+            if (found)
             {
                 if (IsTokenValid(token))
                 {
@@ -153,7 +164,7 @@ namespace CalnoVio.Auth
                 if (!string.IsNullOrEmpty(user) && !string.IsNullOrEmpty(token))
                 {
                     _currentUser = new CloudUser { UserName = user, Token = token };
-                    WindowsCredentialManager.SaveCredential(CREDENTIAL_TARGET, user, token);
+                    Utils.WindowsCredentialManager.SaveCredential(CREDENTIAL_TARGET, user, token);
                     return true;
                 }
             }
@@ -170,7 +181,7 @@ namespace CalnoVio.Auth
 
         public void Logout()
         {
-            WindowsCredentialManager.DeleteCredential(CREDENTIAL_TARGET);
+            Utils.WindowsCredentialManager.DeleteCredential(CREDENTIAL_TARGET);
             _currentUser = null;
             _servers.Clear();
         }

@@ -1257,7 +1257,7 @@ namespace CalnoVio.UI
             {
                 var endpoint = await _apiClient.GetVpnEndpointAsync();
                 // When the API gives no endpoint, the default host and port 443 are used for the
-                // reachability probe; the 3500 passed below is the probe's time limit.
+                // reachability probe and the connection; the 3500 passed below is the probe's time limit.
                 var edgeServer = !string.IsNullOrEmpty(endpoint?.Server) ? endpoint.Server : "vpn-edge.example";
                 var edgePort = endpoint != null && endpoint.Port > 0 ? endpoint.Port : 443;
 
@@ -1387,9 +1387,7 @@ namespace CalnoVio.UI
 
                 await Task.Run(() =>
                 {
-                    // This uses endpoint.Server and endpoint.Port directly, not edgeServer and
-                    // edgePort, so the fallback values above only apply to the reachability probe.
-                    Elrivex.RemoteAPI.Core.VpnManager.ConnectToHub(serial, certBytes, endpoint.Server, endpoint.Port);
+                    Elrivex.RemoteAPI.Core.VpnManager.ConnectToHub(serial, certBytes, edgeServer, edgePort);
                 });
 
                 // This name has to match the account name that VpnManager.ConnectToHub creates for
@@ -1481,7 +1479,8 @@ namespace CalnoVio.UI
 
                     lblServerIpCaption.Text = Strings.ServerIp;
                     lblServerIp.Text = !string.IsNullOrEmpty(srvIp) ? srvIp! : "172.24.0.2";
-                    Log(Strings.LogDirectMode);
+                    if (direct)
+                        Log(Strings.LogDirectMode);
                 }
 
                 // Only maintain lease heartbeat for cloud-leased sessions. Direct mode has no lease to maintain.

@@ -1,4 +1,5 @@
 using LogicCalculator.Utils;
+using CyvoDex;
 using System;
 using System.Collections.Generic;
 using System.Net.Security;
