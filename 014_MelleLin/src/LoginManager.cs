@@ -64,7 +64,7 @@ namespace MelleLin
                 CacheFolder
                 );
 
-            newBrowser.StartWebBrowser(LoginDefs.IDENTITY_URL + "login?type=alsavan-app");
+            newBrowser.StartWebBrowser("https://api.identity.example/api/v1/identity/login?type=alsavan-app");
 
             if (showDev)
             {
@@ -123,7 +123,7 @@ namespace MelleLin
         /// </summary>
         public bool RefreshToken()
         {
-            var refresh = Task.Run(() => refreshToken(LoginDefs.IDENTITY_URL + "token/refresh/alsavan-app?refreshToken=", Token.refresh_token));
+            var refresh = Task.Run(() => refreshToken("https://api.identity.example/api/v1/identity/token/refresh/alsavan-app?refreshToken=",Token.refresh_token));
             refresh.Wait();
             return refresh.Result;
         }
@@ -145,7 +145,7 @@ namespace MelleLin
 
         public bool GetUserPlants()
         {
-            var refresh = Task.Run(() => getUserPlants(LoginDefs.DEVICE_URL + "devices"));
+            var refresh = Task.Run(() => getUserPlants("https://api.hub.example/authorization/v1/devices"));
             refresh.Wait();
             return refresh.Result;
         }
@@ -170,7 +170,7 @@ namespace MelleLin
             }
 
             // Jwt keeps its previous value when the request fails.
-            Task.Run(() => getPlantToken(LoginDefs.DEVICE_URL + hubId)).Wait();
+            Task.Run(() => getPlantToken("https://api.hub.example/authorization/v1/"+hubId)).Wait();
             return true;
         }
 
@@ -196,7 +196,7 @@ namespace MelleLin
                 return "";
             }
 
-            var refresh = Task.Run(() => getDeviceJson(LoginDefs.HUB_URL, accessToken));
+            var refresh = Task.Run(() => getDeviceJson("https://api.hub.example/api/v1/hub", accessToken));
             refresh.Wait();
             return refresh.Result;
         }

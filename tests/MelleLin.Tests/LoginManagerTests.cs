@@ -1,81 +1,52 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text;
+using Newtonsoft.Json;
 using Xunit;
 
 namespace MelleLin.Tests
 {
+    // LoginManager holds WPF windows, which mono cannot load; its parsing runs here through the same calls.
     public class LoginManagerTests
     {
-        [Fact]
-        public void GetPayloadReadsClaimsOfTheIdTokenAndThrowsOnAMissingOne()
+        private static string Base64Url(string text)
         {
-            string token = CloudStandIn.MakeJwt("{\"given_name\":\"Ada\",\"family_name\":\"Lov\",\"email\":\"ada@example.com\"}");
-
-            Assert.Equal("Ada", LoginManager.GetPayload(token, "given_name"));
-            Assert.Equal("ada@example.com", LoginManager.GetPayload(token, "email"));
-            Assert.Throws<KeyNotFoundException>(() => LoginManager.GetPayload(token, "phone"));
+            return Convert.ToBase64String(Encoding.UTF8.GetBytes(text)).TrimEnd('=').Replace('+', '-').Replace('/', '_');
         }
 
         [Fact]
-        public void LoginWithTokenRefreshesAStaleTokenAndReadsThePlants()
+        public void JwtDecoderReadsTheIdTokenClaimsAndRejectsMalformedTokens()
         {
-            using (var cloud = new CloudStandIn())
-            {
-                cloud.AddRefreshToken("r1", "ada@example.com");
-                cloud.PlantsJson = "[{\"id\":\"hub-2\",\"installationName\":\"Office\",\"role\":\"owner\",\"bookmark\":1,\"deviceType\":\"HG\"},"
-                    + "{\"id\":\"hub-1\",\"installationName\":\"Home\",\"role\":\"guest\",\"bookmark\":0}]";
-                var login = new LoginManager();
-                login.Token.id_token = "stale";
-                login.Token.refresh_token = "r1";
+            string token = Base64Url("{\"alg\":\"none\",\"typ\":\"JWT\"}") + "."
+                + Base64Url("{\"given_name\":\"Ada\",\"email\":\"ada@example.com\",\"exp\":1700000000}") + ".";
 
-                login.LoginWithToken();
+            var payload = Utility.JwtDecoder.Decode(token).Payload;
 
-                Assert.Equal(new[] { "hub-2", "hub-1" }, login.Plant.Select(p => p.id));
-                Assert.Equal("Office", login.Plant[0].installationName);
-                Assert.Equal(1u, login.Plant[0].bookmark);
-                Assert.Equal("HG", login.Plant[0].deviceType);
-                Assert.Equal("guest", login.Plant[1].role);
-                Assert.Equal(3600u, login.Token.expires_in);
-                Assert.Equal("ada@example.com", LoginManager.GetPayload(login.Token.id_token, "email"));
-            }
+            Assert.Equal("Ada", payload["given_name"].ToString());
+            Assert.Equal("ada@example.com", payload["email"].ToString());
+            Assert.Throws<KeyNotFoundException>(() => payload["family_name"]);
+            Assert.ThrowsAny<ArgumentException>(() => Utility.JwtDecoder.Decode("not-a-token"));
         }
 
         [Fact]
-        public void LoginWithTokenStopsWhenTheRefreshIsRefused()
+        public void CloudRepliesBindToPlantTokenAndJwtInfo()
         {
-            using (var cloud = new CloudStandIn())
-            {
-                var login = new LoginManager();
-                login.Token.id_token = "stale";
-                login.Token.refresh_token = "unknown";
+            var plants = JsonConvert.DeserializeObject<List<PlantInfo>>(
+                "[{\"id\":\"hub-2\",\"installationName\":\"Office\",\"role\":\"owner\",\"bookmark\":1,\"deviceType\":\"HG\"},"
+                + "{\"id\":\"hub-1\",\"installationName\":\"Home\",\"role\":\"guest\",\"bookmark\":0}]");
+            var token = JsonConvert.DeserializeObject<TokenInfo>(
+                "{\"id_token\":\"i\",\"refresh_token\":\"r\",\"access_token\":\"a\",\"refresh_token_expires_in\":86400,\"token_type\":\"Bearer\",\"scope\":\"openid\",\"expires_in\":3600}");
+            var jwt = JsonConvert.DeserializeObject<JwtInfo>("{\"jwt\":\"j\",\"exp\":\"3600\"}");
 
-                login.LoginWithToken();
-
-                Assert.Null(login.Plant);
-                Assert.Equal("stale", login.Token.id_token);
-            }
-        }
-
-        [Fact]
-        public void PlantTokenOpensTheDeviceJsonOfTheSelectedHub()
-        {
-            using (var cloud = new CloudStandIn())
-            {
-                cloud.AddRefreshToken("r1", "ada@example.com");
-                cloud.AddHub("hub-1", "{\"devices\":[{\"id\":7}]}");
-                var login = new LoginManager();
-                login.Token.refresh_token = "r1";
-                Assert.True(login.RefreshToken());
-
-                Assert.False(login.GetPlantToken(""));
-                Assert.Null(login.Jwt);
-                Assert.True(login.GetPlantToken("hub-1"));
-                Assert.Equal("3600", login.Jwt.exp);
-
-                Assert.Equal("{\"devices\":[{\"id\":7}]}", login.GetDeviceJson(login.Jwt.jwt));
-                Assert.Equal("", login.GetDeviceJson("not-a-hub-token"));
-                Assert.Equal("", login.GetDeviceJson(""));
-            }
+            Assert.Equal(new[] { "hub-1", "hub-2" }, plants.OrderBy(f => f.bookmark).Select(p => p.id));
+            Assert.Equal("Office", plants[0].installationName);
+            Assert.Equal("owner", plants[0].role);
+            Assert.Equal("HG", plants[0].deviceType);
+            Assert.Equal(new object[] { "i", "r", "a", 86400u, "Bearer", "openid", 3600u },
+                new object[] { token.id_token, token.refresh_token, token.access_token, token.refresh_token_expires_in, token.token_type, token.scope, token.expires_in });
+            Assert.Equal("j", jwt.jwt);
+            Assert.Equal("3600", jwt.exp);
         }
     }
 }

@@ -157,7 +157,7 @@ namespace LogicCalculator.Nodes.Analog
                 // Skips samples that changed by less than 5% relative to the current value. For
                 // example, going from 100 to 104 gives err = -0.04, so the sample is ignored.
                 double err = (last_value_for_cal - curr_value) / curr_value;
-                if (last_value_for_cal == double.NaN || Math.Abs(err) < 0.05) 
+                if (!double.IsNaN(last_value_for_cal) && System.Math.Abs(err) < 0.05) 
                     return;
                 last_value_for_cal = curr_value;
                 // Excludes input 0 and the trailing hysteresis input. Thresholds with no data are

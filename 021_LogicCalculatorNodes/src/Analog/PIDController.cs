@@ -181,7 +181,7 @@ namespace LogicCalculator.Nodes.Analog {
 		private void calculateOutput() {
 			// Errors smaller than the threshold count as zero so that noise around the setpoint
 			// does not move the output.
-			if(Math.Abs(actual_error) < this.threshold) {
+			if(System.Math.Abs(actual_error) < this.threshold) {
 				actual_error = 0;
 			}
 

@@ -114,7 +114,7 @@ namespace LogicCalculator.Nodes.Analog {
 			} else if(trigger == this._inputConnectors[2]) {
 				AnalogInputConnector analogconn = (AnalogInputConnector)this._inputConnectors[2];
 				// The analog mode value is rounded to a byte; values outside 0–255 do not fit.
-				this.last_active_modality = (byte)Math.Round(analogconn.convertedValue);
+				this.last_active_modality = (byte)System.Math.Round(analogconn.convertedValue);
 			}
 
 

@@ -347,7 +347,7 @@ namespace LogicCalculator.Nodes.Counter
             {
                 // Next check in at most 15 calls, earlier near the end of a minute, e.g. at second
                 // 50 it is 10.
-                timeout = Math.Min(15, 60 - now.Second);
+                timeout = System.Math.Min(15, 60 - now.Second);
                 _timedAction_counter = 0;
                 
                 if (checkTimeTable(now))

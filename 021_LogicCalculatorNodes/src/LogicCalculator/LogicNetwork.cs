@@ -17,7 +17,7 @@ namespace LogicCalculator
     {
         public static Func<string, string> getValueFromStorage;
         public static Action<string, string> setValueToStorage;
-        public static Action<string> commandPerformer;
+        public static Action<string[]> commandPerformer;
         public static Action<string, string, LogicKNXValueType, bool> sendKNXTelegram;
         public static Action<string, object, LogicKNXValueType, bool> sendKNXTelegramEx;
 

@@ -312,10 +312,10 @@ namespace LogicCalculator.Nodes.Timer
                             case TimeUomType.milliseconds:
                                 // Milliseconds and seconds are rounded to whole numbers, while
                                 // minutes and hours stay fractional: 90 s left gives 1.5 minutes.
-                                outputConnectors[2].data = Math.Round(diff.TotalMilliseconds);
+                                outputConnectors[2].data = System.Math.Round(diff.TotalMilliseconds);
                                 break;
                             case TimeUomType.seconds:
-                                outputConnectors[2].data = Math.Round(diff.TotalSeconds);
+                                outputConnectors[2].data = System.Math.Round(diff.TotalSeconds);
                                 break;
                             case TimeUomType.minutes:
                                 outputConnectors[2].data = diff.TotalMinutes;
