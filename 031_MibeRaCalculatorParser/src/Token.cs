@@ -22,6 +22,10 @@ namespace MibeRa.Calculator.Parser
         public ExQueue<TokenItem> RPNQueue = new ExQueue<TokenItem>();
         public Variables Variables = new Variables();
 
+        public Token() : this("", false)
+        {
+        }
+
         public Token(string ruleSyntax) : this(ruleSyntax, true)
         {
         }

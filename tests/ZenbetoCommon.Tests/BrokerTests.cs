@@ -93,6 +93,8 @@ public class BrokerTests : IClassFixture<MosquittoBroker>
     public async Task RabbitSyncService_FromTheContainer_GetsTheReplyByRequestId_OrTimesOut()
     {
         using var gateway = await StartGateway();
+        // The test host is the entry assembly: point the dependency scan at this test's own deps file.
+        AppDomain.CurrentDomain.SetData("APP_CONTEXT_DEPS_FILES", typeof(BrokerTests).Assembly.Location.Replace(".dll", ".deps.json"));
         var configuration = new ConfigurationBuilder()
             .AddInMemoryCollection(new Dictionary<string, string> { ["ConnectionStrings:Broker"] = $"mqtt://127.0.0.1:{_broker.Port}" })
             .Build();

@@ -1,5 +1,4 @@
 using Zenbeto.HappyHome20.Attributes;
-using Zenbeto.HappyHome20.ObjModel.COAttributes.ZigbeeAttributes;
 
 namespace Zenbeto.HappyHome20.ObjModel
 {

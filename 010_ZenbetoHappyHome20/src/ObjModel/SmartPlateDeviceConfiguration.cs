@@ -7,11 +7,7 @@ using GW_Models;
 using Zenbeto.HappyHome20.ObjModel;
 using Zenbeto.HappyHome20.ObjModel.Channels;
 using Zenbeto.Common.Utils;
-using HubUIBinding.Utils.TranslatorDescriptor;
 using GW_Translator.ModelDescriptors;
-using GW_Translator.DataPointsDescriptors;
-using Zenbeto.HappyHome20.FSM;
-using DynamicLanguageLib.DynamicLanguage2;
 
 namespace Zenbeto.HappyHome20.ObjModel {
     /// <summary>

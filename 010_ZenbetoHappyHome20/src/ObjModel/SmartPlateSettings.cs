@@ -5,7 +5,6 @@ using System.Linq;
 using GW_Translator.ModelDescriptors;
 using GW_Models.Shared;
 using Zenbeto.HappyHome20.ObjModel.Channels;
-using Zenbeto.Common.Builders;
 using GW_Models;
 using Zenbeto.Common.Utils;
 
