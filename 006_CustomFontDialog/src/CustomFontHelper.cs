@@ -22,8 +22,9 @@ namespace CustomFontDialog
             {
                 if (Registry.LocalMachine.OpenSubKey(GlobalVars.REG_FONT, false) == null)
                 {
-                    // No font registry (as under mono): the font files of the Fonts folder are the list.
-                    return Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Fonts), "*", SearchOption.AllDirectories)
+                    // No font registry (as under mono): the font files of the Fonts folder, if any, are the list.
+                    string folder = Environment.GetFolderPath(Environment.SpecialFolder.Fonts);
+                    return (Directory.Exists(folder) ? Directory.GetFiles(folder, "*", SearchOption.AllDirectories) : new string[0])
                         .Where(e => e.ToLower().EndsWith(".ttf") | e.ToLower().EndsWith(".otf")).ToList();
                 }
                 IEnumerable<object> fonts =

@@ -142,6 +142,16 @@ namespace Zenbeto.HappyHome20
         E_ANIM_CURTAINS_OPEN,
         E_ANIM_CURTAINS_CLOSED,
         E_ANIM_WASHING_MACHINE,
-        E_ANIM_LAUNDRY
+        E_ANIM_LAUNDRY,
+        E_ICON_NO_ICON,
+        GwCoverAuto
+    }
+
+    /// <summary>
+    /// The standard images of a plate slot, opened with "using static" by the configurator; no
+    /// caller reads a member yet.
+    /// </summary>
+    public static class GwPlateSlotStandardImage
+    {
     }
 }

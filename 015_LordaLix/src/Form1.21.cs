@@ -346,7 +346,7 @@ namespace LordaLix
                     ProjectManager.Business.ProjectManager.ProjectManagerActivator.ProjectManagerUniqueInstanceSharedObject.ChangeAndOpenWorkingDirectory(project);
                 }
             }
-            else if (openOnStartUp == ApplicationSettings.OnStartupOpen.LastOpenedProject)
+            else if (openOnStartUp == ApplicationSettings.OnStartupOpen.LastOpenProject)
             {
                 if (ApplicationSettings.TryGetStartupProject(out string startupProjectFilePath))
                 {

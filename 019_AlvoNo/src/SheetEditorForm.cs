@@ -25,22 +25,6 @@ namespace AlvoNo
         /// Sorts library entries alphabetically by display text, but only at tree level 1. Group
         /// headers and top-level entries compare as equal.
         /// </summary>
-        public class NodeSorter : IComparer
-        {
-            //compararea a doua noduri
-            public int Compare(object x, object y)
-            {
-                var first = x as TreeNode;
-                var second = y as TreeNode;
-                if (first.Level == 1 && second.Level == 1)
-                {
-                    // string.Compare uses the current culture, so the order follows localized
-                    // names and the UI culture.
-                    return string.Compare(first.Text, second.Text);
-                }
-                return 0;
-            }
-        }
         private AdornedControl.AdornedControl ctrl;
         public LogicScheme myScheme;
         
@@ -1066,7 +1050,7 @@ namespace AlvoNo
                 
                 // The value bar is offered only for connectors of the listed input block kinds.
                 // All other connectors hide it.
-                if (tmpConnector.ParentNode.nodeRefKey == "Input_KNXinput" || tmpConnector.ParentNode.nodeRefKey == "Input_IntStatus" || tmpConnector.ParentNode.nodeRefKey == "Input_SheetInput")
+                if (tmpConnector.ParentNode.nodeRefKey == "Input_KNXinput" || tmpConnector.ParentNode.nodeRefKey == "Input_InternalStatus" || tmpConnector.ParentNode.nodeRefKey == "Input_SheetInput")
                 {
                     logicModuleContainer1.activateInputValueBar(tmpConnector);
                 }
@@ -1462,7 +1446,7 @@ namespace AlvoNo
                 if ((treeView1.SelectedNode != null) && (treeView1.SelectedNode.Level == 3))
                 {
                     ConnectorViewModel tmpConnector = (ConnectorViewModel)treeView1.SelectedNode.Tag;
-                    if (tmpConnector.ParentNode.nodeRefKey == "Input_KNXinput" || tmpConnector.ParentNode.nodeRefKey == "Input_IntStatus" || tmpConnector.ParentNode.nodeRefKey == "Input_SheetInput")
+                    if (tmpConnector.ParentNode.nodeRefKey == "Input_KNXinput" || tmpConnector.ParentNode.nodeRefKey == "Input_InternalStatus" || tmpConnector.ParentNode.nodeRefKey == "Input_SheetInput")
                     {
                         if (isSimulating)
                         {

@@ -490,5 +490,41 @@ namespace calnoRel {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(66)]
         public virtual extern void showHeaderPro([System.Runtime.InteropServices.InAttribute()] bool p_statusVis);
+
+        public virtual extern event IQElrivexAxEvents_valueChangedEventHandler valueChanged;
+
+        public virtual extern event IQElrivexAxEvents_fromUIConsoleMessageEventHandler fromUIConsoleMessage;
+
+        public virtual extern event IQElrivexAxEvents_fromUIProjectLoadedEventHandler fromUIProjectLoaded;
+
+        public virtual extern event IQElrivexAxEvents_fromUICurrentSelectedFunctionChangedEventHandler fromUICurrentSelectedFunctionChanged;
+
+        public virtual extern event IQElrivexAxEvents_fromUICurrentSelectedPageChangedEventHandler fromUICurrentSelectedPageChanged;
+
+        public virtual extern event IQElrivexAxEvents_fromUISelectedObjectChangedEventHandler fromUISelectedObjectChanged;
+
+        public virtual extern event IQElrivexAxEvents_fromUIObjectDeselectedEventHandler fromUIObjectDeselected;
+
+        public virtual extern event IQElrivexAxEvents_fromUIObjectPositionChangedEventHandler fromUIObjectPositionChanged;
+
+        public virtual extern event IQElrivexAxEvents_fromUIObjectSizeChangedEventHandler fromUIObjectSizeChanged;
+
+        public virtual extern event IQElrivexAxEvents_fromUIRequestProjectPathEventHandler fromUIRequestProjectPath;
+
+        public virtual extern event IQElrivexAxEvents_allPopupsAreClosedAdviceEventHandler allPopupsAreClosedAdvice;
+
+        public virtual extern event IQElrivexAxEvents_fromUICaptureScreenEndStatusEventHandler fromUICaptureScreenEndStatus;
+
+        public virtual extern event IQElrivexAxEvents_fromUIAdvicePageReadyEventHandler fromUIAdvicePageReady;
+
+        public virtual extern event IQElrivexAxEvents_changingLineEndedEventHandler changingLineEnded;
+
+        public virtual extern event IQElrivexAxEvents_fromUIfuncDeletedEventHandler fromUIfuncDeleted;
+
+        public virtual extern event IQElrivexAxEvents_fromUIfuncCreatedEventHandler fromUIfuncCreated;
+
+        public virtual extern event IQElrivexAxEvents_fromUImouseMovedEventHandler fromUImouseMoved;
+
+        public virtual extern event IQElrivexAxEvents_fromUIFontInstalledStatusEventHandler fromUIFontInstalledStatus;
     }
 }

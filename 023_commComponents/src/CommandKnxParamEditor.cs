@@ -25,8 +25,7 @@ namespace commComponents
             // existing group.
             KnxWriteGroup oldKNXGroup = new KnxWriteGroup(true, oldValue, null);
             DialogResult result = ETSStopLight.ShowWriteETSDialog(
-                commonDefs.main_form, oldKNXGroup, out KnxWriteGroup newKNXGroup,
-                suppressPrompt: false, showRWGroup: true);
+                commonDefs.main_form, oldKNXGroup, out KnxWriteGroup newKNXGroup);
 
             // Cancelling the dialog keeps the original value object, so the grid sees no change.
             return result == DialogResult.OK ? newKNXGroup.ToString() : value;

@@ -169,7 +169,7 @@ namespace commComponents
 
                 ETSStopLight.CloseETS();
 
-                if (etsEditor.KnxEditorView == KnxEditorView.READ_VIEW)
+                if (etsEditor.KnxEditorView == KnxUtils.KnxProperty.Read)
                 {
                     ETSStopLight.ShowKnxReadETS(item1, item2, lastGroup);
                 }
@@ -183,11 +183,11 @@ namespace commComponents
             {
                 var (item1, item2) = noETSEditor.Tag;
 
-                var lastGroup = etsEditor.InstanceGroupAddress;
+                var lastGroup = noETSEditor.InstanceGroupAddress;
 
                 ETSStopLight.CloseETS();
 
-                if (noETSEditor.KnxEditorView == KnxEditorView.READ_VIEW)
+                if (noETSEditor.KnxEditorView == KnxUtils.KnxProperty.Read)
                 {
                     ETSStopLight.ShowKnxReadETS(item1, item2, lastGroup);
                 }

@@ -233,7 +233,8 @@ namespace commComponents
             /// Holds a complete inner command whose own parameters are shown
             /// as nested properties.
             /// </summary>
-            SubCommand
+            SubCommand,
+            defaultType
         }
     }
 }

@@ -43,7 +43,7 @@ namespace commComponents
                     commonDefs.belridor_node = (TreeNode) mi.Invoke(lut, null);
                     if (commonDefs.belridor_editor == null)
                     {
-                        commonDefs.belridor_editor = new LordaLix.Belridor(true);
+                        commonDefs.belridor_editor = new Belridor(true);
                     }
 
                     // Reset before each edit because the shared editor keeps isQS from the

@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Xml;
 using System.Collections.Generic;
 using UndoMethods;
+using Utils;
 
 namespace commComponents
 {

@@ -233,7 +233,7 @@ namespace commComponents
                                 // Grouped commands are nested as group, then subgroup keyed by
                                 // priority, then either a base object node or a parent node, then
                                 // an optional category, then the command.
-                                GenericCommandDesc.CommandGroup desc_command_group = desc.group;
+                                int desc_command_group = desc.group;
                                 TreeNode group_subNode = null;
                                 TreeNode new_subGroup_node = null;
 

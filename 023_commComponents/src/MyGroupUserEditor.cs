@@ -346,7 +346,7 @@ namespace commComponents
 			if (usersTree.SelectedNode != null)
 			{
                 var user = new UserObj(getNextAvailableUserId(), "User " + getNextAvailableUserId().ToString()) {IsNew = true};
-                user.cloud_password = Utils.PasswordManager.AutoGenerate();
+                user.cloud_password = PasswordManager.AutoGenerate();
 
                 privileges.users.Add(user);
 
@@ -388,7 +388,7 @@ namespace commComponents
 					{
 						UserObj user = new UserObj(getNextAvailableUserId(), "User " + getNextAvailableUserId().ToString());
                         user.IsNew = true;
-                        user.cloud_password = Utils.PasswordManager.AutoGenerate();
+                        user.cloud_password = PasswordManager.AutoGenerate();
 
                         privileges.users.Add(user);
 
@@ -407,7 +407,7 @@ namespace commComponents
 				TreeNode g = new TreeNode(Resources.GroupObj.user_wo_group);
                 UserObj user1 = new UserObj(getNextAvailableUserId(), "User " + getNextAvailableUserId().ToString());
                 user1.IsNew = true;
-                user1.cloud_password = Utils.PasswordManager.AutoGenerate();
+                user1.cloud_password = PasswordManager.AutoGenerate();
 
                 privileges.users.Add(user1);
 
@@ -723,7 +723,7 @@ namespace commComponents
                 else if(e.ChangedItem.PropertyDescriptor.Name == "cloud_password")
                 {
                     string msg;
-                    if(!UsersPasswordManager.IsSafePassword(user, privileges.users, out msg))
+                    if(!PasswordManager.IsSafePassword(user, privileges.users, out msg))
                     {
                         if(user.IsNew)
                         {
@@ -832,7 +832,7 @@ namespace commComponents
 					full_message += nameValidationMessage;
 				}
 				string passValidationMessage;
-				if (!UsersPasswordManager.IsSafePassword(user, privileges.users, out passValidationMessage))
+				if (!PasswordManager.IsSafePassword(user, privileges.users, out passValidationMessage))
 				{
 					full_message += passValidationMessage;
 				}

@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using System;
 using Utils;
+using ServerMgr;
 
 namespace commComponents
 {
@@ -51,6 +52,17 @@ namespace commComponents
             this.populateForm();
         }
 
+        /// <summary>Edits a stored licence number for the given server type (its ServerSerialHelper.ServerType value).</summary>
+        public MyLicenseEditor(CfgLicense license, int serverType, bool editable)
+            : this(new LicensesManager(license.licenseNumber, string.Empty, (ServerSerialHelper.ServerType)serverType))
+        {
+        }
+
+        public void setTitle(string text)
+        {
+            this.title.Text = text;
+        }
+
         public LicensesManager getLicense()
         {
             return this.license;
@@ -61,7 +73,7 @@ namespace commComponents
         /// CfgLicenseTypes flag, which AfterSelect and the OK handler cast back. The root's Tag is
         /// the localized AllLicenses string, which AfterCheck uses to recognise it.
         /// </summary>
-        private void populateForm()
+        public void populateForm()
         {
             this.LicensesTree.Nodes.Clear();
             System.Windows.Forms.TreeNode allLicensesNode = new System.Windows.Forms.TreeNode(Resources.strings.AllLicenses);

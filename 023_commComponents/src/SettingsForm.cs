@@ -411,7 +411,7 @@ namespace commComponents
 
         private bool IsValidPassword(string text)
         {
-            return PasswordManager.IsSafePassword(text);
+            return PasswordManager.IsSafePassword(new UserObj(0, string.Empty) { cloud_password = text }, new UserObj[0], out _);
         }
 
         /// <summary>
@@ -702,7 +702,7 @@ namespace commComponents
             if (_settingResources)
                 return;
 
-            if (onStartUpOpenComboBox.SelectedIndex == (int)ApplicationSettings.OnStartupOpen.LastProjectOpen)
+            if (onStartUpOpenComboBox.SelectedIndex == (int)ApplicationSettings.OnStartupOpen.LastOpenProject)
             {
                 var mess = _resourceManager.GetString("PerformanceMessage", Thread.CurrentThread.CurrentUICulture);
                 var caption = _resourceManager.GetString("BelridorFileNotFound_caption", Thread.CurrentThread.CurrentUICulture);

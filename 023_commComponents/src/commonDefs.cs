@@ -116,7 +116,7 @@ namespace commComponents {
                 RefreshDelegate?.Invoke();
             } else if (owner.GetType().ToString() == typeof(CollectionEditorPlus).ToString()) {
                 CollectionEditorPlus collectionEditorForm = (CollectionEditorPlus)owner;
-                if (collectionEditorForm.CurrentView == CollectionEditorPlus.CollectionEditorView.PropertyGrid) {
+                if (collectionEditorForm.CurrentView == CollectionEditorPlus.AvailableVies.Flat) {
                     // Lookup depends on the designer names "splitContainer1" and "propertyGrid";
                     // renaming either control makes this return null and the cast or Refresh
                     // throw.
@@ -482,7 +482,7 @@ namespace commComponents {
                         if (KnxEditorNoETSInstance.Freeze) {
                             KnxEditorNoETSInstance.Freeze = false;
                         }
-                        if (knxPropertyEnum == KnxUtils.KnxProperty.KNXReadGroup) {
+                        if (knxPropertyEnum == KnxUtils.KnxProperty.Read) {
                             KnxEditorNoETSInstance.RefreshDraw((KnxReadGroup)selectedGridItemValue,
                                                                Tuple.Create<object, PropertyDescriptor>(instanceObject, selectedGridItemProperty));
                         } else {
@@ -495,7 +495,7 @@ namespace commComponents {
                         if (KnxEditorETSInstance.Freeze) {
                             KnxEditorETSInstance.Freeze = false;
                         }
-                        if (knxPropertyEnum == KnxUtils.KnxProperty.KNXReadGroup) {
+                        if (knxPropertyEnum == KnxUtils.KnxProperty.Read) {
                             KnxEditorETSInstance.RefreshDraw((KnxReadGroup)selectedGridItemValue,
                                                              Tuple.Create<object, PropertyDescriptor>(instanceObject, selectedGridItemProperty));
                         } else {
@@ -526,7 +526,7 @@ namespace commComponents {
                     if (KnxEditorETSInstance.Freeze) {
                         KnxEditorETSInstance.Freeze = false;
                     }
-                    if (knxPropertyEnum == KnxUtils.KnxProperty.KNXReadGroup) {
+                    if (knxPropertyEnum == KnxUtils.KnxProperty.Read) {
                         KnxEditorETSInstance.RefreshDraw((KnxReadGroup)selectedGridItemValue,
                                                          Tuple.Create<object, PropertyDescriptor>(instanceObject, selectedGridItemProperty));
                     } else {
@@ -558,7 +558,7 @@ namespace commComponents {
                         if (KnxEditorNoETSInstance.Freeze) {
                             KnxEditorNoETSInstance.Freeze = false;
                         }
-                        if (knxPropertyEnum == KnxUtils.KnxProperty.KNXReadGroup) {
+                        if (knxPropertyEnum == KnxUtils.KnxProperty.Read) {
                             KnxEditorNoETSInstance.RefreshDraw((KnxReadGroup)selectedGridItemValue,
                                                                Tuple.Create<object, PropertyDescriptor>(instanceObject, selectedGridItemProperty));
                         } else {
@@ -569,7 +569,7 @@ namespace commComponents {
                         if (KnxEditorETSInstance.Freeze) {
                             KnxEditorETSInstance.Freeze = false;
                         }
-                        if (knxPropertyEnum == KnxUtils.KnxProperty.KNXReadGroup) {
+                        if (knxPropertyEnum == KnxUtils.KnxProperty.Read) {
                             KnxEditorETSInstance.RefreshDraw((KnxReadGroup)selectedGridItemValue,
                                                              Tuple.Create<object, PropertyDescriptor>(instanceObject, selectedGridItemProperty));
                         } else {

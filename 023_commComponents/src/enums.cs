@@ -350,6 +350,7 @@ namespace commComponents
         Rollershutters,
         Switch,
         Thermocomfort,
+        None,
     }
 
     #endregion
@@ -366,6 +367,7 @@ namespace commComponents
     }
     public enum TrendLineProductTypes
     {
+        Unresolved = -1,
         Piccolo = 0,
         K = 1,
         K2 = 2

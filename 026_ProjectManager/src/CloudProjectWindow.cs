@@ -1,7 +1,7 @@
 using Ionic.Zip;
 using Newtonsoft.Json;
 using ProjectManager.Business;
-using ProjectManager.Business.ProjectManager;
+using static ProjectManager.Business.ProjectManager;
 using commComponents;
 using System;
 using System.Collections.Generic;
@@ -176,7 +176,7 @@ namespace ProjectManager
                 string serial = view.Serial;
                 string timestamp = view.Timestamp.ToString();
                 
-                PasswordDialog pd = new PasswordDialog();
+                EtsPasswordUI pd = new EtsPasswordUI();
                 if (pd.ShowDialog() == DialogResult.OK)
                 {
                     _downloadCancellationTokenSource = new CancellationTokenSource();

@@ -2,7 +2,7 @@ using Ionic.Zip;
 using ProjectManager.Business;
 using ProjectManager.Controls.Buttons;
 using ProjectManager.Controls.Containers;
-using ProjectManager.SnapshotPoint.SnapshotWindow;
+using static ProjectManager.SnapshotPoint.SnapshotWindow;
 using LordaLix;
 using System;
 using System.Collections.Generic;

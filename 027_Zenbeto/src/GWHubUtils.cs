@@ -1,14 +1,7 @@
-using Zenbeto.Backend.Extensions;
 using Zenbeto.Backend.Others;
 using Zenbeto.Common;
-using Zenbeto.HappyHome20.DAL;
 using Zenbeto.HappyHome20.ObjModel;
 using Zenbeto.HappyHome20.ObjModel.Channels;
-using Zenbeto.HappyHome20.ObjModel.Expression;
-using Zenbeto.HappyHome20.ObjModel.ExpressionUtils;
-using Zenbeto.HappyHome20.ObjModel.Others;
-using Zenbeto.HappyHome20.TestData;
-using Zenbeto.Zigbee.HA;
 using Microsoft.Extensions.Logging;
 using System;
 using System.Collections.Generic;

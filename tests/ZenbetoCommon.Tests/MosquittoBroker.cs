@@ -20,7 +20,7 @@ public sealed class MosquittoBroker : IDisposable
 
         string config = Path.Combine(Path.GetTempPath(), $"mosquitto-{Port}.conf");
         File.WriteAllText(config, $"listener {Port} 127.0.0.1\nallow_anonymous true\n");
-        _process = Process.Start(new ProcessStartInfo("mosquitto", $"-c {config}") { UseShellExecute = false });
+        _process = Process.Start(new ProcessStartInfo(File.Exists("/usr/sbin/mosquitto") ? "/usr/sbin/mosquitto" : "mosquitto", $"-c {config}") { UseShellExecute = false });
 
         for (var until = DateTime.UtcNow.AddSeconds(10); ; Thread.Sleep(100))
         {
@@ -42,5 +42,6 @@ public sealed class MosquittoBroker : IDisposable
         if (!_process.HasExited)
             _process.Kill();
         _process.WaitForExit(5000);
+        File.Delete(Path.Combine(Path.GetTempPath(), $"mosquitto-{Port}.conf"));
     }
 }

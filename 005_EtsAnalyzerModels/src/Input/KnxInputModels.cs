@@ -17,7 +17,7 @@ namespace EtsAnalyzer.Models.Input
         public Dictionary<string, DeviceInfo> Devices { get; set; }
 
         [JsonProperty("group_addresses")]
-        public Dictionary<string, GroupAddress> GroupAddresses { get; set; }
+        public Dictionary<string, KnxprojGroupAddress> GroupAddresses { get; set; }
 
         [JsonProperty("communication_objects")]
         public Dictionary<string, CommunicationObject> CommunicationObjects { get; set; }

@@ -25,7 +25,7 @@ namespace EtsAnalyzer.Models.Output
         /// also changes the shape of this output.
         /// </summary>
         [JsonProperty("group_addresses")]
-        public Dictionary<string, GroupAddress> GroupAddresses { get; set; }
+        public Dictionary<string, KnxprojGroupAddress> GroupAddresses { get; set; }
 
         [JsonProperty("group_ranges")]
         public Dictionary<string, GroupRange> GroupRanges { get; set; }

@@ -300,7 +300,39 @@ namespace Zenbeto.HappyHome20.ObjModel
         [ZigbeeAlarmAttribute]
         FloorTemperatureAlarmGW10800,
         [ZigbeeAlarmAttribute]
-        WetFloorAlarmGW10800
+        WetFloorAlarmGW10800,
+        DelayedTiming,
+        Four,
+        HvacFCU,
+        HvacFanCoil,
+        HvacFanController,
+        HvactFan,
+        Id_switch,
+        Lamp,
+        LampOutput,
+        LampOutputColor,
+        LevelControl,
+        Lift,
+        LiftAndTilt,
+        LightBlink,
+        Main,
+        None,
+        OffsetTimeSynchronization,
+        OnOffConfiguration,
+        Output,
+        ProtectionUnit,
+        RGBStripOutputColor,
+        SM_HvacFan,
+        StartupOnOff,
+        ThermostatHvac,
+        Three,
+        Tilt,
+        Timing,
+        Two,
+        Water,
+        WindAndRainSensor,
+        ZC_DisplayText,
+        ZC_WriteAttributes
     }
 
     public enum ClusterDirection
@@ -382,7 +414,20 @@ namespace Zenbeto.HappyHome20.ObjModel
         SonosSpeaker,
         ProximitySensor,
         SmartPlate,
-        ThermoICEWiFi
+        ThermoICEWiFi,
+        SwitchOnOff,
+        SwitchStatus,
+        TOGGLE,
+        DindDimmStep,
+        DindDimmAbsoluteSetpoint,
+        SHUTTER_HB,
+        VENETIAN_BLIND_HB,
+        TEMP_REGULATOR,
+        TEMP_REGULATOR_HEAT_COOL,
+        HEATING_ON_OFF,
+        COOLING_ON_OFF,
+        HOLIDAY_FUNCTION,
+        DegConsolidatedStatus
     };
 
     public enum SmartplateAlarmsEnum
@@ -400,13 +445,15 @@ namespace Zenbeto.HappyHome20.ObjModel
         PowerThreshold = 11, //GW10606-RELEASE-2142
         PresenceTrigger = 12, //GW10606-RELEASE-2142
         Connectivity = 13, //GW10606-RELEASE-2142
+        ALARM_NOTIFICATIONS = 14,
         EMPTY_TYPE = 99 //GW10606-RELEASE-2142
     }
 
     public enum SensorTypeEnum
     {
         SINGLE_CHANNEL,
-        MULTIPLE_CHANNEL
+        MULTIPLE_CHANNEL,
+        Infrared
     } // GW10373
 
     public enum SensorTargetBehaviourEnum
@@ -454,6 +501,8 @@ namespace Zenbeto.HappyHome20.ObjModel
         PRIMARY,
         AUX1,
         AUX2,
+        VERTICAL,
+        UNDEFINED,
         NO_SMART = 15
     }
 
@@ -466,7 +515,8 @@ namespace Zenbeto.HappyHome20.ObjModel
     public enum CoolHeatMode
     {
         Cool,
-        Heat
+        Heat,
+        HEAT_OFF_COOL_OFF
     }
 
     public enum SmartPlateDeviceShape
@@ -474,7 +524,11 @@ namespace Zenbeto.HappyHome20.ObjModel
         oneModuleOneButton,
         oneModuleTwoButton,
         twoModuleOneButton,
-        twoModuleTwoButton
+        twoModuleTwoButton,
+        TROPEZ,
+        ACROPOLIS,
+        BRICK,
+        PAMPELONNE
     }
 
     /// <summary>
@@ -483,7 +537,9 @@ namespace Zenbeto.HappyHome20.ObjModel
     public enum ShiftFunction // SEE GW10845-170
     {
         SHIFT_120 = 120,
-        SHIFT_110 = 110
+        SHIFT_110 = 110,
+        SHIFT_UP = SHIFT_120,
+        SHIFT_DOWN = SHIFT_110
     };
 
     /// <summary>

@@ -88,7 +88,7 @@ namespace Zenbeto.HappyHome20.ObjModel
                 throw new ArgumentException($"Provided a not primary channel. Role: {channelPlateRole}");
             }
             HADevice device = channel.ContainingDevice.Obj;
-            Model deviceModel = GWModels.getModel(device.ModelName);
+            GW_Translator.ModelDescriptors.Model deviceModel = GWModels.getModel(device.ModelName);
 
             // The gang count comes from the device model, so a two-gang model reserves index and
             // index+1.
@@ -130,7 +130,7 @@ namespace Zenbeto.HappyHome20.ObjModel
                 throw new ArgumentException("The specified device is not primary");
             }
 
-            Module currentTargetDeviceModule = device.Device.DeviceEndpointModule(shiftFunctionInt);
+            GW_Translator.ModelDescriptors.Module currentTargetDeviceModule = device.Device.DeviceEndpointModule(shiftFunctionInt);
             if (currentTargetDeviceModule == null)
             {
                 throw new System.EntryPointNotFoundException("Unknown device model " + device.Device.ModelName);

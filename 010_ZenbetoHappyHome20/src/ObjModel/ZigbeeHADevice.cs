@@ -1,7 +1,6 @@
 namespace Zenbeto.HappyHome20.ObjModel
 {
     using Zenbeto.HappyHome20.Attributes;
-    using Zenbeto.HappyHome20.Collections;
     using System;
     using System.Collections;
     using System.Collections.Concurrent;

@@ -43,7 +43,7 @@ namespace Zenbeto.Common.Services
             _ptpClientId = Guid.NewGuid().ToString().Substring(0, 6);
         }
 
-        private async Task<int> Init()
+        private async Task<int> Init(string funcName)
         {
             // Only the first caller sets up the reply link; later callers skip it.
             if (Interlocked.Increment(ref _initialized) == 1)
@@ -51,7 +51,11 @@ namespace Zenbeto.Common.Services
                 await _rabbitConnector.LinkTemporary("amq.topic", _subSystem, _ptpClientId, _ptpClientId + ".#",
                     ConsumerOnReceived, () => { _initialized = 1; });
             // Rids come from one counter shared by every call in the process, starting at 1.
-            return Interlocked.Increment(ref _cnt);
+            int rid = Interlocked.Increment(ref _cnt);
+            // The call is pending before its request goes out, so a quick reply is not dropped.
+            if (funcName != null)
+                _pendingCalls[rid] = new PendingCall(funcName);
+            return rid;
         }
 
         public async Task<T> CallSync<T, TQ>(string hub,
@@ -62,7 +66,7 @@ namespace Zenbeto.Common.Services
             where T : IMessage<T>
             where TQ : IMessage<TQ>
         {
-            int rid = await Init();
+            int rid = await Init(funcName);
 
             await _rabbitAsyncService.CallAsync(_ptpClientId, rid, hub, funcName, parser, request);
 
@@ -76,7 +80,7 @@ namespace Zenbeto.Common.Services
                 IEnumerable<byte> payload1,
                 int timeout = 0)
         {
-            int rid = await Init();
+            int rid = await Init("ZB.ZDO_GenericRequest");
 
             await _rabbitAsyncService.ZdoAsync(_ptpClientId, rid, hub, ieee, options, clusterId, payload1);
 
@@ -106,7 +110,7 @@ namespace Zenbeto.Common.Services
             ushort clusterId,
             IEnumerable<byte> payload)
         {
-            int rid = await Init();
+            int rid = await Init("ZB.ZDO_GenericRequest");
 
             await _rabbitAsyncService.ZdoAsync(_ptpClientId, rid, hub, dstAddress, options, clusterId, payload);
 
@@ -134,7 +138,7 @@ namespace Zenbeto.Common.Services
             bool isGroupAddress = false
         )
         {
-            int rid = await Init();
+            int rid = await Init(disableDefaultResponse ? null : "ZB.sendCommand");
 
             await _rabbitAsyncService.ZclAsync(_ptpClientId,
                 rid,
@@ -161,7 +165,7 @@ namespace Zenbeto.Common.Services
             bool isGlobalCommand = false,
             int timeout = 0)
         {
-            int rid = await Init();
+            int rid = await Init("ZB.sendCommand");
 
             await _rabbitAsyncService.ZclAsync(_ptpClientId,
                 rid,

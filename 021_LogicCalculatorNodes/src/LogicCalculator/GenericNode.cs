@@ -153,8 +153,9 @@ namespace LogicCalculator
         }
 
         /// <summary>
-        /// Reads label, GUID, await_all_inputs and the Gate element; a block without a GUID gets a
-        /// new one. Blocks read their own Inputs and Outputs.
+        /// Reads label, GUID, await_all_inputs and the gate (gate_enabled, else enabled by a Gate
+        /// element, else as the block was built); a block without a GUID gets a new one. Blocks
+        /// read their own Inputs and Outputs.
         /// </summary>
         public virtual void InitWithXml(XmlNode XmlCfg)
         {
@@ -167,8 +168,10 @@ namespace LogicCalculator
             if (attr != null)
                 _awaitAllInputs = attr.Value == "1";
             XmlNode gate = XmlCfg["Gate"];
-            gateEnabled = gate != null;
-            if (gate != null)
+            attr = XmlCfg.Attributes["gate_enabled"];
+            if (attr != null || gate != null)
+                gateEnabled = attr == null || attr.Value == "1";
+            if (gate != null && gateConnector != null)
                 gateConnector.InitWithXml(gate);
         }
 
@@ -180,6 +183,7 @@ namespace LogicCalculator
             XmlCfg.SetAttribute("label", label);
             XmlCfg.SetAttribute("GUID", GUID);
             XmlCfg.SetAttribute("await_all_inputs", _awaitAllInputs ? "1" : "0");
+            XmlCfg.SetAttribute("gate_enabled", gateEnabled ? "1" : "0");
             foreach (string name in new[] { "Inputs", "Outputs", "Gate" })
                 while (XmlCfg[name] != null)
                     XmlCfg.RemoveChild(XmlCfg[name]);
@@ -225,7 +229,13 @@ namespace LogicCalculator
         public virtual void TimedAction(int timestamp, DateTime now)
         { }
     }
+}
 
+namespace LogicCalculator.Nodes
+{
+    /// <summary>
+    /// Casts blocks and XML nodes in the editor; null when the object is not a T.
+    /// </summary>
     public static class GenericNodeExtensions
     {
         public static T As<T>(this object obj) where T : class

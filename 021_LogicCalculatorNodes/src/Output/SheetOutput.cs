@@ -4,8 +4,8 @@ using System.Xml.Serialization;
 namespace LogicCalculator.Nodes.Output
 {
     /// <summary>
-    /// Single-input, single-output node. A data change here computes nothing and leaves the output
-    /// unchanged.
+    /// Single-input, single-output node: the value received is passed to the output, which the
+    /// enclosing sheet block links to its own output.
     /// </summary>
     public class SheetOutput : GenericOutputNode
     {
@@ -38,6 +38,7 @@ namespace LogicCalculator.Nodes.Output
         public override void conn_dataChanged(InputConnector trigger)
         {
             Boolean _is_computable = this.EvaluateIfInputsArePopulated();
+            _outputConnectors[0].data = trigger.data;
         }
 
 

@@ -112,4 +112,10 @@ namespace commComponents.CustomAttributes {
         {
         }
     }
+
+    /// <summary>Marks a UI component class that is a widget (a trend-line product) rather than a page object.</summary>
+    [System.AttributeUsage(System.AttributeTargets.Class)]
+    public class IsAWidget : System.Attribute
+    {
+    }
 }

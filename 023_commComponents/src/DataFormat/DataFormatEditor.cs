@@ -45,7 +45,7 @@ namespace commComponents.DataFormat
         {
             // && binds tighter than ||, so the request panel shows for a synchronous non-SNMP
             // device on a SysEthernetGateway parent, or for any virtual output.
-            if (iVirtualDevice.parent.GetType().Name == "SysEthernetGateway" && iVirtualDevice.InputMode == InputMode.SYNC && iVirtualDevice.RequestType != RequestType.SNMP || iVirtualDevice.Type == VirtualType.VirtualOutput)
+            if (iVirtualDevice.parent.GetType().Name == "SysEthernetGateway" && iVirtualDevice.InputMode == VirtualInputMode.REQUEST && iVirtualDevice.RequestType != RequestType.SNMP || iVirtualDevice.Type == VirtualType.VirtualOutput)
             {
                 DataFormat reqDft = dft.Item1;
                 RequestcommunicationControl = new CommunicationControl(ref iVirtualDevice, ref reqDft, true);
@@ -262,7 +262,7 @@ namespace commComponents.DataFormat
 
             if (iVirtualDevice.Type == VirtualType.VirtualInput) //Simulate Device Response
             {
-                if (iVirtualDevice.InputMode == InputMode.SYNC)
+                if (iVirtualDevice.InputMode == VirtualInputMode.REQUEST)
                 {
                     switch (iVirtualDevice.RequestType)
                     {

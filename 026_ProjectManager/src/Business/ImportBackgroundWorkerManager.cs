@@ -208,8 +208,18 @@ namespace ProjectManager.Business
         #region Constructors
 
         /// <summary>
-        /// The constructor it chains to is not shown. FilePath and the message-box flag are set
-        /// after it runs.
+        /// Cancellation is enabled because DoWork cancels on the ChangeName early exit.
+        /// </summary>
+        private ImportBackgroundWorkerManager(bool isOnTupClick)
+        {
+            IsOnTupClick = isOnTupClick;
+            WorkerInstance = new BackgroundWorker { WorkerSupportsCancellation = true };
+            WorkerInstance.DoWork += WorkerInstance_DoWork;
+            WorkerInstance.RunWorkerCompleted += WorkerInstance_RunWorkerCompleted;
+        }
+
+        /// <summary>
+        /// FilePath and the message-box flag are set after the constructor it chains to.
         /// </summary>
         private ImportBackgroundWorkerManager(bool isOnTupClick, string filePath, bool showMessageBoxes = true)
             : this(isOnTupClick)

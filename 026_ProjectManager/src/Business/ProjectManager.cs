@@ -1,7 +1,6 @@
 using ProjectManager.Business;
 using ProjectManager.ContextMenu;
 using ProjectManager.Controls.Buttons;
-using ProjectManager.GUI;
 using System.Linq;
 using System;
 using System.Collections.Generic;

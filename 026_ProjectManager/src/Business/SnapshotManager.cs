@@ -1,5 +1,4 @@
 using commComponents;
-using ProjectManager.Forms;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -149,7 +149,7 @@ namespace NetworkModel.Nodes.Scripting
             }
             if (string.IsNullOrEmpty(scriptBlock))
             {
-                scriptBlock = new CSharpScriptFile().ScriptContent;
+                scriptBlock = new ScriptFile().ScriptContent;
             }
             _scriptEditor = new IDE(showLineNumbers, showEndOfLine, wordWrap, scriptBlock);
             string resultMsg;

@@ -11,10 +11,10 @@ namespace NetworkModel.Nodes.Timer
     /// Date splitter timer block. The attribute below makes the node display without the
     /// time-period formatter.
     /// </summary>
-    [Name(NodesInfo.date_converter_label)]
-    [Category(NodesInfo.timer_category_label)]
+    [Name(nameof(NetworkModel.Resources.NodesInfo.date_converter_label))]
+    [Category(nameof(NetworkModel.Resources.NodesInfo.timer_category_label))]
     [ImageURI("pack://application:,,,/Resources/date_converter_64x48.png")]
-    [Description(NodesInfo.date_converter_description)]
+    [Description(nameof(NetworkModel.Resources.NodesInfo.date_converter_description))]
     [DisplayWithoutTimePeriodFormatter(true)]
 
     class KnxDateConverterViewModel : TimerViewModel{

@@ -10,10 +10,10 @@ namespace NetworkModel.Nodes.Timer
     /// <summary>
     /// On/off delay block with two inputs: input and reset. Its outputs use the base default.
     /// </summary>
-    [Name(NodesInfo.on_off_delay_label)]
-    [Category(NodesInfo.timer_category_label)]
+    [Name(nameof(NetworkModel.Resources.NodesInfo.on_off_delay_label))]
+    [Category(nameof(NetworkModel.Resources.NodesInfo.timer_category_label))]
     [ImageURI("pack://application:,,,/Resources/on_off_delay_64x48.png")]
-    [Description(NodesInfo.on_off_delay_description)]
+    [Description(nameof(NetworkModel.Resources.NodesInfo.on_off_delay_description))]
     class OnOffDelayViewModel : TimerViewModel
     {
         #region Public funcions

@@ -13,10 +13,10 @@ namespace NetworkModel.Nodes.Timer
     /// <summary>
     /// Pulse at a set time of day. It has zero inputs, and no recalculate option is shown.
     /// </summary>
-    [Name(NodesInfo.pulse_at_label)]
-    [Category(NodesInfo.timer_category_label)]
+    [Name(nameof(NetworkModel.Resources.NodesInfo.pulse_at_label))]
+    [Category(nameof(NetworkModel.Resources.NodesInfo.timer_category_label))]
     [ImageURI("pack://application:,,,/Resources/pulse_at_64x48.png")]
-    [Description(NodesInfo.pulse_at_description)]
+    [Description(nameof(NetworkModel.Resources.NodesInfo.pulse_at_description))]
     class PulseAtViewModel : TimerViewModel
     {
         #region Public funcions

@@ -11,10 +11,10 @@ namespace NetworkModel.Nodes.Timer
     /// Periodic pulse generator with separate on and off times, each with its own unit. It has no
     /// inputs.
     /// </summary>
-    [Name(NodesInfo.pulse_generator_label)]
-    [Category(NodesInfo.timer_category_label)]
+    [Name(nameof(NetworkModel.Resources.NodesInfo.pulse_generator_label))]
+    [Category(nameof(NetworkModel.Resources.NodesInfo.timer_category_label))]
     [ImageURI("pack://application:,,,/Resources/pulse_generator_64x48.png")]
-    [Description(NodesInfo.pulse_generator_description)]
+    [Description(nameof(NetworkModel.Resources.NodesInfo.pulse_generator_description))]
     class PulseGeneratorViewModel : TimerViewModel
     {
         #region Public funcions

@@ -11,10 +11,10 @@ namespace NetworkModel.Nodes.Timer
     /// Random pulse block. On and off times are each given as a min/max range in their own unit. It
     /// has no inputs.
     /// </summary>
-    [Name(NodesInfo.random_pulse_label)]
-    [Category(NodesInfo.timer_category_label)]
+    [Name(nameof(NetworkModel.Resources.NodesInfo.random_pulse_label))]
+    [Category(nameof(NetworkModel.Resources.NodesInfo.timer_category_label))]
     [ImageURI("pack://application:,,,/Resources/random_pulse_64x48.png")]
-    [Description(NodesInfo.random_pulse_description)]
+    [Description(nameof(NetworkModel.Resources.NodesInfo.random_pulse_description))]
     class RandomPulseViewModel : TimerViewModel
     {
         #region Public funcions

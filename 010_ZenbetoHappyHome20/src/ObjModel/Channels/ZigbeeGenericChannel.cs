@@ -1,6 +1,5 @@
 namespace Zenbeto.HappyHome20.ObjModel.Channels
 {
-    using Zenbeto.HappyHome20.Collections;
     using Zenbeto.HappyHome20.ObjModel.Offload;
     using System;
     using System.Collections.Generic;

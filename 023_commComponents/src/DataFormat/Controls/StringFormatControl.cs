@@ -9,7 +9,7 @@ namespace commComponents.DataFormat.Controls
 			InitializeComponent();
 		}
 
-		public void Pack(Formats.DataFormat df)
+		public void Pack(DataFormat df)
 		{
 			Formats.StringFormat s = df as Formats.StringFormat;
 			if (s == null)
@@ -59,7 +59,7 @@ namespace commComponents.DataFormat.Controls
 				s.Mode = Formats.StringFormatMode.NONE;
 		}
 
-		public void Unpack(Formats.DataFormat df)
+		public void Unpack(DataFormat df)
 		{
 			Formats.StringFormat s = df as Formats.StringFormat;
 			if (s == null)
@@ -121,7 +121,7 @@ namespace commComponents.DataFormat.Controls
 		/// <summary>
 		/// ForRequest is ignored.
 		/// </summary>
-		public void Unpack(Formats.DataFormat df, bool ForRequest)
+		public void Unpack(DataFormat df, bool ForRequest)
 		{
 			Unpack(df);
 		}

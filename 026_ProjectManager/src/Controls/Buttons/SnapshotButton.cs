@@ -217,7 +217,7 @@ namespace ProjectManager.Controls.Buttons
             string headerTextBoxText = this.headerTextBox.Text;
             string contentTextBoxText = this.contentTextBox.Text;
             // The rename dialog opens in the project's snapshots directory.
-            string renameFormCurrentDirectory = System.IO.Path.Combine(this.Tag.OwnProjectInstance.FullDirectoryPath, Constants.SNAPSHOTS_DIR);
+            string renameFormCurrentDirectory = System.IO.Path.Combine(this.Tag.OwnProjectInstance.FullDirectoryPath, RuntimeCurrentLoadedProjectInfo.SNAPSHOTS_DIRECTORY);
 
             DialogResult dialogResult = commComponents.RenameForm.RenameFormActivator.ShowRenameDialog(_ownerWindow, ref headerTextBoxText, ref contentTextBoxText, renameFormCurrentDirectory);
             if (dialogResult == DialogResult.OK)

@@ -1,5 +1,6 @@
 using Zenbeto.Common.Configuration;
 using Zenbeto.HappyHome20.ObjModel;
+using Action = Zenbeto.HappyHome20.ObjModel.Action;
 using System.Collections.Generic;
 using System.Text.Json.Serialization;
 

@@ -4,7 +4,6 @@ using Zenbeto.Common.EventContracts.Core;
 using Zenbeto.Common.Interfaces.Provided;
 using Zenbeto.Common.Utils;
 using Zenbeto.Core.Configuration;
-using Zenbeto.Core.Interfaces.Enabled;
 using Zenbeto.Core.Interfaces.Provided;
 using Zenbeto.HappyHome20.ObjModel;
 using MassTransit;

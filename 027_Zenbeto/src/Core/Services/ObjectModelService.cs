@@ -625,7 +625,7 @@ namespace Zenbeto.Core.Services
             Default("HeatSetpointPre", 0.0f);
             Default("HumidifierOnOff", false);
             Default("Humidity", (float?)0.0);
-            Default("HvacCurrentMode", HvacMode.OFF);
+            Default("HvacCurrentMode", HvacMode.Off);
             Default("HvacPreviousMode", null);
             Default("IceAlarm", false);
             Default("IsActivated", false);

@@ -26,7 +26,7 @@ namespace Zenbeto.Core.Services
         /// kept and repeated calls add duplicates. Entries are added in the order the status store
         /// returns them, grouped by channel.
         /// </summary>
-        public async Task GetLogicalPropertiesByHub(string hubIdentifier, IList<(string tag, string propertyName, object value)> properties)
+        public async Task GetLogicalPropertiesByHub(string hubIdentifier, IList<(string functionChannel, string property, object old)> properties)
         {
             // A hub with no stored channels adds nothing.
             IList<ChannelInfo> infos = await _statusService.Get<ChannelInfo>(ChannelInfo.GetPartitionKey(hubIdentifier));

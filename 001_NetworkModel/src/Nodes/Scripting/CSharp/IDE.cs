@@ -44,7 +44,7 @@ namespace NetworkModel.Nodes.Scripting.CSharp
                 return _parameters;
             }
         }
-        public CSharpScriptFile CurrentFile;
+        public ScriptFile CurrentFile;
 
         private Lazy<CSharpScriptCompiler> _msScriptCompiler = null;
 
@@ -73,7 +73,7 @@ namespace NetworkModel.Nodes.Scripting.CSharp
         public IDE(bool showL, bool showEof, bool ww, string script)
         {
             ShowLineNumbers = showL; ShowEndOfLine = showEof; WordWrap = ww;
-            CurrentFile = new CSharpScriptFile();
+            CurrentFile = new ScriptFile();
             // A blank or whitespace script keeps the file's default content instead of replacing
             // it.
             CurrentFile.ScriptContent = string.IsNullOrWhiteSpace(script) ? CurrentFile.ScriptContent : script;
@@ -89,7 +89,7 @@ namespace NetworkModel.Nodes.Scripting.CSharp
         public IDE ShallowCopy()
         {
             IDE ide = (IDE)this.MemberwiseClone();
-            ide.CurrentFile = (CSharpScriptFile)this.CurrentFile.ShallowCopy();
+            ide.CurrentFile = (ScriptFile)this.CurrentFile.ShallowCopy();
             return ide;
         }
 

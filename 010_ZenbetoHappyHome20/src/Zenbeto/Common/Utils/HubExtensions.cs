@@ -4,6 +4,8 @@ using Zenbeto.HappyHome20.ObjModel.Channels;
 using Zenbeto.HappyHome20.ObjModel.Offload;
 using GW_Models;
 using GW_Translator.ModelDescriptors;
+using FunctionChannel = Zenbeto.HappyHome20.ObjModel.FunctionChannel;
+using Setting = Zenbeto.HappyHome20.ObjModel.Setting;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -266,7 +268,7 @@ namespace Zenbeto.Common.Utils
             return GWModels.getModel(device.ModelName).Modules.Where(m => (from i in m.Instances where i.Endpoint == endpoint select i).Count() > 0).FirstOrDefault();
         }
 
-        public static Model DeviceModel(this HADevice device)
+        public static GW_Translator.ModelDescriptors.Model DeviceModel(this HADevice device)
         {
             return GWModels.getModel(device.ModelName);
         }
@@ -416,13 +418,13 @@ namespace Zenbeto.Common.Utils
         /// Packs (gangs - 1) into bit 1 and (buttons - 1) into bit 0, so 2 gangs with 1 button
         /// gives 2. The enum values must follow this layout.
         /// </summary>
-        public static SmartPlateDeviceShape GetShape(this Model model)
+        public static SmartPlateDeviceShape GetShape(this GW_Translator.ModelDescriptors.Model model)
         {
             var buttons = model.NumberofButton - 1;
             return (SmartPlateDeviceShape)((int)(model.NumberOfGangs - 1) << 1 | buttons);
         }
 
-        public static SmartPlateStandardIconEnum GetDefaultIcon(this Model model)
+        public static SmartPlateStandardIconEnum GetDefaultIcon(this GW_Translator.ModelDescriptors.Model model)
         {
             var iconGroup = model.SmartPlateIcons.FirstOrDefault();
             if (iconGroup == null)

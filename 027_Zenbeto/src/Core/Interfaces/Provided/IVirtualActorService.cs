@@ -1,6 +1,5 @@
 namespace Zenbeto.Core.Interfaces.Provided
 {
-    using Zenbeto.Common.Extensions;
     using System.Collections.Generic;
     using System.Threading.Tasks;
 

@@ -9,8 +9,8 @@ namespace Zenbeto.Core.Interfaces.Provided
     /// </summary>
     public interface IZigbeeVirtualActorService
     {
-        (ushort, byte, ushort, byte[]) DeviceCommand(ChannelInfo channelInfo, string commandName, object[] parameters);
-        (ushort, ushort, byte[]) WriteProperty(ChannelInfo channelInfo, string propertyName, object propertyValue);
+        (ushort endpoint, byte commandAddress, ushort cluster, byte[] payload) DeviceCommand(ChannelInfo channelInfo, string commandName, object[] parameters);
+        (ushort cluster, ushort manufacturerCode, byte[] writeProperty) WriteProperty(ChannelInfo channelInfo, string propertyName, object propertyValue);
         /// <summary>
         /// flowId is nullable, so a call with no flow passes null.
         /// </summary>

@@ -1,0 +1,69 @@
+using System.Collections.Generic;
+using System.Drawing.Text;
+using System.Reflection;
+using System.Windows.Forms;
+using CustomFontDialog;
+using Xunit;
+
+public class CustomFontDialogTests
+{
+    // A font file this machine has (fonts-dejavu-core comes with fontconfig).
+    const string FontFile = "/usr/share/fonts/truetype/dejavu/DejaVuSans-Bold.ttf";
+
+    static CustomFontFamily Family(string file, FontStatus status, bool bold)
+    {
+        PrivateFontCollection pfc = new PrivateFontCollection();
+        pfc.AddFontFile(file);
+        return new CustomFontFamily(pfc.Families[0], new List<CustomFontStyle> { new CustomFontStyle("", file, bold, false) }) { Status = status };
+    }
+
+    static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+    [Fact]
+    public void FontForm_ListsFamiliesUnderTheirHeadings_AndOkReturnsTheChosenFace()
+    {
+        CustomFontFamily used = Family(FontFile, FontStatus.used, true);
+        CustomFontFamily imported = Family("/usr/share/fonts/truetype/dejavu/DejaVuSerif.ttf", FontStatus.MISSING_CUSTOM_FONT, false);
+        CustomFontFamily system = Family("/usr/share/fonts/truetype/dejavu/DejaVuSansMono.ttf", FontStatus.Unused, false);
+
+        using (CustomFontForm form = new CustomFontForm(new List<CustomFontFamily> { system, imported, used }))
+        {
+            FamilyList families = Field<FamilyList>(form, "lstFamily");
+            Assert.Equal(1, families.IndexOf(used));      // under "USED" (0)
+            Assert.Equal(3, families.IndexOf(imported));  // under "IMPORTED" (2)
+            Assert.Equal(5, families.IndexOf(system));    // after "SYSTEM" (4)
+
+            form.Show();
+            form.SelectedFont = new CustomFontSelected(used.Family.Name, "", null, false, false, true, false);
+            Field<Button>(form, "btnOK").PerformClick();
+
+            Assert.Equal(used.Family.Name, form.SelectedFont.font_family);
+            Assert.Equal(FontFile, form.SelectedFont.font_file);
+            Assert.True(form.SelectedFont.is_bold);
+            Assert.True(form.SelectedFont.is_underline);
+        }
+    }
+
+    [Fact]
+    public void FontForm_OkWithoutSelection_LeavesNoSelectedFont()
+    {
+        using (CustomFontForm form = new CustomFontForm(new List<CustomFontFamily>()))
+        {
+            form.Show();
+            Field<Button>(form, "btnOK").PerformClick();
+            Assert.Null(form.SelectedFont);
+        }
+    }
+
+    [Theory]
+    [InlineData("Arial Bold Italic", "Bold Italic", true, true)]
+    [InlineData("Arial", "Regular", false, false)]
+    [InlineData("Arial Narrow Bold", "", false, false)]
+    public void GetFontStyleName_KeepsOnlyTheFourPlainFaces(string regName, string style, bool bold, bool italic)
+    {
+        bool isBold = false, isItalic = false;
+        Assert.Equal(style, CustomFontHelper.GetFontStyleName("Arial", regName, ref isBold, ref isItalic));
+        Assert.Equal(bold, isBold);
+        Assert.Equal(italic, isItalic);
+    }
+}
