@@ -7,6 +7,7 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using UndoMethods;
 using Newtonsoft.Json;
+using MelleLin;
 
 namespace commComponents
 {

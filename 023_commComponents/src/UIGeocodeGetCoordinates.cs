@@ -8,6 +8,7 @@ using Pulsar.UI.Controls;
 using System.Windows;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
+using MelleLin;
 using System.Drawing.Design;
 
 namespace commComponents

@@ -235,7 +235,7 @@ namespace ProjectManager
         /// field after the first successful lookup, and the lookup is retried on every call until
         /// then. Returns null when main_form is null or has no such field.
         /// </summary>
-        private static CloudManager GetCloudManager()
+        internal static CloudManager GetCloudManager()
         {
             if (_cloudManagerField == null && commComponents.commonDefs.main_form != null)
                 _cloudManagerField = commComponents.commonDefs.main_form.GetType()

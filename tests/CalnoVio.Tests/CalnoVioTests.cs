@@ -47,21 +47,26 @@ namespace CalnoVio.Tests
         [Fact]
         public void Configurator_closed_signal_over_the_pipe_ends_the_instance_it_launched()
         {
-            var exe = Path.Combine(Path.GetDirectoryName(typeof(RemoteClientForm).Assembly.Location), "CalnoVio.exe");
+            var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CalnoVio.exe");
             var windows = Environment.OSVersion.Platform == PlatformID.Win32NT;
             var start = new ProcessStartInfo(windows ? exe : "mono", (windows ? "" : "\"" + exe + "\" ") + "--superuser --from-configurator")
             {
                 UseShellExecute = false
             };
-            File.WriteAllText("/tmp/startdump.txt", start.FileName + " | " + start.Arguments + " | " + Environment.CurrentDirectory);
             using (var process = Process.Start(start))
             {
                 try
                 {
-                    var deadline = DateTime.UtcNow.AddSeconds(60);
-                    while (!Utils.RemoteClientIpcBridge.SendMessage("--configurator-closed", 500) && DateTime.UtcNow < deadline)
+                    var deadline = DateTime.UtcNow.AddSeconds(30);
+                    var sent = false;
+                    while (!sent && !process.HasExited && DateTime.UtcNow < deadline)
+                    {
                         Thread.Sleep(250);
+                        sent = Utils.RemoteClientIpcBridge.SendMessage("--configurator-closed", 500);
+                    }
+                    Assert.True(sent, "no pipe server took the message");
                     Assert.True(process.WaitForExit(20000), "CalnoVio did not exit on --configurator-closed");
+                    Assert.Equal(0, process.ExitCode);
                 }
                 finally
                 {

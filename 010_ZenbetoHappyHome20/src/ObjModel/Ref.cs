@@ -27,8 +27,7 @@ namespace Zenbeto.HappyHome20.ObjModel
             var resourcesPath = parts.First();
             // int.Parse throws FormatException for a non-numeric index.
             var objId = int.Parse(parts.Skip(1).First());
-            // Only public instance properties are searched, so the SceneSequences field cannot be
-            // addressed.
+            // Only public instance properties are searched.
             var coll = typeof(GWHub).GetProperty(resourcesPath, 
                 System.Reflection.BindingFlags.IgnoreCase | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public).GetValue(hub) as IList;
             if (coll != null)
@@ -453,11 +452,7 @@ namespace Zenbeto.HappyHome20.ObjModel
         public List<Rule> Rules { get; set; }
         public IList<HADevice> Devices { get; set; }
         public IList<Scene> Scenes { get; set; }
-        /// <summary>
-        /// This is a field, not a property. Ref.Get cannot reach it, and System.Text.Json skips
-        /// public fields unless configured to include them.
-        /// </summary>
-        public IList<SceneSequence> SceneSequences;
+        public IList<SceneSequence> SceneSequences { get; set; }
         public IList<SupervisionView> SupervisionViews { get; set; }
         public IList<ObjModel.Timer> Timers { get; set; }
         public IList<FunctionChannel> Channels { get; set; }
@@ -493,7 +488,10 @@ namespace Zenbeto.HappyHome20.ObjModel
         public GreenPowerControlledDevice[] GreenPowerControlledDevice { get; set; }
         public override bool Equals(object obj)
         {
-            return true;
+            return obj is GreenPowerSettings other && GreenPowerName == other.GreenPowerName && GpdDevice == other.GpdDevice &&
+                   SecurityKey == other.SecurityKey && GPDeviceButtonNumber == other.GPDeviceButtonNumber &&
+                   (GreenPowerControlledDevice == other.GreenPowerControlledDevice || GreenPowerControlledDevice != null &&
+                    other.GreenPowerControlledDevice != null && GreenPowerControlledDevice.SequenceEqual(other.GreenPowerControlledDevice));
         }
     }
 
@@ -509,7 +507,7 @@ namespace Zenbeto.HappyHome20.ObjModel
         public override bool Equals(object obj)
         {
 
-            return (this.ChannelId == ((GreenPowerControlledDevice)obj).ChannelId && this.CommandName == ((GreenPowerControlledDevice)obj).CommandName && this.Button == ((GreenPowerControlledDevice)obj).Button);
+            return obj is GreenPowerControlledDevice other && this.ChannelId == other.ChannelId && this.CommandName == other.CommandName && this.Button == other.Button;
         }
     }
 

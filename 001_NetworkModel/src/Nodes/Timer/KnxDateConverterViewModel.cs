@@ -11,10 +11,10 @@ namespace NetworkModel.Nodes.Timer
     /// Date splitter timer block. The attribute below makes the node display without the
     /// time-period formatter.
     /// </summary>
-    [Name(nameof(NetworkModel.Resources.NodesInfo.date_converter_label))]
-    [Category(nameof(NetworkModel.Resources.NodesInfo.timer_category_label))]
+    [Name(nameof(NetworkModel.Resources.NodesInfo.Timer_DateConverter))]
+    [Category(nameof(NetworkModel.Resources.NodesInfo.group_timer))]
     [ImageURI("pack://application:,,,/Resources/date_converter_64x48.png")]
-    [Description(nameof(NetworkModel.Resources.NodesInfo.date_converter_description))]
+    [Description(nameof(NetworkModel.Resources.NodesInfo.Timer_DateConverter_Help))]
     [DisplayWithoutTimePeriodFormatter(true)]
 
     class KnxDateConverterViewModel : TimerViewModel{

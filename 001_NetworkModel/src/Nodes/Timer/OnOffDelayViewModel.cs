@@ -10,10 +10,10 @@ namespace NetworkModel.Nodes.Timer
     /// <summary>
     /// On/off delay block with two inputs: input and reset. Its outputs use the base default.
     /// </summary>
-    [Name(nameof(NetworkModel.Resources.NodesInfo.on_off_delay_label))]
-    [Category(nameof(NetworkModel.Resources.NodesInfo.timer_category_label))]
+    [Name(nameof(NetworkModel.Resources.NodesInfo.Timer_OnOffDelay))]
+    [Category(nameof(NetworkModel.Resources.NodesInfo.group_timer))]
     [ImageURI("pack://application:,,,/Resources/on_off_delay_64x48.png")]
-    [Description(nameof(NetworkModel.Resources.NodesInfo.on_off_delay_description))]
+    [Description(nameof(NetworkModel.Resources.NodesInfo.Timer_OnOffDelay_Help))]
     class OnOffDelayViewModel : TimerViewModel
     {
         #region Public funcions

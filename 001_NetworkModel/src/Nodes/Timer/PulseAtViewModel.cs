@@ -13,10 +13,10 @@ namespace NetworkModel.Nodes.Timer
     /// <summary>
     /// Pulse at a set time of day. It has zero inputs, and no recalculate option is shown.
     /// </summary>
-    [Name(nameof(NetworkModel.Resources.NodesInfo.pulse_at_label))]
-    [Category(nameof(NetworkModel.Resources.NodesInfo.timer_category_label))]
+    [Name(nameof(NetworkModel.Resources.NodesInfo.Timer_PulseAt))]
+    [Category(nameof(NetworkModel.Resources.NodesInfo.group_timer))]
     [ImageURI("pack://application:,,,/Resources/pulse_at_64x48.png")]
-    [Description(nameof(NetworkModel.Resources.NodesInfo.pulse_at_description))]
+    [Description(nameof(NetworkModel.Resources.NodesInfo.Timer_PulseAt_Help))]
     class PulseAtViewModel : TimerViewModel
     {
         #region Public funcions

@@ -11,10 +11,10 @@ namespace NetworkModel.Nodes.Timer
     /// Periodic pulse generator with separate on and off times, each with its own unit. It has no
     /// inputs.
     /// </summary>
-    [Name(nameof(NetworkModel.Resources.NodesInfo.pulse_generator_label))]
-    [Category(nameof(NetworkModel.Resources.NodesInfo.timer_category_label))]
+    [Name(nameof(NetworkModel.Resources.NodesInfo.Timer_PulseGenerator))]
+    [Category(nameof(NetworkModel.Resources.NodesInfo.group_timer))]
     [ImageURI("pack://application:,,,/Resources/pulse_generator_64x48.png")]
-    [Description(nameof(NetworkModel.Resources.NodesInfo.pulse_generator_description))]
+    [Description(nameof(NetworkModel.Resources.NodesInfo.Timer_PulseGenerator_Help))]
     class PulseGeneratorViewModel : TimerViewModel
     {
         #region Public funcions

@@ -11,10 +11,10 @@ namespace NetworkModel.Nodes.Timer
     /// Random pulse block. On and off times are each given as a min/max range in their own unit. It
     /// has no inputs.
     /// </summary>
-    [Name(nameof(NetworkModel.Resources.NodesInfo.random_pulse_label))]
-    [Category(nameof(NetworkModel.Resources.NodesInfo.timer_category_label))]
+    [Name(nameof(NetworkModel.Resources.NodesInfo.Timer_Random))]
+    [Category(nameof(NetworkModel.Resources.NodesInfo.group_timer))]
     [ImageURI("pack://application:,,,/Resources/random_pulse_64x48.png")]
-    [Description(nameof(NetworkModel.Resources.NodesInfo.random_pulse_description))]
+    [Description(nameof(NetworkModel.Resources.NodesInfo.Timer_Random_Help))]
     class RandomPulseViewModel : TimerViewModel
     {
         #region Public funcions

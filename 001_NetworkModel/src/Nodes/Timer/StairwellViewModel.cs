@@ -13,10 +13,10 @@ namespace NetworkModel.Nodes.Timer
     /// Staircase-light timer. Its inputs are a logic trigger and an analog on-time override. Its
     /// outputs are the output and a warning, plus time-left when enabled.
     /// </summary>
-    [Name(nameof(NetworkModel.Resources.NodesInfo.stairwell_label))]
-    [Category(nameof(NetworkModel.Resources.NodesInfo.timer_category_label))]
+    [Name(nameof(NetworkModel.Resources.NodesInfo.Timer_Stairwell))]
+    [Category(nameof(NetworkModel.Resources.NodesInfo.group_timer))]
     [ImageURI("pack://application:,,,/Resources/stairwell_64x48.png")]
-    [Description(nameof(NetworkModel.Resources.NodesInfo.stairwell_description))]
+    [Description(nameof(NetworkModel.Resources.NodesInfo.Timer_Stairwell_Help))]
     class StairwellViewModel : TimerViewModel
     {
         #region Public funcions

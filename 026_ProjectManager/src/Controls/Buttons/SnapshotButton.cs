@@ -175,6 +175,7 @@ namespace ProjectManager.Controls.Buttons
 
         internal void SetOnDoubleClickAction(Action onDoubleClickAction)
         {
+            _onDoubleClickAction = onDoubleClickAction;
         }
 
         /// <summary>

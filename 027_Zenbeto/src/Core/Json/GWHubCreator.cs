@@ -16,17 +16,9 @@ namespace Zenbeto.Core.Json
         public static GWHub parseAsync(Stream json)
         {
             SerializerOptions option = new SerializerOptions();
-            try
-            {
-                // Uses the configuration read options, which are expected to match the "$class"
-                // discriminator form.
-                return JsonSerializer.Deserialize<GWHub>(json, option.ReadOptionsForConfiguration());
-            }
-            catch (Exception)
-            { }
-            // Any parse failure, including malformed JSON, returns null, so callers must check for
-            // null.
-            return null;
+            // Uses the configuration read options, which are expected to match the "$class"
+            // discriminator form. A parse failure, including malformed JSON, reaches the caller.
+            return JsonSerializer.Deserialize<GWHub>(json, option.ReadOptionsForConfiguration());
         }
     }
 
