@@ -19,6 +19,12 @@ using LordaLix;
 
 namespace commComponents {
     public static class commonDefs {
+        /// <summary>
+        /// The private fields holding BrowsableAttribute's and ReadOnlyAttribute's values, which the
+        /// grid code rewrites: "browsable"/"isReadOnly" on .NET Framework, the backing fields under mono.
+        /// </summary>
+        public static readonly string BrowsableField = Type.GetType("Mono.Runtime") != null ? "<Browsable>k__BackingField" : "browsable";
+        public static readonly string ReadOnlyField = Type.GetType("Mono.Runtime") != null ? "<IsReadOnly>k__BackingField" : "isReadOnly";
         #region Delegates
         public delegate void SelectedKnxGroupChangedDelegate();
 

@@ -533,7 +533,7 @@ namespace commComponents.GlobalizedPropertyGrid
                 // differs. The attribute instance is changed in place, so every holder of the same
                 // instance sees the change.
                 var type = verified.GetType();
-                var field = type.GetField("browsable", BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                var field = type.GetField(commonDefs.BrowsableField, BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
                 field.SetValue(verified, Value);
 
             }
@@ -557,7 +557,7 @@ namespace commComponents.GlobalizedPropertyGrid
                 // Same in-place private-field write as SetPropertyVisibility, using the isReadOnly
                 // field.
                 var type = verified.GetType();
-                var field = type.GetField("isReadOnly", BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                var field = type.GetField(commonDefs.ReadOnlyField, BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
                 field.SetValue(verified, Value);
 
             }

@@ -4506,7 +4506,7 @@ namespace ProjectManager.Business
                         string proj_snpsts = Path.Combine(ImportedProjectDirectory, "snapshots");
                         // Snapshots are copied as a whole tree through DirectoryCopy, unlike the
                         // flat copies above, and the source is not deleted from temp.
-                        DirectoryCopy.CopyExecute(snpsts, proj_snpsts, true, true);
+                        DirectoryCopy.CopyExecute(snpsts, proj_snpsts, true, true, new string[0]);
                     }
 
                     if (classic)

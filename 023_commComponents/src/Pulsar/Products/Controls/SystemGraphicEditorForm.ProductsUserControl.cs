@@ -160,7 +160,7 @@ namespace Pulsar.Products.Controls
             foreach (string propertyName in propertyList)
             {
                 BrowsableAttribute itemAttribute = (BrowsableAttribute)props[propertyName].Attributes[typeof(BrowsableAttribute)];
-                itemAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(itemAttribute, enable);
+                itemAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(itemAttribute, enable);
             }
         }
 
