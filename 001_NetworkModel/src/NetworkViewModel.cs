@@ -66,7 +66,7 @@ namespace NetworkModel {
         private double snapGridUnit;
         private Rect viewPortStyle;
         private double gridRectSide;
-        private Brush gridBackground;
+        private object gridBackground; // a Brush: typed object so the model loads where WPF is missing
 
         #endregion
 
@@ -135,12 +135,10 @@ namespace NetworkModel {
                 isGridEnalbed = value;
                 GridState = value.ToString();
 
-                if (value) {
-                    // With the grid on, the background is transparent so the tiled grid behind it
-                    // shows through.
-                    GridBackground = new SolidColorBrush(Colors.Transparent);
-                } else {
-                    GridBackground = new SolidColorBrush(Colors.White);
+                try {
+                    SetGridBackground(value);
+                } catch (FileNotFoundException) {
+                    // WPF's brushes are missing where the editor does not run (mono).
                 }
 
                 // Every existing block takes the new grid mode and the current unit, so blocks
@@ -221,8 +219,18 @@ namespace NetworkModel {
             }
         }
 
+        private void SetGridBackground(bool isGridEnabled) {
+            if (isGridEnabled) {
+                // With the grid on, the background is transparent so the tiled grid behind it
+                // shows through.
+                GridBackground = new SolidColorBrush(Colors.Transparent);
+            } else {
+                GridBackground = new SolidColorBrush(Colors.White);
+            }
+        }
+
         public Brush GridBackground {
-            get { return gridBackground; }
+            get { return (Brush)gridBackground; }
             set {
                 gridBackground = value;
                 OnPropertyChanged("GridBackground");

@@ -2,7 +2,7 @@ using Newtonsoft.Json;
 using System.ComponentModel.Design;
 using System.Drawing;
 using System.Windows.Forms;
-using Utilities;
+using static Utils.Utilities;
 
 namespace sysComponents
 {

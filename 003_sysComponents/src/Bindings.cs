@@ -1,8 +1,5 @@
-  using Zenbeto.HappyHome20.Json.JsonDataModel.GwSmartHomeJsonModel;
   using Zenbeto.HappyHome20.ObjModel;
   using Zenbeto.HappyHome20.ObjModel.Channels;
-  using Zenbeto.HappyHome20.ObjModel.GWSmartHomeModel;
-  using Zenbeto.HappyHome20.ObjModel.GWSmartHomeModel.Device;
   using Newtonsoft.Json;
   using System;
   using System.Collections.Generic;

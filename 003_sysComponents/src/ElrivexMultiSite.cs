@@ -15,12 +15,8 @@ using System.Collections.Generic;
 using Ionic.Zip;
 
 using Newtonsoft.Json;
-using sysComponents.Components.TestAccessState.Authentication;
 using System.Linq;
-using sysComponents.Components.TestAccessState.Users;
 using commComponents.GlobalizedPropertyGrid;
-using sysComponents.Components.TestAccessState;
-using Utils.Helpers;
 using System.Security.Cryptography;
 using System.Text;
 using System.Security.Policy;

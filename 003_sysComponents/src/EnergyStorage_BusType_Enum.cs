@@ -1,9 +1,7 @@
 using MODELS = GWToolset.Models;
 using Newtonsoft.Json;
 using System.Windows.Forms;
-using Utilities;
-using GWDBManager;
-using GWToolset;
+using static Utils.Utilities;
 
 namespace sysComponents
 {

@@ -1,18 +1,6 @@
-using Zenbeto.ConverterLanguageTool;
-using Zenbeto.HAP20_FW_Storage.Core;
-using Zenbeto.HAPRadioLib;
-using Zenbeto.HAPRadioLib2.Channels;
-using Zenbeto.Helpers;
 using Zenbeto.HappyHome20;
 using Zenbeto.HappyHome20.ObjModel;
 using Zenbeto.HappyHome20.ObjModel.Channels;
-using Zenbeto.HappyHome20.ObjModel.Channels.ZigBee.v10;
-using Zenbeto.HappyHome20.ObjModel.Channels.ZigBee.v10.LightReal;
-using Zenbeto.HappyHome20.ObjModel.Devices;
-using Zenbeto.HappyHome20.ObjModel.Properties;
-using Zenbeto.HappyHome20.ObjModel.Rules;
-using Zenbeto.HappyHome20.ObjModel.Value;
-using Zenbeto.HappyHome20.TimeActions;
 using sysComponents.Properties;
 using sysComponents.Resources;
 

@@ -8,13 +8,9 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 
 using Zenbeto.HappyHome20.ObjModel;
-using Zenbeto.HappyHome20.ObjModel.ObjModelSerialization;
 using commComponents;
 using GW_Translator.ModelDescriptors;
 using GW_Models.Shared;
-using GW_Models.Discovery;
-using Zenbeto.HappyHome20.ObjModel.ObjModelDeSerialization;
-using GW_Models.BackupRestore;
 using static sysComponents.SysGWSmartHomeUtility;
 
 

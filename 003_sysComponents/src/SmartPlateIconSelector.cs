@@ -1,5 +1,4 @@
 using ComponentOwl.BetterListView;
-using Zenbeto.Core.Framework;
 using Zenbeto.HappyHome20;
 using Svg;
 using System;

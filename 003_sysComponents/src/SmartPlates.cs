@@ -6,10 +6,7 @@ using Newtonsoft.Json;
 using System.Threading;
 using System.Windows.Forms;
 using System.Linq;
-using Zenbeto.ReadXref;
-using Zenbeto.Core.Framework.Attributes;
 using System.ComponentModel;
-using GWSmartHome.ServerRequestProtocol;
 
 namespace sysComponents
 {

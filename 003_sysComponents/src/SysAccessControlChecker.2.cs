@@ -6,7 +6,7 @@ using commComponents;
 using commComponents.GlobalizedPropertyGrid;
 using System.Windows.Forms;
 using Utils;
-using commComponents.GenericCommandDesc;
+using static commComponents.GenericCommandDesc;
 using Newtonsoft.Json;
 
 namespace sysComponents

@@ -6,7 +6,6 @@ using commComponents.GlobalizedPropertyGrid;
 using commComponents.CustomAttributes;
 using System.ComponentModel;
 using System.Drawing.Design;
-using Tiemme.RMT;
 using Newtonsoft.Json;
 
 namespace sysComponents

@@ -1,5 +1,5 @@
 using commComponents;
-using commComponents.GenericCommandDesc;
+using static commComponents.GenericCommandDesc;
 using commComponents.GlobalizedPropertyGrid;
 using BelridorQSClasses;
 using Newtonsoft.Json;

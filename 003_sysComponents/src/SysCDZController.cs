@@ -9,7 +9,7 @@ using GW_Models.Shared;
 
 namespace sysComponents
 {
-    [UIComponentPriorityAttribute(2, 1)]
+    [UIComponentPriority(2, 1)]
     public class SysCDZController : SysGenericObj
     {
         private string _ip_address = null;

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Xml;
 using commComponents;
 using commComponents.CustomAttributes;
-using commComponents.Dialogs;
 using commComponents.GlobalizedPropertyGrid;
 using Utils;
 

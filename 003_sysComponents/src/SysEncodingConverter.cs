@@ -1,4 +1,3 @@
-using href.Utils;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

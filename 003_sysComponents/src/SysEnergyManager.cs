@@ -619,7 +619,7 @@ namespace sysComponents
         [Browsable(true)]
         [PropertyOrder(120)]
         [Editor(typeof(SysEnergyManagerLoadCollectionEditor), typeof(UITypeEditor))]
-        [EvokeCollectionEditorAttribute]
+        [EvokeCollectionEditor]
         [GlobalizedPropertyGrid.IgnoreSetUndoAttribute]
         public Dictionary<int, SysEnergyManagerLoad> LoadControl_Loads
         {

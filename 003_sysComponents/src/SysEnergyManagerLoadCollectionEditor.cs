@@ -1,4 +1,3 @@
-using Zenbeto.Core.Framework;
 using commComponents;
 using Newtonsoft.Json.Linq;
 using System;

@@ -12,7 +12,6 @@ using commComponents.CustomAttributes;
 using System.Drawing.Design;
 using System.Globalization;
 using System.Threading.Tasks;
-using href.Utils;
 using System.Collections.Generic;
 using System.Text;
 using EtsAnalyzer.Models.Output;

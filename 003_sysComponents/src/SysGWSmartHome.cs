@@ -1,10 +1,7 @@
 using commComponents;
 using commComponents.CustomAttributes;
 using commComponents.GlobalizedPropertyGrid;
-using commComponents.Interfaces;
-using Zenbeto.Core.Framework.ProxyUtils.TypeConverter;
 using Newtonsoft.Json;
-using sysComponents.Entities;
 using sysComponents.Resources;
 using System;
 using System.Collections;

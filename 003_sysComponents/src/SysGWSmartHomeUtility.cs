@@ -4,19 +4,12 @@ using System.Linq;
 using System.Windows.Forms;
 using Zenbeto.HappyHome20.ObjModel;
 using Zenbeto.Model;
-using Automation;
-using Zenbeto.Net;
 using System.Drawing;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Zenbeto.HappyHome20;
-using Automation.CalraViaSmartHome;
-using BetterListViewExpress;
 using System.Xml.Linq;
-using Zenbeto.Drivers.Graphics;
 using static Zenbeto.HappyHome20.GwPlateSlotStandardImage;
-using sysConstants;
-using UtilityDLLForC;
 
 namespace sysComponents
 {

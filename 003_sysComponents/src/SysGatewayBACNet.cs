@@ -20,7 +20,7 @@ using System.IO.BACnet;
 using System.Runtime;
 
 namespace sysComponents {
-    [UIComponentPriorityAttribute(10, 13, 1, true, true)]
+    [UIComponentPriority(10, 13, 1, true, true)]
     public class SysGatewayBACNet : SysGenericObj {
 
         public TreeNode elrivexObjsNode;

@@ -8,7 +8,6 @@ using sysComponents.BACNet;
 using System.Xml;
 using Utils;
 using sysComponents.Resources;
-using sysComponents.BACNet.Adapters;
 
 namespace sysComponents
 {

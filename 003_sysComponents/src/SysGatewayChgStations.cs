@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Xml;
 using commComponents;
 using commComponents.DataFormat;
-using SharpPcap;
 using sysComponents.ChgStations;
 using UndoMethods;
 using Utils;

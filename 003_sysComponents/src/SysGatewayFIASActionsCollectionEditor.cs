@@ -10,6 +10,7 @@ namespace sysComponents
     using System.Windows.Forms;
 
     using commComponents;
+    using commComponents.GlobalizedPropertyGrid;
     using Utils;
 
     using UndoMethods;

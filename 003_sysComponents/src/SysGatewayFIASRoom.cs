@@ -9,7 +9,6 @@ namespace sysComponents
     using Utils;
     using sysComponents.Resources;
     using commComponents;
-    using commComponents.Export;
     using commComponents.CustomAttributes;
     using UndoMethods;
     using commComponents.GlobalizedPropertyGrid;

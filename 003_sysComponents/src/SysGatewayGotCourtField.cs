@@ -15,7 +15,6 @@ using System.Drawing.Design;
 using System.Linq;
 using Utils;
 using Newtonsoft.Json.Linq;
-using CyvoDex.Gateway;
 using Svg;
 
 namespace sysComponents

@@ -8,11 +8,8 @@ using Utils;
 using System.Collections;
 using Newtonsoft.Json.Linq;
 using sysComponents.Hue;
-using sysComponents.ViewModels;
 using System.ComponentModel;
 using System.Windows.Forms;
-using commComponents.Remote;
-using commComponents.Remote.WebComponents;
 
 namespace sysComponents
 {

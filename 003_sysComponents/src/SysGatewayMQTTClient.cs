@@ -1,4 +1,3 @@
-using GWDevice;
 using Newtonsoft.Json;
 using System;
 using System.Collections;
@@ -9,24 +8,12 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using commComponents;
-using commComponents.ComponentBaseStatus;
 using commComponents.CustomAttributes;
 using Zenbeto.Model;
-using Zenbeto.Model.Entities;
-using Zenbeto.Model.Entities.Project;
-using Zenbeto.Model.Entities.SharedProject;
-using Zenbeto.Model.Enums;
-using Zenbeto.Model.Enums.IORef;
-using Zenbeto.Model.Enums.Project;
-using Zenbeto.Model.Json.Plant;
-using Zenbeto.Model.Json.Plant.Composition;
-using Zenbeto.Model.Json.Plant.Server;
-using Zenbeto.Model.Json.Plant.Server.Composition;
 using Utils;
 using static commComponents.commonDefs;
 using static commComponents.CustomAttributes.UIComponentPriority;
-using static commComponents.GlobalizedPropertyGrid;
-using commComponents.Utils;
+using commComponents.GlobalizedPropertyGrid;
 
 namespace sysComponents
 {

@@ -15,7 +15,6 @@ using Ionic.Zip;
 using Svg;
 using Utils;
 using static AlvoNo.LogicModuleGroups;
-using static EncodingTools.SnapDevice.ReadDPInterpreter;
 using static commComponents.CommunicationObject;
 using System.ComponentModel.Design;
 

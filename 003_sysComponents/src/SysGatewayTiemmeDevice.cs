@@ -6,8 +6,6 @@ using System.Xml;
 using Utils;
 using System.Drawing.Design;
 using System.Windows.Forms;
-using commComponents.Gateway;
-using Tiemme.RMT;
 using commComponents.GlobalizedPropertyGrid;
 using commComponents.CustomAttributes;
 using System.ComponentModel;

@@ -13,7 +13,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using sysComponents.Resources;
 using Utils;
-using VirtualUtils;
+using static sysComponents.VirtualUtils;
 
 namespace sysComponents
 {

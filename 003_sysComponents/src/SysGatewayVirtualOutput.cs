@@ -11,7 +11,7 @@ using Utils;
 using static Utils.Extensions;
 using commComponents;
 using commComponents.DataFormat;
-using VirtualUtils;
+using static sysComponents.VirtualUtils;
 
 namespace sysComponents
 {

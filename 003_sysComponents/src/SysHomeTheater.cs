@@ -4,10 +4,8 @@ using System.ComponentModel;
 using System.Xml;
 using commComponents;
 using commComponents.CustomAttributes;
-using HomeTheaterLib;
 using Utils;
 using Zenbeto.Model;
-using Zenbeto.Model.Ets;
 using System.Collections.Generic;
 using sysComponents.Resources;
 

@@ -1,16 +1,10 @@
 using commComponents;
-using commUtils;
-using Zenbeto.GWDriver.QUnique.FileUtils;
-using Zenbeto.Model.Net48.UpaxServerMessages.Operations.Usr;
-using Zenbeto.MetadataProgramming.ServerUpaxLib.Project.Topology.Building.Floor.Room.Device.HomeAutomation;
-using Zenbeto.MetadataProgramming.ServerUpaxLib.Utils.Misc.ColoredTextBoxPart;
 using Ionic.Zip;
 using Ionic.Zlib;
 using Newtonsoft.Json;
 using sysComponents.HotelManager;
 using sysComponents.HotelManager.Status;
 using sysComponents.Resources;
-using sysComponents.Sys.UI;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -18,7 +12,6 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using static Zenbeto.MetadataProgramming.ServerUpaxLib.Utils.Misc.ClipboardUtil;
 
 namespace sysComponents
 {

@@ -1,17 +1,10 @@
-using Zenbeto.MetadataProgramming.ServerUpaxLib.Project.Topology.Building.Floor.Room.Device;
 using Ionic.Zlib;
 using System.Collections.Generic;
 using commComponents;
-using CommandMethods;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using commUtils;
 using sysComponents.Resources;
-using sysComponents.Ets;
-using ETS5_Remote_API.Models.Project;
-using ETS5_Remote_API.Models.Project.Topology.Room.Device.Discrete.Range;
-using ETS5_Remote_API.Models.Project.Topology.Room.Device.HomeAutomation.Group;
 
 namespace sysComponents
 {

@@ -1,7 +1,7 @@
 using commComponents;
 using commComponents.GlobalizedPropertyGrid;
 using Newtonsoft.Json;
-using SysHotelManagerEditors;
+using static sysComponents.SysHotelManagerEditors;
 using Utils;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,4 @@
 using commComponents;
-using Zenbeto.MetadataProgramming.ServerUpaxLib.Project.Topology;
-using Zenbeto.MetadataProgramming.ServerUpaxLib.Project.Topology.Building.Floor.Room.Device;
-using Zenbeto.MetadataProgramming.ServerUpaxLib.Project.Topology.Building.Floor.Room.Device.HomeAutomation;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;

@@ -10,7 +10,6 @@ using System.Text;
 using System.Windows.Forms;
 using commComponents;
 using commComponents.CustomAttributes;
-using Zenbeto.Core.Framework;
 using Utils;
 
 namespace sysComponents

@@ -6,7 +6,7 @@ using System.Reflection;
 using Newtonsoft.Json;
 using commComponents;
 using commComponents.GlobalizedPropertyGrid;
-using commComponents.GenericCommandDesc;
+using static commComponents.GenericCommandDesc;
 #if GIAC_WEBSERVER
 using utils;
 #endif

@@ -5,7 +5,7 @@ using System.Xml;
 using Newtonsoft.Json;
 using commComponents;
 using commComponents.GlobalizedPropertyGrid;
-using commComponents.GenericCommandDesc;
+using static commComponents.GenericCommandDesc;
 
 namespace sysComponents
 {

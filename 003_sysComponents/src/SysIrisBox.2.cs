@@ -3,31 +3,18 @@ using System.Security.Cryptography.X509Certificates;
 using System.Runtime.CompilerServices;
 using System.Xml;
 using System.Globalization;
-using sysComponents.ext_classes;
 using commComponents;
 using commComponents.CustomAttributes;
-using commComponents.ext_classes;
-using sysComponents.ext_updater;
-using Zenbeto.Core.Framework;
-using LangLib;
 using Svg;
 using Ionic.Zip;
-using Zenbeto.RS485.DSRM;
 using Newtonsoft.Json;
-using static Zenbeto.WiFi.Controller.Definitions.Constants;
-using EtsAnalyzer.dataLib;
-using GW_Models.Net48.Model.data;
-using GW_Models.Net48.Model.ETS.filters;
-using GW_Models.Net48.Model.ETS.space;
 using static System.Net.Mime.MediaTypeNames;
 using System.Windows.Forms;
-using Zenbeto.RS485;
 using Utils;
 using static Utils.Enums;
 using static sysComponents.SysIrisBox;
 using System.Design;
 using static Utils.Constants;
-using CustomTypeConverters;
 
 namespace sysComponents
 {

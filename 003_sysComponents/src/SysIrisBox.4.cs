@@ -1,4 +1,3 @@
-using EncodingTools;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using System;
@@ -10,10 +9,7 @@ using System.Windows.Forms;
 using System.Xml;
 using commComponents;
 using commComponents.CustomAttributes;
-using commComponents.Enumerators;
 using commComponents.GlobalizedPropertyGrid;
-using sysComponents.DevicesDescription;
-using xmlManagement;
 
 namespace sysComponents
 {

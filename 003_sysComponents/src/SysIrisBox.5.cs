@@ -5,11 +5,8 @@ using System.Drawing.Design;
 using commComponents;
 using commComponents.CustomAttributes;
 using GlobalizedPropertyGrid = commComponents.GlobalizedPropertyGrid;
-using sysCommands;
 using System.Net.NetworkInformation;
 using System.Globalization;
-using Zenbeto.Ports;
-using Zenbeto.Core.Ethernet;
 using Utils;
 using Newtonsoft.Json;
 
@@ -53,7 +50,7 @@ namespace sysComponents
 		[Browsable(true), GlobalizedPropertyGrid.PropertyOrderAttribute(70)]
 		[GlobalizedPropertyGrid.IgnoreSetUndoAttribute]
 		[Editor(typeof(SysOnomCountersCollectionEditor), typeof(UITypeEditor))]
-		[EvokeCollectionEditorAttribute]
+		[EvokeCollectionEditor]
 		public Dictionary<int, SysIrisCounter> counters
 		{
 			get

@@ -3,7 +3,6 @@ using commComponents.CustomAttributes;
 using commComponents.GlobalizedPropertyGrid;
 using Newtonsoft.Json;
 using QRCoder;
-using SharpPcap;
 using sysComponents.Properties;
 using System.ComponentModel;
 using System.ComponentModel.Design;
@@ -13,7 +12,6 @@ using System.IO.Ports;
 using System.Resources;
 using System.Windows.Forms;
 using Utils;
-using WebSocketSharp;
 
 namespace sysComponents
 {

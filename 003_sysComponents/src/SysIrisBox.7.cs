@@ -1,6 +1,4 @@
-using GWLogin;
 using Newtonsoft.Json;
-using sysComponents.Utility;
 using System.ComponentModel;
 using System.Globalization;
 using System.Xml;

@@ -1,12 +1,6 @@
 using commComponents;
 using commComponents.CustomAttributes;
-using ModbusMaster;
-using MqttComponents;
-using MsAppDriver;
-using MsAppGraf.CustomControls;
-using networkEng.Web;
 using QRCoder;
-using socket_platform;
 using Svg;
 using System.Drawing.Imaging;
 using System.Timers;

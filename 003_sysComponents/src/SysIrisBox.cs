@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using commComponents;
 
 using sysComponents.Resources;
-using utils;
 using commComponents.CustomAttributes;
 
 

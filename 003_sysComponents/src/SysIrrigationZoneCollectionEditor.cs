@@ -7,7 +7,6 @@ using commComponents;
 using UndoMethods;
 using System.Net.NetworkInformation;
 using Ionic.Zip;
-using SharpPcap;
 
 namespace sysComponents
 {

@@ -2,17 +2,12 @@ using System.Collections;
 using System.Collections.Generic;
 
 using commComponents;
-using ETSLib;
 using Ionic.Zip;
 using System.Xml;
-using Tiemme.RMT;
-using commComponents.ViewsHandlers;
 using Utils;
 using System.Windows.Forms;
-using HSL;
 using commComponents.CustomAttributes;
 using System.ComponentModel;
-using Zenbeto.Core.Documents;
 using commComponents.GlobalizedPropertyGrid;
 
 namespace sysComponents

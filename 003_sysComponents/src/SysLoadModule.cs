@@ -1,7 +1,6 @@
 using commComponents;
 using commComponents.CustomAttributes;
 using commComponents.GlobalizedPropertyGrid;
-using MelleLin.Localization;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

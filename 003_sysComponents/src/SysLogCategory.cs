@@ -4,7 +4,6 @@ using System.Xml;
 using commComponents;
 using UndoMethods;
 using System.Windows.Forms;
-using BetterListViewExpress;
 using Utils;
 using System.Drawing.Design;
 using System.Security.Cryptography;

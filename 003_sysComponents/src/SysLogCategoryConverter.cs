@@ -9,9 +9,7 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using UndoMethods;
 using System.Globalization;
-using System.Data.SQLite;
 using System.Data;
-using Zenbeto.Core.Framework;
 using System.Data.Common;
 using commComponents.CustomAttributes;
 

@@ -8,7 +8,6 @@ using System.Text;
 using System.IO;
 using commComponents;
 using commComponents.CustomAttributes;
-using GW_Model.Devices.Fundamental;
 using commComponents.GlobalizedPropertyGrid;
 using System.Windows.Forms;
 using Newtonsoft.Json;
@@ -388,10 +387,10 @@ namespace sysComponents
         }
 
 		[Browsable(false)]
-        [IgnoreGridViewAttribute]
+        [IgnoreGridView]
 		public string _file_path { get; private set; }
 		[Browsable(false)]
-		[IgnoreGridViewAttribute]
+		[IgnoreGridView]
 		public string schemes_dir {
 			get {
 				// Calcolo dello schemes dir in base alla gestione del parent
@@ -448,7 +447,7 @@ namespace sysComponents
 		
 		[Browsable(false)]
 		[JsonIgnore]
-		[IgnoreGridViewAttribute]		
+		[IgnoreGridView]		
 		public SysLogicModule parent {
 			get { 
 				return this._parent;			
@@ -460,7 +459,7 @@ namespace sysComponents
 		[Browsable(false)]
         [commComponents.GlobalizedPropertyGrid.PropertyOrder(8)]
         [ReadOnly(true)]
-		[IgnoreGridViewAttribute]
+		[IgnoreGridView]
 		public int index {
 			get {return _index;}
 			set { 

@@ -5,7 +5,6 @@ using System.Xml;
 using System.Collections;
 using System.Drawing.Design;
 using commComponents;
-using Zenbeto.Framework;
 using commComponents.CustomAttributes;
 using commComponents.GlobalizedPropertyGrid;
 

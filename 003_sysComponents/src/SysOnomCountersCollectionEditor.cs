@@ -9,9 +9,7 @@ using System.Xml;
 using commComponents;
 using commComponents.CustomAttributes;
 using Utils;
-using CommsToElriVex;
 using commComponents.GlobalizedPropertyGrid;
-using commComponents.UIControls.ExpandablePanel;
 using UndoMethods;
 
 namespace sysComponents

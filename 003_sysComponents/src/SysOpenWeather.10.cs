@@ -2,14 +2,9 @@ using System.Net.WebSockets;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using GW_Models.PubTopic;
-using CYDAREL.Data.Sequrity;
 using commComponents;
-using commComponents.ouathClass;
 using static sysComponents.SysWeatherDataTx;
 using System.Net.Http;
-using WebSocketSharp;
-using commComponents.Network;
 using static commComponents.SysPresenceDetector;
 using commComponents.CustomAttributes;
 

@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 using commComponents.CustomAttributes;
 using System.IO.Compression;
 
-using AlvoNo.Core.Backup.ComponentsCleaning;
 
 namespace sysComponents
 {

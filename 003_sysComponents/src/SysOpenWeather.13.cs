@@ -1,6 +1,5 @@
 using commComponents;
 using commComponents.CustomAttributes;
-using IPSC_PROJECT_CLASSES.Net48;
 
 namespace sysComponents
 {

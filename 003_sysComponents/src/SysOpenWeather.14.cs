@@ -1,10 +1,8 @@
 using commComponents;
 using commComponents.CustomAttributes;
-using sysComponents.Icons;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 using sysComponents.Resources;
-using commComponents.Controls;
 using OpenWeatherRes = sysComponents.Resources.SysOpenWeather;
 
 namespace sysComponents

@@ -12,7 +12,6 @@ using System.Linq;
 using Utils;
 using System.Drawing.Design;
 using Svg;
-using BetterListViewExpress;
 
 namespace sysComponents
 {

@@ -1,8 +1,6 @@
 using commComponents;
 using commComponents.CustomAttributes;
 using commComponents.GlobalizedPropertyGrid;
-using Zenbeto.Core.Framework;
-using Zenbeto.Core.Framework.Collections;
 using Zenbeto.Model;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

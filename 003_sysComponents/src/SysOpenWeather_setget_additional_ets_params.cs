@@ -1,41 +1,21 @@
 using System;
 using System.Xml;
 using System.ComponentModel;
-using System.Data.SQLite;
 using System.Drawing.Design;
 using System.Windows.Forms;
 
-using GWSocket;
-using MyStreamWriter;
-using MyUtility;
 using commComponents;
 using commComponents.CustomAttributes;
 using commComponents.GlobalizedPropertyGrid;
-using GWDrivers;
 using MelleLin;
 
-using SocketAsyncDebug;
-using ElrivexCore;
-using utilityLoxone;
-using GWAeotec;
-using CustomException;
-using serverMgmt;
 using AlvoNo;
-using VeluxComponents;
-using GWVeluxId;
-using GWDomoticCore;
 using UndoMethods;
-using velux.agents;
-using Zenbeto.Model.GW_EDS;
 using GW_Models;
-using GW_Models.Models;
-using GW_Models.UDP_Constants;
-using Zenbeto.Core.Framework;
-using static EncodingTools.Extensions;
 
 namespace sysComponents
 {
-    [UIComponentPriorityAttribute(10, 200, 0, true, true)]
+    [UIComponentPriority(10, 200, 0, true, true)]
     public partial class SysOpenWeather : SysGenericObj
     {
 

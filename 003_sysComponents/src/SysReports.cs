@@ -7,7 +7,6 @@ using commComponents.GlobalizedPropertyGrid;
 using sysComponents.Resources;
 using System.ComponentModel;
 using System.Xml;
-using serverMgmt;
 using Newtonsoft.Json;
 using UndoMethods;
 using Utils;

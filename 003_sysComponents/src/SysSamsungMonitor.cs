@@ -9,8 +9,6 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Collections;
 using UndoMethods;
-using System.Data.SQLite;
-using Zenbeto.Core.Framework;
 using System.Data.Common;
 using System.Net.Sockets;
 using Newtonsoft.Json.Linq;

@@ -12,7 +12,6 @@ using Utils;
 using commComponents;
 using commComponents.CustomAttributes;
 using commComponents.GlobalizedPropertyGrid;
-using WebSocketSharp;
 using WebSocketMsg = commComponents.IWebSocketMsg;
 using ServerMsg = commComponents.WSServerMsg;
 using ClientMsg = commComponents.WSClientMsg;

@@ -7,11 +7,9 @@ using System.Reflection;
 using System.Xml;
 using Newtonsoft.Json;
 using commComponents;
-using commComponents.SysRepeaterControlStates;
 using UndoMethods;
 
 using commComponents.GlobalizedPropertyGrid;
-using EncodingTools;
 using Utils;
 using System.Windows.Forms;
 using QRCoder;

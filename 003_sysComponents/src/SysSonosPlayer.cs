@@ -9,7 +9,7 @@ using Utils;
 
 namespace sysComponents
 {
-    [UIComponentPriorityAttribute(20, 41, false)]
+    [UIComponentPriority(20, 41, false)]
     public class SysSonosPlayer : SysGenericObj
     {
         private string _host;

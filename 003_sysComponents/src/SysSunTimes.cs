@@ -14,7 +14,7 @@ using System.Reflection;
 
 namespace sysComponents
 {
-    [UIComponentPriorityAttribute(2, 201, 1, true, true)]
+    [UIComponentPriority(2, 201, 1, true, true)]
     public class SysSunTimes : SysGenericObj
     {
         public List<SysSunTimesAction> _actions;

@@ -19,7 +19,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Alexa.JsonObjects;
 using Alexa.Payloads;
-using Zenbeto.Globalization;
 using System.Linq;
 
 namespace sysComponents

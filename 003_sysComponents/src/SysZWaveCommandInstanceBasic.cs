@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Xml;
-using PacketDotNet;
 using Newtonsoft.Json;
 using System.Drawing.Design;
 using commComponents;

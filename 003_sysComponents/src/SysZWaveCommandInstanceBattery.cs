@@ -2,7 +2,6 @@ using System.Collections;
 using System.Xml;
 using System.ComponentModel;
 using System.Drawing.Design;
-using PacketDotNet;
 using Newtonsoft.Json;
 
 using sysComponents.Resources;

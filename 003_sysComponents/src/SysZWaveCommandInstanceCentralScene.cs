@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
-using PacketDotNet;
 using Newtonsoft.Json;
 using System.Drawing.Design;
 using commComponents;

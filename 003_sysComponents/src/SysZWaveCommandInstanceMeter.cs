@@ -7,7 +7,6 @@ using System.Xml;
 using commComponents;
 using sysComponents;
 
-using Zenbeto.Core.Framework.Logging;
 
 namespace sysComponents
 {

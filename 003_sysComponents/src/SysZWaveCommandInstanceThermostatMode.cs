@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using commComponents;
-using SysZWaveController;
+using static sysComponents.SysZWaveController;
 using Utils;
 using System.Collections;
 using System.Xml;

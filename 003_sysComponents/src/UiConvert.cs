@@ -11,8 +11,6 @@ using System.Xml.Serialization;
 using static Utils.XmlSerialization;
 using static Utils.JsonSerialization;
 using System.Net.Sockets;
-using WebSocketSharp;
-using WebSocketSharp.Server;
 using Zenbeto.Model;
 using Zenbeto.Model.Net48;
 

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using System.Reflection;
-using commComponents.Canvas;
-using commComponents.Undo;
 using commComponents;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -12,8 +10,7 @@ using commComponents.CustomAttributes;
 using commComponents.GlobalizedPropertyGrid;
 using System.Collections;
 using commComponents.Calculator.Parser;
-using commComponents.ETS;
-using commComponents.Visual;
+using static commComponents.ETS;
 using System.Drawing.Design;
 using System.Xml.Serialization;
 
@@ -23,7 +20,7 @@ namespace sysComponents
     /// Logic component holding a list of complex math expressions whose variables are bound to
     /// group addresses.
     /// </summary>
-    [UIComponentPriorityAttribute(7, 20, 1, true, true)]
+    [UIComponentPriority(7, 20, 1, true, true)]
     public class SysComplexMath : SysGenericObj
     {
         List<SysComplexExpression> _expressions;

@@ -10,7 +10,6 @@ using System.Resources;
 using commComponents;
 using Utils;
 using Newtonsoft.Json;
-using CloudData;
 using UndoMethods;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.TrackBar;
 using CyvoDex;

@@ -1,6 +1,5 @@
 using commComponents;
 using commComponents.CustomAttributes;
-using SharpPcap;
 using sysComponents.Resources;
 using System;
 using System.Collections;

@@ -1,7 +1,6 @@
 using commComponents;
 using commComponents.CustomAttributes;
 using commComponents.GlobalizedPropertyGrid;
-using GW_SCS_RC;
 using Ionic.Zip;
 using System;
 using System.Collections;

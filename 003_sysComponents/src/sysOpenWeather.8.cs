@@ -1,15 +1,11 @@
 using commComponents;
 using commComponents.GlobalizedPropertyGrid;
-using GW_Utilities;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using PluginInterface;
-using SysViewer.ComponentWeb;
 using System;
 using System.ComponentModel;
 using System.Drawing.Design;
 using System.Windows.Forms;
-using SysViewer.ComponentService;
 
 namespace sysComponents
 {

@@ -1,3 +1,4 @@
+global using GlobalizedPropertyGrid = commComponents.GlobalizedPropertyGrid;
 namespace UIComponents
 {
 
@@ -208,6 +209,7 @@ public enum UIComfortFanDataType
 public enum UIComfortSetpointType
 {
     absolute = 0,
+    Temperatura = absolute,
     relative = 1,
     relative_1byte = 2,
 }
@@ -239,6 +241,8 @@ public enum UIComfortValveDataType
 public enum UIComfortValveType
 {
     _2valves = 0,
+    OnOff = _2valves,
+    thermostat = _2valves,
     valve_and_season = 1,
 }
 

@@ -95,6 +95,11 @@ namespace UIComponents
                 currentNode.Text = GetNodeText();
             }
         }
+
+        public virtual string GetNodeText()
+        {
+            return GetTypeLabel() + " - " + name;
+        }
         #endregion IConfigPage virutal methods
         #region properties
         [Browsable(true)]
@@ -543,22 +548,22 @@ namespace UIComponents
     public class BusTypeAttribute : Attribute
     {   
         #region
-        public BusTypeAttribute(UILampadaBusType[] lampadaBusType)
+        public BusTypeAttribute(params UILampadaBusType[] lampadaBusType)
         {
             _LampadaBusType = lampadaBusType;
         }
 
-        public BusTypeAttribute(UIRollerBusType[] rollerBusType)
+        public BusTypeAttribute(params UIRollerBusType[] rollerBusType)
         {
             _RollerBuType = rollerBusType;
         }
 
-        public BusTypeAttribute(UIComfortSource[] comfortBusType)
+        public BusTypeAttribute(params UIComfortSource[] comfortBusType)
         {
             _ComfortBusType = comfortBusType;
         }
 
-        public BusTypeAttribute(UIAnalogSource[] analogBusType)
+        public BusTypeAttribute(params UIAnalogSource[] analogBusType)
         {
             _AnalogBusType = analogBusType;
         } 

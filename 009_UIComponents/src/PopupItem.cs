@@ -1,9 +1,7 @@
 using commComponents;
-using commComponents.CRCCodeGenerator;
 using commComponents.CustomAttributes;
 using commComponents.GlobalizedPropertyGrid;
 using commComponents.ModColorDialog;
-using commComponents.PageReferences;
 using commComponents.Resources;
 using System;
 using System.Collections.Generic;
@@ -12,12 +10,11 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Xml;
 using Utils;
-using static UIComponents.PageNavigatorPanelItem;
 namespace UIComponents
 {
     /***************************************************************************************************************************************/
     /***************************************************************************************************************************************/
-    [UIComponentPriorityAttribute(110,11)]
+    [UIComponentPriority(110,11)]
     public class PopupItem : Pagina_class, InterfaceContainer
     {
         /**********************************************************************************************/

@@ -10,7 +10,7 @@ using sysComponents;
 
 namespace UIComponents
 {    
-    [UIComponentPriority(20)]
+    [UIComponentPriority(20, 0)]
     public class UIAlarmSensor : UIflashObj
     {
         private UIAlarmSensorVisualState _vis_state;

@@ -1,7 +1,5 @@
 using commComponents;
-using commComponents.CustomCollectionEditor;
 using commComponents.GlobalizedPropertyGrid;
-using commComponents.MyGridView;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

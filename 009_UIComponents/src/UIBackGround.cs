@@ -1,7 +1,6 @@
 using commComponents;
 using commComponents.CustomAttributes;
 using commComponents.GlobalizedPropertyGrid;
-using commComponents.Utils;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -12,7 +12,7 @@ using System.Collections.Generic;
 
 namespace UIComponents
 {
-    [UIComponentPriority((UIComponentPriority.Groups.ATTUATORE), 10)]
+    [UIComponentPriority(0, 10)]
     public class UICitofonoButton : UIflashObj
     {
         private KnxWriteGroup _group_for_ring;

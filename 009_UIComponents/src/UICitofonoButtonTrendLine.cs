@@ -5,7 +5,6 @@ using System.Drawing.Design;
 using System.Xml;
 using UIComponents.Resources;
 using Utils;
-using static commComponents.Std;
 
 namespace UIComponents
 {

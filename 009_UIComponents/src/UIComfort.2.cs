@@ -2,7 +2,6 @@ using commComponents;
 using commComponents.CustomAttributes;
 using sysComponents;
 using System.Collections.Generic;
-using UIComponents.CustomEditors;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using UIComponents.Resources;

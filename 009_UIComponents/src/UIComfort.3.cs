@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Xml;
 using System.Windows.Forms;
 
-using sysComponents.Properties;
 using sysComponents;
 using UndoMethods;
 using Utils;

@@ -11,7 +11,6 @@ using System.Xml;
 using UIComponents.Resources;
 using commComponents;
 using commComponents.CustomAttributes;
-using UtilsCollectionEditor;
 using CyvoDex;
 
 namespace UIComponents {

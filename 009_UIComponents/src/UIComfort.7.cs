@@ -1,6 +1,5 @@
 using commComponents;
 using commComponents.CustomAttributes;
-using commComponents.Discovery;
 using commComponents.GlobalizedPropertyGrid;
 using Newtonsoft.Json;
 using sysComponents;
@@ -8,7 +7,6 @@ using System.ComponentModel;
 using System.ComponentModel.Design.Serialization;
 using System.Drawing.Design;
 using Utils;
-using Sytemex.JsonObjLib;
 using CyvoDex;
 
 

@@ -8,13 +8,11 @@ using System.Windows.Forms.Design;
 using System.Drawing.Design;
 using System.Globalization;
 using System.ComponentModel.Design;
-using UIHidspotCollectionEditor;
 using sysComponents;
 using System.Reflection;
 using commComponents.GlobalizedPropertyGrid;
 using UIComponents.Resources;
 using Newtonsoft.Json;
-using param_BusOpen = UIComponents.Properties.Resources;
 
 namespace UIComponents
 {

@@ -13,24 +13,6 @@ using Utils;
 
 namespace UIComponents
 {
-    public enum UIComfortSetpointType
-    {
-        absolute,
-        relative_8bit,
-        relative_1byte
-    }
-    public enum UIComfortValveType
-    {
-        thermostat,
-        valve
-    }
-    public enum UIComfortFanDataType
-    {
-        data_1bit,
-        data_1bit_inv,
-        data_1byte_perc,
-        data_1byte_perc_inv
-    }
     /// <summary>
     /// Modal editor for a comfort control's fan levels. Edits run on clones, so the caller's list
     /// changes only when the dialog ends with OK.

@@ -21,7 +21,7 @@ namespace UIComponents
     /// Designer component that binds a page object to a zone controller and one of its devices. It
     /// keeps temperature limits, setpoint step and allowed modes in its XML node.
     /// </summary>
-    [UIComponentPriorityAttribute(0, 11)]
+    [UIComponentPriority(0, 11)]
     public class UIComfortCDZ : UIflashObj
     {
 

@@ -6,7 +6,6 @@ using commComponents;
 using commComponents.CustomAttributes;
 using commComponents.GlobalizedPropertyGrid;
 using Utils;
-using static commComponents.Std;
 using System.Windows.Forms;
 
 namespace UIComponents

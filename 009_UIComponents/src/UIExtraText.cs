@@ -14,7 +14,6 @@ using UIComponents.Resources;
 
 using Utils;
 
-using static commComponents.Std;
 
 namespace UIComponents
 {

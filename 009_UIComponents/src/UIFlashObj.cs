@@ -14,7 +14,6 @@ using Newtonsoft.Json;
 using UndoMethods;
 using UIComponents.Resources;
 using UIComponents.UIGroups;
-using SytemexCfg.Performance;
 using commComponents;
 using commComponents.Resources;
 using commComponents.CustomAttributes;
@@ -24,7 +23,6 @@ using commComponents.ModColorDialog;
 using System.Text;
 using sysComponents;
 using GlobalFontSelection = commComponents.FontContainer;
-using ConfUtils.Custom.Widgets;
 
 namespace UIComponents
 {

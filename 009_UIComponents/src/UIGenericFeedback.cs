@@ -1,9 +1,7 @@
 using commComponents;
 using commComponents.CustomAttributes;
 using commComponents.GlobalizedPropertyGrid;
-using commComponents.UndoRedo.UIUndoRedo;
 using Newtonsoft.Json;
-using PropertyChangedEvents;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,7 +11,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using UndoMethods.UndoModel;
-using UIComponents.Infos.Base;
 using static sysComponents.SysGenericObj;
 
 namespace UIComponents

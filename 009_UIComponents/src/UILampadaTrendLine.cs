@@ -10,7 +10,6 @@ using System;
 using System.Windows.Forms.Design;
 using System.Drawing;
 using System.Xml.XPath;
-using UIComponents.Meteo.src;
 
 namespace UIComponents
 {

@@ -7,14 +7,11 @@ using System.Xml;
 using System.Drawing.Design;
 using Utils;
 using System;
-using commComponents.Widgets;
 using System.Windows.Forms.Design;
 using System.Xml.XPath;
 using UndoMethods;
-using commComponents.Rollers;
 using sysComponents;
 using System.Linq.Expressions;
-using commComponents.Meteo;
 
 namespace UIComponents
 {

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using commComponents;
 using commComponents.CustomAttributes;
-using commComponents.Meteo;
 using commComponents.ModColorDialog;
 using System.Windows.Forms;
 using System.Xml;
@@ -9,7 +8,6 @@ using System.Drawing.Design;
 using Utils;
 using System.Windows.Forms.Design;
 using commComponents.GlobalizedPropertyGrid;
-using UIComponents.Meteo.src;
 
 namespace UIComponents
 {

@@ -21,7 +21,7 @@ namespace UIComponents
     /// widget's XML node.
     /// </summary>
     [IsAWidget]
-    [UIComponentPriority(200, 10, isRawObject: true)]
+    [UIComponentPriority(200, 10)]
     public class UIMultibuttonTrendLine : UIflashObj
     {
         private string _command_id1;

@@ -14,7 +14,7 @@ namespace UIComponents
     /// Non-widget object that links to a SysHotelManager by its index and exports that manager's
     /// rooms under a Rooms child.
     /// </summary>
-    [UIComponentPriority(5, 31, isAWidgetOrContainer: false)]
+    [UIComponentPriority(5, 31)]
     public class UIRoomManager : UIflashObj
     {
         int _sys_roomManager_index;

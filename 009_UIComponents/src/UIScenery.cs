@@ -1,5 +1,4 @@
 using commComponents;
-using commComponents.ComProject;
 using commComponents.CustomAttributes;
 using commComponents.GlobalizedPropertyGrid;
 using commComponents.ModColorDialog;

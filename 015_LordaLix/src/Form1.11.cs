@@ -21,17 +21,10 @@ using LordaLix.Clipboard;
 using Svg;
 using LordaLix;
 using ProjectManager.Business;
-using ProjectManager.Business.Settings;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using System.Xml.Linq;
-using ProjectManager.Business.Anagrafics;
-using ProjectManager.Business.CloudOperationResults;
-using ProjectManager.Business.JsonSerializationHandler.Interfaces;
-using ConfiguratorUpdater.Services;
-using ConfiguratorUpdater.Entity;
-using ProjectManager.Business.InvokeScripts;
 
 namespace LordaLix {
     public partial class Form1: Form {

@@ -1,18 +1,7 @@
 using commComponents;
-using ComponentFactoryFP;
 using LordaLix;
-using LordaLix.BasicSettings;
-using LordaLix.Clipboard.Managers;
-using LordaLix.Clipboard.Serializers;
-using LordaLix.Commands;
-using LordaLix.Commands.CommandFactories;
 using LordaLix.Properties;
-using LordaLix.Undo;
 using Pulsar.UI.Controls;
-using Pulsar.UI.Enums;
-using Pulsar.UI.Enums.PulsarWSs;
-using Pulsar.UI.Utilities;
-using Pulsar.UI.Extensions;
 using sysComponents;
 using System;
 using System.Collections.Generic;
@@ -29,13 +18,8 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
 using UIComponents;
-using UIComponents.Managers;
-using UIComponents.Managers.LiveObjects;
-using UIComponents.Managers.SearchableObjectTypes;
-using UIComponents.Quartus2GrobHMI;
 using UIComponents.UIGroups;
 using calnoRel;
-using V2L;
 
 namespace LordaLix
 {

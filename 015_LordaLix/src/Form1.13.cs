@@ -12,16 +12,11 @@ using calnoRel;
 using sysComponents;
 using UIComponents;
 using commComponents;
-using BetterListViewExpress;
 using LordaLix.Properties;
 using ProjectManager;
 using ProjectManager.Business;
-using ProjectManager.ErrLogMgmt;
 using UndoMethods;
 using UIComponents.UIGroups;
-using HnxLogicConversion.cfx;
-using ProjectManager.UI;
-using ProjectManager.Data.DataModels;
 using System.Linq;
 
 

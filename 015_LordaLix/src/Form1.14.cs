@@ -11,7 +11,6 @@ using System.Security;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
-using BetterListView;
 using commComponents;
 using commComponents.CustomAttributes;
 using LordaLix;

@@ -9,7 +9,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 
-using BetterListViewExpress;
 
 using commComponents;
 
@@ -17,7 +16,6 @@ using CustomFontDialog;
 
 using LordaLix.TranslatorTool;
 using LordaLix.TranslatorTool.Culture;
-using LordaLix.Utilities;
 
 using ProjectManager.Business;
 
@@ -25,16 +23,11 @@ using sysComponents;
 
 
 using UIComponents;
-using UIComponents.Dialogs;
 
-using uiComponents.Plugin_Service;
-using uiComponents.Plugin_Service.Editing;
 
 using Utils;
 
-using UndoSystem;
 
-using UndoTypes = commComponents.UndoTypes;
 using Ionic.Zip;
 
 using AlvoNo;

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using System.Xml;
 using commComponents;
 using commComponents.CustomAttributes;
-using commComponents.CustomSerialization;
 using Microsoft.Win32;
 using PulsarWeb;
 using sysComponents;

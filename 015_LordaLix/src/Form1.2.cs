@@ -18,7 +18,6 @@ using commComponents.CustomAttributes;
 using Pulsar.UI.Controls;
 using ProjectManager.Business;
 using sysComponents;
-using Elrivex_library.Communication;
 using UIComponents;
 using LordaLix.Properties;
 

@@ -12,42 +12,23 @@ using commComponents;
 using commComponents.CustomAttributes;
 using commComponents.GlobalizedPropertyGrid;
 using Ionic.Zip;
-using PreviewerBubble;
-using PublishContentManager;
 using ProjectManager;
 using ProjectManager.Business;
-using ProjectManager.Components.Popup_Manager;
 using LordaLix.Clipboard;
-using LordaLix.Configs;
-using LordaLix.DGM;
-using LordaLix.Exporters;
-using LordaLix.Pagine_builder;
 using LordaLix.Properties;
 using sysComponents;
 using Svg;
 using AlvoNo;
 using UIComponents;
-using UIComponents.AlarmLogs;
 using UIComponents.UIGroups;
-using UIComponents.UIGroups.Viewers;
-using UIComponents.UITemplates;
-using UIComponents.UninterruptedPowerSupply.ModelComposition.UISupplies;
-using UIComponents.WMedia;
 using Utils;
 
 using Point = System.Drawing.Point;
 using PulsarWeb;
-using LordaLix.MasterProjects;
-using LordaLix.MasterProjects.PresetObjsBuilder;
 using static UIComponents.UIGroups.UIGroup;
-using LordaLix.Publishing;
-using LordaLix.Common;
-using LordaLix.UIControls.Forms;
 using Pulsar.UI.Controls;
 using UndoMethods;
-using UIComponents.Collections;
 using System.Windows.Interop;
-using UIComponents.ConfigObjs.Pine.PulsarAirConfigs.PulsarAirObjs;
 
 #pragma warning disable CS8600, CS8602, CS8603, CS8625
 

@@ -23,19 +23,15 @@ using System.Reflection;
 
 using Pulsar.UI.Controls;
 
-using BetterListViewExpress;
 
 using Svg;
 
 using PulsarWeb;
-using PulsarWeb.messaging;
 using ProjectManager;
 using ProjectManager.Business;
 using UndoMethods;
 using Utils;
 
-using PulsarWeb.Models;
-using static ProjectManager.Data.ProjectMetadata;
 
 
 namespace LordaLix

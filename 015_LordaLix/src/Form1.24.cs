@@ -9,35 +9,17 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using commComponents;
-using CustomFontDialogLib;
-using FontClasses;
 using Ionic.Zip;
-using NotificationManager;
 using ProjectManager;
 using ProjectManager.Business;
 using LordaLix.Clipboard;
 using Pulsar.UI.Controls;
-using StandaloneColorClass;
-using StandaloneImagePickerLib;
 using sysComponents;
 using Svg;
 using UIComponents;
-using UIComponents.Controls.WidgetsLibraries;
-using UIComponents.CustomControls;
-using UIComponents.Widgets;
-using UIComponents.Widgets.FrameSlider;
-using WaitDialogLib;
-using ElrivexSerializable;
-using EmergencyCloneCtrl;
-using sysComponents.AlarmPanel;
-using LordaLix.Utils;
-using UIComponents.Global;
 using Utils;
 
-using UIComponents.Clipboard;
 using UIComponents.UIGroups;
-using UIComponents.UIReports;
-using UIComponents.UIGroups.XmlReadWriter;
 
 namespace LordaLix
 {

@@ -8,9 +8,6 @@ using System.Drawing.Design;
 using UIComponents;
 using UIComponents.UIGroups;
 using calnoRel;
-using LordaLix.poster;
-using LordaLix.serverUpload;
-using LordaLix.PushUpload;
 
 using Svg;
 using System.Data.SQLite;
@@ -19,10 +16,8 @@ using sysComponents;
 using commComponents;
 using Ionic.Zip;
 using System.Collections.Generic;
-using BetterListViewExpress;
 using System.Data;
 using LordaLix.Clipboard;
-using LordaLix.Dialogs;
 using System.Linq;
 using LordaLix.TranslatorTool;
 using LordaLix.TranslatorTool.Culture;
@@ -35,11 +30,6 @@ namespace LordaLix
 {
     public partial class Form1 : Form
     {
-        /// <summary>
-        /// This is the function index used for objects placed on popups in place of a page function
-        /// index.
-        /// </summary>
-        const int QT_POPUPS_FUNCTION = 1000;
         public static bool FROM_LANGUAGES_CONTEXT_MENU_STRIP_FLAG = false;
         static bool SelTraceEnabled = false;
         static int _selTraceSeq = 0;
@@ -48,13 +38,6 @@ namespace LordaLix
         static String _defaultApplicationName = "Elrivex UP Configurator ver. " + GetAppVersion3Digits();
         public static int currentTheme = 0;
         public static bool EnableTreeViewSelectionEvent = false;
-        CfgXml _primaryFlashCfgFile;
-        private PopupItemManager PopupItemManager { get; set; }
-        /// <summary>
-        /// The box counts as having a search value only when it is non-blank and differs from its
-        /// placeholder text.
-        /// </summary>
-        private bool SearchTextBoxHasValueToSearch => searchTextBox.Text != Properties.MyResources.strSearchKnxGroupsFormTextBoxContent && searchTextBox.Text.Trim() != string.Empty;
         HashSet<UIflashObj> selected_objs;
         public static bool AddingProduct = false;
         public static bool ChangingLine = false;
@@ -62,23 +45,10 @@ namespace LordaLix
         public static String fileCfgTmp = ProjectManager.Business.RuntimeCurrentLoadedProjectInfo.ProjectsContainerDirectory + "\\~cfg.xml";
         public static XmlNode currSelNode = null;
         public static bool prevent_grid_refresh = false;
-        public static bool isBrickbox = false;
-        private ImageList treeViewIcons;
-        private TabControl mainTabControl;
-        private TabPage interfaceProLineTabPage;
-        public TreeView proLineTreeView;
-
-        public TreeNode sysNode;
 
         private commComponents.d_AddObjectToPageInFuntion m_AddObjectToPageInFuntion;
 
-        private ToolStripMenuItem ExportForProLineMenuItem;
-
-        private ToolStripDropDownButton deployOrUploadToolStripButton;
-
         private QElrivexAx elrivex;
-
-        private TextBox searchTextBox;
 
         public object CreateAndSetupObject(string typeName, object objectContainer, string initialName = null, Point? initialPosition = null)
         {
@@ -494,8 +464,6 @@ namespace LordaLix
         {
             _clipboardUI.SetResources();
         }
-
-        public TreeView trendLineTreeView;
 
         private void HideTrendLineTab()
         {

@@ -8,21 +8,13 @@ using System.Windows.Forms;
 using Svg;
 using System.Security.Policy;
 using sysComponents;
-using BetterListViewExpress;
 using System.Drawing.Drawing2D;
-using UIComponents.Interface.Scenes;
-using UIComponents.Interface.Navigation;
-using XMLcalcEngine;
-using UIComponents.Reports;
 using UndoMethods;
 using PulsarWeb;
 using System.Management.Instrumentation;
-using serverMgmt;
 using Pulsar.UI.Controls;
 using System.Security.Cryptography;
-using UiComponents;
 using UIComponents.UIGroups;
-using Elrivex_ETS_lib;
 using Utils;
 
 namespace LordaLix

@@ -1,6 +1,5 @@
 using commComponents;
 using commComponents.CustomAttributes;
-using commComponents.Keyboards;
 using Pulsar.UI.Controls;
 using Svg;
 using System;
@@ -18,13 +17,9 @@ using System.Diagnostics.SymbolStore;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using UIComponents;
-using UIComponents.UIEditors;
-using UIComponents.UIForms;
 using UIComponents.UIGroups;
 using Utils;
 using PulsarWeb;
-using PulsarWeb.Streaming;
-using serverMgmt;
 using AlvoNo;
 
 namespace LordaLix

@@ -8,27 +8,18 @@ using System.Linq;
 using System.Globalization;
 using System.Diagnostics.PerformanceData;
 using Pulsar.UI.Controls;
-using GoogleAnalyticsUtils;
 using sysComponents.Support;
 using UIComponents;
 using CustomFontDialog;
 using sysComponents;
-using serverMgmt;
 using PulsarWeb;
-using GeometryUtility;
-using LicenseUtils;
 using ProjectManager.Business;
 using UndoMethods;
 using Ionic.Zip;
 using Microsoft.Win32;
 using Utils;
 using commComponents;
-using service;
 using LordaLix.TranslatorTool;
-using LordaLix.TranslatorTool.Qts;
-using LordaLix.TranslatorTool.Supports;
-using AlvoNo.LogicModule.Utils;
-using static sysComponents.Support.ExportEncryptor;
 
 namespace LordaLix
 {
@@ -36,21 +27,19 @@ namespace LordaLix
     {
         private bool _isLocalDistributionForTrendLine;
 
+        /// <summary>
+        /// This is the function index used for objects placed on popups in place of a page function
+        /// index.
+        /// </summary>
         private const int QT_POPUPS_FUNCTION = 1000;
 
         private CfgXml _primaryFlashCfgFile;
 
-        public TreeView proLineTreeView;
-        public TreeView systemTreeView;
-        public TreeView trendLineTreeView;
         public TreeNode sysNode;
         private Hashtable availableUITypes;
-        private Hashtable availableSysTypes => sysComponents.SysCompCache.GetAvailableSysTypes();
-        private SaveFileDialog saveFileDialog1;
         private PulsarWeb.WebServer m_webserver;
         private string webserver_url;
         private TreeNode last_product_selected;
-        private ToolStripButton saveProjectToolStripButton;
         private DownloadForm _intDownloadForm;
         private System.Windows.Forms.Timer localDistributionAutoShutdownTimer;
 

@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using Interop.DrawingEngineX;
-using DataCenter;
 using commComponents;
 using Utils;
 using System.Threading;
@@ -14,16 +12,12 @@ using System.IO;
 using Ionic.Zip;
 using System.Text;
 using System.Xml;
-using serverMgmt;
 using ProjectManager.Business;
 using System.Linq;
-using LordaLix.TranslatorTool.Qts;
 using sysComponents.Support;
 using sysComponents;
 using LordaLix.TranslatorTool;
-using sysComponents.Schema;
 using UIComponents;
-using Component.Network;
 using LordaLix.Properties;
 
 namespace LordaLix

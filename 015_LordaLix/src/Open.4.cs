@@ -12,7 +12,6 @@ using Ionic.Zip;
 using commComponents;
 using Utils;
 using ProjectManager.Business;
-using ProjectManager.DAL;
 
 namespace LordaLix
 {

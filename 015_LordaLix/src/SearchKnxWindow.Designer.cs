@@ -7,7 +7,6 @@ namespace LordaLix
     using System.Linq;
     using System.Windows.Forms;
     using commComponents;
-    using Pulsar.UI.Controls.TreeNode;
     using sysComponents;
     using UIComponents;
 

@@ -3,7 +3,6 @@ namespace LordaLix
     using System.ComponentModel;
     using System.Windows.Forms;
     using commComponents;
-    using Pulsar.UI.Controls.TreeNode;
     using LordaLix.Properties;
     using UIComponents;
     using Form = System.Windows.Forms.Form;

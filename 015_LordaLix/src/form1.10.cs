@@ -15,30 +15,18 @@ using System.Windows.Forms;
 using System.Xml;
 using UIComponents;
 using Utils;
-using static sysComponents.JAPController;
 
 namespace LordaLix
 {
     public partial class Form1 : Form
     {
-        private Hashtable availableSysTypes { get; } = new Hashtable();
-
-        private WinFactoryManager WinFactoryManager { get; } = WinFactoryManager.CreateNewInstance();
 
         #region Export data
 
-        private CfgXml _primaryFlashCfgFile;
-
         #endregion
 
-        private PulsarWeb.WebServer m_webserver;
-        public TreeView systemTreeView;
-        public TreeNode sysNode;
-        Hashtable availableUITypes;
         Hashtable availableUIWidgetTypes;
         private IntUploadForm m_upload_form;
-        private ToolStripButton saveProjectToolStripButton;
-        public TreeView trendLineTreeView;
 
         #region Cloud Export
 

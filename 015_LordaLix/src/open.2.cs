@@ -4,16 +4,11 @@ using System.Windows.Forms;
 using System.Xml;
 using System.IO;
 using System.Net.Sockets;
-using Crownwood.Magic.Docking;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using Ionic.Zip;
 using System.Security.Cryptography;
-using Router;
-using PWLib.Platform.KNX.Group_addresses;
-using PWLib.App;
-using PWLib.App.ETS;
 
 
 

@@ -987,7 +987,7 @@ namespace commComponents
             // Crea ImportableObjects
             var importedObjs = new ImportableObjects
             {
-                LineType = _isProline ? LineTypeEnum.Proline : LineTypeEnum.Trendline,
+                LineType = _isProline ? LineTypeEnum.ProLine : LineTypeEnum.TrendLine,
                 FunctionOrDevice = selectedFunction,
                 Page = selectedPage,
                 LogicalFunctions = selectedFunctions

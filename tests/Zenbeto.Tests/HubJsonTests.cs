@@ -45,7 +45,6 @@ public class HubJsonTests
     {
         var options = new SerializerOptions().ReadSaveOptionsForConfiguration();
         var json = JsonSerializer.Serialize(BuildHub(), options);
-        File.WriteAllText("/tmp/hub.json", json);
         Assert.Contains("\"$class\": \"ZigbeeHADevice\"", json);
 
         var hub = GWHubCreator.parseAsync(new MemoryStream(Encoding.UTF8.GetBytes(json)));

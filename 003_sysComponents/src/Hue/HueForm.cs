@@ -1,5 +1,5 @@
 using sysComponents.Hue.Resources;
-using sysComponents.Support.SSDP;
+using static sysComponents.Support.SSDP;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using SysZWaveController;
+using static sysComponents.SysZWaveController;
 using System.Threading;
 using commComponents;
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
-using UIComponents.Factories;
 using UIComponents.UIGroups.Resources;
 
 namespace UIComponents.UIGroups

@@ -1,7 +1,6 @@
 namespace LordaLix.Clipboard
 {
     using commComponents;
-    using LordaLix.Utils;
     using System;
     using System.Collections.Generic;
     using System.Drawing;

@@ -1,5 +1,4 @@
 using LordaLix.TranslatorTool.Culture;
-using LordaLix.TranslatorTool.Strings;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,6 +1,4 @@
 using LordaLix.TranslatorTool.Culture;
-using LordaLix.TranslatorTool.Strings;
-using LordaLix.TranslatorTool.TreeViewManager;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -6,11 +6,9 @@ using System.Windows.Forms;
 using System.Xml.XPath;
 using System.Xml.Xsl;
 using System.Reflection;
-using UIComponents.Ribbon;
 using commComponents;
 using Pulsar.UI.Controls;
 using LordaLix.Properties;
-using uCtrlLib;
 
 namespace LordaLix.Updater
 {

@@ -12,9 +12,9 @@ namespace commComponents.DataFormat
         /// </summary>
         public static string ToString(this DataFormatConversionType code)
         {
-            ResourceManager rm = new ResourceManager("Resources", Assembly.GetExecutingAssembly());
+            ResourceManager rm = commComponents.Properties.Resources.ResourceManager;
             var output = rm.GetString("DataFormatConversionType" + code);
-            return Enum.GetName(code.GetType(), code);
+            return output ?? Enum.GetName(code.GetType(), code);
         }
     }
 }

@@ -8,7 +8,7 @@ namespace ProjectManager.Business
 		public static class ExportBackgroundWorkerActivator
 		{
 
-            static System.Resources.ResourceManager _resourceManager = new System.Resources.ResourceManager(typeof(ProjectManager.Properties.Resources));
+            static System.Resources.ResourceManager _resourceManager = new System.Resources.ResourceManager(typeof(Properties.Resources));
 
 			/// <summary>
 			/// The snapshot question is only asked when the project has at least one snapshot;
@@ -45,7 +45,7 @@ namespace ProjectManager.Business
 				SaveFileDialog saveFileDialog = new SaveFileDialog();
 				saveFileDialog.FileName = toExportProject.Name + fileExt;
 				saveFileDialog.DefaultExt = "*" + fileExt;
-				saveFileDialog.Filter = @"Configurator files|*" + fileExt + "|" + ProjectManager.Properties.Resources.AllFiles + " (*.*)|*.*";
+				saveFileDialog.Filter = @"Configurator files|*" + fileExt + "|" + Properties.Resources.AllFiles + " (*.*)|*.*";
 				saveFileDialog.InitialDirectory = Utils.KnownFolders.GetDownloadsPath();
 				if (saveFileDialog.ShowDialog() == DialogResult.OK)
 				{
@@ -166,13 +166,13 @@ namespace ProjectManager.Business
 			// is shown as an error.
 			if (e.Result is bool)
 			{
-				string messageBoxMessage = string.Format(ProjectManager.Properties.Resources.ExportSuccess, ProjectName);
-				System.Windows.Forms.MessageBox.Show(commComponents.commonDefs.main_form, messageBoxMessage, ProjectManager.Properties.Resources.Export, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+				string messageBoxMessage = string.Format(Properties.Resources.ExportSuccess, ProjectName);
+				System.Windows.Forms.MessageBox.Show(commComponents.commonDefs.main_form, messageBoxMessage, Properties.Resources.Export, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
 			}
 			else
 			{
-				string excMessage = ProjectManager.Properties.Resources.ExportException + e.Result.ToString() + System.Environment.NewLine;
-				System.Windows.Forms.MessageBox.Show(commComponents.commonDefs.main_form, excMessage, ProjectManager.Properties.Resources.ExportExceptionCaption, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+				string excMessage = Properties.Resources.ExportException + e.Result.ToString() + System.Environment.NewLine;
+				System.Windows.Forms.MessageBox.Show(commComponents.commonDefs.main_form, excMessage, Properties.Resources.ExportExceptionCaption, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
 			}
 		}
 	}

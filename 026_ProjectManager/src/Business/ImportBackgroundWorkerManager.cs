@@ -89,7 +89,7 @@ namespace ProjectManager.Business
                     // Set filters for file extension and default file extension 
                     DefaultExt = "*.erg",
                     Filter = "Elrivex UP file |*.tup|Elrivex classic file|*.erg|Zalriza theServa|*.the| (*.*)|*.*",
-                    Title = Resources.ImportCaption,
+                    Title = Properties.Resources.ImportCaption,
                     CheckFileExists = true
                 };
 
@@ -4594,19 +4594,19 @@ namespace ProjectManager.Business
                 // its own.
                 if (e.Result.ToString() == "error")
                 {
-                    MessageBox.Show(commonDefs.main_form, Resources.ProjectImportProblem + " " + Resources.ImportError, Resources.ImportExceptionCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(commonDefs.main_form, Properties.Resources.ProjectImportProblem + " " + Properties.Resources.ImportError, Properties.Resources.ImportExceptionCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
                 else
                 if (e.Result.ToString().Contains(("old_project")))
                 {
-                    MessageBox.Show(commonDefs.main_form, ProjectName + Resources.ImportSuccess, Resources.ImportSuccess, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(commonDefs.main_form, ProjectName + Properties.Resources.ImportSuccess, Properties.Resources.ImportSuccess, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
                 else
                 if (e.Result.ToString().Contains(("zalriza_project")))
                 {
-                    MessageBox.Show(commonDefs.main_form, ProjectName + Resources.ImportSuccess, Resources.ImportSuccess, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(commonDefs.main_form, ProjectName + Properties.Resources.ImportSuccess, Properties.Resources.ImportSuccess, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
             }
@@ -4616,13 +4616,13 @@ namespace ProjectManager.Business
                 // can reach this message.
                 if (e.Error != null)
                 {
-                    MessageBox.Show(commonDefs.main_form, Resources.ImportError + e.Error.Message, Resources.ImportExceptionCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(commonDefs.main_form, Properties.Resources.ImportError + e.Error.Message, Properties.Resources.ImportExceptionCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
 
                 // This is also reached after a cancelled run that set no result, for example the
                 // ChangeName early exit.
-                MessageBox.Show(commonDefs.main_form, ProjectName + Resources.ImportSuccess, Resources.ImportSuccess, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(commonDefs.main_form, ProjectName + Properties.Resources.ImportSuccess, Properties.Resources.ImportSuccess, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 

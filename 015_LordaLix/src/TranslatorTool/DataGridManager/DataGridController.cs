@@ -1,7 +1,4 @@
 using LordaLix.TranslatorTool.Culture;
-using LordaLix.TranslatorTool.Importer;
-using LordaLix.TranslatorTool.Strings;
-using LordaLix.TranslatorTool.TreeViewManager;
 using commComponents;
 using System;
 using System.Collections.Generic;

@@ -19,7 +19,7 @@ namespace ProjectManager.Controls.Buttons
     /// </summary>
     public class ProjectButton : UserControl
     {
-        private ResourceManager _resourceManager = new ResourceManager(typeof(Resources));
+        private ResourceManager _resourceManager = new ResourceManager(typeof(Properties.Resources));
 
         private ToolTip _toolTip = new ToolTip();
 
@@ -133,7 +133,7 @@ namespace ProjectManager.Controls.Buttons
             this.ContentTextBox = project.Comment;
             this.ServerSerialLabel = project.ServerSerial;
             this.SnapshotCounterLabel = project.AvailableSnapshots.Count.ToString();
-            this.lineTypePictureBox.BackgroundImage = project.LineType == commComponents.LineTypeEnum.TrendLine ? Resources.TagTrendLine : Resources.TagProLine;
+            this.lineTypePictureBox.BackgroundImage = project.LineType == commComponents.LineTypeEnum.TrendLine ? Properties.Resources.TagTrendLine : Properties.Resources.TagProLine;
             SetResources();
             UpdatePinIcon();
             RefreshScreenshot();
@@ -167,7 +167,7 @@ namespace ProjectManager.Controls.Buttons
 
         internal void UpdatePinIcon()
         {
-            pinPictureBox.BackgroundImage = Tag.IsPinned ? Resources.PinnedItem_16x : Resources.UnpinnedItem_16x;
+            pinPictureBox.BackgroundImage = Tag.IsPinned ? Properties.Resources.PinnedItem_16x : Properties.Resources.UnpinnedItem_16x;
         }
 
         /// <summary>
@@ -186,8 +186,8 @@ namespace ProjectManager.Controls.Buttons
                 return;
 
             ulong localTimestamp = File.Exists(Tag.ProjectFilePath) ? (ulong)new DateTimeOffset(File.GetLastWriteTimeUtc(Tag.ProjectFilePath)).ToUnixTimeSeconds() : 0;
-            cloudPictureBox.BackgroundImage = cloudTimestamp == localTimestamp ? Resources.cloud_updated
-                : cloudTimestamp > localTimestamp ? Resources.cloud_outdated : Resources.cloud_unsynced;
+            cloudPictureBox.BackgroundImage = cloudTimestamp == localTimestamp ? Properties.Resources.cloud_updated
+                : cloudTimestamp > localTimestamp ? Properties.Resources.cloud_outdated : Properties.Resources.cloud_unsynced;
         }
 
         internal void RefreshScreenshot()
@@ -364,7 +364,7 @@ namespace ProjectManager.Controls.Buttons
             // snapshotCounterLabel
             // 
             this.snapshotCounterLabel.Cursor = Cursors.Hand;
-            this.snapshotCounterLabel.Image = Resources.BackupPoint_x32;
+            this.snapshotCounterLabel.Image = Properties.Resources.BackupPoint_x32;
             this.snapshotCounterLabel.ImageAlign = ContentAlignment.MiddleLeft;
             this.snapshotCounterLabel.Location = new Point(362, 50);
             this.snapshotCounterLabel.Name = "snapshotCounterLabel";

@@ -103,7 +103,7 @@ namespace ProjectManager.Controls.Buttons
                     _loadedThumbnail = null;
                 }
                 if (screenshotPictureBox != null && !screenshotPictureBox.IsDisposed)
-                    screenshotPictureBox.BackgroundImage = Resources.NoPreview;
+                    screenshotPictureBox.BackgroundImage = Properties.Resources.NoPreview;
                 return;
             }
 
@@ -178,7 +178,7 @@ namespace ProjectManager.Controls.Buttons
                         // resource, not the new image, and not a cached thumbnail that other cards
                         // may be showing.
                         if (oldImage != null && 
-                            !ReferenceEquals(oldImage, Resources.NoPreview) && 
+                            !ReferenceEquals(oldImage, Properties.Resources.NoPreview) && 
                             !ReferenceEquals(oldImage, _loadedThumbnail) &&
                             !_thumbnailCache.Values.Contains(oldImage))
                         {

@@ -16,7 +16,7 @@ namespace ProjectManager.Controls.Buttons
     /// </summary>
     public class SnapshotButton : UserControl
     {
-        private ResourceManager _resourceManager = new ResourceManager(typeof(Resources));
+        private ResourceManager _resourceManager = new ResourceManager(typeof(Properties.Resources));
 
         private ToolTip _headerToolTip = new ToolTip();
         private ToolTip _contentToolTip = new ToolTip();

@@ -168,7 +168,7 @@ namespace Zenbeto.Core.Services
                     }
 
                     alarmTypes = alarmTypes.Intersect((channel.ActuationModes));
-                    var alType = alarmTypes.FirstOrDefault();
+                    var alType = alarmTypes.DefaultIfEmpty(ActuationModes.None).First();
 
                     // If the channel has no alarm mode, Water is used. This only affects
                     // properties named "Value", which are published under the alarm mode's name.

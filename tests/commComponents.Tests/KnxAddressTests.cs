@@ -1,0 +1,74 @@
+using commComponents;
+using Xunit;
+
+namespace commComponents.Tests
+{
+    public class KnxAddressTests
+    {
+        [Theory]
+        [InlineData("1.2.3", "1/2/3")]
+        [InlineData("*31/7/255", "31/7/255")]
+        public void ValidAddressesAreNormalised(string input, string expected)
+        {
+            string result = KnxUtils.IsValidKnxAddress(input, out bool valid, false);
+
+            Assert.True(valid);
+            Assert.Equal(expected, result);
+        }
+
+        [Theory]
+        [InlineData("32/0/0")]
+        [InlineData("1/8/0")]
+        [InlineData("1/2")]
+        [InlineData("a/b/c")]
+        public void OutOfRangeOrMalformedAddressesAreRefused(string input)
+        {
+            KnxUtils.IsValidKnxAddress(input, out bool valid, false);
+
+            Assert.False(valid);
+        }
+
+        [Fact]
+        public void InterfaceAddressesNeedSecondaryInterfaces()
+        {
+            try
+            {
+                commonDefs.SecondaryInterfacesEnabled = false;
+                KnxUtils.IsValidKnxAddress("1/2/3-4", out bool refused, false);
+                commonDefs.SecondaryInterfacesEnabled = true;
+                string result = KnxUtils.IsValidKnxAddress("1.2.3.4", out bool accepted, false);
+
+                Assert.False(refused);
+                Assert.True(accepted);
+                Assert.Equal("1/2/3-4", result);
+            }
+            finally
+            {
+                commonDefs.SecondaryInterfacesEnabled = false;
+            }
+        }
+
+        [Fact]
+        public void BlankAddressCountsAsValidAndEmpty()
+        {
+            Assert.Equal(string.Empty, KnxUtils.IsValidKnxAddress("  ", out bool valid, false));
+            Assert.True(valid);
+        }
+
+        [Fact]
+        public void RawAddressPacksMainMiddleSubAndInterface()
+        {
+            Assert.Equal((1u << 11) + (2u << 8) + 3u, KnxGroupBase.GetRawAddress("1/2/3"));
+            Assert.Equal((4u << 16) + (1u << 11) + (2u << 8) + 3u, KnxGroupBase.GetRawAddress("1/2/3-4"));
+        }
+
+        [Fact]
+        public void WildcardSubGroupIsMaskedOut()
+        {
+            uint raw = KnxGroupBase.GetRawAddress("1/2/*", out uint mask);
+
+            Assert.Equal((1u << 11) + (2u << 8), raw);
+            Assert.Equal(0x00ffff00u, mask);
+        }
+    }
+}
