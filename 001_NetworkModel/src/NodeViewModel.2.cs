@@ -1,11 +1,7 @@
 using commComponents;
 using ICSharpCode.AvalonEdit.Document;
-using NetworkModel.Controls;
-using static NetworkModel.InteractionController;
 using commComponents.GlobalizedPropertyGrid;
 using NetworkModel.Connectors.Logic;
-using NetworkModel.Connectors.Analog;
-using NetworkModel.Nodes.Commons.Resources;
 using LogicModuleUtils;
 
 namespace NetworkModel

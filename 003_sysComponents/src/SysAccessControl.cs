@@ -88,7 +88,7 @@ namespace sysComponents
         public override LicensesManager.CfgLicenseTypes getRequiredLicense()
         {
             if (this.checkers.Count < 3)
-                return LicensesManager.CfgLicenseTypes.NO_LICENSE;
+                return LicensesManager.CfgLicenseTypes.NOLIC;
             else if (this.checkers.Count < 11)
                 return LicensesManager.CfgLicenseTypes.SYSTEM_ACCESS_CONTROL;
             else if (this.checkers.Count < 50)

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using commComponents;
 using commComponents.GlobalizedPropertyGrid;
-using GlobalizedPropertyGrid = commComponents.GlobalizedPropertyGrid;
 
 namespace sysComponents
 {

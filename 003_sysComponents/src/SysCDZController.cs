@@ -293,7 +293,7 @@ namespace sysComponents
             {
                 return LicensesManager.CfgLicenseTypes.CDZQuante_Core;
             }
-            return LicensesManager.CfgLicenseTypes.None;
+            return LicensesManager.CfgLicenseTypes.NOLIC;
         }
 
         /// <summary>

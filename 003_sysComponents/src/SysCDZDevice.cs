@@ -10,7 +10,6 @@ using System.Drawing.Design;
 using System.Globalization;
 
 using commComponents;
-using GlobalizedPropertyGrid = commComponents.GlobalizedPropertyGrid;
 
 using sysComponents.Resources;
 

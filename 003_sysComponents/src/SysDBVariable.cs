@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml;
 using commComponents;
 using Utils;
-using GlobalizedPropertyGrid = commComponents.GlobalizedPropertyGrid;
 
 namespace sysComponents
 {

@@ -241,7 +241,7 @@ namespace sysComponents
         }
         public virtual LicensesManager.CfgLicenseTypes getRequiredLicense()
         {
-            return LicensesManager.CfgLicenseTypes.Base;
+            return LicensesManager.CfgLicenseTypes.NOLIC;
         }
 
         public virtual void updateAfterSystemLoadFinished()

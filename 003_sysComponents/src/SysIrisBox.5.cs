@@ -4,7 +4,6 @@ using System.Drawing.Design;
 
 using commComponents;
 using commComponents.CustomAttributes;
-using GlobalizedPropertyGrid = commComponents.GlobalizedPropertyGrid;
 using System.Net.NetworkInformation;
 using System.Globalization;
 using Utils;

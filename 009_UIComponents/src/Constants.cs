@@ -1,4 +1,5 @@
 global using GlobalizedPropertyGrid = commComponents.GlobalizedPropertyGrid;
+global using ModColorDialog = commComponents.ModColorDialog;
 namespace UIComponents
 {
 
@@ -191,6 +192,7 @@ public enum UIChartType
 {
     hystogram = 0,
     pie = 1,
+    line = 2,
 }
 
 public enum UIChronoSwitchType
@@ -235,6 +237,7 @@ public enum UIComfortSource
 public enum UIComfortValveDataType
 {
     bit = 0,
+    Bool_1bit = bit,
     UInt_1byte = 1,
 }
 
@@ -402,7 +405,10 @@ public enum UIRollerVisualState
 public enum UISceneTextPosition
 {
     hidden = 0,
+    OFF = hidden,
+    NONE = hidden,
     top = 1,
+    TOP = top,
     right = 2,
     bottom = 3,
     left = 4,
@@ -420,6 +426,7 @@ public enum UIWidgetSizeTypeEnum
     small = 0,
     medium = 1,
     big = 2,
+    smallLong = 3,
 }
 
 

@@ -341,8 +341,8 @@ namespace UIComponents
                 }
                 else
                 {
-                    ((Func<string, string, string, string, bool>)set_qt_page_property_by_guid)(fun.guid, this._guid, "bgImage", icon.imgRef);
-                    ((Action<int, int, string, string>)set_qt_page_property)(m_funct_index, index, "bgImageOpacity", ((double)_backgroundImageOpacity / 100).ToString(CultureInfo.InvariantCulture));
+                    set_qt_page_property_by_guid(fun.guid, this._guid, "bgImage", icon.imgRef);
+                    set_qt_page_property(m_funct_index, index, "bgImageOpacity", ((double)_backgroundImageOpacity / 100).ToString(CultureInfo.InvariantCulture));
                 }
             }
         }
@@ -368,7 +368,7 @@ namespace UIComponents
                 }
                 else
                 {
-                    ((Action<int, int, string, string>)set_qt_page_property)(m_funct_index, index, "bgFitting", ((int)value).ToString());
+                    set_qt_page_property(m_funct_index, index, "bgFitting", ((int)value).ToString());
                 }
             }
         }
@@ -484,12 +484,12 @@ namespace UIComponents
                 {
                     if (string.IsNullOrEmpty(_workingAreaLabel))
                     {
-                        ((Func<string, string, string, string, bool>)set_qt_page_property_by_guid)(fun.guid, _guid, "name", m_name);
+                        set_qt_page_property_by_guid(fun.guid, _guid, "name", m_name);
 
                     }
                     else
                     {
-                        ((Func<string, string, string, string, bool>)set_qt_page_property_by_guid)(fun.guid, _guid, "name", _workingAreaLabel);
+                        set_qt_page_property_by_guid(fun.guid, _guid, "name", _workingAreaLabel);
                     }
                 }
 
@@ -563,8 +563,8 @@ namespace UIComponents
                 var icon = _icon[0];
                 ((XmlElement)my_node).SetAttribute("useCustomIcon", icon.hasCustomImg ? "1" : "0");
                 ((XmlElement)my_node).SetAttribute("iconPage", icon.imgRef);
-                ((Func<string, string, string, string, bool>)set_qt_page_property_by_guid)(fun.guid, this._guid, "isCustom", icon.hasCustomImg ? "1" : "0");
-                ((Func<string, string, string, string, bool>)set_qt_page_property_by_guid)(fun.guid, this._guid, "icon", icon.imgRef);
+                set_qt_page_property_by_guid(fun.guid, this._guid, "isCustom", icon.hasCustomImg ? "1" : "0");
+                set_qt_page_property_by_guid(fun.guid, this._guid, "icon", icon.imgRef);
 
                 if (!icon.IsStatic)
                 {
@@ -741,18 +741,18 @@ namespace UIComponents
 
                 var fun = (FunctionBaseClass)commonDefs.GetFunctionByIndex(m_funct_index);
 
-                ((Func<string, string, string, string, bool>)set_qt_page_property_by_guid)(fun.guid, this.guid, "useCFont", _enable_custom_font ? "1" : "0");
+                set_qt_page_property_by_guid(fun.guid, this.guid, "useCFont", _enable_custom_font ? "1" : "0");
                 if (_custom_font != null)
                 {
                     if (_custom_font.FontStyle != "")
-                        ((Func<string, string, string, string, bool>)set_qt_page_property_by_guid)(fun.guid, this.guid, "fontSelected", _custom_font.FontStyle);
+                        set_qt_page_property_by_guid(fun.guid, this.guid, "fontSelected", _custom_font.FontStyle);
                     else
-                        ((Func<string, string, string, string, bool>)set_qt_page_property_by_guid)(fun.guid, this.guid, "fontSelected", _custom_font.FontName);
+                        set_qt_page_property_by_guid(fun.guid, this.guid, "fontSelected", _custom_font.FontName);
 
-                    ((Func<string, string, string, string, bool>)set_qt_page_property_by_guid)(fun.guid, this.guid, "isBold", _custom_font.IsBold ? "1" : "0");
-                    ((Func<string, string, string, string, bool>)set_qt_page_property_by_guid)(fun.guid, this.guid, "isItalic", _custom_font.IsItalic ? "1" : "0");
-                    ((Func<string, string, string, string, bool>)set_qt_page_property_by_guid)(fun.guid, this.guid, "isUnderline", _custom_font.IsUnderline ? "1" : "0");
-                    ((Func<string, string, string, string, bool>)set_qt_page_property_by_guid)(fun.guid, this.guid, "isStrike", _custom_font.IsStrikeout ? "1" : "0");
+                    set_qt_page_property_by_guid(fun.guid, this.guid, "isBold", _custom_font.IsBold ? "1" : "0");
+                    set_qt_page_property_by_guid(fun.guid, this.guid, "isItalic", _custom_font.IsItalic ? "1" : "0");
+                    set_qt_page_property_by_guid(fun.guid, this.guid, "isUnderline", _custom_font.IsUnderline ? "1" : "0");
+                    set_qt_page_property_by_guid(fun.guid, this.guid, "isStrike", _custom_font.IsStrikeout ? "1" : "0");
                 }
             }
         }
@@ -809,16 +809,16 @@ namespace UIComponents
 
                     var fun = (FunctionBaseClass)commonDefs.GetFunctionByIndex(m_funct_index);
 
-                    ((Func<string, string, string, string, bool>)set_qt_page_property_by_guid)(fun.guid, this.guid, "useCFont", _enable_custom_font ? "1" : "0");
+                    set_qt_page_property_by_guid(fun.guid, this.guid, "useCFont", _enable_custom_font ? "1" : "0");
                     if (_custom_font.FontStyle != "")
-                        ((Func<string, string, string, string, bool>)set_qt_page_property_by_guid)(fun.guid, this.guid, "fontSelected", _custom_font.FontStyle);
+                        set_qt_page_property_by_guid(fun.guid, this.guid, "fontSelected", _custom_font.FontStyle);
                     else
-                        ((Func<string, string, string, string, bool>)set_qt_page_property_by_guid)(fun.guid, this.guid, "fontSelected", _custom_font.FontName);
+                        set_qt_page_property_by_guid(fun.guid, this.guid, "fontSelected", _custom_font.FontName);
 
-                    ((Func<string, string, string, string, bool>)set_qt_page_property_by_guid)(fun.guid, this.guid, "isBold", _custom_font.IsBold ? "1" : "0");
-                    ((Func<string, string, string, string, bool>)set_qt_page_property_by_guid)(fun.guid, this.guid, "isItalic", _custom_font.IsItalic ? "1" : "0");
-                    ((Func<string, string, string, string, bool>)set_qt_page_property_by_guid)(fun.guid, this.guid, "isUnderline", _custom_font.IsUnderline ? "1" : "0");
-                    ((Func<string, string, string, string, bool>)set_qt_page_property_by_guid)(fun.guid, this.guid, "isStrike", _custom_font.IsStrikeout ? "1" : "0");
+                    set_qt_page_property_by_guid(fun.guid, this.guid, "isBold", _custom_font.IsBold ? "1" : "0");
+                    set_qt_page_property_by_guid(fun.guid, this.guid, "isItalic", _custom_font.IsItalic ? "1" : "0");
+                    set_qt_page_property_by_guid(fun.guid, this.guid, "isUnderline", _custom_font.IsUnderline ? "1" : "0");
+                    set_qt_page_property_by_guid(fun.guid, this.guid, "isStrike", _custom_font.IsStrikeout ? "1" : "0");
 
                 }
                 catch

@@ -71,8 +71,8 @@ namespace UIComponents {
             try {
                 if (this.move_group != null) {
                     if (commonDefs.ets_node != null) {
-                        if (this.move_group.addresses.Count > 0) {
-                            TreeNode[] tn = commonDefs.ets_node.Nodes.Find(this.move_group.addresses[0], true);
+                        if (this.move_group.groups.Count > 0) {
+                            TreeNode[] tn = commonDefs.ets_node.Nodes.Find(this.move_group.groups[0], true);
                             if (tn.Length > 0) {
                                 // The label is the tree node text after its first space; with no
                                 // space, IndexOf gives -1 and loc becomes 0, so the whole text is
@@ -127,11 +127,11 @@ namespace UIComponents {
             // Only the first address of each write group becomes a communication object; further
             // addresses are ignored here.
             if (_move_group != null) {
-                if(_move_group.addresses.Count > 0) {
+                if(_move_group.groups.Count > 0) {
                     // Groups flagged internal_use are registered with a different function type
                     // than bus groups, so the two paths produce different object kinds.
-                    if (_move_group.internal_use) com_obj = KnxGroupIntoCommObjExt(_move_group.addresses[0], CommunicationObject.ObjFunctionType.T_HVAC_FANCOIL, comm_objects, ets_coll, null, false);
-                    else com_obj = KnxGroupIntoCommObjExt(_move_group.addresses[0], CommunicationObject.ObjFunctionType.T_UINT8, comm_objects, ets_coll, null, false);
+                    if (_move_group.internal_use) com_obj = KnxGroupIntoCommObjExt(_move_group.groups[0], CommunicationObject.ObjFunctionType.T_HVAC_FANCOIL, comm_objects, ets_coll, null, false);
+                    else com_obj = KnxGroupIntoCommObjExt(_move_group.groups[0], CommunicationObject.ObjFunctionType.T_UINT8, comm_objects, ets_coll, null, false);
 
                     // The attribute stores the object index as text; a null object aborts and
                     // leaves earlier attributes already written on the node.
@@ -140,34 +140,34 @@ namespace UIComponents {
                 }
             }
             if (_stop_group != null) {
-                if (_stop_group.addresses.Count > 0) {
-                    if (_stop_group.internal_use) com_obj = KnxGroupIntoCommObjExt(_stop_group.addresses[0], CommunicationObject.ObjFunctionType.T_HVAC_FANCOIL, comm_objects, ets_coll, null, false);
-                    else com_obj = KnxGroupIntoCommObjExt(_stop_group.addresses[0], CommunicationObject.ObjFunctionType.T_UINT8, comm_objects, ets_coll, null, false);
+                if (_stop_group.groups.Count > 0) {
+                    if (_stop_group.internal_use) com_obj = KnxGroupIntoCommObjExt(_stop_group.groups[0], CommunicationObject.ObjFunctionType.T_HVAC_FANCOIL, comm_objects, ets_coll, null, false);
+                    else com_obj = KnxGroupIntoCommObjExt(_stop_group.groups[0], CommunicationObject.ObjFunctionType.T_UINT8, comm_objects, ets_coll, null, false);
 
                     if (com_obj != null) app_node.SetAttribute("stop_comm_obj", com_obj._index.ToString());
                     else return false;
                 }
             }
             if (_value_set_group != null) {
-                if (_value_set_group.addresses.Count > 0) {
-                    if (_value_set_group.internal_use) com_obj = KnxGroupIntoCommObjExt(_value_set_group.addresses[0], CommunicationObject.ObjFunctionType.T_PERCENTAGE, comm_objects, ets_coll, null, false);
-                    else com_obj = KnxGroupIntoCommObjExt(_value_set_group.addresses[0], CommunicationObject.ObjFunctionType.T_SCALING, comm_objects, ets_coll, null, false);
+                if (_value_set_group.groups.Count > 0) {
+                    if (_value_set_group.internal_use) com_obj = KnxGroupIntoCommObjExt(_value_set_group.groups[0], CommunicationObject.ObjFunctionType.T_PERCENTAGE, comm_objects, ets_coll, null, false);
+                    else com_obj = KnxGroupIntoCommObjExt(_value_set_group.groups[0], CommunicationObject.ObjFunctionType.T_SCALING, comm_objects, ets_coll, null, false);
 
                     if (com_obj != null) app_node.SetAttribute("value_comm_obj", com_obj._index.ToString());
                     else return false;
                 }
             }
             if (_value_fb_group != null) {
-                if (_value_fb_group.addresses.Count > 0) {
+                if (_value_fb_group.groups.Count > 0) {
                     // The last argument tells the helper that further addresses follow and will be
                     // attached to this same object.
-                    com_obj = KnxGroupIntoCommObjExt(_value_fb_group.addresses[0], CommunicationObject.ObjFunctionType.T_SCALING_STATUS, comm_objects, ets_coll, null, _value_fb_group.addresses.Count > 1);
+                    com_obj = KnxGroupIntoCommObjExt(_value_fb_group.groups[0], CommunicationObject.ObjFunctionType.T_SCALING_STATUS, comm_objects, ets_coll, null, _value_fb_group.groups.Count > 1);
                     if (com_obj != null) app_node.SetAttribute("value_fb_comm_obj", com_obj._index.ToString());
                     else return false;
                     // Starts at 1 because the address at index 0 already produced the primary
                     // object above.
-                    for (int j = 1; j < _value_fb_group.addresses.Count; j++) {
-                        CommunicationObject new_co = KnxGroupIntoCommObjExt(_value_fb_group.addresses[j], CommunicationObject.ObjFunctionType.T_SCALING_STATUS, comm_objects, ets_coll, com_obj, true);
+                    for (int j = 1; j < _value_fb_group.groups.Count; j++) {
+                        CommunicationObject new_co = KnxGroupIntoCommObjExt(_value_fb_group.groups[j], CommunicationObject.ObjFunctionType.T_SCALING_STATUS, comm_objects, ets_coll, com_obj, true);
                         // Extra feedback addresses must merge into the first object: any other
                         // return value aborts the whole generation with false.
                         if (new_co != com_obj) return false;

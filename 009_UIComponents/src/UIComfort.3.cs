@@ -985,9 +985,9 @@ namespace UIComponents
             // A remote site thermostat is applied last, after every local value and address is
             // read, so its shared settings override the local ones. It is only used when the site
             // is found and the guid is a known key in that site's map.
-            if (_site != null && XmlCfg.Attributes["site_termo"] != null) //"site_termo" = the guid
+            if (_site != null && XmlCfg.Attributes["site_thermo"] != null) //"site_thermo" = the guid
             {
-                _site_thermo_guid = XmlCfg.Attributes["site_termo"].Value;
+                _site_thermo_guid = XmlCfg.Attributes["site_thermo"].Value;
                 if (_site.multisiteObjByGuid.ContainsKey(_site_thermo_guid))
                 {
                     _site_thermo = (UIComfortMultiSite)_site.multisiteObjByGuid[_site_thermo_guid];

@@ -260,6 +260,7 @@ namespace UIComponents
             Standard=0,
             Eberle=1,
             Custom=2,
+            Sytemex=3,
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using commComponents;
 using Newtonsoft.Json;
+using sysComponents;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -48,7 +48,7 @@ namespace UIComponents
                         foreach (sysComponents.SysGatewayVeluxElement el in veluxData.data.Values.Where(t => t.elementType == sysComponents.SysGatewayVeluxElementType.Group)){
                             m_list.Add(el);
                         }
-                        foreach (sysComponents.SysGatewayVeluxElement el in veluxData.data.Values.Where(t => t.elementType == sysComponents.SysGatewayVeluxElementType.Node && t.Node != null && CyvoDex.VeluxNodeBase.MotorTypes.Contains(t.Node.node_type)))
+                        foreach (sysComponents.SysGatewayVeluxElement el in veluxData.data.Values.Where(t => t.elementType == sysComponents.SysGatewayVeluxElementType.Node && t.Node != null && CyvoDex.SytemexNodeBase.MotorTypes.Contains(t.Node.node_type)))
                         {
                             m_list.Add(el);
                         }

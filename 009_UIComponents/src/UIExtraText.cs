@@ -4,6 +4,7 @@ using commComponents.GlobalizedPropertyGrid;
 using sysComponents;
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using System.Resources;
 using System.Threading;

@@ -10,10 +10,10 @@ using sysComponents;
 namespace UIComponents
 {
 	/// <summary>
-	/// Grid dropdown of Ethernet gateways found through the owner's searchObjByType delegate.
+	/// Grid dropdown of the system objects of type T found through the owner's searchObjByType delegate.
 	/// Values convert to and from the gateway name.
 	/// </summary>
-	public class UIGatewayEthernetConverter : ExpandableObjectConverter
+	public class UIGatewayConverter<T> : ExpandableObjectConverter
 	{
 		private List<object> m_list;
 
@@ -37,7 +37,7 @@ namespace UIComponents
 				if (fieldInfo != null)
 				{
 					d_searchObjByType searchMethod = (d_searchObjByType)fieldInfo.GetValue(instance);
-					m_list = searchMethod(typeof(SysEthernetGateway), true);
+					m_list = searchMethod(typeof(T), true);
 				}
 			}
 
@@ -64,11 +64,11 @@ namespace UIComponents
 
 		public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
 		{
-			if (value != null && destinationType == typeof(string) && value.GetType() == typeof(SysEthernetGateway))
+			if (value != null && destinationType == typeof(string) && value.GetType() == typeof(T))
 			{
 				// Names are the key back in ConvertFrom, so with duplicate names the first gateway
 				// in the list wins.
-				return ((SysEthernetGateway)value).name;
+				return ((dynamic)value).name;
 			}
 
 			return base.ConvertTo(context, culture, value, destinationType);
@@ -95,7 +95,7 @@ namespace UIComponents
 					if (value.ToString().Length > 0)
 						foreach (object item in m_list)
 						{
-							if (item.GetType() == typeof(SysEthernetGateway) && ((SysEthernetGateway)item).name == value.ToString())
+							if (item.GetType() == typeof(T) && ((dynamic)item).name == value.ToString())
 							{
 								return item;
 							}
@@ -237,4 +237,24 @@ namespace UIComponents
 			return base.ConvertFrom(context, culture, value);
 		} //brace ConvertFrom extends
 	}
+	public class UIGatewayEthernetConverter : UIGatewayConverter<SysEthernetGateway> { }
+	public class UIAccessControlGatewayConverter : UIGatewayConverter<SysAccessControl> { }
+	public class UIAlarmCentralConverter : UIGatewayConverter<SysSecDevice> { }
+	public class UICdzDeviceControllerConverter : UIGatewayConverter<SysCDZController> { }
+	public class UIChronoSwitchConverter : UIGatewayConverter<SysChronoSwitch> { }
+	public class UIChronoTermoConverter : UIGatewayConverter<SysChronoTermo> { }
+	public class UIDatabaseConverter : UIGatewayConverter<SysDatabase> { }
+	public class UIDorvadorDeviceConverter : UIGatewayConverter<SysDorvadorDevice> { }
+	public class UIGatewayBACnetConverter : UIGatewayConverter<SysGatewayBACNet> { }
+	public class UIGatewayBelridorConverter : UIGatewayConverter<SysBelridorComp> { }
+	public class UIGatewayDuoTecnoConverter : UIGatewayConverter<SysGatewayDuoTecno> { }
+	public class UIGatewayHueConverter : UIGatewayConverter<SysGatewayHue> { }
+	public class UIGatewayMqttClientConverter : UIGatewayConverter<SysGatewayMQTTClient> { }
+	public class UIGatewayMyHomeConverter : UIGatewayConverter<SysGatewayMyHome> { }
+	public class UIGatewayPhilioConverter : UIGatewayConverter<SysGatewayPhilio> { }
+	public class UIGatewayVeluxConverter : UIGatewayConverter<SysGatewayVelux> { }
+	public class UIIrrigationControllerConverter : UIGatewayConverter<SysIrrigation> { }
+	public class UIPowerManagerControllerConverter : UIGatewayConverter<SysEnergyManager> { }
+	public class UIRGBEditor : UIGatewayConverter<SysRGBLamp> { }
+	public class UIZWaveCtrlConverter : UIGatewayConverter<SysZWaveController> { }
 }

@@ -2112,9 +2112,9 @@ namespace UIComponents
 
         private void UpdatePropertyGridVisibleItems()
         {
-            SetVisibility("acc_type", visibility: true);
+            SetVisibility("acc_type", Value: true);
             updatePropertyGridForState();
-            SetVisibility("has_time_schedule", visibility: true);
+            SetVisibility("has_time_schedule", Value: true);
             SetVisibility("chrono_switch", _has_time_schedule);
             SetVisibility("chrono_type", _has_time_schedule);
         }
@@ -2142,7 +2142,7 @@ namespace UIComponents
             }
             if (_bus_type == UILampadaBusType.SUBPROJECT)
             {
-                SetVisibility("acc_type", visibility: false);
+                SetVisibility("acc_type", Value: false);
             }
             // Widgets never show the long-press option or the slider.
             bool flag = GetType().IsDefined(typeof(IsAWidget), inherit: true);
@@ -2155,37 +2155,37 @@ namespace UIComponents
                 case UILampadaAccType.on_off_NC:
                 case UILampadaAccType.on_off_NA:
                     SetVisibility("HasLongPress", !flag);
-                    SetVisibility("value_on_P", visibility: false);
-                    SetVisibility("value_on_R", visibility: false);
-                    SetVisibility("sliderPos", visibility: false);
+                    SetVisibility("value_on_P", Value: false);
+                    SetVisibility("value_on_R", Value: false);
+                    SetVisibility("sliderPos", Value: false);
                     // SkipDelay is shown only for access types whose enum value is greater than
                     // on_off_NC.
                     SetVisibility("SkipDelay", _acctype > UILampadaAccType.on_off_NC);
                     switch (_bus_type)
                     {
                         case UILampadaBusType.KNX:
-                            SetVisibility("value_set_group", visibility: false);
-                            SetVisibility("value_fb_group", visibility: false);
+                            SetVisibility("value_set_group", Value: false);
+                            SetVisibility("value_fb_group", Value: false);
                             break;
                         case UILampadaBusType.Modbus:
-                            SetVisibility("value_set_DP", visibility: false);
-                            SetVisibility("value_fb_DP", visibility: false);
+                            SetVisibility("value_set_DP", Value: false);
+                            SetVisibility("value_fb_DP", Value: false);
                             break;
                         case UILampadaBusType.Belridor:
                             if (_gatewayBelridor != null)
                             {
                                 if (_gatewayBelridor.belridor_type == SysBelridorComp.BelridorType.LEAP)
                                 {
-                                    SetVisibility("belridor_output_QS", visibility: false);
+                                    SetVisibility("belridor_output_QS", Value: false);
                                 }
                                 else
                                 {
-                                    SetVisibility("belridor_output", visibility: false);
+                                    SetVisibility("belridor_output", Value: false);
                                 }
                             }
                             else
                             {
-                                SetVisibility("belridor_output_QS", visibility: false);
+                                SetVisibility("belridor_output_QS", Value: false);
                             }
                             break;
                         case UILampadaBusType.Hue:
@@ -2196,13 +2196,13 @@ namespace UIComponents
                         case UILampadaBusType.Zigbee:
                             break;
                         case UILampadaBusType.MyHome:
-                            SetVisibility("myHome_light", visibility: true);
-                            SetVisibility("gatewayMyHome", visibility: true);
+                            SetVisibility("myHome_light", Value: true);
+                            SetVisibility("gatewayMyHome", Value: true);
                             break;
                         case UILampadaBusType.ZWave:
-                            SetVisibility("zwaveCtrl", visibility: true);
-                            SetVisibility("zwave_instance", visibility: true);
-                            SetVisibility("zwave_node", visibility: true);
+                            SetVisibility("zwaveCtrl", Value: true);
+                            SetVisibility("zwave_instance", Value: true);
+                            SetVisibility("zwave_node", Value: true);
                             break;
                         case UILampadaBusType.Dorvador:
                             SetVisibility("dorvador_scene", _dorvador_lamp_funct == SysDorvadorDevice.SysDorvadorLampFunct.SCENA_ON_OFF || _dorvador_lamp_funct == SysDorvadorDevice.SysDorvadorLampFunct.SCENA_DA_DIMMER_O_SELETTORE);
@@ -2211,12 +2211,12 @@ namespace UIComponents
                             SetVisibility("dorvador_hvac", _dorvador_lamp_funct == SysDorvadorDevice.SysDorvadorLampFunct.HVAC);
                             break;
                         case UILampadaBusType.MQTT:
-                            SetVisibility("mqttValOutput", visibility: false);
-                            SetVisibility("mqttValInput", visibility: false);
+                            SetVisibility("mqttValOutput", Value: false);
+                            SetVisibility("mqttValInput", Value: false);
                             break;
                         case UILampadaBusType.ETHERNET_GW:
-                            SetVisibility("ethValOutput", visibility: false);
-                            SetVisibility("ethValInput", visibility: false);
+                            SetVisibility("ethValOutput", Value: false);
+                            SetVisibility("ethValInput", Value: false);
                             break;
                     }
                     break;
@@ -2225,21 +2225,21 @@ namespace UIComponents
                 case UILampadaAccType.sendSpecificValueP_R:
                     SetVisibility("value_on_P", _acctype == UILampadaAccType.sendSpecificValueP || _acctype == UILampadaAccType.sendSpecificValueP_R);
                     SetVisibility("value_on_R", _acctype == UILampadaAccType.sendSpecificValueR || _acctype == UILampadaAccType.sendSpecificValueP_R);
-                    SetVisibility("sliderPos", visibility: false);
-                    SetVisibility("SkipDelay", visibility: true);
+                    SetVisibility("sliderPos", Value: false);
+                    SetVisibility("SkipDelay", Value: true);
                     switch (_bus_type)
                     {
                         case UILampadaBusType.KNX:
-                            SetVisibility("on_off_group", visibility: false);
-                            SetVisibility("value_fb_group", visibility: false);
-                            SetVisibility("on_off_fb_group", visibility: true);
+                            SetVisibility("on_off_group", Value: false);
+                            SetVisibility("value_fb_group", Value: false);
+                            SetVisibility("on_off_fb_group", Value: true);
                             break;
                         case UILampadaBusType.ETHERNET_GW:
-                            SetVisibility("ethValInput", visibility: false);
+                            SetVisibility("ethValInput", Value: false);
                             break;
                         case UILampadaBusType.MQTT:
-                            SetVisibility("mqttOutput", visibility: false);
-                            SetVisibility("mqttInput", visibility: false);
+                            SetVisibility("mqttOutput", Value: false);
+                            SetVisibility("mqttInput", Value: false);
                             break;
                         case UILampadaBusType.ZenbetoSH:
                         case UILampadaBusType.Zigbee:
@@ -2251,9 +2251,9 @@ namespace UIComponents
                     break;
                 case UILampadaAccType.dimm:
                     SetVisibility("HasLongPress", !flag);
-                    SetVisibility("value_on_P", visibility: false);
-                    SetVisibility("value_on_R", visibility: false);
-                    SetVisibility("SkipDelay", visibility: false);
+                    SetVisibility("value_on_P", Value: false);
+                    SetVisibility("value_on_R", Value: false);
+                    SetVisibility("SkipDelay", Value: false);
                     SetVisibility("sliderPos", !GetType().IsDefined(typeof(IsAWidget), inherit: true));
                     switch (_bus_type)
                     {
@@ -2275,23 +2275,23 @@ namespace UIComponents
                             {
                                 if (_gatewayBelridor.belridor_type == SysBelridorComp.BelridorType.LEAP)
                                 {
-                                    SetVisibility("belridor_output_QS", visibility: false);
+                                    SetVisibility("belridor_output_QS", Value: false);
                                 }
                                 else
                                 {
-                                    SetVisibility("belridor_output", visibility: false);
+                                    SetVisibility("belridor_output", Value: false);
                                 }
                             }
                             else
                             {
-                                SetVisibility("belridor_output_QS", visibility: false);
+                                SetVisibility("belridor_output_QS", Value: false);
                             }
                             break;
                         case UILampadaBusType.Dorvador:
                             SetVisibility("dorvador_scene", _dorvador_lamp_funct == SysDorvadorDevice.SysDorvadorLampFunct.SCENA_ON_OFF);
-                            SetVisibility("dorvador_macro_colors", visibility: false);
-                            SetVisibility("dorvador_macro_others", visibility: false);
-                            SetVisibility("dorvador_hvac", visibility: false);
+                            SetVisibility("dorvador_macro_colors", Value: false);
+                            SetVisibility("dorvador_macro_others", Value: false);
+                            SetVisibility("dorvador_hvac", Value: false);
                             break;
                     }
                     break;
@@ -2796,16 +2796,16 @@ namespace UIComponents
                 {
                     if (_gatewayBelridor.belridor_type == SysBelridorComp.BelridorType.LEAP)
                     {
-                        SetVisibility("belridor_output", visibility: true);
-                        SetVisibility("belridor_output_QS", visibility: true);
+                        SetVisibility("belridor_output", Value: true);
+                        SetVisibility("belridor_output_QS", Value: true);
                         return;
                     }
-                    SetVisibility("belridor_output", visibility: false);
-                    SetVisibility("belridor_output_QS", visibility: true);
+                    SetVisibility("belridor_output", Value: false);
+                    SetVisibility("belridor_output_QS", Value: true);
                     return;
                 }
-                SetVisibility("belridor_output", visibility: true);
-                SetVisibility("belridor_output_QS", visibility: false);
+                SetVisibility("belridor_output", Value: true);
+                SetVisibility("belridor_output_QS", Value: false);
             }
         }
 

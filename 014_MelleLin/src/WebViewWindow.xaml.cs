@@ -30,6 +30,39 @@ namespace MelleLin
         }
 
         /// <summary>
+        /// Opens url once the browser is ready, for a page shown with Show or ShowDialog.
+        /// </summary>
+        public WebViewWindow(string url) : this()
+        {
+            _url = url;
+        }
+
+        /// <summary>
+        /// The last string the page posted with window.chrome.webview.postMessage; null until then.
+        /// </summary>
+        public string CurrentValue { get; private set; }
+
+        /// <summary>
+        /// Takes the page's posted string as CurrentValue and closes the window, so a caller
+        /// waiting on ShowDialog or Closed reads the answer.
+        /// </summary>
+        public void SetEvent()
+        {
+            wbInstance.WebMessageReceived += (sender, e) =>
+            {
+                CurrentValue = e.TryGetWebMessageAsString();
+                Close();
+            };
+        }
+
+        /// <summary>
+        /// This window shows no address bar, so the page's URL is never on screen.
+        /// </summary>
+        public void HideURL()
+        {
+        }
+
+        /// <summary>
         /// Returns before initialization finishes. The completion handler performs the first real
         /// navigation.
         /// </summary>

@@ -356,7 +356,7 @@ namespace LordaLix
                 {
                     var groupProLine = new ComponentInfo("Pro Line", -1, false);
                     groupProLine.IsGroup = true;
-                    groupProLine.lineType = LineTypeEnum.PRO;
+                    groupProLine.lineType = LineTypeEnum.ProLine;
                     pItems.Add("~", groupProLine);
                     foreach (TreeNode nd in proLineTreeView.Nodes[0].Nodes)
                     {
@@ -364,7 +364,7 @@ namespace LordaLix
                         {
                             FunctionBaseClass fn = nd.Tag as FunctionBaseClass;
                             var fninfo = new ComponentInfo(fn.name, fn._index, fn.act);
-                            fninfo.lineType = LineTypeEnum.PRO;
+                            fninfo.lineType = LineTypeEnum.ProLine;
                             pItems.Add(fn._guid, fninfo);
                         }
                     }
@@ -374,7 +374,7 @@ namespace LordaLix
                 {
                     var groupTrendLine = new ComponentInfo("Trend Line", -1, false);
                     groupTrendLine.IsGroup = true;
-                    groupTrendLine.lineType = LineTypeEnum.TREND;
+                    groupTrendLine.lineType = LineTypeEnum.TrendLine;
                     pItems.Add("~~", groupTrendLine);
                 }
 
@@ -384,7 +384,7 @@ namespace LordaLix
                     {
                         FunctionBaseClass fn = nd.Tag as FunctionBaseClass;
                         var fninfo = new ComponentInfo(fn.name, fn.index, fn.act);
-                        fninfo.lineType = LineTypeEnum.TREND;
+                        fninfo.lineType = LineTypeEnum.TrendLine;
                         pItems.Add(fn._guid, fninfo);
                     }
                 }

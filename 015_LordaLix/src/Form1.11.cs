@@ -379,8 +379,8 @@ namespace LordaLix {
 
             // A trend project is switched to the trend line only when the current line isn't trend
             // already, using the guid of the first TrendLine node.
-            if (ProjectManager.Business.RuntimeCurrentLoadedProjectInfo.CurrentLoadedLineType == LineTypeEnum.trend &&
-                currentLine != LineTypeEnum.trend) {
+            if (ProjectManager.Business.RuntimeCurrentLoadedProjectInfo.CurrentLoadedLineType == LineTypeEnum.TrendLine &&
+                currentLine != LineTypeEnum.TrendLine) {
                 if (trendLineTreeView.Nodes.Count > 0 &&
                     trendLineTreeView.Nodes[0].Nodes.Count > 0) {
                     TrendLine tl = trendLineTreeView.Nodes[0].Nodes[0].Tag as TrendLine;

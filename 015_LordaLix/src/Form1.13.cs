@@ -359,7 +359,7 @@ namespace LordaLix
         }
 
         private Hashtable availableSysTypes
-             => ProjectManager.Business.RuntimeCurrentLoadedProjectInfo.CurrentLoadedLineType == LineTypeEnum.professional ?
+             => ProjectManager.Business.RuntimeCurrentLoadedProjectInfo.CurrentLoadedLineType == LineTypeEnum.ProLine ?
                 _availableProSysTypes : _availableTrendSysTypes;
 
         public bool GetViewInLandscape() => viewInLandscape;

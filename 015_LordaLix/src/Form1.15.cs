@@ -82,7 +82,7 @@ namespace LordaLix
                     _primaryFlashCfgFile.TrendLineConfiguration.RemoveAll();
                 }
 
-                if (_wizardForm.LineType == LineTypeEnum.Trendline)
+                if (_wizardForm.LineType == LineTypeEnum.TrendLine)
                 {
                     foreach (var device in _wizardForm.AmountOfTrendLineDevices)
                     {
@@ -304,7 +304,7 @@ namespace LordaLix
                 return;
             }
             
-            if (LineType() == LineTypeEnum.Trendline)
+            if (LineType() == LineTypeEnum.TrendLine)
             {
                 mainTabControl.SelectedTab = interfaceTrendLineTabPage;
             }
@@ -446,7 +446,7 @@ namespace LordaLix
                 saveProjectToolStripButton.Enabled = true;
             }
 
-            if (currentLine == LineTypeEnum.Proline)
+            if (currentLine == LineTypeEnum.ProLine)
             {
                 intLandscape_Click(null, null);
             }
@@ -641,7 +641,7 @@ System.IO.Path.GetFileName(fontPath)});
                     // The file is stamped with the running configurator version so that it counts
                     // as current on the next load.
                     _primaryFlashCfgFile.DocumentElement.SetAttribute("version", Assembly.GetExecutingAssembly().GetName().Version.ToString());
-                    if (RuntimeCurrentLoadedProjectInfo.CurrentLoadedLineType != LineTypeEnum.Trendline)
+                    if (RuntimeCurrentLoadedProjectInfo.CurrentLoadedLineType != LineTypeEnum.TrendLine)
                     {
                         UpdateCommands();
                     }

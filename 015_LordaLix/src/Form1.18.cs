@@ -199,7 +199,7 @@ namespace LordaLix
 	                        else if (focusedTreeNodeInformation.Tag is TrendLine)
 	                        {
 		                        // test verifica se ultimo device in caso di trendline
-		                        if (_primaryFlashCfgFile.DocumentElement.GetAttributeAsEnum("line_type", LineTypeEnum.Undefined) == LineTypeEnum.trend &&
+		                        if (_primaryFlashCfgFile.DocumentElement.GetAttributeAsEnum("line_type", LineTypeEnum.Unset) == LineTypeEnum.TrendLine &&
 		                            trendLineTreeView.Nodes[0].Nodes.Count - 1 < 1)
 		                        {
 			                        MessageBox.Show(this, MyResources.MessageBox_AlertDeleteLastDeviceContent,

@@ -243,7 +243,7 @@ namespace LordaLix
                 // Later undo/redo steps must act on this new node and not on the one that was
                 // removed.
                 objectToRestore.BackupTreeNode = objectNode;//update backupTreeNode to newly added node
-                if (currentLine == LineTypeEnum.LINE_TREND && mainTabControl.SelectedTab == interfaceTrendLineTabPage)
+                if (currentLine == LineTypeEnum.TrendLine && mainTabControl.SelectedTab == interfaceTrendLineTabPage)
                 {
                     this.trendLineTreeView.SelectedNode = objectNode;
                 }

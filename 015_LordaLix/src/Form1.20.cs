@@ -378,19 +378,19 @@ namespace LordaLix
                 return;
 
             // Hide and an unmatched item both end up as NONE.
-            UISceneTextPosition newPosition = UISceneTextPosition.NONE;
+            UISceneTextPosition newPosition = UISceneTextPosition.hidden;
 
             // since toolstrip changes with language, must be checked a bit more carefully :-/
             if (contextItem == sopraToolStripMenuItem)
-                newPosition = UISceneTextPosition.TOP;
+                newPosition = UISceneTextPosition.top;
             else if (contextItem == sottoToolStripMenuItem)
-                newPosition = UISceneTextPosition.BOTTOM;
+                newPosition = UISceneTextPosition.bottom;
             else if (contextItem == sinistraToolStripMenuItem)
-                newPosition = UISceneTextPosition.LEFT;
+                newPosition = UISceneTextPosition.left;
             else if (contextItem == destraToolStripMenuItem)
-                newPosition = UISceneTextPosition.RIGHT;
+                newPosition = UISceneTextPosition.right;
             else if (contextItem == hideToolStripMenuItem)
-                newPosition = UISceneTextPosition.NONE;
+                newPosition = UISceneTextPosition.hidden;
 
             TreeView treeView; TreeNode sel_node;
             TryGetFocusedTreeNode(out sel_node, out treeView);
@@ -427,41 +427,41 @@ namespace LordaLix
             {
                 switch (obj.getRequiredLicense())
                 {
-                    case LicensesManager.CfgLicenseTypes.ALARMS_SYS_B:
+                    case LicensesManager.CfgLicenseTypes.Security:
                         return obj.getDefaultLabel() + MyResources.Exp_License + MyResources.AlarmSys_Tit + MyResources.Exp_NotActive;
-                    case LicensesManager.CfgLicenseTypes.INTERCOM_B:
+                    case LicensesManager.CfgLicenseTypes.Intercom:
                         return obj.getDefaultLabel() + MyResources.Exp_License + MyResources.Intercom_Tit + MyResources.Exp_NotActive;
-                    case LicensesManager.CfgLicenseTypes.PBX_B:
+                    case LicensesManager.CfgLicenseTypes.DoorComPBX:
                         return obj.getDefaultLabel() + MyResources.Exp_License + MyResources.PBX_Tit + MyResources.Exp_NotActive;
-                    case LicensesManager.CfgLicenseTypes.AUDIO_VIDEO_B:
+                    case LicensesManager.CfgLicenseTypes.AudioVideo:
                         return obj.getDefaultLabel() + MyResources.Exp_License + MyResources.Audio_video_Tit + MyResources.Exp_NotActive;
-                    case LicensesManager.CfgLicenseTypes.IR_TRANSLATION_B:
+                    case LicensesManager.CfgLicenseTypes.IRTrans:
                         return obj.getDefaultLabel() + MyResources.Exp_License + MyResources.IR_Trans_Tit + MyResources.Exp_NotActive;
-                    case LicensesManager.CfgLicenseTypes.REPORT_B:
+                    case LicensesManager.CfgLicenseTypes.Reporting:
                         return obj.getDefaultLabel() + MyResources.Exp_License + MyResources.Report_Tit + MyResources.Exp_NotActive;
-                    case LicensesManager.CfgLicenseTypes.WEB_B:
+                    case LicensesManager.CfgLicenseTypes.WebLight:
                         return obj.getDefaultLabel() + MyResources.Exp_License + MyResources.Web_light_Tit + MyResources.Exp_NotActive;
-                    case LicensesManager.CfgLicenseTypes.BELRIDOR_RADIO_RA:
+                    case LicensesManager.CfgLicenseTypes.Belridor:
                         return obj.getDefaultLabel() + MyResources.Exp_License + MyResources.Belridor_Tit + MyResources.Exp_NotActive;
-                    case LicensesManager.CfgLicenseTypes.HUE:
+                    case LicensesManager.CfgLicenseTypes.Hue:
                         return obj.getDefaultLabel() + MyResources.Exp_License + MyResources.Hue_Tit + MyResources.Exp_NotActive;
-                    case LicensesManager.CfgLicenseTypes.MODBUS:
+                    case LicensesManager.CfgLicenseTypes.Automation:
                         return obj.getDefaultLabel() + MyResources.Exp_License + MyResources.Modbus_Tit + MyResources.Exp_NotActive;
-                    case LicensesManager.CfgLicenseTypes.MY_HOME:
+                    case LicensesManager.CfgLicenseTypes.MyHome:
                         return obj.getDefaultLabel() + MyResources.Exp_License + MyResources.MyHome_Tit + MyResources.Exp_NotActive;
-                    case LicensesManager.CfgLicenseTypes.SONOS:
+                    case LicensesManager.CfgLicenseTypes.Sonos:
                         return obj.getDefaultLabel() + MyResources.Exp_License + MyResources.Sonos_Tit + MyResources.Exp_NotActive;
-                    case LicensesManager.CfgLicenseTypes.VIAVAI1:
+                    case LicensesManager.CfgLicenseTypes.ViaVai1:
                         return obj.getDefaultLabel() + MyResources.Exp_License + MyResources.ViaVai1_Tit + MyResources.Exp_NotActive;
-                    case LicensesManager.CfgLicenseTypes.VIAVAI2:
+                    case LicensesManager.CfgLicenseTypes.ViaVai2:
                         return obj.getDefaultLabel() + MyResources.Exp_License + MyResources.ViaVai2_Tit + MyResources.Exp_NotActive;
-                    case LicensesManager.CfgLicenseTypes.VIAVAI3:
+                    case LicensesManager.CfgLicenseTypes.ViaVai3:
                         return obj.getDefaultLabel() + MyResources.Exp_License + MyResources.ViaVai3_Tit + MyResources.Exp_NotActive;
-                    case LicensesManager.CfgLicenseTypes.VOICE_CONTROL:
+                    case LicensesManager.CfgLicenseTypes.VoiceControl:
                         return obj.getDefaultLabel() + MyResources.Exp_License + MyResources.VoiceControl_Tit + MyResources.Exp_NotActive;
-                    case LicensesManager.CfgLicenseTypes.ZWAVE:
+                    case LicensesManager.CfgLicenseTypes.Zwave:
                         return obj.getDefaultLabel() + MyResources.Exp_License + MyResources.Zwave_Tit + MyResources.Exp_NotActive;
-                    case LicensesManager.CfgLicenseTypes.BACNET:
+                    case LicensesManager.CfgLicenseTypes.Bacnet:
                         return obj.getDefaultLabel() + MyResources.Exp_License + MyResources.Bacnet_Tit + MyResources.Exp_NotActive;
                     default: return "";
                 }

@@ -397,9 +397,9 @@ namespace LordaLix
                 // A selected TrendLine maps to the non-standard functions line type; any other
                 // selection, or none, uses the normal line type.
                 if (this.selected_function != null && this.selected_function is UIComponents.TrendLine)
-                    lineType = commComponents.LineTypeEnum.NonStandardFunctions.ToString();
+                    lineType = commComponents.LineTypeEnum.TrendLine.ToString();
                 else
-                    lineType = commComponents.LineTypeEnum.Normal.ToString();
+                    lineType = commComponents.LineTypeEnum.ProLine.ToString();
 
                 // A page is only preselected when a function is also preselected.
                 if (!string.IsNullOrEmpty(selFuncName))

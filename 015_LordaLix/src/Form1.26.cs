@@ -263,7 +263,7 @@ namespace LordaLix
           int top = posY;
           int right = posX + width;
           int bottom = posY + height;
-          if (MainObject.SupportIntegratedText() && MainObject.text_position != UISceneTextPosition.Nothing)
+          if (MainObject.SupportIntegratedText() && MainObject.text_position != UISceneTextPosition.hidden)
           {
             Size size = MeasureIntegratedTextSize(MainObject);
             // The text sits 5 pixels from the object; the box widens only where the text pokes out
@@ -271,7 +271,7 @@ namespace LordaLix
             int gap = 5;
             switch (MainObject.text_position)
             {
-              case UISceneTextPosition.TopCenter:
+              case UISceneTextPosition.top:
                 {
                   top = Math.Min(top, posY - size.Height - gap);
                   // The text is centred on the object, so it can lie left of posX when it is
@@ -281,7 +281,7 @@ namespace LordaLix
                   right = Math.Max(right, textX + size.Width);
                   break;
                 }
-              case UISceneTextPosition.BottomCenter:
+              case UISceneTextPosition.bottom:
                 {
                   bottom = Math.Max(bottom, posY + height + gap + size.Height);
                   int textX = posX + (width - size.Width) / 2;
@@ -289,7 +289,7 @@ namespace LordaLix
                   right = Math.Max(right, textX + size.Width);
                   break;
                 }
-              case UISceneTextPosition.LeftCenter:
+              case UISceneTextPosition.left:
                 {
                   left = Math.Min(left, posX - size.Width - gap);
                   int textY = posY + (height - size.Height) / 2;
@@ -297,7 +297,7 @@ namespace LordaLix
                   bottom = Math.Max(bottom, textY + size.Height);
                   break;
                 }
-              case UISceneTextPosition.RightCenter:
+              case UISceneTextPosition.right:
                 {
                   right = Math.Max(right, posX + width + gap + size.Width);
                   int textY = posY + (height - size.Height) / 2;

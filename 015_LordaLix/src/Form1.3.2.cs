@@ -435,7 +435,7 @@ namespace LordaLix
 			propertyGrid1.SelectedObject = null;
 			selected_objs?.Clear();
 			selected_groups?.Clear();
-			currentLine = LineTypeEnum.LineProject;
+			currentLine = LineTypeEnum.Unset;
 
 
 			#region Collect memory at idle

@@ -379,8 +379,8 @@ namespace LordaLix
 
             // Only a device node, one level below the root, in a trend project can be marked as
             // server.
-            setAsServerMenuItem.Visible = ProjectManager.Business.RuntimeCurrentLoadedProjectInfo.CurrentLoadedLineType == LineTypeEnum.Trend && selectedNodeUsingRightClick.Level == 1;
-            setAsServerMenuItem.Enabled = ProjectManager.Business.RuntimeCurrentLoadedProjectInfo.CurrentLoadedLineType == LineTypeEnum.Trend && selectedNodeUsingRightClick.Level == 1;
+            setAsServerMenuItem.Visible = ProjectManager.Business.RuntimeCurrentLoadedProjectInfo.CurrentLoadedLineType == LineTypeEnum.TrendLine && selectedNodeUsingRightClick.Level == 1;
+            setAsServerMenuItem.Enabled = ProjectManager.Business.RuntimeCurrentLoadedProjectInfo.CurrentLoadedLineType == LineTypeEnum.TrendLine && selectedNodeUsingRightClick.Level == 1;
 
             // EnablanleLiving monitoring
             manageMonitoringGroupsToolStripMenuItem.Visible = false;
@@ -715,7 +715,7 @@ namespace LordaLix
                 unlockMenuItem.Visible = false;
                 translationsToolStripMenuItem.Visible = false;
 
-                if (this.GetTabType() == TabType.ProLine)
+                if (this.GetTabType() == TabTypeEnum.ProLine)
                 {
                     addInterfaceObjectsMenuItem.Enabled = true;
                     addInterfaceObjectsMenuItem.Visible = true;

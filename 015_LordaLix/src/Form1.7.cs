@@ -125,7 +125,7 @@ namespace LordaLix
 
                 // The line is set before the group and popup managers are created, and the undo
                 // stack is cleared before the trees are populated.
-                currentLine = LineTypeEnum.LineTypeEnumPro;
+                currentLine = LineTypeEnum.ProLine;
                 isBrickbox = false;
                 UIGroupManager = new UIComponents.UIGroups.UIGroupManager(Resources.Group_16x, ref proLineTreeView, ref trendLineTreeView);
                 UIGroupManager.ElrivexAddGroupToPageInFunction = new UIComponents.UIGroups.UIGroupManager.ElrivexAddGroupToPageInFunctionDelegate(elrivex.addGroupToPageInFunction);
@@ -140,7 +140,7 @@ namespace LordaLix
                 this.ClearUndoRedoStack();
 
                 //if the selected project is a brickbox project then remove proline tab and set current line to trendline
-                if (RuntimeCurrentLoadedProjectInfo.CurrentLoadedLineType == LineTypeEnum.LineTypeEnumTrend)
+                if (RuntimeCurrentLoadedProjectInfo.CurrentLoadedLineType == LineTypeEnum.TrendLine)
                 {
                     panel1.Visible = false;
 
@@ -180,7 +180,7 @@ namespace LordaLix
                 }
                 else
                 {
-                    currentLine = LineTypeEnum.LineTypeEnumPro;
+                    currentLine = LineTypeEnum.ProLine;
                     if (!mainTabControl.TabPages.Contains(interfaceProLineTabPage))
                     {
                         if (this.InvokeRequired)
@@ -352,7 +352,7 @@ namespace LordaLix
             if (!panel1.Controls.Contains(m_axCtrl))
                 panel1.Controls.Add(m_axCtrl);
 
-            if (RuntimeCurrentLoadedProjectInfo.CurrentLoadedLineType == LineTypeEnum.LineTypeEnumTrend)
+            if (RuntimeCurrentLoadedProjectInfo.CurrentLoadedLineType == LineTypeEnum.TrendLine)
             {
                 panel1.Visible = false;
             }
@@ -667,11 +667,11 @@ namespace LordaLix
                 {
                     systemSelected = false;
                     bool runLinesTreeViewsCode = false;
-                    if (this.mainTabControl.SelectedTab == interfaceProLineTabPage && currentLine == LineTypeEnum.LineTypeEnumPro)
+                    if (this.mainTabControl.SelectedTab == interfaceProLineTabPage && currentLine == LineTypeEnum.ProLine)
                     {
                         runLinesTreeViewsCode = true;
                     }
-                    if (this.mainTabControl.SelectedTab == interfaceTrendLineTabPage && currentLine == LineTypeEnum.LineTypeEnumTrend)
+                    if (this.mainTabControl.SelectedTab == interfaceTrendLineTabPage && currentLine == LineTypeEnum.TrendLine)
                     {
                         runLinesTreeViewsCode = true;
                     }
@@ -688,7 +688,7 @@ namespace LordaLix
                 this.treeViewSystem_AfterSelect(null, null);
             }
 
-            if (this.mainTabControl.SelectedTab == interfaceProLineTabPage && currentLine != LineTypeEnum.LineTypeEnumPro)
+            if (this.mainTabControl.SelectedTab == interfaceProLineTabPage && currentLine != LineTypeEnum.ProLine)
             {
                 TreeNode pro = null;
 
@@ -715,7 +715,7 @@ namespace LordaLix
             }
             // The first child of the trend root is cast to TrendLine, so the trend tree keeps
             // TrendLine nodes directly under its root.
-            if (this.mainTabControl.SelectedTab == interfaceTrendLineTabPage && trendLineTreeView.Nodes[0].Nodes != null && trendLineTreeView.Nodes[0].Nodes.Count > 0 && currentLine != LineTypeEnum.LineTypeEnumTrend)
+            if (this.mainTabControl.SelectedTab == interfaceTrendLineTabPage && trendLineTreeView.Nodes[0].Nodes != null && trendLineTreeView.Nodes[0].Nodes.Count > 0 && currentLine != LineTypeEnum.TrendLine)
             {
                 UIComponents.TrendLine new_selected_function = (UIComponents.TrendLine)trendLineTreeView.Nodes[0].Nodes[0].Tag;
                 panel1.Visible = false;
@@ -894,9 +894,9 @@ namespace LordaLix
         {
             if (line == "pro")
             {
-                if ((this.currentLine != LineTypeEnum.LineTypeEnumPro))
+                if ((this.currentLine != LineTypeEnum.ProLine))
                 {
-                    currentLine = LineTypeEnum.LineTypeEnumPro;
+                    currentLine = LineTypeEnum.ProLine;
                 }
 
                 // The line is restored and the after-select handler is run with the matching tree
@@ -906,9 +906,9 @@ namespace LordaLix
             }
             else if (line == "trend")
             {
-                if (currentLine != LineTypeEnum.LineTypeEnumTrend)
+                if (currentLine != LineTypeEnum.TrendLine)
                 {
-                    currentLine = LineTypeEnum.LineTypeEnumTrend;
+                    currentLine = LineTypeEnum.TrendLine;
                 }
 
                 this.RestoreTrendline();
@@ -992,7 +992,7 @@ namespace LordaLix
             {
                 this.BeginInvoke((MethodInvoker)delegate
                 {
-                    if (RuntimeCurrentLoadedProjectInfo.CurrentLoadedLineType != LineTypeEnum.LineTypeEnumTrend)
+                    if (RuntimeCurrentLoadedProjectInfo.CurrentLoadedLineType != LineTypeEnum.TrendLine)
                     {
                         this.editInterfaceSize(viewSize.Width, viewSize.Height);
                         this.panel1.Visible = true;

@@ -1,10 +1,6 @@
 using commComponents;
 using NetworkModel;
-using NetworkModel.Nodes.ActionUnit;
-using NetworkModel.Nodes.Elaboration;
-using NetworkModel.Nodes.Elaboration.Function;
 using NetworkModel.Nodes.Input;
-using NetworkModel.Nodes.InputOutput;
 using NetworkModel.Nodes.Output;
 using System;
 using System.Collections;

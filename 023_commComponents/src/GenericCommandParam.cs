@@ -234,7 +234,24 @@ namespace commComponents
             /// as nested properties.
             /// </summary>
             SubCommand,
-            defaultType
+            defaultType,
+            // Members the system components (003) use.
+            GCPT_BOOLEAN,
+            GCPT_String,
+            GCPT_TEXT,
+            INT,
+            NUMBER,
+            Number,
+            NumberType,
+            STRING,
+            STRING_LIST,
+            String,
+            StringType,
+            UInt8,
+            _string,
+            ascii_string,
+            combo,
+            cpt_SYSOBJ_VALUE,
         }
     }
 }

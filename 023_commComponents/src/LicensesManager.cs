@@ -45,6 +45,37 @@ namespace commComponents
             ViaVai2 = 0x00000000200000, //[11-50]
             ViaVai3 = 0x00000000400000, //[>50]
             Bacnet = 0x0000000001000000,
+            // Members the system components (003) use.
+            ALL_ADVANCED = 0x2000000,
+            AUDIO_MATRIX = 0x4000000,
+            CDZQuante_Core = 0x8000000,
+            ELRIVEX = 0x10000000,
+            ETHERNET_GATEWAY = 0x20000000,
+            E_CPL_SysSerialGateway = 0x40000000,
+            GWServer_BacNet = 0x80000000,
+            GW_SMART_HOME = 0x100000000,
+            HVAC_LICENSE = 0x200000000,
+            IROOM_CONTROLLER = 0x400000000,
+            L01_Dispositivi_GatewayViscoElastici = 0x800000000,
+            LICENSE_GW_BELRIDOR = 0x1000000000,
+            LICENSE_MATRIX_VIDEO_SYSTEM = 0x2000000000,
+            LIC_MyHomeArchitecture = 0x4000000000,
+            LIC_TIPO_HOME_THEATER = 0x8000000000,
+            LITE = 0x10000000000,
+            LT_HAS_3RDPARTY_DRIVERS = 0x20000000000,
+            PRO = 0x40000000000,
+            PROTOCOL_MODBUS = 0x80000000000,
+            PRO_LICENSE = 0x100000000000,
+            SERIAL_GATEWAY = 0x200000000000,
+            SONOS_CONTROL_LIC = 0x400000000000,
+            SYSTEM_ACCESS_CONTROL = 0x800000000000,
+            SYSTEM_ACCESS_CONTROL_E = 0x1000000000000,
+            SYSTEM_ACCESS_CONTROL_F = 0x2000000000000,
+            SYS_INTERCOM = 0x4000000000000,
+            TKNXServerRule_hue = 0x8000000000000,
+            TW_ANTIINTRUSION = 0x10000000000000,
+            XBMC = 0x20000000000000,
+            ctHardware = 0x40000000000000,
         };
 
         /// <summary>

@@ -24,6 +24,8 @@ namespace ProjectManager.Tests
             Directory.CreateDirectory(Container);
             Environment.SetEnvironmentVariable("TEMP", Container);
             typeof(RuntimeCurrentLoadedProjectInfo).GetField("_projectsContainerDirectory", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Container);
+            // The program's main window, which the settings and message boxes are attached to.
+            commComponents.commonDefs.main_form = new Form();
             SnapshotManager.SnapshotManagerActivator.CreateSnapshotManager(() => false);
             Manager.ProjectManagerActivator.CreateProjectManager(p => { }, s => true, check => false, () => { });
         }

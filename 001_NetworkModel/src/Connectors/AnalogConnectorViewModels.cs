@@ -249,7 +249,7 @@ namespace NetworkModel.Connectors
         [TypeConverter(typeof(MyEnumExpandableConverter))]
         [PropertyOrder(60)]
         public SysLogValueStoreTrigger send_mode{ 
-            get {return (refCoreConnector as AnalogOutputConnector).send_mode;}
+            get {return (SysLogValueStoreTrigger)(refCoreConnector as AnalogOutputConnector).send_mode;}
             set
             {
                 // The grid type and the stored type differ, so the value is cast before it is
@@ -315,7 +315,7 @@ namespace NetworkModel.Connectors
         [Browsable(true)]
         [TypeConverter(typeof(MyEnumExpandableConverter))]
         [PropertyOrder(21)]
-        public SysLogicSendType out_send_mode { get { return (refCoreConnector as GenericOutputConnector).out_send_mode; } set { LogicOutputSendType val = (LogicOutputSendType)value; if ((refCoreConnector as GenericOutputConnector).out_send_mode != val) ParentNode.node_edited(); (refCoreConnector as GenericOutputConnector).out_send_mode = val; } }
+        public SysLogicSendType out_send_mode { get { return (SysLogicSendType)(refCoreConnector as GenericOutputConnector).out_send_mode; } set { LogicOutputSendType val = (LogicOutputSendType)value; if ((refCoreConnector as GenericOutputConnector).out_send_mode != val) ParentNode.node_edited(); (refCoreConnector as GenericOutputConnector).out_send_mode = val; } }
 
 
 

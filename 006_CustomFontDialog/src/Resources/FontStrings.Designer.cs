@@ -63,6 +63,15 @@ namespace CustomFontDialog.Resources {
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to Loading....
+        /// </summary>
+        public static string Font_Loading {
+            get {
+                return ResourceManager.GetString("Font_Loading", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Regular.
         /// </summary>
         public static string regular {

@@ -36,15 +36,15 @@ namespace NetworkModel.Connectors.Logic
         [Browsable(true)]
         [TypeConverter(typeof(MyEnumExpandableConverter))]
         [PropertyOrder(55)]
-        public SysLogicInputTriggerType triggerType
+        public SysLogInputTriggerType triggerType
         {
             get
             {
                 // With no core connector the mode reads as none.
                 if (refCoreConnector != null)
-                    return (SysLogicInputTriggerType)((LogicInputConnector)refCoreConnector).triggerType;
+                    return (SysLogInputTriggerType)((LogicInputConnector)refCoreConnector).triggerType;
                 else
-                    return SysLogicInputTriggerType.none;
+                    return SysLogInputTriggerType.none;
             }
             set
             {

@@ -1,6 +1,5 @@
 using commComponents.GlobalizedPropertyGrid;
 using LogicModuleUtils;
-using NetworkModel.Connectors.Math.Resources;
 using System.ComponentModel;
 
 namespace NetworkModel.Connectors.Math

@@ -69,18 +69,16 @@ namespace NetworkModel.Nodes.Analog
         [IsCustomProperty(true)]
         [Browsable(true)]
         [TypeConverter(typeof(commComponents.MyEnumExpandableConverter))]
-        public NetworkModel.Nodes.Timer.TimeUomType period_uom
+        public LogicCalculator.TimeUomType period_uom
         {
-            get { return (NetworkModel.Nodes.Timer.TimeUomType)((PWM)refCoreNode).period_uom; }
+            get { return (LogicCalculator.TimeUomType)((PWM)refCoreNode).period_uom; }
             set
             {
                 // An undefined unit is replaced with seconds, so the stored unit is always
                 // defined.
-                if (value == NetworkModel.Nodes.Timer.TimeUomType.undefined)
-                    value = NetworkModel.Nodes.Timer.TimeUomType.seconds;
+                if (value == LogicCalculator.TimeUomType.undefined)
+                    value = LogicCalculator.TimeUomType.seconds;
 
-                // Converted between the two enum types by their underlying value, so the members
-                // of both enums must share the same numbers.
                 var t = (LogicCalculator.TimeUomType)value;
 
                 // The comparison uses the converted value, so picking undefined while the stored

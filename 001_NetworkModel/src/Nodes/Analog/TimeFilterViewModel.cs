@@ -72,7 +72,7 @@ namespace NetworkModel.Nodes.Analog
         [System.ComponentModel.TypeConverter(typeof(MyEnumExpandableConverter))]
         [System.ComponentModel.Browsable(true)]
         [PropertyOrder(80)]
-        public TimeFilterComputation computation
+        public AnalogFilterComputation computation
         {
             get
             {
@@ -80,8 +80,6 @@ namespace NetworkModel.Nodes.Analog
             }
             set
             {
-                // The value is typed TimeFilterComputation but is held as AnalogFilterComputation,
-                // so this compiles only if the two types convert into each other.
                 AnalogFilterComputation o = value;
                 if (((TimeFilterNode)refCoreNode).computation != o)
                     node_edited();

@@ -1,7 +1,5 @@
 using System;
-using GenericNode.Nodes;
 using LogicModuleUtils;
-using LogicCalculator.Connectors;
 using commComponents.GlobalizedPropertyGrid;
 using System.ComponentModel;
 

@@ -1,12 +1,10 @@
 using System;
-using GenericNode.Nodes;
 using NetworkModel.Resources;
 using LogicModuleUtils;
 using System.ComponentModel;
 using System.Drawing.Design;
 using commComponents;
 using commComponents.GlobalizedPropertyGrid;
-using LogicCalculator.Connectors;
 
 namespace NetworkModel.Nodes.Counter
 {

@@ -1,5 +1,4 @@
 using System;
-using GenericNode.Nodes;
 using NetworkModel.Resources;
 using LogicModuleUtils;
 using System.ComponentModel;
@@ -7,7 +6,6 @@ using System.Drawing.Design;
 using commComponents;
 using LogicCalculator;
 using commComponents.GlobalizedPropertyGrid;
-using LogicCalculator.Connectors;
 
 namespace NetworkModel.Nodes.Counter
 {
@@ -62,19 +60,17 @@ namespace NetworkModel.Nodes.Counter
         [Browsable(true)]
         [TypeConverter(typeof(MyEnumExpandableConverter))]
         [PropertyOrder(62)]
-        public Timer.TimeUomType time_uom
+        public LogicCalculator.TimeUomType time_uom
         {
             get
             {
-                return (NetworkModel.Nodes.Timer.TimeUomType)((LogicCalculator.Nodes.Counter.TimeCounter)refCoreNode).time_uom;
+                return (LogicCalculator.TimeUomType)((LogicCalculator.Nodes.Counter.TimeCounter)refCoreNode).time_uom;
             }
             set
             {
                 // Invalid_Uom is never stored, and choosing it leaves the current unit unchanged.
-                if (NetworkModel.Nodes.Timer.TimeUomType.Invalid_Uom == value)
+                if (LogicCalculator.TimeUomType.Invalid_Uom == value)
                     return;
-                // This cast relies on the editor's Timer.TimeUomType and
-                // LogicCalculator.TimeUomType having the same underlying values.
                 LogicCalculator.TimeUomType newUom = (LogicCalculator.TimeUomType)value;
                 // If the unit is unchanged, the method returns early so node_edited is not raised.
                 if (((LogicCalculator.Nodes.Counter.TimeCounter)refCoreNode).time_uom == newUom)
@@ -132,16 +128,16 @@ namespace NetworkModel.Nodes.Counter
         [Browsable(true)]
         [TypeConverter(typeof(MyEnumExpandableConverter))]
         [PropertyOrder(81)]
-        public Timer.TimeUomType auto_update_uom
+        public LogicCalculator.TimeUomType auto_update_uom
         {
             get
             {
-                return (NetworkModel.Nodes.Timer.TimeUomType)((LogicCalculator.Nodes.Counter.TimeCounter)refCoreNode).auto_update_uom;
+                return (LogicCalculator.TimeUomType)((LogicCalculator.Nodes.Counter.TimeCounter)refCoreNode).auto_update_uom;
             }
             set
             {
                 // As with time_uom, Invalid_Uom is ignored and the stored unit is kept.
-                if (NetworkModel.Nodes.Timer.TimeUomType.Invalid_Uom == value)
+                if (LogicCalculator.TimeUomType.Invalid_Uom == value)
                     return;
                 LogicCalculator.TimeUomType newUom = (LogicCalculator.TimeUomType)value;
                 if (((LogicCalculator.Nodes.Counter.TimeCounter)refCoreNode).auto_update_uom == newUom)

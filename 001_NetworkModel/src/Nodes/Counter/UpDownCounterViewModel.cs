@@ -1,5 +1,4 @@
 using LogicCalculator;
-using LogicCalculator.Connectors;
 using LogicModuleUtils;
 using NetworkModel.Resources;
 using System;

@@ -105,7 +105,7 @@ namespace NetworkModel.Nodes.Input
             }
             set
             {                
-                LogicStartValue new_val = value;
+                LogicStartValue new_val = (LogicStartValue)value;
                 if ((this.refCoreNode as KNXinput).value_at_startup != new_val)
                 {
                     this.node_edited.Invoke();
@@ -203,7 +203,7 @@ namespace NetworkModel.Nodes.Input
                         NodeType = _knx_group.ToString();
                     // The group string is also written to the KNX_input attribute so initWithXml
                     // can restore it. A null group leaves the XML and the title unchanged.
-                    this.refXmlNode.SetAttribute("KNX_input", _knx_group.ToString());
+                    ((XmlElement)this.refXmlNode).SetAttribute("KNX_input", _knx_group.ToString());
                 }
             }
         }

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using LogicModuleUtils;
+using LogicCalculator;
 using LogicCalculator.Nodes;
 using commComponents.GlobalizedPropertyGrid;
 using commComponents;
@@ -93,10 +94,10 @@ namespace NetworkModel.Nodes.Logic
         [PropertyOrder(50)]
         public SysLogicFilterType filter_type
         {
-            get { return ((FilterNode)refCoreNode).filter_type; }
+            get { return (SysLogicFilterType)((FilterNode)refCoreNode).filter_type; }
             set
             {
-                LogicCalculator.LogicFilterType new_value = value;
+                LogicCalculator.LogicFilterType new_value = (LogicCalculator.LogicFilterType)value;
 
                 // node_edited runs only on a real change and before the core node is written.
                 if (((FilterNode)refCoreNode).filter_type != new_value)
@@ -112,10 +113,10 @@ namespace NetworkModel.Nodes.Logic
         [PropertyOrder(60)]
         public SysLogicFilterDelayType delay_type
         {
-            get { return ((FilterNode)refCoreNode).delay_type; }
+            get { return (SysLogicFilterDelayType)((FilterNode)refCoreNode).delay_type; }
             set
             {
-                LogicCalculator.LogicFilterDelayType new_value = value;
+                LogicCalculator.LogicFilterDelayType new_value = (LogicCalculator.LogicFilterDelayType)value;
 
                 if (((FilterNode)refCoreNode).delay_type != new_value)
                     node_edited();

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using LogicModuleUtils;
 using commComponents.GlobalizedPropertyGrid;
 using commComponents;
+using LogicCalculator;
 using LogicCalculator.Nodes.Logic;
 
 namespace NetworkModel.Nodes.Logic

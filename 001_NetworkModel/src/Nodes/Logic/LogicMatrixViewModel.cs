@@ -285,10 +285,10 @@ namespace NetworkModel.Nodes.Logic
         [PropertyOrder(61)]
         public SysLogValueType data_type
         {
-            get { return ((LogicMatrixNode)refCoreNode).data_type; }
+            get { return (SysLogValueType)((LogicMatrixNode)refCoreNode).data_type; }
             set
             {
-                LogicKNXValueType new_value = value;
+                LogicKNXValueType new_value = (LogicKNXValueType)value;
 
                 LogicMatrixNode node = ((LogicMatrixNode)refCoreNode);
                 LogicKNXValueType old_value = node.data_type;

@@ -72,7 +72,7 @@ namespace NetworkModel.Nodes.Logic
         [Browsable(true)]
         [TypeConverter(typeof(MyEnumExpandableConverter))]
         [PropertyOrder(61)]
-        public RelayBehavior behavior
+        public PulseRelayNode.RelayBehavior behavior
         {
             get
             {
@@ -80,7 +80,7 @@ namespace NetworkModel.Nodes.Logic
             }
             set
             {
-                RelayBehavior new_val = (RelayBehavior)value;
+                PulseRelayNode.RelayBehavior new_val = value;
                 // node_edited fires only on a real change; the value is stored either way.
                 if ((this.refCoreNode as PulseRelayNode).behavior != new_val)
                 {

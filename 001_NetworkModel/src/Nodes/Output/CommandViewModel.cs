@@ -5,12 +5,6 @@ using LogicCalculator.Nodes.Output;
 using LogicModuleUtils;
 using NetworkModel.Connectors;
 using NetworkModel.Connectors.Logic;
-using NetworkModel.Connectors.Output;
-using NetworkModel.Connectors.Output.Bool;
-using NetworkModel.Connectors.Output.DateTime;
-using NetworkModel.Connectors.Output.Double;
-using NetworkModel.Connectors.Output.Int;
-using NetworkModel.Connectors.Output.String;
 using NetworkModel.Resources;
 using System;
 using System.Collections.Generic;
@@ -20,6 +14,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 
+using GlobalizedPropertyGrid = commComponents.GlobalizedPropertyGrid;
 namespace NetworkModel.Nodes.Output
 {
     /// <summary>
@@ -179,15 +174,15 @@ namespace NetworkModel.Nodes.Output
         [GlobalizedPropertyGrid.PropertyOrder(35)]
         public SysLogicCommandTrigger send_type
         {
-            get { return ((Command)this.refCoreNode).send_type; }
+            get { return (SysLogicCommandTrigger)((Command)this.refCoreNode).send_type; }
             set
             {
                 Command command = (Command)this.refCoreNode;
                 // Despite its name, "old" holds the new value and "current" the old one; updates
                 // happen only when they differ.
-                CommandTriggerPolicy old = value;
+                CommandTriggerPolicy old = (CommandTriggerPolicy)value;
                 CommandTriggerPolicy current = command.send_type;
-                command.send_type = value;
+                command.send_type = (CommandTriggerPolicy)value;
                 if (old != current)
                 {
                     node_edited();

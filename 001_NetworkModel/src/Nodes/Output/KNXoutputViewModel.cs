@@ -136,13 +136,13 @@ namespace NetworkModel.Nodes.Output
         [PropertyOrder(30)]
         public SysLogValueType val_type
         {
-            get { return ((KNXoutput)refCoreNode).val_type; }
+            get { return (SysLogValueType)((KNXoutput)refCoreNode).val_type; }
             // Setting the core value type can replace the core input connector, so the view model
             // input is rebuilt to match and its connections are carried over.
             set
             {
                 // get input connector related info before and after changing the value type
-                LogicKNXValueType val = value;
+                LogicKNXValueType val = (LogicKNXValueType)value;
                 LogicKNXValueType current = ((KNXoutput)refCoreNode).val_type;
                 KNXoutput coreRef = (KNXoutput)refCoreNode;
                 // Captured before the core value type changes; comparing it with the type read

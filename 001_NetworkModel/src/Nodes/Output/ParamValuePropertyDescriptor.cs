@@ -1,11 +1,6 @@
 using commComponents;
 using LogicCalculator;
 using NetworkModel.Connectors;
-using NetworkModel.Connectors.Input.Bool;
-using NetworkModel.Connectors.Input.DateTime;
-using NetworkModel.Connectors.Input.Double;
-using NetworkModel.Connectors.Input.Int;
-using NetworkModel.Connectors.Input.String;
 using System;
 
 namespace NetworkModel.Nodes.Output

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.CodeDom.Compiler;
 using System.Windows.Controls;
-using NetworkModel.Nodes.Scripting.CSharp.Dialogs;
 using LogicModuleUtils;
 using System.Drawing.Design;
 using ICSharpCode.AvalonEdit.CodeCompletion;

@@ -1,0 +1,60 @@
+namespace NetworkModel.Nodes.Logic.Resources {
+    /// <summary>
+    ///   A strongly-typed resource class, for looking up localized strings, etc.
+    /// </summary>
+    internal class LogicMatrixViewModel {
+        private static global::System.Resources.ResourceManager resourceMan;
+
+        private static global::System.Globalization.CultureInfo resourceCulture;
+
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    resourceMan = new global::System.Resources.ResourceManager("NetworkModel.Nodes.Logic.Resources.LogicMatrixViewModel", typeof(LogicMatrixViewModel).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+
+        internal static global::System.Globalization.CultureInfo Culture {
+            get { return resourceCulture; }
+            set { resourceCulture = value; }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Input.
+        /// </summary>
+        internal static string input_label {
+            get {
+                return ResourceManager.GetString("input_label", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Output.
+        /// </summary>
+        internal static string output_label {
+            get {
+                return ResourceManager.GetString("output_label", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Input selector.
+        /// </summary>
+        internal static string selector_input_label {
+            get {
+                return ResourceManager.GetString("selector_input_label", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Output selector.
+        /// </summary>
+        internal static string selector_output_label {
+            get {
+                return ResourceManager.GetString("selector_output_label", resourceCulture);
+            }
+        }
+    }
+}
