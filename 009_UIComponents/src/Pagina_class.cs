@@ -411,7 +411,7 @@ namespace UIComponents
         {
             get
             {
-                return Resources.strings.clickDisplay;
+                return commComponents.Resources.strings.clickDisplay;
             }
             set { }
         }

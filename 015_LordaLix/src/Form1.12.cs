@@ -252,7 +252,7 @@ namespace LordaLix
                             // select a different group action before the same click handler runs.
                             if (selected_objs.Count > 0 && selected_groups.Count > 0)
                             {
-                                UpdateCreateInterfaceGroupToolStripMenuItem(AllowedAction.IncludingGroupsAndObjects);
+                                UpdateCreateInterfaceGroupToolStripMenuItem(AllowedAction.Add);
                                 UpdateInterfaceGroupToolStripMenuItem_Click(this, new EventArgs());
                             }
                             else if (selected_objs.Count > 0)
@@ -263,7 +263,7 @@ namespace LordaLix
                             }
                             else if (selected_groups.Count > 0)
                             {
-                                UpdateCreateInterfaceGroupToolStripMenuItem(AllowedAction.DeleteGroups);
+                                UpdateCreateInterfaceGroupToolStripMenuItem(AllowedAction.Remove);
                                 UpdateInterfaceGroupToolStripMenuItem_Click(this, new EventArgs());
                             }
 

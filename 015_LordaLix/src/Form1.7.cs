@@ -461,10 +461,10 @@ namespace LordaLix
         {
             // Only Create, Remove and Ungroup show the menu item. Any other action just disables
             // it, leaving its text, image and visibility as they were.
-            if (allowedAction == UIComponents.UIGroups.AllowedAction.Create || allowedAction == UIComponents.UIGroups.AllowedAction.Remove || allowedAction == UIComponents.UIGroups.AllowedAction.Ungroup)
+            if (allowedAction == UIComponents.UIGroups.AllowedAction.Add || allowedAction == UIComponents.UIGroups.AllowedAction.Remove || allowedAction == UIComponents.UIGroups.AllowedAction.Ungroup)
             {
                 manageInterfaceGroupToolStripMenuItem.Tag = allowedAction;
-                if (allowedAction == UIComponents.UIGroups.AllowedAction.Create)
+                if (allowedAction == UIComponents.UIGroups.AllowedAction.Add)
                 {
                     manageInterfaceGroupToolStripMenuItem.Text = MyResources.CreateInterfaceGroupToolStripMenuItemText;
                     // The previous image is disposed before being replaced, so switching modes
