@@ -307,10 +307,15 @@ namespace LordaLix
             pulsarTitleBar.ChangeWindowState();
 
             ApplicationSettings.OnStartupOpen openOnStartUp = ApplicationSettings.GetStartUpOpenSetting();
-            // A leftover temporary backup takes priority over the startup setting. If one exists,
-            // its project is registered and opened, and the "last opened project" option is
-            // ignored.
-            if (_primaryFlashCfgFile.ControlTempBackupFile(out string projectFilePath))
+            // A project file given on the command line is imported and opened first, as one that
+            // another start hands over. Else a leftover temporary backup takes priority over the
+            // startup setting. If one exists, its project is registered and opened, and the "last
+            // opened project" option is ignored.
+            if (Program.open_file)
+            {
+                ShowMe(Program.file_to_open);
+            }
+            else if (_primaryFlashCfgFile.ControlTempBackupFile(out string projectFilePath))
             {
                 string directory = Path.GetDirectoryName(projectFilePath);
                 Project project = ProjectManager.Business.ProjectManager.ProjectManagerActivator.ProjectManagerUniqueInstanceSharedObject.GetProjectAndSnapshots(directory, true);

@@ -18,6 +18,7 @@ using commComponents.CustomAttributes;
 using LordaLix.Clipboard;
 using LordaLix.Updater;
 using ServerMgr;
+using sysComponents;
 using UIComponents;
 using UIComponents.UIGroups;
 using UndoMethods;
@@ -381,20 +382,24 @@ namespace LordaLix
                         TreeNode tmp_node = (TreeNode)selectedNode.Clone();
                         parentNode.Nodes.Insert(target + 1, tmp_node);
                         parentNode.Nodes.Remove(selectedNode);
-                        GenericComponent moved = (GenericComponent)tmp_node.Tag;
-                        GenericComponent next = (GenericComponent)nextNode.Tag;
-                        if (moved is Pagina_class page)
+                        XmlNode movedXml, nextXml;
+                        if (tmp_node.Tag is Pagina_class page)
                         {
                             page.tr_node = tmp_node;
                             if (parentNode.Tag is FunctionBaseClass)
                                 elrivex.sendPageInFunctionFrontward(page.m_funct_index, page.index, allFront);
+                            movedXml = page.my_node;
+                            nextXml = ((Pagina_class)nextNode.Tag).my_node;
                         }
-                        else if (moved is FunctionBaseClass function)
+                        else
                         {
+                            FunctionBaseClass function = (FunctionBaseClass)tmp_node.Tag;
                             function.tr_node = tmp_node;
                             elrivex.sendFunctionFrontward(function.index, allFront);
+                            movedXml = function.my_node;
+                            nextXml = ((FunctionBaseClass)nextNode.Tag).my_node;
                         }
-                        moved.my_node.ParentNode.InsertAfter(moved.my_node, next.my_node);
+                        movedXml.ParentNode.InsertAfter(movedXml, nextXml);
                         srcTV.SelectedNode = tmp_node;
                     }
                 }

@@ -45,7 +45,8 @@ namespace LordaLix
                     return firewallManager.AddExclusion(out string errorMessage) == false ? 1 : 0;
                 }
 
-                if (firewallManager.IsFirstRun() || !firewallManager.AreRulesHealthy())
+                // The system firewall exists only on Windows.
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT && (firewallManager.IsFirstRun() || !firewallManager.AreRulesHealthy()))
                 {
                     // If adding the exclusion with elevation fails, the warning is only flagged
                     // here and startup continues.
@@ -113,14 +114,15 @@ namespace LordaLix
                 // single argument. /s keeps regsvr32 from showing dialogs.
                 String regsvr32_options = " /s " + '"' + Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar + "garvaVioAxT.dll" + '"';
 
-                if (!Form1.IsAlreadyRegistered("{50477337-58FE-4898-8FFC-6F6199CEAE09}"))
+                // regsvr32 exists only on Windows.
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT && !Form1.IsAlreadyRegistered("{50477337-58FE-4898-8FFC-6F6199CEAE09}"))
                 {
                     try
                     {
                         Process p = new Process();
                         ProcessStartInfo psi = new ProcessStartInfo();
-                        p.StartInfo.UseShellExecute = false;
-                        p.StartInfo.RedirectStandardOutput = true;
+                        psi.UseShellExecute = false;
+                        psi.RedirectStandardOutput = true;
                         psi.FileName = "regsvr32.exe";
                         psi.Arguments = regsvr32_options;
                         p.StartInfo = psi;
@@ -225,9 +227,9 @@ namespace LordaLix
 
                     }
                 }
-                catch
+                catch (Exception e)
                 {
-                    //database you cannot open
+                    LogExceptionToDisk("Program.Main", e);
                 }
                 finally
                 {
@@ -369,7 +371,7 @@ namespace LordaLix
             /// RegisterWindowMessage returns the same id for the same string in every process. This
             /// lets a second instance and the running one agree on WM_SHOWME.
             /// </summary>
-            public static readonly int WM_SHOWME = RegisterWindowMessage("WM_SHOWME");
+            public static readonly int WM_SHOWME = RegisterShowMeMessage();
             public const int WM_USER = 1024;
             public const int WM_COPYDATA = 0x004A;
 
@@ -381,6 +383,22 @@ namespace LordaLix
 
             [DllImport("user32")]
             public static extern int RegisterWindowMessage(string message);
+
+            /// <summary>
+            /// Without user32 (under mono) no message id can be agreed on, and -1 matches no
+            /// message.
+            /// </summary>
+            private static int RegisterShowMeMessage()
+            {
+                try
+                {
+                    return RegisterWindowMessage("WM_SHOWME");
+                }
+                catch (Exception)
+                {
+                    return -1;
+                }
+            }
 
             [DllImport("User32")]
             public static extern int SendMessage(IntPtr hWnd, int Msg, int wParam, ref COPYDATASTRUCT lParam);

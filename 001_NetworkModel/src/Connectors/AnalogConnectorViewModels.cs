@@ -229,12 +229,12 @@ namespace NetworkModel.Connectors
         public override void updatePropertyEditorWhenSelected()
         {
             // time_gap applies only to the two time-based send modes, and change_percentage only
-            // to the two percentage-based ones; with SEND_EVERY_CHANGE_TIME_PERCENT both rows are
+            // to the two percentage-based ones; with Change_and_Fixed_interval both rows are
             // shown.
             BrowsableAttribute browsable = TypeDescriptor.GetProperties(this)["time_gap"].Attributes[typeof(BrowsableAttribute)] as BrowsableAttribute;
-            browsable.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsable, (this.refCoreConnector as AnalogOutputConnector).send_mode == AnalogOutputSendType.SEND_EVERY_CHANGE_TIME || (this.refCoreConnector as AnalogOutputConnector).send_mode == AnalogOutputSendType.SEND_EVERY_CHANGE_TIME_PERCENT);
+            browsable.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsable, (this.refCoreConnector as AnalogOutputConnector).send_mode == AnalogOutputSendType.Fixed_interval || (this.refCoreConnector as AnalogOutputConnector).send_mode == AnalogOutputSendType.Change_and_Fixed_interval);
             browsable = TypeDescriptor.GetProperties(this)["change_percentage"].Attributes[typeof(BrowsableAttribute)] as BrowsableAttribute;
-            browsable.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsable, (this.refCoreConnector as AnalogOutputConnector).send_mode == AnalogOutputSendType.SEND_PERCENTAGE || (this.refCoreConnector as AnalogOutputConnector).send_mode == AnalogOutputSendType.SEND_EVERY_CHANGE_TIME_PERCENT);
+            browsable.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsable, (this.refCoreConnector as AnalogOutputConnector).send_mode == AnalogOutputSendType.Change || (this.refCoreConnector as AnalogOutputConnector).send_mode == AnalogOutputSendType.Change_and_Fixed_interval);
 
             ParentNode.property_grid_refresh();
         }

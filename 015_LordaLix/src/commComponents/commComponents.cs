@@ -23,4 +23,12 @@ namespace commComponents
 
         public string path;
     }
+
+    /// <summary>
+    /// Window messages the configurator broadcasts.
+    /// </summary>
+    public enum WM
+    {
+        FontChange = 0x001D
+    }
 }

@@ -184,7 +184,7 @@ namespace ProjectManager.Business
         internal string ImportedProjectFilePath => Path.Combine(ImportedProjectDirectory, "cfg.xml");
 
         /// <summary>
-        /// This is set by DoWork, either to the new folder or, on the ChangeName early exit, to the
+        /// This is set by DoWork, either to the new folder or, on the OpenIfAlreadyExist early exit, to the
         /// existing project folder.
         /// </summary>
         public string ImportedProjectDirectory { get; private set; }
@@ -198,7 +198,7 @@ namespace ProjectManager.Business
         public BackgroundWorker WorkerInstance { get; }
 
         /// <summary>
-        /// Together with the ChangeName setting, this makes an existing project of the same name be
+        /// Together with the OpenIfAlreadyExist setting, this makes an existing project of the same name be
         /// reused instead of imported again.
         /// </summary>
         public bool IsOnTupClick { get; }
@@ -208,7 +208,7 @@ namespace ProjectManager.Business
         #region Constructors
 
         /// <summary>
-        /// Cancellation is enabled because DoWork cancels on the ChangeName early exit.
+        /// Cancellation is enabled because DoWork cancels on the OpenIfAlreadyExist early exit.
         /// </summary>
         private ImportBackgroundWorkerManager(bool isOnTupClick)
         {
@@ -4391,10 +4391,10 @@ namespace ProjectManager.Business
                     // picks a free name by appending a number.
                     if (Directory.Exists(RuntimeCurrentLoadedProjectInfo.ProjectsContainerDirectory + Path.DirectorySeparatorChar + ProjectName))
                     {
-                        // When the setting is ChangeName and the import came from a .tup click,
+                        // When the setting is OpenIfAlreadyExist and the import came from a .tup click,
                         // the worker cancels and exposes the existing folder instead of importing
                         // a copy.
-                        if (ApplicationSettings.GetOnImportAction() == ApplicationSettings.OnImport.ChangeName && IsOnTupClick)
+                        if (ApplicationSettings.GetOnImportAction() == ApplicationSettings.OnImport.OpenIfAlreadyExist && IsOnTupClick)
                         {
                             ImportedProjectDirectory = projectFolderPath;
                             // CancelAsync only sets a flag. The return right after it is what
@@ -4621,7 +4621,7 @@ namespace ProjectManager.Business
                 }
 
                 // This is also reached after a cancelled run that set no result, for example the
-                // ChangeName early exit.
+                // OpenIfAlreadyExist early exit.
                 MessageBox.Show(commonDefs.main_form, ProjectName + Properties.Resources.ImportSuccess, Properties.Resources.ImportSuccess, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }

@@ -52,12 +52,12 @@ namespace NetworkModel.Nodes.Analog
             BrowsableAttribute ao;
 
             ao = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["t_max"].Attributes[typeof(BrowsableAttribute)];
-            // t_max is hidden only for MIN, and t_min only for MAX; every other filter type shows
+            // t_max is hidden only for min, and t_min only for max; every other filter type shows
             // both.
-            typeof(BrowsableAttribute).GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ao, (((ThresholdFilterNode)refCoreNode).filter_type != ThresholdFilterType.MIN));
+            typeof(BrowsableAttribute).GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ao, (((ThresholdFilterNode)refCoreNode).filter_type != ThresholdFilterType.min));
 
             ao = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["t_min"].Attributes[typeof(BrowsableAttribute)];
-            typeof(BrowsableAttribute).GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ao, (((ThresholdFilterNode)refCoreNode).filter_type != ThresholdFilterType.MAX));
+            typeof(BrowsableAttribute).GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ao, (((ThresholdFilterNode)refCoreNode).filter_type != ThresholdFilterType.max));
 
             property_grid_refresh();
         }

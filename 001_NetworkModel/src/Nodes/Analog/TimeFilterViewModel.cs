@@ -144,9 +144,9 @@ namespace NetworkModel.Nodes.Analog
             }
             set
             {
-                // NOT_SPECIFIED is rejected so that a running window always keeps a concrete time
+                // undefined is rejected so that a running window always keeps a concrete time
                 // unit; the previous unit is kept.
-                if (value == TimeUomType.NOT_SPECIFIED)
+                if (value == TimeUomType.undefined)
                     return;
                 TimeUomType o = value;
                 if (((TimeFilterNode)refCoreNode).time_uom != o)

@@ -68,8 +68,8 @@ namespace NetworkModel.Nodes.Counter
             }
             set
             {
-                // Invalid_Uom is never stored, and choosing it leaves the current unit unchanged.
-                if (LogicCalculator.TimeUomType.Invalid_Uom == value)
+                // undefined is never stored, and choosing it leaves the current unit unchanged.
+                if (LogicCalculator.TimeUomType.undefined == value)
                     return;
                 LogicCalculator.TimeUomType newUom = (LogicCalculator.TimeUomType)value;
                 // If the unit is unchanged, the method returns early so node_edited is not raised.
@@ -136,8 +136,8 @@ namespace NetworkModel.Nodes.Counter
             }
             set
             {
-                // As with time_uom, Invalid_Uom is ignored and the stored unit is kept.
-                if (LogicCalculator.TimeUomType.Invalid_Uom == value)
+                // As with time_uom, undefined is ignored and the stored unit is kept.
+                if (LogicCalculator.TimeUomType.undefined == value)
                     return;
                 LogicCalculator.TimeUomType newUom = (LogicCalculator.TimeUomType)value;
                 if (((LogicCalculator.Nodes.Counter.TimeCounter)refCoreNode).auto_update_uom == newUom)

@@ -139,8 +139,8 @@ namespace NetworkModel.Nodes.Logic
             set
             {
 
-                // NOT_USED is rejected silently, so the stored timebase keeps its previous value.
-                if (value == TimeUomType.NOT_USED)
+                // undefined is rejected silently, so the stored timebase keeps its previous value.
+                if (value == TimeUomType.undefined)
                     return;
 
 

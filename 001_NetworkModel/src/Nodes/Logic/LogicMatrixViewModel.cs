@@ -72,7 +72,7 @@ namespace NetworkModel.Nodes.Logic
         {
             // Digital data uses logic connectors with trigger; every other data type uses analog
             // connectors with trigger.
-            Type type = (data_type == SysLogValueType.SYS_DTYPE_DIGITAL) ? typeof(Connectors.Logic.LogicWithTriggerInputViewModel) : typeof(Connectors.AnalogWithTriggerInputViewModel);
+            Type type = (data_type == SysLogValueType.bit) ? typeof(Connectors.Logic.LogicWithTriggerInputViewModel) : typeof(Connectors.AnalogWithTriggerInputViewModel);
 
             Type[] inputTypes = new Type[input_number + 2];
             int i = 0;
@@ -90,7 +90,7 @@ namespace NetworkModel.Nodes.Logic
         protected override Type[] predefinedOutputTypes()
         {
 
-            Type type = (data_type == SysLogValueType.SYS_DTYPE_DIGITAL) ? typeof(Connectors.Logic.LogicOutputViewModel) : typeof(Connectors.AnalogOutputViewModel);
+            Type type = (data_type == SysLogValueType.bit) ? typeof(Connectors.Logic.LogicOutputViewModel) : typeof(Connectors.AnalogOutputViewModel);
             Type[] outputTypes = new Type[output_number];
 
             for (int i = 0; i < output_number; i++)
@@ -130,7 +130,7 @@ namespace NetworkModel.Nodes.Logic
         {
             // The non-digital branch builds analog connectors; the else branch builds logic
             // connectors.
-            if (this.data_type != SysLogValueType.SYS_DTYPE_DIGITAL)
+            if (this.data_type != SysLogValueType.bit)
             {
                 //Replace Input Connectors
                 for (int i = 0; i < input_number; i++)
@@ -301,7 +301,7 @@ namespace NetworkModel.Nodes.Logic
 
 
                 // Workaround for Connector refresh
-                if (new_value == LogicKNXValueType.SYS_DTYPE_DIGITAL || old_value == LogicKNXValueType.SYS_DTYPE_DIGITAL)
+                if (new_value == LogicKNXValueType.bit || old_value == LogicKNXValueType.bit)
                 {
                     if (old_value != new_value)
                     {

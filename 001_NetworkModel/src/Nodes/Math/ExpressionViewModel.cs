@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using NetworkModel.Connectors;
 using LogicCalculator.Nodes.Math;
-using commComponents.Calculator.Parser;
+using MibeRa.Calculator.Parser;
 using commComponents.GlobalizedPropertyGrid;
 using System.Windows;
 using System.Xml;

@@ -65,7 +65,7 @@ namespace NetworkModel.Nodes.Timer
             {
                 // UNDEF is ignored, so the on-delay unit can never be cleared. node_edited is
                 // called before the store.
-                if (value == LogicCalculator.TimeUomType.KNX_DATE_UOM_UNDEF)
+                if (value == LogicCalculator.TimeUomType.undefined)
                     return;
                 else
                     if (((LogicCalculator.Nodes.Timer.OnOffDelay)refCoreNode).on_delay_uom != value)
@@ -111,7 +111,7 @@ namespace NetworkModel.Nodes.Timer
             set
             {
                 // The same UNDEF rule applies to the off-delay unit.
-                if (value == LogicCalculator.TimeUomType.KNX_DATE_UOM_UNDEF)
+                if (value == LogicCalculator.TimeUomType.undefined)
                     return;
                 else
                     if (((LogicCalculator.Nodes.Timer.OnOffDelay)refCoreNode).off_delay_uom != value)

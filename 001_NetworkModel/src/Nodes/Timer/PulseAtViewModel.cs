@@ -92,7 +92,7 @@ namespace NetworkModel.Nodes.Timer
             {
                 // UNDEF is ignored, so the unit cannot be cleared from the grid. node_edited runs
                 // before the new value is stored.
-                if (value == LogicCalculator.TimeUomType.KNX_DATE_UOM_UNDEF)
+                if (value == LogicCalculator.TimeUomType.undefined)
                     return;
                 else
                     if (((LogicCalculator.Nodes.Timer.PulseAt)refCoreNode).pulse_duration_uom != value)

@@ -83,7 +83,7 @@ namespace NetworkModel.Nodes.Timer
             {
                 // UNDEF is rejected so the on-time unit always stays defined. node_edited fires
                 // before the assignment.
-                if (value == LogicCalculator.TimeUomType.KNX_DATE_UOM_UNDEF)
+                if (value == LogicCalculator.TimeUomType.undefined)
                     return;
                 else
                     if (((LogicCalculator.Nodes.Timer.PulseGenerator)refCoreNode).on_uom != value)
@@ -128,7 +128,7 @@ namespace NetworkModel.Nodes.Timer
             {
                 // UNDEF is rejected for the off-time unit too. Setting the same unit again is a
                 // no-op apart from the store.
-                if (value == LogicCalculator.TimeUomType.KNX_DATE_UOM_UNDEF)
+                if (value == LogicCalculator.TimeUomType.undefined)
                     return;
                 else
                     if (((LogicCalculator.Nodes.Timer.PulseGenerator)refCoreNode).off_uom != value)

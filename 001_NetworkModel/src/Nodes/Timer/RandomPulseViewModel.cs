@@ -81,7 +81,7 @@ namespace NetworkModel.Nodes.Timer
             {
                 // UNDEF is ignored so the on-range unit stays defined. It applies to both
                 // time_for_on_min and time_for_on_max.
-                if (value == LogicCalculator.TimeUomType.KNX_DATE_UOM_UNDEF)
+                if (value == LogicCalculator.TimeUomType.undefined)
                     return;
                 else
                     if (((LogicCalculator.Nodes.Timer.RandomPulseGenerator)refCoreNode).on_uom != value)
@@ -147,7 +147,7 @@ namespace NetworkModel.Nodes.Timer
             set
             {
                 // UNDEF is ignored. This unit applies to both off-range bounds.
-                if (value == LogicCalculator.TimeUomType.KNX_DATE_UOM_UNDEF)
+                if (value == LogicCalculator.TimeUomType.undefined)
                     return;
                 else
                     if (((LogicCalculator.Nodes.Timer.RandomPulseGenerator)refCoreNode).off_uom != value)

@@ -122,7 +122,7 @@ namespace NetworkModel.Nodes.Timer
             {
                 // UNDEF is ignored, so the on-duration unit can never be cleared. node_edited runs
                 // before the store.
-                if (value == LogicCalculator.TimeUomType.KNX_DATE_UOM_UNDEF)
+                if (value == LogicCalculator.TimeUomType.undefined)
                     return;
                 else
                     if (((LogicCalculator.Nodes.Timer.Stairwell)refCoreNode).duration_uom != value)
@@ -208,7 +208,7 @@ namespace NetworkModel.Nodes.Timer
             set
             {
                 // The warning unit is independent of duration_uom.
-                if (value == LogicCalculator.TimeUomType.KNX_DATE_UOM_UNDEF)
+                if (value == LogicCalculator.TimeUomType.undefined)
                     return;
                 else
                     if (((LogicCalculator.Nodes.Timer.Stairwell)refCoreNode).warn_uom != value)
@@ -284,7 +284,7 @@ namespace NetworkModel.Nodes.Timer
             {
                 // This unit applies to the time-left output, which exists only while
                 // show_time_left is on.
-                if (value == LogicCalculator.TimeUomType.KNX_DATE_UOM_UNDEF)
+                if (value == LogicCalculator.TimeUomType.undefined)
                     return;
                 else
                     if (((LogicCalculator.Nodes.Timer.Stairwell)refCoreNode).time_left_uom != value)

@@ -75,9 +75,9 @@ namespace NetworkModel.Nodes.Timer
             get { return (refCoreNode as Stopwatch).time_uom; }
             set
             {
-                // None is rejected silently, so the node keeps its previous unit and never holds
-                // None.
-                if ((LogicCalculator.TimeUomType)value == LogicCalculator.TimeUomType.None)
+                // undefined is rejected silently, so the node keeps its previous unit and never holds
+                // undefined.
+                if ((LogicCalculator.TimeUomType)value == LogicCalculator.TimeUomType.undefined)
                     return;
                 var new_value = (LogicCalculator.TimeUomType)value;
                 if ((refCoreNode as Stopwatch).time_uom != new_value)

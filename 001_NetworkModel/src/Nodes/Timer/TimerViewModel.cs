@@ -156,8 +156,8 @@ namespace NetworkModel.Nodes.Timer
             get { return (refCoreNode as WipingRelay).on_uom; }
             set
             {
-                // None is ignored, so the unit keeps its previous value.
-                if ((LogicCalculator.TimeUomType)value == LogicCalculator.TimeUomType.None)
+                // undefined is ignored, so the unit keeps its previous value.
+                if ((LogicCalculator.TimeUomType)value == LogicCalculator.TimeUomType.undefined)
                     return;
                 var new_value = (LogicCalculator.TimeUomType)value;
                 if ((refCoreNode as WipingRelay).on_uom != new_value)
@@ -197,7 +197,7 @@ namespace NetworkModel.Nodes.Timer
             get { return (refCoreNode as WipingRelay).off_uom; }
             set
             {
-                if ((LogicCalculator.TimeUomType)value == LogicCalculator.TimeUomType.None)
+                if ((LogicCalculator.TimeUomType)value == LogicCalculator.TimeUomType.undefined)
                     return;
                 var new_value = (LogicCalculator.TimeUomType)value;
                 if ((refCoreNode as WipingRelay).off_uom != new_value)
