@@ -195,7 +195,7 @@ namespace LordaLix
         private UpdatesForm updatesForm;
         private UpdateBalloonPopupForm _updateBalloonPopup;
         private BalloonDismissMessageFilter _balloonDismissFilter;
-        private CheckForUpdate checkClass;
+        private commComponents.CheckForUpdate checkClass;
         private BackgroundWorker _availableUpdateDownloaderBackgroundWorker;
         private BackgroundWorker _languageBackgroundWorker;
         private System.Timers.Timer _updateNewsTimer;

@@ -464,7 +464,8 @@ namespace commComponents
         Always, //any 
         Only1, //only if input value =1
         Only0, //only if input value =0
-        OnChange // if input value <> prev input value
+        OnChange, // if input value <> prev input value
+        none // the logic editor's input with no engine connector
     }
 
     public enum SysLogValueType

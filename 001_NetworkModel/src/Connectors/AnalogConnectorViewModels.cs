@@ -41,10 +41,10 @@ namespace NetworkModel.Connectors
             show_triggers = true;
 
             // The trigger only stays visible when the owning node is not a command node set to
-            // send ALWAYS; for any other parent node it is always shown.
+            // send on Param_change; for any other parent node it is always shown.
             Nodes.Output.CommandViewModel command = ParentNode as Nodes.Output.CommandViewModel;
             if (command != null)
-                if (command.send_type == SysLogicCommandTrigger.ALWAYS)
+                if (command.send_type == SysLogicCommandTrigger.Param_change)
                     show_triggers = false;
 
             // The lookup may miss when a subclass removes or renames the property, so the null

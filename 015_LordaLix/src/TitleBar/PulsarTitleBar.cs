@@ -83,7 +83,6 @@ namespace TitleBar
 			}
 			else
 			{
-				form.MaximizedBounds = Screen.FromControl(form).WorkingArea;
 				form.WindowState = FormWindowState.Maximized;
 			}
 			Invalidate();

@@ -67,17 +67,17 @@ namespace NetworkModel.Nodes.Logic
             .SetValue(attrib_input_number, false);
 
 
-            // Timebase and factor are shown only when delay_type is not NOT_USED; both toggle
+            // Timebase and factor are shown only when delay_type is not no_use; both toggle
             // together.
             var attrib_delay_timebase = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["delay_timebase"].Attributes[typeof(
             BrowsableAttribute)];
             attrib_delay_timebase.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-            .SetValue(attrib_delay_timebase, delay_type != SysLogicFilterDelayType.NOT_USED);
+            .SetValue(attrib_delay_timebase, delay_type != SysLogicFilterDelayType.no_use);
 
             var attrib_delay_factor = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["delay_factor"].Attributes[typeof(
             BrowsableAttribute)];
             attrib_delay_factor.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-            .SetValue(attrib_delay_factor, delay_type != SysLogicFilterDelayType.NOT_USED);
+            .SetValue(attrib_delay_factor, delay_type != SysLogicFilterDelayType.no_use);
 
 
             property_grid_refresh();

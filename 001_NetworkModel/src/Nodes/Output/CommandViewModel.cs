@@ -127,8 +127,8 @@ namespace NetworkModel.Nodes.Output
                         this.refTreeNode.Nodes["inputs"].Nodes.Add(testTN);
 
                         // The trigger connector is shown on the node only when the send type is
-                        // INTERNAL.
-                        if (tCmd.send_type == commComponents.SysLogicCommandTrigger.INTERNAL)
+                        // Param_change.
+                        if (tCmd.send_type == commComponents.SysLogicCommandTrigger.Param_change)
                         {
                             this.InputConnectors.Add(triggerConnector);
                         }
@@ -395,27 +395,27 @@ namespace NetworkModel.Nodes.Output
                     switch (param.type)
                     {
                         //group
-                        case GenericCommandParam.GenericCommandParamType.KNX_GROUP:
+                        case GenericCommandParam.GenericCommandParamType.KNX:
                             cpc.valType = typeof(KnxWriteGroup);
                             if (cpc.value == null)
                                 cpc.value = new KnxWriteGroup(true);
                             break;
 
                         case GenericCommandParam.GenericCommandParamType.STRING:
-                        case GenericCommandParam.GenericCommandParamType.USER_SELECT:
+                        case GenericCommandParam.GenericCommandParamType.CustomSelector:
                             cpc.valType = typeof(String);
                             if (cpc.value == null)
                                 cpc.value = "";
                             break;
                         //double
-                        case GenericCommandParam.GenericCommandParamType.DOUBLE:
+                        case GenericCommandParam.GenericCommandParamType.numeric:
                             cpc.valType = typeof(Double);
                             if (cpc.value == null)
                                 cpc.value = 0d;
                             break;
                         //string
-                        case GenericCommandParam.GenericCommandParamType.BOOL:
-                        case GenericCommandParam.GenericCommandParamType.ENUM:
+                        case GenericCommandParam.GenericCommandParamType.GCPT_BOOLEAN:
+                        case GenericCommandParam.GenericCommandParamType.ConstrainedValues:
                             cpc.valType = typeof(String);
                             if (cpc.value == null)
                                 cpc.value = "";
@@ -432,7 +432,7 @@ namespace NetworkModel.Nodes.Output
                             new GlobalizedPropertyGrid.PropertyOrderAttribute(order),
                             new CategoryAttribute(cat),
                         };
-                    if (param.type == GenericCommandParam.GenericCommandParamType.KNX_GROUP)
+                    if (param.type == GenericCommandParam.GenericCommandParamType.KNX)
                     {
                         attribs.Add(new EditorAttribute(typeof(KnxWriteGroupEditor), typeof(UITypeEditor)));
                         attribs.Add(new TypeConverterAttribute(typeof(KnxGroupAddressConverter)));
@@ -448,17 +448,17 @@ namespace NetworkModel.Nodes.Output
 
                     // Enum, bool and user-select values cannot be typed in and are read-only in
                     // the grid.
-                    if (param.type == GenericCommandParam.GenericCommandParamType.ENUM)
+                    if (param.type == GenericCommandParam.GenericCommandParamType.ConstrainedValues)
                     {
                         pd.IsReadOnlyField = true;
                     }
 
-                    if (param.type == GenericCommandParam.GenericCommandParamType.BOOL)
+                    if (param.type == GenericCommandParam.GenericCommandParamType.GCPT_BOOLEAN)
                     {
                         pd.IsReadOnlyField = true;
                     }
 
-                    if (param.type == GenericCommandParam.GenericCommandParamType.USER_SELECT)
+                    if (param.type == GenericCommandParam.GenericCommandParamType.CustomSelector)
                     {
                         pd.IsReadOnlyField = true;
                     }
@@ -516,12 +516,12 @@ namespace NetworkModel.Nodes.Output
         }
 
         /// <summary>
-        /// INTERNAL shows a trigger input, creating the view model and core connector in slot 1000
+        /// Param_change shows a trigger input, creating the view model and core connector in slot 1000
         /// if needed; any other value hides it and cuts its wires.
         /// </summary>
         public void updateTrigger(SysLogicCommandTrigger value, Command cmdNode)
         {
-            if (value == commComponents.SysLogicCommandTrigger.INTERNAL)
+            if (value == commComponents.SysLogicCommandTrigger.Param_change)
             {
                 if (this.triggerConnector == null)
                 {
@@ -581,7 +581,7 @@ namespace NetworkModel.Nodes.Output
                     }
                     while (triggerConnector.AttachedConnections.Count > 0)
                         triggerConnector.AttachedConnections[0].NullConnection();
-                    // The trigger view model is kept, so switching back to INTERNAL shows the same
+                    // The trigger view model is kept, so switching back to Param_change shows the same
                     // object again.
                     this.InputConnectors.Remove(triggerConnector);
                 }
