@@ -24,7 +24,7 @@ namespace NetworkModel
         private ConnectorViewModel destConnector;
         private Point sourceConnectorHotspot;
         private Point destConnectorHotspot;
-        private PointCollection points;
+        private object points; // a PointCollection: typed object so the model loads where WPF is missing
         
         /// <summary>
         /// Creates a new blank connection between 2 connectors.
@@ -130,7 +130,11 @@ namespace NetworkModel
                 // Store the value before recomputing, because ComputeConnectionPoints reads both
                 // hotspots.
                 sourceConnectorHotspot = value;
-                ComputeConnectionPoints();
+                try {
+                    ComputeConnectionPoints();
+                } catch (System.IO.FileNotFoundException) {
+                    // WPF's point collection is missing where the editor does not run (mono).
+                }
                 OnPropertyChanged("SourceConnectorHotspot");
             }
         }
@@ -147,7 +151,11 @@ namespace NetworkModel
             set
             {
                 destConnectorHotspot = value;
-                ComputeConnectionPoints();
+                try {
+                    ComputeConnectionPoints();
+                } catch (System.IO.FileNotFoundException) {
+                    // WPF's point collection is missing where the editor does not run (mono).
+                }
                 OnPropertyChanged("DestConnectorHotspot");
             }
         }
@@ -161,7 +169,7 @@ namespace NetworkModel
         /// </summary>
         public PointCollection Points
         {
-            get { return points; }
+            get { return (PointCollection)points; }
             set
             {
                 points = value;

@@ -968,7 +968,7 @@ namespace NetworkModel
                     trvConnectorsIn.ImageKey = "Output";
                     trvConnectorsIn.SelectedImageKey = "Output";
 
-                    this.refTreeNode.Nodes.Insert(1, trvConnectorsIn);
+                    this.refTreeNode.Nodes.Insert(System.Math.Min(1, this.refTreeNode.Nodes.Count), trvConnectorsIn); // clamped as .NET does and mono does not
 
                 }
 
@@ -1020,7 +1020,7 @@ namespace NetworkModel
                         trvConnectorsIn.ImageKey = "Other";
                         trvConnectorsIn.SelectedImageKey = "Other";
 
-                        this.refTreeNode.Nodes.Insert(2, trvConnectorsIn);
+                        this.refTreeNode.Nodes.Insert(System.Math.Min(2, this.refTreeNode.Nodes.Count), trvConnectorsIn); // clamped as .NET does and mono does not
 
                     }
 

@@ -12,7 +12,7 @@ namespace sysComponents
     {
 
         #region Variables
-       DorvaTecViewer viewer;
+       GWSmartHomeViewer viewer;
         /// <summary>
         /// Both lists stay null when the hub request fails at load.
         /// </summary>
@@ -25,7 +25,7 @@ namespace sysComponents
 
         #region Constructor
 
-        public Batteryless(DorvaTecViewer viewer)
+        public Batteryless(GWSmartHomeViewer viewer)
         {
             InitializeComponent();
             this.viewer = viewer;
@@ -38,7 +38,7 @@ namespace sysComponents
 
         #region Properties
 
-        public DorvaTecViewer Viewer
+        public GWSmartHomeViewer Viewer
         {
             get { return viewer; }
         }
@@ -91,12 +91,12 @@ namespace sysComponents
                         AddNode(bConf.gpSetting)
                         );
 
-                    SysDorvaTecUtility.SetWaitingCursor();
+                    SysGWSmartHomeUtility.SetWaitingCursor();
                     // The save runs off the UI thread, so the default cursor comes back at once,
                     // before the hub answers.
                     Task.Run(() => SaveSettings(bConf.gpSetting));
 
-                    SysDorvaTecUtility.SetDefaultCursor();
+                    SysGWSmartHomeUtility.SetDefaultCursor();
                 }
             }
         }
@@ -108,9 +108,9 @@ namespace sysComponents
             string gpJasonSettings = JsonConvert.SerializeObject(gpSettings,getJsonSettings);
             string response = "";
 
-            if (!viewer.HubInstance.DorvaTec.ServerRequest.SaveBatteryless(viewer.HubInstance.hubIdentifier, gpJasonSettings, ref response))
+            if (!viewer.HubInstance.GWSmartHome.ServerRequest.SaveBatteryless(viewer.HubInstance.hubIdentifier, gpJasonSettings, ref response))
             {
-                SysDorvaTecUtility.ShowServerError(this, response);
+                SysGWSmartHomeUtility.ShowServerError(this, response);
             }
 
             // The configuration is reloaded even when the save fails.
@@ -149,15 +149,15 @@ namespace sysComponents
 
             GreenPowerSettings gpSetting = selectedNode.Tag as GreenPowerSettings;
 
-            SysDorvaTecUtility.SetWaitingCursor();
+            SysGWSmartHomeUtility.SetWaitingCursor();
 
             Task.Run(() =>
             {
                 string response = "";
 
-                if (!viewer.HubInstance.DorvaTec.ServerRequest.DeleteBatteryless(viewer.HubInstance.hubIdentifier, gpSetting.GpdDevice, ref response))
+                if (!viewer.HubInstance.GWSmartHome.ServerRequest.DeleteBatteryless(viewer.HubInstance.hubIdentifier, gpSetting.GpdDevice, ref response))
                 {
-                    SysDorvaTecUtility.ShowServerError(this, response);
+                    SysGWSmartHomeUtility.ShowServerError(this, response);
                 }
                 else
                 {
@@ -175,7 +175,7 @@ namespace sysComponents
                 }
             });
 
-            SysDorvaTecUtility.SetDefaultCursor();
+            SysGWSmartHomeUtility.SetDefaultCursor();
         }
         private void buttonCancel_Click(object sender, EventArgs e)
         {
@@ -198,9 +198,9 @@ namespace sysComponents
         {
             string response = "";
 
-            if (!viewer.HubInstance.DorvaTec.ServerRequest.GetBatterylessList(viewer.HubInstance.hubIdentifier, ref response))
+            if (!viewer.HubInstance.GWSmartHome.ServerRequest.GetBatterylessList(viewer.HubInstance.hubIdentifier, ref response))
             {
-                SysDorvaTecUtility.ShowServerError(this, response);
+                SysGWSmartHomeUtility.ShowServerError(this, response);
                 return;
             }
 
@@ -211,9 +211,9 @@ namespace sysComponents
         {
             string response = "";
 
-            if(!viewer.HubInstance.DorvaTec.ServerRequest.GetBatterylessChannels(viewer.HubInstance.hubIdentifier, ref response))
+            if(!viewer.HubInstance.GWSmartHome.ServerRequest.GetBatterylessChannels(viewer.HubInstance.hubIdentifier, ref response))
             {
-                SysDorvaTecUtility.ShowServerError(this, response);
+                SysGWSmartHomeUtility.ShowServerError(this, response);
                 return;
             }
 

@@ -4,6 +4,7 @@ using Zenbeto.HappyHome20.ObjModel;
 using GW_Models;
 using GW_Models.Shared;
 using GW_Translator.ModelDescriptors;
+using FunctionChannel = Zenbeto.HappyHome20.ObjModel.FunctionChannel;
 using Newtonsoft.Json;
 using sysComponents.Resources;
 using System;

@@ -5,7 +5,7 @@ namespace sysComponents
 {
     using commComponents;
     using commComponents.Calculator;
-    using commComponents.Calculator.Parser;
+    using MibeRa.Calculator.Parser;
     /// <summary>
     /// Grid editor for a Token: returns the edited token only when the dialog ends with OK,
     /// otherwise the original value.

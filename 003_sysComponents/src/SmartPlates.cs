@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Zenbeto.HappyHome20;
 using Zenbeto.HappyHome20.ObjModel;
+using ObjModel = Zenbeto.HappyHome20.ObjModel;
 using Newtonsoft.Json;
 using System.Threading;
 using System.Windows.Forms;

@@ -18,7 +18,7 @@ namespace sysComponents
     /// saves components, so changing them changes where this component falls in that order relative
     /// to others.
     /// </summary>
-    [UIComponentPriority(saveOrder: 3, creationOrder: 1, GUIPriority: 1, allowGridSorting:true, isSaveable:true)]
+    [UIComponentPriority(3, 1, 1, true, true)]
     public class SysAccessControl : SysGenericObj
     {
 

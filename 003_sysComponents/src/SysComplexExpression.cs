@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Xml;
 using System.Drawing.Design;
 using Newtonsoft.Json;
-using commComponents.Calculator.Parser;
+using MibeRa.Calculator.Parser;
 using commComponents;
 using commComponents.GlobalizedPropertyGrid;
 
@@ -21,7 +21,7 @@ namespace sysComponents
         private string _name;                  //campo con lo user friendly
         private SysLogicSendType _out_send_mode;
         private KnxWriteGroup _KNX_out_group;
-        private commComponents.Calculator.Parser.Token _token;
+        private MibeRa.Calculator.Parser.Token _token;
         private string _function;
         private SysLogValueType _val_type;
 
@@ -86,7 +86,7 @@ namespace sysComponents
                     // argument. The RPN queue and item list are then filled from the saved
                     // FunctionItem elements rather than taken from a fresh parse.
                     _token = new Token(_function, false);
-                    _token.RPNQueue = new commComponents.Calculator.Support.ExQueue<TokenItem>();
+                    _token.RPNQueue = new MibeRa.Calculator.Support.ExQueue<TokenItem>();
 
                     foreach (XmlNode item in nodeRPN.ChildNodes)
                     {
@@ -112,7 +112,7 @@ namespace sysComponents
                             if (item.Attributes["will_be_assigned"] != null)
                                 bool.TryParse(item.Attributes["will_be_assigned"].Value, out will_be_assigned);
                             ti.WillBeAssigned = will_be_assigned;
-                            if (ti.TokenDataType == TokenDataType.VARIABLE)
+                            if (ti.TokenDataType == TokenDataType.Token_DataType_Variable)
                             {
                                 Variable v = new Variable(ti.TokenName);
                                 // Variables.Add returns the entry that is kept, so v is reassigned
@@ -157,7 +157,7 @@ namespace sysComponents
                                             if (cond.Attributes["will_be_assigned"] != null)
                                                 bool.TryParse(cond.Attributes["will_be_assigned"].Value, out cond_will_be_assigned);
                                             cond_ti.WillBeAssigned = cond_will_be_assigned;
-                                            if (cond_ti.TokenDataType == TokenDataType.VARIABLE)
+                                            if (cond_ti.TokenDataType == TokenDataType.Token_DataType_Variable)
                                             {
                                                 Variable v = new Variable(cond_ti.TokenName);
                                                 v = _token.Variables.Add(v);
@@ -195,7 +195,7 @@ namespace sysComponents
                                             if (cond.Attributes["will_be_assigned"] != null)
                                                 bool.TryParse(cond.Attributes["will_be_assigned"].Value, out cond_will_be_assigned);
                                             cond_ti.WillBeAssigned = cond_will_be_assigned;
-                                            if (cond_ti.TokenDataType == TokenDataType.VARIABLE)
+                                            if (cond_ti.TokenDataType == TokenDataType.Token_DataType_Variable)
                                             {
                                                 Variable v = new Variable(cond_ti.TokenName);
                                                 v = _token.Variables.Add(v);
@@ -229,7 +229,7 @@ namespace sysComponents
                                             if (cond.Attributes["will_be_assigned"] != null)
                                                 bool.TryParse(cond.Attributes["will_be_assigned"].Value, out cond_will_be_assigned);
                                             cond_ti.WillBeAssigned = cond_will_be_assigned;
-                                            if (cond_ti.TokenDataType == TokenDataType.VARIABLE)
+                                            if (cond_ti.TokenDataType == TokenDataType.Token_DataType_Variable)
                                             {
                                                 Variable v = new Variable(cond_ti.TokenName);
                                                 v = _token.Variables.Add(v);
@@ -339,7 +339,7 @@ namespace sysComponents
                         // The "if" flag is written only on top-level items. That matches init,
                         // which reads it only there.
                         nodeFunc.SetAttribute("if", m_token.CanShortCircuit.ToString());
-                        if (m_token.TokenDataType == TokenDataType.VARIABLE)
+                        if (m_token.TokenDataType == TokenDataType.Token_DataType_Variable)
                         {
                             // The variable lookup is by name, so it matches the single shared
                             // entry that init created. Here a missing variable would throw,
@@ -367,7 +367,7 @@ namespace sysComponents
                                 nodeCondFunc.SetAttribute("datatype", cond_m_token.TokenDataType.ToString());
                                 nodeCondFunc.SetAttribute("in_op_function", cond_m_token.InOperandFunction.ToString());
                                 nodeCondFunc.SetAttribute("will_be_assigned", cond_m_token.WillBeAssigned.ToString());
-                                if (cond_m_token.TokenDataType == TokenDataType.VARIABLE)
+                                if (cond_m_token.TokenDataType == TokenDataType.Token_DataType_Variable)
                                 {
                                     Variable variable = _token.Variables.FirstOrDefault((Variable v) =>
                                     {
@@ -388,7 +388,7 @@ namespace sysComponents
                                 nodeTrueFunc.SetAttribute("datatype", true_m_token.TokenDataType.ToString());
                                 nodeTrueFunc.SetAttribute("in_op_function", true_m_token.InOperandFunction.ToString());
                                 nodeTrueFunc.SetAttribute("will_be_assigned", true_m_token.WillBeAssigned.ToString());
-                                if (true_m_token.TokenDataType == TokenDataType.VARIABLE)
+                                if (true_m_token.TokenDataType == TokenDataType.Token_DataType_Variable)
                                 {
                                     Variable variable = _token.Variables.FirstOrDefault((Variable v) =>
                                     {
@@ -409,7 +409,7 @@ namespace sysComponents
                                 nodeFalseFunc.SetAttribute("datatype", false_m_token.TokenDataType.ToString());
                                 nodeFalseFunc.SetAttribute("in_op_function", false_m_token.InOperandFunction.ToString());
                                 nodeFalseFunc.SetAttribute("will_be_assigned", false_m_token.WillBeAssigned.ToString());
-                                if (false_m_token.TokenDataType == TokenDataType.VARIABLE)
+                                if (false_m_token.TokenDataType == TokenDataType.Token_DataType_Variable)
                                 {
                                     Variable variable = _token.Variables.FirstOrDefault((Variable v) =>
                                     {
@@ -472,7 +472,7 @@ namespace sysComponents
                         nodeFunc.SetAttribute("in_op_function", m_token.InOperandFunction.ToString());
                         nodeFunc.SetAttribute("will_be_assigned", m_token.WillBeAssigned.ToString());
                         nodeFunc.SetAttribute("if", m_token.CanShortCircuit.ToString());
-                        if (m_token.TokenDataType == TokenDataType.VARIABLE)
+                        if (m_token.TokenDataType == TokenDataType.Token_DataType_Variable)
                         {
                             Variable variable = _token.Variables.FirstOrDefault((Variable v) =>
                             {
@@ -492,7 +492,7 @@ namespace sysComponents
                                 nodeCondFunc.SetAttribute("datatype", cond_m_token.TokenDataType.ToString());
                                 nodeCondFunc.SetAttribute("in_op_function", cond_m_token.InOperandFunction.ToString());
                                 nodeCondFunc.SetAttribute("will_be_assigned", cond_m_token.WillBeAssigned.ToString());
-                                if (cond_m_token.TokenDataType == TokenDataType.VARIABLE)
+                                if (cond_m_token.TokenDataType == TokenDataType.Token_DataType_Variable)
                                 {
                                     Variable variable = _token.Variables.FirstOrDefault((Variable v) =>
                                     {
@@ -512,7 +512,7 @@ namespace sysComponents
                                 nodeTrueFunc.SetAttribute("datatype", true_m_token.TokenDataType.ToString());
                                 nodeTrueFunc.SetAttribute("in_op_function", true_m_token.InOperandFunction.ToString());
                                 nodeTrueFunc.SetAttribute("will_be_assigned", true_m_token.WillBeAssigned.ToString());
-                                if (true_m_token.TokenDataType == TokenDataType.VARIABLE)
+                                if (true_m_token.TokenDataType == TokenDataType.Token_DataType_Variable)
                                 {
                                     Variable variable = _token.Variables.FirstOrDefault((Variable v) =>
                                     {
@@ -534,7 +534,7 @@ namespace sysComponents
                                 // harmless because XML attribute order does not matter to init.
                                 nodeFalseFunc.SetAttribute("will_be_assigned", false_m_token.WillBeAssigned.ToString());
                                 nodeFalseFunc.SetAttribute("in_op_function", false_m_token.InOperandFunction.ToString());
-                                if (false_m_token.TokenDataType == TokenDataType.VARIABLE)
+                                if (false_m_token.TokenDataType == TokenDataType.Token_DataType_Variable)
                                 {
                                     Variable variable = _token.Variables.FirstOrDefault((Variable v) =>
                                     {

@@ -5,7 +5,7 @@ using commComponents.Calculator;
 
 namespace sysComponents
 {
-    using commComponents.Calculator.Parser;
+    using MibeRa.Calculator.Parser;
 
     /// <summary>
     /// Displays a Token in the grid as its RuleSyntax text; conversion from string is advertised

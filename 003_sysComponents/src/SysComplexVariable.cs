@@ -9,7 +9,7 @@ namespace sysComponents
 
     using commComponents;
     using commComponents.GlobalizedPropertyGrid;
-    using commComponents.Calculator.Parser;
+    using MibeRa.Calculator.Parser;
     using Utils;
 
     /// <summary>

@@ -20,8 +20,7 @@ using commComponents.GlobalizedPropertyGrid;
 namespace sysComponents
 {
 		[DefaultProperty("Etichetta")]
-		[UIComponentPriority(UIComponentPriority.Priority.medium, UIComponentPriority.GraphPriority.sys_ets,
-							 UIComponentPriority.DevicePriority.ets_project, updateable: true)]
+		[UIComponentPriority(1, 0, true, true)]
 		public class SysEtsComp : SysGenericObj
 		{
 				private EtsResource _csv_filename;

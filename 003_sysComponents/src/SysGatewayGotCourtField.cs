@@ -264,7 +264,7 @@ namespace sysComponents
     /// Event-log configuration: categories keyed by index, event sources keyed by db_id, four
     /// logging switches, and the communication objects used to feed source values from the bus.
     /// </summary>
-    [UIComponentPriority(UIComponentCategoryPriority.tools_priority, UIComponentSpecificPriority.last_importance, MasterdeviceDisplayType.DisplayTypeNone)]
+    [UIComponentPriority(2, 100)]
     public class SysLogManager : SysGenericObj
     {
         public CommunicationObject _main_comm_object;

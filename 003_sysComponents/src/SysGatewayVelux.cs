@@ -12,7 +12,7 @@ using commComponents.GlobalizedPropertyGrid;
 using Utils;
 using CyvoDex;
 
-using static CyvoDex.Constants;
+using CyvoDex.Constants;
 
 namespace sysComponents
 {
@@ -20,7 +20,7 @@ namespace sysComponents
     /// Gateway configuration object: connection settings and loaded nodes/groups are mirrored into
     /// my_node attributes so they persist with the project XML.
     /// </summary>
-    [UIComponentPriority(displayPriority:10, width:25, height:10)]
+    [UIComponentPriority(10, 25)]
     public class SysGatewayVelux : SysGenericObj
     {
         #region Variabili locali
@@ -32,7 +32,7 @@ namespace sysComponents
         private Dictionary<int, SysGatewayVeluxElement> elements;
         private string _status;
         private string _lastConnection;
-        Dictionary<int, VeluxNode> _nodes;
+        Dictionary<int, SytemexNode> _nodes;
         AllGroups _groups;
         /// <summary>
         /// Only ExecuteConnection starts, aborts and replaces this thread; everything else should
@@ -55,7 +55,7 @@ namespace sysComponents
         #region Properties
 
         [Browsable(false)]
-        public Dictionary<int, VeluxNode> Nodes
+        public Dictionary<int, SytemexNode> Nodes
         {
             get { return _nodes; }
             set { _nodes = value; }
@@ -221,7 +221,7 @@ namespace sysComponents
             // Refreshing the grid from Status depends on this lookup succeeding.
             _canExecuteRefresh = commonDefs.TryFindMainFormControlByName("propertyGrid1", out _mainWindowPropertyGridControl);
             _knx_reset_group = new KnxWriteGroup(true, null, null);
-            Nodes = new Dictionary<int, VeluxNode>();
+            Nodes = new Dictionary<int, SytemexNode>();
             Groups = new AllGroups();
         }
 
@@ -262,13 +262,13 @@ namespace sysComponents
             XmlNode LocalNodes = XmlCfg["GatewayElements"];
             if ((LocalNodes != null) && (LocalNodes.ChildNodes.Count > 0))
             {
-                Dictionary<int, VeluxNode> loadedNodes = new Dictionary<int, VeluxNode>();
+                Dictionary<int, SytemexNode> loadedNodes = new Dictionary<int, SytemexNode>();
                 AllGroups loadedGroups = new AllGroups();
                 foreach (XmlNode el in LocalNodes.ChildNodes)
                 {
                     if (el.Name == "VeluxNode")
                     {
-                        VeluxNode veluxNode = new VeluxNode();
+                        SytemexNode veluxNode = new SytemexNode();
                         veluxNode.init(el);
                         // Add throws on a duplicate Index or GroupID, so the saved list must hold
                         // each key once.
@@ -277,7 +277,7 @@ namespace sysComponents
 
                     if (el.Name == "VeluxGroup")
                     {
-                        VeluxGroup veluxGroup = new VeluxGroup();
+                        SytemexGroup veluxGroup = new SytemexGroup();
                         veluxGroup.init(el);
                         loadedGroups.Add(veluxGroup.GroupID, veluxGroup);
                     }
@@ -575,7 +575,7 @@ namespace sysComponents
                 AllNodes nodes = null;
                 AllGroups groups = null;
 
-                var connectedStatus = cyvoDex.ConnectAndGetObjects(ref nodes, ref groups, ref responseMessage);
+                var connectedStatus = cyvoDex.ConnectAndGetObjects(out nodes, out groups, out responseMessage);
 
                 if (connectedStatus)
                 {
@@ -588,7 +588,7 @@ namespace sysComponents
 
                     // Nodes are renumbered from 0 on every connection, so the dictionary key,
                     // Index and insertion order always match.
-                    Nodes = new Dictionary<int, VeluxNode>();
+                    Nodes = new Dictionary<int, SytemexNode>();
 
                     Status = "Connected";
                     LastConnection = DateTime.Now.ToFileTime().ToString();
@@ -608,7 +608,7 @@ namespace sysComponents
                             tempNode.Index = Nodes.Count;
                             Nodes.Add(Nodes.Count, tempNode);
 
-                            VeluxNode extraNode = tempNode.Clone();
+                            SytemexNode extraNode = tempNode.Clone();
                             extraNode.nodeParameter = NodeParameter.OP;
                             extraNode.AdditionalInfo = "Position upper curtain";
                             extraNode.Index = Nodes.Count;
@@ -628,7 +628,7 @@ namespace sysComponents
                             tempNode.Index = Nodes.Count;
                             Nodes.Add(Nodes.Count, tempNode);
 
-                            VeluxNode extraNode = tempNode.Clone();
+                            SytemexNode extraNode = tempNode.Clone();
                             switch (veluxNode.Value.node_type)
                             {
                                 case NodeTypeWithSubtype.DUALRELAY_WITH_TILT:
@@ -722,7 +722,7 @@ namespace sysComponents
                 foreach (var veluxNode in Nodes.Values)
                 {
                     XmlElement anotherVeluxNode = doc.CreateElement("VeluxNode");
-                    veluxNode.CreateXmlNodeForVeluxNode(ref anotherVeluxNode);
+                    veluxNode.CreateXmlNodeForSytemexNode(ref anotherVeluxNode);
                     LocalVeluxElements.AppendChild(anotherVeluxNode);
                 }
             }
@@ -732,7 +732,7 @@ namespace sysComponents
                 foreach (var veluxGroup in Groups.Values)
                 {
                     XmlElement anotherveluxGroup = doc.CreateElement("VeluxGroup");
-                    veluxGroup.CreateXmlNodeForVeluxGroup(ref anotherveluxGroup);
+                    veluxGroup.CreateXmlNodeForSytemexGroup(ref anotherveluxGroup);
                     LocalVeluxElements.AppendChild(anotherveluxGroup);
                 }
             }

@@ -15,7 +15,7 @@ using Utils;
 
 namespace sysComponents
 {
-    [UIComponentPriority(GenericComponentType.COMPONENT, (int)ObjFunctionType.VAR_KNX_GROUP, (int)SysMacroGroup.MACROGENERICVAR, true, true)]
+    [UIComponentPriority(1, 10, true, true)]
     public class SysKNXVariables : SysGenericObj
     {
         private List<SysKNXVariable> _variables;

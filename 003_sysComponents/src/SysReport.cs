@@ -15,7 +15,7 @@ namespace sysComponents
     /// <summary>
     /// Componente report
     /// </summary>
-    [CustomAttributes.UIComponentPriority(10)]
+    [CustomAttributes.UIComponentPriority(10, 0)]
     public class SysReport : SysGenericObj
     {
         string _title;

@@ -22,7 +22,7 @@ namespace sysComponents
 	/// Gateway driver with address, port and password settings and a single "request" command
 	/// carrying a text payload.
 	/// </summary>
-	[UIComponentPriority(10)]
+	[UIComponentPriority(10, 0)]
 	public class SysVitreaGateway : SysGenericObj
 	{
 		public CommunicationObject _main_comm_object;

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using commComponents.CustomAttributes;
 using commComponents.GlobalizedPropertyGrid;
 using System.Collections;
-using commComponents.Calculator.Parser;
+using MibeRa.Calculator.Parser;
 using static commComponents.ETS;
 using System.Drawing.Design;
 using System.Xml.Serialization;

@@ -95,7 +95,7 @@ namespace sysComponents
         [PropertyOrder(60)]
         [TypeConverter(typeof(SysGatewayVeluxNodeSelectionEditor))]
         [JsonIgnore]
-        public VeluxNode Node
+        public SytemexNode Node
         {
             // _Node and _Group are not serialized to JSON; only NodeIndex and the XML ids persist
             // the link.
@@ -121,7 +121,7 @@ namespace sysComponents
         [PropertyOrder(70)]
         [TypeConverter(typeof(SysGatewayVeluxGroupSelectionEditor))]
         [JsonIgnore]
-        public VeluxGroup Group
+        public SytemexGroup Group
         {
             get { return _Group; }
             set {
@@ -214,10 +214,10 @@ namespace sysComponents
 
         #region object references
         [JsonIgnore]
-        private VeluxGroup _Group;
+        private SytemexGroup _Group;
 
         [JsonIgnore]
-        private VeluxNode _Node;
+        private SytemexNode _Node;
 
 
         private SysGatewayVelux _parent;
@@ -289,7 +289,7 @@ namespace sysComponents
             // stay shown.
             if (use_gateway)
             {
-                if ((elementType == SysGatewayVeluxElementType.Node && Node != null && VeluxNodeBase.MotorTypes.Contains(Node.node_type)) ||
+                if ((elementType == SysGatewayVeluxElementType.Node && Node != null && SytemexNodeBase.MotorTypes.Contains(Node.node_type)) ||
                      (elementType == SysGatewayVeluxElementType.Group && Group != null)
                     )
                 {

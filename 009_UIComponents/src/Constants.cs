@@ -1,5 +1,6 @@
 global using GlobalizedPropertyGrid = commComponents.GlobalizedPropertyGrid;
 global using ModColorDialog = commComponents.ModColorDialog;
+global using Utils;
 namespace UIComponents
 {
 

@@ -1162,7 +1162,7 @@ namespace UIComponents
                     int att_value = 0;
                     if (att != null && Int32.TryParse(att.Value, out att_value))
                     {
-                        System.Resources.ResourceManager manager = new System.Resources.ResourceManager(typeof(Resources.BackGroundImageSelected));
+                        System.Resources.ResourceManager manager = new System.Resources.ResourceManager(typeof(commComponents.Resources.BackGroundImageSelected));
                         // The stored number is used as a position in the enum's declared value
                         // list, not cast by value, so reordering BackGroundImageSelected changes
                         // which image old projects load, and a number past the end throws out of

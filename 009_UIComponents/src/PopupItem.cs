@@ -45,7 +45,7 @@ namespace UIComponents
             // Keeps the field and the XML attribute in step, so a reload through Init restores the
             // same position.
             _treeNodeIndex = value;
-            ((XmlElement)my_node).SetAttribute("collection_index", value);
+            ((XmlElement)my_node).SetAttribute("collection_index", value.ToString());
         }
 
         /**********************************************************************************************/
@@ -288,7 +288,7 @@ namespace UIComponents
                     var resourceKey = "t_" + bgImageValue; // nome chiave di Resources
                     var bgImageLabel = rm.GetString(resourceKey);
 
-                    this._backgroundImageSelected = new BackgroundSelected((BackGroundImageSelected)bgImageInt, bgImageLabel);
+                    this._backgroundImageSelected = new BackgroundSelected((commComponents.BackGroundImageSelected)bgImageInt, bgImageLabel);
                 }
             }
             else

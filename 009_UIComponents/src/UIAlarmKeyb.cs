@@ -38,7 +38,7 @@ namespace UIComponents
                 _central_index = -1;
             }
 
-            base.TryGetAttribute((XmlElement)XmlCfg, "hide_sensor_status", ref _hide_sensor_status);
+            base.TryGetAttribute((XmlElement)XmlCfg, "hide_sensor_status", out _hide_sensor_status);
 
             // The panel is resolved by index among the security devices; with no match _central
             // stays null and the keypad exports no panel data.

@@ -72,7 +72,7 @@ namespace UIComponents {
                 if (this.move_group != null) {
                     if (commonDefs.ets_node != null) {
                         if (this.move_group.groups.Count > 0) {
-                            TreeNode[] tn = commonDefs.ets_node.Nodes.Find(this.move_group.groups[0], true);
+                            TreeNode[] tn = commonDefs.ets_node.Nodes.Find(this.move_group.groups[0].Address, true);
                             if (tn.Length > 0) {
                                 // The label is the tree node text after its first space; with no
                                 // space, IndexOf gives -1 and loc becomes 0, so the whole text is

@@ -586,24 +586,24 @@ namespace UIComponents
         /// <summary>
         /// Inizializza tutti gli oggetti eccetto page set up
         /// </summary>
-        /// <param name="funct"></param>
-        /// <param name="page"></param>
+        /// <param name="elementToInsertTo"></param>
+        /// <param name="parentPageNode"></param>
         /// <param name="index"></param>
-        public bool initWithPageCopy(XmlElement funct, XmlElement page, int index, int order
-            , XmlElement node_to_copy
+        public bool initWithPageCopy(XmlElement elementToInsertTo, XmlElement parentPageNode, int index, int order
+            , XmlElement XmlNode
             , bool add_suffix, bool add_displacement)
         {
-            XmlDocument xml_cfg = page.OwnerDocument;
+            XmlDocument xml_cfg = parentPageNode.OwnerDocument;
             // The copy starts as a clone of the source node, so it inherits every attribute. Only
             // the index, order, guid and, on request, the label and position are replaced.
-            XmlElement elem = (XmlElement)node_to_copy.Clone();
+            XmlElement elem = (XmlElement)XmlNode.Clone();
             elem.SetAttribute("index", "", index.ToString());
             elem.SetAttribute("portrait_order", order.ToString());
             elem.SetAttribute("guid", "", IdentifierManager.GenerateID());
 
             if (add_suffix)
             {
-                HashSet<string> usedLabels = GetChildAttributeValues(page, "label", "UIGroup");
+                HashSet<string> usedLabels = GetChildAttributeValues(parentPageNode, "label", "UIGroup");
                 elem.SetAttribute("label", GetUniqueNameForCopy(elem.GetAttribute("label"), usedLabels));
             }
 
@@ -619,15 +619,15 @@ namespace UIComponents
                 elem.SetAttribute("posY", (y + 25).ToString());
             }
 
-            if(page.Name == "Popup")
+            if(parentPageNode.Name == "Popup")
             {
                 // Unlike initWithPage, an empty index attribute here throws instead of falling
                 // back to -1.
-                init(elem, Int32.Parse(page.GetAttribute("index")), 1000);
+                init(elem, Int32.Parse(parentPageNode.GetAttribute("index")), 1000);
             }
             else
             {
-                init(elem, Int32.Parse(page.GetAttribute("index")), Int32.Parse(funct.GetAttribute("index")));
+                init(elem, Int32.Parse(parentPageNode.GetAttribute("index")), Int32.Parse(elementToInsertTo.GetAttribute("index")));
             }
 
             return true;
@@ -2461,7 +2461,7 @@ namespace UIComponents
                 Object o;
                 if (this.TryGetOwnGroup(out o))
                 {
-                    readGroup = new KnxReadGroup(multigroup, input, keyParameterizedAddress: string.Empty, ownGroup: o);
+                    readGroup = new KnxReadGroup(multigroup, input, keyParameterizedAddress: string.Empty, uiGroup: o);
                 }
                 else
                 {

@@ -334,8 +334,8 @@ namespace UIComponents
       SetPropertyVisibility("obj_scale_policy", _grtype == UIGenericFeedbackGrType.Graphic);
       // With the text type, or when not landscape, or when the text is not on the left, the font
       // is shown. FontSelected also needs FontEnabled.
-      SetPropertyVisibility("FontEnabled", _grtype == UIGenericFeedbackGrType.Text || !isLandscape || text_position != UITextPosition.Left);
-      SetPropertyVisibility("FontSelected", (_grtype == UIGenericFeedbackGrType.Text || !isLandscape || text_position != UITextPosition.Left) && FontEnabled);
+      SetPropertyVisibility("FontEnabled", _grtype == UIGenericFeedbackGrType.Text || !isLandscape || text_position != UISceneTextPosition.left);
+      SetPropertyVisibility("FontSelected", (_grtype == UIGenericFeedbackGrType.Text || !isLandscape || text_position != UISceneTextPosition.left) && FontEnabled);
 
       SetPropertyVisibility("Mirror", _grtype == UIGenericFeedbackGrType.Graphic && isLandscape);
 

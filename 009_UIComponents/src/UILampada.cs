@@ -896,7 +896,7 @@ namespace UIComponents
                 if (_site.multisiteObjByGuid.ContainsKey(_site_light_guid))
                 {
                     _site_light = (UILampadaMultiSite)_site.multisiteObjByGuid[_site_light_guid];
-                    UILampadaAccType accType = _site_light.acc_type;
+                    UILampadaAccType accType = (UILampadaAccType)_site_light.acc_type;
                     if (_acctype != accType)
                     {
                         acc_type = accType;
@@ -1378,7 +1378,7 @@ namespace UIComponents
                                     _belridor_output.used_in_ui = true;
                                     xmlElement.SetAttribute("on_off_comm_obj", _belridor_output._ui_comm_obj._index.ToString());
                                     xmlElement.SetAttribute("on_off_fb_comm_obj", _belridor_output._ui_comm_obj._index.ToString());
-                                    if (_belridor_output.type == BelridorClasses.BelridorOutputType.DIMMED)
+                                    if (_belridor_output.type == BelridorClasses.BelridorOutputType.Dimmer)
                                     {
                                         xmlElement.SetAttribute("value_comm_obj", _belridor_output._ui_comm_obj._index.ToString());
                                         xmlElement.SetAttribute("value_fb_comm_obj", _belridor_output._ui_comm_obj._index.ToString());
@@ -1390,7 +1390,7 @@ namespace UIComponents
                                 _belridor_output_QS.used_in_ui = true;
                                 xmlElement.SetAttribute("on_off_comm_obj", _belridor_output_QS._ui_comm_obj._index.ToString());
                                 xmlElement.SetAttribute("on_off_fb_comm_obj", _belridor_output_QS._ui_comm_obj._index.ToString());
-                                if (_belridor_output_QS.type_QS == BelridorQSClasses.BelridorOutput.BelridorOutputType.DIMMED)
+                                if (_belridor_output_QS.type_QS == BelridorQSClasses.BelridorOutput.BelridorOutputType.Dimmer)
                                 {
                                     xmlElement.SetAttribute("value_comm_obj", _belridor_output_QS._ui_comm_obj._index.ToString());
                                     xmlElement.SetAttribute("value_fb_comm_obj", _belridor_output_QS._ui_comm_obj._index.ToString());
@@ -1940,7 +1940,7 @@ namespace UIComponents
                             _site_light = (UILampadaMultiSite)value3;
                             if (_site_light != null)
                             {
-                                _acctype = _site_light.acc_type;
+                                _acctype = (UILampadaAccType)_site_light.acc_type;
                                 if (_acctype != UILampadaAccType.sendSpecificValueP && _acctype != UILampadaAccType.sendSpecificValueP_R && _acctype != UILampadaAccType.sendSpecificValueR)
                                 {
                                     if (_site_light.commObj_onoff != -1)
@@ -3682,7 +3682,7 @@ namespace UIComponents
                 if (_site_light != null)
                 {
                     _site_light_guid = _site_light.guid;
-                    acc_type = _site_light.acc_type;
+                    acc_type = (UILampadaAccType)_site_light.acc_type;
                 }
                 ((XmlElement)my_node).SetAttribute("site_light", _site_light?.guid);
             }

@@ -51,14 +51,14 @@ namespace UIComponents
             // The graphic states must be replaced before base.init runs, so the base sees the
             // eight button states rather than any it set up earlier.
             _graphicStates.Clear();
-            _graphicStates.Add(new UIGraphicState("Button1", isInteractive: false, "switch_0_0"));
-            _graphicStates.Add(new UIGraphicState("Button1_Pressed", isInteractive: false, "switch_0_1"));
-            _graphicStates.Add(new UIGraphicState("Button2", isInteractive: false, "switch_0_0"));
-            _graphicStates.Add(new UIGraphicState("Button2_Pressed", isInteractive: false, "switch_0_1"));
-            _graphicStates.Add(new UIGraphicState("Button3", isInteractive: false, "switch_0_0"));
-            _graphicStates.Add(new UIGraphicState("Button3_Pressed", isInteractive: false, "switch_0_1"));
-            _graphicStates.Add(new UIGraphicState("Button4", isInteractive: false, "switch_0_0"));
-            _graphicStates.Add(new UIGraphicState("Button4_Pressed", isInteractive: false, "switch_0_1"));
+            _graphicStates.Add(new UIGraphicState("Button1", custom: false, "switch_0_0"));
+            _graphicStates.Add(new UIGraphicState("Button1_Pressed", custom: false, "switch_0_1"));
+            _graphicStates.Add(new UIGraphicState("Button2", custom: false, "switch_0_0"));
+            _graphicStates.Add(new UIGraphicState("Button2_Pressed", custom: false, "switch_0_1"));
+            _graphicStates.Add(new UIGraphicState("Button3", custom: false, "switch_0_0"));
+            _graphicStates.Add(new UIGraphicState("Button3_Pressed", custom: false, "switch_0_1"));
+            _graphicStates.Add(new UIGraphicState("Button4", custom: false, "switch_0_0"));
+            _graphicStates.Add(new UIGraphicState("Button4_Pressed", custom: false, "switch_0_1"));
             UpdateImagesInInterface();
             base.init(_XmlCfg, page, funct);
             // A missing command_id leaves an empty id, and a missing command_code gives -1; the

@@ -249,7 +249,8 @@ namespace LordaLix
                                           m_viewInLandscape_delegate,
                                           m_searchObjByType_delegate,
                                           m_searchCommandDescs_delegate,
-                                          m_searchStatusDescs_delegate);
+                                          m_searchStatusDescs_delegate,
+                                          RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectDirectory);
 
             selected_popup = new PopupItem();
 

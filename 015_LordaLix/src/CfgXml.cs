@@ -989,7 +989,7 @@ namespace LordaLix
                                 // user is told, and Size.Empty makes the caller discard the file.
                                 if (bap.Frames.Count > 1 && bap.Frames.Count > 100) //Se ci sono più di 100 frame in un immagine animata la tolgo
                                 { 
-                                    MessageBox.Show(commonDefs.main_form, Resources.strings.ImageTooManyFrames);
+                                    MessageBox.Show(commonDefs.main_form, commComponents.Resources.strings.ImageTooManyFrames);
                                     return Size.Empty;
                                 }
                                 return new Size(bap.Frames[0].PixelWidth, bap.Frames[0].PixelHeight);

@@ -16,7 +16,7 @@ namespace LordaLix
             Image scheme = Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName == "it"
                 ? Resources.deploy_scheme_it_01
                 : Resources.deploy_scheme_01;
-            Text = MyResources.Help;
+            Text = "Deploy";
             StartPosition = FormStartPosition.CenterParent;
             ClientSize = new Size(System.Math.Max(320, scheme.Width), System.Math.Max(240, scheme.Height));
             Controls.Add(new PictureBox { Dock = DockStyle.Fill, Image = scheme, SizeMode = PictureBoxSizeMode.Zoom });

@@ -59,7 +59,7 @@ namespace LordaLix
                     "",
                     RuntimeCurrentLoadedProjectInfo.RuntimeVersion,
                     _wizardForm.LineType,
-                    this.currentTheme,
+                    currentTheme,
                     this.HeaderStatus,
                     this.SnapEnabled,
                     this.SnapSize,

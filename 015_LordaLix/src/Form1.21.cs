@@ -41,7 +41,6 @@ using ClipboardManager = LordaLix.Clipboard.ClipboardManager;
 using Screen = System.Windows.Forms.Screen;
 using getfiles_handler = ServerMgr.ServerMgrForm.getfiles_handler;
 using send_file_handler = ServerMgr.ServerMgrForm.send_file_handler;
-using UpdateTaskbarButtonStatus = LordaLix.Updater.UpdatesForm.UpdateTaskbarButtonStatus;
 
 namespace LordaLix
 {
@@ -356,19 +355,19 @@ namespace LordaLix
                             (
                             false,
                             startupProject.ProjectFilePath,
-                            ref id,
-                            ref name,
-                            ref path,
-                            ref comment,
-                            ref version,
-                            ref currentLine,
-                            ref projectmode,
-                            ref isBrickbox,
-                            ref assignedRangesToRooms,
-                            ref defaultTemplate,
-                            ref lastWrite,
-                            ref hash,
-                            ref errorMessage)
+                            out id,
+                            out name,
+                            out path,
+                            out comment,
+                            out version,
+                            out currentLine,
+                            out projectmode,
+                            out isBrickbox,
+                            out assignedRangesToRooms,
+                            out defaultTemplate,
+                            out lastWrite,
+                            out hash,
+                            out errorMessage)
                             )
                         {
                             ProjectManager.Business.ProjectManager.ProjectManagerActivator.ProjectManagerUniqueInstanceSharedObject.SetProjectInfoAfterStartWithArguments(startupProject, false);
@@ -603,7 +602,7 @@ namespace LordaLix
                 {
                     TrendLineProductTypes elrivex_device = default;
 
-                    DialogResult samochod = commComponents.TrendLineDevicePickerForm.ShowPicker(this, ref elrivex_device);
+                    DialogResult samochod = commComponents.TrendLineDevicePickerForm.ShowPicker(this, out elrivex_device);
                     if (samochod != DialogResult.OK)
                     {
                         return;
@@ -652,7 +651,7 @@ namespace LordaLix
         {
             Project editedProjectInstace = RuntimeCurrentLoadedProjectInfo.CurrentLoadedProject;
 
-            DialogResult renameDialogResult = RenameFormActivator.ShowRenameDialog(
+            DialogResult renameDialogResult = RenameForm.RenameFormActivator.ShowRenameDialog(
                 this,
                 RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectDirectory,
                 RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectName,

@@ -776,9 +776,9 @@ namespace LordaLix
                 {
                     // Selecting a group replaces the current selection with all objects in the
                     // group, so the lock applies to every member and the group itself.
-                    if (selectedTreeView.SelectedNode.Tag is UIGroups.UIGroup)
+                    if (selectedTreeView.SelectedNode.Tag is UIComponents.UIGroups.UIGroup)
                     {
-                        UIGroups.UIGroup group = (UIGroups.UIGroup)selectedTreeView.SelectedNode.Tag;
+                        UIComponents.UIGroups.UIGroup group = (UIComponents.UIGroups.UIGroup)selectedTreeView.SelectedNode.Tag;
                         selected_objs.Clear();
                         selected_objs = new HashSet<UIflashObj>(group.GetObjectsInGroup());
                         propertyGrid1.SelectedObjects = selected_objs.ToArray();

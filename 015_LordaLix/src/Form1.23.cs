@@ -464,7 +464,7 @@ namespace LordaLix
             // Settings are refused while any logic scheme editor is open.
             if (logicForms.FirstOrDefault() == null)
             {
-                SettingsFormActivator.ShowOrBringToFronSettingsForm(this, strProjectFilePath,isBrickbox);
+                SettingsForm.SettingsFormActivator.ShowOrBringToFronSettingsForm(this, strProjectFilePath,isBrickbox);
                 // After settings close, the property grid sort button matching the stored order is
                 // clicked again so the grid reflects it.
                 switch (ApplicationSettings.GetPropertyOrder())

@@ -602,7 +602,7 @@ namespace LordaLix
 					// The control keeps its own properties but is switched to the multi-site bus
 					// and given a site-side description holding the source index, guid and parent
 					// name.
-					lamp.bus_type = UILampadaBusType.MULTI_SITE;
+					lamp.bus_type = UILampadaBusType.SUBPROJECT;
 					lamp.site = site;
 					// preserve properties
 					UILampadaMultiSite newLamp = new UILampadaMultiSite();
@@ -620,7 +620,7 @@ namespace LordaLix
 				else if (obj.GetType() == typeof(UIRoller))
 				{
 					UIRoller lamp = (UIRoller)obj;
-					lamp.bus_type = UIRollerBusType.MULTI_SITE;
+					lamp.bus_type = UIRollerBusType.SUBPROJECT;
 					lamp.site = site;
 					// preserve properties
 					UIRollerMultiSite newLamp = new UIRollerMultiSite();

@@ -200,6 +200,7 @@ namespace LordaLix
         private BackgroundWorker _languageBackgroundWorker;
         private System.Timers.Timer _updateNewsTimer;
         private Thread _updateNewsThread;
+        private QtCallBackUI QtCallBackUI;
 
         #endregion
 
@@ -490,7 +491,7 @@ namespace LordaLix
         }
 
         /// <summary>The function with the given index, in either line, or null.</summary>
-        private object GetFunctionByIndex(int index)
+        private FunctionBaseClass GetFunctionByIndex(int index)
         {
             return new[] { proLineTreeView, trendLineTreeView }
                 .Where(tv => tv.Nodes.Count > 0)

@@ -279,7 +279,7 @@ namespace LordaLix
             {
                 if (item.GetType() == typeof(ToolStripMenuItem) && item.Tag != null)
                 {
-                    CustomAttributes.UIComponentPriority attr = (CustomAttributes.UIComponentPriority)item.Tag;
+                    commComponents.CustomAttributes.UIComponentPriority attr = (commComponents.CustomAttributes.UIComponentPriority)item.Tag;
                     item.Visible = attr.showBrickbox;
                 }
             }

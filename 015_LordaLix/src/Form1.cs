@@ -110,10 +110,10 @@ namespace LordaLix
                 newDevice.tr_node.Parent.Expand();
             // Selection events are turned off while the UI nodes are built, then turned back on.
             // An exception thrown between these lines leaves them off.
-            this.EnableTreeViewSelectionEvent = false;
+            EnableTreeViewSelectionEvent = false;
             this.AddUINode(newDevice.my_node, newDevice.tr_node, imageOldToCurrentRef);
             this.elrivex.addNewDevice(newDevice.my_node.OuterXml);
-            this.EnableTreeViewSelectionEvent = true;
+            EnableTreeViewSelectionEvent = true;
 
             TrendLineBackup myInfo = new TrendLineBackup(newDevice.tr_node.Index, newDevice.my_node, newDevice.tr_node);
             // Registers undo with the tree index captured after insertion, so that

@@ -8,6 +8,7 @@ using UIComponents;
 using System.Xml;
 using LordaLix.Clipboard;
 using UIComponents.UIGroups;
+using UndoMethods;
 using Ionic.Zip;
 using sysComponents;
 using ProjectManager.Business;
@@ -808,9 +809,9 @@ namespace LordaLix
 
                     // Theme 1 is switched back to 0 and its button hidden only when the first root
                     // node of the trend-line tree is empty after the add.
-                    if (this.trendLineTreeView.Nodes[0].Nodes.Count == 0 && this.currentTheme == 1)//interface vs header
+                    if (this.trendLineTreeView.Nodes[0].Nodes.Count == 0 && currentTheme == 1)//interface vs header
                     {
-                        this.currentTheme = 0;
+                        currentTheme = 0;
                         this.editTheme(true, false);
                         this.intThemeButton.Visible = false;
                     }

@@ -192,9 +192,9 @@ namespace AlvoNo
                             }
 
                             bool value_at_startup;
-                            // Only read_from_bus asks for the startup value to be read; every
+                            // Only Read asks for the startup value to be read; every
                             // other start option maps to false.
-                            if (tmpNode.value_at_startup == SysLogicStartValue.read_from_bus)
+                            if (tmpNode.value_at_startup == SysLogicStartValue.Read)
                             {
                                 value_at_startup = true;
                             }

@@ -39,6 +39,13 @@ namespace commComponents
             threshold,
             uint8,
             value,
+            // Members the widgets (009) use.
+            BIT,
+            GATEWAY_MODBUS_DP_BIT,
+            U_CHAR_NUMERIC,
+            U_CHAR_PERCENTAGE,
+            label_and_value,
+            label_only,
         }
 
         public object parent;   // Puntatore all'oggetto parente (rete, plot, raster o scheduler)

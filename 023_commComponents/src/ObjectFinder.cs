@@ -7,24 +7,36 @@ using System.Windows.Forms;
 namespace commComponents
 {
     /// <summary>
-    /// Picks an interface object of the project (a page, a group, a control…) from the main window's
-    /// ProLine or TrendLine tree, whole or filtered by a search text, among the allowed types.
-    /// <see cref="selectedPath"/> is the object's path in that tree; a page is given as "function|page".
+    /// Picks interface objects of the project (a page, a group, a control…) from the main window's
+    /// ProLine or TrendLine tree, or from a site's tree, whole or filtered by a search text, among the
+    /// allowed types. An object is named by its node key (what the main window's getUIObjectByPathIndex
+    /// finds); a page by "function index|page index". With multiple selection the objects are ticked
+    /// and <see cref="selectedPath"/> lists them, each followed by ';'.
     /// </summary>
     public class ObjectFinder : Form
     {
         private const string TREND_LINE_TREE_VIEW_CONTROL_NAME = "trendLineTreeView";
+        private const string PAGE_TYPE = "UIComponents.Pagina_class";
 
         public TreeView treeView = new TreeView();
         private readonly ComboBox lineCombo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 110 };
         private readonly ComboBox typeCombo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 200 };
         private readonly TextBox searchBox = new TextBox { Width = 200 };
         private readonly bool multiSelect;
+        private TreeNode siteRoot;
+        private string checkedData = string.Empty;
 
         public MultipleObjectFinder MultipleObjectFinder { get; private set; }
         public string selectedPath { get; private set; } = string.Empty;
         public string selectedName { get; private set; } = string.Empty;
-        public object selectedObject { get; private set; }
+        /// <summary>The picked object; set before showing, it is the one selected when found.</summary>
+        public object selectedObject { get; set; }
+
+        /// <summary>The ticked objects (multiple selection) or the picked one.</summary>
+        public List<object> SelectedObjects
+        {
+            get { return MultipleObjectFinder.SelectedInterfaceObjects.Values.Select(v => v.Item1).ToList(); }
+        }
 
         public ObjectFinder(bool multiSelect, bool showTypes, string[] allowedTypes, object systemParent = null)
         {
@@ -58,18 +70,21 @@ namespace commComponents
 
             treeView.Dock = DockStyle.Fill;
             treeView.HideSelection = false;
-            treeView.NodeMouseDoubleClick += (sender, e) => Accept();
+            treeView.CheckBoxes = multiSelect;
+            if (!multiSelect)
+                treeView.NodeMouseDoubleClick += (sender, e) => Accept();
             Controls.Add(treeView);
             Controls.Add(top);
             Controls.Add(bottom);
         }
 
-        /// <summary>Shows or hides the type and line choosers around the tree.</summary>
+        /// <summary>Shows or hides the tree and the type and line choosers around it.</summary>
         public void TurnStandardView(bool standardView, bool typeSelectable, bool lineSelectable)
         {
-            treeView.Visible = standardView;
+            treeView.Visible = true;
             typeCombo.Enabled = typeSelectable;
             lineCombo.Enabled = lineSelectable;
+            searchBox.Enabled = standardView || lineSelectable;
         }
 
         public void SelectLineCombo(LineTypeEnum line)
@@ -82,12 +97,36 @@ namespace commComponents
             lineCombo.Enabled = enabled;
         }
 
-        private TreeView SourceTree()
+        public void SetProlineOnly()
         {
+            SelectLineCombo(LineTypeEnum.ProLine);
+            StatusLineCombo(false);
+        }
+
+        public void SetTrendlineOnly()
+        {
+            SelectLineCombo(LineTypeEnum.TrendLine);
+            StatusLineCombo(false);
+        }
+
+        public void SetImageList(ImageList images)
+        {
+            treeView.ImageList = images;
+        }
+
+        public void SetImageList(TreeView source)
+        {
+            treeView.ImageList = source?.ImageList;
+        }
+
+        private TreeNodeCollection SourceNodes()
+        {
+            if (siteRoot != null)
+                return siteRoot.Nodes;
             string name = (LineTypeEnum)lineCombo.SelectedItem == LineTypeEnum.TrendLine
                 ? TREND_LINE_TREE_VIEW_CONTROL_NAME : commonDefs.PROLINE_TREE_VIEW_CONTROL_NAME;
             Control control;
-            return commonDefs.TryFindMainFormControlByName(name, out control) ? control as TreeView : null;
+            return commonDefs.TryFindMainFormControlByName(name, out control) ? (control as TreeView)?.Nodes : null;
         }
 
         private bool IsWanted(object tag)
@@ -100,14 +139,16 @@ namespace commComponents
             return types.Length == 0 || types.Contains(tag.GetType());
         }
 
-        /// <summary>Copies the project tree, keeping the wanted objects and the branches that lead to them.</summary>
-        public void BuildFullTreeView(bool fromEmpty = false)
+        /// <summary>Copies the project tree (or the given branch), keeping the wanted objects and the branches that lead to them.</summary>
+        public void BuildFullTreeView(bool fromEmpty = false, TreeNode root = null)
         {
+            if (root != null)
+                siteRoot = root;
             treeView.BeginUpdate();
             treeView.Nodes.Clear();
-            TreeView source = SourceTree();
+            TreeNodeCollection source = SourceNodes();
             if (source != null)
-                foreach (TreeNode node in source.Nodes)
+                foreach (TreeNode node in source)
                 {
                     TreeNode copy = CopyWanted(node);
                     if (copy != null)
@@ -115,11 +156,12 @@ namespace commComponents
                 }
             treeView.ExpandAll();
             treeView.EndUpdate();
+            SelectPreset();
         }
 
         private TreeNode CopyWanted(TreeNode node)
         {
-            TreeNode copy = new TreeNode(node.Text) { Tag = node, Name = node.Name };
+            TreeNode copy = Copy(node);
             foreach (TreeNode child in node.Nodes)
             {
                 TreeNode childCopy = CopyWanted(child);
@@ -129,17 +171,23 @@ namespace commComponents
             return copy.Nodes.Count > 0 || IsWanted(node.Tag) ? copy : null;
         }
 
+        private static TreeNode Copy(TreeNode node)
+        {
+            return new TreeNode(node.Text) { Tag = node, Name = node.Name, ImageKey = node.ImageKey, SelectedImageKey = node.SelectedImageKey, ImageIndex = node.ImageIndex, SelectedImageIndex = node.SelectedImageIndex };
+        }
+
         /// <summary>Lists the wanted objects whose name contains the text (all of them for an empty text).</summary>
         public void SearchMultipleObjects(string text = "")
         {
             treeView.BeginUpdate();
             treeView.Nodes.Clear();
-            TreeView source = SourceTree();
+            TreeNodeCollection source = SourceNodes();
             if (source != null)
-                foreach (TreeNode node in AllNodes(source.Nodes))
+                foreach (TreeNode node in AllNodes(source))
                     if (IsWanted(node.Tag) && node.Text.IndexOf(text ?? string.Empty, StringComparison.OrdinalIgnoreCase) >= 0)
-                        treeView.Nodes.Add(new TreeNode(node.Text) { Tag = node, ToolTipText = PathOf(node) });
+                        treeView.Nodes.Add(Copy(node));
             treeView.EndUpdate();
+            SelectPreset();
         }
 
         /// <summary>Lists the objects as <see cref="SearchMultipleObjects"/> does and selects the one a command already names by its path.</summary>
@@ -147,6 +195,46 @@ namespace commComponents
         {
             SearchMultipleObjects();
             TreeNode match = treeView.Nodes.Cast<TreeNode>().FirstOrDefault(n => PathOf((TreeNode)n.Tag) == path);
+            if (match != null)
+                treeView.SelectedNode = match;
+        }
+
+        /// <summary>Lists the wanted objects under a site's tree node (of the given type, when one is given).</summary>
+        public void SearchObjectSite(TreeNode root, Type type)
+        {
+            siteRoot = root;
+            if (type != null)
+                MultipleObjectFinder.SelectedType = type;
+            SearchMultipleObjects();
+        }
+
+        /// <summary>Remembers the objects a previous choice ticked (its <see cref="selectedPath"/>).</summary>
+        public void SetCheckedData(string path)
+        {
+            checkedData = path ?? string.Empty;
+        }
+
+        /// <summary>Ticks the objects named by <see cref="SetCheckedData"/>.</summary>
+        public void RestoreCheckedObjects()
+        {
+            HashSet<string> paths = new HashSet<string>(checkedData.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries));
+            foreach (TreeNode node in AllNodes(treeView.Nodes))
+                if (node.Tag is TreeNode source && paths.Contains(PathOf(source)))
+                    node.Checked = true;
+        }
+
+        /// <summary>Keeps the page part of each "function|page" entry of a path list.</summary>
+        public string StripFunctionsFromSelectedPages(string path)
+        {
+            return string.Concat((path ?? string.Empty).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(p => p.Substring(p.LastIndexOf('|') + 1) + ";"));
+        }
+
+        private void SelectPreset()
+        {
+            if (selectedObject == null)
+                return;
+            TreeNode match = AllNodes(treeView.Nodes).FirstOrDefault(n => (n.Tag as TreeNode)?.Tag == selectedObject);
             if (match != null)
                 treeView.SelectedNode = match;
         }
@@ -161,24 +249,33 @@ namespace commComponents
             }
         }
 
-        /// <summary>A page is "function|page"; any other object is its path in the project tree.</summary>
-        private string PathOf(TreeNode node)
+        /// <summary>A page is "function index|page index"; any other object is its node key.</summary>
+        private static string PathOf(TreeNode node)
         {
-            if (multiSelect || node.Parent == null)
-                return node.FullPath;
-            return node.Tag != null && node.Tag.GetType().FullName == "UIComponents.Pagina_class"
-                ? node.Parent.Text + "|" + node.Text
-                : node.FullPath;
+            if (node.Tag != null && node.Tag.GetType().FullName == PAGE_TYPE && node.Parent != null)
+                return node.Parent.Index + "|" + node.Index;
+            return string.IsNullOrEmpty(node.Name) ? node.FullPath : node.Name;
         }
 
         private void Accept()
         {
-            TreeNode picked = treeView.SelectedNode?.Tag as TreeNode;
-            if (picked == null || !IsWanted(picked.Tag))
+            MultipleObjectFinder.SelectedInterfaceObjects.Clear();
+            IEnumerable<TreeNode> picked = multiSelect
+                ? AllNodes(treeView.Nodes).Where(n => n.Checked)
+                : (treeView.SelectedNode != null ? new[] { treeView.SelectedNode } : new TreeNode[0]);
+            foreach (TreeNode node in picked)
+            {
+                TreeNode source = node.Tag as TreeNode;
+                if (source == null || !IsWanted(source.Tag))
+                    continue;
+                string key = PathOf(source) + (multiSelect ? ";" : string.Empty);
+                MultipleObjectFinder.SelectedInterfaceObjects[key] = Tuple.Create(source.Tag, source);
+                selectedObject = source.Tag;
+                selectedName = source.Text;
+            }
+            if (MultipleObjectFinder.SelectedInterfaceObjects.Count == 0 && !multiSelect)
                 return;
-            selectedObject = picked.Tag;
-            selectedName = picked.Text;
-            selectedPath = PathOf(picked);
+            selectedPath = MultipleObjectFinder.GetSelectedPath();
             DialogResult = DialogResult.OK;
             Close();
         }

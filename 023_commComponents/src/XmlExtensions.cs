@@ -159,5 +159,20 @@ namespace Utils
         {
             ((XmlElement)node).RemoveAttribute(name);
         }
+
+        /// <summary>
+        /// A copy of the element under another name, with its attributes and children; it takes
+        /// the node's place under its parent when there is one.
+        /// </summary>
+        public static XmlNode Rename(this XmlNode node, string name)
+        {
+            XmlElement renamed = node.OwnerDocument.CreateElement(name);
+            foreach (XmlAttribute attribute in node.Attributes)
+                renamed.Attributes.Append((XmlAttribute)attribute.Clone());
+            foreach (XmlNode child in node.ChildNodes)
+                renamed.AppendChild(child.CloneNode(true));
+            node.ParentNode?.ReplaceChild(renamed, node);
+            return renamed;
+        }
     }
 }

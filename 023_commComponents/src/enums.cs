@@ -80,7 +80,10 @@ namespace commComponents
         HeaderAndFooter,
         Footer,
         Header,
-        None
+        None,
+        // Members the widgets (009) use.
+        NORMAL,
+        GRID
     }
     public enum CmdSeparator
     {
@@ -691,6 +694,19 @@ namespace commComponents
         uint16,
         uint8,
         value_2byte_unsigned,
+        // Members the logic scheme (019) uses.
+        scalar_0_255,
+        percentage,
+        forced_percent,
+        negative,
+        counter,
+        tempearture,
+        integer_value,
+        integer_value_signed,
+        alarm,
+        custom,
+        enlargment,
+        long_integer,
     }
 
     public enum SysLogicInputType

@@ -25,6 +25,8 @@ namespace ComponentOwl.BetterListView
     public enum BetterListViewScrollBarDisplayMode { Default, Hide, ShowIfNeeded }
     public enum BetterListViewGridLines { None, Vertical, Horizontal, Grid }
     public enum BetterListViewHeaderStyle { None, Nonclickable, Clickable }
+    public enum TextAlignmentHorizontal { Default, Left, Center, Right }
+    public enum TextAlignmentVertical { Default, Top, Center, Bottom }
 
     public delegate void BetterListViewSelectedItemsChangedEventHandler(object sender, BetterListViewSelectedItemsChangedEventArgs eventArgs);
     public delegate void BetterListViewLabelEditCancelEventHandler(object sender, BetterListViewLabelEditCancelEventArgs eventArgs);
@@ -131,6 +133,26 @@ namespace ComponentOwl.BetterListView
         }
     }
 
+    public class BetterListViewSubItemCollection : BetterListViewElementCollection<BetterListViewSubItem>
+    {
+        public BetterListViewSubItem Add(string text)
+        {
+            BetterListViewSubItem subItem = new BetterListViewSubItem(text);
+            Add(subItem);
+            return subItem;
+        }
+    }
+
+    public class BetterListViewColumnHeaderCollection : BetterListViewElementCollection<BetterListViewColumnHeader>
+    {
+        public BetterListViewColumnHeader Add(string text, int width)
+        {
+            BetterListViewColumnHeader column = new BetterListViewColumnHeader(text, width);
+            Add(column);
+            return column;
+        }
+    }
+
     public class BetterListViewSubItem : BetterListViewElementBase
     {
         public BetterListViewItem Item { get; internal set; }
@@ -155,7 +177,7 @@ namespace ComponentOwl.BetterListView
         private BetterListViewGroup group;
 
         /// <summary>Sub-item 0 is the item's own text; the others fill the next columns.</summary>
-        public BetterListViewElementCollection<BetterListViewSubItem> SubItems { get; } = new BetterListViewElementCollection<BetterListViewSubItem>();
+        public BetterListViewSubItemCollection SubItems { get; } = new BetterListViewSubItemCollection();
         public BetterListViewImageAlignmentHorizontal AlignHorizontalImage { get; set; }
         public BetterListView ListView { get; internal set; }
 
@@ -173,6 +195,24 @@ namespace ComponentOwl.BetterListView
         public BetterListViewItem(Image image, string text) : this(text)
         {
             Image = image;
+        }
+
+        /// <summary>One text a column: the item's own, then its sub-items'.</summary>
+        public BetterListViewItem(string[] texts) : this(texts.Length > 0 ? texts[0] : string.Empty)
+        {
+            foreach (string text in texts.Skip(1))
+                SubItems.Add(text);
+        }
+
+        /// <summary>A copy with the same texts, image, key and tag, in no list.</summary>
+        public BetterListViewItem Clone()
+        {
+            BetterListViewItem copy = new BetterListViewItem(SubItems.Select(s => s.Text).ToArray())
+            {
+                Image = Image, Name = Name, Key = Key, Tag = Tag, Font = Font, ForeColor = ForeColor, BackColor = BackColor,
+                AlignHorizontalImage = AlignHorizontalImage
+            };
+            return copy;
         }
 
         public override string Text
@@ -220,6 +260,9 @@ namespace ComponentOwl.BetterListView
         private int width = 120;
 
         public BetterListViewColumnHeader() { }
+
+        public TextAlignmentHorizontal AlignHorizontal { get; set; }
+        public TextAlignmentVertical AlignVertical { get; set; }
 
         public BetterListViewColumnHeader(string text, int width)
         {
@@ -285,7 +328,7 @@ namespace ComponentOwl.BetterListView
         private BetterListViewView view = BetterListViewView.Details;
 
         public new BetterListViewElementCollection<BetterListViewItem> Items { get; } = new BetterListViewElementCollection<BetterListViewItem>();
-        public new BetterListViewElementCollection<BetterListViewColumnHeader> Columns { get; } = new BetterListViewElementCollection<BetterListViewColumnHeader>();
+        public new BetterListViewColumnHeaderCollection Columns { get; } = new BetterListViewColumnHeaderCollection();
         public new BetterListViewElementCollection<BetterListViewGroup> Groups { get; } = new BetterListViewElementCollection<BetterListViewGroup>();
 
         public Color ForeColorItems { get { return ForeColor; } set { ForeColor = value; } }

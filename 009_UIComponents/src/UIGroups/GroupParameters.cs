@@ -219,7 +219,7 @@ namespace UIComponents.UIGroups
 
         public override string ToString()
         {
-            return UIGroup.GroupParametersToString;
+            return Resources.UIGroup.GroupParametersToString;
         }
 
         /// <summary>

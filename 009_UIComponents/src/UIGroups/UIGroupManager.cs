@@ -76,7 +76,11 @@ namespace UIComponents.UIGroups
             TrendLineGroupImageIndex = AddGroupImageInList(treeNodeGroupImage, trendLineTreeView.ImageList);
 
             AllGroups = new Dictionary<string, UIGroup>();
+            Current = this;
         }
+
+        /// <summary>The manager the program made last; the static members register groups in it.</summary>
+        private static UIGroupManager Current;
 
         public static Bitmap TreeNodeGroupImage;
 
@@ -324,9 +328,9 @@ namespace UIComponents.UIGroups
         /// <summary>
         /// Rebuilds a group and its objects from a saved UIGroup element. Elements without a guid
         /// attribute return null. Every child except UIGroupParameters must carry a guid attribute.
-        /// With addToProject false, the group is not registered in AllGroups.
+        /// With enable_new_functionality false, the group is not registered in AllGroups.
         /// </summary>
-        public TreeNode InitializeGroup(XmlElement xmlElement, TreeNode pageTreeNode, Dictionary<string, string> exchangeIndexes, AddUiFlashObjectFromXmlDelegate addUiFlashObjectFromXmlDelegate, bool addToProject = true)
+        public TreeNode InitializeGroup(XmlElement xmlElement, TreeNode pageTreeNode, Dictionary<string, string> exchangeIndexes, AddUiFlashObjectFromXmlDelegate addUiFlashObjectFromXmlDelegate, bool enable_new_functionality = true)
         {
             if (xmlElement.HasAttribute("guid"))
             {
@@ -362,7 +366,7 @@ namespace UIComponents.UIGroups
                 var _childTreeNodes = _xml_node_children.Select(uiobj => uiobj.tr_node).ToArray();
                 groupTreeNode.Nodes.AddRange(_childTreeNodes);
 
-                if (addToProject)
+                if (enable_new_functionality)
                 {
                     AllGroups.Add(uIGroup.Id, uIGroup);
                 }
@@ -450,11 +454,11 @@ namespace UIComponents.UIGroups
         /// <summary>
         /// Registers the empty clone under its Id, which must not already be in AllGroups.
         /// </summary>
-        public UIGroup CloneGroupEmpty(UIGroup source, XmlNode page_node)
+        public static UIGroup CloneGroupEmpty(UIGroup source, XmlNode page_node)
         {
             var ret = source.CloneGroupEmpty(page_node);
 
-            AllGroups.Add(ret.Id, ret);
+            Current.AllGroups.Add(ret.Id, ret);
 
             return ret;
         }

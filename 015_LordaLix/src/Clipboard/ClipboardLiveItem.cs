@@ -1,6 +1,7 @@
 namespace LordaLix.Clipboard
 {
     using commComponents;
+    using Utils;
     using System;
     using System.Collections.Generic;
     using System.Drawing;

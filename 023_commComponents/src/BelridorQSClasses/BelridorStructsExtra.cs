@@ -507,7 +507,10 @@ namespace BelridorQSClasses
             CCO_Maintained,
             CCO_Pulse,
             Shade,
-            Blind
+            Blind,
+            // Members the widgets (009) use.
+            eBelridor310kOutput_ShadeExterior,
+            eBelridor310KOutput_ShadeInterior
         }
         public string name { get { return _name; } set { _name = value; } }
         public string id { get { return _id; } set { _id = value; } }

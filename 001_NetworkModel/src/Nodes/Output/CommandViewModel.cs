@@ -127,8 +127,8 @@ namespace NetworkModel.Nodes.Output
                         this.refTreeNode.Nodes["inputs"].Nodes.Add(testTN);
 
                         // The trigger connector is shown on the node only when the send type is
-                        // Param_change.
-                        if (tCmd.send_type == commComponents.SysLogicCommandTrigger.Param_change)
+                        // Trigger_on_all_inputs.
+                        if (tCmd.send_type == CommandTriggerPolicy.Trigger_on_all_inputs)
                         {
                             this.InputConnectors.Add(triggerConnector);
                         }

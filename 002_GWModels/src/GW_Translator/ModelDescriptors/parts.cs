@@ -100,7 +100,12 @@ namespace GW_Translator.ModelDescriptors
 
     public class Page { }
 
-    public class SupervisionCommand { }
+    /// <summary>A command the hub viewer offers for a channel: its id and the control that sends it.</summary>
+    public class SupervisionCommand
+    {
+        public string Command { get; set; }
+        public string Control { get; set; }
+    }
 
     public class SceneAttributes { }
 

@@ -1,0 +1,65 @@
+namespace sysComponents.Resources {
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    internal class SysHotelManagerRoom {
+        private static global::System.Resources.ResourceManager resourceMan;
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        internal SysHotelManagerRoom() {
+        }
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if ((resourceMan == null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("sysComponents.Resources.SysHotelManagerRoom", typeof(SysHotelManagerRoom).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+        internal static string alertLabel {
+            get {
+                return ResourceManager.GetString("alertLabel", resourceCulture);
+            }
+        }
+        internal static string alertMsg {
+            get {
+                return ResourceManager.GetString("alertMsg", resourceCulture);
+            }
+        }
+        internal static string editor_title {
+            get {
+                return ResourceManager.GetString("editor_title", resourceCulture);
+            }
+        }
+        internal static string lights {
+            get {
+                return ResourceManager.GetString("lights", resourceCulture);
+            }
+        }
+        internal static string object_name {
+            get {
+                return ResourceManager.GetString("object_name", resourceCulture);
+            }
+        }
+        internal static string shutters {
+            get {
+                return ResourceManager.GetString("shutters", resourceCulture);
+            }
+        }
+        internal static string thermostats {
+            get {
+                return ResourceManager.GetString("thermostats", resourceCulture);
+            }
+        }
+    }
+}

@@ -1,0 +1,50 @@
+namespace sysComponents.Resources {
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    internal class SysLogEventType {
+        private static global::System.Resources.ResourceManager resourceMan;
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        internal SysLogEventType() {
+        }
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if ((resourceMan == null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("sysComponents.Resources.SysLogEventType", typeof(SysLogEventType).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+        internal static string t_Released {
+            get {
+                return ResourceManager.GetString("t_Released", resourceCulture);
+            }
+        }
+        internal static string t_ReleasedAcknowledge {
+            get {
+                return ResourceManager.GetString("t_ReleasedAcknowledge", resourceCulture);
+            }
+        }
+        internal static string t_Triggered {
+            get {
+                return ResourceManager.GetString("t_Triggered", resourceCulture);
+            }
+        }
+        internal static string t_TriggeredAcknowledge {
+            get {
+                return ResourceManager.GetString("t_TriggeredAcknowledge", resourceCulture);
+            }
+        }
+    }
+}

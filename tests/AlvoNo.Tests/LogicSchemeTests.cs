@@ -1,0 +1,73 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using AlvoNo;
+using commComponents;
+using NetworkModel.Nodes.Input;
+using Xunit;
+
+namespace AlvoNo.Tests
+{
+    /// <summary>
+    /// A logic scheme driven the way the system's logic module generates a project for the server.
+    /// </summary>
+    public class LogicSchemeTests
+    {
+        private const string Script = "using System;\npublic class Class1\n{\n    public static double MainMethod(double a)\n    {\n        return Math.Abs(a) * 2;\n    }\n}\n";
+
+        private static LogicScheme Load(out string path)
+        {
+            path = Path.GetTempFileName();
+            File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"utf-8\" ?><Document><Nodes>"
+                + "<Input.KNXinput GUID='" + Guid.NewGuid() + "' X='10' Y='10' val_type='7' KNX_input='1/2/3' />"
+                + "<Scripting.ScriptingNode GUID='" + Guid.NewGuid() + "' X='200' Y='10'><![CDATA[" + Script + "]]></Scripting.ScriptingNode>"
+                + "</Nodes><Connections /></Document>");
+            var scheme = new LogicScheme();
+            Form owner = null;
+            scheme.initializeNetworkWithXml(path, ref owner);
+            return scheme;
+        }
+
+        [Fact]
+        public void SchemeGivesCommunicationObjectsScriptsAndServerFile()
+        {
+            LogicScheme scheme = Load(out string path);
+            Assert.Equal(2, scheme.network.Nodes.Count);
+
+            var uses = new List<string>();
+            string script = scheme.MergeScriptsContent(0, ref uses);
+            Assert.Contains("class Class1", script);
+            string dll = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".dll");
+            Assert.True(LogicScheme.TryBuildScriptForServer(string.Join(Environment.NewLine, uses.Select(u => u.Trim()).Distinct()) + Environment.NewLine + script, dll));
+            MethodInfo main = Assembly.Load(File.ReadAllBytes(dll)).GetType("LogScheme0.Class1").GetMethod("MainMethod");
+            Assert.Equal(6.0, main.Invoke(null, new object[] { -3.0 }));
+
+            var document = new XmlDocument();
+            XmlElement objects = document.CreateElement("Objects");
+            document.AppendChild(objects);
+            var commObjects = new ArrayList();
+            var etsGroups = new Hashtable();
+            Assert.True(scheme.generateCommunicationObj(objects, commObjects, etsGroups));
+            var input = Assert.IsType<KnxInputViewModel>(Assert.Single(scheme.network_inputs));
+            Assert.Same(commObjects[0], input.knx_group_comm_obj);
+            Assert.Single(etsGroups);
+
+            scheme.saveXmlForServer(path + "_s");
+            var saved = new XmlDocument();
+            saved.Load(path + "_s");
+            Assert.Equal("0", saved.SelectSingleNode("//Input.KNXinput/@comm_obj_id").Value);
+            Assert.Equal("LogScheme0/Class1/MainMethod", saved.SelectSingleNode("//Scripting.ScriptingNode/@main_method_path").Value);
+        }
+
+        [Fact]
+        public void ScriptThatDoesNotCompileIsRefused()
+        {
+            Assert.False(LogicScheme.TryBuildScriptForServer("namespace LogScheme0 { public class Class1 { int MainMethod( } }", Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".dll")));
+        }
+    }
+}

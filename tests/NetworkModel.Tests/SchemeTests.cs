@@ -1,0 +1,80 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using LogicCalculator;
+using Xunit;
+
+namespace NetworkModel.Tests
+{
+    /// <summary>
+    /// Schemes edited through the view models as the logic editor drives them.
+    /// </summary>
+    public class SchemeTests
+    {
+        private static NetworkViewModel NewScheme(out string path)
+        {
+            path = Path.GetTempFileName();
+            File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"utf-8\" ?><Document><Nodes /><Connections /></Document>");
+            var network = new NetworkViewModel();
+            Form owner = null;
+            network.initFromXml(path, ref owner);
+            network.createNewNode("Logic.NotNode", 10, 20, ref owner);
+            network.createNewNode("Logic.NotNode", 200, 20, ref owner);
+            return network;
+        }
+
+        /// <summary>Links an output to an input the way the editor completes a dragged wire.</summary>
+        private static void Link(NetworkViewModel network, NodeViewModel from, NodeViewModel to)
+        {
+            var connection = new ConnectionViewModel { SourceConnector = from.OutputConnectors[0] };
+            network.Connections.Add(connection);
+            connection.DestConnector = to.InputConnectors[0];
+            network.createLinkInCoreLibrary(connection.SourceConnector, connection.DestConnector);
+            connection.ConnectionNulled += network.OnConnectionNulled;
+        }
+
+        [Fact]
+        public void LinkedBlocksAreSavedForTheServerAndRunInTheEngine()
+        {
+            NetworkViewModel network = NewScheme(out string path);
+            Assert.Equal(2, network.Nodes.Count);
+            Link(network, network.Nodes[0], network.Nodes[1]);
+            Assert.True(network.XmlEdited);
+
+            string serverPath = path + "_s";
+            network.commitChangesForServer(serverPath);
+
+            var reloaded = new NetworkViewModel();
+            Form owner = null;
+            reloaded.initFromXml(serverPath, ref owner);
+            Assert.Equal(2, reloaded.Nodes.Count);
+            Assert.Single(reloaded.Connections);
+            Assert.False(reloaded.XmlEdited);
+
+            var engine = new LogicNetwork();
+            engine.LoadSchemeXml(serverPath, true);
+            var first = engine.NodeCollection[network.Nodes[0].Guid.ToString()];
+            var second = engine.NodeCollection[network.Nodes[1].Guid.ToString()];
+            first.inputConnectors.Values.First().forceDataFromSym(true);
+            Assert.Equal(true, second.outputConnectors[0].data);
+        }
+
+        [Fact]
+        public void ValueTypedWhileSimulatingReachesTheLinkedBlock()
+        {
+            NetworkViewModel network = NewScheme(out _);
+            Link(network, network.Nodes[0], network.Nodes[1]);
+            network.isSimulating = true;
+            try
+            {
+                Assert.True(network.Nodes[0].InputConnectors[0].TrySetValueString("1"));
+                Assert.Equal(false, network.Nodes[0].OutputConnectors[0].refCoreConnector.data);
+                Assert.Equal(true, network.Nodes[1].OutputConnectors[0].refCoreConnector.data);
+            }
+            finally
+            {
+                network.isSimulating = false;
+            }
+        }
+    }
+}
