@@ -25,7 +25,7 @@ namespace sysComponents
         /// </summary>
         public override bool GetStandardValuesSupported(ITypeDescriptorContext context)
         {
-            if (context.Instance.GetType().BaseType == typeof(commComponents.SysGenericObj))
+            if (context.Instance.GetType().BaseType == typeof(SysGenericObj))
             {
                 object _obj = context.Instance;
                 FieldInfo _field_search_type = _obj.GetType().BaseType.GetField("searchObjByType");
@@ -61,12 +61,12 @@ namespace sysComponents
                         object _o = _parent_prop.GetValue(_obj, null);
                         // Only a parent of that kind replaces _obj. Any other parent leaves _obj
                         // unchanged, so the loop repeats on the same object until the limit.
-                        if (_o.GetType().IsSubclassOf(typeof(commComponents.SysGenericObj)))
+                        if (_o.GetType().IsSubclassOf(typeof(SysGenericObj)))
                             _obj = _o;
                     }
                     safety++;
                 }
-                while (!_obj.GetType().IsSubclassOf(typeof(commComponents.SysGenericObj)));
+                while (!_obj.GetType().IsSubclassOf(typeof(SysGenericObj)));
 
                 FieldInfo _field_search_type = _obj.GetType().BaseType.GetField("searchObjByType");
 

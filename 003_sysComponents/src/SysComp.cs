@@ -7,6 +7,7 @@ using commComponents;
 using commComponents.CustomAttributes;
 using commComponents.GlobalizedPropertyGrid;
 using ServerMgr;
+using Utils;
 
 namespace sysComponents
 {
