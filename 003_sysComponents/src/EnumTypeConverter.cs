@@ -10,7 +10,7 @@ namespace sysComponents
     /// <summary>
     /// This class is mandatory for allowing resources to show different in GUI that save
     /// </summary>
-    public class EnumTypeConverter : ExpandableObjectConverter
+    public class ValuesTypeConverter : ExpandableObjectConverter
     {
         /// <summary>
         /// Cached choices for the property last looked up. ConvertFrom relies on

@@ -252,7 +252,7 @@ namespace sysComponents
                 if (login.login_manager.Plant != null)
                 {
                     List<string> ieeeHubs =
-                        HubInstance.GWSmartHome.EditingList.Select(h => h.hubIdentifier).ToList();
+                        HubInstance.GWSmartHome.EditingList.Cast<SysGWSmartHomeHub>().Select(h => h.hubIdentifier).ToList();
 
                     panelPlant.Enabled = true;
                     linkLabelLogin.Text = LoginManager.GetPayload(HubInstance.token_id, "email");
@@ -671,7 +671,7 @@ namespace sysComponents
                 List<string> hubsFound = JsonConvert.DeserializeObject<List<string>>(plantResponse);
 
                 List<string> ieeeHubs =
-                  HubInstance.GWSmartHome.EditingList.Select(h => h.hubIdentifier).ToList();
+                  HubInstance.GWSmartHome.EditingList.Cast<SysGWSmartHomeHub>().Select(h => h.hubIdentifier).ToList();
 
                 List<SysGWSmartHomePlant> list = new List<SysGWSmartHomePlant>();
                 if (hubsFound != null)

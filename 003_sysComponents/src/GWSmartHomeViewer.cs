@@ -10,6 +10,7 @@ using Newtonsoft.Json;
 using Zenbeto.HappyHome20.ObjModel;
 using commComponents;
 using GW_Translator.ModelDescriptors;
+using FunctionChannel = Zenbeto.HappyHome20.ObjModel.FunctionChannel;
 using GW_Models.Shared;
 using static sysComponents.SysGWSmartHomeUtility;
 

@@ -252,7 +252,7 @@ namespace sysComponents
         /// <param name="jsonA">Stringa 1</param>
         /// <param name="jsonB">Stringa 2</param>
         /// <param name="ignoreProps">Lista delle proprietà da ignorare</param>
-        public static bool JsonEqualsIgnoringProps(string jsonA, string jsonB, IEnumerable<string> ignoreProps)
+        public static bool JsonEqualsIgnoringProps(string jsonA, string jsonB, params string[] ignoreProps)
         {
             // Building the set enumerates ignoreProps before the try block, so a null list throws
             // to the caller instead of returning false.

@@ -130,8 +130,8 @@ namespace UIComponents {
                 if(_move_group.groups.Count > 0) {
                     // Groups flagged internal_use are registered with a different function type
                     // than bus groups, so the two paths produce different object kinds.
-                    if (_move_group.internal_use) com_obj = KnxGroupIntoCommObjExt(_move_group.groups[0], CommunicationObject.ObjFunctionType.T_HVAC_FANCOIL, comm_objects, ets_coll, null, false);
-                    else com_obj = KnxGroupIntoCommObjExt(_move_group.groups[0], CommunicationObject.ObjFunctionType.T_UINT8, comm_objects, ets_coll, null, false);
+                    if (_move_group.internal_use) com_obj = KnxGroupIntoCommObjExt(this, _move_group.groups[0].RawAddress, _move_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.T_HVAC_FANCOIL, comm_objects, ets_coll, null, false);
+                    else com_obj = KnxGroupIntoCommObjExt(this, _move_group.groups[0].RawAddress, _move_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.T_UINT8, comm_objects, ets_coll, null, false);
 
                     // The attribute stores the object index as text; a null object aborts and
                     // leaves earlier attributes already written on the node.
@@ -141,8 +141,8 @@ namespace UIComponents {
             }
             if (_stop_group != null) {
                 if (_stop_group.groups.Count > 0) {
-                    if (_stop_group.internal_use) com_obj = KnxGroupIntoCommObjExt(_stop_group.groups[0], CommunicationObject.ObjFunctionType.T_HVAC_FANCOIL, comm_objects, ets_coll, null, false);
-                    else com_obj = KnxGroupIntoCommObjExt(_stop_group.groups[0], CommunicationObject.ObjFunctionType.T_UINT8, comm_objects, ets_coll, null, false);
+                    if (_stop_group.internal_use) com_obj = KnxGroupIntoCommObjExt(this, _stop_group.groups[0].RawAddress, _stop_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.T_HVAC_FANCOIL, comm_objects, ets_coll, null, false);
+                    else com_obj = KnxGroupIntoCommObjExt(this, _stop_group.groups[0].RawAddress, _stop_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.T_UINT8, comm_objects, ets_coll, null, false);
 
                     if (com_obj != null) app_node.SetAttribute("stop_comm_obj", com_obj._index.ToString());
                     else return false;
@@ -150,8 +150,8 @@ namespace UIComponents {
             }
             if (_value_set_group != null) {
                 if (_value_set_group.groups.Count > 0) {
-                    if (_value_set_group.internal_use) com_obj = KnxGroupIntoCommObjExt(_value_set_group.groups[0], CommunicationObject.ObjFunctionType.T_PERCENTAGE, comm_objects, ets_coll, null, false);
-                    else com_obj = KnxGroupIntoCommObjExt(_value_set_group.groups[0], CommunicationObject.ObjFunctionType.T_SCALING, comm_objects, ets_coll, null, false);
+                    if (_value_set_group.internal_use) com_obj = KnxGroupIntoCommObjExt(this, _value_set_group.groups[0].RawAddress, _value_set_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.T_PERCENTAGE, comm_objects, ets_coll, null, false);
+                    else com_obj = KnxGroupIntoCommObjExt(this, _value_set_group.groups[0].RawAddress, _value_set_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.T_SCALING, comm_objects, ets_coll, null, false);
 
                     if (com_obj != null) app_node.SetAttribute("value_comm_obj", com_obj._index.ToString());
                     else return false;
@@ -161,13 +161,13 @@ namespace UIComponents {
                 if (_value_fb_group.groups.Count > 0) {
                     // The last argument tells the helper that further addresses follow and will be
                     // attached to this same object.
-                    com_obj = KnxGroupIntoCommObjExt(_value_fb_group.groups[0], CommunicationObject.ObjFunctionType.T_SCALING_STATUS, comm_objects, ets_coll, null, _value_fb_group.groups.Count > 1);
+                    com_obj = KnxGroupIntoCommObjExt(this, _value_fb_group.groups[0].RawAddress, _value_fb_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.T_SCALING_STATUS, comm_objects, ets_coll, null, _value_fb_group.groups.Count > 1);
                     if (com_obj != null) app_node.SetAttribute("value_fb_comm_obj", com_obj._index.ToString());
                     else return false;
                     // Starts at 1 because the address at index 0 already produced the primary
                     // object above.
                     for (int j = 1; j < _value_fb_group.groups.Count; j++) {
-                        CommunicationObject new_co = KnxGroupIntoCommObjExt(_value_fb_group.groups[j], CommunicationObject.ObjFunctionType.T_SCALING_STATUS, comm_objects, ets_coll, com_obj, true);
+                        CommunicationObject new_co = KnxGroupIntoCommObjExt(this, _value_fb_group.groups[j].RawAddress, _value_fb_group.groups[j].ToString(), true, CommunicationObject.ObjFunctionType.T_SCALING_STATUS, comm_objects, ets_coll, com_obj, true);
                         // Extra feedback addresses must merge into the first object: any other
                         // return value aborts the whole generation with false.
                         if (new_co != com_obj) return false;

@@ -119,7 +119,8 @@ namespace LordaLix
 
                 switch(_tabType)
                 {
-                    case TabTypeEnum.Interface:
+                    case TabTypeEnum.ProLine:
+                    case TabTypeEnum.TrendLine:
                         // Pages and popups are added as containers by type name. Every other
                         // interface object is added by assembly-qualified name.
                         if(((Type)tag[0]).AssemblyQualifiedName == typeof(Pagina_class).AssemblyQualifiedName ||
@@ -283,13 +284,14 @@ namespace LordaLix
             allObjectsListView.DoubleClick += new EventHandler(ListView_ItemActivate);
             allObjectsListView.Activation = ItemActivation.Standard;
 
-            // Only the Interface and System tab types set the assembly and group resources used
+            // Only the interface (ProLine, TrendLine) and System tab types set the assembly and group resources used
             // below.
             Assembly localAssembly = null;
             ResourceManager enumResource = null;
             switch(_tabType)
             {
-                case TabTypeEnum.Interface:
+                case TabTypeEnum.ProLine:
+                case TabTypeEnum.TrendLine:
                     localAssembly = Assembly.GetAssembly(typeof(UIComponents.UIflashObj));
                     enumResource = new ResourceManager("UIComponents.Resources.UIflashObj", localAssembly);
                     this.Text = Properties.MyResources.AddObjectUiElements;
@@ -353,7 +355,8 @@ namespace LordaLix
 
             switch(_tabType)
             {
-                case TabTypeEnum.Interface:
+                case TabTypeEnum.ProLine:
+                case TabTypeEnum.TrendLine:
                     enumGroups.Sort(new ListViewUIGroupSorter());
 
                     break;

@@ -592,7 +592,7 @@ namespace LordaLix
 
         public bool validateNewFont(string originalFilePath, string relativeProjectFilePath, ref int resourceIndex, bool forceUseAgain, out ValidatedResource validatedResource)
         {
-            validatedResource = ValidatedResource.TO_ADD;
+            validatedResource = ValidatedResource.NewAdded;
             return true;
         }
 
@@ -777,7 +777,7 @@ namespace LordaLix
                 // Add node
                 string filename = Path.GetFileName(localFilePath);
                 XmlElement fontFile = this.CreateElement("FontFile");
-                fontFile.SetAttribute("index", fontIndex);
+                fontFile.SetAttribute("index", fontIndex.ToString());
                 fontFile.SetAttribute("file", filename);
                 FontFiles.AppendChild(fontFile);
             }
@@ -831,7 +831,7 @@ namespace LordaLix
 
             XmlElement fnt = this.CreateElement("Font");
             // A new font takes the highest existing index + 1, so the first font gets 1.
-            fnt.SetAttribute("index", maxFontRscIndex + 1);
+            fnt.SetAttribute("index", (maxFontRscIndex + 1).ToString());
             fnt.SetAttribute("family", selectedFont?.FontName);
             if (selectedFont?.FontStyle != "")
                 fnt.SetAttribute("sub_family", selectedFont?.FontStyle);
@@ -1826,6 +1826,17 @@ namespace LordaLix
                 }
             }
             return missedFonts.ToString();
+        }
+
+        /// <summary>The project file names (res plus index) that the Resource entries point at.</summary>
+        public List<string> getFoundResourcesFiles()
+        {
+            List<string> files = new List<string>();
+            if (resources != null)
+                foreach (XmlNode res in resources.ChildNodes)
+                    if (!string.IsNullOrEmpty(res.Attributes?["file"]?.Value))
+                        files.Add(res.Attributes["file"].Value);
+            return files;
         }
 
         public List<string> SanitizeMissingFonts()

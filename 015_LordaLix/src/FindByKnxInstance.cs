@@ -79,7 +79,7 @@ namespace LordaLix
         {
           foreach (PropertyInfo property in tag.GetType().GetProperties())
           {
-            if (KnxUtils.IsKnxProperty(property.PropertyType.Name, ref knxProperty))
+            if (KnxUtils.IsKnxProperty(property.PropertyType.Name, out knxProperty))
             {
               if (this.MatchProperty(tag, property, knxProperty))
               {
@@ -167,7 +167,7 @@ namespace LordaLix
       KnxUtils.KnxProperty knxProperty = default (KnxUtils.KnxProperty);
       foreach (PropertyInfo property2 in instance.GetType().GetProperties())
       {
-        if (KnxUtils.IsKnxProperty(property2.PropertyType.Name, ref knxProperty))
+        if (KnxUtils.IsKnxProperty(property2.PropertyType.Name, out knxProperty))
         {
           if (this.MatchProperty(instance, property2, knxProperty))
           {
@@ -192,7 +192,7 @@ namespace LordaLix
     }
 
     /// <summary>
-    /// True when any KnxAddress parameter's value equals FindKnxGroup exactly. Values arrive as one
+    /// True when any KNX parameter's value equals FindKnxGroup exactly. Values arrive as one
     /// '|'-separated string in parameter order. For "A|B", parameter 0 is compared with "A". A
     /// missing value is null and never matches.
     /// </summary>
@@ -215,7 +215,7 @@ namespace LordaLix
       bool flag = false;
       for (int index = 0; index < count.GetValueOrDefault(); ++index)
       {
-        if (commandDesc.param_description[index].type == GenericCommandParam.GenericCommandParamType.KnxAddress)
+        if (commandDesc.param_description[index].type == GenericCommandParam.GenericCommandParamType.KNX)
         {
           string str = ((IEnumerable<string>) strArray).ElementAtOrDefault<string>(index);
           if (this.FindKnxGroup == str)
@@ -231,9 +231,9 @@ namespace LordaLix
     private bool MatchProperty(object instance, PropertyInfo propertyInfo, KnxUtils.KnxProperty knxProperty)
     {
       bool flag;
-      // IsKnxGroup properties hold read groups. Every other KNX property kind is read as a write
+      // Read properties hold read groups. Every other KNX property kind is read as a write
       // group.
-      if (knxProperty == KnxUtils.KnxProperty.IsKnxGroup)
+      if (knxProperty == KnxUtils.KnxProperty.Read)
       {
         object obj = propertyInfo.GetValue(instance);
         flag = KnxUtils.HasKnxGroup(this.FindKnxGroup, (KnxReadGroup) obj);

@@ -47,7 +47,7 @@ namespace LordaLix {
 
                 // A screenshot is taken here only in DuringSave mode. The function-opened mode is
                 // handled inside TakeScreenshotOfFirstFunctionPage itself.
-                if (ApplicationSettings.GetTakeScreenshotsWhen() == ApplicationSettings.TakeScreenshotsWhen.DuringSave) {
+                if (ApplicationSettings.GetTakeScreenshotsWhen() == ApplicationSettings.TakeScreenshotsWhen.SaveProject) {
                     // Take screenshot of a function
                     TakeScreenshotOfFirstFunctionPage();
                 }
@@ -73,7 +73,7 @@ namespace LordaLix {
                 if (selectedNode == null) {
                     return;
                 }
-                if (ApplicationSettings.GetTakeScreenshotsWhen() == ApplicationSettings.TakeScreenshotsWhen.DuringSaveOnlyWhenFunctionIsOpened) {
+                if (ApplicationSettings.GetTakeScreenshotsWhen() == ApplicationSettings.TakeScreenshotsWhen.CloseProject) {
                     bool isTheProLineTheCurrentType = false;
                     if ((focusedTreeView == systemTreeView && SelectedTreeViewBeforSystem == proLineTreeView)) {
                         isTheProLineTheCurrentType = true;
@@ -349,7 +349,7 @@ namespace LordaLix {
                         }
                         foreach (UserObj user in npw.projPrivileges.users) {
                             XmlElement userEl = xmlDoc.CreateElement("User");
-                            user.updateNode(ref userEl);
+                            user.updateNode(ref userEl, false);
                             root.AppendChild(userEl);
                         }
 
@@ -529,11 +529,11 @@ namespace LordaLix {
                     // is shown only when the on-import setting asks for it.
                     if (string.IsNullOrEmpty(importer.ImportedProjectDirectory)) {
                         // Any project imported, an error has been given?!
-                        if (ApplicationSettings.GetOnImportAction() == ApplicationSettings.OnImport.OpenPm) {
+                        if (ApplicationSettings.GetOnImportAction() == ApplicationSettings.OnImport.OpenIfAlreadyExist) {
                             // PM needs to be displayed because the file doesn't exists or is not a valid TK file
-                            Project p = ProjectManager.Business.ProjectManager.ProjectManagerActivator.ProjectManagerUniqueInstanceSharedObject.GetProjectAndSnapshots(importer.ImportedProjectDirectory);
+                            Project p = ProjectManager.Business.ProjectManager.ProjectManagerActivator.ProjectManagerUniqueInstanceSharedObject.GetProjectAndSnapshots(importer.ImportedProjectDirectory, true);
                             if (p != null) {
-                                ProjectManager.Business.ProjectManager.ProjectManagerActivator.ProjectManagerUniqueInstanceSharedObject.SetProjectInfoAfterStartWithArguments(p);
+                                ProjectManager.Business.ProjectManager.ProjectManagerActivator.ProjectManagerUniqueInstanceSharedObject.SetProjectInfoAfterStartWithArguments(p, false);
                                 ProjectManager.Business.ProjectManager.ProjectManagerActivator.ProjectManagerUniqueInstanceSharedObject.ChangeAndOpenWorkingDirectory(p);
                             }
                         }
@@ -541,7 +541,7 @@ namespace LordaLix {
                     }
                     else {
                         // Project imported OK, open it with the standard procedure
-                        Project p = ProjectManager.Business.ProjectManager.ProjectManagerActivator.ProjectManagerUniqueInstanceSharedObject.GetProjectAndSnapshots(importer.ImportedProjectDirectory);
+                        Project p = ProjectManager.Business.ProjectManager.ProjectManagerActivator.ProjectManagerUniqueInstanceSharedObject.GetProjectAndSnapshots(importer.ImportedProjectDirectory, true);
                         if (p != null) {
                             ProjectManager.Business.ProjectManager.ProjectManagerActivator.ProjectManagerUniqueInstanceSharedObject.SetProjectInfoAfterStartWithArguments(p, true);
                             ProjectManager.Business.ProjectManager.ProjectManagerActivator.ProjectManagerUniqueInstanceSharedObject.ChangeAndOpenWorkingDirectory(p);

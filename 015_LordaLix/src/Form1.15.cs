@@ -394,12 +394,12 @@ namespace LordaLix
             try
             {
                 addingUiProline = true;
-                AddUINode(_primaryFlashCfgFile.UIConfiguration, proLineTreeNode);
+                AddUINode(_primaryFlashCfgFile.UIConfiguration, proLineTreeNode, null);
                 addingUiProline = false;
                 addingUiTrendline = true;
                 if (_primaryFlashCfgFile.TrendLineConfiguration != null)
                 {
-                    AddUINode(_primaryFlashCfgFile.TrendLineConfiguration, trendLineTreeNode);
+                    AddUINode(_primaryFlashCfgFile.TrendLineConfiguration, trendLineTreeNode, null);
                     // The interface theme button is hidden whenever the project has a trend-line
                     // section.
                     intThemeButton.Visible = false;

@@ -47,7 +47,7 @@ namespace LordaLix
 					PopupItem popupItemForGuid = null;
 					// A popup whose guid is unknown to PopupItemManager is skipped along with its
 					// contents. A known popup reuses its existing tree node rather than a new one.
-					if (!PopupItemManager.TryGetPopup(value, ref popupItemForGuid))
+					if (!PopupItemManager.TryGetPopup(value, out popupItemForGuid))
 					{
 						continue;
 					}

@@ -250,14 +250,14 @@ namespace LordaLix
                     TrendLineProductTypes tipoTrendLine = selTL.ProductType;
                     switch (tipoTrendLine)
                     {
-                        case TrendLineProductTypes.parlaPiccolo:
+                        case TrendLineProductTypes.Piccolo:
                             {
                                 if (!pageRatioPiccolo.Checked)
                                     pageRationPiccolo_Click(null, null);
                             }
                             break;
-                        case TrendLineProductTypes.parlaCentrale:
-                        case TrendLineProductTypes.parlaNuovo:
+                        case TrendLineProductTypes.K:
+                        case TrendLineProductTypes.K2:
                             {
                                 if (!pageRatioK.Checked)
                                     pageRatioK_Click(null, null);
@@ -541,7 +541,7 @@ namespace LordaLix
                     SetAutoSaveToolStripStatusLabel(true);
                     autoSaveMess.Start();
 
-                    bool isTempFile = ApplicationSettings.GetAutoSaveTarget() == ApplicationSettings.AutoSaveTarget.NewTempFile;
+                    bool isTempFile = ApplicationSettings.GetAutoSaveTarget() == ApplicationSettings.AutoSaveTarget.Backup;
                     _primaryFlashCfgFile.SaveXmlChange_tmp(isTempFile);
 
                     // Only a save to the real project file clears the unsaved state; a save to a

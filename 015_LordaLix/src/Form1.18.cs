@@ -48,7 +48,7 @@ namespace LordaLix
                         {
 							if (SearchTextBoxHasValueToSearch)
 							{
-								ResetSearchTextBoxToDefaultStatus();
+								ResetSearchTextBoxToDefaultStatus(true);
 							}
 
 	                        // Later steps read focusedTreeView.SelectedNode (for example its
@@ -153,7 +153,7 @@ namespace LordaLix
 		                        }
 		                        else
 		                        {
-			                        CancelPopup((PopupItem)focusedTreeNodeInformation.Tag, saveToBackup : true);
+			                        CancelPopup((PopupItem)focusedTreeNodeInformation.Tag, true);
 		                        }
 
 								//Page is deleted, clipboard should be cleared.
@@ -182,7 +182,7 @@ namespace LordaLix
 		                        {
 			                        if (SearchTextBoxHasValueToSearch)
 			                        {
-				                        ResetSearchTextBoxToDefaultStatus();
+				                        ResetSearchTextBoxToDefaultStatus(true);
 			                        }
 
 			                        bool pupupsEncountered = TryAddStoredProjectPopupsAlsoAfterEraseAll(xBackupData);
@@ -563,7 +563,7 @@ namespace LordaLix
 				                        // Resetting the search rebuilds the tree, which makes the
 				                        // captured node stale. Node, component and XML are read
 				                        // again from the new selection.
-				                        ResetSearchTextBoxToDefaultStatus();
+				                        ResetSearchTextBoxToDefaultStatus(true);
 				                        if (systemTreeView.SelectedNode != null)
 				                        {
 					                        selNode = systemTreeView.SelectedNode;

@@ -172,7 +172,7 @@ namespace LordaLix
             if (systemTreeView.SelectedNode != null)
             {
                 // duplicate only if not in search !!
-                if (SearchTextBoxHasValueToSearch) ResetSearchTextBoxToDefaultStatus(rename_selected: true);
+                if (SearchTextBoxHasValueToSearch) ResetSearchTextBoxToDefaultStatus(true);
                 // and now you can go on !!
                 if (systemTreeView.SelectedNode.Level >= 2)
                 {
@@ -352,7 +352,7 @@ namespace LordaLix
         private void pasteUImenuItem_Action(bool add_suffix, bool add_displacement)
         {
             // paste only if not in search !!
-            if (SearchTextBoxHasValueToSearch) ResetSearchTextBoxToDefaultStatus(rename_selected: true);
+            if (SearchTextBoxHasValueToSearch) ResetSearchTextBoxToDefaultStatus(true);
 
             PasteMainEntryPoint(add_suffix, add_displacement);
         }

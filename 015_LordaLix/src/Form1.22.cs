@@ -404,13 +404,13 @@ namespace LordaLix
                 // portrait setting alone.
                 switch ((tnTemp.Tag as TrendLine).ProductType)
                 {
-                    case TrendLineProductTypes.PICCOLO:
+                    case TrendLineProductTypes.Piccolo:
                         {
                             pageRationPiccolo_Click(null, null);
                             return;
                         }
-                    case TrendLineProductTypes.K_K2:
-                    case TrendLineProductTypes.K_K2R2:
+                    case TrendLineProductTypes.K:
+                    case TrendLineProductTypes.K2:
                         {
                             pageRatioK_Click(null, null);
                             return;

@@ -190,9 +190,9 @@ namespace LordaLix
                 else if (focusedNode.Tag is UIGenericFeedback)
                 {
                     UIGenericFeedback boundObject = focusedNode.Tag as UIGenericFeedback;
-                    // State translations are only available for the window graphic type; other
+                    // State translations are only available for the text graphic type; other
                     // types get a warning.
-                    if (boundObject.gr_type != UIGenericFeedbackGrType.finestre)
+                    if (boundObject.gr_type != UIGenericFeedbackGrType.Text)
                     {
                         string msgBoxMessage = _resourceManager.GetString("ChangeGenericFeedbackGraphicType",
                             System.Threading.Thread.CurrentThread.CurrentUICulture);
@@ -469,7 +469,7 @@ namespace LordaLix
                 // clicked again so the grid reflects it.
                 switch (ApplicationSettings.GetPropertyOrder())
                 {
-                    case ApplicationSettings.PropertyOrder.Category:
+                    case ApplicationSettings.PropertyOrder.Categorized:
                         categoryButton.PerformClick();
                         break;
                     case ApplicationSettings.PropertyOrder.Listed:
@@ -630,7 +630,7 @@ namespace LordaLix
                 snapshot.OwnProjectInstance.FullDirectoryPath,
                 true,
                 result,
-                Path.Combine(snapshot.OwnProjectInstance.FullDirectoryPath,"snapshots"));
+                new[] { Path.Combine(snapshot.OwnProjectInstance.FullDirectoryPath,"snapshots") });
             // The project is reloaded from disk with its snapshots; a null result leaves the
             // runtime project info unchanged and returns false.
             var project = ProjectManager.Business.ProjectManager.ProjectManagerActivator

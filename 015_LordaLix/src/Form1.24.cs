@@ -638,7 +638,7 @@ namespace LordaLix
 				else if (obj.GetType() == typeof(UIComfort))
 				{
 					UIComfort lamp = (UIComfort)obj;
-					lamp.source = UIComfortSource.MULTISITE;
+					lamp.source = UIComfortSource.SUBPROJECT;
 					lamp.site = site;
 					// preserve properties
 					UIComfortMultiSite newLamp = new UIComfortMultiSite();
@@ -656,7 +656,7 @@ namespace LordaLix
 				else if (obj.GetType() == typeof(UIAnalogVal))
 				{
 					UIAnalogVal lamp = (UIAnalogVal)obj;
-					lamp.source = UIAnalogSource.SOURCE_SITE;
+					lamp.source = UIAnalogSource.SUBPROJECT;
 					lamp.site = site;
 					// preserve properties
 					UIAnalogValMultiSite newLamp = new UIAnalogValMultiSite();

@@ -56,6 +56,12 @@ namespace LordaLix
         /// <summary>Below this window width the status strip buttons show their images only.</summary>
         private const int WORKING_AREA_BOTTON_STATUS_STRIP_MINIMUM_SIZE = 1100;
 
+        /// <summary>
+        /// The panels' provisioning port, on which they take the update command that points them at
+        /// the package served on 5050; the firewall rule opens the same two ports.
+        /// </summary>
+        private const int UPDATE_PORT = 6060;
+
         /// <summary>Masks the low word of a message parameter (the x of a click point).</summary>
         private const int HWND_BROADCAST_INT = 0xFFFF;
 
@@ -520,13 +526,13 @@ namespace LordaLix
             return null;
         }
 
-        /// <summary>The file names (without folder) in the project's resource folder.</summary>
+        /// <summary>The resource files (res plus index, as CfgXml.addResourceWithIndex names them) in the project folder.</summary>
         private static string[] GetAllResourcesFilesFromFSNames(string projectDirectory)
         {
-            string resourceDirectory = Path.Combine(projectDirectory ?? string.Empty, "res");
-            if (!Directory.Exists(resourceDirectory))
+            if (!Directory.Exists(projectDirectory))
                 return new string[0];
-            return Directory.GetFiles(resourceDirectory).Select(Path.GetFileName).ToArray();
+            return Directory.GetFiles(projectDirectory, "res*").Select(Path.GetFileName)
+                .Where(name => System.Text.RegularExpressions.Regex.IsMatch(name, @"^res\d+\.")).ToArray();
         }
 
         /// <summary>The size of an object's own text, at the font size its XML gives.</summary>

@@ -639,7 +639,7 @@ namespace LordaLix
 
 			if (ProjectManager.Business.RuntimeCurrentLoadedProjectInfo.CurrentLoadedProject != null)
 			{
-				if (ApplicationSettings.GetTakeScreenshotsWhen() == ApplicationSettings.TakeScreenshotsWhen.AtClose)
+				if (ApplicationSettings.GetTakeScreenshotsWhen() == ApplicationSettings.TakeScreenshotsWhen.CloseProject)
 				{
 					TakeScreenshotOfFirstFunctionPage();
 				}

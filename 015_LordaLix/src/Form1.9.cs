@@ -20,6 +20,7 @@ using Microsoft.Win32;
 using Utils;
 using commComponents;
 using LordaLix.TranslatorTool;
+using LordaLix.TranslatorTool.Qts;
 
 namespace LordaLix
 {
@@ -288,7 +289,7 @@ namespace LordaLix
 
         private DeployUserStatus GetUserForDeploy(out UserObj selected_user, out string exceptionMessage, IWin32Window handle = null)
         {
-            DeployUserStatus deploy_user_status = DeployUserStatus.NotAvailable;
+            DeployUserStatus deploy_user_status = DeployUserStatus.NoUserAvailable;
             exceptionMessage = "";
 
             // The first node of the system tree is assumed to hold the SysComp.
@@ -325,11 +326,11 @@ namespace LordaLix
                     {
                         selected_user = mre.getSelectedUser();
                         last_usr_selected = selected_user.name;
-                        deploy_user_status = DeployUserStatus.Selected;
+                        deploy_user_status = DeployUserStatus.UserSelected;
                     }
                     else
                     {
-                        deploy_user_status = DeployUserStatus.Canceled;
+                        deploy_user_status = DeployUserStatus.Cancel;
                         // The "no user selected" message is set only when a handle is passed. The
                         // export path passes none, so a cancel there shows no message.
                         if (handle != null)
@@ -378,12 +379,12 @@ namespace LordaLix
                     DeployUserStatus deploy_user_status = GetUserForDeploy(out selected_user, out exceptionMessage);
                     switch (deploy_user_status)
                     {
-                        case DeployUserStatus.Canceled:
+                        case DeployUserStatus.Cancel:
                             return false;
-                        case DeployUserStatus.NotAvailable:
+                        case DeployUserStatus.NoUserAvailable:
                             if (!prepareData()) return false;
                             break;
-                        case DeployUserStatus.Selected:
+                        case DeployUserStatus.UserSelected:
                             if (!prepareDataByUser(selected_user)) return false;
                             break;
                     }

@@ -102,9 +102,9 @@ namespace LordaLix
 						if (updateDevices.Count > 0)
 						{
 							// Blocks the calling thread until no connection still reports
-							// INPROGRESS; each pass sleeps QT_POPUPS_FUNCTION milliseconds and
+							// Pending; each pass sleeps QT_POPUPS_FUNCTION milliseconds and
 							// checks _stopping so shutdown can leave the loop early.
-							while (updateDevices.Any(ud => ud.Request == ClientConnection.RequestResult.INPROGRESS))
+							while (updateDevices.Any(ud => ud.Request == ClientConnection.RequestResult.Pending))
 							{
 								if (_stopping) return;
 								System.Threading.Thread.Sleep(QT_POPUPS_FUNCTION);
@@ -205,7 +205,7 @@ namespace LordaLix
 
 					if (updateDevices.Count > 0)
 					{
-						while (updateDevices.Any(ud => ud.Request == ClientConnection.RequestResult.INPROGRESS))
+						while (updateDevices.Any(ud => ud.Request == ClientConnection.RequestResult.Pending))
 						{
 							if (_stopping) return;
 							System.Threading.Thread.Sleep(QT_POPUPS_FUNCTION);

@@ -659,7 +659,7 @@ namespace LordaLix {
 				// initialised against the right function.
 				newPage.m_funct_index = function.index;
 
-				if (newPage.initWithFunctionCopy(elementToInsertTo: (XmlElement)function.my_node, customIndex, XmlNode: NewXmlNode, addSuffix))
+				if (newPage.initWithFunctionCopy((XmlElement)function.my_node, customIndex, NewXmlNode, addSuffix))
 				{
 
                     function.my_node.AppendChild(newPage.my_node);
@@ -717,7 +717,7 @@ namespace LordaLix {
 
 				XmlElement targetPageXml = ((Pagina_class)selectedPopupToCopy).my_node as XmlElement;
 				var NewXmlNode = targetPageXml as XmlElement;
-				if (newPopup.initWithFunctionCopy(elementToInsertTo: (XmlElement)PopupItemManager.PopupItemManagerNode, customIndex, XmlNode: NewXmlNode, addSuffix))
+				if (newPopup.initWithFunctionCopy((XmlElement)PopupItemManager.PopupItemManagerNode, customIndex, NewXmlNode, addSuffix))
 				{
 					((Pagina_class)newPopup).m_index = customIndex;
 					TreeNode new_node = new TreeNode();

@@ -344,7 +344,7 @@ namespace LordaLix
                                 for (int c = 0; c < rsUIGenericButton.command.param_description.Count; c++)
                                 {
                                     if (rsUIGenericButton.command.param_description[c].type ==
-                                        GenericCommandParam.GenericCommandParamType.ON_WRITE_GROUP)
+                                        GenericCommandParam.GenericCommandParamType.KNX)
                                     {
                                         string temp = splitted.ElementAtOrDefault(c);
                                         if (!string.IsNullOrEmpty(temp))
@@ -357,7 +357,7 @@ namespace LordaLix
                                                 // throws while being parsed, is treated as no match
                                                 // instead of stopping the whole run.
                                                 string knxAddressValue = KnxUtils.IsValidKnxAddress(temp,
-                                                    ref isValidKnxAddress);
+                                                    out isValidKnxAddress);
                                                 if (isValidKnxAddress)
                                                 {
                                                     rsKnxGroup = KnxGroupBase.GetInstance(knxAddressValue, null);
@@ -410,7 +410,7 @@ namespace LordaLix
                     {
                         // The property type name picks the handler. Anything that is a KNX
                         // property but not KnxReadGroup is cast as KnxWriteGroup.
-                        if (KnxUtils.IsKnxProperty(property.PropertyType.Name, ref knxProperty))
+                        if (KnxUtils.IsKnxProperty(property.PropertyType.Name, out knxProperty))
                         {
                             object value = property.GetValue(instance);
                             if (value != null)
@@ -420,7 +420,7 @@ namespace LordaLix
                                 {
                                     knxObj.CollObjPtr = new CollectionEditorPlusItemPointer(knxObj);
                                 }
-                                if (knxProperty == KnxUtils.KnxProperty.KnxReadGroup)
+                                if (knxProperty == KnxUtils.KnxProperty.Read)
                                 {
                                     KnxReadGroup rsKnxReadGroup = (KnxReadGroup) value;
                                     string from = rsKnxReadGroup.ToString();
@@ -549,10 +549,10 @@ namespace LordaLix
             KnxUtils.KnxProperty knxProperty = default;
             foreach (PropertyInfo property in properties)
             {
-                if (KnxUtils.IsKnxProperty(property.PropertyType.Name, ref knxProperty))
+                if (KnxUtils.IsKnxProperty(property.PropertyType.Name, out knxProperty))
                 {
                     object value = property.GetValue(entry);
-                    if (knxProperty == KnxUtils.KnxProperty.KnxReadGroup)
+                    if (knxProperty == KnxUtils.KnxProperty.Read)
                     {
                         KnxReadGroup rsKnxReadGroup = (KnxReadGroup) value;
                         if (rsKnxReadGroup != null)
@@ -625,7 +625,7 @@ namespace LordaLix
                             for (int c = 0; c < rsGenericCommandDesc.param_description.Count; c++)
                             {
                                 if (rsGenericCommandDesc.param_description[c].type ==
-                                    GenericCommandParam.GenericCommandParamType.ON_WRITE_GROUP)
+                                    GenericCommandParam.GenericCommandParamType.KNX)
                                 {
                                     string temp = splitted.ElementAtOrDefault(c);
                                     if (!string.IsNullOrEmpty(temp))
@@ -635,7 +635,7 @@ namespace LordaLix
                                         {
                                             bool isValidKnxAddress = false;
                                             string knxAddressValue =
-                                                KnxUtils.IsValidKnxAddress(temp, ref isValidKnxAddress);
+                                                KnxUtils.IsValidKnxAddress(temp, out isValidKnxAddress);
                                             if (isValidKnxAddress)
                                             {
                                                 rsKnxGroup = KnxGroupBase.GetInstance(knxAddressValue, null);

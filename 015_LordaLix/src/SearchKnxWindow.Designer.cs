@@ -500,7 +500,7 @@ namespace LordaLix
                         this.MainFormTabControl.SelectedIndex = 2;
                     }
 
-                    commonDefs.TryFindGridItem(this.MainFormPropertyGrid, objNode?.Tag?.ToString(), ref item);
+                    commonDefs.TryFindGridItem(this.MainFormPropertyGrid, objNode?.Tag?.ToString(), out item);
                 }
             }
             if (nodes.Length > 0 && nodes[0].TreeView != null)

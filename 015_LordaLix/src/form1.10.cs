@@ -298,7 +298,7 @@ namespace LordaLix
                 RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectHash = currentFileHashCode.ToString();
 
                 SysComp sys = (SysComp)systemTreeView.Nodes[0].Tag;
-                if (serverXml.createServerXml((SysComp)sysNode.Tag, this, _primaryFlashCfgFile, availableUITypes, availableSysTypes) == null)
+                if (serverXml.createServerXml((SysComp)sysNode.Tag, this, _primaryFlashCfgFile, availableUITypes, availableSysTypes, false) == null)
                     return;
                
 
@@ -416,7 +416,7 @@ namespace LordaLix
                 Int32 currentFileHashCode = RuntimeCurrentLoadedProjectInfo.GetHashCodeFromFileContent(RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectFilePath);
                 RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectHash = currentFileHashCode.ToString();
 
-                if (serverXml.createServerXml((SysComp)sysNode.Tag, this, _primaryFlashCfgFile, availableUITypes, availableSysTypes) == null)
+                if (serverXml.createServerXml((SysComp)sysNode.Tag, this, _primaryFlashCfgFile, availableUITypes, availableSysTypes, false) == null)
                     return false;
 
             }
@@ -522,7 +522,7 @@ namespace LordaLix
             RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectHash = currentFileHashCode.ToString();
 
             // Returning false here tells the caller not to continue with provisioning.
-            if (serverXml.createServerXml((SysComp)sysNode.Tag, this, _primaryFlashCfgFile, availableUITypes, availableSysTypes) == null)
+            if (serverXml.createServerXml((SysComp)sysNode.Tag, this, _primaryFlashCfgFile, availableUITypes, availableSysTypes, false) == null)
                 return false;           //do not continue with the provisioning
             return true;
         }
@@ -659,7 +659,7 @@ namespace LordaLix
             SysComp sys = (SysComp)systemTreeView.Nodes[0].Tag;
             string failureMessage;
 
-            if (GetUserForDeploy(out var deployUser, out failureMessage, _provisiniongForm) == DeployUserStatus.OK)
+            if (GetUserForDeploy(out var deployUser, out failureMessage, _provisiniongForm) == DeployUserStatus.UserSelected)
             {
                 // An empty plant name falls back to a generic device label.
                 string plantNaneOr = !string.IsNullOrEmpty(sys.plant_name) ? sys.plant_name : "Server client";

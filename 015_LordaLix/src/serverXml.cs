@@ -1454,7 +1454,7 @@ namespace LordaLix
                     Capture c = m.Captures[0];
                     string key = "{" + c.Value + "}";
                     System.Diagnostics.Debug.WriteLine(key);
-                    if (group.SubstituteKeyWithValues(key, ref value))
+                    if (group.SubstituteKeyWithValues(key, out value))
                     {
                         hasBeenModified = true;
                         // Replace changes every occurrence of the key at once, so the next Match

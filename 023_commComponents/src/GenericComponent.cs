@@ -584,7 +584,7 @@ namespace commComponents
         /// an object is reused or created.
         /// </summary>
         public static CommunicationObject KnxGroupIntoCommObjExt(GenericComponent instance, uint group, string group_str, bool read_at_startup, CommunicationObject.ObjFunctionType funct_type,
-                            ArrayList comm_objects, Hashtable ets_coll, CommunicationObject existing_comm_obj, bool has_multiple)
+                            ArrayList comm_objects, Hashtable ets_coll, CommunicationObject existing_comm_obj = null, bool has_multiple = false)
         {
             if (ets_coll.Contains(group))
             {

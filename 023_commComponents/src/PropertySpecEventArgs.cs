@@ -18,6 +18,8 @@ namespace commComponents
         public Type EditorType { get; set; }
         public Type ConverterType { get; set; }
         public object Tag { get; set; }
+        /// <summary>The object an editor opened on this property works for.</summary>
+        public object Parent { get; set; }
 
         public PropertySpec(string name, Type type, string category, string displayName, string description,
             object defaultValue, Array objectList, Type editorType, Type converterType = null)

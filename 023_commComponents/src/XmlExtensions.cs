@@ -160,6 +160,12 @@ namespace Utils
             ((XmlElement)node).RemoveAttribute(name);
         }
 
+        /// <summary>True for text that holds more than blanks (an attribute or setting that was given).</summary>
+        public static bool IsValid(this string value)
+        {
+            return !string.IsNullOrWhiteSpace(value);
+        }
+
         /// <summary>
         /// A copy of the element under another name, with its attributes and children; it takes
         /// the node's place under its parent when there is one.

@@ -147,7 +147,7 @@ namespace LordaLix.Clipboard
 
         internal bool ContainsLiveItem(string ownXml, out string md5c, out ClipboardLiveItem foundItem, out int foundIndex)
         {
-            md5c = ownXml.MD5c();
+            md5c = Utilities.MD5c(ownXml);
             var id = md5c;
             var ret = false;
             for (int i = 0; i < ClipboardLiveItems.Count; i++)
@@ -323,7 +323,7 @@ namespace LordaLix.Clipboard
             {
                 var plainTextXmlXmlDoc = GetDocument(plainTextXml);
                 clipboardLiveItem = new ClipboardLiveItem(id, compositeName.ToString(), GetScreenshot(), plainTextXmlXmlDoc, ClipboardLiveItem.ObjectLevel.OBJECT, used_res, RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectDirectory);
-                clipboardLiveItem.Store();
+                clipboardLiveItem.Store(true);
                 ClipboardLiveItems.Insert(0, clipboardLiveItem);
                 return true; //write db the new object
             }
@@ -375,7 +375,7 @@ namespace LordaLix.Clipboard
             {
                 var plainTextXmlXmlDoc = GetDocument(plainTextXml);
                 clipboardLiveItem = new ClipboardLiveItem(id, compositeName.ToString(), GetScreenshot(), plainTextXmlXmlDoc, ClipboardLiveItem.ObjectLevel.PAGE, used_res, RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectDirectory);
-                clipboardLiveItem.Store();
+                clipboardLiveItem.Store(true);
                 ClipboardLiveItems.Insert(0, clipboardLiveItem);
 
                 return true; //write db the new object
@@ -440,7 +440,7 @@ namespace LordaLix.Clipboard
             {
                 var plainTextXmlXmlDoc = GetDocument(plainTextXml);
                 clipboardLiveItem = new ClipboardLiveItem(id, compositeName.ToString(), GetScreenshot(), plainTextXmlXmlDoc, ClipboardLiveItem.ObjectLevel.FUNCTION, used_res, RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectDirectory);
-                clipboardLiveItem.Store();
+                clipboardLiveItem.Store(true);
                 ClipboardLiveItems.Insert(0, clipboardLiveItem);
 
                 return true; //write db the new object

@@ -972,6 +972,18 @@ namespace LordaLix.Properties {
             }
         }
         
+        internal static string MessageBox_files_allocated_not_found {
+            get {
+                return ResourceManager.GetString("MessageBox_files_allocated_not_found", resourceCulture);
+            }
+        }
+        
+        internal static string MessageBox_Warning_caption {
+            get {
+                return ResourceManager.GetString("MessageBox_Warning_caption", resourceCulture);
+            }
+        }
+        
         internal static string MessageBox_change_lang {
             get {
                 return ResourceManager.GetString("MessageBox_change_lang", resourceCulture);

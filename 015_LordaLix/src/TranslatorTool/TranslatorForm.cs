@@ -8,9 +8,11 @@ using System.Threading;
 using System.Windows.Forms;
 using commComponents;
 using ProjectManager.Business;
+using Pulsar.UI.Controls.TranslatorTool;
 using LordaLix.Properties;
 using LordaLix.TranslatorTool.Culture;
 using LordaLix.TranslatorTool.DataGridManager;
+using LordaLix.TranslatorTool.TreeViewManager;
 
 namespace LordaLix.TranslatorTool
 {

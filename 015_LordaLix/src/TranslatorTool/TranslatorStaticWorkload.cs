@@ -169,13 +169,13 @@ namespace LordaLix.TranslatorTool
                     if(iTranslatableComponent is UIGenericFeedback)
                     {
                         UIGenericFeedback uiGenericFeedback = iTranslatableComponent as UIGenericFeedback;
-                        if (uiGenericFeedback.gr_type == UIGenericFeedbackGrType.FBK_RATIO)
+                        if (uiGenericFeedback.gr_type == UIGenericFeedbackGrType.Text)
                         {
                             if (uiGenericFeedback.visu_state != null)
                             {
                                 if (uiGenericFeedback.visu_state.ExtraText != null)
                                 {
-                                    if(uiGenericFeedback.visu_state.ExtraText.TryGetComponentTranslation(language.ToXml(), ref translatedLabel))
+                                    if(uiGenericFeedback.visu_state.ExtraText.TryGetComponentTranslation(language.ToXml(), out translatedLabel))
                                     {
                                         // Update feedback ratio label
                                         uiGenericFeedback.visu_state.ExtraText.WorkingAreaLabel = translatedLabel;
@@ -219,7 +219,7 @@ namespace LordaLix.TranslatorTool
                             UIGenericButton uiGenericButton = iTranslatableComponent as UIGenericButton;
                             // Button extra text is updated only when a translation exists.
                             // Otherwise it keeps its previous label.
-                            if(uiGenericButton.ExtraText.TryGetComponentTranslation(language.ToXml(), ref translatedLabel))
+                            if(uiGenericButton.ExtraText.TryGetComponentTranslation(language.ToXml(), out translatedLabel))
                             {
                                 uiGenericButton.ExtraText.WorkingAreaLabel = translatedLabel;
                             }
@@ -311,7 +311,7 @@ namespace LordaLix.TranslatorTool
                     }
 
                     ITranslatableComponent extraWorkingAreaTranslatableInstance = null;
-                    if(iTranslatableInstance.TryGetExtraTextInstance(ref extraWorkingAreaTranslatableInstance))
+                    if(iTranslatableInstance.TryGetExtraTextInstance(out extraWorkingAreaTranslatableInstance))
                     {
                         if (iTranslatableSourceInstance != extraWorkingAreaTranslatableInstance)
                         {
