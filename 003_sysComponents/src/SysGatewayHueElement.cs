@@ -22,19 +22,6 @@ using sysComponents.Hue;
 namespace sysComponents
 {
     /// <summary>
-    /// The numeric values of this enum are written to XML as "simulateType", so reordering or
-    /// inserting members changes what existing saved files mean.
-    /// </summary>
-    public enum SysGatewayHueElementSimulate : int { on_off_white=0, on_off_color, 
-                                                    dimmer_white, dimmer_color, RGB,
-                                                    RGB_TunableWhite, TunableWhite };
-    /// <summary>
-    /// Stored as "element_type" in XML. Any value other than Light is handled as a group, both when
-    /// loading and when saving.
-    /// </summary>
-    public enum SysGatewayHueElementType : int { Light = 0, Group };
-
-    /// <summary>
     /// One light or light group of the bridge, linked to bus group addresses. The simulate type
     /// decides which of the group-address properties exist, which are shown in the property grid
     /// and which get saved.

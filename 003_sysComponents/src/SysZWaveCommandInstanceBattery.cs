@@ -8,7 +8,6 @@ using sysComponents.Resources;
 using commComponents;
 using commComponents.GlobalizedPropertyGrid;
 using Utils;
-using ControlRes = commComponents.Resources.ControlRes;
 
 namespace sysComponents
 {

@@ -9,7 +9,6 @@ using commComponents.GlobalizedPropertyGrid;
 using sysComponents.Resources;
 using Utils;
 using System.ComponentModel;
-using ControlRes = commComponents.Resources.ControlRes;
 
 namespace sysComponents
 {

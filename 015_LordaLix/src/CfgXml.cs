@@ -984,15 +984,16 @@ namespace LordaLix
                         {
                             try
                             {
-                                BitmapDecoder bap = BitmapDecoder.Create(fs, BitmapCreateOptions.IgnoreColorProfile, BitmapCacheOption.Default);
+                                // WPF's decoder is Windows-only: under mono System.Drawing reads the frames.
+                                Size size = Type.GetType("Mono.Runtime") == null ? ReadImageSize(fs, out int frameCount) : ReadImageSizeWithDrawing(fs, out frameCount);
                                 // An animated image with more than 100 frames is rejected. The
                                 // user is told, and Size.Empty makes the caller discard the file.
-                                if (bap.Frames.Count > 1 && bap.Frames.Count > 100) //Se ci sono più di 100 frame in un immagine animata la tolgo
+                                if (frameCount > 1 && frameCount > 100) //Se ci sono più di 100 frame in un immagine animata la tolgo
                                 { 
                                     MessageBox.Show(commonDefs.main_form, commComponents.Resources.strings.ImageTooManyFrames);
                                     return Size.Empty;
                                 }
-                                return new Size(bap.Frames[0].PixelWidth, bap.Frames[0].PixelHeight);
+                                return size;
                             }
                             catch
                             {
@@ -1005,6 +1006,22 @@ namespace LordaLix
             // A null name or a missing file yields 0x0, which equals Size.Empty, so callers treat
             // it as a failed image.
             return new Size(0, 0);
+        }
+
+        private static Size ReadImageSize(Stream stream, out int frameCount)
+        {
+            BitmapDecoder bap = BitmapDecoder.Create(stream, BitmapCreateOptions.IgnoreColorProfile, BitmapCacheOption.Default);
+            frameCount = bap.Frames.Count;
+            return new Size(bap.Frames[0].PixelWidth, bap.Frames[0].PixelHeight);
+        }
+
+        private static Size ReadImageSizeWithDrawing(Stream stream, out int frameCount)
+        {
+            using (Image image = Image.FromStream(stream))
+            {
+                frameCount = image.FrameDimensionsList.Contains(System.Drawing.Imaging.FrameDimension.Time.Guid) ? image.GetFrameCount(System.Drawing.Imaging.FrameDimension.Time) : 1;
+                return image.Size;
+            }
         }
 
         public void OptimizeResources(HashSet<string> validSiteNames = null, HashSet<string> validSiteFiles = null)

@@ -45,8 +45,9 @@ namespace LordaLix {
                 // Disabling save button, the user can't save the project because there are no new changes
                 saveProjectToolStripButton.Enabled = false;
 
-                // A screenshot is taken here only in DuringSave mode. The function-opened mode is
-                // handled inside TakeScreenshotOfFirstFunctionPage itself.
+                // A screenshot is taken here only in SaveProject mode, of what is shown. The
+                // CloseProject mode (first function page) is handled inside
+                // TakeScreenshotOfFirstFunctionPage itself.
                 if (ApplicationSettings.GetTakeScreenshotsWhen() == ApplicationSettings.TakeScreenshotsWhen.SaveProject) {
                     // Take screenshot of a function
                     TakeScreenshotOfFirstFunctionPage();
@@ -134,8 +135,8 @@ namespace LordaLix {
                     }
                 }
                 else {
-                    // In any mode other than the function-opened one, the capture is taken of
-                    // whatever is currently displayed.
+                    // In any mode other than CloseProject, the capture is taken of whatever is
+                    // currently displayed.
                     imageFound = true;
                 }
             }

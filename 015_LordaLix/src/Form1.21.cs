@@ -15,6 +15,7 @@ using ProjectManager;
 using ProjectManager.Business;
 using System.Diagnostics;
 using Microsoft.Win32;
+using CalnoVio.UI;
 using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
@@ -56,7 +57,7 @@ namespace LordaLix
 
             // Collects every SysIRTrans object under the system node. The count decides whether
             // the "remotes" folder is still needed.
-            searchObjectsInProjectIteration(ref knxIRs, new Type[] { typeof(SysIRTrans) }, sysNode);
+            searchObjectsInProjectIteration(ref knxIRs, new Type[] { typeof(sysComponents.SysIRTrans) }, sysNode);
 
             // When no SysIRTrans object is left, the whole "remotes" folder is removed recursively
             // together with everything in it.

@@ -141,6 +141,13 @@ namespace ComponentOwl.BetterListView
             Add(subItem);
             return subItem;
         }
+
+        public BetterListViewSubItem Add(Image image)
+        {
+            BetterListViewSubItem subItem = new BetterListViewSubItem { Image = image };
+            Add(subItem);
+            return subItem;
+        }
     }
 
     public class BetterListViewColumnHeaderCollection : BetterListViewElementCollection<BetterListViewColumnHeader>
@@ -263,6 +270,8 @@ namespace ComponentOwl.BetterListView
 
         public TextAlignmentHorizontal AlignHorizontal { get; set; }
         public TextAlignmentVertical AlignVertical { get; set; }
+        /// <summary>False keeps the user from dragging the column wider or narrower.</summary>
+        public bool AllowResize { get; set; } = true;
 
         public BetterListViewColumnHeader(string text, int width)
         {
@@ -366,6 +375,14 @@ namespace ComponentOwl.BetterListView
             Groups.Changed = Rebuild;
             Columns.MakeDefault = () => new BetterListViewColumnHeader();
             base.SelectedIndexChanged += (sender, e) => ReadSelection();
+            base.ColumnWidthChanging += (sender, e) =>
+            {
+                if (e.ColumnIndex < Columns.Count && !Columns[e.ColumnIndex].AllowResize)
+                {
+                    e.Cancel = true;
+                    e.NewWidth = base.Columns[e.ColumnIndex].Width;
+                }
+            };
             base.BeforeLabelEdit += (sender, e) =>
             {
                 var args = new BetterListViewLabelEditCancelEventArgs { SubItem = ItemOf(base.Items[e.Item])?.SubItems[0], Label = e.Label };

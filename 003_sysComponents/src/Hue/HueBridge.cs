@@ -11,6 +11,8 @@ using commComponents.GlobalizedPropertyGrid;
 
 namespace sysComponents.Hue
 {
+    using Utils = sysComponents.Support.Utils;
+
     public class HueBridge : GlobalizedObject
     {
         private DeviceInfo _devInfo;
@@ -279,7 +281,7 @@ namespace sysComponents.Hue
             CheckIfServerAuthorized();
         }
 
-        internal void TurnAllLightsOnOff(bool on)
+        internal void TurnAllLightsOnOff(bool on = true)
         {
             // Group 0 addresses every light. Setting effect to none also ends a running colour
             // loop when lights are switched.
@@ -288,7 +290,7 @@ namespace sysComponents.Hue
 
         //{"lights": [], "on": true, "location": [-0.35540708 , 0.17794897], "gamut": [[1, -1.5], [-1.7, 3], [-9.5, -4.7]], "gamut_type": "C", "colormode": "xy", "xy": [0.35540708, 0.17794897], "hue": 0, "sat": 0, "bri": 205, "ct": 153, "effect": "colorloop", "alert": "none", "type": "LightGroup", "name": "Light group 0", "state": {"any_on": true, "all_on": true}}
 
-        internal void ColorLoopAllLightsOnOff(bool on)
+        internal void ColorLoopAllLightsOnOff(bool on = true)
         {
             // Only the effect is sent, so the on/off state of the lights stays as it is.
             ChangeProperty("groups/0/action", "{ \"effect\": " + (on ? "\"colorloop\"" : "\"none\"") + "}");

@@ -57,7 +57,7 @@ namespace sysComponents.Hue
         [JsonProperty("action"), Browsable(false)]
         public HueLightState Action { get; set; }
 
-        public void TurnGroupOn(bool isOn)
+        public void TurnGroupOn(bool isOn = true)
         {
             Action.IsOn = isOn;
             this.bridge.ChangeProperty("groups/" + this.ID.ToString() + "/action", "{ \"on\" : " + (isOn ? "true" : "false") + " }");

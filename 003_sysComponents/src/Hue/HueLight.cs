@@ -56,7 +56,7 @@ namespace sysComponents.Hue
             this.RefreshState(newState);
         }
 
-        public void TurnLightOn(bool isOn)
+        public void TurnLightOn(bool isOn = true)
         {
             // The local state changes even when there is no bridge; only the request is skipped.
             State.IsOn = isOn;

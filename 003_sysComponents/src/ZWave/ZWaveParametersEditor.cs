@@ -18,7 +18,7 @@ namespace sysComponents.ZWave
         /// </summary>
         public Dictionary<int, SysZWaveParamDescription> parameters;
         public SysZWaveNode parent_node;
-        public SysZWaveController.SysZWaveController controller;
+        public SysZWaveController controller;
 
         int padding_left = 10, padding_top = 10;
 
