@@ -271,4 +271,22 @@ namespace sysComponents
             return value;
         }
     }
+
+    /// <summary>
+    /// Shows a site's file by its name only; the file is chosen with the selection editor.
+    /// </summary>
+    public class ElrivexMultiSitePathNameConverter : StringConverter
+    {
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        {
+            return false;
+        }
+
+        public override object ConvertTo(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value, Type destinationType)
+        {
+            if (destinationType == typeof(string) && value is string path)
+                return Path.GetFileName(path);
+            return base.ConvertTo(context, culture, value, destinationType);
+        }
+    }
 }

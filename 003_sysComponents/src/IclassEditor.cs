@@ -308,4 +308,70 @@ namespace sysComponents
             }
         }
     }
+
+    /// <summary>
+    /// Drop-down of the accounts of the PBX that owns the button's device, by name.
+    /// </summary>
+    public class SysIntercomAccountConverter : SysIntercomListConverter<SysIntercomAccount>
+    {
+        protected override IEnumerable<SysIntercomAccount> GetItems(SysPBX pbx) { return pbx.users; }
+        protected override string GetText(SysIntercomAccount item) { return item.name; }
+    }
+
+    /// <summary>
+    /// Drop-down of the ring groups of the PBX that owns the button's device, by name.
+    /// </summary>
+    public class SysIntercomGroupConverter : SysIntercomListConverter<SysIntercomRingGroup>
+    {
+        protected override IEnumerable<SysIntercomRingGroup> GetItems(SysPBX pbx) { return pbx.groups; }
+        protected override string GetText(SysIntercomRingGroup item) { return item.name; }
+    }
+
+    /// <summary>
+    /// Drop-down of one of the lists of the PBX that owns the edited button's device. An empty
+    /// text clears the choice.
+    /// </summary>
+    public abstract class SysIntercomListConverter<T> : TypeConverter where T : class
+    {
+        private List<T> items = new List<T>();
+
+        protected abstract IEnumerable<T> GetItems(SysPBX pbx);
+        protected abstract string GetText(T item);
+
+        public override bool GetStandardValuesSupported(ITypeDescriptorContext context)
+        {
+            return true;
+        }
+
+        public override bool GetStandardValuesExclusive(ITypeDescriptorContext context)
+        {
+            return true;
+        }
+
+        public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
+        {
+            SysPBX pbx = (context?.Instance as SysIntercomButton)?.parent?.parent;
+            items = pbx != null && GetItems(pbx) != null ? GetItems(pbx).ToList() : new List<T>();
+            return new StandardValuesCollection(items);
+        }
+
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        {
+            return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+        }
+
+        public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
+        {
+            if (value is string text)
+                return text.Length == 0 ? null : items.FirstOrDefault(i => GetText(i) == text);
+            return base.ConvertFrom(context, culture, value);
+        }
+
+        public override object ConvertTo(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value, Type destinationType)
+        {
+            if (destinationType == typeof(string))
+                return value is T item ? GetText(item) : "";
+            return base.ConvertTo(context, culture, value, destinationType);
+        }
+    }
 }

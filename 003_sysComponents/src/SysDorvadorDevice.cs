@@ -8,6 +8,7 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Xml;
 using UndoMethods;
+using Utils;
 using commComponents.CustomAttributes;
 using PropertyOrderAttribute = commComponents.GlobalizedPropertyGrid.PropertyOrderAttribute;
 using IgnoreSetUndoAttribute = commComponents.GlobalizedPropertyGrid.IgnoreSetUndoAttribute;
@@ -110,7 +111,6 @@ namespace sysComponents
                 }
             }
             generateStatusAndCommandsAfterInit();
-            this.updatePropertyEditorWhenSelected();
         }
 
         private static int ReadInt(XmlElement el, string attr, int defaultValue)
@@ -298,12 +298,6 @@ namespace sysComponents
                     return true;
             }
             return base.HasKNXGroup(knxGroup);
-        }
-
-        public override void updatePropertyEditorWhenSelected()
-        {
-            base.updatePropertyEditorWhenSelected();
-            this.propEditorRefresh();
         }
 
         public override bool AdditionalInitToXmlElem(ref XmlElement elem)

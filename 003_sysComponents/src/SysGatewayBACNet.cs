@@ -23,6 +23,9 @@ namespace sysComponents {
     [UIComponentPriority(10, 13, 1, true, true)]
     public class SysGatewayBACNet : SysGenericObj {
 
+        // The group its commands are listed under: the one its UIComponentPriority gives.
+        int _componentGroup => ((UIComponentPriority)System.Attribute.GetCustomAttribute(GetType(), typeof(UIComponentPriority))).group;
+
         public TreeNode elrivexObjsNode;
 
         public Dictionary<string, SysGatewayBACNetObjectDescriptor> obj_dict;

@@ -174,7 +174,7 @@ namespace sysComponents
             node.SetAttribute(prepend + "bacnet_out", this.FullHashString());
             node.SetAttribute(prepend + "out_w_on_chg", _writeOnlyOnChange ? "1" : "0");
             // The priority is written as its integer value, which init reads back as the enum.
-            node.SetAttribute(prepend + "w_prio", (int)writePriority);
+            node.SetAttribute(prepend + "w_prio", ((int)writePriority).ToString());
         }
     }
 

@@ -224,4 +224,53 @@ namespace sysComponents
 
     }
 
+
+    /// <summary>
+    /// Shows the chosen broker interface by name and expands to its settings; the choice is made
+    /// with SysGatewayMQTTInterfaceSelector.
+    /// </summary>
+    public class SysGatewayMQTTExpandableInterfaceSelector : ExpandableObjectConverter
+    {
+        public override object ConvertTo(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value, Type destinationType)
+        {
+            if (destinationType == typeof(string))
+                return value == null ? "---NONE---" : value.ToString();
+            return base.ConvertTo(context, culture, value, destinationType);
+        }
+    }
+
+    /// <summary>
+    /// Shows the chosen broker user; the choice is made with SysGatewayMQTTCredentialsSelector.
+    /// </summary>
+    public class SysGatewayMQTTExpandableCredentialsSelector : StringConverter
+    {
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        {
+            return false;
+        }
+    }
+
+    /// <summary>
+    /// Picks the client certificate file of a TLS connection.
+    /// </summary>
+    public class SecurityCertificateEditor : System.Windows.Forms.Design.FileNameEditor
+    {
+        protected override void InitializeDialog(OpenFileDialog openFileDialog)
+        {
+            base.InitializeDialog(openFileDialog);
+            openFileDialog.Filter = "Certificate (*.crt;*.pem;*.cer)|*.crt;*.pem;*.cer|All Files (*.*)|*.*";
+        }
+    }
+
+    /// <summary>
+    /// Picks the client key file of a TLS connection.
+    /// </summary>
+    public class SecurityClientKeyEditor : System.Windows.Forms.Design.FileNameEditor
+    {
+        protected override void InitializeDialog(OpenFileDialog openFileDialog)
+        {
+            base.InitializeDialog(openFileDialog);
+            openFileDialog.Filter = "Key (*.key;*.pem)|*.key;*.pem|All Files (*.*)|*.*";
+        }
+    }
 }

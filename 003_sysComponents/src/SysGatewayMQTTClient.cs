@@ -61,6 +61,7 @@ namespace sysComponents
         [Browsable(false)]
         [PropertyOrder(51)]
         [TypeConverter(typeof(SysGatewayMQTTExpandableInterfaceSelector))]
+        [Editor(typeof(SysGatewayMQTTInterfaceSelector), typeof(UITypeEditor))]
         public SysGatewayMQTTServerInterfaces SelectedMQTTInterface
         {
             get { return _selectedMQTTInterface; }
@@ -86,6 +87,7 @@ namespace sysComponents
         [Browsable(false)]
         [PropertyOrder(100)]
         [TypeConverter(typeof(SysGatewayMQTTExpandableCredentialsSelector))]
+        [Editor(typeof(SysGatewayMQTTCredentialsSelector), typeof(UITypeEditor))]
         public string SelectedCredentials
         {
             get { return _selectedCredentials; }

@@ -14,7 +14,6 @@ using commComponents.GlobalizedPropertyGrid;
 using Ionic.Zip;
 using Svg;
 using Utils;
-using static AlvoNo.LogicModuleGroups;
 using static commComponents.CommunicationObject;
 using System.ComponentModel.Design;
 
@@ -190,7 +189,7 @@ namespace sysComponents {
             foreach (SysGatewayTiemmeDevice device in this._data.Values) {
                 //Actual
                 device._ui_comm_obj_actual_temp = new commComponents.CommunicationObject();
-                device._ui_comm_obj_actual_temp._type = commComponents.CommunicationObject.ObjType.Obj4Bytes;
+                device._ui_comm_obj_actual_temp._type = commComponents.CommunicationObject.ObjType.Type4Bytes;
                 device._ui_comm_obj_actual_temp._funct_type = commComponents.CommunicationObject.ObjFunctionType.Not1_Temperature;
                 // The index is the position returned by ArrayList.Add, so it depends on the order
                 // objects are appended. Each device adds seven objects in this fixed order before
@@ -199,13 +198,13 @@ namespace sysComponents {
 
                 //Ctrl
                 device._ui_comm_obj_set_temp = new commComponents.CommunicationObject();
-                device._ui_comm_obj_set_temp._type = commComponents.CommunicationObject.ObjType.Obj4Bytes;
+                device._ui_comm_obj_set_temp._type = commComponents.CommunicationObject.ObjType.Type4Bytes;
                 device._ui_comm_obj_set_temp._funct_type = commComponents.CommunicationObject.ObjFunctionType.Not2_Temperature;
                 device._ui_comm_obj_set_temp._index = comm_objects.Add(device._ui_comm_obj_set_temp);
 
                 //Actual
                 device._ui_comm_obj_actual_rh = new commComponents.CommunicationObject();
-                device._ui_comm_obj_actual_rh._type = commComponents.CommunicationObject.ObjType.Obj4Bytes;
+                device._ui_comm_obj_actual_rh._type = commComponents.CommunicationObject.ObjType.Type4Bytes;
                 device._ui_comm_obj_actual_rh._funct_type = commComponents.CommunicationObject.ObjFunctionType.Not1_Temperature;
                 // The humidity objects reuse the temperature function types: Not1 for the actual
                 // value, Not2 for the setpoint.
@@ -213,32 +212,32 @@ namespace sysComponents {
 
                 //Ctrl
                 device._ui_comm_obj_set_rh = new commComponents.CommunicationObject();
-                device._ui_comm_obj_set_rh._type = commComponents.CommunicationObject.ObjType.Obj4Bytes;
+                device._ui_comm_obj_set_rh._type = commComponents.CommunicationObject.ObjType.Type4Bytes;
                 device._ui_comm_obj_set_rh._funct_type = commComponents.CommunicationObject.ObjFunctionType.Not2_Temperature;
                 device._ui_comm_obj_set_rh._index = comm_objects.Add(device._ui_comm_obj_set_rh);
 
                 //actual_CO2
                 device._ui_comm_obj_actual_CO2 = new commComponents.CommunicationObject();
-                device._ui_comm_obj_actual_CO2._type = commComponents.CommunicationObject.ObjType.Obj4Bytes;
+                device._ui_comm_obj_actual_CO2._type = commComponents.CommunicationObject.ObjType.Type4Bytes;
                 device._ui_comm_obj_actual_CO2._funct_type = commComponents.CommunicationObject.ObjFunctionType.Not1_Temperature;
                 // The CO2 value is also created with the Not1 temperature function type.
                 device._ui_comm_obj_actual_CO2._index = comm_objects.Add(device._ui_comm_obj_actual_CO2);
 
                 //mode OnOff
                 device._ui_comm_obj_mode_heat_on_off = new commComponents.CommunicationObject();
-                device._ui_comm_obj_mode_heat_on_off._type = commComponents.CommunicationObject.ObjType.Obj4Bytes;
+                device._ui_comm_obj_mode_heat_on_off._type = commComponents.CommunicationObject.ObjType.Type4Bytes;
                 device._ui_comm_obj_mode_heat_on_off._funct_type = commComponents.CommunicationObject.ObjFunctionType.Not1_Generico_1;
                 device._ui_comm_obj_mode_heat_on_off._index = comm_objects.Add(device._ui_comm_obj_mode_heat_on_off);
 
                 //mode OnOff
                 device._ui_comm_obj_mode_cool_on_off = new commComponents.CommunicationObject();
-                device._ui_comm_obj_mode_cool_on_off._type = commComponents.CommunicationObject.ObjType.Obj4Bytes;
+                device._ui_comm_obj_mode_cool_on_off._type = commComponents.CommunicationObject.ObjType.Type4Bytes;
                 device._ui_comm_obj_mode_cool_on_off._funct_type = commComponents.CommunicationObject.ObjFunctionType.Not1_Generico_1;
                 device._ui_comm_obj_mode_cool_on_off._index = comm_objects.Add(device._ui_comm_obj_mode_cool_on_off);
 
                 //mode OnOff
                 device._ui_comm_obj_mode_on_off = new commComponents.CommunicationObject();
-                device._ui_comm_obj_mode_on_off._type = commComponents.CommunicationObject.ObjType.Obj4Bytes;
+                device._ui_comm_obj_mode_on_off._type = commComponents.CommunicationObject.ObjType.Type4Bytes;
                 device._ui_comm_obj_mode_on_off._funct_type = commComponents.CommunicationObject.ObjFunctionType.Not1_Generico_1;
                 device._ui_comm_obj_mode_on_off._index = comm_objects.Add(device._ui_comm_obj_mode_on_off);
 

@@ -1011,4 +1011,49 @@ namespace sysComponents
             }
         }
     }
+
+    /// <summary>
+    /// Drop-down of the virtual inputs of the gateway that holds the edited output, by name.
+    /// </summary>
+    public class SysVirtualInputEditor : TypeConverter
+    {
+        private List<SysGatewayVirtualInput> inputs = new List<SysGatewayVirtualInput>();
+
+        public override bool GetStandardValuesSupported(ITypeDescriptorContext context)
+        {
+            return true;
+        }
+
+        public override bool GetStandardValuesExclusive(ITypeDescriptorContext context)
+        {
+            return true;
+        }
+
+        public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
+        {
+            object parent = (context?.Instance as SysGatewayVirtualOutput)?.parent;
+            object list = parent?.GetType().GetProperty("VirtualInputs")?.GetValue(parent, null);
+            inputs = list is Dictionary<int, SysGatewayVirtualInput> d ? new List<SysGatewayVirtualInput>(d.Values) : new List<SysGatewayVirtualInput>();
+            return new StandardValuesCollection(inputs);
+        }
+
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        {
+            return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+        }
+
+        public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
+        {
+            if (value is string text)
+                return inputs.Find(i => i.name == text);
+            return base.ConvertFrom(context, culture, value);
+        }
+
+        public override object ConvertTo(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value, Type destinationType)
+        {
+            if (destinationType == typeof(string))
+                return (value as SysGatewayVirtualInput)?.name ?? "";
+            return base.ConvertTo(context, culture, value, destinationType);
+        }
+    }
 }

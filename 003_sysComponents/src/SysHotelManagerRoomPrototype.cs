@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing.Design;
 using System.Xml;
-using static sysComponents.SysHotelManagerAreaPrototype;
 
 namespace sysComponents
 {

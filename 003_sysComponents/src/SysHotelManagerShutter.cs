@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using System.Xml;
 using Utils;
-using static sysComponents.SysHotelManagerAreaPrototype;
 
 namespace sysComponents
 {

@@ -108,7 +108,7 @@ namespace sysComponents
 					// model, or empty data, the command stays unresolved.
 					if (!string.IsNullOrEmpty(cmdData) && parent != null)
 					{
-						if (parent.ir_tx_model == SysIRTrans.SysIRTXModel.IRTRANS) {
+						if (parent.ir_tx_model == SysIRTrans.SysIRTXModel.IRTrans) {
 							_cmd = new SysIRTrans.IRTrans_Command_Data(cmdData);
 							if (_cmd != null) {
 								success = false;
@@ -395,7 +395,7 @@ namespace sysComponents
 				// must be set.
 				if (_cmd == null && _remote == null) {
 			
-					if (parent.ir_tx_model == SysIRTrans.SysIRTXModel.IRTRANS) {
+					if (parent.ir_tx_model == SysIRTrans.SysIRTXModel.IRTrans) {
 						_cmd = new SysIRTrans.IRTrans_Command_Data(value);
 					} else if (parent.ir_tx_model == SysIRTrans.SysIRTXModel.GC) {
 						_cmd = new SysIRTrans.GC_Command_Data(value);
@@ -456,7 +456,7 @@ namespace sysComponents
 			f.Show();
 			
 			
-			if (my_ir.ir_tx_model == SysIRTrans.SysIRTXModel.IRTRANS) {
+			if (my_ir.ir_tx_model == SysIRTrans.SysIRTXModel.IRTrans) {
 				my_ir.updateRemoteFileIRTrans();
 			} else {
 				my_ir.updateRemoteFileGC();
@@ -660,5 +660,58 @@ namespace sysComponents
 		}
 		
 		
+	}
+
+	/// <summary>
+	/// Lists the commands of the remote chosen on the same IR command, by name.
+	/// </summary>
+	public class CommandsConverter : ExpandableObjectConverter
+	{
+		Hashtable commands;
+
+		public override bool GetPropertiesSupported(ITypeDescriptorContext context)
+		{
+			return false;
+		}
+
+		public override bool GetStandardValuesSupported(ITypeDescriptorContext context)
+		{
+			SysIRTransCommand cmd = (SysIRTransCommand)context.Instance;
+			commands = cmd.remote?.commands;
+			return true;
+		}
+
+		public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
+		{
+			if (commands == null)
+				return null;
+			ArrayList keys = new ArrayList(commands.Keys);
+			keys.Sort();
+			ArrayList list = new ArrayList();
+			foreach (string key in keys)
+				list.Add(commands[key]);
+			return new StandardValuesCollection(list);
+		}
+
+		public override object ConvertTo(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value, Type destinationType)
+		{
+			if (value == null)
+				return "";
+			if (destinationType == typeof(String) && value is SysIRTrans.Command_Data)
+				return ((SysIRTrans.Command_Data)value).command_name;
+			return base.ConvertTo(context, culture, value, destinationType);
+		}
+
+		public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+		{
+			return sourceType == typeof(String) || base.CanConvertFrom(context, sourceType);
+		}
+
+		public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
+		{
+			if (value is string)
+				return commands != null && commands.ContainsKey(value) ? commands[value] : null;
+			return base.ConvertFrom(context, culture, value);
+		}
 	}
 }

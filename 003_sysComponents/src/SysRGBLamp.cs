@@ -13,6 +13,7 @@ using System.Windows.Forms;
 using System.Xml;
 using Utils;
 using static sysComponents.SysZWaveController;
+using SysZWaveNode = sysComponents.SysZWaveController.SysZWaveNode;
 using ResSysRGBLamp = sysComponents.Resources.SysRGBLamp;
 
 namespace sysComponents

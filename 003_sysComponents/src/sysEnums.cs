@@ -11,6 +11,15 @@ using commComponents;
 namespace sysComponents
 {
     /// <summary>
+    /// Command codes of the IFTTT webhook account.
+    /// </summary>
+    public enum UICOMPONENT_TYPES
+    {
+        IFTTT_WEBHOOK_ACCOUNT,
+        IFTTT_WEBHOOK_ACCOUNT_WITH_PARAMS
+    }
+
+    /// <summary>
     /// alert clear mode
     /// </summary>
     public enum SysLogEventClearMode
@@ -530,7 +539,8 @@ namespace sysComponents
     public enum SysProvisioningType
     {
         Envision = 0,
-        Generic = 1
+        Generic = 1,
+        SERVERCLIENT = 2
     }
 
     public enum OutputKind

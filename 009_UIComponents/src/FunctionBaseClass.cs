@@ -45,7 +45,7 @@ namespace UIComponents
             // Flips the private "browsable" field of the shared BrowsableAttribute instance, so
             // the change affects every object of this type shown in the property grid, not just
             // this one.
-            FieldInfo _fieldInfo = _attribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+            FieldInfo _fieldInfo = _attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
             _fieldInfo.SetValue(_attribute, Value);
         }
         #endregion Commons

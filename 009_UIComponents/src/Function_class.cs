@@ -275,7 +275,7 @@ namespace UIComponents
             foreach (PropertyDescriptor propertyCollection in propertiesCollection)
             {
                 BrowsableAttribute bA = (BrowsableAttribute)propertyCollection.Attributes[typeof(BrowsableAttribute)];
-                FieldInfo fieldInfo = bA.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                FieldInfo fieldInfo = bA.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 fieldInfo.SetValue(bA, true);
             }
 

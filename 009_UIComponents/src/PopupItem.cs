@@ -417,7 +417,7 @@ namespace UIComponents
                 // re-run updatePropertyEditorWhenSelected on the selected item before the grid is
                 // shown.
                 BrowsableAttribute attribute = (BrowsableAttribute)PropertyDescriptorCollection[propertyName].Attributes[typeof(BrowsableAttribute)];
-                attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                                                           System.Reflection.BindingFlags.Instance |
                                                           System.Reflection.BindingFlags.IgnoreCase).SetValue(attribute, isVisible);
             }
@@ -546,30 +546,30 @@ namespace UIComponents
             if (this.BackgroundVisible)
             {
                 attribute = (BrowsableAttribute)pdc["BackgroundColor"].Attributes[typeof(BrowsableAttribute)];
-                attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                           System.Reflection.BindingFlags.Instance |
                           System.Reflection.BindingFlags.IgnoreCase).SetValue(attribute, true);
 
                 attribute = (BrowsableAttribute)pdc["BackgroundImageEnabled"].Attributes[typeof(BrowsableAttribute)];
-                attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                       System.Reflection.BindingFlags.Instance |
                       System.Reflection.BindingFlags.IgnoreCase).SetValue(attribute, true);
 
                 if (this.BackgroundImageEnabled)
                 {
                     attribute = (BrowsableAttribute)pdc["BackgroundImageOpacity"].Attributes[typeof(BrowsableAttribute)];
-                    attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                    attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                       System.Reflection.BindingFlags.Instance |
                       System.Reflection.BindingFlags.IgnoreCase).SetValue(attribute, true);
 
                     attribute = (BrowsableAttribute)pdc["UseCustomImageAsBackground"].Attributes[typeof(BrowsableAttribute)];
-                    attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                    attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                       System.Reflection.BindingFlags.Instance |
                       System.Reflection.BindingFlags.IgnoreCase).SetValue(attribute, this.BackgroundImageEnabled);
 
                     //the image itself
                     attribute = (BrowsableAttribute)pdc["CustomBackGroud"].Attributes[typeof(BrowsableAttribute)];
-                    attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                    attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                       System.Reflection.BindingFlags.Instance |
                       System.Reflection.BindingFlags.IgnoreCase).SetValue(attribute, this.BackgroundImageEnabled && this.UseCustomImageAsBackground);
 
@@ -577,40 +577,40 @@ namespace UIComponents
                     // The preset image picker is shown whenever a custom image is not in use, so
                     // exactly one of CustomBackGroud and BackgroundImageSelected is visible while
                     // an image is enabled.
-                    attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                    attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                       System.Reflection.BindingFlags.Instance |
                       System.Reflection.BindingFlags.IgnoreCase).SetValue(attribute, !this.UseCustomImageAsBackground);
 
                     attribute = (BrowsableAttribute)pdc["BackGroundFillMode"].Attributes[typeof(BrowsableAttribute)];
-                    attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                    attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                       System.Reflection.BindingFlags.Instance |
                       System.Reflection.BindingFlags.IgnoreCase).SetValue(attribute, true);
                 }
                 else
                 {
                     attribute = (BrowsableAttribute)pdc["BackgroundImageOpacity"].Attributes[typeof(BrowsableAttribute)];
-                    attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                    attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                       System.Reflection.BindingFlags.Instance |
                       System.Reflection.BindingFlags.IgnoreCase).SetValue(attribute, false);
 
                     attribute = (BrowsableAttribute)pdc["UseCustomImageAsBackground"].Attributes[typeof(BrowsableAttribute)];
-                    attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                    attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                       System.Reflection.BindingFlags.Instance |
                       System.Reflection.BindingFlags.IgnoreCase).SetValue(attribute, false);
 
 
                     attribute = (BrowsableAttribute)pdc["CustomBackGroud"].Attributes[typeof(BrowsableAttribute)];
-                    attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                    attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                       System.Reflection.BindingFlags.Instance |
                       System.Reflection.BindingFlags.IgnoreCase).SetValue(attribute, false);
 
                     attribute = (BrowsableAttribute)pdc["BackgroundImageSelected"].Attributes[typeof(BrowsableAttribute)];
-                    attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                    attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                       System.Reflection.BindingFlags.Instance |
                       System.Reflection.BindingFlags.IgnoreCase).SetValue(attribute, false);
 
                     attribute = (BrowsableAttribute)pdc["BackGroundFillMode"].Attributes[typeof(BrowsableAttribute)];
-                    attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                    attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                       System.Reflection.BindingFlags.Instance |
                       System.Reflection.BindingFlags.IgnoreCase).SetValue(attribute, false);
                 }
@@ -618,37 +618,37 @@ namespace UIComponents
             else
             {
                 attribute = (BrowsableAttribute)pdc["BackgroundColor"].Attributes[typeof(BrowsableAttribute)];
-                attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                           System.Reflection.BindingFlags.Instance |
                           System.Reflection.BindingFlags.IgnoreCase).SetValue(attribute, false);
 
                 attribute = (BrowsableAttribute)pdc["BackgroundImageEnabled"].Attributes[typeof(BrowsableAttribute)];
-                attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                       System.Reflection.BindingFlags.Instance |
                       System.Reflection.BindingFlags.IgnoreCase).SetValue(attribute, false);
 
                 attribute = (BrowsableAttribute)pdc["BackgroundImageOpacity"].Attributes[typeof(BrowsableAttribute)];
-                attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                       System.Reflection.BindingFlags.Instance |
                       System.Reflection.BindingFlags.IgnoreCase).SetValue(attribute, false);
 
                 attribute = (BrowsableAttribute)pdc["UseCustomImageAsBackground"].Attributes[typeof(BrowsableAttribute)];
-                attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                       System.Reflection.BindingFlags.Instance |
                       System.Reflection.BindingFlags.IgnoreCase).SetValue(attribute, false);
 
                 attribute = (BrowsableAttribute)pdc["CustomBackGroud"].Attributes[typeof(BrowsableAttribute)];
-                attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                       System.Reflection.BindingFlags.Instance |
                       System.Reflection.BindingFlags.IgnoreCase).SetValue(attribute, false);
 
                 attribute = (BrowsableAttribute)pdc["BackgroundImageSelected"].Attributes[typeof(BrowsableAttribute)];
-                attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                       System.Reflection.BindingFlags.Instance |
                       System.Reflection.BindingFlags.IgnoreCase).SetValue(attribute, false);
 
                 attribute = (BrowsableAttribute)pdc["BackGroundFillMode"].Attributes[typeof(BrowsableAttribute)];
-                attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                       System.Reflection.BindingFlags.Instance |
                       System.Reflection.BindingFlags.IgnoreCase).SetValue(attribute, false);
             }

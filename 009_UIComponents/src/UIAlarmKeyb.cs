@@ -70,79 +70,79 @@ namespace UIComponents
             BrowsableAttribute scaleAttr =
                 (BrowsableAttribute)pdc["Scala"].Attributes[typeof(BrowsableAttribute)];
             scaleAttr.GetType()
-                .GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                .GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                 .SetValue(scaleAttr, false);
 
             BrowsableAttribute img1Attr =
                 (BrowsableAttribute)pdc["Graphic"].Attributes[typeof(BrowsableAttribute)];
             img1Attr.GetType()
-                .GetField("browsable", BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic)
+                .GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic)
                 .SetValue(img1Attr, false);
 
             img1Attr =
                 (BrowsableAttribute)pdc["Mirror"].Attributes[typeof(BrowsableAttribute)];
             img1Attr.GetType()
-                .GetField("browsable", BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic)
+                .GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic)
                 .SetValue(img1Attr, false);
 
             img1Attr =
                 (BrowsableAttribute)pdc["bg_visible"].Attributes[typeof(BrowsableAttribute)];
             img1Attr.GetType()
-                .GetField("browsable", BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic)
+                .GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic)
                 .SetValue(img1Attr, false);
 
             img1Attr =
                 (BrowsableAttribute)pdc["bg_color"].Attributes[typeof(BrowsableAttribute)];
             img1Attr.GetType()
-                .GetField("browsable", BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic)
+                .GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic)
                 .SetValue(img1Attr, false);
 
             img1Attr =
                 (BrowsableAttribute)pdc["bg_opacity"].Attributes[typeof(BrowsableAttribute)];
             img1Attr.GetType()
-                .GetField("browsable", BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic)
+                .GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic)
                 .SetValue(img1Attr, false);
 
             img1Attr =
                 (BrowsableAttribute)pdc["bg_radius"].Attributes[typeof(BrowsableAttribute)];
             img1Attr.GetType()
-                .GetField("browsable", BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic)
+                .GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic)
                 .SetValue(img1Attr, false);
 
             img1Attr =
                 (BrowsableAttribute)pdc["bg_border_color"].Attributes[typeof(BrowsableAttribute)];
             img1Attr.GetType()
-                .GetField("browsable", BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic)
+                .GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic)
                 .SetValue(img1Attr, false);
 
             img1Attr =
                 (BrowsableAttribute)pdc["bg_border_thickness"].Attributes[typeof(BrowsableAttribute)];
             img1Attr.GetType()
-                .GetField("browsable", BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic)
+                .GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic)
                 .SetValue(img1Attr, false);
 
             img1Attr =
                 (BrowsableAttribute)pdc["bg_size"].Attributes[typeof(BrowsableAttribute)];
             img1Attr.GetType()
-                .GetField("browsable", BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic)
+                .GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic)
                 .SetValue(img1Attr, false);
 
             img1Attr =
                 (BrowsableAttribute)pdc["internal_obj_scale"].Attributes[typeof(BrowsableAttribute)];
             img1Attr.GetType()
-                .GetField("browsable", BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic)
+                .GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic)
                 .SetValue(img1Attr, false);
 
             img1Attr =
                 (BrowsableAttribute)pdc["obj_scale_policy"].Attributes[typeof(BrowsableAttribute)];
             img1Attr.GetType()
-                .GetField("browsable", BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic)
+                .GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic)
                 .SetValue(img1Attr, false);
 
             img1Attr =
                 (BrowsableAttribute)pdc["obj_size"].Attributes[typeof(BrowsableAttribute)];
             img1Attr.GetType()
-                .GetField("browsable", BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic)
+                .GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic)
                 .SetValue(img1Attr, false);
         }
 

@@ -2025,7 +2025,7 @@ namespace UIComponents
 					// As a result, only properties whose BusType lists the current source show in
 					// the property grid. This depends on the field name inside
 					// System.ComponentModel.BrowsableAttribute.
-					a.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(a, types.Contains(source));
+					a.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(a, types.Contains(source));
 				}
 			}
 

@@ -135,55 +135,55 @@ namespace UIComponents
             PropertyDescriptorCollection pdc = TypeDescriptor.GetProperties(this);
 
             BrowsableAttribute attrib = (BrowsableAttribute)pdc["Scala"].Attributes[typeof(BrowsableAttribute)];
-            FieldInfo f = attrib.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+            FieldInfo f = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
             f.SetValue(attrib, false);
 
             attrib = (BrowsableAttribute)pdc["Graphic"].Attributes[typeof(BrowsableAttribute)];
-            f = attrib.GetType().GetField("browsable", BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
+            f = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
             f.SetValue(attrib, false);
             // Mirror
             attrib = (BrowsableAttribute)pdc["Mirror"].Attributes[typeof(BrowsableAttribute)];
-            f = attrib.GetType().GetField("browsable", BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
+            f = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
             f.SetValue(attrib, false);
             // Background visibility
             attrib = (BrowsableAttribute)pdc["bg_visible"].Attributes[typeof(BrowsableAttribute)];
-            f = attrib.GetType().GetField("browsable", BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
+            f = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
             f.SetValue(attrib, false);
             // Background color
             attrib = (BrowsableAttribute)pdc["bg_color"].Attributes[typeof(BrowsableAttribute)];
-            f = attrib.GetType().GetField("browsable", BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
+            f = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
             f.SetValue(attrib, false);
             // Background color opacity
             attrib = (BrowsableAttribute)pdc["bg_opacity"].Attributes[typeof(BrowsableAttribute)];
-            f = attrib.GetType().GetField("browsable", BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
+            f = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
             f.SetValue(attrib, false);
             // Background radius
             attrib = (BrowsableAttribute)pdc["bg_radius"].Attributes[typeof(BrowsableAttribute)];
-            f = attrib.GetType().GetField("browsable", BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
+            f = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
             f.SetValue(attrib, false);
             // Background border color
             attrib = (BrowsableAttribute)pdc["bg_border_color"].Attributes[typeof(BrowsableAttribute)];
-            f = attrib.GetType().GetField("browsable", BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
+            f = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
             f.SetValue(attrib, false);
             // Background border thickness
             attrib = (BrowsableAttribute)pdc["bg_border_thickness"].Attributes[typeof(BrowsableAttribute)];
-            f = attrib.GetType().GetField("browsable", BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
+            f = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
             f.SetValue(attrib, false);
             // Background size
             attrib = (BrowsableAttribute)pdc["bg_size"].Attributes[typeof(BrowsableAttribute)];
-            f = attrib.GetType().GetField("browsable", BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
+            f = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
             f.SetValue(attrib, false);
             // Internal object scale
             attrib = (BrowsableAttribute)pdc["internal_obj_scale"].Attributes[typeof(BrowsableAttribute)];
-            f = attrib.GetType().GetField("browsable", BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
+            f = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
             f.SetValue(attrib, false);
             // scale policy
             attrib = (BrowsableAttribute)pdc["obj_scale_policy"].Attributes[typeof(BrowsableAttribute)];
-            f = attrib.GetType().GetField("browsable", BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
+            f = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
             f.SetValue(attrib, false);
             // obj_size
             attrib = (BrowsableAttribute)pdc["obj_size"].Attributes[typeof(BrowsableAttribute)];
-            f = attrib.GetType().GetField("browsable", BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
+            f = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic);
             f.SetValue(attrib, true);
 
             SetPropertyVisibility("text_position", false);

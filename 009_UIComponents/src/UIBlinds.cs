@@ -106,7 +106,7 @@ namespace UIComponents {
             // The public attributes expose no setter, so the private "browsable" field of the
             // attribute instance is set by reflection; this flips the shared attribute and renders
             // "Scala" visible from then on, and throws if the field is missing.
-            System.Reflection.FieldInfo isBrowsable = attr.GetType().GetField("browsable",
+            System.Reflection.FieldInfo isBrowsable = attr.GetType().GetField(commonDefs.BrowsableField,
                 System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             isBrowsable.SetValue(attr, true);
             UpdatePropertyGridVisibleItems();

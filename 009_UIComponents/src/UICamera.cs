@@ -214,26 +214,26 @@ namespace UIComponents
             BrowsableAttribute bAttr;
 
             bAttr = (BrowsableAttribute)pdc["Scala"].Attributes[typeof(BrowsableAttribute)];
-            bAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(bAttr, false);
+            bAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(bAttr, false);
             bAttr = (BrowsableAttribute)pdc["Graphic"].Attributes[typeof(BrowsableAttribute)];
-            bAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(bAttr, false);
+            bAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(bAttr, false);
             bAttr = (BrowsableAttribute)pdc["Mirror"].Attributes[typeof(BrowsableAttribute)];
-            bAttr.GetType().GetField("browsable", BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic).SetValue(bAttr, false);
+            bAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic).SetValue(bAttr, false);
             bAttr = (BrowsableAttribute)pdc["bg_visible"].Attributes[typeof(BrowsableAttribute)];
-            bAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(bAttr, false);
+            bAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(bAttr, false);
 
             bAttr = (BrowsableAttribute)pdc["obj_size"].Attributes[typeof(BrowsableAttribute)];
-            bAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(bAttr, (native_res==UICameraNativeResolution.rCustom));
+            bAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(bAttr, (native_res==UICameraNativeResolution.rCustom));
             bAttr = (BrowsableAttribute)pdc["obj_scale_policy"].Attributes[typeof(BrowsableAttribute)];
-            bAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(bAttr, false);
+            bAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(bAttr, false);
 
 
             bAttr = (BrowsableAttribute)pdc["audio_stream_on"].Attributes[typeof(BrowsableAttribute)];
-            bAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(bAttr, use_rtsp);
+            bAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(bAttr, use_rtsp);
             bAttr = (BrowsableAttribute)pdc["rtsp_options"].Attributes[typeof(BrowsableAttribute)];
-            bAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(bAttr, use_rtsp);
+            bAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(bAttr, use_rtsp);
             bAttr = (BrowsableAttribute)pdc["use_https"].Attributes[typeof(BrowsableAttribute)];
-            bAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(bAttr, !use_rtsp);
+            bAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(bAttr, !use_rtsp);
         }
 
         public override bool SupportPinCode()

@@ -228,31 +228,31 @@ namespace UIComponents
       // Attribute instances can be shared by every object of the type, so this changes what the
       // grid shows for all series, not just this one.
       BrowsableAttribute attr = (BrowsableAttribute)pd.Attributes[typeof(BrowsableAttribute)];
-      FieldInfo fld = attr.GetType().GetField("browsable",
+      FieldInfo fld = attr.GetType().GetField(commonDefs.BrowsableField,
               System.Reflection.BindingFlags.Instance |
               System.Reflection.BindingFlags.NonPublic);
 
       pd = props["line_width"];
       BrowsableAttribute attr1 = (BrowsableAttribute)pd.Attributes[typeof(BrowsableAttribute)];
-      FieldInfo fld1 = attr1.GetType().GetField("browsable",
+      FieldInfo fld1 = attr1.GetType().GetField(commonDefs.BrowsableField,
               System.Reflection.BindingFlags.Instance |
               System.Reflection.BindingFlags.NonPublic);
 
       pd = props["axis"];
       BrowsableAttribute attr2 = (BrowsableAttribute)pd.Attributes[typeof(BrowsableAttribute)];
-      FieldInfo fld2 = attr2.GetType().GetField("browsable",
+      FieldInfo fld2 = attr2.GetType().GetField(commonDefs.BrowsableField,
               System.Reflection.BindingFlags.Instance |
               System.Reflection.BindingFlags.NonPublic);
 
       PropertyDescriptor pd2 = props["type"];
       BrowsableAttribute attr3 = (BrowsableAttribute)pd2.Attributes[typeof(BrowsableAttribute)];
-      FieldInfo fld3 = attr3.GetType().GetField("browsable",
+      FieldInfo fld3 = attr3.GetType().GetField(commonDefs.BrowsableField,
               System.Reflection.BindingFlags.Instance |
               System.Reflection.BindingFlags.NonPublic);
 
       PropertyDescriptor pd3 = props["showLineSteps"];
       BrowsableAttribute attr4 = (BrowsableAttribute)pd3.Attributes[typeof(BrowsableAttribute)];
-      FieldInfo fld4 = attr4.GetType().GetField("browsable",
+      FieldInfo fld4 = attr4.GetType().GetField(commonDefs.BrowsableField,
               System.Reflection.BindingFlags.Instance |
               System.Reflection.BindingFlags.NonPublic);
 

@@ -219,17 +219,17 @@ namespace UIComponents
             // Browsable is switched by writing the attribute's private "browsable" field through
             // reflection, because BrowsableAttribute has no setter; the change applies to the
             // attribute instance the descriptor returns, not to this one object.
-            attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribute, false);
+            attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribute, false);
             attribute = (BrowsableAttribute)properties["obj_size"].Attributes[typeof(BrowsableAttribute)];
-            attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attribute, true);
+            attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attribute, true);
             attribute = (BrowsableAttribute)properties["bg_visible"].Attributes[typeof(BrowsableAttribute)];
-            attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attribute, false);
+            attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attribute, false);
             attribute = (BrowsableAttribute)properties["Graphic"].Attributes[typeof(BrowsableAttribute)];
-            attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attribute, false);
+            attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attribute, false);
             attribute = (BrowsableAttribute)properties["Mirror"].Attributes[typeof(BrowsableAttribute)];
-            attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attribute, false);
+            attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attribute, false);
             attribute = (BrowsableAttribute)properties["obj_scale_policy"].Attributes[typeof(BrowsableAttribute)];
-            attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribute, false);
+            attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribute, false);
 
             this.UpdatePropertyGridVisibleItems();
         }
@@ -626,15 +626,15 @@ namespace UIComponents
             PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(this);
             BrowsableAttribute attribute;
             attribute = (BrowsableAttribute)properties["position"].Attributes[typeof(BrowsableAttribute)];
-            attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attribute, _type == UIChartAxisType.y);
+            attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attribute, _type == UIChartAxisType.y);
             attribute = (BrowsableAttribute)properties["custom_range"].Attributes[typeof(BrowsableAttribute)];
-            attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attribute, _type == UIChartAxisType.y);
+            attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attribute, _type == UIChartAxisType.y);
             attribute = (BrowsableAttribute)properties["y_min"].Attributes[typeof(BrowsableAttribute)];
-            attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attribute, _type == UIChartAxisType.y && _custom_range);
+            attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attribute, _type == UIChartAxisType.y && _custom_range);
             attribute = (BrowsableAttribute)properties["y_max"].Attributes[typeof(BrowsableAttribute)];
-            attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attribute, _type == UIChartAxisType.y && _custom_range);
+            attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attribute, _type == UIChartAxisType.y && _custom_range);
             attribute = (BrowsableAttribute)properties["y_step"].Attributes[typeof(BrowsableAttribute)];
-            attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attribute, _type == UIChartAxisType.y && _custom_range);
+            attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attribute, _type == UIChartAxisType.y && _custom_range);
         }
 
         [PropertyOrder(1)]

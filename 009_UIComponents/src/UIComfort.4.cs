@@ -100,7 +100,7 @@ namespace UIComponents {
                     // assumes every property with BusTypeAttribute also carries a
                     // BrowsableAttribute; a missing one makes browsableAttribute null here.
                     browsableAttribute.GetType()
-                        .GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                         .SetValue(browsableAttribute, containsValue);
                 }
             }

@@ -455,13 +455,13 @@ namespace UIComponents
             BrowsableAttribute att = (BrowsableAttribute)(container["byte_value"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)]);
             // Flips the private field of the BrowsableAttribute through reflection: byte_value
             // shows only for the 1-byte type, and both group addresses only for the bit type.
-            att.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(att, (_parent.fan_data_type == UIComfortFanDataType.UInt_1byte));
+            att.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(att, (_parent.fan_data_type == UIComfortFanDataType.UInt_1byte));
 
             att = (BrowsableAttribute)(container["fan_command_group"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)]);
-            att.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(att, (_parent.fan_data_type == UIComfortFanDataType.bit));
+            att.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(att, (_parent.fan_data_type == UIComfortFanDataType.bit));
 
             att = (BrowsableAttribute)(container["fan_fb_group"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)]);
-            att.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(att, (_parent.fan_data_type == UIComfortFanDataType.bit));
+            att.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(att, (_parent.fan_data_type == UIComfortFanDataType.bit));
         }
 
         public void updateNode(ref XmlElement node)

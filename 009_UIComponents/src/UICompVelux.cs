@@ -174,7 +174,7 @@ namespace UIComponents
             // Visibility is switched by writing the private "browsable" field of the descriptor's
             // BrowsableAttribute by reflection. An unknown propName makes the collection indexer
             // return null and this line throws.
-            browsable.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(browsable, visible);
+            browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(browsable, visible);
         }
 
 

@@ -2250,7 +2250,7 @@ namespace UIComponents
             var isReadOnlyAttr = (ReadOnlyAttribute)TypeDescriptor.GetProperties(this)[propertyName].Attributes[typeof(ReadOnlyAttribute)];
             // The private field of the attribute instance is changed through reflection. This
             // affects how the grid sees the property, not the value.
-            var isReadOnlyFld = isReadOnlyAttr.GetType().GetField("isReadOnly", BindingFlags.NonPublic | BindingFlags.Instance);
+            var isReadOnlyFld = isReadOnlyAttr.GetType().GetField(commonDefs.ReadOnlyField, BindingFlags.NonPublic | BindingFlags.Instance);
             if (isReadOnlyAttr.IsReadOnly != isReadOnly)
             {
                 isReadOnlyFld.SetValue(isReadOnlyAttr, isReadOnly);
@@ -2260,7 +2260,7 @@ namespace UIComponents
         public void UpdateBrowsableProperty(string propertyName, bool isBrowsable)
         {
             var attr = (BrowsableAttribute)TypeDescriptor.GetProperties(this)[propertyName].Attributes[typeof(BrowsableAttribute)];
-            var fld = attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+            var fld = attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
             fld.SetValue(attr, isBrowsable);
         }
 

@@ -52,20 +52,20 @@ namespace UIComponents {
             // attribute instance the descriptor returns, which may be shared by every object
             // exposing the same property.
             BrowsableAttribute attributes = (BrowsableAttribute)descriptor["Scala"].Attributes[typeof(BrowsableAttribute)];
-            attributes.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attributes, false);
+            attributes.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attributes, false);
 
             attributes = (BrowsableAttribute)descriptor["obj_scale_policy"].Attributes[typeof(BrowsableAttribute)];
-            attributes.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attributes, false);
+            attributes.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attributes, false);
 
             SetPropertyVisibility("obj_size", false);
 
             attributes = (BrowsableAttribute)descriptor["Graphic"].Attributes[typeof(BrowsableAttribute)];
-            attributes.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attributes, false);
+            attributes.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attributes, false);
             attributes = (BrowsableAttribute)descriptor["Mirror"].Attributes[typeof(BrowsableAttribute)];
             // IgnoreCase is added here only; the field name is still matched as "browsable".
-            attributes.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic).SetValue(attributes, false);
+            attributes.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic).SetValue(attributes, false);
             attributes = (BrowsableAttribute)descriptor["bg_visible"].Attributes[typeof(BrowsableAttribute)];
-            attributes.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attributes, false);
+            attributes.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attributes, false);
         }
 
         public override bool AdditionalInitToXmlElem(ref XmlElement elem) {

@@ -2137,7 +2137,7 @@ namespace UIComponents
                     // BrowsableAttribute has no public setter. Its private field is set through
                     // reflection on the attribute instance held by the descriptor, which changes
                     // visibility in place.
-                    obj.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(obj, lampadaBusType.Contains(bus_type));
+                    obj.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(obj, lampadaBusType.Contains(bus_type));
                 }
             }
             if (_bus_type == UILampadaBusType.SUBPROJECT)

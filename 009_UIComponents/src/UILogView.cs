@@ -41,23 +41,23 @@ namespace UIComponents
             // This writes the private field of the BrowsableAttribute instance returned by
             // TypeDescriptor. Attribute instances can be shared, so this may hide the property for
             // other objects too. Each lookup throws if the named property does not exist.
-            browsableAttr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).
+            browsableAttr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).
             SetValue(browsableAttr, false);
 
             browsableAttr = (BrowsableAttribute)props["obj_scale_policy"].Attributes[typeof(BrowsableAttribute)];
-            browsableAttr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).
+            browsableAttr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).
             SetValue(browsableAttr, false);
 
             browsableAttr = (BrowsableAttribute)props["Graphic"].Attributes[typeof(BrowsableAttribute)];
-            browsableAttr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).
+            browsableAttr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).
             SetValue(browsableAttr, false);
 
             browsableAttr = (BrowsableAttribute)props["Mirror"].Attributes[typeof(BrowsableAttribute)];
-            browsableAttr.GetType().GetField("browsable", System.Reflection.BindingFlags.IgnoreCase|System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).
+            browsableAttr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.IgnoreCase|System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).
             SetValue(browsableAttr, false);
 
             browsableAttr = (BrowsableAttribute)props["bg_visible"].Attributes[typeof(BrowsableAttribute)];
-            browsableAttr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).
+            browsableAttr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).
             SetValue(browsableAttr, false);
 
         }

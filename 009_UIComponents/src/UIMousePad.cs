@@ -36,15 +36,15 @@ namespace UIComponents
             // Reflection flips the private "browsable" field of the BrowsableAttribute instance,
             // so the property grid stops showing Graphic; the shown calls go through no
             // per-instance copy of the attribute.
-            attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
+            attr.GetType().GetField(commComponents.commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
             attr = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["Mirror"].Attributes[typeof(BrowsableAttribute)];
             // Same change for Mirror; IgnoreCase only widens the field-name match, so the same
             // private field is set as on the other lines.
-            attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attr, false);
+            attr.GetType().GetField(commComponents.commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attr, false);
             attr = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["obj_scale_policy"].Attributes[typeof(BrowsableAttribute)];
-            attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
+            attr.GetType().GetField(commComponents.commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
             attr = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["bg_visible"].Attributes[typeof(BrowsableAttribute)];
-            attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
+            attr.GetType().GetField(commComponents.commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
         }
 
         public void generateCommunicationObj(XmlNode oggetto, ArrayList comm_objects, Hashtable ets_coll)

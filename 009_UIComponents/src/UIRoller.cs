@@ -1549,7 +1549,7 @@ namespace UIComponents
                 {
                     BrowsableAttribute attribute = (BrowsableAttribute)property.Attributes[typeof(BrowsableAttribute)];
                     BrowsableAttribute attrib = (BrowsableAttribute)attribute;
-                    FieldInfo propInfo = attrib.GetType().GetField("browsable",
+                    FieldInfo propInfo = attrib.GetType().GetField(commonDefs.BrowsableField,
                         System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                     UIRollerBusType[] rollerBusTypes = ((BusTypeAttribute)customAttribute).RollerBusType;
                     propInfo.SetValue(attrib, rollerBusTypes.Contains(_bus_type));

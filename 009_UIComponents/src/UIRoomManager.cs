@@ -63,19 +63,19 @@ namespace UIComponents
             // BrowsableAttribute has no public setter, so the private field is changed by
             // reflection. The attribute instance is shared through the type descriptor, so this
             // hides these properties for every object that uses the same descriptor.
-            attrs.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attrs, false);
+            attrs.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attrs, false);
 
             attrs = ((BrowsableAttribute)(props["obj_scale_policy"].Attributes[typeof(BrowsableAttribute)]));
-            attrs.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attrs, false);
+            attrs.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attrs, false);
 
             attrs = ((BrowsableAttribute)(props["Graphic"].Attributes[typeof(BrowsableAttribute)]));
-            attrs.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attrs, false);
+            attrs.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attrs, false);
 
             attrs = ((BrowsableAttribute)(props["Mirror"].Attributes[typeof(BrowsableAttribute)]));
-            attrs.GetType().GetField("browsable", BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attrs, false);
+            attrs.GetType().GetField(commonDefs.BrowsableField, BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attrs, false);
 
             attrs = ((BrowsableAttribute)(props["bg_visible"].Attributes[typeof(BrowsableAttribute)]));
-            attrs.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attrs, false);
+            attrs.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attrs, false);
 
             // Refreshes the grid so the hidden properties disappear at once.
             propEditorRefresh.Invoke();

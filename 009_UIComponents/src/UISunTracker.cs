@@ -48,23 +48,23 @@ namespace UIComponents
             // Hides the row by writing the private browsable field of the attribute instance.
             // Every property name used here must exist on this type, and the field must exist, or
             // the call throws.
-            att.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(att, false);
+            att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(att, false);
 
             att = (BrowsableAttribute)attributes["obj_scale_policy"].Attributes[typeof(BrowsableAttribute)];
-            att.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(att, false);
+            att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(att, false);
             this.SetPropertyVisibility("obj_size", false);
 
 
             att = (BrowsableAttribute)attributes["Graphic"].Attributes[typeof(BrowsableAttribute)];
-            att.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(att, false);
+            att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(att, false);
 
             //Nascondo il mirror/flip
             att = (BrowsableAttribute)attributes["Mirror"].Attributes[typeof(BrowsableAttribute)];
-            att.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic).SetValue(att, false);
+            att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic).SetValue(att, false);
 
             //Nascondo il colore di sfondo
             att = (BrowsableAttribute)attributes["bg_visible"].Attributes[typeof(BrowsableAttribute)];
-            att.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(att, false);
+            att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(att, false);
             
         }
 

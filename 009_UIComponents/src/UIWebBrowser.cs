@@ -184,46 +184,46 @@ namespace UIComponents
             BrowsableAttribute attr = (BrowsableAttribute)myPropertyDescriptorCollection["Scala"].Attributes[typeof(BrowsableAttribute)];
             // The BrowsableAttribute instance returned by TypeDescriptor is changed in place
             // through its private field, which hides these inherited properties from the grid.
-            attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
+            attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
 
             attr = (BrowsableAttribute)myPropertyDescriptorCollection["Graphic"].Attributes[typeof(BrowsableAttribute)];
-            attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attr, false);
+            attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attr, false);
 
             attr = (BrowsableAttribute)myPropertyDescriptorCollection["Mirror"].Attributes[typeof(BrowsableAttribute)];
-            attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attr, false);
+            attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attr, false);
 
 
             attr = (BrowsableAttribute)myPropertyDescriptorCollection["bg_visible"].Attributes[typeof(BrowsableAttribute)];
-            attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attr, false);
+            attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attr, false);
 
             attr = (BrowsableAttribute)myPropertyDescriptorCollection["bg_color"].Attributes[typeof(BrowsableAttribute)];
-            attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attr, false);
+            attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attr, false);
 
             attr = (BrowsableAttribute)myPropertyDescriptorCollection["bg_opacity"].Attributes[typeof(BrowsableAttribute)];
-            attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attr, false);
+            attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attr, false);
 
             attr = (BrowsableAttribute)myPropertyDescriptorCollection["bg_radius"].Attributes[typeof(BrowsableAttribute)];
-            attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attr, false);
+            attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attr, false);
 
             attr = (BrowsableAttribute)myPropertyDescriptorCollection["bg_border_color"].Attributes[typeof(BrowsableAttribute)];
-            attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attr, false);
+            attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attr, false);
 
             attr = (BrowsableAttribute)myPropertyDescriptorCollection["bg_border_thickness"].Attributes[typeof(BrowsableAttribute)];
-            attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attr, false);
+            attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attr, false);
 
             attr = (BrowsableAttribute)myPropertyDescriptorCollection["bg_size"].Attributes[typeof(BrowsableAttribute)];
-            attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attr, false);
+            attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attr, false);
 
             attr = (BrowsableAttribute)myPropertyDescriptorCollection["internal_obj_scale"].Attributes[typeof(BrowsableAttribute)];
-            attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attr, false);
+            attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attr, false);
 
             attr = (BrowsableAttribute)myPropertyDescriptorCollection["obj_scale_policy"].Attributes[typeof(BrowsableAttribute)];
-            attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attr, false);
+            attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attr, false);
 
             attr = (BrowsableAttribute)myPropertyDescriptorCollection["obj_size"].Attributes[typeof(BrowsableAttribute)];
             // obj_size stays visible only outside fullscreen, because in fullscreen the size is
             // the -1 marker.
-            attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attr, !_fullscreen);
+            attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(attr, !_fullscreen);
 
             propEditorRefresh();
         }

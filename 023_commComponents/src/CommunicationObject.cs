@@ -592,6 +592,10 @@ namespace commComponents
             send4bytesunsignedinteger = 899,
             send8bytes = 900,
             transmitEnable = 901,
+            // Members the Tiemme gateway (003) uses.
+            Not1_Temperature = 902,
+            Not2_Temperature = 903,
+            Not1_Generico_1 = 904,
         }
 
         public enum ObjType

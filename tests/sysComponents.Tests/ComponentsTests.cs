@@ -97,5 +97,54 @@ namespace sysComponents.Tests
             Assert.False(loaded.MatchKnxCommand(bit, "1/2/4|1", "1/2/3"));
             Assert.False(loaded.MatchKnxCommand((int)SysComp.CommandBase.COMM_OPEN_INTERC_RELAY, "1/2/3|1", "1/2/3"));
         }
+
+        [Fact]
+        public void DorvadorDevice_ListsEditedThroughItsProperties_SaveReloadAndGetTheObjectsTheWidgetsUse()
+        {
+            var doc = new XmlDocument();
+            var dev = Create<SysDorvadorDevice>(doc, 2);
+            Edit(dev, "host", "10.0.0.5");
+            Edit(dev, "scenes", new Dictionary<int, SysDorvadorDevice.SysDorvadorScene> { { 4, new SysDorvadorDevice.SysDorvadorScene { index = 4, name = "Hall", light_type = SysDorvadorDevice.SysDorvadorScene.SysDorvadorLightType.dimmer } } });
+            Edit(dev, "hvacs", new Dictionary<int, SysDorvadorDevice.SysDorvadorHVAC> { { 1, new SysDorvadorDevice.SysDorvadorHVAC { index = 1, name = "Bedroom", hvac_id = 7 } } });
+            var id = GenericCommandDesc.generateID(dev.getHtmlName(), 2);
+            int commands = commonDefs.commandDescs[id].Count;
+            Edit(dev, "enable_hvac", true);
+            // The HVAC extension adds its commands and statuses.
+            Assert.True(commonDefs.commandDescs[id].Count > commands);
+            Assert.Contains(commonDefs.statusDescs[id].Values, s => s.name == "hvac_mode");
+
+            var loaded = Reload(doc, dev);
+            Assert.Equal("10.0.0.5", loaded.host);
+            Assert.True(loaded.enable_hvac);
+            Assert.Equal("Hall", loaded.scenes[4].name);
+            Assert.Equal(SysDorvadorDevice.SysDorvadorScene.SysDorvadorLightType.dimmer, loaded.scenes[4].light_type);
+            Assert.Equal(7, loaded.hvacs[1].hvac_id);
+
+            // Each scene and HVAC gets the UI objects the lamp and comfort widgets point at, written back on the node.
+            var objects = new System.Collections.ArrayList();
+            Assert.True(loaded.generateCommunicationObj(loaded.my_node, objects, new System.Collections.Hashtable()));
+            loaded.generateCommunicationObjPost(loaded.my_node, objects, new System.Collections.Hashtable());
+            Assert.NotNull(loaded.scenes[4]._ui_dimm_select_comm_obj);
+            Assert.Equal(loaded.hvacs[1]._ui_comm_obj_set_temp._index.ToString(), loaded.my_node.SelectSingleNode("HVACs/HVAC").Attributes["ui_comm_obj_set_temp"].Value);
+        }
+
+        [Fact]
+        public void Pbx_AccountsAndRingGroupsEditedThroughItsProperties_ReloadWithTheGroupMembersResolved()
+        {
+            var doc = new XmlDocument();
+            var pbx = Create<SysPBX>(doc, 1);
+            var anna = new SysIntercomAccount { index = 0, name = "Anna", username = "anna" };
+            var bob = new SysIntercomAccount { index = 1, name = "Bob", username = "bob" };
+            Edit(pbx, "users", new List<SysIntercomAccount> { anna, bob });
+            var group = new SysIntercomRingGroup { parent = pbx, index = 2, name = "Hall" };
+            group.users = new List<SysIntercomAccount> { bob };
+            Edit(pbx, "groups", new List<SysIntercomRingGroup> { group });
+
+            var loaded = Reload(doc, pbx);
+            Assert.Equal(new[] { "anna", "bob" }, loaded.users.ConvertAll(a => a.username));
+            Assert.Equal(9003, loaded.groups[0].ring_number);
+            // The members are stored by account index and read back as the PBX's own accounts.
+            Assert.Same(loaded.users[1], Assert.Single(loaded.groups[0].users));
+        }
     }
 }

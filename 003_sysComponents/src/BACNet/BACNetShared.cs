@@ -228,7 +228,7 @@ namespace sysComponents.BACNet
                     node.SetAttribute("tr_maxFrames", _maxFrames.ToString());
                     break;
                 case BACNetElrivexTransportType.UDP:
-                    node.SetAttribute("tr_UDPPort", (int)_bacnetUDPPort);
+                    node.SetAttribute("tr_UDPPort", ((int)_bacnetUDPPort).ToString());
                     node.SetAttribute("tr_UDPInt", _bacnetUDPinterface);
                     break;
             }
@@ -396,50 +396,50 @@ namespace sysComponents.BACNet
             {
                 case BACNetElrivexTransportType.MSTP:
                     browse = (BrowsableAttribute)propertyDescriptorCollection["serialPort"].Attributes[typeof(BrowsableAttribute)];
-                    browse.GetType().GetField("browsable", BindingFlags.Instance |
+                    browse.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance |
                       BindingFlags.NonPublic).SetValue(browse, true); //modifies the named member to true                    
                     browse = (BrowsableAttribute)propertyDescriptorCollection["baudRate"].Attributes[typeof(BrowsableAttribute)];
-                    browse.GetType().GetField("browsable", BindingFlags.Instance |
+                    browse.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance |
                       BindingFlags.NonPublic).SetValue(browse, true); //modifies the named member to true
                     browse = (BrowsableAttribute)propertyDescriptorCollection["sourceAddress"].Attributes[typeof(BrowsableAttribute)];
-                    browse.GetType().GetField("browsable", BindingFlags.Instance |
+                    browse.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance |
                       BindingFlags.NonPublic).SetValue(browse, true); //modifies the named member to true
                     browse = (BrowsableAttribute)propertyDescriptorCollection["maxMaster"].Attributes[typeof(BrowsableAttribute)];
-                    browse.GetType().GetField("browsable", BindingFlags.Instance |
+                    browse.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance |
                       BindingFlags.NonPublic).SetValue(browse, true); //modifies the named member to true
                     browse = (BrowsableAttribute)propertyDescriptorCollection["maxFrames"].Attributes[typeof(BrowsableAttribute)];
-                    browse.GetType().GetField("browsable", BindingFlags.Instance |
+                    browse.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance |
                       BindingFlags.NonPublic).SetValue(browse, true); //modifies the named member to true
 
                     browse = (BrowsableAttribute)propertyDescriptorCollection["bacnetUDPPort"].Attributes[typeof(BrowsableAttribute)];
-                    browse.GetType().GetField("browsable", BindingFlags.Instance |
+                    browse.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance |
                       BindingFlags.NonPublic).SetValue(browse, false);
                     browse = (BrowsableAttribute)propertyDescriptorCollection["bacnetUDPinterface"].Attributes[typeof(BrowsableAttribute)];
-                    browse.GetType().GetField("browsable", BindingFlags.Instance |
+                    browse.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance |
                       BindingFlags.NonPublic).SetValue(browse, false);
                     break;
                 case BACNetElrivexTransportType.UDP:
                     browse = (BrowsableAttribute)propertyDescriptorCollection["serialPort"].Attributes[typeof(BrowsableAttribute)];
-                    browse.GetType().GetField("browsable", BindingFlags.Instance |
+                    browse.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance |
                       BindingFlags.NonPublic).SetValue(browse, false);
                     browse = (BrowsableAttribute)propertyDescriptorCollection["baudRate"].Attributes[typeof(BrowsableAttribute)];
-                    browse.GetType().GetField("browsable", BindingFlags.Instance |
+                    browse.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance |
                       BindingFlags.NonPublic).SetValue(browse, false);
                     browse = (BrowsableAttribute)propertyDescriptorCollection["sourceAddress"].Attributes[typeof(BrowsableAttribute)];
-                    browse.GetType().GetField("browsable", BindingFlags.Instance |
+                    browse.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance |
                       BindingFlags.NonPublic).SetValue(browse, false);
                     browse = (BrowsableAttribute)propertyDescriptorCollection["maxMaster"].Attributes[typeof(BrowsableAttribute)];
-                    browse.GetType().GetField("browsable", BindingFlags.Instance |
+                    browse.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance |
                       BindingFlags.NonPublic).SetValue(browse, false);
                     browse = (BrowsableAttribute)propertyDescriptorCollection["maxFrames"].Attributes[typeof(BrowsableAttribute)];
-                    browse.GetType().GetField("browsable", BindingFlags.Instance |
+                    browse.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance |
                       BindingFlags.NonPublic).SetValue(browse, false);
 
                     browse = (BrowsableAttribute)propertyDescriptorCollection["bacnetUDPPort"].Attributes[typeof(BrowsableAttribute)];
-                    browse.GetType().GetField("browsable", BindingFlags.Instance |
+                    browse.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance |
                       BindingFlags.NonPublic).SetValue(browse, true); //modifies the named member to true
                     browse = (BrowsableAttribute)propertyDescriptorCollection["bacnetUDPinterface"].Attributes[typeof(BrowsableAttribute)];
-                    browse.GetType().GetField("browsable", BindingFlags.Instance |
+                    browse.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance |
                       BindingFlags.NonPublic).SetValue(browse, true); //modifies the named member to true
                     break;
                 // ETHERNET and WEBSOCKET leave visibility as the previous type set it.

@@ -1,0 +1,87 @@
+using System;
+using System.Linq;
+using System.Xml;
+using commComponents;
+using Xunit;
+
+namespace UIComponents.Tests
+{
+    // The widget families whose files 009 still leaves out of its build (see UIComponents.csproj).
+    public partial class WidgetTests
+    {
+        [Fact]
+        public void Light_PulseAccessDropsButtons_AndReloadsWithItsGroup()
+        {
+            var doc = new XmlDocument();
+            var lamp = Place<UILampada>(doc);
+            Edit(lamp, "on_off_group", new KnxWriteGroup("1/2/3"));
+            Edit(lamp, "use_buttons", true);
+            Edit(lamp, "acc_type", UILampadaAccType.onP);
+
+            Assert.False(lamp.use_buttons);
+            Assert.Contains(sent, s => s.Item1 == lamp.guid && s.Item2 == "accType" && s.Item3 == "2");
+
+            var loaded = Reload(doc, lamp);
+            Assert.Equal(UILampadaAccType.onP, loaded.acc_type);
+            Assert.False(loaded.use_buttons);
+            Assert.Equal("1/2/3", loaded.on_off_group.ToString());
+            Assert.Equal(lamp.guid, loaded.guid);
+        }
+
+        [Fact]
+        public void Shutter_NotifiesOnlyARealMovementChange_AndReloads()
+        {
+            var doc = new XmlDocument();
+            var roller = Place<UIRoller>(doc);
+            Edit(roller, "movement_type", UIRollerMovementType.Both);
+            Edit(roller, "movement_type", UIRollerMovementType.Both);
+
+            Assert.Single(sent, s => s.Item2 == "movementType");
+            Assert.Equal(UIRollerMovementType.Both, Reload(doc, roller).movement_type);
+        }
+
+        [Fact]
+        public void Thermostat_ClampsANegativeRange_AndReloads()
+        {
+            var doc = new XmlDocument();
+            var comfort = Place<UIComfort>(doc);
+            Edit(comfort, "setpointrange_mintemp_winter", -5);
+            Assert.Equal(0, comfort.setpointrange_mintemp_winter);
+
+            Edit(comfort, "setpointrange_mintemp_winter", 18);
+            Assert.Equal(18, Reload(doc, comfort).setpointrange_mintemp_winter);
+        }
+
+        [Fact]
+        public void ClimateZone_KeepsMinBelowMax_AndAtLeastTwoModes()
+        {
+            var doc = new XmlDocument();
+            var zone = Place<UIComfortCDZ>(doc);
+            Edit(zone, "max_temp", 30);
+            Edit(zone, "min_temp", 30);
+            Edit(zone, "min_temp", 16);
+            Edit(zone, "Modes", new[] { false, false, true, false });
+
+            var loaded = Reload(doc, zone);
+            Assert.Equal(16, loaded.min_temp);
+            Assert.Equal(30, loaded.max_temp);
+            Assert.Equal("h,c", ((XmlElement)zone.my_node).GetAttribute("modes"));
+            Assert.Contains(sent, s => s.Item2 == "modeSupport" && s.Item3 == "h,c");
+        }
+
+        [Fact]
+        public void Chart_ReloadsItsDefaultAxes_AndRefusesAnInvertedRange()
+        {
+            var doc = new XmlDocument();
+            var chart = Place<UIChart>(doc);
+            var loaded = Reload(doc, chart);
+            Assert.Single(loaded.x_axis);
+            Assert.Equal("Axis Y1", loaded.y_axis.Single().label);
+
+            UIChartAxis axis = loaded.y_axis[0];
+            axis.y_max = 100;
+            Assert.Throws<FormatException>(() => axis.y_min = 200);
+            Assert.Throws<FormatException>(() => axis.y_step = 100);
+        }
+    }
+}

@@ -1,0 +1,230 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using commComponents;
+using commComponents.CustomAttributes;
+using UIComponents.UIGroups;
+using Xunit;
+
+namespace UIComponents.Tests
+{
+    public partial class WidgetTests
+    {
+        readonly List<Tuple<string, string, string>> sent = new List<Tuple<string, string, string>>();
+        readonly List<object> system = new List<object>();
+
+        // Hands the component the program's callbacks: the preview calls are recorded, the system
+        // search answers from the test's list.
+        void Wire(GenericComponent component)
+        {
+            component.initWithDelegate(
+                (guid, attribute, value) => sent.Add(Tuple.Create(guid, attribute, value)),
+                (f, p, attribute, value) => { },
+                (f, p, attribute, value) => { },
+                () => { },
+                (string name, ref int index) => true,
+                (ref FontSelected selected) => true,
+                (int index, out string family, out string style, out string file) => { family = style = file = null; return false; },
+                index => false,
+                () => false,
+                (type, sys) => system.FindAll(o => type.IsInstanceOfType(o)),
+                sys => new List<GenericCommandDesc>(),
+                sys => new List<GenericStatusDesc>(),
+                "");
+        }
+
+        static XmlElement NewPage(XmlDocument doc)
+        {
+            XmlElement function = doc.CreateElement("Function");
+            function.SetAttribute("index", "0");
+            XmlElement page = doc.CreateElement("Page");
+            page.SetAttribute("index", "0");
+            doc.AppendChild(function);
+            function.AppendChild(page);
+            return page;
+        }
+
+        // Places the widget on a new page of a function, the way the program adds one.
+        T Place<T>(XmlDocument doc) where T : UIflashObj, new()
+        {
+            XmlElement page = NewPage(doc);
+            var widget = new T();
+            Wire(widget);
+            Assert.True(widget.initWithPage(page, 1, 0));
+            page.AppendChild(widget.my_node);
+            return widget;
+        }
+
+        // Saves the document and loads the widget again from its element.
+        T Reload<T>(XmlDocument doc, T widget) where T : UIflashObj, new()
+        {
+            var copy = new XmlDocument();
+            copy.LoadXml(doc.OuterXml);
+            var loaded = new T();
+            Wire(loaded);
+            loaded.init(copy.SelectSingleNode("//" + widget.my_node.Name), 0, 0);
+            return loaded;
+        }
+
+        // Sets a property the way the property grid does.
+        static void Edit(object component, string property, object value)
+        {
+            TypeDescriptor.GetProperties(component)[property].SetValue(component, value);
+        }
+
+        [Fact]
+        public void EachWidgetType_HasItsOwnElementName()
+        {
+            var names = typeof(UIflashObj).Assembly.GetExportedTypes()
+                .Where(t => t.IsSubclassOf(typeof(UIflashObj)) && !t.IsAbstract && t.IsDefined(typeof(UIComponentPriority), false))
+                .Select(t => ((UIflashObj)Activator.CreateInstance(t)).getHtmlName()).ToList();
+            Assert.All(names, name => Assert.False(string.IsNullOrEmpty(name)));
+            Assert.Equal(names.Count, names.Distinct().Count());
+        }
+
+        [Fact]
+        public void EveryWidget_PlacedOnAPage_ShowsInThePropertyGrid()
+        {
+            foreach (Type type in typeof(UIflashObj).Assembly.GetExportedTypes()
+                .Where(t => t.IsSubclassOf(typeof(UIflashObj)) && !t.IsAbstract && t.IsDefined(typeof(UIComponentPriority), false)))
+            {
+                var doc = new XmlDocument();
+                XmlElement page = NewPage(doc);
+                var widget = (UIflashObj)Activator.CreateInstance(type);
+                Wire(widget);
+                Assert.True(widget.initWithPage(page, 1, 0), type.Name);
+                page.AppendChild(widget.my_node);
+                using (var form = new Form())
+                {
+                    var grid = new PropertyGrid { Dock = DockStyle.Fill, SelectedObject = widget };
+                    form.Controls.Add(grid);
+                    form.Show();
+                    Application.DoEvents();
+                    Assert.NotNull(grid.SelectedGridItem);
+                }
+            }
+        }
+
+        [Fact]
+        public void Text_ClampsItsFontSize_AndReloads()
+        {
+            var doc = new XmlDocument();
+            var text = Place<UIScritta>(doc);
+            Edit(text, "font_size", 1500);
+            Edit(text, "multiline", true);
+
+            var loaded = Reload(doc, text);
+            Assert.Equal(1000, loaded.font_size);
+            Assert.True(loaded.multiline);
+            Assert.Contains(sent, s => s.Item2 == "fontSize" && s.Item3 == "1000");
+        }
+
+        [Fact]
+        public void PastedWidget_GetsItsOwnGuidLabelAndOffset_AndKeepsItsProperties()
+        {
+            var doc = new XmlDocument();
+            var text = Place<UIScritta>(doc);
+            Edit(text, "font_size", 40);
+            var page = (XmlElement)text.my_node.ParentNode;
+
+            // The program pastes with these named arguments.
+            var pasted = new UIScritta();
+            Wire(pasted);
+            Assert.True(pasted.initWithPageCopy(elementToInsertTo: (XmlElement)page.ParentNode, parentPageNode: page, 2, 1,
+                XmlNode: (XmlElement)text.my_node, true, true));
+
+            Assert.NotEqual(text.guid, pasted.guid);
+            Assert.NotEqual(text._name, pasted._name);
+            Assert.Equal("25", ((XmlElement)pasted.my_node).GetAttribute("posX"));
+            Assert.Equal(40, pasted.font_size);
+        }
+
+        [Fact]
+        public void Blinds_KeepTheirMoveGroupAgainstNull_AndReload()
+        {
+            var doc = new XmlDocument();
+            var blinds = Place<UIBlinds>(doc);
+            Edit(blinds, "move_group", new KnxWriteGroup("2/0/7"));
+            Edit(blinds, "move_group", null);
+
+            Assert.Equal("2/0/7", Reload(doc, blinds).move_group.ToString());
+        }
+
+        [Fact]
+        public void Page_ClampsItsBackgroundOpacity_AndReloadsItsBackground()
+        {
+            var doc = new XmlDocument();
+            XmlElement function = doc.CreateElement("Function");
+            function.SetAttribute("index", "0");
+            doc.AppendChild(function);
+            var page = new Pagina_class();
+            Wire(page);
+            Assert.True(page.initWithFunction(function, 0));
+            function.AppendChild(page.my_node);
+
+            Edit(page, "BackgroundImageSelected", BackgroundSelected.FromImage(BackGroundImageSelected.gradient_2));
+            Edit(page, "BackgroundImageOpacity", 150);
+
+            var copy = new XmlDocument();
+            copy.LoadXml(doc.OuterXml);
+            var loaded = new Pagina_class();
+            Wire(loaded);
+            loaded.init(copy.SelectSingleNode("//Page"), 0);
+            Assert.Equal(100, loaded.BackgroundImageOpacity);
+            Assert.Equal(BackGroundImageSelected.gradient_2, loaded.BackgroundImageSelected.BackGroundImageSelected);
+        }
+
+        static UIGroup GroupWithParameter(XmlDocument doc, string key, string value)
+        {
+            doc.LoadXml("<Page index='0'><UIGroup guid='g1' name='Room' runtime_view='0' locked='0'>" +
+                        "<UIGroupParameters><UIGroupParameter Key='" + key + "' Value='" + value + "'/></UIGroupParameters>" +
+                        "</UIGroup></Page>");
+            var tree = new TreeView { ImageList = new ImageList() };
+            var manager = new UIGroupManager(new System.Drawing.Bitmap(16, 16), ref tree, ref tree);
+            manager.ElrivexSetQtGroupVisibily = (id, hidden) => { };
+            return new UIGroup(doc.DocumentElement.FirstChild, manager);
+        }
+
+        [Fact]
+        public void Group_SubstitutesItsParametersInAddresses()
+        {
+            UIGroup group = GroupWithParameter(new XmlDocument(), "line", "4");
+
+            Assert.True(group.SubstituteKeyWithValues("{line}/1/{line}", out string address));
+            Assert.Equal("4/1/4", address);
+            Assert.False(group.SubstituteKeyWithValues("{floor}/1/2", out address));
+            Assert.Equal("{floor}/1/2", address);
+        }
+
+        [Fact]
+        public void GroupParametersDialog_EditedValueIsWrittenToTheGroupOnClose()
+        {
+            var doc = new XmlDocument();
+            UIGroup group = GroupWithParameter(doc, "line", "4");
+            GroupParameters parameters = group.CurrentGroupParameters;
+
+            using (var form = new GroupParamitersForm(ref parameters))
+            {
+                form.Show();
+                var grid = form.Controls.OfType<DataGridView>().Single();
+                Assert.Equal("line", grid.Rows[0].Cells[1].Value);
+                Assert.Equal("4", grid.Rows[0].Cells[2].Value);
+
+                grid.CurrentCell = grid.Rows[0].Cells[2];
+                Assert.True(grid.BeginEdit(true));
+                grid.EditingControl.Text = "7";
+                Assert.True(grid.EndEdit());
+                form.Close();
+            }
+
+            XmlElement saved = (XmlElement)doc.SelectSingleNode("//UIGroupParameter");
+            Assert.Equal("line", saved.GetAttribute("Key"));
+            Assert.Equal("7", saved.GetAttribute("Value"));
+            Assert.True(group.SubstituteKeyWithValues("{line}/0/1", out string address));
+            Assert.Equal("7/0/1", address);
+        }
+    }
+}

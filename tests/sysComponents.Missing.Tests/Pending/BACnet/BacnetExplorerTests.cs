@@ -1,0 +1,73 @@
+using System.IO.BACnet;
+using System.Linq;
+using System.Xml;
+using sysComponents.BACNet;
+using Xunit;
+
+namespace sysComponents.Missing.Tests
+{
+    public class BacnetExplorerTests
+    {
+        static BACNetElrivexDeviceLine LoopbackLine()
+        {
+            // Port 0: the line sends from a port of its own, and asks the device through its BBMD address.
+            return new BACNetElrivexDeviceLine(BACNetElrivexTransportDescriptor.ParseHash("UDP:127.0.0.1:0"));
+        }
+
+        [Fact]
+        public void DeviceFoundThroughItsBbmd_HasItsObjectsRead_AndTheLineIsSavedAsTheGatewayReadsIt()
+        {
+            using (BacnetDeviceStandIn device = new BacnetDeviceStandIn(1234))
+            {
+                device.Objects[(0, 3)] = ("Outside temperature", 21.5f);
+                device.Objects[(5, 1)] = ("Alarm", 1f);
+                BACNetElrivexDeviceLine line = LoopbackLine();
+
+                Assert.Equal(1, BACNet_Explorer.Discover(line, "127.0.0.1", device.Port, 1000));
+                BacnetDevice found = line.Devices[1234];
+                Assert.True(BACNet_Explorer.ReadObjectList(line.Line, found));
+                Assert.Equal(new[] { "0:3", "5:1" }, found.value_list.Select(v => ((BacnetObjectId)v.Value).FullHashString()).OrderBy(s => s));
+
+                XmlDocument doc = new XmlDocument();
+                XmlNode gateway = doc.AppendChild(doc.CreateElement("gateway"));
+                using (BACNet_Explorer explorer = new BACNet_Explorer())
+                {
+                    explorer.populateData(new System.Collections.Generic.Dictionary<BACNetElrivexTransportDescriptor, BACNetElrivexDeviceLine> { { line.Line, line } }, null, null, ref gateway);
+                    explorer.SaveToXml();
+                }
+                XmlElement saved = (XmlElement)gateway.SelectSingleNode("BACNetConfigElements/BACTransports/BACTransport/BACDevices/BACDevice");
+                Assert.Equal("1234", saved.GetAttribute("dev_id"));
+                Assert.Equal(found.address, BacnetAddress.fromFullHashString(saved.GetAttribute("dev_hash")));
+                Assert.Equal(2, saved.SelectNodes("BACObjects/BACObject").Count);
+            }
+        }
+
+        [Fact]
+        public void ObjectBehindARouter_KeepsTransportDeviceAndObject_ThroughItsSavedHash()
+        {
+            BacnetAddress router = new BacnetAddress(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 47809));
+            BacnetDevice dev = new BacnetDevice { dev_id = 77, address = new BacnetAddress(BacnetAddressTypes.MSTP, 5, new byte[] { 12 }) { RoutedSource = router } };
+            SysGatewayBACNetObjectDescriptor descriptor = new SysGatewayBACNetObjectDescriptor(BACNetElrivexTransportDescriptor.ParseHash("UDP:127.0.0.1:47808"), dev, new BacnetObjectId(BacnetObjectTypes.OBJECT_ANALOG_VALUE, 9));
+
+            SysGatewayBACNetObjectDescriptor back = SysGatewayBACNetObjectDescriptor.ParseHash(descriptor.FullHashString());
+
+            // The parts come back whole only if the address hash holds none of the separators.
+            Assert.Equal(descriptor.FullHashString(), back.FullHashString());
+            Assert.Contains("77@", back.FullHashString());
+        }
+
+        [Fact]
+        public void DeviceRefusingTheObjectList_LeavesItsObjectsUnread()
+        {
+            using (BacnetDeviceStandIn device = new BacnetDeviceStandIn(10))
+            {
+                BACNetElrivexDeviceLine line = LoopbackLine();
+                BACNet_Explorer.Discover(line, "127.0.0.1", device.Port, 1000);
+                BacnetDevice wrongId = new BacnetDevice { dev_id = 11, address = line.Devices[10].address };
+
+                Assert.False(BACNet_Explorer.ReadObjectList(line.Line, wrongId));
+                Assert.Null(wrongId.value_list);
+            }
+        }
+    }
+}
