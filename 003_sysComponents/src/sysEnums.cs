@@ -466,6 +466,7 @@ namespace sysComponents
         LGTV = 0,
         NECTV = 1,
         SanyoProjector = 2,
+        GenericIP = 3,
     }
 
     public enum SysHomeTheaterDevice
