@@ -129,17 +129,17 @@ namespace sysComponents
             // duplicates.
             removeCommandDescs();
 
-            GenericCommandDesc gcd = new GenericCommandDesc("sendEmailTo", name + "-" + Resources.SysEmailAccount.sendEmailTo, enm_commandTypes.CMDT_OBJFUNC, new GenericCommandParam[]{
-                new GenericCommandParam(Resources.SysEmailAccount.subject, "subject", GenericCommandParam.GenericCommandParamType.GCPT_String),
-                new GenericCommandParam(Resources.SysEmailAccount.recipient, "recipient", GenericCommandParam.GenericCommandParamType.GCPT_String),
-                new GenericCommandParam(Resources.SysEmailAccount.content, "content", GenericCommandParam.GenericCommandParamType.GCPT_String)
+            GenericCommandDesc gcd = new GenericCommandDesc("sendEmailTo", name + "-" + Resources.SysEmailAccount.sendEmailTo, 3, new GenericCommandParam[]{
+                new GenericCommandParam(Resources.SysEmailAccount.subject, "subject", GenericCommandParam.GenericCommandParamType.text),
+                new GenericCommandParam(Resources.SysEmailAccount.recipient, "recipient", GenericCommandParam.GenericCommandParamType.text),
+                new GenericCommandParam(Resources.SysEmailAccount.content, "content", GenericCommandParam.GenericCommandParamType.text)
             }, getHtmlName(), index, this, enm_objectFuncs.OF_SENDEMAIL, (int)enm_categorieCommand.CC_EMAIL);
             gcd.addCommandToSystem();
 
-            gcd = new GenericCommandDesc("sendEmailToGroup", name + "-" + Resources.SysEmailAccount.sendEmailToGroup, enm_commandTypes.CMDT_OBJFUNC, new GenericCommandParam[]{
-                new GenericCommandParam(Resources.SysEmailAccount.subject, "subject", GenericCommandParam.GenericCommandParamType.GCPT_String),
+            gcd = new GenericCommandDesc("sendEmailToGroup", name + "-" + Resources.SysEmailAccount.sendEmailToGroup, 3, new GenericCommandParam[]{
+                new GenericCommandParam(Resources.SysEmailAccount.subject, "subject", GenericCommandParam.GenericCommandParamType.text),
                 new GenericCommandParam(Resources.SysEmailAccount.recipient, "recipient", commonDefs.GetAddressBookGroupsDelegate),
-                new GenericCommandParam(Resources.SysEmailAccount.content, "content", GenericCommandParam.GenericCommandParamType.GCPT_String)
+                new GenericCommandParam(Resources.SysEmailAccount.content, "content", GenericCommandParam.GenericCommandParamType.text)
             }, getHtmlName(), index, this, enm_objectFuncs.OF_SENDEMAILGROUP, (int)enm_categorieCommand.CC_EMAIL);
             gcd.addCommandToSystem();
         }

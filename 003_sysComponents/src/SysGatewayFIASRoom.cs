@@ -386,13 +386,12 @@ namespace sysComponents
         /// <summary>
         /// Sets the private "browsable" field of the BrowsableAttribute that the type descriptor
         /// returns for PreCheckinTime. This shows or hides that property in the grid according to
-        /// _overrideGeneralTiming. It depends on the field name "browsable" inside the framework
-        /// attribute.
+        /// _overrideGeneralTiming. The field's name comes from commonDefs, which knows the runtime's.
         /// </summary>
         public void updatePropertyEditorWhenSelected()
         {
             BrowsableAttribute attE = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["PreCheckinTime"].Attributes[typeof(BrowsableAttribute)];
-            attE.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attE, _overrideGeneralTiming);
+            attE.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attE, _overrideGeneralTiming);
         }
 
         /// <summary>

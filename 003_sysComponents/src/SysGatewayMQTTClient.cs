@@ -573,16 +573,16 @@ namespace sysComponents
             }
 
 
-            // Each output adds two type-89 objects, the main one and the UI one, and keeps their
+            // Each output adds two MQTT-type objects, the main one and the UI one, and keeps their
             // positions in comm_objects as indexes. Outputs come first, then inputs, so reordering
             // the loops changes every index after them.
             foreach (SysGatewayVirtualOutput virtual_output in this.VirtualOutputs.Values)
             {
                 virtual_output._main_comm_object = new CommunicationObject();
-                virtual_output._main_comm_object._type = 89;
+                virtual_output._main_comm_object._type = CommunicationObject.ObjType.MQTT;
                 virtual_output._main_comm_object._index = comm_objects.Add(virtual_output._main_comm_object);
                 virtual_output._ui_comm_obj = new CommunicationObject();
-                virtual_output._ui_comm_obj._type = 89;
+                virtual_output._ui_comm_obj._type = CommunicationObject.ObjType.MQTT;
                 virtual_output._ui_comm_obj._index = comm_objects.Add(virtual_output._ui_comm_obj);
 
                 virtual_output._knx_value_comm_obj = null;
@@ -603,61 +603,61 @@ namespace sysComponents
                         case SysLogValueType.NotExistent:
                         default:
                             obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.GetState, comm_objects, ets_coll, null, onlyKnxSep:false);
+                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.GetState, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.String:
                             obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Send_value_string, comm_objects, ets_coll, null, onlyKnxSep:false);
+                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Send_value_string, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.Bool:
                             obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Binary_DPT_1, comm_objects, ets_coll, null, onlyKnxSep:false);
+                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Binary_DPT_1, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.UBit3:
                             obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Control_dimming, comm_objects, ets_coll, null, onlyKnxSep:false);
+                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Control_dimming, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.UInt4:
                             obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Unsigned_value_DPT_5_4, comm_objects, ets_coll, null, onlyKnxSep:false);
+                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Unsigned_value_DPT_5_4, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.Dec3:
                             obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Dec3, comm_objects, ets_coll, null, onlyKnxSep:false);
+                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Dec3, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.Dec6:
                             obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Dec6, comm_objects, ets_coll, null, onlyKnxSep:false);
+                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Dec6, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.Float:
                             obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Float_value_DPT_14, comm_objects, ets_coll, null, onlyKnxSep:false);
+                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Float_value_DPT_14, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.Byte:
                             obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Byte_8_unsigned_value, comm_objects, ets_coll, null, onlyKnxSep:false);
+                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Byte_8_unsigned_value, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.SignedInt:
                             obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                           (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Scaling, comm_objects, ets_coll, null, onlyKnxSep:false);
+                           (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Scaling, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.UnsignedInt8:
                             obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                          (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Brightness_value_0_255, comm_objects, ets_coll, null, onlyKnxSep:false);
+                          (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Brightness_value_0_255, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.SignedInt8:
                             obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                             (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Value_DPT_SIGNED_VALUE_3_BYTE, comm_objects, ets_coll, null, onlyKnxSep:false);
+                             (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Value_DPT_SIGNED_VALUE_3_BYTE, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.UnsignedInt16:
                             // 2 byte unsigned
                             obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                          (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Value_2_unsigned, comm_objects, ets_coll, null, onlyKnxSep:false);
+                          (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Value_2_unsigned, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.SignedInt16:
                             // 2 byte signed
                             obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                             (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Value_DPT_SIGNED_VALUE, comm_objects, ets_coll, null, onlyKnxSep:false);
+                             (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Value_DPT_SIGNED_VALUE, comm_objects, ets_coll, null);
                             break;
                     }
 
@@ -672,10 +672,10 @@ namespace sysComponents
             foreach (SysGatewayVirtualInput virtual_input in this.VirtualInputs.Values)
             {
                 virtual_input._main_comm_object = new CommunicationObject();
-                virtual_input._main_comm_object._type = 89;
+                virtual_input._main_comm_object._type = CommunicationObject.ObjType.MQTT;
                 virtual_input._main_comm_object._index = comm_objects.Add(virtual_input._main_comm_object);
                 virtual_input._ui_comm_obj = new CommunicationObject();
-                virtual_input._ui_comm_obj._type = 89;
+                virtual_input._ui_comm_obj._type = CommunicationObject.ObjType.MQTT;
                 virtual_input._ui_comm_obj._index = comm_objects.Add(virtual_input._ui_comm_obj);
 
                 // Inputs get no feedback objects here. The status entries that name
@@ -909,7 +909,7 @@ namespace sysComponents
             // at runtime without a new descriptor. Attribute instances from TypeDescriptor can be
             // shared, so the change can reach more than this one object. If the property name is
             // absent, descriptors[propertyName] is null and the next access throws.
-            FieldInfo fi = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+            FieldInfo fi = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
 
             // The field is written only when the value actually changes, so repeated refreshes do
             // not touch the attribute.

@@ -5,7 +5,6 @@ using System.Xml;
 using commComponents;
 using System.Drawing.Design;
 using System.ComponentModel;
-using System.Xml.XPath;
 using System.IO.Ports;
 using Utils;
 

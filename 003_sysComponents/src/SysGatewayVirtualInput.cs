@@ -390,7 +390,7 @@ namespace sysComponents
 
         [Browsable(false)]
         [IgnoreGridView]
-        public VirtualType Type => VirtualType.input;
+        public VirtualType Type => VirtualType.VirtualInput;
 
         [Browsable(true)]
         [TypeConverter(typeof(MyEnumExpandableConverter))]
@@ -639,14 +639,14 @@ namespace sysComponents
                 _refreshRate = new TimeSpan(refreshRate);
             }
 
-            _inputMode = VirtualInputMode.ModeLoop;
+            _inputMode = VirtualInputMode.REQUEST;
             int temp_mode;
             if (e.GetAttributeAsInt("inputMode", out temp_mode))
             {
                 _inputMode = (VirtualInputMode) temp_mode;
             }
 
-            _ListenerMode = VirtualInputListenerMode.Manual;
+            _ListenerMode = VirtualInputListenerMode.MANUAL;
             int temp_listener_mode;
             if (e.GetAttributeAsInt("listenerMode", out temp_listener_mode))
             {
@@ -654,7 +654,7 @@ namespace sysComponents
             }
 
 
-            _requestType = RequestType.Get;
+            _requestType = RequestType.GET;
             int temp_request_type;
             if (e.GetAttributeAsInt("request_type", out temp_request_type))
             {
@@ -840,7 +840,7 @@ namespace sysComponents
             {
                 SetBrowsable("Topic", false);
                 SetBrowsable("InputMode", true);
-                if (_inputMode == VirtualInputMode.ModeLoop)
+                if (_inputMode == VirtualInputMode.REQUEST)
                 {
                     SetBrowsable("Timeout", true);
                     SetBrowsable("RequestType", true);
@@ -850,10 +850,10 @@ namespace sysComponents
                     SetBrowsable("ListenerPort", false);
                     SetBrowsable("Separator", false);
                     SetBrowsable("SeparatorString", false);
-                    // SNMP polling and web polling share ModeLoop; the request type decides
+                    // SNMP polling and web polling share REQUEST; the request type decides
                     // whether the SNMP block or the URL, credential and header block is shown, and
                     // each branch hides the other block so no stale fields remain visible.
-                    if (_requestType == RequestType.SNMPGet)
+                    if (_requestType == RequestType.SNMP)
                     {
                         SetBrowsable("Url", false);
                         SetBrowsable("UseCredentials", false);
@@ -891,7 +891,7 @@ namespace sysComponents
                         SetBrowsable("SNMPSecurityName", false);
                     }
                 }
-                else if (_inputMode == VirtualInputMode.ModeListener)
+                else if (_inputMode == VirtualInputMode.LISTENER)
                 {
                     SetBrowsable("Url", false);
                     SetBrowsable("Timeout", false);
@@ -901,9 +901,9 @@ namespace sysComponents
                     SetBrowsable("ListenerMode", true);
                     SetBrowsable("ListenerPort", true);
                     SetBrowsable("Separator", true);
-                    // The single separator character only matters when the separator kind is chr,
+                    // The single separator character only matters when the separator kind is Special,
                     // so the Separator setter calls updateProperties to refresh this row.
-                    SetBrowsable("SeparatorString", Separator == CmdSeparator.chr);
+                    SetBrowsable("SeparatorString", Separator == CmdSeparator.Special);
                     SetBrowsable("CustomHeader", false);
                     SetBrowsable("UseCredentials", false);
                     SetBrowsable("Username", false);
@@ -983,7 +983,7 @@ namespace sysComponents
 
             //get a reference to the Browsable attribute field/member
             FieldInfo isBrowsable = attrib.GetType()
-                .GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                .GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
 
             //alter the Browsable attribute
             if (attrib.Browsable != browserable) isBrowsable.SetValue(attrib, browserable);

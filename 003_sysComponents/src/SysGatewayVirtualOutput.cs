@@ -154,7 +154,7 @@ namespace sysComponents
         }
 
         /// <summary>
-        /// Outputs always report EnumValue; assignments are ignored so the interface can still be
+        /// Outputs always report REQUEST; assignments are ignored so the interface can still be
         /// set.
         /// </summary>
         [Browsable(false)]
@@ -163,7 +163,7 @@ namespace sysComponents
         {
             get
             {
-                return VirtualInputMode.EnumValue;
+                return VirtualInputMode.REQUEST;
             }
             set
             {
@@ -232,7 +232,7 @@ namespace sysComponents
         {
             get
             {
-                return VirtualType.Output;
+                return VirtualType.VirtualOutput;
             }
         }
 
@@ -603,7 +603,7 @@ namespace sysComponents
                 // Written to the field directly, not through the property, so this forced value
                 // does not call updateProperties again. updateProperties calls this method, and
                 // the setter would make the two recurse.
-                _requestType = RequestType.Put;
+                _requestType = RequestType.PUT;
             }
         }
 
@@ -928,12 +928,12 @@ namespace sysComponents
                 SetPropertyVisibility("VirtualInputToInvoce", InvoceInputAfterExecution);
                 // For SNMP the credential fields are hidden even when UseCredentials is on,
                 // because SNMP uses its own community and security settings listed below.
-                SetPropertyVisibility("Username", _useCredentials && _requestType != RequestType.snmpget);
-                SetPropertyVisibility("Password", _useCredentials && _requestType != RequestType.snmpget);
-                SetPropertyVisibility("AuthType", _useCredentials && _requestType != RequestType.snmpget);
-                SetPropertyVisibility("CustomHeader", _requestType != RequestType.snmpget);
+                SetPropertyVisibility("Username", _useCredentials && _requestType != RequestType.SNMP);
+                SetPropertyVisibility("Password", _useCredentials && _requestType != RequestType.SNMP);
+                SetPropertyVisibility("AuthType", _useCredentials && _requestType != RequestType.SNMP);
+                SetPropertyVisibility("CustomHeader", _requestType != RequestType.SNMP);
 
-                bool snmp = _requestType == RequestType.snmpget;
+                bool snmp = _requestType == RequestType.SNMP;
 
                 SetPropertyVisibility("Url", !snmp);
 

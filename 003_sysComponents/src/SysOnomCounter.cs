@@ -152,7 +152,7 @@ namespace sysComponents
                 string val = att.Value;
                 if (!String.IsNullOrEmpty(val))
                 {
-                    _impulse_group.addresses.Add(val);
+                    _impulse_group.groups.Add(KnxGroupBase.GetInstance(val));
                 }
             }
 
@@ -252,7 +252,7 @@ namespace sysComponents
             node.SetAttribute("counter_bus", ((int)_counter_bus).ToString());
             if (_impulse_group != null)
             {
-                if (_impulse_group.addresses.Count > 0)
+                if (_impulse_group.groups.Count > 0)
                 {
                     node.SetAttribute("impulse_group", _impulse_group.ToString());
                 }
@@ -369,7 +369,7 @@ namespace sysComponents
                             item.name = _name + " - Actual current";
                             item.slave_address = _modbus_counter_id;
                             item.data_address = PRO1_current;
-                            item.data_type = SysGatewayModbusDataType._2byte;
+                            item.data_type = SysGatewayModbusDataType._2byte_uint;
                             item.function_read = SysGatewayModbusFunctionType.Funct03;
                             _modbus_gateway.addNewDataPoint(item);
 
@@ -377,7 +377,7 @@ namespace sysComponents
                             item.name = _name + " - Actual voltage";
                             item.slave_address = _modbus_counter_id;
                             item.data_address = PRO1_voltage;
-                            item.data_type = SysGatewayModbusDataType._2byte;
+                            item.data_type = SysGatewayModbusDataType._2byte_uint;
                             item.function_read = SysGatewayModbusFunctionType.Funct03;
                             _modbus_gateway.addNewDataPoint(item);
 
@@ -385,7 +385,7 @@ namespace sysComponents
                             item.name = _name + " - Actual forward active energy";
                             item.slave_address = _modbus_counter_id;
                             item.data_address = PRO1_forward_active_energy;
-                            item.data_type = SysGatewayModbusDataType._2byte;
+                            item.data_type = SysGatewayModbusDataType._2byte_uint;
                             item.function_read = SysGatewayModbusFunctionType.Funct03;
                             _modbus_gateway.addNewDataPoint(item);
 
@@ -393,7 +393,7 @@ namespace sysComponents
                             item.name = _name + " - Actual reverse active energy";
                             item.slave_address = _modbus_counter_id;
                             item.data_address = PRO1_reverse_active_energy;
-                            item.data_type = SysGatewayModbusDataType._2byte;
+                            item.data_type = SysGatewayModbusDataType._2byte_uint;
                             item.function_read = SysGatewayModbusFunctionType.Funct03;
                             _modbus_gateway.addNewDataPoint(item);
 
@@ -401,7 +401,7 @@ namespace sysComponents
                             item.name = _name + " - Total active power";
                             item.slave_address = _modbus_counter_id;
                             item.data_address = PRO1_total_active_power;
-                            item.data_type = SysGatewayModbusDataType._2byte;
+                            item.data_type = SysGatewayModbusDataType._2byte_uint;
                             item.function_read = SysGatewayModbusFunctionType.Funct03;
                             _modbus_gateway.addNewDataPoint(item);
                             break;
@@ -423,7 +423,7 @@ namespace sysComponents
                             item.name = _name + " - Actual L1 current";
                             item.slave_address = _modbus_counter_id;
                             item.data_address = PRO380_L1_current;
-                            item.data_type = SysGatewayModbusDataType._2byte;
+                            item.data_type = SysGatewayModbusDataType._2byte_uint;
                             item.function_read = SysGatewayModbusFunctionType.Funct03;
                             _modbus_gateway.addNewDataPoint(item);
 
@@ -431,7 +431,7 @@ namespace sysComponents
                             item.name = _name + " - Actual L2 current";
                             item.slave_address = _modbus_counter_id;
                             item.data_address = PRO380_L2_current;
-                            item.data_type = SysGatewayModbusDataType._2byte;
+                            item.data_type = SysGatewayModbusDataType._2byte_uint;
                             item.function_read = SysGatewayModbusFunctionType.Funct03;
                             _modbus_gateway.addNewDataPoint(item);
 
@@ -439,7 +439,7 @@ namespace sysComponents
                             item.name = _name + " - Actual L3 current";
                             item.slave_address = _modbus_counter_id;
                             item.data_address = PRO380_L3_current;
-                            item.data_type = SysGatewayModbusDataType._2byte;
+                            item.data_type = SysGatewayModbusDataType._2byte_uint;
                             item.function_read = SysGatewayModbusFunctionType.Funct03;
                             _modbus_gateway.addNewDataPoint(item);
 
@@ -447,7 +447,7 @@ namespace sysComponents
                             item.name = _name + " - Actual L1 voltage";
                             item.slave_address = _modbus_counter_id;
                             item.data_address = PRO380_L1_voltage;
-                            item.data_type = SysGatewayModbusDataType._2byte;
+                            item.data_type = SysGatewayModbusDataType._2byte_uint;
                             item.function_read = SysGatewayModbusFunctionType.Funct03;
                             _modbus_gateway.addNewDataPoint(item);
 
@@ -455,7 +455,7 @@ namespace sysComponents
                             item.name = _name + " - Actual L2 voltage";
                             item.slave_address = _modbus_counter_id;
                             item.data_address = PRO380_L2_voltage;
-                            item.data_type = SysGatewayModbusDataType._2byte;
+                            item.data_type = SysGatewayModbusDataType._2byte_uint;
                             item.function_read = SysGatewayModbusFunctionType.Funct03;
                             _modbus_gateway.addNewDataPoint(item);
 
@@ -463,7 +463,7 @@ namespace sysComponents
                             item.name = _name + " - Actual L3 voltage";
                             item.slave_address = _modbus_counter_id;
                             item.data_address = PRO380_L3_voltage;
-                            item.data_type = SysGatewayModbusDataType._2byte;
+                            item.data_type = SysGatewayModbusDataType._2byte_uint;
                             item.function_read = SysGatewayModbusFunctionType.Funct03;
                             _modbus_gateway.addNewDataPoint(item);
 
@@ -471,7 +471,7 @@ namespace sysComponents
                             item.name = _name + " - Actual forward active energy";
                             item.slave_address = _modbus_counter_id;
                             item.data_address = PRO380_forward_active_energy;
-                            item.data_type = SysGatewayModbusDataType._2byte;
+                            item.data_type = SysGatewayModbusDataType._2byte_uint;
                             item.function_read = SysGatewayModbusFunctionType.Funct03;
                             _modbus_gateway.addNewDataPoint(item);
 
@@ -479,7 +479,7 @@ namespace sysComponents
                             item.name = _name + " - Actual reverse active energy";
                             item.slave_address = _modbus_counter_id;
                             item.data_address = PRO380_reverse_active_energy;
-                            item.data_type = SysGatewayModbusDataType._2byte;
+                            item.data_type = SysGatewayModbusDataType._2byte_uint;
                             item.function_read = SysGatewayModbusFunctionType.Funct03;
                             _modbus_gateway.addNewDataPoint(item);
 
@@ -487,7 +487,7 @@ namespace sysComponents
                             item.name = _name + " - Total active power";
                             item.slave_address = _modbus_counter_id;
                             item.data_address = PRO380_total_active_power;
-                            item.data_type = SysGatewayModbusDataType._2byte;
+                            item.data_type = SysGatewayModbusDataType._2byte_uint;
                             item.function_read = SysGatewayModbusFunctionType.Funct03;
                             _modbus_gateway.addNewDataPoint(item);
                             break;

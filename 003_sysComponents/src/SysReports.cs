@@ -333,31 +333,31 @@ namespace sysComponents
         public static commComponents.KNXTelegramType TelTypeFromLogValue(commComponents.SysLogValueType log_value) {
             switch (log_value) {
                 case SysLogValueType.BIT_1:
-                    return commComponents.KNXTelegramType.DPBIT_1;
+                    return commComponents.KNXTelegramType.Bit;
                 case SysLogValueType.UBYTE_PCT: //Percentuale senza segno
-                    return commComponents.KNXTelegramType.DPBYTE_5;
+                    return commComponents.KNXTelegramType.ByteUnsigned;
                 case SysLogValueType.BYTE_OBJSTATE:
-                    return commComponents.KNXTelegramType.DPBYTE_4;
+                    return commComponents.KNXTelegramType.ByteUnsigned;
                 case SysLogValueType.USHORT:
-                    return commComponents.KNXTelegramType.DPUSHORT_7;
+                    return commComponents.KNXTelegramType.WordUnsigned;
                 case SysLogValueType.UWORD:
-                    return commComponents.KNXTelegramType.DPUWORD_6;
+                    return commComponents.KNXTelegramType.WordUnsigned;
                 case SysLogValueType.FLOAT_R1: //temperatura
-                    return commComponents.KNXTelegramType.DPFLOAT_12;
+                    return commComponents.KNXTelegramType.WordFloat;
                 case SysLogValueType.PT_1B_V21:
-                    return commComponents.KNXTelegramType.DPCTRL_11;
+                    return commComponents.KNXTelegramType.TwoBit;
                 case SysLogValueType.UINT: //count
-                    return commComponents.KNXTelegramType.DPUINT_8;
+                    return commComponents.KNXTelegramType.DoubleWordUnsigned;
                 case SysLogValueType.TIMED_DATE:
-                    return commComponents.KNXTelegramType.DPTIMEDATE_13;
+                    return commComponents.KNXTelegramType.date_time;
                 case SysLogValueType.GENERIC_STRING:
-                    return commComponents.KNXTelegramType.DPGENERIC_STRING_20;
+                    return commComponents.KNXTelegramType.String;
                 case SysLogValueType.SCANNER:
-                    return commComponents.KNXTelegramType.DPUWORD_15;
+                    return commComponents.KNXTelegramType.WordUnsigned;
                 case SysLogValueType.Modbus:
-                    return commComponents.KNXTelegramType.DPUWORD_24;
+                    return commComponents.KNXTelegramType.WordUnsigned;
                 default:
-                    return commComponents.KNXTelegramType.DPBIT_1;
+                    return commComponents.KNXTelegramType.Bit;
 
             }
 

@@ -132,8 +132,8 @@ namespace sysComponents
         /// Switches the grid between addressing modes by writing the private field of each
         /// attribute instance that TypeDescriptor returns. With use_mac set, host becomes read-only
         /// and MAC becomes editable. The grid also shows either next and previous or the single
-        /// skip group, never both pairs. The field names "isReadOnly" and "browsable" must match
-        /// the framework's private fields, or GetField returns null and SetValue throws.
+        /// skip group, never both pairs. The field names come from commonDefs, which knows the
+        /// runtime's private fields.
         /// </summary>
         public void updateProperties()
         {
@@ -142,19 +142,19 @@ namespace sysComponents
             // The properties looked up by name must exist and carry the attribute, or the indexer
             // or the cast fails with a null reference.
             ReadOnlyAttribute roa1 = (ReadOnlyAttribute)pdc["host"].Attributes[typeof(ReadOnlyAttribute)];
-            roa1.GetType().GetField("isReadOnly", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(roa1, _use_mac);
+            roa1.GetType().GetField(commonDefs.ReadOnlyField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(roa1, _use_mac);
 
             ReadOnlyAttribute roa2 = (ReadOnlyAttribute)pdc["MAC"].Attributes[typeof(ReadOnlyAttribute)];
-            roa2.GetType().GetField("isReadOnly", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(roa2, !_use_mac);
+            roa2.GetType().GetField(commonDefs.ReadOnlyField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(roa2, !_use_mac);
 
             BrowsableAttribute nextgr = (BrowsableAttribute)pdc["next_group"].Attributes[typeof(BrowsableAttribute)];
-            nextgr.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(nextgr, _use_separate_skip);
+            nextgr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(nextgr, _use_separate_skip);
 
             BrowsableAttribute prevgr = (BrowsableAttribute)pdc["previous_group"].Attributes[typeof(BrowsableAttribute)];
-            prevgr.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(prevgr, _use_separate_skip);
+            prevgr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(prevgr, _use_separate_skip);
 
             BrowsableAttribute singlegr = (BrowsableAttribute)pdc["skip_group"].Attributes[typeof(BrowsableAttribute)];
-            singlegr.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(singlegr, !_use_separate_skip);
+            singlegr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(singlegr, !_use_separate_skip);
         }
 
         /// <summary>

@@ -183,21 +183,21 @@ namespace sysComponents
             if (_use_gateway)
             {
                 BrowsableAttribute bla = (BrowsableAttribute)attributes["knx_value_group"].Attributes[typeof(BrowsableAttribute)];                
-                System.Reflection.FieldInfo fi = bla.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                System.Reflection.FieldInfo fi = bla.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                 fi.SetValue(bla, true);
 
                 bla = (BrowsableAttribute)attributes["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];                
-                fi = bla.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                fi = bla.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                 fi.SetValue(bla, true);
             }
             else
             {
                 BrowsableAttribute bla = (BrowsableAttribute)attributes["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-                System.Reflection.FieldInfo fi = bla.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                System.Reflection.FieldInfo fi = bla.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                 fi.SetValue(bla, false);
 
                 bla = (BrowsableAttribute)attributes["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                fi = bla.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                fi = bla.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                 fi.SetValue(bla, false);
             }
         }

@@ -348,55 +348,55 @@ namespace sysComponents
             {
                 BrowsableAttribute attr;
                 attr = (BrowsableAttribute)props["value_R_group"].Attributes[typeof(BrowsableAttribute)];
-                attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
+                attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
 
                 attr = (BrowsableAttribute)props["value_G_group"].Attributes[typeof(BrowsableAttribute)];
-                attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
+                attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
 
                 attr = (BrowsableAttribute)props["value_B_group"].Attributes[typeof(BrowsableAttribute)];
-                attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
+                attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
 
                 attr = (BrowsableAttribute)props["value_W_group"].Attributes[typeof(BrowsableAttribute)];
-                attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, _enable_white);
+                attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, _enable_white);
 
                 attr = (BrowsableAttribute)props["value_R_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
+                attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
 
                 attr = (BrowsableAttribute)props["value_G_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
+                attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
 
                 attr = (BrowsableAttribute)props["value_B_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
+                attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
 
                 attr = (BrowsableAttribute)props["value_W_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, _enable_white);
+                attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, _enable_white);
             }
             else
             {
                 BrowsableAttribute attr;
                 attr = (BrowsableAttribute)props["value_R_group"].Attributes[typeof(BrowsableAttribute)];
-                attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
+                attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
 
                 attr = (BrowsableAttribute)props["value_G_group"].Attributes[typeof(BrowsableAttribute)];
-                attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
+                attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
 
                 attr = (BrowsableAttribute)props["value_B_group"].Attributes[typeof(BrowsableAttribute)];
-                attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
+                attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
 
                 attr = (BrowsableAttribute)props["value_W_group"].Attributes[typeof(BrowsableAttribute)];
-                attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
+                attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
 
                 attr = (BrowsableAttribute)props["value_R_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
+                attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
 
                 attr = (BrowsableAttribute)props["value_G_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
+                attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
 
                 attr = (BrowsableAttribute)props["value_B_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
+                attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
 
                 attr = (BrowsableAttribute)props["value_W_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
+                attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
             }
         }
 

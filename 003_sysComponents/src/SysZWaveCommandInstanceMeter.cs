@@ -128,13 +128,13 @@ namespace sysComponents
             {
                 BrowsableAttribute attr;
                 attr = (BrowsableAttribute)props["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-                attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
+                attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
             }
             else
             {
                 BrowsableAttribute attr;
                 attr = (BrowsableAttribute)props["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-                attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
+                attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
             }
         }
 

@@ -111,12 +111,12 @@ namespace sysComponents
         // This flips the private field of the BrowsableAttribute instance itself, so the
         // visibility change reaches every grid showing this property.
         attribute = (BrowsableAttribute)pdc["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-        attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, true);
+        attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, true);
       }
       else
       {
         attribute = (BrowsableAttribute)pdc["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-        attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, false);
+        attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, false);
       }
 
     }

@@ -128,20 +128,20 @@ namespace sysComponents
         if (_use_gateway)
         {
           attribute = (BrowsableAttribute)pdc["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-          attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, true);
+          attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, true);
 
           // The property name string must match the sensorType property exactly, or the lookup
           // returns null and this line throws.
           attribute = (BrowsableAttribute)pdc["sensorType"].Attributes[typeof(BrowsableAttribute)];
-          attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, true);
+          attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, true);
         }
         else
         {
           attribute = (BrowsableAttribute)pdc["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-          attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, false);
+          attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, false);
 
           attribute = (BrowsableAttribute)pdc["sensorType"].Attributes[typeof(BrowsableAttribute)];
-          attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, false);
+          attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, false);
         }
       }
 

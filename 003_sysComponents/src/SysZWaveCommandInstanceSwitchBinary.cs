@@ -166,16 +166,16 @@ namespace sysComponents
       {
         attribute = (BrowsableAttribute)pdc["knx_on_off_group"].Attributes[typeof(BrowsableAttribute)];
         // Both group fields are shown or hidden together, following the bridging flag.
-        attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, true);
+        attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, true);
         attribute = (BrowsableAttribute)pdc["knx_on_off_fb_group"].Attributes[typeof(BrowsableAttribute)];
-        attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, true);
+        attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, true);
       }
       else
       {
         attribute = (BrowsableAttribute)pdc["knx_on_off_group"].Attributes[typeof(BrowsableAttribute)];
-        attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, false);
+        attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, false);
         attribute = (BrowsableAttribute)pdc["knx_on_off_fb_group"].Attributes[typeof(BrowsableAttribute)];
-        attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, false);
+        attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, false);
       }
 
     }

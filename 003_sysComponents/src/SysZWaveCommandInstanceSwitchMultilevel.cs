@@ -380,48 +380,48 @@ namespace sysComponents
                 // BrowsableAttribute has no setter, so its private "browsable" field is written
                 // through reflection. This depends on that field name, and the change affects the
                 // attribute object that TypeDescriptor returned for this type.
-                browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browsable, this.is_dimmer);
+                browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browsable, this.is_dimmer);
 
                 browsable = (BrowsableAttribute)properties["knx_on_off_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browsable, this.is_dimmer);
+                browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browsable, this.is_dimmer);
 
                 browsable = (BrowsableAttribute)properties["knx_dimm_group"].Attributes[typeof(BrowsableAttribute)];
-                browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browsable, this.is_dimmer);
+                browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browsable, this.is_dimmer);
 
                 browsable = (BrowsableAttribute)properties["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-                browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browsable, true);
+                browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browsable, true);
 
                 browsable = (BrowsableAttribute)properties["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browsable, true);
+                browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browsable, true);
 
                 browsable = (BrowsableAttribute)properties["knx_move_group"].Attributes[typeof(BrowsableAttribute)];
-                browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browsable, !this.is_dimmer);
+                browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browsable, !this.is_dimmer);
 
                 browsable = (BrowsableAttribute)properties["knx_stop_group"].Attributes[typeof(BrowsableAttribute)];
-                browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browsable, !this.is_dimmer);
+                browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browsable, !this.is_dimmer);
             }
             else
             {
                 browsable = (BrowsableAttribute)properties["knx_on_off_group"].Attributes[typeof(BrowsableAttribute)];
-                browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browsable, false);
+                browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browsable, false);
 
                 browsable = (BrowsableAttribute)properties["knx_on_off_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browsable, false);
+                browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browsable, false);
 
                 browsable = (BrowsableAttribute)properties["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-                browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browsable, false);
+                browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browsable, false);
 
                 browsable = (BrowsableAttribute)properties["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browsable, false);
+                browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browsable, false);
 
                 browsable = (BrowsableAttribute)properties["knx_dimm_group"].Attributes[typeof(BrowsableAttribute)];
-                browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browsable, false);
+                browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browsable, false);
 
                 browsable = (BrowsableAttribute)properties["knx_move_group"].Attributes[typeof(BrowsableAttribute)];
-                browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browsable, false);
+                browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browsable, false);
 
                 browsable = (BrowsableAttribute)properties["knx_stop_group"].Attributes[typeof(BrowsableAttribute)];
-                browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browsable, false);
+                browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browsable, false);
             }
         }
         #endregion

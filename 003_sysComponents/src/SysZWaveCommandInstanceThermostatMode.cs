@@ -194,21 +194,21 @@ namespace sysComponents
                 // Flips the private "browsable" field of the BrowsableAttribute found on the
                 // property descriptor, so the property grid shows or hides the KNX fields at run
                 // time without a second property.
-                attrOra.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                attrOra.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                     System.Reflection.BindingFlags.Instance).SetValue(attrOra, true);
 
                 attrOra = (BrowsableAttribute)attrs["knx_mode_group_fb"].Attributes[typeof(BrowsableAttribute)];
-                attrOra.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                attrOra.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                     System.Reflection.BindingFlags.Instance).SetValue(attrOra, true);
             }
             else
             {
                 attrOra = (BrowsableAttribute)attrs["knx_mode_group"].Attributes[typeof(BrowsableAttribute)];
-                attrOra.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                attrOra.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                     System.Reflection.BindingFlags.Instance).SetValue(attrOra, false);
 
                 attrOra = (BrowsableAttribute)attrs["knx_mode_group_fb"].Attributes[typeof(BrowsableAttribute)];
-                attrOra.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                attrOra.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                     System.Reflection.BindingFlags.Instance).SetValue(attrOra, false);
             }
         }

@@ -11,6 +11,24 @@ using commComponents;
 namespace sysComponents
 {
     /// <summary>
+    /// Command codes of the e-mail account (numbers made up next to the SMS command's 540; the
+    /// gateway's own are not known).
+    /// </summary>
+    public static class enm_objectFuncs
+    {
+        public const int OF_SENDEMAIL = 541;
+        public const int OF_SENDEMAILGROUP = 542;
+    }
+
+    /// <summary>
+    /// Command groups; e-mail sits with the other messaging commands (SMS, IFTTT: 10).
+    /// </summary>
+    public enum enm_categorieCommand
+    {
+        CC_EMAIL = 10
+    }
+
+    /// <summary>
     /// Command codes of the IFTTT webhook account.
     /// </summary>
     public enum UICOMPONENT_TYPES

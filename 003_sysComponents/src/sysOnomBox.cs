@@ -504,7 +504,7 @@ namespace sysComponents
             GenericCommandDesc toAdd = new GenericCommandDesc("resetAllCounters", "OnomBox - Reset all counters", 0,null,html_name, index, this, (int)CommandsList.resetAllCounters, (int)CommandCategory.OnomBox, 10, 0);
 			toAdd.addCommandToSystem();
 
-            toAdd = new GenericCommandDesc("setPersonalCunsumptionYearBundle", "OnomBox - Personal consumption set year bundle", 1, new string[]{"Year bundle in kWh"}, html_name, index, this, (int)CommandsList.setPersonalCunsumptionYearBundle, (int)CommandCategory.OnomBox, 10, 0);
+            toAdd = new GenericCommandDesc("setPersonalCunsumptionYearBundle", "OnomBox - Personal consumption set year bundle", 1, new string[]{"Year bundle in kWh"}, new string[] { "year_bundle_kwh" }, html_name, index, this, (int)CommandsList.setPersonalCunsumptionYearBundle, (int)CommandCategory.OnomBox, 10, 0);
 			toAdd.addCommandToSystem();
 
             // From here on html_name carries the "Meter" suffix. The probe commands below also
@@ -515,18 +515,18 @@ namespace sysComponents
             // current contents of _counters.
             foreach (SysOnomCounter current in _counters.Values)
             {
-                toAdd = new GenericCommandDesc("setMeterYearBundle", "OnomBox - Meter:" + current.name + "- Meter set year bundle", 1, new string[] { "Year bundle in kWh" }, html_name, current.index, current, (int)CommandsList.setMeterYearBundle, (int)CommandCategory.OnomBox, 10, 0);
+                toAdd = new GenericCommandDesc("setMeterYearBundle", "OnomBox - Meter:" + current.name + "- Meter set year bundle", 1, new string[] { "Year bundle in kWh" }, new string[] { "year_bundle_kwh" }, html_name, current.index, current, (int)CommandsList.setMeterYearBundle, (int)CommandCategory.OnomBox, 10, 0);
                 toAdd.addCommandToSystem();
             }
 
             if (_T1_probe_enable == true)
             {
-                toAdd = new GenericCommandDesc("setT1Offset", "OnomBox - Temperature probe 1: set temperature offset", 1, new string[] { "Temperature offset in K" }, html_name, index, this, (int)CommandsList.setT1Offset, (int)CommandCategory.OnomBox, 10, 0);
+                toAdd = new GenericCommandDesc("setT1Offset", "OnomBox - Temperature probe 1: set temperature offset", 1, new string[] { "Temperature offset in K" }, new string[] { "temperature_offset_k" }, html_name, index, this, (int)CommandsList.setT1Offset, (int)CommandCategory.OnomBox, 10, 0);
                 toAdd.addCommandToSystem();
             }
             if (_T2_probe_enable == true)
             {
-                toAdd = new GenericCommandDesc("setT2Offset", "OnomBox - Temperature probe 2: set temperature offset", 1, new string[] { "Temperature offset in K" }, html_name, index, this, (int)CommandsList.setPersonalCunsumptionYearBundle, (int)CommandCategory.OnomBox, 10, 0);
+                toAdd = new GenericCommandDesc("setT2Offset", "OnomBox - Temperature probe 2: set temperature offset", 1, new string[] { "Temperature offset in K" }, new string[] { "temperature_offset_k" }, html_name, index, this, (int)CommandsList.setT2Offset, (int)CommandCategory.OnomBox, 10, 0);
                 toAdd.addCommandToSystem();
             }
 		}
@@ -1677,5 +1677,90 @@ namespace sysComponents
         }
 
         #endregion
+
+        /// <summary>
+        /// Command and status groups of the box: the energy-meter group the Iris box uses too.
+        /// </summary>
+        public enum CommandCategory { OnomBox = 7 }
+        public enum StatusCategory { OnomBox = 7 }
+
+        /// <summary>
+        /// Command codes (the gateway's numbers are not known: in order from 0).
+        /// </summary>
+        public enum CommandsList { resetAllCounters, setPersonalCunsumptionYearBundle, setMeterYearBundle, setT1Offset, setT2Offset }
+
+        /// <summary>
+        /// Display order of the statuses, in the order generateStatusDescs publishes them.
+        /// </summary>
+        public enum StatusesList
+        {
+            P1_cons_current_day,
+            P1_cons_current_week,
+            P1_cons_current_month,
+            P1_cons_current_year,
+            P1_cons_last_day,
+            P1_cons_last_week,
+            P1_cons_last_month,
+            P1_cons_last_year,
+            P1_cons_current_day_bundle_percentage,
+            P1_cons_current_week_bundle_percentage,
+            P1_cons_current_month_bundle_percentage,
+            P1_cons_current_year_bundle_percentage,
+            P1_cons_last_day_bundle_percentage,
+            P1_cons_last_week_bundle_percentage,
+            P1_cons_last_month_bundle_percentage,
+            P1_cons_last_year_bundle_percentage,
+            P1_prod_actual_value,
+            P1_prod_current_day,
+            P1_prod_current_week,
+            P1_prod_current_month,
+            P1_prod_current_year,
+            P1_prod_last_day,
+            P1_prod_last_week,
+            P1_prod_last_month,
+            P1_prod_last_year,
+            P1_fails,
+            pers_cons_year_bundle,
+            pers_cons_day_bundle,
+            pers_cons_remaining_bundle,
+            build_cons_year_bundle,
+            build_cons_day_bundle,
+            build_cons_remaining_bundle,
+            pers_cons_current_day_bundle_percentage,
+            pers_cons_current_week_bundle_percentage,
+            pers_cons_current_month_bundle_percentage,
+            pers_cons_current_year_bundle_percentage,
+            pers_cons_last_day_bundle_percentage,
+            pers_cons_last_week_bundle_percentage,
+            pers_cons_last_month_bundle_percentage,
+            pers_cons_last_year_bundle_percentage,
+            pers_cons_current_day_value,
+            pers_cons_current_week_value,
+            pers_cons_current_month_value,
+            pers_cons_current_year_value,
+            temp_probe1,
+            temp_probe2,
+            start_date,
+            EnergyMeterActualValue,
+            EnergyMeterYearBundle,
+            EnergyMeterDayBundle,
+            EnergyMeterRemainingBundle,
+            EnergyMeterCurrentDay,
+            EnergyMeterCurrentWeek,
+            EnergyMeterCurrentMonth,
+            EnergyMeterCurrentYear,
+            EnergyMeterLastDay,
+            EnergyMeterLastWeek,
+            EnergyMeterLastMonth,
+            EnergyMeterLastYear,
+            EnergyMeterCurrentDayBundlePercentage,
+            EnergyMeterCurrentWeekBundlePercentage,
+            EnergyMeterCurrentMonthBundlePercentage,
+            EnergyMeterCurrentYearBundlePercentage,
+            EnergyMeterLastDayBundlePercentage,
+            EnergyMeterLastWeekBundlePercentage,
+            EnergyMeterLastMonthBundlePercentage,
+            EnergyMeterLastYearBundlePercentage,
+        }
     }
 }

@@ -109,8 +109,6 @@ namespace UIComponents
         }
     }
 
-    public class VisuStateEditor : UIElementConverter<UIGenericFeedbackState> { public VisuStateEditor() : base("", "states") { } }
-
     /// <summary>
     /// Shows the object picked on a remote site by its name; ElrivexMultiSiteObjectSelection picks it.
     /// </summary>

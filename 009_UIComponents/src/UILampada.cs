@@ -2076,7 +2076,7 @@ namespace UIComponents
                 {
                     if (_chrono_switch._switch_comm_objects.Count > 0)
                     {
-                        if (_chrono_switch._value_type == SysChronoSwitchValue.ON_OFF)
+                        if (_chrono_switch._value_type == SysChronoSwitchValue.bit)
                         {
                             if (_acctype == UILampadaAccType.dimm)
                             {
@@ -2092,11 +2092,11 @@ namespace UIComponents
                     }
                     else if (_acctype != UILampadaAccType.dimm)
                     {
-                        _chrono_switch._value_type = SysChronoSwitchValue.ON_OFF;
+                        _chrono_switch._value_type = SysChronoSwitchValue.bit;
                     }
                     else
                     {
-                        _chrono_switch._value_type = SysChronoSwitchValue.DIMMER;
+                        _chrono_switch._value_type = SysChronoSwitchValue.unsigned_byte;
                     }
                     // The Contains check keeps the add idempotent. A second generation pass for
                     // the same lamp, or two lamps sharing one command object, does not throw on a

@@ -164,6 +164,16 @@ namespace commComponents
             UIEnabled = true;
         }
 
+        /// <summary>
+        /// Modal form of ShowAsStandardWindow: OK once a group is set, else Cancel. Closing a modal
+        /// dialog only hides it, so the same dialog can be shown again.
+        /// </summary>
+        public DialogResult showEtsDialog(string preselectedGroup, KnxGroupAddress knxGroup)
+        {
+            ShowAsStandardWindow(preselectedGroup, knxGroup, null, null, false);
+            return ShowDialog();
+        }
+
         public void RefreshByGroupType(KnxGroupAddress knxGroup, string preselectedGroup, bool force)
         {
             // Hidden with layout suspended so the control moves do not redraw one at a time; Show

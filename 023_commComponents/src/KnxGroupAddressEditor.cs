@@ -25,13 +25,13 @@ namespace commComponents
             if (value == null)
             {
                 value = new KnxGroupAddress();
-                ((KnxGroupAddress)value).addresses = new List<string>();
+                ((KnxGroupAddress)value).groups = new List<KnxGroupBase>();
             }
             
             // The first address, if any, is passed as the preselection.
-            if (((KnxGroupAddress)value).addresses.Count > 0)
+            if (((KnxGroupAddress)value).groups.Count > 0)
             {
-                result = commonDefs.ets_editor.showEtsDialog(((KnxGroupAddress)value).addresses[0],(KnxGroupAddress)value);
+                result = commonDefs.ets_editor.showEtsDialog(((KnxGroupAddress)value).groups[0].Address,(KnxGroupAddress)value);
             }
             else
             {

@@ -141,8 +141,15 @@ namespace Utils
             return false;
         }
 
+        /// <summary>Reads ticks, as the components write a TimeSpan, or the "hh:mm:ss" form.</summary>
         public static bool GetAttributeAsTimeSpan(this XmlElement node, string name, ref TimeSpan value)
         {
+            long ticks;
+            if (long.TryParse(Attr(node, name), NumberStyles.Integer, CultureInfo.InvariantCulture, out ticks))
+            {
+                value = new TimeSpan(ticks);
+                return true;
+            }
             TimeSpan read;
             if (!TimeSpan.TryParse(Attr(node, name), CultureInfo.InvariantCulture, out read))
                 return false;

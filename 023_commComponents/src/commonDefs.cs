@@ -950,6 +950,8 @@ namespace commComponents {
 
         public static KnxEditorETS KnxEditorETSInstance;
         public static KnxEditorNoETS KnxEditorNoETSInstance;
+        /// <summary>The group-address dialog that KnxGroupAddressEditor opens, made once.</summary>
+        public static ETS ets_editor;
 
         public static bool ets_node_changed = false;
         public static string last_selected_group = null;

@@ -244,7 +244,8 @@ namespace commComponents
     public enum VirtualInputListenerMode
     {
         TCP,
-        UDP
+        UDP,
+        MANUAL
     }
     /// <summary>
     /// At the moment this enum is supported only from the webserverVirtual.
@@ -417,6 +418,7 @@ namespace commComponents
         _6BytesUnsigned,//24
         _6Bytes_DPT242,//25 vedi DPT mappa file mg32
         _8bytesSetpointArray,//26
+        date_time,//27 date and time in one value (003 reports)
         /// <summary>
         /// 999 lies well outside the sequential range, so it cannot collide with a type added at
         /// the end.

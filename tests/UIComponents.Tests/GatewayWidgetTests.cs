@@ -53,23 +53,6 @@ namespace UIComponents.Tests
         }
 
         [Fact]
-        public void ClimateZone_KeepsMinBelowMax_AndAtLeastTwoModes()
-        {
-            var doc = new XmlDocument();
-            var zone = Place<UIComfortCDZ>(doc);
-            Edit(zone, "max_temp", 30);
-            Edit(zone, "min_temp", 30);
-            Edit(zone, "min_temp", 16);
-            Edit(zone, "Modes", new[] { false, false, true, false });
-
-            var loaded = Reload(doc, zone);
-            Assert.Equal(16, loaded.min_temp);
-            Assert.Equal(30, loaded.max_temp);
-            Assert.Equal("h,c", ((XmlElement)zone.my_node).GetAttribute("modes"));
-            Assert.Contains(sent, s => s.Item2 == "modeSupport" && s.Item3 == "h,c");
-        }
-
-        [Fact]
         public void Chart_ReloadsItsDefaultAxes_AndRefusesAnInvertedRange()
         {
             var doc = new XmlDocument();

@@ -177,6 +177,23 @@ namespace UIComponents.Tests
             Assert.Equal(BackGroundImageSelected.gradient_2, loaded.BackgroundImageSelected.BackGroundImageSelected);
         }
 
+        [Fact]
+        public void ClimateZone_KeepsMinBelowMax_AndAtLeastTwoModes()
+        {
+            var doc = new XmlDocument();
+            var zone = Place<UIComfortCDZ>(doc);
+            Edit(zone, "max_temp", 30);
+            Edit(zone, "min_temp", 30);
+            Edit(zone, "min_temp", 16);
+            Edit(zone, "Modes", new[] { false, false, true, false });
+
+            var loaded = Reload(doc, zone);
+            Assert.Equal(16, loaded.min_temp);
+            Assert.Equal(30, loaded.max_temp);
+            Assert.Equal("h,c", ((XmlElement)zone.my_node).GetAttribute("modes"));
+            Assert.Contains(sent, s => s.Item2 == "modeSupport" && s.Item3 == "h,c");
+        }
+
         static UIGroup GroupWithParameter(XmlDocument doc, string key, string value)
         {
             doc.LoadXml("<Page index='0'><UIGroup guid='g1' name='Room' runtime_view='0' locked='0'>" +

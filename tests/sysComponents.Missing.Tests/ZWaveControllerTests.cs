@@ -53,7 +53,7 @@ namespace sysComponents.Missing.Tests
         }
 
         const string Nodes = "[{\"id\":5,\"manufacturer\":\"Acme\",\"product\":\"Plug\",\"product_code\":\"0001\",\"generic\":16,\"specific\":1,\"connected\":true," +
-            "\"instances\":[{\"cc\":37,\"ep\":0},{\"cc\":99,\"ep\":0}]," +
+            "\"instances\":[{\"cc\":37,\"ep\":0},{\"cc\":67,\"ep\":1},{\"cc\":99,\"ep\":0}]," +
             "\"parameters\":[{\"number\":3,\"name\":\"LED\",\"type\":2,\"size\":1,\"options\":[{\"value\":0,\"description\":\"off\"},{\"value\":1,\"description\":\"on\"}]}]," +
             "\"associations\":[{\"id\":1,\"endpoint\":0,\"description\":\"Lifeline\"}]}]";
 
@@ -77,8 +77,12 @@ namespace sysComponents.Missing.Tests
 
                 Assert.True(ctrl.ControllerRetrieveNodes(), ctrl.GetLastErrorText());
                 SysZWaveController.SysZWaveNode node = ctrl._temp_nodes[5];
-                // Class 0x25 is built as its instance class; class 99 has none and is left out.
-                Assert.IsType<SysZWaveCommandInstanceSwitchBinary>(node._CommandInstances.Single());
+                // Classes 0x25 and 0x43 are built as their instance classes; class 99 has none and is left out.
+                Assert.IsType<SysZWaveCommandInstanceSwitchBinary>(node._CommandInstances[0]);
+                SysZWaveCommandInstanceThermostatSetpoint setpoint = Assert.IsType<SysZWaveCommandInstanceThermostatSetpoint>(node._CommandInstances[1]);
+                Assert.Equal(2, node._CommandInstances.Count);
+                setpoint.use_gateway = true;
+                setpoint.knx_setpoint_eco_group = new commComponents.KnxReadGroup(true, "1/2/3");
                 Assert.Equal(SysZWaveController.SysZWaveParamType._selector, node.Parameters[3].pType);
                 Assert.Equal(new[] { 0, 1 }, node.Parameters[3].pOptions.Select(o => o.oValue));
                 Assert.Equal("Lifeline", node.Associations[1]._Description);
@@ -91,6 +95,7 @@ namespace sysComponents.Missing.Tests
                 Assert.Equal("Kitchen plug", reloaded.name);
                 Assert.Equal("Plug", reloaded.ProductName);
                 Assert.IsType<SysZWaveCommandInstanceSwitchBinary>(reloaded.getCommandInstance(37, 0));
+                Assert.True(((SysZWaveCommandInstanceThermostatSetpoint)reloaded.getCommandInstance(67, 1)).knx_setpoint_eco_group.hasKNXGroup("1/2/3"));
                 Assert.Equal(api.Address, loaded.ip_address);
             }
         }

@@ -21,7 +21,8 @@ namespace sysComponents.Tests
         {
             if (doc.DocumentElement == null)
                 doc.AppendChild(doc.CreateElement("system"));
-            var comp = new T();
+            // The program hands every component its delegates before init (setDelegatesToUIComp).
+            var comp = new T { propEditorRefresh = () => { } };
             Assert.True(comp.initWithContainer(doc.DocumentElement, index, ""));
             doc.DocumentElement.AppendChild(comp.my_node);
             return comp;
@@ -32,7 +33,7 @@ namespace sysComponents.Tests
         {
             var copy = new XmlDocument();
             copy.LoadXml(doc.OuterXml);
-            var loaded = new T();
+            var loaded = new T { propEditorRefresh = () => { } };
             loaded.init(copy.DocumentElement.SelectSingleNode(comp.my_node.Name), "");
             return loaded;
         }
@@ -145,6 +146,31 @@ namespace sysComponents.Tests
             Assert.Equal(9003, loaded.groups[0].ring_number);
             // The members are stored by account index and read back as the PBX's own accounts.
             Assert.Same(loaded.users[1], Assert.Single(loaded.groups[0].users));
+        }
+        [Fact]
+        public void MqttClient_TopicsEditedThroughItsProperties_ReloadAndPublishTheirCommandsAndStatuses()
+        {
+            var doc = new XmlDocument();
+            var mqtt = Create<SysGatewayMQTTClient>(doc, 5);
+            Edit(mqtt, "IpAddress", "127.0.0.1");
+            Edit(mqtt, "IpPort", 1884);
+            var input = new SysGatewayVirtualInput { parent = mqtt, index = 0, name = "Meter", Topic = "home/meter" };
+            input.CustomHeader = new Dictionary<string, string> { { "X-Key", "v 1" } };
+            Edit(mqtt, "VirtualInputs", new Dictionary<int, SysGatewayVirtualInput> { { 0, input } });
+            var output = new SysGatewayVirtualOutput { parent = mqtt, index = 1, name = "Lamp", Topic = "home/lamp/set" };
+            Edit(mqtt, "VirtualOutputs", new Dictionary<int, SysGatewayVirtualOutput> { { 1, output } });
+
+            var loaded = Reload(doc, mqtt);
+            Assert.Equal("127.0.0.1", loaded.IpAddress);
+            Assert.Equal(1884, loaded.IpPort);
+            Assert.Equal("home/meter", loaded.VirtualInputs[0].Topic);
+            Assert.Equal("v 1", loaded.VirtualInputs[0].CustomHeader["X-Key"]);
+            Assert.Equal("home/lamp/set", loaded.VirtualOutputs[1].Topic);
+
+            // Each topic gets its own entry, under the client's html name and index and the topic's index.
+            string client = mqtt.getHtmlName() + "@5";
+            Assert.StartsWith("Lamp-", commonDefs.commandDescs[GenericCommandDesc.generateID(client, 1)][1500]._description);
+            Assert.Contains(commonDefs.statusDescs[GenericCommandDesc.generateID(client, 0)].Values, s => s.name == "getLastValue");
         }
     }
 }
