@@ -79,11 +79,11 @@ namespace sysComponents
             // The private "browsable" field of the attribute returned by TypeDescriptor is
             // overwritten so the grid shows username and password only while authentication is on.
             // propEditorRefresh must run afterwards, or the grid keeps the old layout.
-            FieldInfo isBrowsable = attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+            FieldInfo isBrowsable = attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
             isBrowsable.SetValue(attr, _use_authentication);
 
             attr = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["password"].Attributes[typeof(BrowsableAttribute)];
-            isBrowsable = attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+            isBrowsable = attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
             isBrowsable.SetValue(attr, _use_authentication);
             
             propEditorRefresh();

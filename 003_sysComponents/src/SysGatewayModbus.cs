@@ -558,28 +558,28 @@ namespace sysComponents
 				// TypeDescriptor returns, so this writes its private "browsable" field through
 				// reflection and the flag changes on that instance rather than on a copy. The grid
 				// only shows the change after propEditorRefresh at the end of this method.
-				attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
+				attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
 
                 attr = (System.ComponentModel.BrowsableAttribute)props["baudRate"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-				attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
+				attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
 		
 				attr = (System.ComponentModel.BrowsableAttribute)props["dataBits"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-				attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
+				attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
 		
 				attr = (System.ComponentModel.BrowsableAttribute)props["parity"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-				attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
+				attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
 		
 				attr = (System.ComponentModel.BrowsableAttribute)props["stopBits"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-				attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
+				attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
 
                 attr = (System.ComponentModel.BrowsableAttribute)props["ip_address"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
+                attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
 
                 attr = (System.ComponentModel.BrowsableAttribute)props["ip_port"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
+                attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
                 
 				attr = (System.ComponentModel.BrowsableAttribute)props["sendProto"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
+                attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
 				
 				
 
@@ -588,56 +588,56 @@ namespace sysComponents
 				if(_sendProto == SendDataProto.custom)
 				{
 					attr = (System.ComponentModel.BrowsableAttribute)props["wait_after_rts_enabled"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-					attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
+					attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
 					attr = (System.ComponentModel.BrowsableAttribute)props["wait_after_rts_disabled"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-					attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
+					attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
 					attr = (System.ComponentModel.BrowsableAttribute)props["wait_after_write"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-					attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
+					attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
 				}
 				else
 				{
 					attr = (System.ComponentModel.BrowsableAttribute)props["wait_after_rts_enabled"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-					attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
+					attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
 					attr = (System.ComponentModel.BrowsableAttribute)props["wait_after_rts_disabled"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-					attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
+					attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
 					attr = (System.ComponentModel.BrowsableAttribute)props["wait_after_write"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-					attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
+					attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
 				}
 			}
             else
             {
 				//Change the Attribute.
                 System.ComponentModel.BrowsableAttribute attr = (System.ComponentModel.BrowsableAttribute)props["com_port_num"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-				attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
+				attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
 
                 attr = (System.ComponentModel.BrowsableAttribute)props["baudRate"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-				attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
+				attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
 		
 				attr = (System.ComponentModel.BrowsableAttribute)props["dataBits"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-				attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
+				attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
 		
 				attr = (System.ComponentModel.BrowsableAttribute)props["parity"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-				attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
+				attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
 		
 				attr = (System.ComponentModel.BrowsableAttribute)props["stopBits"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-				attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
+				attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
 
                 attr = (System.ComponentModel.BrowsableAttribute)props["ip_address"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
+                attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
 
                 attr = (System.ComponentModel.BrowsableAttribute)props["ip_port"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
+                attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, true);
 
 				attr = (System.ComponentModel.BrowsableAttribute)props["sendProto"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
+                attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
 
 				// The wait times are hidden in the TCP modes whatever the send protocol is.
 				attr = (System.ComponentModel.BrowsableAttribute)props["wait_after_rts_enabled"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-				attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
+				attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
 				attr = (System.ComponentModel.BrowsableAttribute)props["wait_after_rts_disabled"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-				attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
+				attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
 				attr = (System.ComponentModel.BrowsableAttribute)props["wait_after_write"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-				attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
+				attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attr, false);
             }
 			propEditorRefresh();
 		}

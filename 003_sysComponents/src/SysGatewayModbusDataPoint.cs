@@ -469,31 +469,31 @@ namespace sysComponents
             System.ComponentModel.BrowsableAttribute descr;
 
             descr = (System.ComponentModel.BrowsableAttribute)attrs["knx_group"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-            descr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(descr, _use_knx_gateway);
+            descr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(descr, _use_knx_gateway);
 
             descr = (System.ComponentModel.BrowsableAttribute)attrs["knx_data_type"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-            descr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(descr, _use_knx_gateway);
+            descr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(descr, _use_knx_gateway);
 
             descr = (System.ComponentModel.BrowsableAttribute)attrs["send_on_change"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-            descr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(descr, _use_knx_gateway);
+            descr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(descr, _use_knx_gateway);
 
             descr = (System.ComponentModel.BrowsableAttribute)attrs["from_knx"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-            descr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(descr, _use_knx_gateway);
+            descr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(descr, _use_knx_gateway);
 
             descr = (System.ComponentModel.BrowsableAttribute)attrs["from_knx_diff"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-            descr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(descr, _use_knx_gateway);
+            descr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(descr, _use_knx_gateway);
 
             descr = (System.ComponentModel.BrowsableAttribute)attrs["knx_group_recv"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
             // The receive group only matters when KNX is on and from_knx_diff is set.
-            descr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(descr, _use_knx_gateway && _from_knx_diff);
+            descr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(descr, _use_knx_gateway && _from_knx_diff);
 
             descr = (System.ComponentModel.BrowsableAttribute)attrs["bitmask"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
             // The mask is shown only for the masked 2-byte data type.
-            descr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(descr, _data_type == SysGatewayModbusDataType._2byte_withMask);
+            descr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(descr, _data_type == SysGatewayModbusDataType._2byte_withMask);
 
             descr = (System.ComponentModel.BrowsableAttribute)attrs["num_of_coils"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
             // The coil count is shown only for write function Funct15.
-            descr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(descr, _function_write == SysGatewayModbusFunctionType.Funct15);
+            descr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(descr, _function_write == SysGatewayModbusFunctionType.Funct15);
 
         }
 

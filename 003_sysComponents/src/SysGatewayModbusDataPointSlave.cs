@@ -407,7 +407,7 @@ namespace sysComponents
            // or hiding bitmask in the property grid applies to every instance, not just this one.
            BrowsableAttribute myAttribute = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["bitmask"].Attributes[typeof(BrowsableAttribute)];
             // Get the field
-            var field = myAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+            var field = myAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
             // Set new value
             field.SetValue(myAttribute, _data_type == SysGatewayModbusDataTypeSlave._2byte_withMask);
         }

@@ -3,9 +3,7 @@ using System.Security.Cryptography;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using commComponents;
-using static sysComponents.SysWeatherDataTx;
 using System.Net.Http;
-using static commComponents.SysPresenceDetector;
 using commComponents.CustomAttributes;
 
 namespace sysComponents

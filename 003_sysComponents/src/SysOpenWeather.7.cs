@@ -1,5 +1,6 @@
 using System;
 using commComponents;
+using Utils;
 using commComponents.CustomAttributes;
 using commComponents.GlobalizedPropertyGrid;
 using System.ComponentModel;

@@ -1,5 +1,6 @@
 using System;
 using commComponents;
+using Utils;
 using System.ComponentModel;
 using commComponents.CustomAttributes;
 

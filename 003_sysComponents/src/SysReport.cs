@@ -359,13 +359,13 @@ namespace sysComponents
                 // that TypeDescriptor returns for email_account. This hides the account picker
                 // while the default SMTP account is in use and shows it otherwise. The property
                 // grid only picks up the change on the refresh that follows.
-                FieldInfo fld = myAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                FieldInfo fld = myAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 fld.SetValue(myAttribute, false);
             }
             else
             {
                 BrowsableAttribute myAttribute = (BrowsableAttribute)pdCollection["email_account"].Attributes[typeof(BrowsableAttribute)];
-                FieldInfo fld = myAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                FieldInfo fld = myAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 fld.SetValue(myAttribute, true);
 
             }

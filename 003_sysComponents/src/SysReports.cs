@@ -248,15 +248,15 @@ namespace sysComponents
             {
                 #region KNX
                 BrowsableAttribute KNXBrowsable = (BrowsableAttribute)propDes["KNX_group"].Attributes[typeof(BrowsableAttribute)];
-                KNXBrowsable.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                KNXBrowsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                     System.Reflection.BindingFlags.Instance).SetValue(KNXBrowsable, true);
 
                 BrowsableAttribute gatewayBrowsable = (BrowsableAttribute)propDes["gateway"].Attributes[typeof(BrowsableAttribute)];
-                gatewayBrowsable.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                gatewayBrowsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                     System.Reflection.BindingFlags.Instance).SetValue(gatewayBrowsable, false);
 
                 BrowsableAttribute modbusBrowsable = (BrowsableAttribute)propDes["modbus_group"].Attributes[typeof(BrowsableAttribute)];
-                modbusBrowsable.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                modbusBrowsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                     System.Reflection.BindingFlags.Instance).SetValue(modbusBrowsable, false);
                 #endregion
             }
@@ -264,15 +264,15 @@ namespace sysComponents
             {
                 #region modbus
                 BrowsableAttribute KNXBrowsable = (BrowsableAttribute)propDes["KNX_group"].Attributes[typeof(BrowsableAttribute)];
-                KNXBrowsable.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                KNXBrowsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                     System.Reflection.BindingFlags.Instance).SetValue(KNXBrowsable, false);
 
                 BrowsableAttribute gatewayBrowsable = (BrowsableAttribute)propDes["gateway"].Attributes[typeof(BrowsableAttribute)];
-                gatewayBrowsable.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                gatewayBrowsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                     System.Reflection.BindingFlags.Instance).SetValue(gatewayBrowsable, true);
 
                 BrowsableAttribute modbusBrowsable = (BrowsableAttribute)propDes["modbus_group"].Attributes[typeof(BrowsableAttribute)];
-                modbusBrowsable.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                modbusBrowsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                     System.Reflection.BindingFlags.Instance).SetValue(modbusBrowsable, true);
                 #endregion
 
@@ -287,7 +287,7 @@ namespace sysComponents
                     // value type is neither SCANNER nor BIT_1.
                     bool refreshBrowsable = _val_type != SysLogValueType.SCANNER && _val_type != SysLogValueType.BIT_1;
                     BrowsableAttribute refreshAttr = (BrowsableAttribute)propDes["change_threshold"].Attributes[typeof(BrowsableAttribute)];
-                    refreshAttr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                    refreshAttr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                         System.Reflection.BindingFlags.Instance).SetValue(refreshAttr, refreshBrowsable);
                     break;
                 #endregion
@@ -296,7 +296,7 @@ namespace sysComponents
                 case commComponents.SysLogValueStoreTrigger.EVENTS:
                     #region notrefresh
                     BrowsableAttribute notRefreshAttr = (BrowsableAttribute)propDes["change_threshold"].Attributes[typeof(BrowsableAttribute)];
-                    notRefreshAttr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic |
+                    notRefreshAttr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                         System.Reflection.BindingFlags.Instance).SetValue(notRefreshAttr, false);
                     break;
                     #endregion

@@ -384,6 +384,60 @@ namespace sysComponents
         Within2Days = 6
     }
 
+    /// <summary>
+    /// Languages of the weather service; each shows its Resources.SysOpenWeatherAvailableLanguages
+    /// text (t_ + name).
+    /// </summary>
+    public enum SysOpenWeatherAvailableLanguages
+    {
+        Afrikaans,
+        Albanian,
+        Arabic,
+        Azerbaijani,
+        Basque,
+        Bulgarian,
+        Catalan,
+        ChineseSimplified,
+        ChineseTraditional,
+        Croatian,
+        Czech,
+        Danish,
+        Dutch,
+        English,
+        Finnish,
+        French,
+        Galician,
+        German,
+        Greek,
+        Hebrew,
+        Hindi,
+        Hungarian,
+        Indonesian,
+        Italian,
+        Japanese,
+        Korean,
+        Latvian,
+        Lithuanian,
+        Macedonian,
+        Norwegian,
+        Persian,
+        Polish,
+        PortuguesBrasil,
+        Portuguese,
+        Romanian,
+        Russian,
+        Serbian,
+        Slovak,
+        Slovenian,
+        Spanish,
+        Swedish,
+        Thai,
+        Turkish,
+        Ukrainian,
+        Vietnamese,
+        Zulu,
+    }
+
     public enum SysOpenWeatherAvailableUnitSystems
     {
         Standard = 0,

@@ -1,4 +1,5 @@
 using commComponents;
+using Utils;
 using commComponents.GlobalizedPropertyGrid;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -578,6 +578,17 @@ namespace commComponents
             return KnxGroupIntoCommObjExt(null, group, group_str, read_at_startup, funct_type, comm_objects, ets_coll, existing_comm_obj, has_multiple);
         }
         /// <summary>
+        /// Group given as text: an empty or invalid group gives null, any other is joined as in the
+        /// raw form below (not read at startup).
+        /// </summary>
+        public static CommunicationObject KnxGroupIntoCommObjExt(string group, CommunicationObject.ObjFunctionType funct_type,
+                            ArrayList comm_objects, Hashtable ets_coll, CommunicationObject existing_comm_obj = null, bool has_multiple = false)
+        {
+            if (!KNXObject.isValidKnxGroupNum(ref group))
+                return null;
+            return KnxGroupIntoCommObjExt(null, KnxGroupBase.GetRawAddress(group), group, false, funct_type, comm_objects, ets_coll, existing_comm_obj, has_multiple);
+        }
+        /// <summary>
         /// Keys here are boxed uint values; they never match the string keys that
         /// KnxGroupIntoCommObj stores. A type conflict throws instead of showing a dialog. With
         /// existing_comm_obj the object is attached to the group and marked as multiple; otherwise

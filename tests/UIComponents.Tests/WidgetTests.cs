@@ -194,6 +194,35 @@ namespace UIComponents.Tests
             Assert.Contains(sent, s => s.Item2 == "modeSupport" && s.Item3 == "h,c");
         }
 
+        [Fact]
+        public void Camera_ModelSetsItsStreamPathAndPort_AndReloads()
+        {
+            var doc = new XmlDocument();
+            var camera = Place<UICamera>(doc);
+            Edit(camera, "model", UICameraModel.Axis_H264);
+
+            var loaded = Reload(doc, camera);
+            Assert.Equal(UICameraModel.Axis_H264, loaded.model);
+            Assert.Equal("axis-media/media.amp?videocodec=h264", loaded.path_to_img);
+            Assert.Equal(554u, loaded.locport);
+            Assert.True(loaded.use_rtsp);
+        }
+
+        [Fact]
+        public void IntercomButton_HidingItsPanelResetsTheScale_AndReloads()
+        {
+            var doc = new XmlDocument();
+            var button = Place<UICitofonoButton>(doc);
+            Edit(button, "caller_id", "905");
+            Edit(button, "Scala", 50);
+            Edit(button, "show_ui", false);
+
+            var loaded = Reload(doc, button);
+            Assert.Equal("905", loaded.caller_id);
+            Assert.False(loaded.show_ui);
+            Assert.Equal(100, loaded.Scala);
+        }
+
         static UIGroup GroupWithParameter(XmlDocument doc, string key, string value)
         {
             doc.LoadXml("<Page index='0'><UIGroup guid='g1' name='Room' runtime_view='0' locked='0'>" +

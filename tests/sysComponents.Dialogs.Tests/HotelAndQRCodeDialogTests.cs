@@ -52,6 +52,8 @@ namespace sysComponents.Dialogs.Tests
         public void QRCodeViewer_ExportsEachDarkModuleAsOneSvgSquare()
         {
             var bitmap = new Bitmap(3, 2);
+            using (var g = Graphics.FromImage(bitmap))
+                g.Clear(Color.White);
             bitmap.SetPixel(0, 0, Color.Black);
             bitmap.SetPixel(2, 1, Color.FromArgb(100, 100, 100));
             bitmap.SetPixel(1, 0, Color.FromArgb(200, 200, 200));

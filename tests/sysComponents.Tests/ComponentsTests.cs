@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml;
 using commComponents;
 using sysComponents;
@@ -171,6 +172,74 @@ namespace sysComponents.Tests
             string client = mqtt.getHtmlName() + "@5";
             Assert.StartsWith("Lamp-", commonDefs.commandDescs[GenericCommandDesc.generateID(client, 1)][1500]._description);
             Assert.Contains(commonDefs.statusDescs[GenericCommandDesc.generateID(client, 0)].Values, s => s.name == "getLastValue");
+        }
+        // The grid's context for a property of one object.
+        sealed class GridContext : ITypeDescriptorContext
+        {
+            public GridContext(object instance) { Instance = instance; }
+            public IContainer Container => null;
+            public object Instance { get; }
+            public PropertyDescriptor PropertyDescriptor => null;
+            public object GetService(System.Type serviceType) => null;
+            public void OnComponentChanged() { }
+            public bool OnComponentChanging() => true;
+        }
+
+        [Fact]
+        public void ModbusGateway_DataPointsEditedThroughItsProperties_ReloadAndArePickedByReportValues()
+        {
+            var doc = new XmlDocument();
+            var modbus = Create<SysGatewayModbus>(doc, 0);
+            Edit(modbus, "modbus_type", SysGatewayModbus.ModbusType.ASCII);
+            Edit(modbus, "baudRate", 19200);
+            var meter = new SysGatewayModbusDataPoint { name = "Meter", slave_address = 3, data_address = 40, data_type = SysGatewayModbusDataType._4byte_float };
+            Edit(modbus, "data", new Dictionary<int, SysGatewayModbusDataPoint> { { 1, meter } });
+
+            var loaded = Reload(doc, modbus);
+            Assert.Equal(SysGatewayModbus.ModbusType.ASCII, loaded.modbus_type);
+            Assert.Equal(19200, loaded.baudRate);
+            var point = loaded.getDataPointBySlaveAndAddress(3, 40);
+            Assert.Equal("Meter", point.name);
+            Assert.Equal(SysGatewayModbusDataType._4byte_float, point.data_type);
+            Assert.True(commonDefs.commandDescs.ContainsKey(GenericCommandDesc.generateID(modbus.getHtmlName(), 0)));
+
+            // A report value offers the data points of the gateway it names, and takes one back by name.
+            var value = new SysReportValue { gateway = loaded };
+            var converter = TypeDescriptor.GetProperties(value)["modbus_group"].Converter;
+            var context = new GridContext(value);
+            Assert.Same(point, Assert.Single(converter.GetStandardValues(context).Cast<SysGatewayModbusDataPoint>()));
+            Assert.Same(point, converter.ConvertFrom(context, null, "Meter"));
+            Assert.Equal("Meter", converter.ConvertTo(context, null, point, typeof(string)));
+        }
+        [Fact]
+        public void OpenWeather_SettingsEditedThroughItsProperties_ReloadAndPublishTheWeatherStatuses()
+        {
+            var doc = new XmlDocument();
+            var weather = Create<SysOpenWeather>(doc, 0);
+            Edit(weather, "UseSystemPosition", false);
+            Edit(weather, "Language", SysOpenWeatherAvailableLanguages.Italian);
+            Edit(weather, "UnitOfMeasure", SysOpenWeatherAvailableUnitSystems.Imperial);
+
+            var loaded = Reload(doc, weather);
+            Assert.False(loaded.UseSystemPosition);
+            Assert.Equal(SysOpenWeatherAvailableLanguages.Italian, loaded.Language);
+            Assert.Equal(SysOpenWeatherAvailableUnitSystems.Imperial, loaded.UnitOfMeasure);
+            var statuses = commonDefs.statusDescs[GenericCommandDesc.generateID(weather.getHtmlName(), 0)];
+            Assert.Contains(statuses.Values, s => s.name == "Current_temp");
+            Assert.Contains(statuses.Values, s => s.name == "whatsshowingdinamic");
+        }
+        [Fact]
+        public void IftttAccount_KeyEditedThroughItsProperties_ReloadsAndPublishesBothTriggerCommands()
+        {
+            var doc = new XmlDocument();
+            var ifttt = Create<SysIFTTTAccount>(doc, 1);
+            Edit(ifttt, "auth_key_webhook", "k-123");
+
+            var loaded = Reload(doc, ifttt);
+            Assert.Equal("k-123", loaded.auth_key_webhook);
+            var commands = commonDefs.commandDescs[GenericCommandDesc.generateID(ifttt.getHtmlName(), 1)];
+            Assert.Contains(commands.Values, c => c.name == "triggerEventToIfttt");
+            Assert.Contains(commands.Values, c => c.name == "triggerEventToIftttWithParams" && c.num_parametri == 4);
         }
     }
 }

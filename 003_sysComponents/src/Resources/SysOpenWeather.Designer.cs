@@ -477,6 +477,18 @@ namespace sysComponents.Resources {
             }
         }
         
+        internal static string WhatDayIsShowingDate {
+            get {
+                return ResourceManager.GetString("WhatDayIsShowingDate", resourceCulture);
+            }
+        }
+        
+        internal static string WhatDayIsShowingID {
+            get {
+                return ResourceManager.GetString("WhatDayIsShowingID", resourceCulture);
+            }
+        }
+        
         internal static string Current_temp {
             get {
                 return ResourceManager.GetString("Current_temp", resourceCulture);

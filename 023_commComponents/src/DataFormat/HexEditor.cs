@@ -336,8 +336,13 @@ namespace commComponents.DataFormat {
                     // Scans only the assembly that declares DataFormat, so formats defined in
                     // other assemblies are never found. Abstract subclasses are included too and
                     // would make Activator.CreateInstance throw if selected.
-                    formatTypes = typeof(DataFormat).Assembly.GetTypes()
-                        .Where(t => t.IsSubclassOf(typeof(DataFormat))).ToList();
+                    System.Type[] types;
+                    try { types = typeof(DataFormat).Assembly.GetTypes(); }
+                    // Under mono a type with a WPF field (the geocode editor) fails to load once
+                    // touched; the formats are among the types that do load.
+                    catch (System.Reflection.ReflectionTypeLoadException e) { types = e.Types; }
+                    formatTypes = types
+                        .Where(t => t != null && t.IsSubclassOf(typeof(DataFormat))).ToList();
                 }
 
                 return formatTypes;
