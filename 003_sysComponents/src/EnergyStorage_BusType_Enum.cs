@@ -1,4 +1,3 @@
-using MODELS = GWToolset.Models;
 using Newtonsoft.Json;
 using System.Windows.Forms;
 using static Utils.Utilities;

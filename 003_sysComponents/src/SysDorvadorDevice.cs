@@ -337,7 +337,7 @@ namespace sysComponents
             AddCommand("setHvacSOSStatus", Resources.SysDorvadorDevice.setHvacSOSStatus, html_name, code++, value);
             AddCommand("setHvacDoorbell", Resources.SysDorvadorDevice.setHvacDoorbell, html_name, code++, value);
             AddCommand("setHvacUnlock", Resources.SysDorvadorDevice.setHvacUnlock, html_name, code++, value);
-            AddCommand("sendGenericHexCommand", Resources.SysDorvadorDevice.sendGenericHexCommand, html_name, code++, new GenericCommandParam(Resources.SysDorvadorDevice.hexCommandString, "hexCommandString", GenericCommandParam.GenericCommandParamType.STRING));
+            AddCommand("sendGenericHexCommand", Resources.SysDorvadorDevice.sendGenericHexCommand, html_name, code++, new GenericCommandParam(Resources.SysDorvadorDevice.hexCommandString, "hexCommandString", GenericCommandParam.GenericCommandParamType.text));
             // HVAC, only with the HVAC extension enabled
             if (_enable_hvac)
             {

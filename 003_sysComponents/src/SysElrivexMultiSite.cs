@@ -53,7 +53,7 @@ namespace sysComponents
 
             GenericCommandParam param_site = new GenericCommandParam(
                 Resources.SysElrivexMultiSite.Select_multi_site_command,
-                "site", GenericCommandParam.GenericCommandParamType._string
+                "site", GenericCommandParam.GenericCommandParamType.text
             );
 
             // The "@index" suffix is the key fragment that removeCommandDescs matches, so commands

@@ -279,7 +279,7 @@ namespace sysComponents
             removeCommandDescs();
             #region sendSMStoNumber
             new GenericCommandDesc("sendSMStoNumber", name + "-" + Resources.SysGSMGw.sendSMStoNumber, 2,
-                new GenericCommandParam[] { new GenericCommandParam(Resources.SysGSMGw.SMStext, "SMStext", GenericCommandParam.GenericCommandParamType.STRING), new GenericCommandParam(Resources.SysGSMGw.phone_numbers, "phone_numbers", GenericCommandParam.GenericCommandParamType.STRING) }
+                new GenericCommandParam[] { new GenericCommandParam(Resources.SysGSMGw.SMStext, "SMStext", GenericCommandParam.GenericCommandParamType.text), new GenericCommandParam(Resources.SysGSMGw.phone_numbers, "phone_numbers", GenericCommandParam.GenericCommandParamType.text) }
                 , getHtmlName(), index, this, 540, 10, 30).addCommandToSystem();
             #endregion
         }

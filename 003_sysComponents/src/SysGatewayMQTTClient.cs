@@ -759,7 +759,7 @@ namespace sysComponents
                 addStatusToSystem(tmp);
 
 
-                tmp = new GenericStatusDesc("getLastValueString", input.name + "-" + sysComponents.Resources.SysGatewayMQTTClient.Get_last_received_value_string + ")", GenericStatusDesc.GenericStatusDescType.TextLabel, 0, null, object_html_type, input.index, input, 3, "_string_fb_comm_obj", 10, 161, 0, this, _name, null, sysComponents.Resources.SysGatewayMQTTClient.object_description);
+                tmp = new GenericStatusDesc("getLastValueString", input.name + "-" + sysComponents.Resources.SysGatewayMQTTClient.Get_last_received_value_string + ")", GenericStatusDesc.GenericStatusDescType.TextLabel, 0, null, object_html_type, input.index, input, 4, "_string_fb_comm_obj", 10, 161, 0, this, _name, null, sysComponents.Resources.SysGatewayMQTTClient.object_description);
                 tmp.SetCategory(1, sysComponents.Resources.SysGatewayMQTTClient.VirtualInputs);
 
                 addStatusToSystem(tmp);

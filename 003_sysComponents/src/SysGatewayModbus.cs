@@ -275,9 +275,9 @@ namespace sysComponents
                 name +"-"+ sysComponents.Resources.SysGatewayModbus.Send_modbus_value_with_function +" 5", 
                     3, 
                     new GenericCommandParam[] { 
-                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.modbus_address, "modbus_address", GenericCommandParam.GenericCommandParamType.Number),
-                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.coil_address, "coil_address", GenericCommandParam.GenericCommandParamType.Number),
-                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.value, "value",GenericCommandParam.GenericCommandParamType.Number)
+                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.modbus_address, "modbus_address", GenericCommandParam.GenericCommandParamType.numeric),
+                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.coil_address, "coil_address", GenericCommandParam.GenericCommandParamType.numeric),
+                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.value, "value",GenericCommandParam.GenericCommandParamType.numeric)
                     },
                     objName,
                     index,
@@ -292,10 +292,10 @@ namespace sysComponents
                 name + "-" + sysComponents.Resources.SysGatewayModbus.Send_modbus_value_with_function + " 6",
                     4,
                     new GenericCommandParam[] { 
-                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.modbus_address, "modbus_address", GenericCommandParam.GenericCommandParamType.Number),
-                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.coil_address, "coil_address", GenericCommandParam.GenericCommandParamType.Number),
-                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.value, "value",GenericCommandParam.GenericCommandParamType.Number),
-                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.n_byte, "n_byte",GenericCommandParam.GenericCommandParamType.Number)
+                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.modbus_address, "modbus_address", GenericCommandParam.GenericCommandParamType.numeric),
+                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.coil_address, "coil_address", GenericCommandParam.GenericCommandParamType.numeric),
+                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.value, "value",GenericCommandParam.GenericCommandParamType.numeric),
+                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.n_byte, "n_byte",GenericCommandParam.GenericCommandParamType.numeric)
                     },
                     objName,
                     index,
@@ -310,10 +310,10 @@ namespace sysComponents
                 name + "-" + sysComponents.Resources.SysGatewayModbus.Send_modbus_value_with_function + " 16",
                     4,
                     new GenericCommandParam[] { 
-                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.modbus_address, "modbus_address", GenericCommandParam.GenericCommandParamType.Number),
-                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.first_register_address, "first_register_address", GenericCommandParam.GenericCommandParamType.Number),
-                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.value, "value",GenericCommandParam.GenericCommandParamType.Number),
-                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.n_byte, "n_byte",GenericCommandParam.GenericCommandParamType.Number)
+                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.modbus_address, "modbus_address", GenericCommandParam.GenericCommandParamType.numeric),
+                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.first_register_address, "first_register_address", GenericCommandParam.GenericCommandParamType.numeric),
+                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.value, "value",GenericCommandParam.GenericCommandParamType.numeric),
+                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.n_byte, "n_byte",GenericCommandParam.GenericCommandParamType.numeric)
                     },
                     objName,
                     index,
@@ -330,10 +330,10 @@ namespace sysComponents
                 name + "-" + sysComponents.Resources.SysGatewayModbus.Send_modbus_Word_with_function + " 22",
                     4,
                     new GenericCommandParam[] { 
-                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.modbus_address, "modbus_address", GenericCommandParam.GenericCommandParamType.Number),
-                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.first_register_address, "first_register_address", GenericCommandParam.GenericCommandParamType.Number),
-                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.value, "value",GenericCommandParam.GenericCommandParamType.Number),
-                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.selected_bits_mask, "selected_bits_mask",GenericCommandParam.GenericCommandParamType.Number)
+                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.modbus_address, "modbus_address", GenericCommandParam.GenericCommandParamType.numeric),
+                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.first_register_address, "first_register_address", GenericCommandParam.GenericCommandParamType.numeric),
+                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.value, "value",GenericCommandParam.GenericCommandParamType.numeric),
+                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.selected_bits_mask, "selected_bits_mask",GenericCommandParam.GenericCommandParamType.numeric)
                     },
                     objName,
                     index,
@@ -349,10 +349,10 @@ namespace sysComponents
                 name + "-" + sysComponents.Resources.SysGatewayModbus.Send_modbus_Word_with_function + " 15",
                     4,
                     new GenericCommandParam[] { 
-                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.modbus_address, "modbus_address", GenericCommandParam.GenericCommandParamType.Number),
-                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.first_register_address, "first_register_address", GenericCommandParam.GenericCommandParamType.Number),
-                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.value, "value",GenericCommandParam.GenericCommandParamType.Number),
-                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.num_of_coils, "num_of_coils",GenericCommandParam.GenericCommandParamType.Number)
+                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.modbus_address, "modbus_address", GenericCommandParam.GenericCommandParamType.numeric),
+                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.first_register_address, "first_register_address", GenericCommandParam.GenericCommandParamType.numeric),
+                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.value, "value",GenericCommandParam.GenericCommandParamType.numeric),
+                                new GenericCommandParam(sysComponents.Resources.SysGatewayModbus.num_of_coils, "num_of_coils",GenericCommandParam.GenericCommandParamType.numeric)
                     },
                     objName,
                     index,

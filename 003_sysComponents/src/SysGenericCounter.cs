@@ -401,7 +401,7 @@ namespace sysComponents
                 }
                 // The first group address creates the value-input object. The last flag tells the
                 // helper that more addresses will share it.
-                _value_input_commobj = GenericComponent.KnxGroupIntoCommObjExt(this, _KNX_value_input.groups[0].RawAddress, _KNX_value_input.groups[0].ToString(), isInput: true, o_funct, comm_objects, ets_coll, null, _KNX_value_input.groups.Count > 1);
+                _value_input_commobj = GenericComponent.KnxGroupIntoCommObjExt(this, _KNX_value_input.groups[0].RawAddress, _KNX_value_input.groups[0].ToString(), true, o_funct, comm_objects, ets_coll, null, _KNX_value_input.groups.Count > 1);
                 if (_value_input_commobj != null)
                 {
                     xmlElement.SetAttribute("value_input_comm_obj", _value_input_commobj._index.ToString());
@@ -410,7 +410,7 @@ namespace sysComponents
                     // unlinked.
                     for (int j = 1; j < _KNX_value_input.groups.Count; j++)
                     {
-                        if (GenericComponent.KnxGroupIntoCommObjExt(this, _KNX_value_input.groups[j].RawAddress, _KNX_value_input.groups[j].ToString(), isInput: true, o_funct, comm_objects, ets_coll, _value_input_commobj, ask_ets_first: true) != _value_input_commobj)
+                        if (GenericComponent.KnxGroupIntoCommObjExt(this, _KNX_value_input.groups[j].RawAddress, _KNX_value_input.groups[j].ToString(), true, o_funct, comm_objects, ets_coll, _value_input_commobj) != _value_input_commobj)
                         {
                             break;
                         }
@@ -419,12 +419,12 @@ namespace sysComponents
             }
             if (_KNX_reset != null && _KNX_reset.groups.Count > 0)
             {
-                CommunicationObject communicationObject = GenericComponent.KnxGroupIntoCommObjExt(this, _KNX_reset.groups[0].RawAddress, _KNX_reset.groups[0].ToString(), isInput: true, CommunicationObject.ObjFunctionType.ORDINARY_READWRITE, comm_objects, ets_coll, null, _KNX_reset.groups.Count > 1);
+                CommunicationObject communicationObject = GenericComponent.KnxGroupIntoCommObjExt(this, _KNX_reset.groups[0].RawAddress, _KNX_reset.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.ORDINARY_READWRITE, comm_objects, ets_coll, null, _KNX_reset.groups.Count > 1);
                 // Unlike the value input, the reset loop does not stop when the helper returns
                 // another object; every address is tried.
                 for (int k = 1; k < _KNX_reset.groups.Count; k++)
                 {
-                    GenericComponent.KnxGroupIntoCommObjExt(this, _KNX_reset.groups[k].RawAddress, _KNX_reset.groups[k].ToString(), isInput: true, CommunicationObject.ObjFunctionType.ORDINARY_READWRITE, comm_objects, ets_coll, communicationObject, ask_ets_first: true);
+                    GenericComponent.KnxGroupIntoCommObjExt(this, _KNX_reset.groups[k].RawAddress, _KNX_reset.groups[k].ToString(), true, CommunicationObject.ObjFunctionType.ORDINARY_READWRITE, comm_objects, ets_coll, communicationObject);
                 }
                 // The attribute is written only when an object was obtained, so a stale
                 // "reset_comm_obj" from an earlier run stays in the node otherwise.
@@ -436,10 +436,10 @@ namespace sysComponents
             }
             if (_KNX_data_request != null && _KNX_data_request.groups.Count > 0)
             {
-                CommunicationObject communicationObject2 = GenericComponent.KnxGroupIntoCommObjExt(this, _KNX_data_request.groups[0].RawAddress, _KNX_data_request.groups[0].ToString(), isInput: true, CommunicationObject.ObjFunctionType.ORDINARY_READWRITE, comm_objects, ets_coll, null, _KNX_data_request.groups.Count > 1);
+                CommunicationObject communicationObject2 = GenericComponent.KnxGroupIntoCommObjExt(this, _KNX_data_request.groups[0].RawAddress, _KNX_data_request.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.ORDINARY_READWRITE, comm_objects, ets_coll, null, _KNX_data_request.groups.Count > 1);
                 for (int l = 1; l < _KNX_data_request.groups.Count; l++)
                 {
-                    GenericComponent.KnxGroupIntoCommObjExt(this, _KNX_data_request.groups[l].RawAddress, _KNX_data_request.groups[l].ToString(), isInput: true, CommunicationObject.ObjFunctionType.ORDINARY_READWRITE, comm_objects, ets_coll, communicationObject2, ask_ets_first: true);
+                    GenericComponent.KnxGroupIntoCommObjExt(this, _KNX_data_request.groups[l].RawAddress, _KNX_data_request.groups[l].ToString(), true, CommunicationObject.ObjFunctionType.ORDINARY_READWRITE, comm_objects, ets_coll, communicationObject2);
                 }
                 if (communicationObject2 != null)
                 {
@@ -453,10 +453,10 @@ namespace sysComponents
             {
                 // Uses the decimal function type, unlike the read/write type used for the reset
                 // and data-request inputs.
-                CommunicationObject communicationObject3 = GenericComponent.KnxGroupIntoCommObjExt(this, _KNX_impulse_factor.groups[0].RawAddress, _KNX_impulse_factor.groups[0].ToString(), isInput: true, CommunicationObject.ObjFunctionType.ORDINARY_DECIMAL, comm_objects, ets_coll, null, _KNX_impulse_factor.groups.Count > 1);
+                CommunicationObject communicationObject3 = GenericComponent.KnxGroupIntoCommObjExt(this, _KNX_impulse_factor.groups[0].RawAddress, _KNX_impulse_factor.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.ORDINARY_DECIMAL, comm_objects, ets_coll, null, _KNX_impulse_factor.groups.Count > 1);
                 for (int m = 1; m < _KNX_impulse_factor.groups.Count; m++)
                 {
-                    GenericComponent.KnxGroupIntoCommObjExt(this, _KNX_impulse_factor.groups[m].RawAddress, _KNX_impulse_factor.groups[m].ToString(), isInput: true, CommunicationObject.ObjFunctionType.ORDINARY_DECIMAL, comm_objects, ets_coll, communicationObject3, ask_ets_first: true);
+                    GenericComponent.KnxGroupIntoCommObjExt(this, _KNX_impulse_factor.groups[m].RawAddress, _KNX_impulse_factor.groups[m].ToString(), true, CommunicationObject.ObjFunctionType.ORDINARY_DECIMAL, comm_objects, ets_coll, communicationObject3);
                 }
                 if (communicationObject3 != null)
                 {

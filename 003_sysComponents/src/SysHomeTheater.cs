@@ -440,8 +440,8 @@ namespace sysComponents
                                             2,
                                             new GenericCommandParam[]
                                             {
-                                            new GenericCommandParam(Resources.SysHomeTheater.subzone, "subzone", GenericCommandParam.GenericCommandParamType.UInt8),
-                                            new GenericCommandParam(Resources.SysHomeTheater.power_value, "power_value", GenericCommandParam.GenericCommandParamType.UInt8)
+                                            new GenericCommandParam(Resources.SysHomeTheater.subzone, "subzone", GenericCommandParam.GenericCommandParamType.numeric),
+                                            new GenericCommandParam(Resources.SysHomeTheater.power_value, "power_value", GenericCommandParam.GenericCommandParamType.numeric)
                                             },
                                             html_name,
                                             index,
@@ -456,8 +456,8 @@ namespace sysComponents
                                             2,
                                             new GenericCommandParam[]
                                             {
-                                            new GenericCommandParam(Resources.SysHomeTheater.subzone, "subzone", GenericCommandParam.GenericCommandParamType.UInt8),
-                                            new GenericCommandParam(Resources.SysHomeTheater.mute_value, "mute_value", GenericCommandParam.GenericCommandParamType.UInt8)
+                                            new GenericCommandParam(Resources.SysHomeTheater.subzone, "subzone", GenericCommandParam.GenericCommandParamType.numeric),
+                                            new GenericCommandParam(Resources.SysHomeTheater.mute_value, "mute_value", GenericCommandParam.GenericCommandParamType.numeric)
                                             },
                                             html_name,
                                             index,
@@ -472,7 +472,7 @@ namespace sysComponents
                                             1,
                                             new GenericCommandParam[]
                                             {
-                                            new GenericCommandParam(Resources.SysHomeTheater.subzone, "subzone", GenericCommandParam.GenericCommandParamType.UInt8)
+                                            new GenericCommandParam(Resources.SysHomeTheater.subzone, "subzone", GenericCommandParam.GenericCommandParamType.numeric)
                                             },
                                             html_name,
                                             index,
@@ -487,7 +487,7 @@ namespace sysComponents
                                             1,
                                             new GenericCommandParam[]
                                             {
-                                            new GenericCommandParam(Resources.SysHomeTheater.subzone, "subzone", GenericCommandParam.GenericCommandParamType.UInt8)
+                                            new GenericCommandParam(Resources.SysHomeTheater.subzone, "subzone", GenericCommandParam.GenericCommandParamType.numeric)
                                             },
                                             html_name,
                                             index,
@@ -502,8 +502,8 @@ namespace sysComponents
                                             2,
                                             new GenericCommandParam[]
                                             {
-                                            new GenericCommandParam(Resources.SysHomeTheater.subzone, "subzone", GenericCommandParam.GenericCommandParamType.UInt8),
-                                            new GenericCommandParam(Resources.SysHomeTheater.volume_0_100, "volume_0_100", GenericCommandParam.GenericCommandParamType.UInt8)
+                                            new GenericCommandParam(Resources.SysHomeTheater.subzone, "subzone", GenericCommandParam.GenericCommandParamType.numeric),
+                                            new GenericCommandParam(Resources.SysHomeTheater.volume_0_100, "volume_0_100", GenericCommandParam.GenericCommandParamType.numeric)
                                             },
                                             html_name,
                                             index,
@@ -565,7 +565,7 @@ namespace sysComponents
                                             1,
                                             new GenericCommandParam[]
                                             {
-                                            new GenericCommandParam(Resources.SysHomeTheater.sub_enable, "sub_enable", GenericCommandParam.GenericCommandParamType.UInt8)
+                                            new GenericCommandParam(Resources.SysHomeTheater.sub_enable, "sub_enable", GenericCommandParam.GenericCommandParamType.numeric)
                                             },
                                             html_name,
                                             index,
@@ -580,8 +580,8 @@ namespace sysComponents
                                             2,
                                             new GenericCommandParam[]
                                             {
-                                            new GenericCommandParam(Resources.SysHomeTheater.subzone, "subzone", GenericCommandParam.GenericCommandParamType.UInt8),
-                                            new GenericCommandParam(Resources.SysHomeTheater.main_source, "main_source", GenericCommandParam.GenericCommandParamType.String)
+                                            new GenericCommandParam(Resources.SysHomeTheater.subzone, "subzone", GenericCommandParam.GenericCommandParamType.numeric),
+                                            new GenericCommandParam(Resources.SysHomeTheater.main_source, "main_source", GenericCommandParam.GenericCommandParamType.text)
                                             },
                                             html_name,
                                             index,
@@ -596,8 +596,8 @@ namespace sysComponents
                                             2,
                                             new GenericCommandParam[]
                                             {
-                                            new GenericCommandParam(Resources.SysHomeTheater.subzone, "subzone", GenericCommandParam.GenericCommandParamType.UInt8),
-                                            new GenericCommandParam(Resources.SysHomeTheater.main_source_audio, "main_source_audio", GenericCommandParam.GenericCommandParamType.String)
+                                            new GenericCommandParam(Resources.SysHomeTheater.subzone, "subzone", GenericCommandParam.GenericCommandParamType.numeric),
+                                            new GenericCommandParam(Resources.SysHomeTheater.main_source_audio, "main_source_audio", GenericCommandParam.GenericCommandParamType.text)
                                             },
                                             html_name,
                                             index,
@@ -612,8 +612,8 @@ namespace sysComponents
                                             2,
                                             new GenericCommandParam[]
                                             {
-                                            new GenericCommandParam(Resources.SysHomeTheater.subzone, "subzone", GenericCommandParam.GenericCommandParamType.UInt8),
-                                            new GenericCommandParam(Resources.SysHomeTheater.main_source_video, "main_source_video", GenericCommandParam.GenericCommandParamType.String)
+                                            new GenericCommandParam(Resources.SysHomeTheater.subzone, "subzone", GenericCommandParam.GenericCommandParamType.numeric),
+                                            new GenericCommandParam(Resources.SysHomeTheater.main_source_video, "main_source_video", GenericCommandParam.GenericCommandParamType.text)
                                             },
                                             html_name,
                                             index,
@@ -724,7 +724,7 @@ namespace sysComponents
                                             1,
                                             new GenericCommandParam[]
                                             {
-                                            new GenericCommandParam(Resources.SysHomeTheater.digital_mode, "digital_mode", GenericCommandParam.GenericCommandParamType.String)
+                                            new GenericCommandParam(Resources.SysHomeTheater.digital_mode, "digital_mode", GenericCommandParam.GenericCommandParamType.text)
                                             },
                                             html_name,
                                             index,
@@ -739,7 +739,7 @@ namespace sysComponents
                                             1,
                                             new GenericCommandParam[]
                                             {
-                                            new GenericCommandParam(Resources.SysHomeTheater.digital_mode, "digital_mode", GenericCommandParam.GenericCommandParamType.String)
+                                            new GenericCommandParam(Resources.SysHomeTheater.digital_mode, "digital_mode", GenericCommandParam.GenericCommandParamType.text)
                                             },
                                             html_name,
                                             index,
@@ -754,7 +754,7 @@ namespace sysComponents
                                             1,
                                             new GenericCommandParam[]
                                             {
-                                            new GenericCommandParam(Resources.SysHomeTheater.osd_enable, "osd_enable", GenericCommandParam.GenericCommandParamType.UInt8)
+                                            new GenericCommandParam(Resources.SysHomeTheater.osd_enable, "osd_enable", GenericCommandParam.GenericCommandParamType.numeric)
                                             },
                                             html_name,
                                             index,
@@ -865,7 +865,7 @@ namespace sysComponents
                                             1,
                                             new GenericCommandParam[]
                                             {
-                                            new GenericCommandParam(Resources.SysHomeTheater.custom_command, "custom_command", GenericCommandParam.GenericCommandParamType.String)
+                                            new GenericCommandParam(Resources.SysHomeTheater.custom_command, "custom_command", GenericCommandParam.GenericCommandParamType.text)
                                             },
                                             html_name,
                                             index,
@@ -889,7 +889,7 @@ namespace sysComponents
                                             1,
                                             new GenericCommandParam[]
                                             {
-                                            new GenericCommandParam(Resources.SysHomeTheater.power_value, "power_value", GenericCommandParam.GenericCommandParamType.UInt8)
+                                            new GenericCommandParam(Resources.SysHomeTheater.power_value, "power_value", GenericCommandParam.GenericCommandParamType.numeric)
                                             },
                                             html_name,
                                             index,
@@ -904,7 +904,7 @@ namespace sysComponents
                                             1,
                                             new GenericCommandParam[]
                                             {
-                                            new GenericCommandParam(Resources.SysHomeTheater.mute_value, "mute_value", GenericCommandParam.GenericCommandParamType.UInt8)
+                                            new GenericCommandParam(Resources.SysHomeTheater.mute_value, "mute_value", GenericCommandParam.GenericCommandParamType.numeric)
                                             },
                                             html_name,
                                             index,
@@ -919,7 +919,7 @@ namespace sysComponents
                                             1,
                                             new GenericCommandParam[]
                                             {
-                                            new GenericCommandParam(Resources.SysHomeTheater.osd_enable, "osd_enable", GenericCommandParam.GenericCommandParamType.UInt8)
+                                            new GenericCommandParam(Resources.SysHomeTheater.osd_enable, "osd_enable", GenericCommandParam.GenericCommandParamType.numeric)
                                             },
                                             html_name,
                                             index,
@@ -958,7 +958,7 @@ namespace sysComponents
                                             1,
                                             new GenericCommandParam[]
                                             {
-                                            new GenericCommandParam(Resources.SysHomeTheater.volume_0_100, "volume_0_100", GenericCommandParam.GenericCommandParamType.UInt8)
+                                            new GenericCommandParam(Resources.SysHomeTheater.volume_0_100, "volume_0_100", GenericCommandParam.GenericCommandParamType.numeric)
                                             },
                                             html_name,
                                             index,
@@ -1069,7 +1069,7 @@ namespace sysComponents
                                             1,
                                             new GenericCommandParam[]
                                             {
-                                            new GenericCommandParam(Resources.SysHomeTheater.main_source, "main_source", GenericCommandParam.GenericCommandParamType.String)
+                                            new GenericCommandParam(Resources.SysHomeTheater.main_source, "main_source", GenericCommandParam.GenericCommandParamType.text)
                                             },
                                             html_name,
                                             index,
@@ -1084,7 +1084,7 @@ namespace sysComponents
                                             1,
                                             new GenericCommandParam[]
                                             {
-                                            new GenericCommandParam(Resources.SysHomeTheater.main_source_audio, "main_source_audio", GenericCommandParam.GenericCommandParamType.String)
+                                            new GenericCommandParam(Resources.SysHomeTheater.main_source_audio, "main_source_audio", GenericCommandParam.GenericCommandParamType.text)
                                             },
                                             html_name,
                                             index,
@@ -1099,7 +1099,7 @@ namespace sysComponents
                                             1,
                                             new GenericCommandParam[]
                                             {
-                                            new GenericCommandParam(Resources.SysHomeTheater.main_source_video, "main_source_audio", GenericCommandParam.GenericCommandParamType.String)
+                                            new GenericCommandParam(Resources.SysHomeTheater.main_source_video, "main_source_audio", GenericCommandParam.GenericCommandParamType.text)
                                             },
                                             html_name,
                                             index,

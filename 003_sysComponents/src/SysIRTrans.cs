@@ -1138,7 +1138,7 @@ namespace sysComponents
             System.ComponentModel.BrowsableAttribute modifyAttribute = (System.ComponentModel.BrowsableAttribute)System.ComponentModel.TypeDescriptor.GetProperties(this)["check_for_update"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
             // The check_for_update property is shown only while copy_in_project is on; this writes
             // the private field of the shared Browsable attribute through reflection.
-            modifyAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(modifyAttribute, _copy_in_project);
+            modifyAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(modifyAttribute, _copy_in_project);
             this.propEditorRefresh();
         }
        

@@ -211,21 +211,21 @@ namespace sysComponents
 
 			desc = new GenericCommandDesc("setVolume", this.name + "-" + sysComponents.Resources.SysSamsungMonitor.setVolume, 1,
 				new GenericCommandParam[] {
-					new GenericCommandParam(sysComponents.Resources.SysSamsungMonitor.volume_0_100, "volume_0_100", GenericCommandParam.GenericCommandParamType.GCPT_BOOLEAN)
+					new GenericCommandParam(sysComponents.Resources.SysSamsungMonitor.volume_0_100, "volume_0_100", GenericCommandParam.GenericCommandParamType.numeric)
 				}, html_name, index, this, 506, 20, 40, 4);
 
 			desc.addCommandToSystem();
 
 			desc = new GenericCommandDesc("setInput", this.name + "-" + sysComponents.Resources.SysSamsungMonitor.setInput, 1,
 				new GenericCommandParam[] {
-					new GenericCommandParam(sysComponents.Resources.SysSamsungMonitor.input, "main_source", GenericCommandParam.GenericCommandParamType.GCPT_TEXT)
+					new GenericCommandParam(sysComponents.Resources.SysSamsungMonitor.input, "main_source", GenericCommandParam.GenericCommandParamType.text)
 				}, html_name, index, this, 515, 20, 40, 10);
 
 			desc.addCommandToSystem();
 
 			desc = new GenericCommandDesc("sendCustomCommand", this.name + "-" + sysComponents.Resources.SysSamsungMonitor.sendCustomCommand, 1,
 				new GenericCommandParam[] {
-					new GenericCommandParam(sysComponents.Resources.SysSamsungMonitor.custom_command, "custom_command", GenericCommandParam.GenericCommandParamType.GCPT_TEXT)
+					new GenericCommandParam(sysComponents.Resources.SysSamsungMonitor.custom_command, "custom_command", GenericCommandParam.GenericCommandParamType.text)
 				}, html_name, index, this, 535, 20, 40, 32);
 
 			desc.addCommandToSystem();

@@ -12,9 +12,6 @@ using Utils;
 using commComponents;
 using commComponents.CustomAttributes;
 using commComponents.GlobalizedPropertyGrid;
-using WebSocketMsg = commComponents.IWebSocketMsg;
-using ServerMsg = commComponents.WSServerMsg;
-using ClientMsg = commComponents.WSClientMsg;
 using sysComponents.Resources;
 
 
@@ -179,10 +176,10 @@ namespace sysComponents
             base.updatePropertyEditorWhenSelected();
 
             PropertyDescriptorCollection pdc = TypeDescriptor.GetProperties(this);
-            // In Byte mode byte_value is hidden and bit_value is shown; in any other mode it is
+            // In Byte mode byte_value is shown and bit_value is hidden; in any other mode it is
             // the reverse. propEditorRefresh below must run after both flips so the grid rebuilds
             // with the new visibility.
-            if (_data_type == SysSceneryValueType.Byte)
+            if (_data_type != SysSceneryValueType.UInt_1byte)
             {
                 BrowsableAttribute attribute = (BrowsableAttribute)pdc["byte_value"].Attributes[typeof(BrowsableAttribute)];
                 // Flips the private browsable field of the attribute instance that TypeDescriptor
@@ -244,7 +241,7 @@ namespace sysComponents
             if (_knx_group != null && _knx_group.groups.Count > 0)
             {
                 CommunicationObject.ObjFunctionType func_type;
-                if (data_type == SysSceneryValueType.Byte)
+                if (data_type == SysSceneryValueType.UInt_1byte)
                     func_type = CommunicationObject.ObjFunctionType.buttonDimmerValueType;
                 else
                     func_type = CommunicationObject.ObjFunctionType.dlAn;
@@ -309,13 +306,10 @@ namespace sysComponents
                 _name + "-" + Resources.SysScenery.launchScenery, 0, null, getHtmlName(), index, this,
                 (int)GenericCommandDesc.CommandCodes.RecallScenery,
                 (int)GenericCommandDesc.CommandType.CommandGroup).addCommandToSystem();
-            // The stop command takes one group parameter ranging from 0 to 1; the launch command
-            // takes none.
             new GenericCommandDesc("interruptScenery",
                 _name + "-" + Resources.SysScenery.stopScenery, 0, null, getHtmlName(), index, this,
                 (int)GenericCommandDesc.CommandCodes.InterruptScenery,
-                (int)GenericCommandDesc.CommandType.CommandGroup,
-                parameter_group_min: 0, parameter_group_max: 1).addCommandToSystem();
+                (int)GenericCommandDesc.CommandType.CommandGroup).addCommandToSystem();
 
         }
 

@@ -144,7 +144,7 @@ namespace sysComponents
 			removeCommandDescs();
 
 			GenericCommandDesc request_desc = new GenericCommandDesc("request", name + "-" + sysComponents.Resources.SysVitreaGateway.Request, 1, new GenericCommandParam[] {
-				new GenericCommandParam(sysComponents.Resources.SysVitreaGateway.Request_content, "content", GenericCommandParam.GenericCommandParamType.GCPT_TEXT)
+				new GenericCommandParam(sysComponents.Resources.SysVitreaGateway.Request_content, "content", GenericCommandParam.GenericCommandParamType.text)
 				}, this.getHtmlName(), index, this, 1040, 10, 130);
 			request_desc.addCommandToSystem();
 		}

@@ -30,11 +30,19 @@ namespace sysComponents
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
             m_list = new List<SysGatewayModbusDataPoint>();
-            object instance = context?.Instance;
-            SysGatewayModbus gateway = instance?.GetType().GetProperty("gateway")?.GetValue(instance, null) as SysGatewayModbus;
+            SysGatewayModbus gateway = GetGateway(context);
             if (gateway?.data != null)
                 m_list.AddRange(gateway.data.Values);
             return new StandardValuesCollection(m_list);
+        }
+
+        /// <summary>
+        /// The gateway whose data points are offered: the instance's "gateway" property.
+        /// </summary>
+        protected virtual SysGatewayModbus GetGateway(ITypeDescriptorContext context)
+        {
+            object instance = context?.Instance;
+            return instance?.GetType().GetProperty("gateway")?.GetValue(instance, null) as SysGatewayModbus;
         }
 
         public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)

@@ -8,8 +8,6 @@ using commComponents;
 using Utils;
 using Newtonsoft.Json;
 using System.Xml.Serialization;
-using static Utils.XmlSerialization;
-using static Utils.JsonSerialization;
 using System.Net.Sockets;
 using Zenbeto.Model;
 using Zenbeto.Model.Net48;

@@ -104,7 +104,7 @@ namespace sysComponents
                 name + "-" + Resources.SysIFTTTAccount.trigger_event_desc,
                 1, //Esatti numero di parametri richiesti
                 new GenericCommandParam[] { 
-                            new GenericCommandParam(Resources.SysIFTTTAccount.trigger_event, "trigger_event",  GenericCommandParam.GenericCommandParamType.STRING)
+                            new GenericCommandParam(Resources.SysIFTTTAccount.trigger_event, "trigger_event",  GenericCommandParam.GenericCommandParamType.text)
                         },
                 this.getHtmlName(),
                  this.index,
@@ -120,10 +120,10 @@ namespace sysComponents
                 name + "-" +Resources.SysIFTTTAccount.trigger_event_desc_with_params,
                 4, //Esatti numero di parametri richiesti
                 new GenericCommandParam[] {
-                            new GenericCommandParam(Resources.SysIFTTTAccount.trigger_event,"trigger_event", GenericCommandParam.GenericCommandParamType.STRING),
-                            new GenericCommandParam(Resources.SysIFTTTAccount.value1,"value1", GenericCommandParam.GenericCommandParamType.STRING),
-                            new GenericCommandParam(Resources.SysIFTTTAccount.value2,"value2", GenericCommandParam.GenericCommandParamType.STRING),
-                            new GenericCommandParam(Resources.SysIFTTTAccount.value3,"value3", GenericCommandParam.GenericCommandParamType.STRING),
+                            new GenericCommandParam(Resources.SysIFTTTAccount.trigger_event,"trigger_event", GenericCommandParam.GenericCommandParamType.text),
+                            new GenericCommandParam(Resources.SysIFTTTAccount.value1,"value1", GenericCommandParam.GenericCommandParamType.text),
+                            new GenericCommandParam(Resources.SysIFTTTAccount.value2,"value2", GenericCommandParam.GenericCommandParamType.text),
+                            new GenericCommandParam(Resources.SysIFTTTAccount.value3,"value3", GenericCommandParam.GenericCommandParamType.text),
 
 
                         },

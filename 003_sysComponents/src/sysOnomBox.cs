@@ -544,7 +544,7 @@ namespace sysComponents
             // here.
             if (_P1_enable == true)
             {
-                GenericStatusDesc toAdd = new GenericStatusDesc("getP1ConsActualValue", "OnomBox - P1 consumption: Get actual value", GenericStatusDesc.GenericStatusDescType.NoKNXgad, 0, null, html_name, index, this, 0, "_P1_prod_actual_val_comm_obj", (int)StatusCategory.OnomBox, 10, 0);
+                GenericStatusDesc toAdd = new GenericStatusDesc("getP1ConsActualValue", "OnomBox - P1 consumption: Get actual value", GenericStatusDesc.GenericStatusDescType.NoKNXgad, 0, null, html_name, index, this, 0, "_P1_cons_actual_val_comm_obj", (int)StatusCategory.OnomBox, 10, 0);
                 addStatusToSystem(toAdd);
 
                 toAdd = new GenericStatusDesc("getP1ConsCurrentDayValue", "OnomBox - P1 consumption: Get current day value", GenericStatusDesc.GenericStatusDescType.NoKNXgad, 0, null, html_name, index, this, 1, "_P1_cons_current_day_comm_obj", (int)StatusCategory.OnomBox, 10, (int)StatusesList.P1_cons_current_day);
@@ -725,7 +725,7 @@ namespace sysComponents
                 toAdd = new GenericStatusDesc("getDayBundle", "OnomBox - Meter:" + current.name + "-Get bundle day", GenericStatusDesc.GenericStatusDescType.NoKNXgad, 0, null, html_name, current.index, current, 2, "_day_bundle_comm_obj", (int)StatusCategory.OnomBox, 10, (int)StatusesList.EnergyMeterDayBundle);
                 addStatusToSystem(toAdd);
 
-                toAdd = new GenericStatusDesc("getRemainingBundle", "OnomBox - Meter:" + current.name + "-Get bundle remaining year", GenericStatusDesc.GenericStatusDescType.NoKNXgad, 0, null, html_name, current.index, current, 3, "_remaining_bundle_comm_obj", (int)StatusCategory.OnomBox, 10, (int)StatusesList.EnergyMeterRemainingBundle);
+                toAdd = new GenericStatusDesc("getRemainingBundle", "OnomBox - Meter:" + current.name + "-Get bundle remaining year", GenericStatusDesc.GenericStatusDescType.NoKNXgad, 0, null, html_name, current.index, current, 19, "_remaining_bundle_comm_obj", (int)StatusCategory.OnomBox, 10, (int)StatusesList.EnergyMeterRemainingBundle);
                 addStatusToSystem(toAdd);
 
                 toAdd = new GenericStatusDesc("getCurrentDayValue", "OnomBox - Meter:" + current.name + "-Get current day value", GenericStatusDesc.GenericStatusDescType.NoKNXgad, 0, null, html_name, current.index, current, 3, "_current_day_comm_obj", (int)StatusCategory.OnomBox, 10, (int)StatusesList.EnergyMeterCurrentDay);

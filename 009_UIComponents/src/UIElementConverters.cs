@@ -29,4 +29,13 @@ namespace UIComponents
     public class UIGatewayMyHomeConverter : UIGatewayConverter<SysGatewayMyHome> { }
     public class UIGatewayPhilioConverter : UIGatewayConverter<SysGatewayPhilio> { }
     public class UIZWaveCtrlConverter : UIGatewayConverter<SysZWaveController> { }
+    public class BACnetAutomationEditor : UIElementConverter<SysGatewayBACNetElementShutter> { public BACnetAutomationEditor() : base("bacnetGW", "shutter_values") { } }
+    public class BACnetHeatingEditor : UIElementConverter<SysGatewayBACNetElementThermostat> { public BACnetHeatingEditor() : base("bacnetGW", "thermostat_values") { } }
+    public class BACnetLightEditor : UIElementConverter<SysGatewayBACNetElementLamp> { public BACnetLightEditor() : base("bacnetGW", "lamp_values") { } }
+    public class BACnetValueEditor : UIElementConverter<SysGatewayBACNetElementValue> { public BACnetValueEditor() : base("bacnetGW", "values") { } }
+    public class UIAlarmSensorsConverter : UIElementConverter<SysSecSensor> { public UIAlarmSensorsConverter() : base("central", "sensors") { } }
+    public class UIAlarmCentralConverter : UIGatewayConverter<SysSecDevice> { }
+    public class UIGatewayBACnetConverter : UIGatewayConverter<SysGatewayBACNet> { }
+    public class UIGatewayVeluxConverter : UIGatewayConverter<SysGatewayVelux> { }
+    public class UIPowerManagerControllerConverter : UIGatewayConverter<SysEnergyManager> { }
 }

@@ -86,6 +86,10 @@ namespace Utils
             username = null;
             password = null;
 
+            // The credential store exists only on Windows: elsewhere nothing is stored.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return false;
+
             if (CredRead(target, 1, 0, out IntPtr credPtr))
             {
                 try

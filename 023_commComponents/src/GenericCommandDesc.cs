@@ -304,6 +304,15 @@ namespace commComponents
 
 		public string obj_description;
 
+		/// <summary>
+		/// Codes of the scenery commands (003's SysScenery): 1011 and 1016/1017 are the old and new
+		/// push/stop codes the components migrate between; the scenery's own codes follow.
+		/// </summary>
+		public enum CommandCodes { PushScenery = 1011, ParamPushScenery = 1016, ParamInterruptScenery = 1017, RecallScenery, InterruptScenery }
+
+		/// <summary>Group a command is published under (SysScenery's commands form one group).</summary>
+		public enum CommandType { CommandGroup }
+
 		public GenericCommandDesc()
 		{
 		}

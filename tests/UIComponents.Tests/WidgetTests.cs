@@ -223,6 +223,26 @@ namespace UIComponents.Tests
             Assert.Equal(100, loaded.Scala);
         }
 
+        [Fact]
+        public void SceneButton_FindsItsSceneByIndexOnReload()
+        {
+            // The program sets up the system's command and status lists before it loads components.
+            commonDefs.commandDescs = new Utils.OrderedDictionary<string, Dictionary<int, GenericCommandDesc>>();
+            commonDefs.statusDescs = new Utils.OrderedDictionary<string, Dictionary<int, GenericStatusDesc>>();
+            var systemNode = new XmlDocument().CreateElement("system");
+            foreach (int index in new[] { 1, 2 })
+            {
+                var scene = new sysComponents.SysScenery { propEditorRefresh = () => { } };
+                Assert.True(scene.initWithContainer(systemNode, index, ""));
+                system.Add(scene);
+            }
+            var doc = new XmlDocument();
+            var button = Place<UIScenery>(doc);
+            Edit(button, "scenery", system[1]);
+
+            Assert.Same(system[1], Reload(doc, button).scenery);
+        }
+
         static UIGroup GroupWithParameter(XmlDocument doc, string key, string value)
         {
             doc.LoadXml("<Page index='0'><UIGroup guid='g1' name='Room' runtime_view='0' locked='0'>" +

@@ -10,6 +10,9 @@ using Newtonsoft.Json.Linq;
 using sysComponents.Hue;
 using Xunit;
 
+// Dialogs run their own message loop: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace sysComponents.Dialogs.Tests
 {
     /// <summary>The context a property grid hands an editor: the edited component.</summary>

@@ -3,6 +3,9 @@ using System.Xml;
 using commComponents;
 using Utils;
 
+// The components register their commands and statuses in commonDefs' static tables, which each test resets.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace sysComponents.Missing.Tests
 {
     /// <summary>Creates, edits and reloads a component the way the system tree does.</summary>

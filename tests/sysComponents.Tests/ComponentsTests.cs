@@ -176,10 +176,10 @@ namespace sysComponents.Tests
         // The grid's context for a property of one object.
         sealed class GridContext : ITypeDescriptorContext
         {
-            public GridContext(object instance) { Instance = instance; }
+            public GridContext(object instance, PropertyDescriptor property = null) { Instance = instance; PropertyDescriptor = property; }
             public IContainer Container => null;
             public object Instance { get; }
-            public PropertyDescriptor PropertyDescriptor => null;
+            public PropertyDescriptor PropertyDescriptor { get; }
             public object GetService(System.Type serviceType) => null;
             public void OnComponentChanged() { }
             public bool OnComponentChanging() => true;
@@ -240,6 +240,117 @@ namespace sysComponents.Tests
             var commands = commonDefs.commandDescs[GenericCommandDesc.generateID(ifttt.getHtmlName(), 1)];
             Assert.Contains(commands.Values, c => c.name == "triggerEventToIfttt");
             Assert.Contains(commands.Values, c => c.name == "triggerEventToIftttWithParams" && c.num_parametri == 4);
+        }
+            // The program's main window: the logic module shows or hides its page through it.
+        sealed class MainForm : System.Windows.Forms.Form
+        {
+            public bool? logicVisible;
+            public void LogicModuleVisibility(bool visible) { logicVisible = visible; }
+        }
+
+        [Fact]
+        public void LogicModule_SchemesReloadFromTheProjectAndMissingFilesAreLeftOutOnceAccepted()
+        {
+            var main = new MainForm();
+            commonDefs.main_form = main;
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString());
+            var doc = new XmlDocument();
+            doc.AppendChild(doc.CreateElement("system"));
+            var module = new SysLogicModule { propEditorRefresh = () => { } };
+            Assert.True(module.initWithContainer(doc.DocumentElement, 0, dir));
+            module.my_node.InnerXml = "<Schemes><LogScheme index=\"0\" name=\"Lights\"/><LogScheme index=\"1\" name=\"Heating\"/></Schemes>";
+            module.updateAfterSystemLoadFinished();
+
+            Assert.Equal(new[] { "Lights", "Heating" }, module.schemes.ConvertAll(s => s.name));
+            Assert.Equal(System.IO.Path.Combine(dir, "schemes", "LogScheme1.xml"), module.schemes[1]._file_path);
+            Assert.True(main.logicVisible);
+
+            // Neither scheme has its file yet: once the user accepts leaving them out, the export
+            // asks nothing and writes no scheme for the server.
+            var missing = module.GetMissingSchemeNames();
+            Assert.Equal(new[] { "Lights", "Heating" }, missing);
+            SysLogicModule.AcceptMissingSchemes(missing);
+            Assert.True(module.generateCommunicationObj(module.my_node, new System.Collections.ArrayList(), new System.Collections.Hashtable()));
+            module.generateCommunicationObjPost(module.my_node, new System.Collections.ArrayList(), new System.Collections.Hashtable());
+            Assert.Empty(module.my_node["Schemes"].ChildNodes);
+        }
+
+        [Fact]
+        public void TiemmeGateway_DevicesEditedThroughItsProperties_ReloadAndGetTheirObjects()
+        {
+            var doc = new XmlDocument();
+            var gw = Create<SysGatewayTiemme>(doc, 4);
+            Edit(gw, "baudRate", 9600);
+            var device = new SysGatewayTiemmeDevice { index = 2, name = "Office", bus = 1, zone = 3 };
+            device.actual_temp_group = new KnxReadGroup(true, "1/2/3");
+            Edit(gw, "data", new Dictionary<int, SysGatewayTiemmeDevice> { { 2, device } });
+
+            var loaded = Reload(doc, gw);
+            Assert.Equal(9600, loaded.baudRate);
+            Assert.Equal(3, loaded.data[2].zone);
+            Assert.True(loaded.HasKNXGroup("1/2/3"));
+            Assert.False(loaded.HasKNXGroup("1/2/4"));
+
+            // Each device gets its interface objects and one bus object for the group.
+            var objects = new System.Collections.ArrayList();
+            Assert.True(loaded.generateCommunicationObj(loaded.my_node, objects, new System.Collections.Hashtable()));
+            Assert.Equal(9, objects.Count);
+            Assert.Same(objects[8], loaded.data[2]._bus_comm_obj_actual_temp);
+        }
+
+        [Fact]
+        public void MultiSite_SitesEditedThroughItsProperties_ReloadWithTheirResourceAndCommand()
+        {
+            commonDefs.curr_project_dir = System.IO.Path.GetTempPath();
+            var doc = new XmlDocument();
+            var multi = Create<SysElrivexMultiSite>(doc, 1);
+            Edit(multi, "sites", new List<ElrivexMultiSite> { new ElrivexMultiSite { index = 0, res_index = 4 } });
+
+            var loaded = Reload(doc, multi);
+            Assert.Equal(4, Assert.Single(loaded.sites).res_index);
+            Assert.Equal(new object[] { "res4.site" }, loaded.getUsedResources().ToArray());
+            // One command a site, keyed by the component's html name and index and the site's index.
+            var id = GenericCommandDesc.generateID(multi.getHtmlName() + "@1|Site", 0);
+            Assert.Equal("site_commands", commonDefs.commandDescs[id][1400].name);
+        }
+            [Fact]
+        public void IrTransmitter_RemoteFolderEditedThroughItsProperties_ReloadsItsRemotesCommandsAndTimings()
+        {
+            string remotes = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString());
+            System.IO.Directory.CreateDirectory(remotes);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(remotes, "tv.rem"),
+                "[REMOTE]\n  [NAME]tv\n\n[TIMING]\n  [0][N]2[1]400 800[2]400 1600[RC]2[RP]10[FREQ]38\n\n[COMMANDS]\n  [power][T]0[D]0101\n");
+            var doc = new XmlDocument();
+            var ir = Create<SysIRTrans>(doc, 0);
+            Edit(ir, "copy_in_project", false);
+            Edit(ir, "remote_dir", remotes);
+            Edit(ir, "ip_address", "10.0.0.9");
+
+            var loaded = Reload(doc, ir);
+            Assert.Equal("10.0.0.9", loaded.ip_address);
+            var power = (SysIRTrans.IRTrans_Command_Data)((SysIRTrans.SysRemote)loaded.remotes["tv"]).commands["power"];
+            Assert.Equal("0101", System.Text.Encoding.ASCII.GetString(power.data));
+            // The timing is stored in the transmitter's units: pulses and pauses divided by 8.
+            Assert.Equal(38, power.timing.freq);
+            Assert.Equal(new short[] { 50, 50 }, power.timing.pulse);
+            Assert.Equal(new short[] { 100, 200 }, power.timing.pause);
+            Assert.Equal("sendCommandForRemote", commonDefs.commandDescs[GenericCommandDesc.generateID(ir.getHtmlName(), 0)][799].name);
+        }
+            [Fact]
+        public void EnergyManager_GridMeterPicksTheDataPointsOfTheModbusGatewayChosenInItsCategory()
+        {
+            var doc = new XmlDocument();
+            var modbus = Create<SysGatewayModbus>(doc, 0);
+            var power = new SysGatewayModbusDataPoint { name = "Grid power", slave_address = 1, data_address = 10 };
+            Edit(modbus, "data", new Dictionary<int, SysGatewayModbusDataPoint> { { 0, power } });
+            var manager = Create<SysEnergyManager>(doc, 1);
+            manager.GridMeter_Modbus_Gateway = modbus;
+
+            var property = TypeDescriptor.GetProperties(manager)["GridMeter_Modbus_Power"];
+            var context = new GridContext(manager, property);
+            Assert.Same(power, Assert.Single(property.Converter.GetStandardValues(context).Cast<SysGatewayModbusDataPoint>()));
+            property.SetValue(manager, property.Converter.ConvertFrom(context, null, "Grid power"));
+            Assert.Same(power, manager.GridMeter_Modbus_Power);
         }
     }
 }

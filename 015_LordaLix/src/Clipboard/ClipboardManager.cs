@@ -106,6 +106,8 @@ namespace LordaLix.Clipboard
             if (!_ArchivedClipboardsDirectory.Exists)
             {
                 _ArchivedClipboardsDirectory.Create();
+                // Mono keeps the state that Exists read until the folder info is refreshed.
+                _ArchivedClipboardsDirectory.Refresh();
                 _ArchivedClipboardsDirectory.Attributes = FileAttributes.Directory | FileAttributes.Hidden;
             }
         }

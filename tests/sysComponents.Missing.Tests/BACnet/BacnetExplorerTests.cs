@@ -28,17 +28,19 @@ namespace sysComponents.Missing.Tests
                 Assert.True(BACNet_Explorer.ReadObjectList(line.Line, found));
                 Assert.Equal(new[] { "0:3", "5:1" }, found.value_list.Select(v => ((BacnetObjectId)v.Value).FullHashString()).OrderBy(s => s));
 
+                Components.ResetDescriptors();
                 XmlDocument doc = new XmlDocument();
-                XmlNode gateway = doc.AppendChild(doc.CreateElement("gateway"));
+                SysGatewayBACNet gateway = Components.Create<SysGatewayBACNet>(doc, 1);
+                gateway.cfg_devices[line.Line] = line;
                 using (BACNet_Explorer explorer = new BACNet_Explorer())
                 {
-                    explorer.populateData(new System.Collections.Generic.Dictionary<BACNetElrivexTransportDescriptor, BACNetElrivexDeviceLine> { { line.Line, line } }, null, null, ref gateway);
+                    explorer.populateData(gateway.cfg_devices, gateway.elrivexObjsNode, gateway.obj_dict, ref gateway.my_node);
                     explorer.SaveToXml();
                 }
-                XmlElement saved = (XmlElement)gateway.SelectSingleNode("BACNetConfigElements/BACTransports/BACTransport/BACDevices/BACDevice");
-                Assert.Equal("1234", saved.GetAttribute("dev_id"));
-                Assert.Equal(found.address, BacnetAddress.fromFullHashString(saved.GetAttribute("dev_hash")));
-                Assert.Equal(2, saved.SelectNodes("BACObjects/BACObject").Count);
+                SysGatewayBACNet loaded = Components.Reload(doc, gateway);
+                BacnetDevice saved = Assert.Single(loaded.cfg_devices.Values).Devices[1234];
+                Assert.Equal(found.address, saved.address);
+                Assert.Equal(2, saved.value_list.Count);
             }
         }
 

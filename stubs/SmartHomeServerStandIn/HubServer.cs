@@ -1,0 +1,186 @@
+// Stand-in for the controller's smart-home hub server, a device that can't be had here: on the
+// address given (port 5051, the controller's HTTP port) it answers login.html and the
+// action.cgi?cmd=gwsmarthome-... calls of the hub viewer with "1|" and the reply, keeping one hub
+// (two devices, their channels and parameters), its permit-join window and the commands sent.
+// The hub travels as the configuration JSON of Zenbeto.Core.Json.
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
+using System.Web;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Zenbeto.Core.Json;
+using Zenbeto.HappyHome20.ObjModel;
+using Zenbeto.HappyHome20.ObjModel.Channels;
+
+namespace SmartHomeServerStandIn
+{
+    public class HubServer : IDisposable
+    {
+        public const string HubId = "00158d0000000001";
+        public const int Port = 5051;
+        private readonly HttpListener listener = new HttpListener();
+        private readonly GWHub hub;
+        /// <summary>The devices that answer while the permit-join window is open: IEEE and model.</summary>
+        private readonly Dictionary<string, string> joining = new Dictionary<string, string> { ["00124b0000aabbcc"] = "smartPlate" };
+        private bool permitOpen;
+        /// <summary>The parameters of each channel, by channel id.</summary>
+        private readonly Dictionary<string, JObject> parameters = new Dictionary<string, JObject>();
+        /// <summary>Every command sent: channel, command and value.</summary>
+        public readonly List<string> CommandsSent = new List<string>();
+
+        public HubServer(string address)
+        {
+            hub = new GWHub
+            {
+                InstallationName = "Home", LastModified = DateTime.Today, Devices = new List<HADevice>(), Channels = new List<FunctionChannel>(),
+                Scenes = new List<Scene>(), SceneSequences = new List<SceneSequence>(), GreenPowerDevices = new List<GreenPowerDevice>()
+            };
+            AddDevice("0011223344556677", "Kitchen light");
+            AddDevice("0011223344556688", "Hall light");
+            listener.Prefixes.Add("http://" + address + ":" + Port + "/");
+        }
+
+        private void AddDevice(string ieee, string name)
+        {
+            var device = new ZigbeeHADevice { ModelName = "smartPlate", Address = new ZigbeeAddress { IEEE = ieee, Short = (ushort)hub.Devices.Count }, Channels = new List<Ref<FunctionChannel>>() };
+            hub.Devices.Add(device);
+            var channel = new DimmerZigbeeActuatorChannel
+            {
+                Id = "Z_" + ieee + "_Dimmer_1", Description = name, Endpoint = 1, ImplementedFunction = Functions.TOGGLE,
+                ActuationModes = new List<ActuationModes> { ActuationModes.DimmingUpDown }, ContainingDevice = HADevice.CreateRef(hub, device)
+            };
+            hub.Channels.Add(channel);
+            device.Channels.Add(FunctionChannel.CreateRef(hub, channel));
+            parameters[channel.Id] = JObject.FromObject(new Dictionary<string, object>
+            {
+                ["OnLevel"] = new { ParameterElement = new { id = "OnLevel", name = "Level when switched on", type = "UINT8/0x20", minValue = 1, maxValue = 254, step = 1 }, ActualValue = 254 },
+                ["StartUpOnOff"] = new { ParameterElement = new { id = "StartUpOnOff", name = "State at power on", type = "ENUM8/0x30", values = new Dictionary<string, string> { ["0"] = "Off", ["1"] = "On", ["255"] = "Previous" } }, ActualValue = 255 }
+            });
+        }
+
+        public string HubJson() => System.Text.Json.JsonSerializer.Serialize(hub, new SerializerOptions().ReadSaveOptionsForConfiguration());
+
+        public void Start()
+        {
+            listener.Start();
+            new Thread(Serve) { IsBackground = true }.Start();
+        }
+
+        private void Serve()
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext context;
+                try { context = listener.GetContext(); }
+                catch (HttpListenerException) { return; }
+                catch (ObjectDisposedException) { return; }
+                string body = new StreamReader(context.Request.InputStream).ReadToEnd();
+                string answer = "";
+                if (context.Request.Url.AbsolutePath.EndsWith("login.html"))
+                    answer = "1|ok";
+                else if (context.Request.Url.AbsolutePath.EndsWith("action.cgi"))
+                    lock (hub)
+                        answer = Answer(context.Request.QueryString, body);
+                byte[] bytes = Encoding.UTF8.GetBytes(answer);
+                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                context.Response.Close();
+            }
+        }
+
+        /// <summary>Answers one call, as "1|" and the reply (a failure is "2|" and its text).</summary>
+        public string Answer(NameValueCollection query, string body)
+        {
+            string cmd = (query["cmd"] ?? "").Replace("gwsmarthome-", "");
+            string channel = query["channelId"];
+            switch (cmd)
+            {
+                case "checkStatus":
+                    return "1|" + JsonConvert.SerializeObject(new { DriverRunning = true, Ping = true, ShowInitMessage = false, LoadedHubs = new[] { HubId }, WarmupState = 2 });
+                case "getPlants":
+                    return "1|" + JsonConvert.SerializeObject(new[] { HubId });
+                case "createConfiguration":
+                case "readLocalConfiguration":
+                case "resetConfiguration":
+                    return "1|" + HubJson();
+                case "initConfiguration":
+                case "writeConfiguration":
+                    return "1|";
+                case "getInfo":
+                    return "1|Smart-home server stand-in 1.0";
+                case "getTranslations":
+                    return "1|{}";
+                case "getNetwork":
+                case "getOnOffChannels":
+                    return "1|" + JsonConvert.SerializeObject(hub.Channels.Select(c => c.Id));
+                case "getParameters":
+                    return parameters.TryGetValue(channel ?? "", out JObject p) ? "1|" + p : "2|unknown channel " + channel;
+                case "setParameters":
+                    foreach (JProperty value in JObject.Parse((string)JObject.Parse(body)["moduleParameters"] ?? "{}").Properties())
+                        if (parameters[channel][value.Name] != null)
+                            parameters[channel][value.Name]["ActualValue"] = value.Value;
+                    return "1|True";
+                case "getCommands":
+                    return "1|" + JsonConvert.SerializeObject(new[] { new { Command = "On", Control = "Toggle" }, new { Command = "Off", Control = "Toggle" }, new { Command = "Level", Control = "Slider" } });
+                case "sendCommand":
+                    CommandsSent.Add(channel + " " + query["commandId"] + " " + query["value"]);
+                    return "1|True";
+                case "openPermit":
+                    permitOpen = true;
+                    return "1|True";
+                case "closePermit":
+                    permitOpen = false;
+                    return "1|True";
+                case "logPermit":
+                    return "1|" + permitOpen;
+                case "fetchAnnouncedDevices":
+                    return "1|" + JsonConvert.SerializeObject(permitOpen ? joining.Keys.ToList() : new List<string>());
+                case "getAnnouncedDevices":
+                    return "1|" + JsonConvert.SerializeObject(joining.Select(d => new { ieee = d.Key, modelName = d.Value }));
+                case "cleanAnnouncedDevices":
+                case "releaseAnnouncedDevice":
+                    return "1|True";
+                case "addDevices":
+                    foreach (string ieee in JsonConvert.DeserializeObject<List<string>>((string)JObject.Parse(body)["ieeeList"] ?? "[]"))
+                        if (joining.Remove(ieee))
+                            AddDevice(ieee, "Device " + ieee.Substring(12));
+                    return "1|" + HubJson();
+                case "getConfiguredDrivers":
+                case "getUnconfiguredDrivers":
+                case "getAllBinds":
+                case "getBatterylessList":
+                case "getSiblingsCandidate":
+                    return "1|[]";
+                case "getAvailableAnalogValues":
+                    return "1|{}";
+                default:
+                    return "2|" + cmd + " is not available on this server";
+            }
+        }
+
+        public void Dispose()
+        {
+            listener.Close();
+        }
+    }
+
+    public static class Program
+    {
+        /// <summary>SmartHomeServerStandIn [address]: serves until Enter is pressed (default 127.0.0.1).</summary>
+        public static void Main(string[] args)
+        {
+            string address = args.Length > 0 ? args[0] : "127.0.0.1";
+            using (var server = new HubServer(address))
+            {
+                server.Start();
+                Console.WriteLine("Smart-home server stand-in on http://" + address + ":" + HubServer.Port + "/, hub " + HubServer.HubId);
+                Console.ReadLine();
+            }
+        }
+    }
+}
