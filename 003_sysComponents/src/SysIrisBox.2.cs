@@ -11,10 +11,8 @@ using Newtonsoft.Json;
 using static System.Net.Mime.MediaTypeNames;
 using System.Windows.Forms;
 using Utils;
-using static Utils.Enums;
 using static sysComponents.SysIrisBox;
 using System.Design;
-using static Utils.Constants;
 
 namespace sysComponents
 {

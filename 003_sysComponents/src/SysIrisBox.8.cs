@@ -3,6 +3,7 @@ using System.Globalization;
 using System.ComponentModel;
 using commComponents;
 using Newtonsoft.Json;
+using Utils;
 
 namespace sysComponents
 {
