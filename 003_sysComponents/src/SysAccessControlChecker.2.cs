@@ -484,7 +484,7 @@ namespace sysComponents
             // malformed ph_address omits ph_address_num, and the text form is not exported to the
             // server.
             ushort ph_num = 0;
-            if(KNXObject.tryGetPhAddrAbsValue(this._ph_address, ref ph_num)) 
+            if(KNXObject.tryGetPhAddrAbsValue(this._ph_address, out ph_num)) 
                 node.SetAttribute("ph_address_num", ph_num.ToString());
            
             if (!String.IsNullOrEmpty(_source_IP))

@@ -98,7 +98,7 @@ namespace sysComponents
                 {
                     if (curr_var.KNX_group != null && ((KnxGroupAddress)curr_var.KNX_group).hasKNXGroup(knxGroup))
                     { 
-                        new ai<String, String, int>(curr_var.name, "Variables", curr_var.index);
+                        new Tuple<String, String, int>(curr_var.name, "Variables", curr_var.index);
                     }
                 }
             }
@@ -171,7 +171,7 @@ namespace sysComponents
                 CommunicationObject main_co = null;
                 // Only bus-sourced variables with at least one group get a communication object;
                 // others are left for the post pass or skipped.
-                if (curr_var.val_source == SysLogValueSource.Knx && curr_var.KNX_group != null && ((KnxGroupAddress)curr_var.KNX_group).groups.Count > 0)
+                if (curr_var.val_source == SysLogValueSource.KNX && curr_var.KNX_group != null && ((KnxGroupAddress)curr_var.KNX_group).groups.Count > 0)
                 {
                     // Send is the fallback for any value type the switch does not list.
                     CommunicationObject.ObjFunctionType obj_type = CommunicationObject.ObjFunctionType.Send;

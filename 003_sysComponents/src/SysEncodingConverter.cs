@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
 using System.Text;
+using href.Utils;
 namespace sysComponents {
 public class SysEncodingConverter : ExpandableObjectConverter {
 		private static List<Encoding> _allEncodingObjects = null;

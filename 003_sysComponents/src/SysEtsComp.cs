@@ -16,6 +16,8 @@ using System.Collections.Generic;
 using System.Text;
 using EtsAnalyzer.Models.Output;
 using commComponents.GlobalizedPropertyGrid;
+using Utils;
+using href.Utils;
 
 namespace sysComponents
 {
@@ -413,7 +415,7 @@ namespace sysComponents
 								// returned above.
 								if (IsValidETS(value.SelectedFileName))
 								{
-										if (validateNewFile(value.SelectedFileName, out new_res_index))
+										if (validateNewFile(value.SelectedFileName, ref new_res_index))
 										{
 												_csv_filename = value;
 												_csv_filename_res = new_res_index;

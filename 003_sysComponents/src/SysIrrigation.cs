@@ -347,7 +347,7 @@ namespace sysComponents
             removeCommandDescs();
 
             {
-                GenericCommandDesc cmd_desc = new GenericCommandDesc("setModeChrono", sysComponents.Resources.SysIrrigation.Chrono+ " - "+name+"-"+ sysComponents.Resources.SysChronoTermo.cmd_enable_desc, 1, new string[] { sysComponents.Resources.SysIrrigation.cmd_enable_par0 }, new String[] { "cmd_enable_par0" }, this.getHtmlName(), this.index, this, GenericCommandDesc.GroupCategory.SysIrrigation, GenericCommandDesc.CmdType.OnOff, GenericCommandDesc.EventType.ValueChanged);
+                GenericCommandDesc cmd_desc = new GenericCommandDesc("setModeChrono", sysComponents.Resources.SysIrrigation.Chrono+ " - "+name+"-"+ sysComponents.Resources.SysChronoTermo.cmd_enable_desc, 1, new string[] { sysComponents.Resources.SysIrrigation.cmd_enable_par0 }, new String[] { "cmd_enable_par0" }, this.getHtmlName(), this.index, this, 63, 2, 3);
                 cmd_desc.addCommandToSystem();
             }
         }

@@ -93,7 +93,8 @@ namespace sysComponents
         DoNothing = 0,              // do nothing
         Discard_values = 1,         // discard older values
         Simple_mean = 2,            // mean of all collected values in interval
-        Weighted_mean = 3
+        Weighted_mean = 3,
+        Assign_random_val = 4       // older values get a random value
     }
 
     /// <summary>

@@ -490,6 +490,34 @@ namespace sysComponents
         }
 
         /// <summary>
+        /// The status ids generateStatusDescs registers for a counter (0, 3 to 10; heat meters also
+        /// 20 to 28) and for the box (500, the heat pump's COP), in the order recreateStatusDesc
+        /// relinks them.
+        /// </summary>
+        public enum SysDeviceStatus
+        {
+            Instant_consumption = 0,
+            Day_consumption = 3,
+            Month_consumption,
+            Year_consumption,
+            Day_last_month,
+            Month_last_year,
+            Bundle_day_consumption_ref,
+            Bundle_day_consumption,
+            Bundle_month_consumption,
+            Total_volume = 20,
+            Total_energy,
+            Own_instant_consumption,
+            Actual_power,
+            Actual_flow,
+            Threshold_power,
+            Threshold_flow,
+            Actual_temperature_1,
+            Actual_temperature_2,
+            controller_mode = 500
+        }
+
+        /// <summary>
         /// Links the status values of each counter. Heat meters get the common consumption set plus
         /// volume, energy, power, flow, threshold and two temperature values.
         /// </summary>

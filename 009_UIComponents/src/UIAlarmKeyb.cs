@@ -167,19 +167,19 @@ namespace UIComponents
             {
                 if (_central._main_comm_object != null)
                 {
-                    xmlEl.SetAttribute("cmd_comm_obj", ((SysGenericObj)_central._main_comm_object)._index.ToString());
+                    xmlEl.SetAttribute("cmd_comm_obj", _central._main_comm_object._index.ToString());
                 }
                 if (_central._part_status_comm_object != null)
                 {
-                    xmlEl.SetAttribute("part_comm_obj", ((SysGenericObj)_central._part_status_comm_object)._index.ToString());
+                    xmlEl.SetAttribute("part_comm_obj", _central._part_status_comm_object._index.ToString());
                 }
                 if (_central._sensor_status_comm_object != null)
                 {
-                    xmlEl.SetAttribute("sens_comm_obj", ((SysGenericObj)_central._sensor_status_comm_object)._index.ToString());
+                    xmlEl.SetAttribute("sens_comm_obj", _central._sensor_status_comm_object._index.ToString());
                 }
                 if (_central._fail_comm_object != null)
                 {
-                    xmlEl.SetAttribute("fail_comm_obj", ((SysGenericObj)_central._fail_comm_object)._index.ToString());
+                    xmlEl.SetAttribute("fail_comm_obj", _central._fail_comm_object._index.ToString());
                 }
 
                 // Partition names and numbers become parallel lists, each item followed by "|".

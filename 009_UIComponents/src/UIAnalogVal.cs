@@ -783,7 +783,7 @@ namespace UIComponents
 								el.SetAttribute("value_comm_obj", _bacnet_value._ui_comm_obj._index.ToString());
 								// A writable BACnet analog uses one object for both reading and
 								// writing, and only while the pop-up is on.
-								if (_bacnet_value.value_type == SysGatewayBACNetElementValue.SysGatewayBACNetElementValueType.analog_writable && this.use_pop_up)
+								if (_bacnet_value.value_type == SysGatewayBACNetElementValue.SysGatewayBACNetElementValueType.Both && this.use_pop_up)
 									el.SetAttribute("value_send_comm_obj", _bacnet_value._ui_comm_obj._index.ToString());
 							}
 						}

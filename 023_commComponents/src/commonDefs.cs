@@ -945,8 +945,8 @@ namespace commComponents {
         /// <summary>
         /// Keyed by site index, each entry pairs the site name with that site's ETS node.
         /// </summary>
-        public static Dictionary<int, (string siteName, TreeNode node)> site_ets_node;
-        public static Dictionary<int, (string siteName, List<TreeNode> node)> site_2nd_node;
+        public static Dictionary<int, (string name, TreeNode node)> site_ets_node;
+        public static Dictionary<int, (string name, List<TreeNode> nodes)> site_2nd_node;
 
         public static KnxEditorETS KnxEditorETSInstance;
         public static KnxEditorNoETS KnxEditorNoETSInstance;

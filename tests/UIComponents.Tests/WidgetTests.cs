@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
@@ -6,6 +7,7 @@ using System.Windows.Forms;
 using System.Xml;
 using commComponents;
 using commComponents.CustomAttributes;
+using sysComponents;
 using UIComponents.UIGroups;
 using Xunit;
 
@@ -223,24 +225,89 @@ namespace UIComponents.Tests
             Assert.Equal(100, loaded.Scala);
         }
 
+        // Adds a component to the system the way the system tree creates one; the program sets up
+        // the system's command and status lists before it loads components.
+        T AddSystemComponent<T>(int index) where T : SysGenericObj, new()
+        {
+            if (commonDefs.commandDescs == null)
+            {
+                commonDefs.commandDescs = new Utils.OrderedDictionary<string, Dictionary<int, GenericCommandDesc>>();
+                commonDefs.statusDescs = new Utils.OrderedDictionary<string, Dictionary<int, GenericStatusDesc>>();
+            }
+            var component = new T { propEditorRefresh = () => { } };
+            Assert.True(component.initWithContainer(new XmlDocument().CreateElement("system"), index, ""));
+            system.Add(component);
+            return component;
+        }
+
         [Fact]
         public void SceneButton_FindsItsSceneByIndexOnReload()
         {
-            // The program sets up the system's command and status lists before it loads components.
-            commonDefs.commandDescs = new Utils.OrderedDictionary<string, Dictionary<int, GenericCommandDesc>>();
-            commonDefs.statusDescs = new Utils.OrderedDictionary<string, Dictionary<int, GenericStatusDesc>>();
-            var systemNode = new XmlDocument().CreateElement("system");
-            foreach (int index in new[] { 1, 2 })
-            {
-                var scene = new sysComponents.SysScenery { propEditorRefresh = () => { } };
-                Assert.True(scene.initWithContainer(systemNode, index, ""));
-                system.Add(scene);
-            }
+            AddSystemComponent<SysScenery>(1);
+            var hall = AddSystemComponent<SysScenery>(2);
             var doc = new XmlDocument();
             var button = Place<UIScenery>(doc);
-            Edit(button, "scenery", system[1]);
+            Edit(button, "scenery", hall);
 
-            Assert.Same(system[1], Reload(doc, button).scenery);
+            Assert.Same(hall, Reload(doc, button).scenery);
+        }
+
+        [Fact]
+        public void AlarmKeypad_ExportsItsCentralsObjectAndPartitions()
+        {
+            // The keypad reads only the central's index, objects and partitions.
+            var central = new SysSecDevice { _index = 1 };
+            system.Add(central);
+            central._main_comm_object = new CommunicationObject { _index = 7 };
+            central.partitions = new Dictionary<int, SysSecPartition>
+            {
+                { 1, new SysSecPartition { name = "Day", central_index = 1 } },
+                { 2, new SysSecPartition { name = "Night", central_index = 2 } },
+            };
+            var doc = new XmlDocument();
+            var keypad = Place<UIAlarmKeyb>(doc);
+            Edit(keypad, "central", central);
+
+            var loaded = Reload(doc, keypad);
+            Assert.True(loaded.generateCommunicationObj(loaded.my_node, new ArrayList(), new Hashtable()));
+            var element = (XmlElement)loaded.my_node;
+            Assert.Equal("7", element.GetAttribute("cmd_comm_obj"));
+            Assert.Equal("Day|Night|", element.GetAttribute("zone"));
+            Assert.Equal("1|2|", element.GetAttribute("zone_n"));
+        }
+
+        [Fact]
+        public void AlarmSensor_FindsItsSensorThroughItsCentral_AndANewCentralDropsIt()
+        {
+            var central = new SysSecDevice { _index = 1 };
+            system.Add(central);
+            var door = new SysSecSensor { index = 4 };
+            central.sensors.Add(4, door);
+            var doc = new XmlDocument();
+            var widget = Place<UIAlarmSensor>(doc);
+            Edit(widget, "central", central);
+            Edit(widget, "sensor", door);
+            Assert.Same(door, Reload(doc, widget).sensor);
+
+            Edit(widget, "central", central);
+            Assert.Null(Reload(doc, widget).sensor);
+        }
+
+        [Fact]
+        public void PowerManagerWidget_FollowsOnlyItsOwnManager_AndReloads()
+        {
+            var first = AddSystemComponent<SysEnergyManager>(1);
+            var second = AddSystemComponent<SysEnergyManager>(2);
+            var doc = new XmlDocument();
+            var widget = Place<UIPowerManager>(doc);
+            Edit(widget, "sys_powerManager", first);
+            Edit(widget, "sys_powerManager", second);
+
+            first.SelfProduction_Enabled = true;
+            Assert.DoesNotContain(sent, s => s.Item2 == "isSolarPanelPresent");
+            second.SelfProduction_Enabled = true;
+            Assert.Contains(sent, s => s.Item1 == widget.guid && s.Item2 == "isSolarPanelPresent" && s.Item3 == "1");
+            Assert.Same(second, Reload(doc, widget).sys_powerManager);
         }
 
         static UIGroup GroupWithParameter(XmlDocument doc, string key, string value)
