@@ -548,8 +548,7 @@ namespace sysComponents
                 switch (loadType)
                 {
                     case SysGWSmartHomeLoadType.CLOUD:
-                        string device = login.login_manager.GetDeviceJson(HubInstance.token_device);
-                        HubInstance.GWSmartHome.ServerRequest.WriteCloudConfiguration(response, HubInstance.token_id, HubInstance.token_refresh, plant.Info.id, device);
+                        WriteCloudConfiguration(response, plant);
                         break;
                     case SysGWSmartHomeLoadType.LOCAL:
                         HubInstance.GWSmartHome.ServerRequest.CreateConfiguration(response, plant.Info.id);
@@ -562,6 +561,12 @@ namespace sysComponents
             }
         }
         
+        private void WriteCloudConfiguration(DelegatingCallback response, SysGWSmartHomePlant plant)
+        {
+            string device = login.login_manager.GetDeviceJson(HubInstance.token_device);
+            HubInstance.GWSmartHome.ServerRequest.WriteCloudConfiguration(response, HubInstance.token_id, HubInstance.token_refresh, plant.Info.id, device);
+        }
+
         private void buttonRequestConfiguration_Click(object sender, EventArgs e)
         {
             RequestConfiguration();
@@ -613,29 +618,7 @@ namespace sysComponents
                 {
                     case SysGWSmartHomeLoadType.CLOUD:
                         #region login cloud
-
-                        panelLogin.Visible = true;
-
-                        // The cloud login is rebuilt from the tokens stored on the hub instance,
-                        // so a saved session is reused.
-                        login.login_manager.Token = new TokenInfo();
-                        login.login_manager.Token.id_token = HubInstance.token_id;
-                        login.login_manager.Token.refresh_token = HubInstance.token_refresh;
-                        login.login_manager.LoginWithToken();
-
-                        SetLogin();
-
-                        // The plant matching the current hub is reselected. The selection change
-                        // fetches its plant token.
-                        int index = 0;
-                        foreach (object plant in (comboBoxPlant.Items))
-                        {
-                            if (((SysGWSmartHomePlant)plant).Info.id == HubInstance.hubIdentifier)
-                            {
-                                comboBoxPlant.SelectedIndex = index;
-                            }
-                            index++;
-                        }
+                        LoginCloud();
                         break;
                     #endregion
                     case SysGWSmartHomeLoadType.LOCAL:
@@ -652,6 +635,36 @@ namespace sysComponents
             }
         }
         
+        /// <summary>
+        /// The cloud login lives in its own method: its login manager stands on WPF, which mono
+        /// cannot load, and a method is compiled only when it first runs.
+        /// </summary>
+        private void LoginCloud()
+        {
+            panelLogin.Visible = true;
+
+            // The cloud login is rebuilt from the tokens stored on the hub instance,
+            // so a saved session is reused.
+            login.login_manager.Token = new TokenInfo();
+            login.login_manager.Token.id_token = HubInstance.token_id;
+            login.login_manager.Token.refresh_token = HubInstance.token_refresh;
+            login.login_manager.LoginWithToken();
+
+            SetLogin();
+
+            // The plant matching the current hub is reselected. The selection change
+            // fetches its plant token.
+            int index = 0;
+            foreach (object plant in (comboBoxPlant.Items))
+            {
+                if (((SysGWSmartHomePlant)plant).Info.id == HubInstance.hubIdentifier)
+                {
+                    comboBoxPlant.SelectedIndex = index;
+                }
+                index++;
+            }
+        }
+
         private void comboBoxPlant_DropDown(object sender, EventArgs e)
         {
             SetWaitingCursor();
@@ -746,9 +759,7 @@ namespace sysComponents
                 {
                     // In cloud mode, requesting is enabled only once a device token for the plant
                     // is obtained.
-                    login.login_manager.GetPlantToken(plant.Info.id);
-
-                    HubInstance.token_device = login.login_manager.Jwt?.jwt;
+                    GetPlantToken(plant);
 
                     if (!string.IsNullOrEmpty(HubInstance.token_device))
                         panelRequestConfiguration.Enabled = true;
@@ -758,6 +769,13 @@ namespace sysComponents
                     panelRequestConfiguration.Enabled = true;
                 }
             }
+        }
+
+        private void GetPlantToken(SysGWSmartHomePlant plant)
+        {
+            login.login_manager.GetPlantToken(plant.Info.id);
+
+            HubInstance.token_device = login.login_manager.Jwt?.jwt;
         }
 
         private bool ParseConfiguration(string configuration)

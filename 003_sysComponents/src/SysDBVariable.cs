@@ -564,36 +564,36 @@ namespace sysComponents
                         // public setter for it.
                         System.ComponentModel.BrowsableAttribute attr = (System.ComponentModel.BrowsableAttribute)properties["read_gap"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
                         flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-                        attr.GetType().GetField("browsable", flags).SetValue(attr, false);
+                        attr.GetType().GetField(commonDefs.BrowsableField, flags).SetValue(attr, false);
                         attr = (System.ComponentModel.BrowsableAttribute)properties["change_percentage"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                        attr.GetType().GetField("browsable", flags).SetValue(attr, true);
+                        attr.GetType().GetField(commonDefs.BrowsableField, flags).SetValue(attr, true);
                         break;
                     }
                 case SysLogValueStoreTrigger.polling:
                     {
                         System.ComponentModel.BrowsableAttribute attr = (System.ComponentModel.BrowsableAttribute)properties["read_gap"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
                         flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-                        attr.GetType().GetField("browsable", flags).SetValue(attr, true);
+                        attr.GetType().GetField(commonDefs.BrowsableField, flags).SetValue(attr, true);
                         attr = (System.ComponentModel.BrowsableAttribute)properties["change_percentage"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                        attr.GetType().GetField("browsable", flags).SetValue(attr, false);
+                        attr.GetType().GetField(commonDefs.BrowsableField, flags).SetValue(attr, false);
                         break;
                     }
                 case SysLogValueStoreTrigger.none:
                     {
                         System.ComponentModel.BrowsableAttribute attr = (System.ComponentModel.BrowsableAttribute)properties["read_gap"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
                         flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-                        attr.GetType().GetField("browsable", flags).SetValue(attr, false);
+                        attr.GetType().GetField(commonDefs.BrowsableField, flags).SetValue(attr, false);
                         attr = (System.ComponentModel.BrowsableAttribute)properties["change_percentage"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                        attr.GetType().GetField("browsable", flags).SetValue(attr, false);
+                        attr.GetType().GetField(commonDefs.BrowsableField, flags).SetValue(attr, false);
                         break;
                     }
                 case SysLogValueStoreTrigger.val_time:
                     {
                         System.ComponentModel.BrowsableAttribute attr = (System.ComponentModel.BrowsableAttribute)properties["read_gap"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
                         flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-                        attr.GetType().GetField("browsable", flags).SetValue(attr, true);
+                        attr.GetType().GetField(commonDefs.BrowsableField, flags).SetValue(attr, true);
                         attr = (System.ComponentModel.BrowsableAttribute)properties["change_percentage"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                        attr.GetType().GetField("browsable", flags).SetValue(attr, true);
+                        attr.GetType().GetField(commonDefs.BrowsableField, flags).SetValue(attr, true);
                         break;
                     }
             }
@@ -607,12 +607,12 @@ namespace sysComponents
                     System.ComponentModel.BrowsableAttribute attr;
                     flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
                     attr = (System.ComponentModel.BrowsableAttribute)properties["after_day_gap"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", flags).SetValue(attr, false);
+                    attr.GetType().GetField(commonDefs.BrowsableField, flags).SetValue(attr, false);
                     break;
                 default:
                     flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
                     attr = (System.ComponentModel.BrowsableAttribute)properties["after_day_gap"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", flags).SetValue(attr, true);
+                    attr.GetType().GetField(commonDefs.BrowsableField, flags).SetValue(attr, true);
                     break;
             }
             switch (after_week_purge)
@@ -622,12 +622,12 @@ namespace sysComponents
                     System.ComponentModel.BrowsableAttribute attr2;
                     flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
                     attr2 = (System.ComponentModel.BrowsableAttribute)properties["after_week_gap"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                    attr2.GetType().GetField("browsable", flags).SetValue(attr2, false);
+                    attr2.GetType().GetField(commonDefs.BrowsableField, flags).SetValue(attr2, false);
                     break;
                 default:
                     flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
                     attr2 = (System.ComponentModel.BrowsableAttribute)properties["after_week_gap"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                    attr2.GetType().GetField("browsable", flags).SetValue(attr2, true);
+                    attr2.GetType().GetField(commonDefs.BrowsableField, flags).SetValue(attr2, true);
                     break;
             }
             switch (after_month_purge)
@@ -637,12 +637,12 @@ namespace sysComponents
                     System.ComponentModel.BrowsableAttribute attr3;
                     flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
                     attr3 = (System.ComponentModel.BrowsableAttribute)properties["after_month_gap"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                    attr3.GetType().GetField("browsable", flags).SetValue(attr3, false);
+                    attr3.GetType().GetField(commonDefs.BrowsableField, flags).SetValue(attr3, false);
                     break;
                 default:
                     flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
                     attr3 = (System.ComponentModel.BrowsableAttribute)properties["after_month_gap"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                    attr3.GetType().GetField("browsable", flags).SetValue(attr3, true);
+                    attr3.GetType().GetField(commonDefs.BrowsableField, flags).SetValue(attr3, true);
                     break;
             }
             switch (after_6month_purge)
@@ -652,12 +652,12 @@ namespace sysComponents
                     System.ComponentModel.BrowsableAttribute attr4;
                     flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
                     attr4 = (System.ComponentModel.BrowsableAttribute)properties["after_6month_gap"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                    attr4.GetType().GetField("browsable", flags).SetValue(attr4, false);
+                    attr4.GetType().GetField(commonDefs.BrowsableField, flags).SetValue(attr4, false);
                     break;
                 default:
                     flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
                     attr4 = (System.ComponentModel.BrowsableAttribute)properties["after_6month_gap"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                    attr4.GetType().GetField("browsable", flags).SetValue(attr4, true);
+                    attr4.GetType().GetField(commonDefs.BrowsableField, flags).SetValue(attr4, true);
                     break;
             }
             switch (after_year_purge)
@@ -667,12 +667,12 @@ namespace sysComponents
                     System.ComponentModel.BrowsableAttribute attr5;
                     flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
                     attr5 = (System.ComponentModel.BrowsableAttribute)properties["after_year_gap"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                    attr5.GetType().GetField("browsable", flags).SetValue(attr5, false);
+                    attr5.GetType().GetField(commonDefs.BrowsableField, flags).SetValue(attr5, false);
                     break;
                 default:
                     flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
                     attr5 = (System.ComponentModel.BrowsableAttribute)properties["after_year_gap"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                    attr5.GetType().GetField("browsable", flags).SetValue(attr5, true);
+                    attr5.GetType().GetField(commonDefs.BrowsableField, flags).SetValue(attr5, true);
                     break;
             }
         }

@@ -351,7 +351,7 @@ namespace sysComponents
 						// returned by TypeDescriptor, so property visibility changes at runtime.
 						// The property name must exist, or the lookup returns null.
 						BrowsableAttribute instance = (BrowsableAttribute)TypeDescriptor.GetProperties(this)[propertyName].Attributes[typeof(BrowsableAttribute)];
-						var browsableField = instance.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+						var browsableField = instance.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
 						browsableField.SetValue(instance, visibilityState);
 				}
 

@@ -538,9 +538,9 @@ namespace sysComponents
             // The Browsable flag is toggled by reflection on the private "browsable" field of the
             // attribute instance that GetProperties returns, so the two properties show only while
             // reset from the bus is enabled.
-            typeof(BrowsableAttribute).GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(prop,_enable_reset_from_knx);
+            typeof(BrowsableAttribute).GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(prop,_enable_reset_from_knx);
             prop = (BrowsableAttribute)inst["knx_reset_group"].Attributes[typeof(BrowsableAttribute)];
-            typeof(BrowsableAttribute).GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(prop, _enable_reset_from_knx);
+            typeof(BrowsableAttribute).GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(prop, _enable_reset_from_knx);
             propEditorRefresh();
         }
 

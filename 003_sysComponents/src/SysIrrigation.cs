@@ -380,7 +380,7 @@ namespace sysComponents
             // Attribute instances returned by TypeDescriptor can be shared, so this change is
             // visible to every grid that reads this property descriptor, not just the current
             // selection.
-            attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .SetValue(attr, browsable);
         }
 
@@ -762,7 +762,7 @@ namespace sysComponents
             // Same reflection trick as SysIrrigation.SetBrowsable: the humidity group is shown in
             // the grid only while UseHumiditySensor is true. The descriptor is cached at first
             // use, so later visibility changes affect that same attribute instance.
-            attr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .SetValue(attr, this.UseHumiditySensor);
         }
 

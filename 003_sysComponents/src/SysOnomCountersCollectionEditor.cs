@@ -26,7 +26,9 @@ namespace sysComponents
         }
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
-            // The grid context must be a SysIrisBox; any other owner makes this cast throw.
+            // An Onom box edits its own meters; otherwise the grid context must be a SysIrisBox.
+            if (context.Instance is SysOnomBox onomBox)
+                return EditOnomCounters(onomBox, value);
             SysIrisBox irisBox = (SysIrisBox)context.Instance;
 
             CollectionEditorPlus form = new CollectionEditorPlus();
@@ -110,6 +112,52 @@ namespace sysComponents
             UndoRedoManager.Instance().restoreStackCondition();
             // The same dictionary instance is returned; it was changed in place, so the grid sees
             // no new reference.
+            return value;
+        }
+
+        // The same list editing for an Onom box's meters, kept under the same "meters" element.
+        object EditOnomCounters(SysOnomBox onomBox, object value)
+        {
+            CollectionEditorPlus form = new CollectionEditorPlus();
+            form.ShowImportExportBtn();
+            form.SetObjType(typeof(SysOnomCounter));
+            form.SetObjParent(onomBox);
+            Dictionary<int, SysOnomCounter> counterList = (Dictionary<int, SysOnomCounter>)value;
+            form.getTextDel = obj => string.IsNullOrEmpty(((SysOnomCounter)obj).name) ? Resources.SysIrisCounter.VariableName : ((SysOnomCounter)obj).name;
+            form.max_elements = 100;
+
+            UndoRedoManager.Instance().saveStackCondition();
+            form.my_list = new List<SysOnomCounter>();
+            foreach (SysOnomCounter counter in counterList.Values)
+                form.my_list.Add((SysOnomCounter)counter.Clone());
+            UndoRedoManager.Instance().restoreStackCondition();
+
+            UndoRedoManager.Instance().saveStackCondition();
+            form.Populate();
+            form.Text = Resources.SysIrisCounter.editor_title;
+            if (form.ShowDialog() == DialogResult.OK)
+            {
+                XmlDocument doc = onomBox.my_node.OwnerDocument;
+                XmlNode meters = onomBox.my_node["meters"];
+                if (meters == null)
+                    meters = onomBox.my_node.AppendChild(doc.CreateElement("meters"));
+                meters.RemoveAll();
+                foreach (SysOnomCounter counter in counterList.Values)
+                    if (counter.counter_bus == SysOnomBox.OnomAvailableBuses.Modbus)
+                        counter.removeMeterFromModbus();
+                counterList.Clear();
+                foreach (SysOnomCounter counter in form.my_list)
+                {
+                    counterList[counter._index] = counter;
+                    XmlElement child = doc.CreateElement("meter");
+                    counter.updateNode(ref child);
+                    if (counter.counter_bus == SysOnomBox.OnomAvailableBuses.Modbus)
+                        counter.recreateMeterIntoModbus();
+                    meters.AppendChild(child);
+                }
+                onomBox.generateStatusDescs();
+            }
+            UndoRedoManager.Instance().restoreStackCondition();
             return value;
         }
 

@@ -186,21 +186,21 @@ namespace sysComponents
                 // returns for this type, so the change affects how the grid shows every scene, not
                 // just this one. It is reset on each selection, so the visible field always
                 // follows the data_type of the scene selected last.
-                FieldInfo fieldToChange = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                FieldInfo fieldToChange = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 fieldToChange.SetValue(attribute, false);
 
                 attribute = (BrowsableAttribute)pdc["bit_value"].Attributes[typeof(BrowsableAttribute)];
-                fieldToChange = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                fieldToChange = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 fieldToChange.SetValue(attribute, true);
             }
             else
             {
                 BrowsableAttribute attribute = (BrowsableAttribute)pdc["byte_value"].Attributes[typeof(BrowsableAttribute)];
-                FieldInfo fieldToChange = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                FieldInfo fieldToChange = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 fieldToChange.SetValue(attribute, true);
 
                 attribute = (BrowsableAttribute)pdc["bit_value"].Attributes[typeof(BrowsableAttribute)];
-                fieldToChange = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                fieldToChange = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 fieldToChange.SetValue(attribute, false);
             }
             propEditorRefresh();

@@ -269,7 +269,7 @@ namespace sysComponents
             BrowsableAttribute nodeBA = (BrowsableAttribute)pdc["Node"].Attributes[typeof(BrowsableAttribute)];
             Type nodeBAType = nodeBA.GetType();
             System.Reflection.FieldInfo nodeFldInfo =
-              nodeBAType.GetField("browsable",
+              nodeBAType.GetField(commonDefs.BrowsableField,
               System.Reflection.BindingFlags.NonPublic |
               System.Reflection.BindingFlags.Instance);
             // Only one of Node and Group is visible, matching elementType.
@@ -279,7 +279,7 @@ namespace sysComponents
             BrowsableAttribute groupBA = (BrowsableAttribute)pdc["Group"].Attributes[typeof(BrowsableAttribute)];
             Type groupBAType = groupBA.GetType();
             System.Reflection.FieldInfo groupFldInfo =
-              groupBAType.GetField("browsable",
+              groupBAType.GetField(commonDefs.BrowsableField,
               System.Reflection.BindingFlags.NonPublic |
               System.Reflection.BindingFlags.Instance);
             groupFldInfo.SetValue(groupBA, elementType == SysGatewayVeluxElementType.Group);
@@ -297,7 +297,7 @@ namespace sysComponents
                     BrowsableAttribute knx_move_groupBA = (BrowsableAttribute)pdc["knx_move_group"].Attributes[typeof(BrowsableAttribute)];
                     Type knx_move_groupBAType = knx_move_groupBA.GetType();
                     System.Reflection.FieldInfo knx_move_groupFldInfo =
-                    knx_move_groupBAType.GetField("browsable",
+                    knx_move_groupBAType.GetField(commonDefs.BrowsableField,
                     System.Reflection.BindingFlags.NonPublic |
                     System.Reflection.BindingFlags.Instance);
                     knx_move_groupFldInfo.SetValue(knx_move_groupBA, _use_gateway);
@@ -306,7 +306,7 @@ namespace sysComponents
                     BrowsableAttribute knx_stop_step_groupBA = (BrowsableAttribute)pdc["knx_stop_step_group"].Attributes[typeof(BrowsableAttribute)];
                     Type knx_stop_step_groupBAType = knx_stop_step_groupBA.GetType();
                     System.Reflection.FieldInfo knx_stop_step_groupFldInfo =
-                    knx_stop_step_groupBAType.GetField("browsable",
+                    knx_stop_step_groupBAType.GetField(commonDefs.BrowsableField,
                     System.Reflection.BindingFlags.NonPublic |
                     System.Reflection.BindingFlags.Instance);
                     knx_stop_step_groupFldInfo.SetValue(knx_stop_step_groupBA, _use_gateway);
@@ -315,7 +315,7 @@ namespace sysComponents
                     BrowsableAttribute knx_value_groupBA = (BrowsableAttribute)pdc["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
                     Type knx_value_groupBAType = knx_value_groupBA.GetType();
                     System.Reflection.FieldInfo knx_value_groupFldInfo =
-                    knx_value_groupBAType.GetField("browsable",
+                    knx_value_groupBAType.GetField(commonDefs.BrowsableField,
                     System.Reflection.BindingFlags.NonPublic |
                     System.Reflection.BindingFlags.Instance);
                     knx_value_groupFldInfo.SetValue(knx_value_groupBA, _use_gateway);
@@ -324,7 +324,7 @@ namespace sysComponents
                     BrowsableAttribute knx_value_fb_groupBA = (BrowsableAttribute)pdc["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
                     Type knx_value_fb_groupBAType = knx_value_fb_groupBA.GetType();
                     System.Reflection.FieldInfo knx_value_fb_groupFldInfo =
-                    knx_value_fb_groupBAType.GetField("browsable",
+                    knx_value_fb_groupBAType.GetField(commonDefs.BrowsableField,
                     System.Reflection.BindingFlags.NonPublic |
                     System.Reflection.BindingFlags.Instance);
                     knx_value_fb_groupFldInfo.SetValue(knx_value_fb_groupBA, _use_gateway);
@@ -336,7 +336,7 @@ namespace sysComponents
                 BrowsableAttribute knx_move_groupBA = (BrowsableAttribute)pdc["knx_move_group"].Attributes[typeof(BrowsableAttribute)];
                 Type knx_move_groupBAType = knx_move_groupBA.GetType();
                 System.Reflection.FieldInfo knx_move_groupFldInfo =
-                knx_move_groupBAType.GetField("browsable",
+                knx_move_groupBAType.GetField(commonDefs.BrowsableField,
                 System.Reflection.BindingFlags.NonPublic |
                 System.Reflection.BindingFlags.Instance);
                 knx_move_groupFldInfo.SetValue(knx_move_groupBA, _use_gateway);
@@ -345,7 +345,7 @@ namespace sysComponents
                 BrowsableAttribute knx_stop_step_groupBA = (BrowsableAttribute)pdc["knx_stop_step_group"].Attributes[typeof(BrowsableAttribute)];
                 Type knx_stop_step_groupBAType = knx_stop_step_groupBA.GetType();
                 System.Reflection.FieldInfo knx_stop_step_groupFldInfo =
-                knx_stop_step_groupBAType.GetField("browsable",
+                knx_stop_step_groupBAType.GetField(commonDefs.BrowsableField,
                 System.Reflection.BindingFlags.NonPublic |
                 System.Reflection.BindingFlags.Instance);
                 knx_stop_step_groupFldInfo.SetValue(knx_stop_step_groupBA, _use_gateway);
@@ -354,7 +354,7 @@ namespace sysComponents
                 BrowsableAttribute knx_value_groupBA = (BrowsableAttribute)pdc["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
                 Type knx_value_groupBAType = knx_value_groupBA.GetType();
                 System.Reflection.FieldInfo knx_value_groupFldInfo =
-                knx_value_groupBAType.GetField("browsable",
+                knx_value_groupBAType.GetField(commonDefs.BrowsableField,
                 System.Reflection.BindingFlags.NonPublic |
                 System.Reflection.BindingFlags.Instance);
                 knx_value_groupFldInfo.SetValue(knx_value_groupBA, _use_gateway);
@@ -363,7 +363,7 @@ namespace sysComponents
                 BrowsableAttribute knx_value_fb_groupBA = (BrowsableAttribute)pdc["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
                 Type knx_value_fb_groupBAType = knx_value_fb_groupBA.GetType();
                 System.Reflection.FieldInfo knx_value_fb_groupFldInfo =
-                knx_value_fb_groupBAType.GetField("browsable",
+                knx_value_fb_groupBAType.GetField(commonDefs.BrowsableField,
                 System.Reflection.BindingFlags.NonPublic |
                 System.Reflection.BindingFlags.Instance);
                 knx_value_fb_groupFldInfo.SetValue(knx_value_fb_groupBA, _use_gateway);

@@ -473,6 +473,9 @@ namespace LordaLix
             //Adding logos
             foreach (string prodLineItem in Enum.GetNames(typeof(TrendLineProductTypes)))
             {
+                // Unresolved is the device picker's answer when no product was chosen: it has no logo.
+                if (prodLineItem == nameof(TrendLineProductTypes.Unresolved))
+                    continue;
                 // Logo keys match TrendLineProductTypes names. Piccolo has no server icon
                 // resource. ImageList.Images.Add does not reject duplicate keys, so each call to
                 // this method adds the images again.

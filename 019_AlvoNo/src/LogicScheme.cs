@@ -137,57 +137,39 @@ namespace AlvoNo
                         if (tmpNode.knx_group != null && tmpNode.knx_group.groups.Count > 0)
                         {
                             CommunicationObject.ObjFunctionType tipo;
-                            // Value types not listed here fall back to INPUT_SCALING, the same
-                            // type used for scalar_0_255.
+                            // Each value type gets the logic object of its size; value types
+                            // not listed here fall back to the one-byte unsigned object.
                             switch (tmpNode.val_type)
                             {
-                                case SysLogValueType.scalar_0_255:
-                                    tipo = CommunicationObject.ObjFunctionType.INPUT_SCALING;
+                                case SysLogValueType.Int_1byte:
+                                    tipo = CommunicationObject.ObjFunctionType.value1bytesigned;
                                     break;
-                                case SysLogValueType.percentage:
-                                    tipo = CommunicationObject.ObjFunctionType.INPUT_PERCENTAGE;
+                                case SysLogValueType.UInt_4byte:
+                                    tipo = CommunicationObject.ObjFunctionType.logic_4byteunsigned;
                                     break;
-                                case SysLogValueType.forced_percent:
-                                    tipo = CommunicationObject.ObjFunctionType.INPUT_FORCED_PERCENT;
+                                case SysLogValueType.float_2byte:
+                                    tipo = CommunicationObject.ObjFunctionType.logic_2byte;
                                     break;
-                                case SysLogValueType.negative:
-                                    tipo = CommunicationObject.ObjFunctionType.INPUT_NEGATIVE;
+                                case SysLogValueType.UInt_2byte:
+                                    tipo = CommunicationObject.ObjFunctionType.logic_2byteunsigned;
                                     break;
-                                case SysLogValueType.counter:
-                                    tipo = CommunicationObject.ObjFunctionType.PULSE_COUNTER;
+                                case SysLogValueType.Int_2byte:
+                                    tipo = CommunicationObject.ObjFunctionType.logic_2bytesigned;
                                     break;
-                                case SysLogValueType.tempearture:
-                                    tipo = CommunicationObject.ObjFunctionType.INPUT_TEMPERATURE;
-                                    break;
-                                case SysLogValueType.integer_value:
-                                    tipo = CommunicationObject.ObjFunctionType.INPUT_INTEGER;
-                                    break;
-                                case SysLogValueType.integer_value_signed:
-                                    tipo = CommunicationObject.ObjFunctionType.INPUT_INTEGER_SIGNED;
-                                    break;
-                                case SysLogValueType.alarm:
-                                    tipo = CommunicationObject.ObjFunctionType.INPUT_ALARM;
-                                    break;
-                                case SysLogValueType.onoff:
-                                    tipo = CommunicationObject.ObjFunctionType.ONOFF;
+                                case SysLogValueType.bit:
+                                    tipo = CommunicationObject.ObjFunctionType.logic_bit;
                                     break;
                                 case SysLogValueType.time:
-                                    tipo = CommunicationObject.ObjFunctionType.TIME_INT;
+                                    tipo = CommunicationObject.ObjFunctionType.value_time;
                                     break;
                                 case SysLogValueType.date:
-                                    tipo = CommunicationObject.ObjFunctionType.DATE_1_BYTE;
+                                    tipo = CommunicationObject.ObjFunctionType.value_date;
                                     break;
-                                case SysLogValueType.custom:
-                                    tipo = CommunicationObject.ObjFunctionType.INPUT_CUSTOM;
-                                    break;
-                                case SysLogValueType.enlargment:
-                                    tipo = CommunicationObject.ObjFunctionType.INPUT_ENLARGMENT;
-                                    break;
-                                case SysLogValueType.long_integer:
-                                    tipo = CommunicationObject.ObjFunctionType.LONG_INTEGER;
+                                case SysLogValueType.longint:
+                                    tipo = CommunicationObject.ObjFunctionType.logic_8bytesunisgnedint;
                                     break;
                                 default:
-                                    tipo = CommunicationObject.ObjFunctionType.INPUT_SCALING;
+                                    tipo = CommunicationObject.ObjFunctionType.logic_byte;
                                     break;
                             }
 

@@ -129,6 +129,20 @@ namespace LogicCalculator.Nodes
 		}
 
 		/// <summary>
+		/// The blocks of the inner network are prepared and ticked with this node.
+		/// </summary>
+		public override void prepareNodeForExecution(int timestamp, DateTime now)
+		{
+			foreach (GenericNode x in _innerNetwork.NodeCollection.Values)
+				x.prepareNodeForExecution(timestamp, now);
+		}
+		public override void TimedAction(int timestamp, DateTime now)
+		{
+			foreach (GenericNode x in _innerNetwork.NodeCollection.Values)
+				x.TimedAction(timestamp, now);
+		}
+
+		/// <summary>
 		/// Outer inputs are copied onto the matching inner SheetInput outputs; values reaching the
 		/// virtual inputs from inner SheetOutputs are copied onto this node's outputs.
 		/// </summary>

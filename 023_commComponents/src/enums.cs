@@ -696,19 +696,6 @@ namespace commComponents
         uint16,
         uint8,
         value_2byte_unsigned,
-        // Members the logic scheme (019) uses.
-        scalar_0_255,
-        percentage,
-        forced_percent,
-        negative,
-        counter,
-        tempearture,
-        integer_value,
-        integer_value_signed,
-        alarm,
-        custom,
-        enlargment,
-        long_integer,
     }
 
     public enum SysLogicInputType

@@ -25,6 +25,7 @@ namespace AlvoNo.Tests
             path = Path.GetTempFileName();
             File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"utf-8\" ?><Document><Nodes>"
                 + "<Input.KNXinput GUID='" + Guid.NewGuid() + "' X='10' Y='10' val_type='7' KNX_input='1/2/3' />"
+                + "<Input.KNXinput GUID='" + Guid.NewGuid() + "' X='10' Y='90' val_type='0' KNX_input='1/2/4' />"
                 + "<Scripting.ScriptingNode GUID='" + Guid.NewGuid() + "' X='200' Y='10'><![CDATA[" + Script + "]]></Scripting.ScriptingNode>"
                 + "</Nodes><Connections /></Document>");
             var scheme = new LogicScheme();
@@ -37,7 +38,7 @@ namespace AlvoNo.Tests
         public void SchemeGivesCommunicationObjectsScriptsAndServerFile()
         {
             LogicScheme scheme = Load(out string path);
-            Assert.Equal(2, scheme.network.Nodes.Count);
+            Assert.Equal(3, scheme.network.Nodes.Count);
 
             var uses = new List<string>();
             string script = scheme.MergeScriptsContent(0, ref uses);
@@ -53,9 +54,11 @@ namespace AlvoNo.Tests
             var commObjects = new ArrayList();
             var etsGroups = new Hashtable();
             Assert.True(scheme.generateCommunicationObj(objects, commObjects, etsGroups));
-            var input = Assert.IsType<KnxInputViewModel>(Assert.Single(scheme.network_inputs));
-            Assert.Same(commObjects[0], input.knx_group_comm_obj);
-            Assert.Single(etsGroups);
+            // Each input gets the object of its value type's size: a 2-byte float and a bit.
+            Assert.Equal(new[] { CommunicationObject.ObjFunctionType.logic_2byte, CommunicationObject.ObjFunctionType.logic_bit },
+                scheme.network_inputs.Cast<KnxInputViewModel>().Select(i => i.knx_group_comm_obj._funct_type).ToArray());
+            Assert.Same(commObjects[0], ((KnxInputViewModel)scheme.network_inputs[0]).knx_group_comm_obj);
+            Assert.Equal(2, etsGroups.Count);
 
             scheme.saveXmlForServer(path + "_s");
             var saved = new XmlDocument();

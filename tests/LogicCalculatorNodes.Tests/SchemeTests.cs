@@ -173,7 +173,8 @@ namespace LogicCalculatorNodes.Tests
             string xml = "<Document><SheetContent><SheetXml key='7'><Nodes>"
                 + "<Input.SheetInput GUID='si' label='in'/><Logic.NotNode GUID='not'><Inputs><Input index='0'/></Inputs><Outputs><Output index='0'/></Outputs></Logic.NotNode>"
                 + "<Output.SheetOutput GUID='so' label='out'/>"
-                + "</Nodes><Connections>" + Link("si", 0, "not", 0) + Link("not", 0, "so", 0) + "</Connections></SheetXml></SheetContent>"
+                + "<Timer.OnOffDelay GUID='delay' on_delay='1' on_delay_uom='1' off_delay='0'>" + Ports + "</Timer.OnOffDelay><Output.SheetOutput GUID='late' label='late'/>"
+                + "</Nodes><Connections>" + Link("si", 0, "not", 0) + Link("not", 0, "so", 0) + Link("si", 0, "delay", 0) + Link("delay", 0, "late", 0) + "</Connections></SheetXml></SheetContent>"
                 + "<Nodes><Input.KNXinput GUID='k' val_type='0'/><Sheet.Sheet GUID='sheet' key='7' file_path='inverter.xml'/></Nodes>"
                 + "<Connections>" + Link("k", 0, "sheet", 0) + "</Connections></Document>";
             LogicNetwork network = Load(xml);
@@ -181,8 +182,17 @@ namespace LogicCalculatorNodes.Tests
             Assert.Equal(1, sheet.num_of_inputs);
             Assert.Equal("out", sheet.getNameOfOutput(0));
 
+            DateTime start = DateTime.Now;
+            network.engine.Prepare(start);
             network.NodeCollection["k"].outputConnectors[0].forceDataFromSym(true);
             Assert.Equal(false, Out(network, "sheet"));
+
+            // The engine's ticks reach the on-off delay inside the sheet.
+            var late = network.NodeCollection["sheet"].outputConnectors[1];
+            network.engine.Tick(start);
+            Assert.Null(late.data);
+            network.engine.Tick(start.AddSeconds(2));
+            Assert.Equal(true, late.data);
             network.NodeCollection["k"].outputConnectors[0].forceDataFromSym(false);
             Assert.Equal(true, Out(network, "sheet"));
         }

@@ -352,5 +352,177 @@ namespace sysComponents.Tests
             property.SetValue(manager, property.Converter.ConvertFrom(context, null, "Grid power"));
             Assert.Same(power, manager.GridMeter_Modbus_Power);
         }
+            [Fact]
+        public void Irrigation_ZonesAndRainSensorEditedThroughItsProperties_ReloadAndPublishTheChronoCommand()
+        {
+            var doc = new XmlDocument();
+            var irrigation = Create<SysIrrigation>(doc, 2);
+            Edit(irrigation, "use_rain_sensor", true);
+            Edit(irrigation, "rain_knx_group", new KnxReadGroup(true, "2/0/1"));
+            Edit(irrigation, "delay_after_rain", System.TimeSpan.FromMinutes(30));
+            Assert.True(TypeDescriptor.GetProperties(irrigation)["rain_knx_group"].IsBrowsable);
+            var lawn = new SysIrrigationZone { name = "Lawn", default_duration = 20, command_group = new KnxWriteGroup(true, "2/1/1") };
+            Edit(irrigation, "available_zones", new List<SysIrrigationZone> { lawn });
+
+            var loaded = Reload(doc, irrigation);
+            Assert.True(loaded.use_rain_sensor);
+            Assert.Equal(System.TimeSpan.FromMinutes(30), loaded.delay_after_rain);
+            Assert.Equal(irrigation._storage_id, loaded._storage_id);
+            var zone = Assert.Single(loaded.available_zones);
+            Assert.Equal(20, zone.default_duration);
+            Assert.True(loaded.HasKNXGroup("2/0/1"));
+            Assert.Equal("setModeChrono", commonDefs.commandDescs[GenericCommandDesc.generateID(irrigation.getHtmlName(), 2)][63].name);
+        }
+
+        [Fact]
+        public void Database_ModbusVariableEditedThroughItsProperties_ReloadsWithItsGatewayAndDataPointResolved()
+        {
+            var doc = new XmlDocument();
+            var modbus = Create<SysGatewayModbus>(doc, 1);
+            var meter = new SysGatewayModbusDataPoint { index = 4, name = "Meter", slave_address = 2, data_address = 8 };
+            Edit(modbus, "data", new Dictionary<int, SysGatewayModbusDataPoint> { { 4, meter } });
+            var db = Create<SysDatabase>(doc, 0);
+            var variable = new SysDBVariable { parent = db, index = 0, name = "Energy", conversion_factor = 0.5 };
+            Edit(variable, "val_source", SysLogValueSource.Modbus);
+            // Choosing the Modbus source swaps the KNX group for the gateway and its data point in the grid.
+            Assert.False(TypeDescriptor.GetProperties(variable)["KNX_group"].IsBrowsable);
+            Assert.True(TypeDescriptor.GetProperties(variable)["gateway"].IsBrowsable);
+            Edit(variable, "gateway", modbus);
+            Edit(variable, "modbus_group", meter);
+            Edit(db, "variables", new Dictionary<string, SysDBVariable> { { variable._db_id, variable } });
+
+            var gateway = Reload(doc, modbus);
+            var loaded = Reload(doc, db);
+            loaded.searchObjByType = (type, sys) => new List<object> { gateway };
+            loaded.updateAfterSystemLoadFinished();
+            var back = loaded.variables[variable._db_id];
+            Assert.Equal("Energy", back.name);
+            Assert.Equal(0.5, back.conversion_factor);
+            Assert.Same(gateway, back.gateway);
+            Assert.Same(gateway.data[4], back.modbus_group);
+        }
+
+        [Fact]
+        public void GenericCounter_ImpulseWithFactorEditedThroughItsProperties_ReloadsAndGetsItsFactorInput()
+        {
+            var doc = new XmlDocument();
+            var counter = Create<SysGenericCounter>(doc, 0);
+            Edit(counter, "counter_type", SysGenCounterType.impulse_with_factor);
+            Assert.True(TypeDescriptor.GetProperties(counter)["KNX_impulse_factor"].IsBrowsable);
+            Assert.False(TypeDescriptor.GetProperties(counter)["input_type"].IsBrowsable);
+            Edit(counter, "KNX_value_input", new KnxReadGroup(true, "3/0/1"));
+            Edit(counter, "KNX_impulse_factor", new KnxReadGroup(true, "3/0/2"));
+            Edit(counter, "impulse_conv_factor", 0.25);
+
+            var loaded = Reload(doc, counter);
+            Assert.Equal(SysGenCounterType.impulse_with_factor, loaded.counter_type);
+            Assert.Equal(0.25, loaded.impulse_conv_factor);
+            Assert.True(loaded.HasKNXGroup("3/0/2"));
+            var objects = new System.Collections.ArrayList();
+            loaded.generateCommunicationObj(loaded.my_node, objects, new System.Collections.Hashtable());
+            Assert.NotNull(loaded._value_input_commobj);
+            Assert.NotNull(loaded._impulse_factor_comm_obj);
+            Assert.Equal(loaded._impulse_factor_comm_obj._index.ToString(), loaded.my_node.Attributes["impulse_factor_comm_obj"].Value);
+        }
+
+        [Fact]
+        public void Scenery_ActionRecallingAnotherScenery_ReloadsWithItsCommandAndPublishesRecallAndInterrupt()
+        {
+            var doc = new XmlDocument();
+            var night = Create<SysScenery>(doc, 1);
+            Edit(night, "name", "Night");
+            var recall = commonDefs.commandDescs[GenericCommandDesc.generateID(night.getHtmlName(), 1)][(int)GenericCommandDesc.CommandCodes.RecallScenery];
+            Assert.Equal("recallScenery", recall.name);
+            var morning = Create<SysScenery>(doc, 2);
+            Edit(morning, "knx_group", new KnxReadGroup(true, "4/0/1"));
+            Edit(morning, "data_type", SysSceneryValueType.UInt_1byte);
+            Edit(morning, "byte_value", 7);
+            Edit(morning, "actions", new List<SysSceneryAction> { new SysSceneryAction { parent = morning, name = "Night", command = recall } });
+            // The actions are written when the project is exported.
+            morning.generateCommunicationObj(morning.my_node, new System.Collections.ArrayList(), new System.Collections.Hashtable());
+            morning.generateCommunicationObjPost(morning.my_node, new System.Collections.ArrayList(), new System.Collections.Hashtable());
+
+            var copy = new XmlDocument();
+            copy.LoadXml(doc.OuterXml);
+            var loaded = new SysScenery { propEditorRefresh = () => { } };
+            loaded.init(copy.DocumentElement.ChildNodes[1], "");
+            Assert.Equal(SysSceneryValueType.UInt_1byte, loaded.data_type);
+            Assert.Equal(7, loaded.byte_value);
+            Assert.True(loaded.HasKNXGroup("4/0/1"));
+            Assert.Same(recall, Assert.Single(loaded.actions).command);
+            Assert.Contains(commonDefs.commandDescs[GenericCommandDesc.generateID(loaded.getHtmlName(), 2)].Values, c => c.name == "interruptScenery");
+        }
+
+        [Fact]
+        public void Velux_ElementsEditedThroughItsProperties_ReloadAfterExportWithTheirMovementCommands()
+        {
+            var doc = new XmlDocument();
+            var velux = Create<SysGatewayVelux>(doc, 0);
+            Edit(velux, "ip_address", "10.0.0.7");
+            Edit(velux, "enable_reset_from_knx", true);
+            Assert.True(TypeDescriptor.GetProperties(velux)["knx_reset_group"].IsBrowsable);
+            Edit(velux, "retries", 5);
+            var window = new SysGatewayVeluxElement { parent = velux, index = 3, name = "Roof window" };
+            Edit(velux, "data", new Dictionary<int, SysGatewayVeluxElement> { { 3, window } });
+            var objects = new System.Collections.ArrayList();
+            Assert.True(velux.generateCommunicationObj(velux.my_node, objects, new System.Collections.Hashtable()));
+            velux.generateCommunicationObjPost(velux.my_node, objects, new System.Collections.Hashtable());
+
+            var loaded = Reload(doc, velux);
+            Assert.Equal("10.0.0.7", loaded.ip_address);
+            Assert.True(loaded.enable_reset_from_knx);
+            Assert.Equal(5, loaded.retries);
+            Assert.Equal("Roof window", loaded.data[3].name);
+            // Each element gets start, stop and set-position commands under its own index.
+            var commands = commonDefs.commandDescs[GenericCommandDesc.generateID(loaded.getHtmlName(), 3)];
+            Assert.Equal(new[] { "start_movement", "stop_movement", "set_position" }, new[] { commands[1110].name, commands[1111].name, commands[1112].name });
+            Assert.Equal("restart_gw", commonDefs.commandDescs[GenericCommandDesc.generateID(loaded.getHtmlName(), 0)][1100].name);
+        }
+
+        [Fact]
+        public void Ets_KnxprojConvertedThroughTheAnalyzer_ReloadsFromTheProjectWithItsFunctionsAndGroupTree()
+        {
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(dir);
+            string knxproj = System.IO.Path.Combine(dir, "house.knxproj");
+            using (var zip = new Ionic.Zip.ZipFile())
+            {
+                zip.AddEntry("P-0001/project.xml", "<KNX xmlns='http://knx.org/xml/project/21'><Project><ProjectInformation Name='House'/></Project></KNX>");
+                zip.AddEntry("P-0001/0.xml", @"<KNX xmlns='http://knx.org/xml/project/21'><Project Id='P-0001'><Installations><Installation Name=''>
+ <Topology><Area Address='1' Name='House'><Line Address='1' Name='Main'>
+  <DeviceInstance Id='P-0001-0_DI-1' Name='Switch actuator' Address='5' ProductRefId='M-0083_H-1_P-2'><ComObjectInstanceRefs>
+   <ComObjectInstanceRef RefId='O-0_R-1' Text='Channel A' ChannelId='A' WriteFlag='Enabled' Links='GA-1' />
+   <ComObjectInstanceRef RefId='O-1_R-2' Text='Status A' ChannelId='A' TransmitFlag='Enabled' Links='GA-2' />
+  </ComObjectInstanceRefs></DeviceInstance></Line></Area></Topology>
+ <GroupAddresses><GroupRanges><GroupRange Name='Lights' RangeStart='2048' RangeEnd='4095'>
+  <GroupAddress Id='P-0001-0_GA-1' Address='2561' Name='Kitchen light on/off' DatapointType='DPST-1-1'/>
+  <GroupAddress Id='P-0001-0_GA-2' Address='2562' Name='Kitchen light status' DatapointType='DPST-1-1'/>
+ </GroupRange></GroupRanges></GroupAddresses></Installation></Installations></Project></KNX>");
+                zip.AddEntry("knx_master.xml", "<KNX><Manufacturers><Manufacturer Id='M-0083' Name='Maker'/></Manufacturers></KNX>");
+                zip.Save(knxproj);
+            }
+            // The resource picker hands a .knxproj to the converter the component registers.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SysEtsComp).TypeHandle);
+            string knx = EtsResource.ConvertKnxprojCallback(knxproj);
+            System.IO.File.Copy(knx, System.IO.Path.Combine(dir, "res0.knx"));
+
+            var doc = new XmlDocument();
+            var ets = Create<SysEtsComp>(doc, 0);
+            Edit(ets, "SecondaryInterfacesEnabled", true);
+            ets.my_node.SetAttribute("csv_filename", "house.knx");
+            ets.my_node.SetAttribute("csv_filename_res", "0");
+            var copy = new XmlDocument();
+            copy.LoadXml(doc.OuterXml);
+            // The program hands each component the project folder with its delegates, before init.
+            var loaded = new SysEtsComp { propEditorRefresh = () => { }, project_dir = dir };
+            loaded.init(copy.DocumentElement.SelectSingleNode(ets.my_node.Name), dir);
+
+            Assert.True(loaded.SecondaryInterfacesEnabled);
+            Assert.Equal(new object[] { "res0.knx" }, loaded.getUsedResources().ToArray());
+            Assert.Contains(loaded.AnalyzedFunctions, f => f.GroupAddresses.Values.Any(g => g.Any(a => a.Address == "1/2/1")));
+            // The group ranges and addresses become the ETS tree the group pickers show.
+            var lights = commonDefs.ets_node.Nodes.Cast<System.Windows.Forms.TreeNode>().SelectMany(n => new[] { n }.Concat(n.Nodes.Cast<System.Windows.Forms.TreeNode>())).First(n => n.Text.Contains("Lights"));
+            Assert.Equal(2, lights.Nodes.Count);
+        }
     }
 }

@@ -401,6 +401,7 @@ namespace NetworkModel.Nodes.Output
                                 cpc.value = new KnxWriteGroup(true);
                             break;
 
+                        case GenericCommandParam.GenericCommandParamType.text:
                         case GenericCommandParam.GenericCommandParamType.STRING:
                         case GenericCommandParam.GenericCommandParamType.CustomSelector:
                             cpc.valType = typeof(String);

@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using commComponents;
+using SmartHomeServerStandIn;
+using Utils;
+using Xunit;
+
+namespace sysComponents.Dialogs.Tests
+{
+    public class HubViewerTests
+    {
+        static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+
+        [Fact]
+        public void Viewer_ListsTheHubsChannels_AndSendsTheCommandOfTheSelectedOne()
+        {
+            commonDefs.commandDescs = new OrderedDictionary<string, Dictionary<int, GenericCommandDesc>>();
+            commonDefs.statusDescs = new OrderedDictionary<string, Dictionary<int, GenericStatusDesc>>();
+            GW_Models.GWModels.ReadAllModels();
+            using (var server = new HubServer("127.0.0.1"))
+            {
+                server.Start();
+                // The controller's address is a setting of the system node: here this machine.
+                EndpointResolver.SetHostAsync("127.0.0.1").Wait();
+                var doc = new XmlDocument();
+                doc.AppendChild(doc.CreateElement("system"));
+                var sys = new SysComp();
+                Assert.True(sys.initWithContainer(doc.DocumentElement, 1, ""));
+                sys.local_IP_addr = "127.0.0.1";
+                var gateway = new SysGWSmartHome { searchObjByType = (t, b) => new List<object> { sys } };
+                Assert.True(gateway.initWithContainer(doc.DocumentElement, 1, ""));
+                var hub = new SysGWSmartHomeHub { parent = gateway, name = "Home", hubIdentifier = HubServer.HubId };
+                hub.ParseProject(server.HubJson());
+
+                var viewer = new GWSmartHomeViewer(hub);
+                var tree = Field<TreeView>(viewer, "tvChannels");
+                var commands = Field<FlowLayoutPanel>(viewer, "flpCommands");
+                var steps = new Timer { Interval = 200 };
+                int ticks = 0;
+                steps.Tick += (s, e) =>
+                {
+                    // Waits for the first status poll, then selects the first channel.
+                    if (++ticks > 100 || (bool)typeof(GWSmartHomeViewer).GetProperty("IsServerReady", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(viewer))
+                    {
+                        steps.Stop();
+                        tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                        var toggle = commands.Controls.OfType<GWSmartHomeToggleCommand>().FirstOrDefault();
+                        if (toggle != null)
+                            Field<Button>(toggle, "btnToggle").PerformClick();
+                        viewer.Close();
+                    }
+                };
+                viewer.Shown += (s, e) => steps.Start();
+                viewer.showGWSmartHomeDialog(false, null, null);
+
+                Assert.Equal(new[] { "Kitchen light (0011223344556677)", "Hall light (0011223344556688)" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(new[] { "On", "Off", "Level" }, commands.Controls.Cast<Control>().Select(c => ((GW_Translator.ModelDescriptors.SupervisionCommand)c.Tag).Command));
+                Assert.Equal("Z_0011223344556677_Dimmer_1 On ", Assert.Single(server.CommandsSent));
+            }
+        }
+
+        [Fact]
+        public void BatterylessQRCode_GivesTheDeviceIdAndKey()
+        {
+            BatterylessUtils.ExtractQRCodeInfo("30S0170ABCD Z0123456789abcdef0123456789ABCDEF 15ZPT", out string id, out string key);
+            Assert.Equal("0170ABCD", id);
+            Assert.Equal("0123456789ABCDEF0123456789ABCDEF", key);
+            BatterylessUtils.ExtractQRCodeInfo("no code here", out id, out key);
+            Assert.Null(id);
+            Assert.Null(key);
+        }
+    }
+}
