@@ -38,4 +38,8 @@ namespace UIComponents
     public class UIGatewayBACnetConverter : UIGatewayConverter<SysGatewayBACNet> { }
     public class UIGatewayVeluxConverter : UIGatewayConverter<SysGatewayVelux> { }
     public class UIPowerManagerControllerConverter : UIGatewayConverter<SysEnergyManager> { }
+    public class UIDatabaseVariableConverter : UIElementConverter<SysDBVariable> { public UIDatabaseVariableConverter() : base("database", "variables") { } }
+    public class UIChartAxisEditor : UIElementConverter<UIChartAxis> { public UIChartAxisEditor() : base("parent", "y_axis", "label") { } }
+    public class UIDatabaseConverter : UIGatewayConverter<SysDatabase> { }
+    public class UIIrrigationControllerConverter : UIGatewayConverter<SysIrrigation> { }
 }
