@@ -462,7 +462,9 @@ namespace NetworkModel
         }
 
 
-        public Visibility RefreshVisibility
+        // Typed object so reflecting the view model's properties (the Command block's parameter
+        // properties, the property grid) loads no WPF assembly where WPF is absent.
+        public object RefreshVisibility
         {
             get
             {

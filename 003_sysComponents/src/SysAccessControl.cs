@@ -444,9 +444,9 @@ namespace sysComponents
             {
                 switch (proto.knx_data_type)
                 {
-                    // With ANY_KEY, every key gets its own object from its own group. The other
+                    // With bit, every key gets its own object from its own group. The other
                     // data types share one byte object per prototype.
-                    case SysAccessControlCheckerPrototype.SysAccessControlCheckerKnxDataTypeForKeys.ANY_KEY:
+                    case SysAccessControlCheckerPrototype.SysAccessControlCheckerKnxDataTypeForKeys.bit:
                         foreach (SysAccessControlCheckerKey key in proto.keys.Values)
                         {
                             if (key.group_for_key != null && key.group_for_key.groups.Count > 0)
@@ -474,12 +474,12 @@ namespace sysComponents
                             }
                         }
                         break;
-                    case SysAccessControlCheckerPrototype.SysAccessControlCheckerKnxDataTypeForKeys.FOUR_KEY:
-                    case SysAccessControlCheckerPrototype.SysAccessControlCheckerKnxDataTypeForKeys.EIGHT_KEY:
-                    case SysAccessControlCheckerPrototype.SysAccessControlCheckerKnxDataTypeForKeys.N_KEY:
+                    case SysAccessControlCheckerPrototype.SysAccessControlCheckerKnxDataTypeForKeys.unsignedbyte:
+                    case SysAccessControlCheckerPrototype.SysAccessControlCheckerKnxDataTypeForKeys.unsigned2bytes:
+                    case SysAccessControlCheckerPrototype.SysAccessControlCheckerKnxDataTypeForKeys.unsigned4bytes:
                         if (proto.group_for_keys != null && proto.group_for_keys.groups.Count > 0)
                         {
-                            // All keys of a FOUR_KEY, EIGHT_KEY or N_KEY prototype arrive through
+                            // All keys of a byte, 2-byte or 4-byte prototype arrive through
                             // one DPT_5 object.
                             CommunicationObject commObj = KnxGroupIntoCommObjExt(this, proto.group_for_keys.groups[0].RawAddress, proto.group_for_keys.groups[0].ToString(),
                                 true, CommunicationObject.ObjFunctionType.DPT_5, // REPLICATE... else it won't work

@@ -1548,94 +1548,94 @@ namespace sysComponents
                         // Each lamp_type branch must therefore assign every toggled property
                         // itself; a property left out keeps whatever the previously selected lamp
                         // set.
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._3byte || _type == SysRGBDataType._rgbw_4byte || _type == SysRGBDataType._xy);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._3byte || _type == SysRGBDataType._rgbw_4byte || _type == SysRGBDataType._xy);
                         av = (BrowsableAttribute)pdc["value_RGB_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._3byte || _type == SysRGBDataType._rgbw_4byte || _type == SysRGBDataType._xy);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._3byte || _type == SysRGBDataType._rgbw_4byte || _type == SysRGBDataType._xy);
 
                         av = (BrowsableAttribute)pdc["value_R_group"].Attributes[typeof(BrowsableAttribute)];
                         // Separate R, G and B groups apply to the 1-byte layouts, with and without
                         // white.
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._1byte || _type == SysRGBDataType._rgbw_1byte);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._1byte || _type == SysRGBDataType._rgbw_1byte);
                         av = (BrowsableAttribute)pdc["value_R_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._1byte || _type == SysRGBDataType._rgbw_1byte);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._1byte || _type == SysRGBDataType._rgbw_1byte);
                         av = (BrowsableAttribute)pdc["value_G_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._1byte || _type == SysRGBDataType._rgbw_1byte);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._1byte || _type == SysRGBDataType._rgbw_1byte);
                         av = (BrowsableAttribute)pdc["value_G_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._1byte || _type == SysRGBDataType._rgbw_1byte);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._1byte || _type == SysRGBDataType._rgbw_1byte);
                         av = (BrowsableAttribute)pdc["value_B_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._1byte || _type == SysRGBDataType._rgbw_1byte);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._1byte || _type == SysRGBDataType._rgbw_1byte);
                         av = (BrowsableAttribute)pdc["value_B_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._1byte || _type == SysRGBDataType._rgbw_1byte);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._1byte || _type == SysRGBDataType._rgbw_1byte);
                         av = (BrowsableAttribute)pdc["value_W_group"].Attributes[typeof(BrowsableAttribute)];
                         // The W channel groups appear only for 1-byte RGBW.
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._rgbw_1byte);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._rgbw_1byte);
                         av = (BrowsableAttribute)pdc["value_W_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._rgbw_1byte);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._rgbw_1byte);
 
                         av = (BrowsableAttribute)pdc["value_W_temp_group"].Attributes[typeof(BrowsableAttribute)];
                         // Temperature and intensity groups are shared by the three
                         // white/temperature layouts.
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._w_1byte || _type == SysRGBDataType._w_1bytefloat || _type == SysRGBDataType._w_1byte2bytes);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._w_1byte || _type == SysRGBDataType._w_1bytefloat || _type == SysRGBDataType._w_1byte2bytes);
                         av = (BrowsableAttribute)pdc["value_W_temp_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._w_1byte || _type == SysRGBDataType._w_1bytefloat || _type == SysRGBDataType._w_1byte2bytes);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._w_1byte || _type == SysRGBDataType._w_1bytefloat || _type == SysRGBDataType._w_1byte2bytes);
                         av = (BrowsableAttribute)pdc["value_intensity_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._w_1byte || _type == SysRGBDataType._w_1bytefloat || _type == SysRGBDataType._w_1byte2bytes);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._w_1byte || _type == SysRGBDataType._w_1bytefloat || _type == SysRGBDataType._w_1byte2bytes);
                         av = (BrowsableAttribute)pdc["value_intensity_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._w_1byte || _type == SysRGBDataType._w_1bytefloat || _type == SysRGBDataType._w_1byte2bytes);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._w_1byte || _type == SysRGBDataType._w_1bytefloat || _type == SysRGBDataType._w_1byte2bytes);
                         
                         av = (BrowsableAttribute)pdc["HueGroup"].Attributes[typeof(BrowsableAttribute)];
                         // Hue, saturation and brightness groups appear only for the HSV layout.
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._hsv_1byte);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._hsv_1byte);
 
                         av = (BrowsableAttribute)pdc["HueFeedbackGroup"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._hsv_1byte);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._hsv_1byte);
 
                         av = (BrowsableAttribute)pdc["SaturationGroup"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._hsv_1byte);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._hsv_1byte);
                         av = (BrowsableAttribute)pdc["SaturationFeedbackGroup"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._hsv_1byte);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._hsv_1byte);
 
                         av = (BrowsableAttribute)pdc["BrightnessGroup"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._hsv_1byte);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._hsv_1byte);
                         av = (BrowsableAttribute)pdc["BrightnessFeedbackGroup"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._hsv_1byte);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, _type == SysRGBDataType._hsv_1byte);
 
                         av = (BrowsableAttribute)pdc["type"].Attributes[typeof(BrowsableAttribute)];
                         // The data type selector exists only for KNX. The other lamp types hide
                         // it.
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, true);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, true);
                         
                         av = (BrowsableAttribute)pdc["use_external_switch"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, true);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, true);
                         av = (BrowsableAttribute)pdc["on_off_group"].Attributes[typeof(BrowsableAttribute)];
                         // The on/off groups follow the use_external_switch flag.
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, use_external_switch);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, use_external_switch);
                         av = (BrowsableAttribute)pdc["on_off_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, use_external_switch);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, use_external_switch);
 
                         // In KNX mode the Modbus, Hue and Z-Wave selectors are hidden.
                         av = (BrowsableAttribute)pdc["gateway"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["R_val_DP"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["G_val_DP"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["B_val_DP"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
 
                         av = (BrowsableAttribute)pdc["gatewayHue"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["hue_element"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
 
                         // Zwave
 
                         av = (BrowsableAttribute)pdc["zwave_node"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["zwave_instance"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["zwaveCtrl"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         break;
                     }
 
@@ -1645,81 +1645,81 @@ namespace sysComponents
                 case SysRGBLampType.Modbus:
                     {
                         BrowsableAttribute av = (BrowsableAttribute)pdc["value_R_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_G_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_B_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_R_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_G_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_B_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_W_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_W_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_W_temp_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_W_temp_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_intensity_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_intensity_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["type"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
 
                         av = (BrowsableAttribute)pdc["value_RGB_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_RGB_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
 
                         av = (BrowsableAttribute)pdc["HueGroup"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["HueFeedbackGroup"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
 
                         av = (BrowsableAttribute)pdc["SaturationGroup"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["SaturationFeedbackGroup"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
 
                         av = (BrowsableAttribute)pdc["BrightnessGroup"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["BrightnessFeedbackGroup"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
 
                         av = (BrowsableAttribute)pdc["use_external_switch"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["on_off_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["on_off_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
 
                         av = (BrowsableAttribute)pdc["gateway"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, true);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, true);
                         av = (BrowsableAttribute)pdc["R_val_DP"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, true);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, true);
                         av = (BrowsableAttribute)pdc["G_val_DP"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, true);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, true);
                         av = (BrowsableAttribute)pdc["B_val_DP"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, true);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, true);
 
                         av = (BrowsableAttribute)pdc["gatewayHue"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["hue_element"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
 
                         // Zwave
 
                         av = (BrowsableAttribute)pdc["zwave_node"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["zwave_instance"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["zwaveCtrl"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         break;
                     }
 
@@ -1727,81 +1727,81 @@ namespace sysComponents
                 case SysRGBLampType.Hue:
                     {
                         BrowsableAttribute av = (BrowsableAttribute)pdc["value_R_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_G_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_B_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_R_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_G_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_B_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_W_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_W_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_W_temp_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_W_temp_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_intensity_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_intensity_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["type"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
 
                         av = (BrowsableAttribute)pdc["value_RGB_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_RGB_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
 
                         av = (BrowsableAttribute)pdc["HueGroup"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["HueFeedbackGroup"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
 
                         av = (BrowsableAttribute)pdc["SaturationGroup"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["SaturationFeedbackGroup"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
 
                         av = (BrowsableAttribute)pdc["BrightnessGroup"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["BrightnessFeedbackGroup"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
 
                         av = (BrowsableAttribute)pdc["use_external_switch"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["on_off_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["on_off_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
 
                         av = (BrowsableAttribute)pdc["gateway"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["R_val_DP"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["G_val_DP"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["B_val_DP"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
 
                         av = (BrowsableAttribute)pdc["gatewayHue"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, true);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, true);
                         av = (BrowsableAttribute)pdc["hue_element"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, true);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, true);
 
                         // Zwave
 
                         av = (BrowsableAttribute)pdc["zwave_node"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["zwave_instance"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["zwaveCtrl"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         break;
                     }
 
@@ -1809,80 +1809,80 @@ namespace sysComponents
                 case SysRGBLampType.Zwave:
                     {
                         BrowsableAttribute av = (BrowsableAttribute)pdc["value_R_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_G_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_B_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_R_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_G_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_B_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_W_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_W_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_W_temp_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_W_temp_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_intensity_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_intensity_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["type"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
 
                         av = (BrowsableAttribute)pdc["value_RGB_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["value_RGB_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
 
                         av = (BrowsableAttribute)pdc["HueGroup"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["HueFeedbackGroup"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
 
                         av = (BrowsableAttribute)pdc["SaturationGroup"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["SaturationFeedbackGroup"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
 
                         av = (BrowsableAttribute)pdc["BrightnessGroup"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["BrightnessFeedbackGroup"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
 
                         av = (BrowsableAttribute)pdc["use_external_switch"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["on_off_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["on_off_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
 
                         av = (BrowsableAttribute)pdc["gateway"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["R_val_DP"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["G_val_DP"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["B_val_DP"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
 
                         av = (BrowsableAttribute)pdc["gatewayHue"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
                         av = (BrowsableAttribute)pdc["hue_element"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, false);
 
 
                         av = (BrowsableAttribute)pdc["zwave_node"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, true);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, true);
                         av = (BrowsableAttribute)pdc["zwave_instance"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, true);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, true);
                         av = (BrowsableAttribute)pdc["zwaveCtrl"].Attributes[typeof(BrowsableAttribute)];
-                        av.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, true);
+                        av.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(av, true);
                         break;
                     }
             }

@@ -129,7 +129,8 @@ namespace LogicCalculator.Nodes
 		}
 
 		/// <summary>
-		/// The blocks of the inner network are prepared and ticked with this node.
+		/// The blocks of the inner network are prepared and ticked with this node; after the tick its
+		/// output blocks send, as the engine has the top-level ones do.
 		/// </summary>
 		public override void prepareNodeForExecution(int timestamp, DateTime now)
 		{
@@ -140,6 +141,8 @@ namespace LogicCalculator.Nodes
 		{
 			foreach (GenericNode x in _innerNetwork.NodeCollection.Values)
 				x.TimedAction(timestamp, now);
+			foreach (GenericOutputNode x in _innerNetwork.NodeCollection.Values.OfType<GenericOutputNode>())
+				x.sendAfterNetworkComputation();
 		}
 
 		/// <summary>

@@ -310,8 +310,13 @@ namespace commComponents
 		/// </summary>
 		public enum CommandCodes { PushScenery = 1011, ParamPushScenery = 1016, ParamInterruptScenery = 1017, RecallScenery, InterruptScenery }
 
-		/// <summary>Group a command is published under (SysScenery's commands form one group).</summary>
-		public enum CommandType { CommandGroup }
+		/// <summary>Group a command is published under (SysScenery's commands form one group); the access control passes
+		/// NORMAL or SYSTEM_COMMAND, with a direction and a destination, in the group/priority/order slots.</summary>
+		public enum CommandType { CommandGroup, NORMAL = 0, SYSTEM_COMMAND }
+
+		public enum CommandDirection { FROM_WEB }
+
+		public enum MessageDestinationAllowed { BOTH }
 
 		public GenericCommandDesc()
 		{

@@ -174,7 +174,8 @@ namespace LogicCalculatorNodes.Tests
                 + "<Input.SheetInput GUID='si' label='in'/><Logic.NotNode GUID='not'><Inputs><Input index='0'/></Inputs><Outputs><Output index='0'/></Outputs></Logic.NotNode>"
                 + "<Output.SheetOutput GUID='so' label='out'/>"
                 + "<Timer.OnOffDelay GUID='delay' on_delay='1' on_delay_uom='1' off_delay='0'>" + Ports + "</Timer.OnOffDelay><Output.SheetOutput GUID='late' label='late'/>"
-                + "</Nodes><Connections>" + Link("si", 0, "not", 0) + Link("not", 0, "so", 0) + Link("si", 0, "delay", 0) + Link("delay", 0, "late", 0) + "</Connections></SheetXml></SheetContent>"
+                + "<Output.KNXoutput GUID='ko' val_type='0' KNX_group='1/2/3'/>"
+                + "</Nodes><Connections>" + Link("si", 0, "not", 0) + Link("not", 0, "so", 0) + Link("not", 0, "ko", 0) + Link("si", 0, "delay", 0) + Link("delay", 0, "late", 0) + "</Connections></SheetXml></SheetContent>"
                 + "<Nodes><Input.KNXinput GUID='k' val_type='0'/><Sheet.Sheet GUID='sheet' key='7' file_path='inverter.xml'/></Nodes>"
                 + "<Connections>" + Link("k", 0, "sheet", 0) + "</Connections></Document>";
             LogicNetwork network = Load(xml);
@@ -187,9 +188,13 @@ namespace LogicCalculatorNodes.Tests
             network.NodeCollection["k"].outputConnectors[0].forceDataFromSym(true);
             Assert.Equal(false, Out(network, "sheet"));
 
-            // The engine's ticks reach the on-off delay inside the sheet.
+            // The engine's ticks reach the on-off delay inside the sheet, and its KNX output sends.
             var late = network.NodeCollection["sheet"].outputConnectors[1];
+            var sent = new List<string>();
+            LogicNetwork.sendKNXTelegram = (group, value, type, read) => sent.Add(group + "=" + value);
             network.engine.Tick(start);
+            LogicNetwork.sendKNXTelegram = null;
+            Assert.Equal(new[] { "1/2/3=0" }, sent);
             Assert.Null(late.data);
             network.engine.Tick(start.AddSeconds(2));
             Assert.Equal(true, late.data);

@@ -60,6 +60,16 @@ namespace NetworkModel.Tests
         }
 
         [Fact]
+        public void CommandBlockCreatedInTheEditorIsListed()
+        {
+            NetworkViewModel network = NewScheme(out _);
+            Form owner = null;
+            network.createNewNode("Output.Command", 10, 200, ref owner);
+            Assert.Equal(3, network.Nodes.Count);
+            Assert.IsType<Nodes.Output.CommandViewModel>(network.Nodes[2]);
+        }
+
+        [Fact]
         public void ValueTypedWhileSimulatingReachesTheLinkedBlock()
         {
             NetworkViewModel network = NewScheme(out _);

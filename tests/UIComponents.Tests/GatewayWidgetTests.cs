@@ -51,20 +51,5 @@ namespace UIComponents.Tests
             Edit(comfort, "setpointrange_mintemp_winter", 18);
             Assert.Equal(18, Reload(doc, comfort).setpointrange_mintemp_winter);
         }
-
-        [Fact]
-        public void Chart_ReloadsItsDefaultAxes_AndRefusesAnInvertedRange()
-        {
-            var doc = new XmlDocument();
-            var chart = Place<UIChart>(doc);
-            var loaded = Reload(doc, chart);
-            Assert.Single(loaded.x_axis);
-            Assert.Equal("Axis Y1", loaded.y_axis.Single().label);
-
-            UIChartAxis axis = loaded.y_axis[0];
-            axis.y_max = 100;
-            Assert.Throws<FormatException>(() => axis.y_min = 200);
-            Assert.Throws<FormatException>(() => axis.y_step = 100);
-        }
     }
 }

@@ -310,6 +310,41 @@ namespace UIComponents.Tests
             Assert.Same(second, Reload(doc, widget).sys_powerManager);
         }
 
+        [Fact]
+        public void Chart_ReloadsItsDefaultAxes_AndRefusesAnInvertedRange()
+        {
+            var doc = new XmlDocument();
+            var chart = Place<UIChart>(doc);
+            var loaded = Reload(doc, chart);
+            Assert.Single(loaded.x_axis);
+            Assert.Equal("Axis Y1", loaded.y_axis.Single().label);
+
+            UIChartAxis axis = loaded.y_axis[0];
+            axis.y_max = 100;
+            Assert.Throws<FormatException>(() => axis.y_min = 200);
+            Assert.Throws<FormatException>(() => axis.y_step = 100);
+        }
+
+        [Fact]
+        public void IrrigationWidget_ExportsItsControllersZonesOnce()
+        {
+            var controller = AddSystemComponent<SysIrrigation>(1);
+            controller.available_zones = new List<SysIrrigationZone>
+            {
+                new SysIrrigationZone { index = 0, name = "Lawn" },
+                new SysIrrigationZone { index = 1, name = "Hedge" },
+            };
+            var doc = new XmlDocument();
+            var widget = Place<UIIrrigation>(doc);
+            Edit(widget, "sys_irrigation", controller);
+
+            var loaded = Reload(doc, widget);
+            loaded.generateCommunicationObj(loaded.my_node, new ArrayList(), new Hashtable());
+            loaded.generateCommunicationObj(loaded.my_node, new ArrayList(), new Hashtable());
+            var zones = loaded.my_node.SelectNodes("Zones/Zone").Cast<XmlElement>().Select(z => z.GetAttribute("name"));
+            Assert.Equal(new[] { "Lawn", "Hedge" }, zones);
+        }
+
         static UIGroup GroupWithParameter(XmlDocument doc, string key, string value)
         {
             doc.LoadXml("<Page index='0'><UIGroup guid='g1' name='Room' runtime_view='0' locked='0'>" +

@@ -66,7 +66,7 @@ namespace sysComponents.Dialogs.Tests
         [Fact]
         public void BatterylessQRCode_GivesTheDeviceIdAndKey()
         {
-            BatterylessUtils.ExtractQRCodeInfo("30S0170ABCD Z0123456789abcdef0123456789ABCDEF 15ZPT", out string id, out string key);
+            BatterylessUtils.ExtractQRCodeInfo("GPD:0170abcd;KEY:0123456789abcdef0123456789ABCDEF;TYPE:2", out string id, out string key);
             Assert.Equal("0170ABCD", id);
             Assert.Equal("0123456789ABCDEF0123456789ABCDEF", key);
             BatterylessUtils.ExtractQRCodeInfo("no code here", out id, out key);

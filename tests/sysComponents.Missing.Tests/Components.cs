@@ -21,7 +21,8 @@ namespace sysComponents.Missing.Tests
         {
             if (doc.DocumentElement == null)
                 doc.AppendChild(doc.CreateElement("system"));
-            T comp = new T();
+            // The program hands every component its delegates before init (setDelegatesToUIComp).
+            T comp = new T { propEditorRefresh = () => { } };
             comp.initWithContainer(doc.DocumentElement, index, "");
             doc.DocumentElement.AppendChild(comp.my_node);
             return comp;
@@ -31,7 +32,7 @@ namespace sysComponents.Missing.Tests
         {
             XmlDocument copy = new XmlDocument();
             copy.LoadXml(doc.OuterXml);
-            T loaded = new T();
+            T loaded = new T { propEditorRefresh = () => { } };
             loaded.init(copy.DocumentElement.SelectSingleNode(comp.my_node.Name), "");
             return loaded;
         }

@@ -524,5 +524,33 @@ namespace sysComponents.Tests
             var lights = commonDefs.ets_node.Nodes.Cast<System.Windows.Forms.TreeNode>().SelectMany(n => new[] { n }.Concat(n.Nodes.Cast<System.Windows.Forms.TreeNode>())).First(n => n.Text.Contains("Lights"));
             Assert.Equal(2, lights.Nodes.Count);
         }
+
+        [Fact]
+        public void AccessControl_RemoteAreaAndCheckerEditedThroughItsProperties_ReloadResolvedAndPublishTheSendCodeCommand()
+        {
+            var doc = new XmlDocument();
+            var ac = Create<SysAccessControl>(doc, 1);
+            Edit(ac, "code_length", 6);
+            var domain = new SysAccessControlRemoteDomain { index = 2, name = "Annex", IP = "127.0.0.1", parent = ac };
+            domain.areas = new Dictionary<int, SysAccessControlRemoteArea> { { 5, new SysAccessControlRemoteArea { index = 5, name = "Lab" } } };
+            Edit(ac, "remotes", new Dictionary<int, SysAccessControlRemoteDomain> { { 2, domain } });
+            var area = new SysAccessControlArea { parent = ac, index = 0, name = "Door" };
+            area.is_remote = true;
+            area.remote_domain = domain;
+            area.remote_area = domain.areas[5];
+            Edit(ac, "areas", new Dictionary<int, SysAccessControlArea> { { 0, area } });
+            Edit(ac, "checkers", new Dictionary<int, SysAccessControlChecker> { { 3, new SysAccessControlChecker { parent = ac, index = 3, name = "Gate" } } });
+
+            // Each reader gets a sendCode command under the access control's "|Checkers" key.
+            var cmd = GenericCommandDesc.getCommandFromSystem(GenericCommandDesc.generateID(ac.getHtmlName() + "@1|Checkers", 3), (int)CommissioningServer.Commands.COMMAND_TYPE.CHECK_CODE);
+            Assert.StartsWith("Gate-", cmd._description);
+
+            var loaded = Reload(doc, ac);
+            Assert.Equal(6, loaded.code_length);
+            Assert.Equal("127.0.0.1", loaded.remotes[2].IP);
+            Assert.Equal("Lab", loaded.areas[0].remote_area.name);
+            Assert.Same(loaded.remotes[2], loaded.areas[0].remote_domain);
+            Assert.Equal("Gate", loaded.checkers[3].name);
+        }
     }
 }
