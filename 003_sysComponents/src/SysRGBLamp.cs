@@ -34,7 +34,8 @@ namespace sysComponents
             KNX = 0,
             Modbus = 1,
             Hue = 3,
-            Zwave = 10
+            Zwave = 10,
+            ANAC_LAMP = 11
         }
 
         /// <summary>

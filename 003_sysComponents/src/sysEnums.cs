@@ -572,6 +572,7 @@ namespace sysComponents
         _xy = 6,
         _w_1bytefloat = 7,
         _w_1byte2bytes = 8,
+        ANAC_RGBW = 9,
     }
 
     public enum SysGWSmartHomeLightType

@@ -42,4 +42,7 @@ namespace UIComponents
     public class UIChartAxisEditor : UIElementConverter<UIChartAxis> { public UIChartAxisEditor() : base("parent", "y_axis", "label") { } }
     public class UIDatabaseConverter : UIGatewayConverter<SysDatabase> { }
     public class UIIrrigationControllerConverter : UIGatewayConverter<SysIrrigation> { }
+    public class UIAccessControlCheckerConverter : UIElementConverter<SysAccessControlChecker> { public UIAccessControlCheckerConverter() : base("access_control_gateway", "checkers") { } }
+    public class UIAccessControlGatewayConverter : UIGatewayConverter<SysAccessControl> { }
+    public class UIRGBEditor : UIGatewayConverter<SysRGBLamp> { }
 }

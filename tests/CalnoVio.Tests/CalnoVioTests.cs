@@ -110,13 +110,29 @@ namespace CalnoVio.Tests
                 var shown = new ManualResetEventSlim();
                 var ui = new Thread(() =>
                 {
+                    Action<string> D = m => { lock (typeof(CalnoVioTests)) File.AppendAllText("/tmp/cv_diag.log", DateTime.Now.ToString("HH:mm:ss.fff") + " " + m + "\n"); };
+                    try {
+                    D("ctor start");
                     form = new RemoteClientForm("SN7", isSuperUser: true);
+                    D("ctor done");
+                    form.HandleCreated += (s, e) => D("handle");
+                    form.Load += (s, e) => D("load");
+                    form.VisibleChanged += (s, e) => D("visible " + form.Visible);
+                    form.Activated += (s, e) => D("activated");
+                    form.Shown += (s, e) => D("shown");
                     form.Shown += (s, e) => shown.Set();
                     Application.Run(form);
+                    D("run ended");
+                    } catch (Exception ex) { lock (typeof(CalnoVioTests)) File.AppendAllText("/tmp/cv_diag.log", "UI EXC " + ex.GetType() + " DISPLAY=" + Environment.GetEnvironmentVariable("DISPLAY") + " XAUTH=" + Environment.GetEnvironmentVariable("XAUTHORITY") + "\n");
+                        var psi = new ProcessStartInfo("sh", "-c \"date +%T.%N; ls -la /tmp/.X11-unix; ps -eo pid,ppid,etimes,args | grep -i [x]vfb; xdpyinfo >/dev/null && echo XDPY_OK; echo; \" >> /tmp/cv_diag.log 2>&1") { UseShellExecute = false };
+                        Process.Start(psi).WaitForExit(); }
                 });
                 ui.SetApartmentState(ApartmentState.STA);
                 ui.Start();
-                Assert.True(shown.Wait(30000));
+                lock (typeof(CalnoVioTests)) File.AppendAllText("/tmp/cv_diag.log", "---- test start " + DateTime.Now.ToString("HH:mm:ss.fff") + "\n");
+                var okShown = shown.Wait(30000);
+                lock (typeof(CalnoVioTests)) File.AppendAllText("/tmp/cv_diag.log", "wait result " + okShown + " " + DateTime.Now.ToString("HH:mm:ss.fff") + "\n");
+                Assert.True(okShown);
 
                 Func<string, Task> run = name => (Task)form.Invoke(new Func<Task>(() => (Task)typeof(RemoteClientForm)
                     .GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance)

@@ -345,6 +345,21 @@ namespace UIComponents.Tests
             Assert.Equal(new[] { "Lawn", "Hedge" }, zones);
         }
 
+        [Fact]
+        public void RgbLed_OnAnAnacRgbwLampRunsOnlyWhite_AndReloadsItsLamp()
+        {
+            var lamp = AddSystemComponent<SysRGBLamp>(1);
+            lamp.lamp_type = SysRGBLamp.SysRGBLampType.ANAC_LAMP;
+            lamp.type = SysRGBDataType.ANAC_RGBW;
+            var doc = new XmlDocument();
+            var led = Place<UILedRGB>(doc);
+            Edit(led, "rgb_element", lamp);
+            Edit(led, "color_mode", UIRGBColorMode.RGB);
+
+            Assert.Equal(UIRGBColorMode.White, led.color_mode);
+            Assert.Same(lamp, Reload(doc, led).rgb_element);
+        }
+
         static UIGroup GroupWithParameter(XmlDocument doc, string key, string value)
         {
             doc.LoadXml("<Page index='0'><UIGroup guid='g1' name='Room' runtime_view='0' locked='0'>" +
