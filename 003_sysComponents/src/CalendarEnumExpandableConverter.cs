@@ -57,7 +57,7 @@ namespace sysComponents
                         {
                             // Nothing is offered unless enable_rel_cal is set. Two values with the
                             // same display text make Add throw, so the second is skipped.
-                            if (parent.enable_rel_cal && parent.cal_type == SysRelCalendarType.Gregorian && (int)value < 100)
+                            if (parent.enable_rel_cal && parent.cal_type == SysRelCalendarType.Catholic && (int)value < 100)
                                 m_table.Add(strTemp, value);
                             else if (parent.enable_rel_cal && parent.cal_type == SysRelCalendarType.Muslim && (int)value >= 100)
                                 m_table.Add(strTemp, value);

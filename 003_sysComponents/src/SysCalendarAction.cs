@@ -80,7 +80,7 @@ namespace sysComponents
             }
             else
                 if (_parent != null)
-                _event = _parent.cal_type == SysRelCalendarType.Gregorian ? SysRelCalendarEvents.HolyMother : SysRelCalendarEvents.Imsak;
+                _event = _parent.cal_type == SysRelCalendarType.Catholic ? SysRelCalendarEvents.HolyMother : SysRelCalendarEvents.Imsak;
 
             childXmlAttribute = XmlElement.Attributes["action_delay"];
             if (childXmlAttribute != null)
@@ -216,7 +216,7 @@ namespace sysComponents
                     // Events numbered 100 and above belong to the Muslim calendar, and those below
                     // 100 to the Gregorian one. An event that does not fit the new parent's
                     // calendar is reset to that calendar's first event.
-                    if ((int)_event >= 100 && _parent.cal_type == SysRelCalendarType.Gregorian)
+                    if ((int)_event >= 100 && _parent.cal_type == SysRelCalendarType.Catholic)
                         _event = SysRelCalendarEvents.HolyMother;
                     else if ((int)_event < 100 && _parent.cal_type == SysRelCalendarType.Muslim)
                         _event = SysRelCalendarEvents.Imsak;

@@ -217,10 +217,10 @@ namespace sysComponents
             this.removeCommandDescs();
 
 
-            new GenericCommandDesc("setChannel", name + "-" + Resources.SysIPVideo9100.setChannel, 1, new GenericCommandParam[] { new GenericCommandParam(Resources.SysIPVideo9100.channel, "channel", GenericCommandParamType.numeric) }, getHtmlName(), this.index, this, 850, minBII: 20, minLvl: 55).addCommandToSystem();
-            new GenericCommandDesc("setChannelRB", name + "-" + Resources.SysIPVideo9100.setChannelRB, 1, new GenericCommandParam[] { new GenericCommandParam(Resources.SysIPVideo9100.channel, "channel", GenericCommandParamType.numeric) }, getHtmlName(), this.index, this, 851, minBII: 20, minLvl: 55).addCommandToSystem();
-            new GenericCommandDesc("setQuality", name + "-" + Resources.SysIPVideo9100.setQuality, 1, new GenericCommandParam[] { new GenericCommandParam(Resources.SysIPVideo9100.quality, "quality", GenericCommandParamType.numeric) }, getHtmlName(), this.index, this, 852, minBII: 20, minLvl: 55).addCommandToSystem();
-            new GenericCommandDesc("setResolution", name + "-" + Resources.SysIPVideo9100.setResolution, 1, new GenericCommandParam[] { new GenericCommandParam(Resources.SysIPVideo9100.resolution, "resolution", GenericCommandParamType.numeric) }, getHtmlName(), this.index, this, 853, minBII: 20, minLvl: 55).addCommandToSystem();
+            new GenericCommandDesc("setChannel", name + "-" + Resources.SysIPVideo9100.setChannel, 1, new GenericCommandParam[] { new GenericCommandParam(Resources.SysIPVideo9100.channel, "channel", GenericCommandParamType.numeric) }, getHtmlName(), this.index, this, 850, m_group: 20, m_priority: 55).addCommandToSystem();
+            new GenericCommandDesc("setChannelRB", name + "-" + Resources.SysIPVideo9100.setChannelRB, 1, new GenericCommandParam[] { new GenericCommandParam(Resources.SysIPVideo9100.channel, "channel", GenericCommandParamType.numeric) }, getHtmlName(), this.index, this, 851, m_group: 20, m_priority: 55).addCommandToSystem();
+            new GenericCommandDesc("setQuality", name + "-" + Resources.SysIPVideo9100.setQuality, 1, new GenericCommandParam[] { new GenericCommandParam(Resources.SysIPVideo9100.quality, "quality", GenericCommandParamType.numeric) }, getHtmlName(), this.index, this, 852, m_group: 20, m_priority: 55).addCommandToSystem();
+            new GenericCommandDesc("setResolution", name + "-" + Resources.SysIPVideo9100.setResolution, 1, new GenericCommandParam[] { new GenericCommandParam(Resources.SysIPVideo9100.resolution, "resolution", GenericCommandParamType.numeric) }, getHtmlName(), this.index, this, 853, m_group: 20, m_priority: 55).addCommandToSystem();
 
 
         }

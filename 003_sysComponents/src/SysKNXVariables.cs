@@ -517,15 +517,15 @@ namespace sysComponents
             // If the "browsable" field is not found, GetField returns null and the SetValue call
             // below throws.
             BrowsableAttribute attr = (BrowsableAttribute)props["write_trigger_knx_group"].Attributes[typeof(BrowsableAttribute)];
-            FieldInfo fld = attr.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+            FieldInfo fld = attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
             fld.SetValue(attr, _write_trigger_from_knx);
 
             attr = (BrowsableAttribute)props["write_trigger_knx_type"].Attributes[typeof(BrowsableAttribute)];
-            fld = attr.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+            fld = attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
             fld.SetValue(attr, _write_trigger_from_knx);
 
             attr = (BrowsableAttribute)props["write_trigger_interval"].Attributes[typeof(BrowsableAttribute)];
-            fld = attr.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+            fld = attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
             fld.SetValue(attr, _write_trigger_timebased);
 
             propEditorRefresh();
@@ -722,7 +722,7 @@ namespace sysComponents
             node.SetAttribute("write_on_time", _write_on_time ? "1" : "0");
             node.SetAttribute("r_start", _read_at_startup ? "1" : "0");
             node.SetAttribute("w_start", _write_at_startup ? "1" : "0");
-            node.SetAttribute("write_sequence", (int)_write_sequence);
+            node.SetAttribute("write_sequence", ((int)_write_sequence).ToString());
             // Ids are created on save too, so every saved node has a non-empty storage_id.
             if (_storage_id == null)
             {

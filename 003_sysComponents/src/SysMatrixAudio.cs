@@ -314,24 +314,24 @@ namespace sysComponents
 			if (_use_comm_port)
 			{
 				BrowsableAttribute bla = (BrowsableAttribute)pdcollection["com_port_num"].Attributes[typeof(BrowsableAttribute)];
-				bla.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(bla, true);
+				bla.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(bla, true);
 
 				bla = (BrowsableAttribute)pdcollection["host"].Attributes[typeof(BrowsableAttribute)];
-				bla.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(bla, false);
+				bla.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(bla, false);
 
 				bla = (BrowsableAttribute)pdcollection["tcp_port"].Attributes[typeof(BrowsableAttribute)];
-				bla.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(bla, false);
+				bla.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(bla, false);
 			}
 			else
 			{
 				BrowsableAttribute bla = (BrowsableAttribute)pdcollection["com_port_num"].Attributes[typeof(BrowsableAttribute)];
-				bla.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(bla, false);
+				bla.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(bla, false);
 
 				bla = (BrowsableAttribute)pdcollection["host"].Attributes[typeof(BrowsableAttribute)];
-				bla.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(bla, true);
+				bla.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(bla, true);
 
 				bla = (BrowsableAttribute)pdcollection["tcp_port"].Attributes[typeof(BrowsableAttribute)];
-				bla.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(bla, true);
+				bla.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(bla, true);
 			}
 
 			// The grid has to be refreshed, otherwise the changed visibility does not show until

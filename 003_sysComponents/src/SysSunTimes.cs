@@ -369,11 +369,11 @@ namespace sysComponents
             // writing the private "browsable" field changes what the property grid shows for the
             // whole type, not only for this object. Each visibility flag must therefore be set
             // again every time, in every branch, or it would keep whatever the last object wrote.
-            ba.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, _enable_rel_cal);
+            ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, _enable_rel_cal);
             ba = (BrowsableAttribute)(pdc["muslim_cal_type"]).Attributes[typeof(BrowsableAttribute)];
-            ba.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, (_enable_rel_cal && (_cal_type == SysRelCalendarType.Muslim)));
+            ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, (_enable_rel_cal && (_cal_type == SysRelCalendarType.Muslim)));
             ba = (BrowsableAttribute)(pdc["cal_actions"]).Attributes[typeof(BrowsableAttribute)];
-            ba.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, _enable_rel_cal);
+            ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, _enable_rel_cal);
 
             // send_next_event_on_KNX is shown only for the Muslim calendar with enable_rel_cal on,
             // and its group address only when sending is also on. Both are hidden in every other
@@ -383,24 +383,24 @@ namespace sysComponents
                 if (this.cal_type == SysRelCalendarType.Muslim)
                 {
                     ba = (BrowsableAttribute)(pdc["send_next_event_on_KNX"]).Attributes[typeof(BrowsableAttribute)];
-                    ba.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, true);
+                    ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, true);
                     ba = (BrowsableAttribute)(pdc["next_event_time_KNX_group"]).Attributes[typeof(BrowsableAttribute)];
-                    ba.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, _send_next_event_on_KNX);
+                    ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, _send_next_event_on_KNX);
                 }
                 else
                 {
                     ba = (BrowsableAttribute)(pdc["send_next_event_on_KNX"]).Attributes[typeof(BrowsableAttribute)];
-                    ba.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, false);
+                    ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, false);
                     ba = (BrowsableAttribute)(pdc["next_event_time_KNX_group"]).Attributes[typeof(BrowsableAttribute)];
-                    ba.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, false);
+                    ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, false);
                 }
             }
             else
             {
                 ba = (BrowsableAttribute)(pdc["send_next_event_on_KNX"]).Attributes[typeof(BrowsableAttribute)];
-                ba.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, false);
+                ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, false);
                 ba = (BrowsableAttribute)(pdc["next_event_time_KNX_group"]).Attributes[typeof(BrowsableAttribute)];
-                ba.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, false);
+                ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, false);
             }
 
             // The grid is refreshed last, after every flag is written, so it rebuilds with the

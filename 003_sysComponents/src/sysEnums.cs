@@ -889,7 +889,7 @@ namespace sysComponents
         AudacM2 = 4,
         AudacR2 = 5,
         EclerMIMO1616 = 6,
-
+        KramerVS = 7,
     }
 
 

@@ -186,7 +186,7 @@ namespace sysComponents
         {
             // update node properties from variables
             node.SetAttribute("label", _name);
-            node.SetAttribute("index", _index);
+            node.SetAttribute("index", _index.ToString());
             node.SetAttribute("test_type", ((int)_test_type).ToString());
             if (_target_ph_addr != null)
                 node.SetAttribute("target_ph_addr", _target_ph_addr);
@@ -237,7 +237,7 @@ namespace sysComponents
         {
             // update node properties from variables
             node.SetAttribute("label", _name);
-            node.SetAttribute("index", _index);
+            node.SetAttribute("index", _index.ToString());
             node.SetAttribute("test_type", ((int)_test_type).ToString());
             if (_target_ph_addr != null)
                 node.SetAttribute("target_ph_addr", _target_ph_addr);

@@ -450,7 +450,7 @@ namespace UIComponents
             // by QS id. Only the reference matching the gateway type is filled.
             if (_gatewayBelridor != null)
             {
-                if (_gatewayBelridor.belridor_type == SysBelridorComp.BelridorType.LEAP)
+                if (_gatewayBelridor.belridor_type == SysBelridorComp.BelridorType.Belridor_Homeworks)
                 {
                     if (_belridor_output_address != null)
                     {
@@ -1368,7 +1368,7 @@ namespace UIComponents
                     {
                         if (_gatewayBelridor != null)
                         {
-                            if (_gatewayBelridor.belridor_type == SysBelridorComp.BelridorType.LEAP)
+                            if (_gatewayBelridor.belridor_type == SysBelridorComp.BelridorType.Belridor_Homeworks)
                             {
                                 // LEAP and QS outputs expose one comm object for everything. The
                                 // same index is written for command and feedback, and for the
@@ -2174,7 +2174,7 @@ namespace UIComponents
                         case UILampadaBusType.Belridor:
                             if (_gatewayBelridor != null)
                             {
-                                if (_gatewayBelridor.belridor_type == SysBelridorComp.BelridorType.LEAP)
+                                if (_gatewayBelridor.belridor_type == SysBelridorComp.BelridorType.Belridor_Homeworks)
                                 {
                                     SetVisibility("belridor_output_QS", Value: false);
                                 }
@@ -2273,7 +2273,7 @@ namespace UIComponents
                         case UILampadaBusType.Belridor:
                             if (_gatewayBelridor != null)
                             {
-                                if (_gatewayBelridor.belridor_type == SysBelridorComp.BelridorType.LEAP)
+                                if (_gatewayBelridor.belridor_type == SysBelridorComp.BelridorType.Belridor_Homeworks)
                                 {
                                     SetVisibility("belridor_output_QS", Value: false);
                                 }
@@ -2794,7 +2794,7 @@ namespace UIComponents
                 ((XmlElement)my_node).SetAttribute("BelridorGW_index", _gatewayBelridor.index.ToString());
                 if (_gatewayBelridor != null)
                 {
-                    if (_gatewayBelridor.belridor_type == SysBelridorComp.BelridorType.LEAP)
+                    if (_gatewayBelridor.belridor_type == SysBelridorComp.BelridorType.Belridor_Homeworks)
                     {
                         SetVisibility("belridor_output", Value: true);
                         SetVisibility("belridor_output_QS", Value: true);

@@ -492,7 +492,7 @@ namespace UIComponents
             // chosen by belridor_use_group.
             if (_gatewayBelridor != null)
             {
-                if (_gatewayBelridor.belridor_type == SysBelridorComp.BelridorType.Integration)
+                if (_gatewayBelridor.belridor_type == SysBelridorComp.BelridorType.Belridor_Homeworks)
                 {
                     if (_belridor_output_address != null)
                     {
@@ -1145,7 +1145,7 @@ namespace UIComponents
                             // The Belridor branch mirrors the one in init: Integration uses the
                             // plain output, other gateway types use the shade group or the QS
                             // output.
-                            if (_gatewayBelridor._belridor_type == SysBelridorComp.BelridorType.Integration)
+                            if (_gatewayBelridor._belridor_type == SysBelridorComp.BelridorType.Belridor_Homeworks)
                             {
                                 if (_belridor_output != null && _belridor_output._ui_comm_obj != null)
                                 {
@@ -1605,7 +1605,7 @@ namespace UIComponents
                         // shows the plain output.
                         if (_gatewayBelridor != null)
                         {
-                            if (_gatewayBelridor._belridor_type == SysBelridorComp.BelridorType.Integration)
+                            if (_gatewayBelridor._belridor_type == SysBelridorComp.BelridorType.Belridor_Homeworks)
                             {
                                 SetVisibility("belridor_output_QS", false);
                             }
@@ -2213,7 +2213,7 @@ namespace UIComponents
                 // group switch and either the shade group or the QS output.
                 if (_gatewayBelridor != null)
                 {
-                    if (_gatewayBelridor.belridor_type == SysBelridorComp.BelridorType.Integration)
+                    if (_gatewayBelridor.belridor_type == SysBelridorComp.BelridorType.Belridor_Homeworks)
                     {
                         SetVisibility("belridor_output", true);
                         SetVisibility("belridor_output_QS", false);

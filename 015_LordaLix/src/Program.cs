@@ -104,6 +104,9 @@ namespace LordaLix
                 // This is called before any form is created, so that every window uses visual
                 // styles.
                 Application.EnableVisualStyles();
+                // The main thread's context is made before the splash thread's: under mono the first
+                // one made carries the posts of every thread, such as background-work completions.
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 
                 string current_user_dir = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)
                     + Path.DirectorySeparatorChar + "Elrivex" + Path.DirectorySeparatorChar + "BelriVo";

@@ -5,6 +5,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -17,6 +18,9 @@ namespace CalnoVio.Tests
 {
     public class CalnoVioTests
     {
+        [DllImport("libX11.so.6")]
+        private static extern IntPtr XOpenDisplay(IntPtr name);
+
         private static object[] Parse(params string[] args)
         {
             var parse = typeof(RemoteClientForm).Assembly.GetType("CalnoVio.Program")
@@ -106,33 +110,24 @@ namespace CalnoVio.Tests
                 Environment.SetEnvironmentVariable("ELRIVEX_VPN_HOME", Path.Combine(Path.GetTempPath(), "calnovio-vpn-" + Guid.NewGuid().ToString("N")));
                 VpnManager.LaunchSetup(null).WaitForExit();
 
+                // Xvfb resets whenever its last client leaves (the drawing library opens and closes a
+                // display while WinForms starts), and refuses connections during the reset; a display
+                // held open for the whole run keeps it from resetting.
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                    for (var until = DateTime.UtcNow.AddSeconds(10); XOpenDisplay(IntPtr.Zero) == IntPtr.Zero && DateTime.UtcNow < until;)
+                        Thread.Sleep(100);
+
                 RemoteClientForm form = null;
                 var shown = new ManualResetEventSlim();
                 var ui = new Thread(() =>
                 {
-                    Action<string> D = m => { lock (typeof(CalnoVioTests)) File.AppendAllText("/tmp/cv_diag.log", DateTime.Now.ToString("HH:mm:ss.fff") + " " + m + "\n"); };
-                    try {
-                    D("ctor start");
                     form = new RemoteClientForm("SN7", isSuperUser: true);
-                    D("ctor done");
-                    form.HandleCreated += (s, e) => D("handle");
-                    form.Load += (s, e) => D("load");
-                    form.VisibleChanged += (s, e) => D("visible " + form.Visible);
-                    form.Activated += (s, e) => D("activated");
-                    form.Shown += (s, e) => D("shown");
                     form.Shown += (s, e) => shown.Set();
                     Application.Run(form);
-                    D("run ended");
-                    } catch (Exception ex) { lock (typeof(CalnoVioTests)) File.AppendAllText("/tmp/cv_diag.log", "UI EXC " + ex.GetType() + " DISPLAY=" + Environment.GetEnvironmentVariable("DISPLAY") + " XAUTH=" + Environment.GetEnvironmentVariable("XAUTHORITY") + "\n");
-                        var psi = new ProcessStartInfo("sh", "-c \"date +%T.%N; ls -la /tmp/.X11-unix; ps -eo pid,ppid,etimes,args | grep -i [x]vfb; xdpyinfo >/dev/null && echo XDPY_OK; echo; \" >> /tmp/cv_diag.log 2>&1") { UseShellExecute = false };
-                        Process.Start(psi).WaitForExit(); }
                 });
                 ui.SetApartmentState(ApartmentState.STA);
                 ui.Start();
-                lock (typeof(CalnoVioTests)) File.AppendAllText("/tmp/cv_diag.log", "---- test start " + DateTime.Now.ToString("HH:mm:ss.fff") + "\n");
-                var okShown = shown.Wait(30000);
-                lock (typeof(CalnoVioTests)) File.AppendAllText("/tmp/cv_diag.log", "wait result " + okShown + " " + DateTime.Now.ToString("HH:mm:ss.fff") + "\n");
-                Assert.True(okShown);
+                Assert.True(shown.Wait(30000));
 
                 Func<string, Task> run = name => (Task)form.Invoke(new Func<Task>(() => (Task)typeof(RemoteClientForm)
                     .GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance)

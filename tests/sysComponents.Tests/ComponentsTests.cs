@@ -552,5 +552,74 @@ namespace sysComponents.Tests
             Assert.Same(loaded.remotes[2], loaded.areas[0].remote_domain);
             Assert.Equal("Gate", loaded.checkers[3].name);
         }
+
+        [Fact]
+        public void IpVideoServer_EditedThroughItsProperties_ReloadsAndPublishesItsFourNumericCommands()
+        {
+            var doc = new XmlDocument();
+            var video = Create<SysIPVideo9100>(doc, 2);
+            Edit(video, "host", "10.0.0.9");
+            Edit(video, "port", 8080);
+            Edit(video, "name", "Cameras");
+            video.generateCommandDescs();
+
+            var loaded = Reload(doc, video);
+            Assert.Equal("10.0.0.9", loaded.host);
+            Assert.Equal(8080, loaded.port);
+            var commands = commonDefs.commandDescs[GenericCommandDesc.generateID(video.getHtmlName(), 2)];
+            Assert.Equal(new[] { 850, 851, 852, 853 }, commands.Keys.OrderBy(k => k).ToArray());
+            Assert.StartsWith("Cameras-", commands[852]._description);
+        }
+
+        [Fact]
+        public void MatrixAudio_ModelChosenThroughItsProperties_ReloadsWithItsPortAndOnlyThatModelsCommands()
+        {
+            var doc = new XmlDocument();
+            var matrix = Create<SysMatrixAudio>(doc, 4);
+            Edit(matrix, "device", SysMatrixAudioDevice.EclerMIMO1616);
+            Assert.Equal(5800, matrix.tcp_port);
+            var id = GenericCommandDesc.generateID(matrix.getHtmlName(), 4);
+            Assert.True(commonDefs.commandDescs[id].ContainsKey(710));
+
+            Edit(matrix, "device", SysMatrixAudioDevice.KramerVS);
+            Assert.Equal(SysMatrixAudioDevice.KramerVS, Reload(doc, matrix).device);
+            Assert.False(commonDefs.commandDescs.ContainsKey(id) && commonDefs.commandDescs[id].ContainsKey(710));
+        }
+
+        [Fact]
+        public void SunTimes_MuslimCalendarChosenThroughItsProperties_ReloadsWithActionsOnThatCalendarsEvents()
+        {
+            var doc = new XmlDocument();
+            var sun = Create<SysSunTimes>(doc, 1);
+            Edit(sun, "enable_rel_cal", true);
+            Edit(sun, "cal_type", SysRelCalendarType.Muslim);
+            var actions = doc.CreateElement("cal_actions");
+            var action = doc.CreateElement("cal_action");
+            action.SetAttribute("label", "Dawn");
+            actions.AppendChild(action);
+            sun.my_node.AppendChild(actions);
+
+            var loaded = Reload(doc, sun);
+            Assert.True(loaded.enable_rel_cal);
+            Assert.Equal(SysRelCalendarType.Muslim, loaded.cal_type);
+            // An action saved without its event starts on the first event of the chosen calendar.
+            Assert.Equal("Dawn", loaded.cal_actions.Single().name);
+            Assert.Equal(SysRelCalendarEvents.Imsak, loaded.cal_actions.Single().sunevent);
+        }
+
+        [Fact]
+        public void TesterChecker_TestsEditedThroughItsProperties_ReloadWithTheirTargets()
+        {
+            var doc = new XmlDocument();
+            var checker = Create<SysTesterChecker>(doc, 6);
+            var test = new SysTesterTest { name = "Router", test_type = SysTesterTest.SysTesterTestType.testTCPport, target_ip = "10.0.0.1", target_port = 443 };
+            Edit(checker, "tests", new List<SysTesterTest> { test });
+
+            var loaded = Reload(doc, checker).tests.Single();
+            Assert.Equal("Router", loaded.name);
+            Assert.Equal(SysTesterTest.SysTesterTestType.testTCPport, loaded.test_type);
+            Assert.Equal("10.0.0.1", loaded.target_ip);
+            Assert.Equal(443, loaded.target_port);
+        }
     }
 }
