@@ -5,7 +5,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -18,9 +17,6 @@ namespace CalnoVio.Tests
 {
     public class CalnoVioTests
     {
-        [DllImport("libX11.so.6")]
-        private static extern IntPtr XOpenDisplay(IntPtr name);
-
         private static object[] Parse(params string[] args)
         {
             var parse = typeof(RemoteClientForm).Assembly.GetType("CalnoVio.Program")
@@ -109,13 +105,6 @@ namespace CalnoVio.Tests
                 Environment.SetEnvironmentVariable("ELRIVEX_REMOTE_API", cloud.Url + "api/");
                 Environment.SetEnvironmentVariable("ELRIVEX_VPN_HOME", Path.Combine(Path.GetTempPath(), "calnovio-vpn-" + Guid.NewGuid().ToString("N")));
                 VpnManager.LaunchSetup(null).WaitForExit();
-
-                // Xvfb resets whenever its last client leaves (the drawing library opens and closes a
-                // display while WinForms starts), and refuses connections during the reset; a display
-                // held open for the whole run keeps it from resetting.
-                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
-                    for (var until = DateTime.UtcNow.AddSeconds(10); XOpenDisplay(IntPtr.Zero) == IntPtr.Zero && DateTime.UtcNow < until;)
-                        Thread.Sleep(100);
 
                 RemoteClientForm form = null;
                 var shown = new ManualResetEventSlim();
