@@ -249,4 +249,27 @@ namespace sysComponents
 
         protected override string Text(object item) { return (string)Property(item, "name"); }
     }
+    /// <summary>The access controls of the project, by name.</summary>
+    public class UIAccessControlGatewayConverter : SysAccessControlRemoteListConverter
+    {
+        protected override IEnumerable<object> Items(ITypeDescriptorContext context)
+        {
+            d_searchObjByType search = (context?.Instance as GenericComponent)?.searchObjByType;
+            return search?.Invoke(typeof(SysAccessControl), true) ?? Enumerable.Empty<object>();
+        }
+
+        protected override string Text(object item) { return ((SysAccessControl)item).name; }
+    }
+
+    /// <summary>The areas of the access control the court's gateway points at.</summary>
+    public class UIAccessControlAreaConverter : SysAccessControlRemoteListConverter
+    {
+        protected override IEnumerable<object> Items(ITypeDescriptorContext context)
+        {
+            SysAccessControl control = (Property(context?.Instance, "parent") as SysGatewayGotCourt)?.access_control_gateway;
+            return control?.areas?.Values.Cast<object>() ?? Enumerable.Empty<object>();
+        }
+
+        protected override string Text(object item) { return ((SysAccessControlArea)item).name; }
+    }
 }

@@ -472,7 +472,7 @@ namespace sysComponents
                 CommunicationObject obj = null;
                 // Only sources fed from a communication object and having at least one group get
                 // an object; the others are skipped.
-                if (source.val_source == SysEventSourceType.source_communication_object && source.KNX_group != null && source.KNX_group.groups.Count > 0)
+                if (source.val_source == SysLogEventValueSource.KNX && source.KNX_group != null && source.KNX_group.groups.Count > 0)
                 {
                     // Value types not listed in the switch keep userStart as their function.
                     CommunicationObject.ObjFunctionType obj_function = CommunicationObject.ObjFunctionType.userStart;

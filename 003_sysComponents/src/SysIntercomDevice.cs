@@ -267,19 +267,19 @@ namespace sysComponents
             BrowsableAttribute attribute;
 
             attribute = (BrowsableAttribute)(pdc["username_web"].Attributes[typeof(BrowsableAttribute)]);
-            attribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attribute, value_b);
+            attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attribute, value_b);
 
             attribute = (BrowsableAttribute)(pdc["password_web"].Attributes[typeof(BrowsableAttribute)]);
-            attribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attribute, value_b);
+            attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attribute, value_b);
 
             attribute = (BrowsableAttribute)(pdc["ip_address"].Attributes[typeof(BrowsableAttribute)]);
-            attribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attribute, value_b);
+            attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attribute, value_b);
 
             attribute = (BrowsableAttribute)(pdc["port"].Attributes[typeof(BrowsableAttribute)]);
-            attribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attribute, value_b);
+            attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attribute, value_b);
 
             attribute = (BrowsableAttribute)(pdc["buttons"].Attributes[typeof(BrowsableAttribute)]);
-            attribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attribute, value_b);
+            attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attribute, value_b);
         }
 
         public SysIntercomDevice Clone()

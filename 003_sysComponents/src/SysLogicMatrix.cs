@@ -791,4 +791,14 @@ namespace sysComponents
         }
         #endregion
     }
+    /// <summary>The matrix's inputs, by name, for its default input.</summary>
+    public class SysLogicMatrixInputsSelectionEditor : SysAccessControlRemoteListConverter
+    {
+        protected override IEnumerable<object> Items(ITypeDescriptorContext context)
+        {
+            return (IEnumerable<object>)(context?.Instance as SysLogicMatrix)?.inputs ?? new object[0];
+        }
+
+        protected override string Text(object item) { return ((SysLogicMatrixInput)item).name; }
+    }
 }

@@ -1049,47 +1049,47 @@ namespace sysComponents
 			{
 
 				BrowsableAttribute propAttrBrowsable = (BrowsableAttribute)props["comm"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
 
 				propAttrBrowsable = (BrowsableAttribute)props["com_port"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
 
 				propAttrBrowsable = (BrowsableAttribute)props["ip_address"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
 
 				propAttrBrowsable = (BrowsableAttribute)props["ip_port"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
 			}
 			else
 			{
 				// For other models, comm is always shown, and the port fields follow the chosen
 				// transport.
 				BrowsableAttribute propAttrBrowsable = (BrowsableAttribute)props["comm"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
 
 				// Any transport other than RS232 shows the IP settings and hides the COM port.
 				if (comm == SysSecCommType.RS232)
 				{
 					propAttrBrowsable = (BrowsableAttribute)props["com_port"].Attributes[typeof(BrowsableAttribute)];
-					propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
+					propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
 
 					propAttrBrowsable = (BrowsableAttribute)props["ip_address"].Attributes[typeof(BrowsableAttribute)];
-					propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
+					propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
 
 					propAttrBrowsable = (BrowsableAttribute)props["ip_port"].Attributes[typeof(BrowsableAttribute)];
-					propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
+					propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
 				}
 
 				else
 				{
 					propAttrBrowsable = (BrowsableAttribute)props["com_port"].Attributes[typeof(BrowsableAttribute)];
-					propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
+					propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
 
 					propAttrBrowsable = (BrowsableAttribute)props["ip_address"].Attributes[typeof(BrowsableAttribute)];
-					propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
+					propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
 
 					propAttrBrowsable = (BrowsableAttribute)props["ip_port"].Attributes[typeof(BrowsableAttribute)];
-					propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
+					propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
 				}
 			}
 			//Override the Browsable member in props["xxxx"]Browsable
@@ -1109,18 +1109,18 @@ namespace sysComponents
 			{
 				// All listed models show the default code, whatever the KNX gateway setting.
 				BrowsableAttribute propAttrBrowsable = (BrowsableAttribute)props["defaultCode"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
 
 				// Only Elmo and Iess expose the default code's id.
 				if (_dev_type == SysSecDevType.Elmo || _dev_type == SysSecDevType.Iess)
 				{
 					propAttrBrowsable = (BrowsableAttribute)props["defaultCodeId"].Attributes[typeof(BrowsableAttribute)];
-					propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
+					propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
 				}
 				else
 				{
 					propAttrBrowsable = (BrowsableAttribute)props["defaultCodeId"].Attributes[typeof(BrowsableAttribute)];
-					propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
+					propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
 				}
 
 				// A passphrase applies only to the three Tecnoalarm models in this list.
@@ -1129,58 +1129,58 @@ namespace sysComponents
 					|| _dev_type == SysSecDevType.TecnoalarmTP20440)
 				{
 					propAttrBrowsable = (BrowsableAttribute)props["passPhrase"].Attributes[typeof(BrowsableAttribute)];
-					propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
+					propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
 				}
 				else
 				{
 					propAttrBrowsable = (BrowsableAttribute)props["passPhrase"].Attributes[typeof(BrowsableAttribute)];
-					propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
+					propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
 				}
 			}
 			else
 			{
 				// Models outside the list never show the passphrase or the code id.
 				BrowsableAttribute propAttrBrowsable = (BrowsableAttribute)props["passPhrase"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
 
 				propAttrBrowsable = (BrowsableAttribute)props["defaultCodeId"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
 
 				// For models outside the list above, the default code is shown only when the KNX
 				// gateway is used.
 				if (this._use_KNX_gw)
 				{
 					propAttrBrowsable = (BrowsableAttribute)props["defaultCode"].Attributes[typeof(BrowsableAttribute)];
-					propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
+					propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
 				}
 				else
 				{
 					propAttrBrowsable = (BrowsableAttribute)props["defaultCode"].Attributes[typeof(BrowsableAttribute)];
-					propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
+					propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
 				}
 			}
 			// Only InimPrime exposes an API key.
 			if (_dev_type == SysSecDevType.InimPrime)
 			{
 				BrowsableAttribute propAttrBrowsable = (BrowsableAttribute)props["apikey"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
 			}
 			else
 			{
 				BrowsableAttribute propAttrBrowsable = (BrowsableAttribute)props["apikey"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
 			}
 			// The plant code applies only to ElkronMP508TG and Urmet1067, the two models whose
 			// defaults set it.
 			if (_dev_type == SysSecDevType.ElkronMP508TG || _dev_type == SysSecDevType.Urmet1067)
 			{
 				BrowsableAttribute propAttrBrowsable = (BrowsableAttribute)props["plantCode"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
 			}
 			else
 			{
 				BrowsableAttribute propAttrBrowsable = (BrowsableAttribute)props["plantCode"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
 			}
 			// Force arm can be shown only for these four models.
 			if ((_dev_type == SysSecDevType.GalaxyDim)
@@ -1189,12 +1189,12 @@ namespace sysComponents
 				|| (_dev_type == SysSecDevType.ParadoxEvo))
 			{
 				BrowsableAttribute propAttrBrowsable = (BrowsableAttribute)props["forceArm"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
 			}
 			else
 			{
 				BrowsableAttribute propAttrBrowsable = (BrowsableAttribute)props["forceArm"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
 			}
 			// The plain user list is shown only for ATS and Iess, and the Siemens user list below
 			// only for its four models. Both lists are still loaded and saved for every model.
@@ -1202,12 +1202,12 @@ namespace sysComponents
 			{
 				// The plain users list is shown for ATS and Iess.
 				BrowsableAttribute propAttrBrowsable = (BrowsableAttribute)props["users"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
 			}
 			else
 			{
 				BrowsableAttribute propAttrBrowsable = (BrowsableAttribute)props["users"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
 			}
 
 			// Virtual inputs are exposed only for ParadoxEvo, although generateCommunicationObj
@@ -1215,36 +1215,36 @@ namespace sysComponents
 			if (_dev_type == SysSecDevType.ParadoxEvo)
 			{
 				BrowsableAttribute propAttrBrowsable = (BrowsableAttribute)props["virtualinputs"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
 			}
 			else
 			{
 				BrowsableAttribute propAttrBrowsable = (BrowsableAttribute)props["virtualinputs"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
 			}
 
 			// The Siemens user editor also serves Wago, InimPrime and KNX.
 			if (_dev_type == SysSecDevType.SiemensSPC || _dev_type == SysSecDevType.Wago || _dev_type == SysSecDevType.InimPrime || _dev_type == SysSecDevType.KNX)
 			{
 				BrowsableAttribute propAttrBrowsable = (BrowsableAttribute)props["usersSiemens"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
 			}
 			else
 			{
 				BrowsableAttribute propAttrBrowsable = (BrowsableAttribute)props["usersSiemens"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
 			}
 
 			// Special functions apply only to AVSXtream640.
 			if (_dev_type == SysSecDevType.AVSXtream640)
 			{
 				BrowsableAttribute propAttrBrowsable = (BrowsableAttribute)props["use_special_funct"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
 			}
 			else
 			{
 				BrowsableAttribute propAttrBrowsable = (BrowsableAttribute)props["use_special_funct"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
 			}
 
 			// The power and battery feedback groups are shown only for these models, but they are
@@ -1257,18 +1257,18 @@ namespace sysComponents
 				(_dev_type == SysSecDevType.Satel))
 			{
 				BrowsableAttribute propAttrBrowsable = (BrowsableAttribute)props["battery_ko_feedback_group"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
 
 				propAttrBrowsable = (BrowsableAttribute)props["no_power_feedback_group"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
 			}
 			else
 			{
 				BrowsableAttribute propAttrBrowsable = (BrowsableAttribute)props["battery_ko_feedback_group"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
 
 				propAttrBrowsable = (BrowsableAttribute)props["no_power_feedback_group"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
 			}
 
 			// The three Wago groups are shown only for Wago. Only the sensor and partition groups
@@ -1276,24 +1276,24 @@ namespace sysComponents
 			if (_dev_type == SysSecDevType.Wago)
 			{
 				BrowsableAttribute propAttrBrowsable = (BrowsableAttribute)props["wago_partition_group"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
 
 				propAttrBrowsable = (BrowsableAttribute)props["wago_sensor_group"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
 
 				propAttrBrowsable = (BrowsableAttribute)props["wago_init_group"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, true);
 			}
 			else
 			{
 				BrowsableAttribute propAttrBrowsable = (BrowsableAttribute)props["wago_partition_group"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
 
 				propAttrBrowsable = (BrowsableAttribute)props["wago_sensor_group"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
 
 				propAttrBrowsable = (BrowsableAttribute)props["wago_init_group"].Attributes[typeof(BrowsableAttribute)];
-				propAttrBrowsable.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
+				propAttrBrowsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(propAttrBrowsable, false);
 			}
 			// The grid must be refreshed, or the changed flags are not seen until the selection
 			// changes.
