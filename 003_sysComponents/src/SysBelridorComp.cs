@@ -395,40 +395,40 @@ namespace sysComponents
                 // changed through reflection. The attribute object comes from TypeDescriptor for
                 // this property, so the change is seen by every property grid showing this class,
                 // not only this instance.
-                propertyAttr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(propertyAttr, true);
+                propertyAttr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(propertyAttr, true);
                 //ip_address
                 propertyAttr = (BrowsableAttribute)(props["ip_address"]).Attributes[typeof(BrowsableAttribute)];
-                propertyAttr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(propertyAttr, true);
+                propertyAttr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(propertyAttr, true);
                 //ip_port
                 propertyAttr = (BrowsableAttribute)(props["ip_port"]).Attributes[typeof(BrowsableAttribute)];
-                propertyAttr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(propertyAttr, true);
+                propertyAttr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(propertyAttr, true);
                 //fromBelridorQS
                 propertyAttr = (BrowsableAttribute)(props["fromBelridorQS"]).Attributes[typeof(BrowsableAttribute)];
-                propertyAttr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(propertyAttr, false);
+                propertyAttr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(propertyAttr, false);
 
                 //fromBelridor
                 propertyAttr = (BrowsableAttribute)(props["fromBelridor"]).Attributes[typeof(BrowsableAttribute)];
-                propertyAttr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(propertyAttr, true);
+                propertyAttr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(propertyAttr, true);
             }
             else if (belridor_type == BelridorType.Belridor_Homeworks_QS)
             {
                 //prj_filename
                 BrowsableAttribute propertyAttr = (BrowsableAttribute)(props["prj_filename"]).Attributes[typeof(BrowsableAttribute)];
-                propertyAttr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(propertyAttr, true);
+                propertyAttr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(propertyAttr, true);
                 //ip_address
                 propertyAttr = (BrowsableAttribute)(props["ip_address"]).Attributes[typeof(BrowsableAttribute)];
-                propertyAttr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(propertyAttr, true);
+                propertyAttr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(propertyAttr, true);
                 //ip_port
                 propertyAttr = (BrowsableAttribute)(props["ip_port"]).Attributes[typeof(BrowsableAttribute)];
-                propertyAttr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(propertyAttr, true);
+                propertyAttr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(propertyAttr, true);
 
                 //fromBelridorQS
                 propertyAttr = (BrowsableAttribute)(props["fromBelridorQS"]).Attributes[typeof(BrowsableAttribute)];
-                propertyAttr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(propertyAttr, true);
+                propertyAttr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(propertyAttr, true);
 
                 //fromBelridor
                 propertyAttr = (BrowsableAttribute)(props["fromBelridor"]).Attributes[typeof(BrowsableAttribute)];
-                propertyAttr.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(propertyAttr, false);
+                propertyAttr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(propertyAttr, false);
             }
             // The grid must be refreshed for the changed visibility to show.
             propEditorRefresh();
@@ -446,117 +446,117 @@ namespace sysComponents
             // The keypad button commands are registered for every processor type. The last
             // argument orders them in the command list, 0 to 3 for press, release, hold and double
             // tap.
-            CommandDesc belridorButonClick = new GenericCommandDesc("KeypadButtonPress", name + "-" + Resource.keypadButtonPress, 1, new string[2] { Resource.keypadAddress, Resource.buttonNum }, new string[2] { "keypadAddress", "buttonNum" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_KEYPADBUTTONPRESS, 10, 100, 0);
+            GenericCommandDesc belridorButonClick = new GenericCommandDesc("KeypadButtonPress", name + "-" + Resource.keypadButtonPress, 1, new string[2] { Resource.keypadAddress, Resource.buttonNum }, new string[2] { "keypadAddress", "buttonNum" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_KEYPADBUTTONPRESS, 10, 100, 0);
             belridorButonClick.addCommandToSystem();
 
-            CommandDesc belridorButonRelease = new GenericCommandDesc("KeypadButtonRelease", name + "-" + Resource.keypadButtonRelease, 1, new string[2] { Resource.keypadAddress, Resource.buttonNum }, new string[2] { "keypadAddress", "buttonNum" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_KEYPADBUTTONRELEASE, 10, 100, 1);
+            GenericCommandDesc belridorButonRelease = new GenericCommandDesc("KeypadButtonRelease", name + "-" + Resource.keypadButtonRelease, 1, new string[2] { Resource.keypadAddress, Resource.buttonNum }, new string[2] { "keypadAddress", "buttonNum" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_KEYPADBUTTONRELEASE, 10, 100, 1);
             belridorButonRelease.addCommandToSystem();
 
-            CommandDesc belridorButonHold = new GenericCommandDesc("KeypadButtonHold", name + "-" + Resource.keypadButtonHold, 1, new string[2] { Resource.keypadAddress, Resource.buttonNum }, new string[2] { "keypadAddress", "buttonNum" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_KEYPADBUTTONHOLD, 10, 100, 2);
+            GenericCommandDesc belridorButonHold = new GenericCommandDesc("KeypadButtonHold", name + "-" + Resource.keypadButtonHold, 1, new string[2] { Resource.keypadAddress, Resource.buttonNum }, new string[2] { "keypadAddress", "buttonNum" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_KEYPADBUTTONHOLD, 10, 100, 2);
             belridorButonHold.addCommandToSystem();
 
-            CommandDesc belridorButonDoubleTap = new GenericCommandDesc("KeypadButtonDoubleTap", name + "-" + Resource.keypadButtonDoubleTap, 1, new string[2] { Resource.keypadAddress, Resource.buttonNum }, new string[2] { "keypadAddress", "buttonNum" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_KEYPADBUTTONDOUBLETAP, 10, 100, 3);
+            GenericCommandDesc belridorButonDoubleTap = new GenericCommandDesc("KeypadButtonDoubleTap", name + "-" + Resource.keypadButtonDoubleTap, 1, new string[2] { Resource.keypadAddress, Resource.buttonNum }, new string[2] { "keypadAddress", "buttonNum" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_KEYPADBUTTONDOUBLETAP, 10, 100, 3);
             belridorButonDoubleTap.addCommandToSystem();
 
             // Homeworks gets only the Sivoia state command. Every other type gets the per-output
             // and per-group shade, tilt and lift commands.
             if (belridor_type == BelridorType.Belridor_Homeworks)
             {
-                CommandDesc belridorSelectSivoiaState = new GenericCommandDesc("SelectSivoiaState", name + "-" + Resource.selectSivoiaState, 1, new string[2] { Resource.sivoiaAddress, Resource.sivoiaState }, new string[2] { "sivoiaAddress", "sivoiaState" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_SELECT_SIVOIASTATE, 10, 100, 10);
+                GenericCommandDesc belridorSelectSivoiaState = new GenericCommandDesc("SelectSivoiaState", name + "-" + Resource.selectSivoiaState, 1, new string[2] { Resource.sivoiaAddress, Resource.sivoiaState }, new string[2] { "sivoiaAddress", "sivoiaState" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_SELECT_SIVOIASTATE, 10, 100, 10);
                 belridorSelectSivoiaState.addCommandToSystem();
             }
             else
             {
                 // The ordering values start at 10 for single shades, 20 for tilt and lift, 30 for
                 // set-level commands, 40 for group motion and 50 for group set-level commands.
-                CommandDesc belridorStartLowerShade = new GenericCommandDesc("StartLowerShade", name + "-" + Resource.startLowerShade, 1, new string[1] { Resource.integrationID }, new string[1] { "integrationID" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_START_LOWER_SHADE, 10, 100, 10);
+                GenericCommandDesc belridorStartLowerShade = new GenericCommandDesc("StartLowerShade", name + "-" + Resource.startLowerShade, 1, new string[1] { Resource.integrationID }, new string[1] { "integrationID" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_START_LOWER_SHADE, 10, 100, 10);
                 belridorStartLowerShade.addCommandToSystem();
 
-                CommandDesc belridorStartRaiseShade = new GenericCommandDesc("StartRaiseShade", name + "-" + Resource.startRaiseShade, 1, new string[1] { Resource.integrationID }, new string[1] { "integrationID" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_START_RAISE_SHADE, 10, 100, 11);
+                GenericCommandDesc belridorStartRaiseShade = new GenericCommandDesc("StartRaiseShade", name + "-" + Resource.startRaiseShade, 1, new string[1] { Resource.integrationID }, new string[1] { "integrationID" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_START_RAISE_SHADE, 10, 100, 11);
                 belridorStartRaiseShade.addCommandToSystem();
 
-                CommandDesc belridorStopMovingShade = new GenericCommandDesc("StopMovingShade", name + "-" + Resource.stopMovingShade, 1, new string[1] { Resource.integrationID }, new string[1] { "integrationID" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_STOP_SHADE, 10, 100, 12);
+                GenericCommandDesc belridorStopMovingShade = new GenericCommandDesc("StopMovingShade", name + "-" + Resource.stopMovingShade, 1, new string[1] { Resource.integrationID }, new string[1] { "integrationID" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_STOP_SHADE, 10, 100, 12);
                 belridorStopMovingShade.addCommandToSystem();
 
-                CommandDesc belridorSelectlevelShade = new GenericCommandDesc("SetlevelShade", name + "-" + Resource.selectLevelShade, 1, new string[2] { Resource.integrationID, Resource.level }, new string[2] { "integrationID", "level" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_SET_SHADE, 10, 100, 30);
+                GenericCommandDesc belridorSelectlevelShade = new GenericCommandDesc("SetlevelShade", name + "-" + Resource.selectLevelShade, 1, new string[2] { Resource.integrationID, Resource.level }, new string[2] { "integrationID", "level" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_SET_SHADE, 10, 100, 30);
                 belridorSelectlevelShade.addCommandToSystem();
 
-                CommandDesc belridorStartLowerTiltShade = new GenericCommandDesc("StartLowerTiltShade", name + "-" + Resource.startLowerTiltShade, 1, new string[1] { Resource.integrationID }, new string[1] { "integrationID" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_START_LOWER_TILT, 10, 100, 20);
+                GenericCommandDesc belridorStartLowerTiltShade = new GenericCommandDesc("StartLowerTiltShade", name + "-" + Resource.startLowerTiltShade, 1, new string[1] { Resource.integrationID }, new string[1] { "integrationID" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_START_LOWER_TILT, 10, 100, 20);
                 belridorStartLowerTiltShade.addCommandToSystem();
 
-                CommandDesc belridorStartRaiseTiltShade = new GenericCommandDesc("StartRaiseTiltShade", name + "-" + Resource.startRaiseTiltShade, 1, new string[1] { Resource.integrationID }, new string[1] { "integrationID" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_START_RAISE_TILT, 10, 100, 21);
+                GenericCommandDesc belridorStartRaiseTiltShade = new GenericCommandDesc("StartRaiseTiltShade", name + "-" + Resource.startRaiseTiltShade, 1, new string[1] { Resource.integrationID }, new string[1] { "integrationID" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_START_RAISE_TILT, 10, 100, 21);
                 belridorStartRaiseTiltShade.addCommandToSystem();
 
-                CommandDesc belridorStopMovingTiltShade = new GenericCommandDesc("StopMovingTiltShade", name + "-" + Resource.stopMovingTiltShade, 1, new string[1] { Resource.integrationID }, new string[1] { "integrationID" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_STOP_TILT, 10, 100, 22);
+                GenericCommandDesc belridorStopMovingTiltShade = new GenericCommandDesc("StopMovingTiltShade", name + "-" + Resource.stopMovingTiltShade, 1, new string[1] { Resource.integrationID }, new string[1] { "integrationID" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_STOP_TILT, 10, 100, 22);
                 belridorStopMovingTiltShade.addCommandToSystem();
 
-                CommandDesc belridorStartLowerLiftShade = new GenericCommandDesc("StartLowerLiftShade", name + "-" + Resource.startLowerLiftShade, 1, new string[1] { Resource.integrationID }, new string[1] { "integrationID" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_START_LOWER_LIFT, 10, 100, 23);
+                GenericCommandDesc belridorStartLowerLiftShade = new GenericCommandDesc("StartLowerLiftShade", name + "-" + Resource.startLowerLiftShade, 1, new string[1] { Resource.integrationID }, new string[1] { "integrationID" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_START_LOWER_LIFT, 10, 100, 23);
                 belridorStartLowerLiftShade.addCommandToSystem();
 
-                CommandDesc belridorStartRaiseLiftShade = new GenericCommandDesc("StartRaiseLiftShade", name + "-" + Resource.startRaiseLiftShade, 1, new string[1] { Resource.integrationID }, new string[1] { "integrationID" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_START_RAISE_LIFT, 10, 100, 24);
+                GenericCommandDesc belridorStartRaiseLiftShade = new GenericCommandDesc("StartRaiseLiftShade", name + "-" + Resource.startRaiseLiftShade, 1, new string[1] { Resource.integrationID }, new string[1] { "integrationID" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_START_RAISE_LIFT, 10, 100, 24);
                 belridorStartRaiseLiftShade.addCommandToSystem();
 
-                CommandDesc belridorStopMovingLiftShade = new GenericCommandDesc("StopMovingLiftShade", name + "-" + Resource.stopMovingLiftShade, 1, new string[1] { Resource.integrationID }, new string[1] { "integrationID" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_STOP_LIFT, 10, 100, 25);
+                GenericCommandDesc belridorStopMovingLiftShade = new GenericCommandDesc("StopMovingLiftShade", name + "-" + Resource.stopMovingLiftShade, 1, new string[1] { Resource.integrationID }, new string[1] { "integrationID" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_STOP_LIFT, 10, 100, 25);
                 belridorStopMovingLiftShade.addCommandToSystem();
 
-                CommandDesc belridorSelectlevelTiltShade = new GenericCommandDesc("SetlevelTiltShade", name + "-" + Resource.selectLevelTiltShade, 1, new string[2] { Resource.integrationID, Resource.levelTilt }, new string[2] { "integrationID", "levelTilt" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_SET_TILT, 10, 100, 31);
+                GenericCommandDesc belridorSelectlevelTiltShade = new GenericCommandDesc("SetlevelTiltShade", name + "-" + Resource.selectLevelTiltShade, 1, new string[2] { Resource.integrationID, Resource.levelTilt }, new string[2] { "integrationID", "levelTilt" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_SET_TILT, 10, 100, 31);
                 belridorSelectlevelTiltShade.addCommandToSystem();
 
-                CommandDesc belridorSelectlevelLiftTiltShade = new GenericCommandDesc("SetlevelLiftTiltShade", name + "-" + Resource.selectLevelLiftTiltShade, 1, new string[3] { Resource.integrationID, Resource.level, Resource.levelTilt }, new string[3] { "integrationID", "level", "levelTilt" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_SET_LIFT_TILT, 10, 100, 32);
+                GenericCommandDesc belridorSelectlevelLiftTiltShade = new GenericCommandDesc("SetlevelLiftTiltShade", name + "-" + Resource.selectLevelLiftTiltShade, 1, new string[3] { Resource.integrationID, Resource.level, Resource.levelTilt }, new string[3] { "integrationID", "level", "levelTilt" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_SET_LIFT_TILT, 10, 100, 32);
                 belridorSelectlevelLiftTiltShade.addCommandToSystem();
 
-                CommandDesc belridorStartLowerShadeGroup = new GenericCommandDesc("StartLowerShadeGroup", name + "-" + Resource.startLowerShadeGroup, 1, new string[1] { Resource.integrationIDGroup }, new string[1] { "integrationIDGroup" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_START_LOWER_SHADE_GROUP, 10, 100, 40);
+                GenericCommandDesc belridorStartLowerShadeGroup = new GenericCommandDesc("StartLowerShadeGroup", name + "-" + Resource.startLowerShadeGroup, 1, new string[1] { Resource.integrationIDGroup }, new string[1] { "integrationIDGroup" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_START_LOWER_SHADE_GROUP, 10, 100, 40);
                 belridorStartLowerShadeGroup.addCommandToSystem();
 
-                CommandDesc belridorStartRaiseShadeGroup = new GenericCommandDesc("StartRaiseShadeGroup", name + "-" + Resource.startRaiseShadeGroup, 1, new string[1] { Resource.integrationIDGroup }, new string[1] { "integrationIDGroup" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_START_RAISE_SHADE_GROUP, 10, 100, 41);
+                GenericCommandDesc belridorStartRaiseShadeGroup = new GenericCommandDesc("StartRaiseShadeGroup", name + "-" + Resource.startRaiseShadeGroup, 1, new string[1] { Resource.integrationIDGroup }, new string[1] { "integrationIDGroup" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_START_RAISE_SHADE_GROUP, 10, 100, 41);
                 belridorStartRaiseShadeGroup.addCommandToSystem();
 
-                CommandDesc belridorStopMovingShadeGroup = new GenericCommandDesc("StopMovingShadeGroup", name + "-" + Resource.stopMovingShadeGroup, 1, new string[1] { Resource.integrationIDGroup }, new string[1] { "integrationIDGroup" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_STOP_SHADE_GROUP, 10, 100, 42);
+                GenericCommandDesc belridorStopMovingShadeGroup = new GenericCommandDesc("StopMovingShadeGroup", name + "-" + Resource.stopMovingShadeGroup, 1, new string[1] { Resource.integrationIDGroup }, new string[1] { "integrationIDGroup" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_STOP_SHADE_GROUP, 10, 100, 42);
                 belridorStopMovingShadeGroup.addCommandToSystem();
 
-                CommandDesc belridorSelectlevelShadeGroup = new GenericCommandDesc("SetlevelShadeGroup", name + "-" + Resource.selectLevelShadeGroup, 1, new string[2] { Resource.integrationIDGroup, Resource.level }, new string[2] { "integrationIDGroup", "level" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_SET_SHADE_GROUP, 10, 100, 50);
+                GenericCommandDesc belridorSelectlevelShadeGroup = new GenericCommandDesc("SetlevelShadeGroup", name + "-" + Resource.selectLevelShadeGroup, 1, new string[2] { Resource.integrationIDGroup, Resource.level }, new string[2] { "integrationIDGroup", "level" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_SET_SHADE_GROUP, 10, 100, 50);
                 belridorSelectlevelShadeGroup.addCommandToSystem();
 
-                CommandDesc belridorStartLowerTiltShadeGroup = new GenericCommandDesc("StartLowerTiltShadeGroup", name + "-" + Resource.startLowerTiltShadeGroup, 1, new string[1] { Resource.integrationIDGroup }, new string[1] { "integrationIDGroup" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_START_LOWER_TILT_GROUP, 10, 100, 43);
+                GenericCommandDesc belridorStartLowerTiltShadeGroup = new GenericCommandDesc("StartLowerTiltShadeGroup", name + "-" + Resource.startLowerTiltShadeGroup, 1, new string[1] { Resource.integrationIDGroup }, new string[1] { "integrationIDGroup" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_START_LOWER_TILT_GROUP, 10, 100, 43);
                 belridorStartLowerTiltShadeGroup.addCommandToSystem();
 
-                CommandDesc belridorStartRaiseTiltShadeGroup = new GenericCommandDesc("StartRaiseTiltShadeGroup", name + "-" + Resource.startRaiseTiltShadeGroup, 1, new string[1] { Resource.integrationIDGroup }, new string[1] { "integrationIDGroup" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_START_RAISE_TILT_GROUP, 10, 100, 44);
+                GenericCommandDesc belridorStartRaiseTiltShadeGroup = new GenericCommandDesc("StartRaiseTiltShadeGroup", name + "-" + Resource.startRaiseTiltShadeGroup, 1, new string[1] { Resource.integrationIDGroup }, new string[1] { "integrationIDGroup" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_START_RAISE_TILT_GROUP, 10, 100, 44);
                 belridorStartRaiseTiltShadeGroup.addCommandToSystem();
 
-                CommandDesc belridorStopMovingTiltShadeGroup = new GenericCommandDesc("StopMovingTiltShadeGroup", name + "-" + Resource.stopMovingTiltShadeGroup, 1, new string[1] { Resource.integrationIDGroup }, new string[1] { "integrationIDGroup" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_STOP_TILT_GROUP, 10, 100, 45);
+                GenericCommandDesc belridorStopMovingTiltShadeGroup = new GenericCommandDesc("StopMovingTiltShadeGroup", name + "-" + Resource.stopMovingTiltShadeGroup, 1, new string[1] { Resource.integrationIDGroup }, new string[1] { "integrationIDGroup" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_STOP_TILT_GROUP, 10, 100, 45);
                 belridorStopMovingTiltShadeGroup.addCommandToSystem();
 
-                CommandDesc belridorSelectlevelTiltShadeGroup = new GenericCommandDesc("SetlevelTiltShadeGroup", name + "-" + Resource.selectLevelTiltShadeGroup, 1, new string[2] { Resource.integrationIDGroup, Resource.levelTilt }, new string[2] { "integrationIDGroup", "levelTilt" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_SET_TILT_GROUP, 10, 100, 51);
+                GenericCommandDesc belridorSelectlevelTiltShadeGroup = new GenericCommandDesc("SetlevelTiltShadeGroup", name + "-" + Resource.selectLevelTiltShadeGroup, 1, new string[2] { Resource.integrationIDGroup, Resource.levelTilt }, new string[2] { "integrationIDGroup", "levelTilt" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_SET_TILT_GROUP, 10, 100, 51);
                 belridorSelectlevelTiltShadeGroup.addCommandToSystem();
 
-                CommandDesc belridorStartLowerLiftShadeGroup = new GenericCommandDesc("StartLowerLiftShadeGroup", name + "-" + Resource.startLowerLiftShadeGroup, 1, new string[1] { Resource.integrationIDGroup }, new string[1] { "integrationIDGroup" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_START_LOWER_LIFT_GROUP, 10, 100, 46);
+                GenericCommandDesc belridorStartLowerLiftShadeGroup = new GenericCommandDesc("StartLowerLiftShadeGroup", name + "-" + Resource.startLowerLiftShadeGroup, 1, new string[1] { Resource.integrationIDGroup }, new string[1] { "integrationIDGroup" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_START_LOWER_LIFT_GROUP, 10, 100, 46);
                 belridorStartLowerLiftShadeGroup.addCommandToSystem();
 
-                CommandDesc belridorStartRaiseLiftShadeGroup = new GenericCommandDesc("StartRaiseLiftShadeGroup", name + "-" + Resource.startRaiseLiftShadeGroup, 1, new string[1] { Resource.integrationIDGroup }, new string[1] { "integrationIDGroup" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_START_RAISE_LIFT_GROUP, 10, 100, 47);
+                GenericCommandDesc belridorStartRaiseLiftShadeGroup = new GenericCommandDesc("StartRaiseLiftShadeGroup", name + "-" + Resource.startRaiseLiftShadeGroup, 1, new string[1] { Resource.integrationIDGroup }, new string[1] { "integrationIDGroup" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_START_RAISE_LIFT_GROUP, 10, 100, 47);
                 belridorStartRaiseLiftShadeGroup.addCommandToSystem();
 
-                CommandDesc belridorStopMovingLiftShadeGroup = new GenericCommandDesc("StopMovingLiftShadeGroup", name + "-" + Resource.stopMovingLiftShadeGroup, 1, new string[1] { Resource.integrationIDGroup }, new string[1] { "integrationIDGroup" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_STOP_LIFT_GROUP, 10, 100, 48);
+                GenericCommandDesc belridorStopMovingLiftShadeGroup = new GenericCommandDesc("StopMovingLiftShadeGroup", name + "-" + Resource.stopMovingLiftShadeGroup, 1, new string[1] { Resource.integrationIDGroup }, new string[1] { "integrationIDGroup" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_STOP_LIFT_GROUP, 10, 100, 48);
                 belridorStopMovingLiftShadeGroup.addCommandToSystem();
 
-                CommandDesc belridorSelectlevelLiftTileShadeGroup = new GenericCommandDesc("SetlevelLiftTileShadeGroup", name + "-" + Resource.selectLevelLiftTiltShadeGroup, 1, new string[3] { Resource.integrationIDGroup, Resource.level, Resource.levelTilt }, new string[3] { "integrationIDGroup", "level", "levelTilt" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_SET_LIFT_TILT_GROUP, 10, 100, 52);
+                GenericCommandDesc belridorSelectlevelLiftTileShadeGroup = new GenericCommandDesc("SetlevelLiftTileShadeGroup", name + "-" + Resource.selectLevelLiftTiltShadeGroup, 1, new string[3] { Resource.integrationIDGroup, Resource.level, Resource.levelTilt }, new string[3] { "integrationIDGroup", "level", "levelTilt" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_SET_LIFT_TILT_GROUP, 10, 100, 52);
                 belridorSelectlevelLiftTileShadeGroup.addCommandToSystem();
             }
 
             // The scene and light commands are registered for every processor type, with ordering
             // values 4 to 8.
-            CommandDesc belridorSelectScene = new GenericCommandDesc("SelectGrafikEyeScene", name + "-" + Resource.selectGrafikEyeScene, 1, new string[2] { Resource.grafikEyeAddress, Resource.sceneNumber }, new string[2] { "grafikEyeAddress", "sceneNumber" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_SELECT_GRAFIK_SCENE, 10, 100, 8);
+            GenericCommandDesc belridorSelectScene = new GenericCommandDesc("SelectGrafikEyeScene", name + "-" + Resource.selectGrafikEyeScene, 1, new string[2] { Resource.grafikEyeAddress, Resource.sceneNumber }, new string[2] { "grafikEyeAddress", "sceneNumber" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_SELECT_GRAFIK_SCENE, 10, 100, 8);
             belridorSelectScene.addCommandToSystem();
 
-            CommandDesc belridorSelectLevelLights = new GenericCommandDesc("SelectLevelLights", name + "-" + Resource.selectLevelLights, 1, new string[2] { Resource.integrationID, Resource.level }, new string[2] { "integrationID", "level" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_SELECT_LEVEL_LIGHTS, 10, 100, 4);
+            GenericCommandDesc belridorSelectLevelLights = new GenericCommandDesc("SelectLevelLights", name + "-" + Resource.selectLevelLights, 1, new string[2] { Resource.integrationID, Resource.level }, new string[2] { "integrationID", "level" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_SELECT_LEVEL_LIGHTS, 10, 100, 4);
             belridorSelectLevelLights.addCommandToSystem();
 
-            CommandDesc belridorStartRaiseLoweringLights = new GenericCommandDesc("StartRaisingLights ", name + "-" + Resource.startRaisingLights, 1, new string[1] { Resource.integrationID}, new string[1] { "integrationID" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_START_RAISING_LIGHTS, 10, 100, 5);
+            GenericCommandDesc belridorStartRaiseLoweringLights = new GenericCommandDesc("StartRaisingLights ", name + "-" + Resource.startRaisingLights, 1, new string[1] { Resource.integrationID}, new string[1] { "integrationID" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_START_RAISING_LIGHTS, 10, 100, 5);
             belridorStartRaiseLoweringLights.addCommandToSystem();
 
-            CommandDesc belridorStartLoweringLights = new GenericCommandDesc("StartLoweringLights", name + "-" + Resource.startLoweringLights, 1, new string[1] { Resource.integrationID }, new string[1] { "integrationID" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_START_LOWERING_LIGHTS, 10, 100, 6);
+            GenericCommandDesc belridorStartLoweringLights = new GenericCommandDesc("StartLoweringLights", name + "-" + Resource.startLoweringLights, 1, new string[1] { Resource.integrationID }, new string[1] { "integrationID" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_START_LOWERING_LIGHTS, 10, 100, 6);
             belridorStartLoweringLights.addCommandToSystem();
 
-            CommandDesc belridorStopRaiseLoweringLights = new GenericCommandDesc("StopRaisingLoweringLights", name + "-" + Resource.stopRaisingLowerLights, 1, new string[1] { Resource.integrationID }, new string[1] { "integrationID" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_STOP_RAISING_LOWERING_LIGHTS, 10, 100, 7);
+            GenericCommandDesc belridorStopRaiseLoweringLights = new GenericCommandDesc("StopRaisingLoweringLights", name + "-" + Resource.stopRaisingLowerLights, 1, new string[1] { Resource.integrationID }, new string[1] { "integrationID" }, objName, index, this, (int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_STOP_RAISING_LOWERING_LIGHTS, 10, 100, 7);
             belridorStopRaiseLoweringLights.addCommandToSystem();
         }
 
@@ -876,7 +876,7 @@ namespace sysComponents
                         luOut._ui_comm_obj._index = comm_objects.Add(luOut._ui_comm_obj);
                         // Raise/lower and dimmer outputs get a second 1-byte object. Other output
                         // types get only one.
-                        if (luOut.type_QS == BelridorOutputType.LUTRONOUTPUTTYPE_RAISEOOWER || luOut.type_QS == BelridorOutputType.LUTRONOUTPUTTYPE_DIMMER)
+                        if (luOut.type_QS == BelridorQSClasses.BelridorOutput.BelridorOutputType.Shade || luOut.type_QS == BelridorQSClasses.BelridorOutput.BelridorOutputType.Dimmer)
                         {
                             luOut._ui_comm_obj2 = new CommunicationObject();
                             luOut._ui_comm_obj2._type = CommunicationObject.ObjType.OBJTYPE_HEX_1_BYTE;

@@ -82,7 +82,7 @@ namespace sysComponents
             {
                 // Only the attribute for the parent's current gateway type is read; the other one
                 // is ignored even when present.
-                if (_parent.belridor_type == SysBelridorComp.SysBelridorType.classic)
+                if (_parent.belridor_type == SysBelridorComp.BelridorType.Belridor_Homeworks)
                 {
                     if (_node.Attributes["button_group"] != null)
                     {
@@ -189,7 +189,7 @@ namespace sysComponents
             }
             PropertyDescriptorCollection props = TypeDescriptor.GetProperties(this);
             // Exactly one of the two button pickers is shown, chosen by the gateway type.
-            if (_parent._belridor_type == SysBelridorComp.SysBelridorType.classic)
+            if (_parent._belridor_type == SysBelridorComp.BelridorType.Belridor_Homeworks)
             {
                 var attrs = (BrowsableAttribute)props["input_button"].Attributes[typeof(BrowsableAttribute)];
                 attrs.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, true);
@@ -321,7 +321,7 @@ namespace sysComponents
             //button
             if (_parent != null)
             {
-                if (_parent.belridor_type == SysBelridorComp.SysBelridorType.classic)
+                if (_parent.belridor_type == SysBelridorComp.BelridorType.Belridor_Homeworks)
                 {
                     if (_input_button != null)
                     {

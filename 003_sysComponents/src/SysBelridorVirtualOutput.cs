@@ -108,7 +108,7 @@ namespace sysComponents
             _index = int.Parse(xmlElement.GetAttribute("index"));
             if (_parent != null)
             {
-                if (_parent.belridor_type == SysBelridorComp.BELRIDOR_TYPE.Std)
+                if (_parent.belridor_type == SysBelridorComp.BelridorType.Belridor_Homeworks)
                 {
                     // Standard projects look up the output by address text. QS projects further
                     // down look it up by id, which matches what updateNode writes for each type.
@@ -628,7 +628,7 @@ namespace sysComponents
             PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(this);
             // Standard controllers show only output plus the switch, dimm and value rows. All
             // QS-only and shade rows are hidden.
-            if (_parent.belridor_type == SysBelridorComp.BELRIDOR_TYPE.Std)
+            if (_parent.belridor_type == SysBelridorComp.BelridorType.Belridor_Homeworks)
             {
                 BrowsableAttribute browsableAttribute = (BrowsableAttribute)properties["output"].Attributes[typeof(BrowsableAttribute)];
                 // Flips the private "browsable" field of the BrowsableAttribute instance that
@@ -688,11 +688,11 @@ namespace sysComponents
                     if (_output_qs != null)
                     {
                         // The switch rows are shown for every lamp type, but the dimm row only for
-                        // the plain LAMPADA type. This matches the types that
+                        // the Dimmer type. This matches the types that
                         // generateCommunicationObj handles.
-                        flag = (_output_qs.type_QS == BelridorQSClasses.BelridorOutput.BelridorOutputType.LAMPADA || _output_qs.type_QS == BelridorQSClasses.BelridorOutput.BelridorOutputType.LAMPADA_DALI || _output_qs.type_QS == BelridorQSClasses.BelridorOutput.BelridorOutputType.LAMPADA_DALI_20bit || _output_qs.type_QS == BelridorQSClasses.BelridorOutput.BelridorOutputType.LAMPADA_DALI_CCT);
-                        flag2 = (_output_qs.type_QS == BelridorQSClasses.BelridorOutput.BelridorOutputType.LAMPADA);
-                        flag3 = (_output_qs.type_QS == BelridorQSClasses.BelridorOutput.BelridorOutputType.TENDAGGIO || _output_qs.type_QS == BelridorQSClasses.BelridorOutput.BelridorOutputType.TENDAGGIO_AC);
+                        flag = (_output_qs.type_QS == BelridorQSClasses.BelridorOutput.BelridorOutputType.Dimmer || _output_qs.type_QS == BelridorQSClasses.BelridorOutput.BelridorOutputType.Switch);
+                        flag2 = (_output_qs.type_QS == BelridorQSClasses.BelridorOutput.BelridorOutputType.Dimmer);
+                        flag3 = (_output_qs.type_QS == BelridorQSClasses.BelridorOutput.BelridorOutputType.Shade || _output_qs.type_QS == BelridorQSClasses.BelridorOutput.BelridorOutputType.Blind);
                     }
                 }
                 else
@@ -715,7 +715,7 @@ namespace sysComponents
                 browsableAttribute = (BrowsableAttribute)properties["knx_dimm_group"].Attributes[typeof(BrowsableAttribute)];
                 browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, flag2);
                 browsableAttribute = (BrowsableAttribute)properties["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-                // The value rows serve both dimmable lamps and shades. For example, a TENDAGGIO
+                // The value rows serve both dimmable lamps and shades. For example, a Shade
                 // output gives flag2 = false and flag3 = true, so the value rows are shown and the
                 // dimm row is hidden.
                 browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, flag2 || flag3);
@@ -907,7 +907,7 @@ namespace sysComponents
                 // The lamp types here must stay in step with the flag logic in
                 // UpdatePropertyGridVisibleItems. If one list changes without the other, rows are
                 // shown for objects that are never built, or hidden for ones that are.
-                if (_output_qs.type_QS == BelridorQSClasses.BelridorOutput.BelridorOutputType.LAMPADA || _output_qs.type_QS == BelridorQSClasses.BelridorOutput.BelridorOutputType.LAMPADA_DALI || _output_qs.type_QS == BelridorQSClasses.BelridorOutput.BelridorOutputType.LAMPADA_DALI_20bit || _output_qs.type_QS == BelridorQSClasses.BelridorOutput.BelridorOutputType.LAMPADA_DALI_CCT)
+                if (_output_qs.type_QS == BelridorQSClasses.BelridorOutput.BelridorOutputType.Dimmer || _output_qs.type_QS == BelridorQSClasses.BelridorOutput.BelridorOutputType.Switch)
                 {
                     if (_knx_switch_group != null && _knx_switch_group.groups.Count > 0)
                     {
@@ -930,9 +930,9 @@ namespace sysComponents
                         }
                     }
 
-                    // Only LAMPADA gets dimm and value objects. The DALI lamp types get the switch
+                    // Only Dimmer gets dimm and value objects. Switch outputs get the switch
                     // object only.
-                    if (_output_qs.type_QS == BelridorQSClasses.BelridorOutput.BelridorOutputType.LAMPADA)
+                    if (_output_qs.type_QS == BelridorQSClasses.BelridorOutput.BelridorOutputType.Dimmer)
                     {
                         if (_knx_dimm_group != null && _knx_dimm_group.groups.Count > 0)
                         {
@@ -977,7 +977,7 @@ namespace sysComponents
                         }
                     }
                 }
-                else if (_output_qs.type_QS == BelridorQSClasses.BelridorOutput.BelridorOutputType.TENDAGGIO || _output_qs.type_QS == BelridorQSClasses.BelridorOutput.BelridorOutputType.TENDAGGIO_AC)
+                else if (_output_qs.type_QS == BelridorQSClasses.BelridorOutput.BelridorOutputType.Shade || _output_qs.type_QS == BelridorQSClasses.BelridorOutput.BelridorOutputType.Blind)
                 {
                     if (_knx_move_group != null && _knx_move_group.groups.Count > 0)
                     {
@@ -1131,7 +1131,7 @@ namespace sysComponents
             // Reading the element back would then leave the output unset.
             if (_parent != null)
             {
-                if (_parent.belridor_type == SysBelridorComp.BELRIDOR_TYPE.Std)
+                if (_parent.belridor_type == SysBelridorComp.BelridorType.Belridor_Homeworks)
                 {
                     if (_output != null)
                     {

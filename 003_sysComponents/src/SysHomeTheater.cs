@@ -175,24 +175,24 @@ namespace sysComponents
             if (_use_comm_port)
             {
                 BrowsableAttribute attribute = (BrowsableAttribute)attributes["com_port_num"].Attributes[typeof(BrowsableAttribute)];
-                attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, true);
+                attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, true);
 
                 attribute = (BrowsableAttribute)attributes["host"].Attributes[typeof(BrowsableAttribute)];
-                attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, false);
+                attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, false);
 
                 attribute = (BrowsableAttribute)attributes["tcp_port"].Attributes[typeof(BrowsableAttribute)];
-                attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, false);
+                attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, false);
             }
             else
             {
                 BrowsableAttribute attribute = (BrowsableAttribute)attributes["com_port_num"].Attributes[typeof(BrowsableAttribute)];
-                attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, false);
+                attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, false);
 
                 attribute = (BrowsableAttribute)attributes["host"].Attributes[typeof(BrowsableAttribute)];
-                attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, true);
+                attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, true);
 
                 attribute = (BrowsableAttribute)attributes["tcp_port"].Attributes[typeof(BrowsableAttribute)];
-                attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, true);
+                attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, true);
             }
 
             // The grid only picks up the changed Browsable flags after this refresh.

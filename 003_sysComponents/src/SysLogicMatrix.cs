@@ -373,20 +373,20 @@ namespace sysComponents
                 // The flag is kept on the attribute instance returned by TypeDescriptor, so it
                 // affects every SysLogicMatrix shown in the grid, not only this one.
                 BrowsableAttribute ba = (BrowsableAttribute)attributeCollection["gate_mode_inverted"].Attributes[typeof(BrowsableAttribute)];
-                ba.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, true);
+                ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, true);
                 ba = (BrowsableAttribute)attributeCollection["gate_status_at_startup"].Attributes[typeof(BrowsableAttribute)];
-                ba.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, true);
+                ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, true);
                 ba = (BrowsableAttribute)attributeCollection["KNX_gate_group"].Attributes[typeof(BrowsableAttribute)];
-                ba.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, true);
+                ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, true);
             }
             else
             {
                 BrowsableAttribute ba = (BrowsableAttribute)attributeCollection["gate_mode_inverted"].Attributes[typeof(BrowsableAttribute)];
-                ba.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, false);
+                ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, false);
                 ba = (BrowsableAttribute)attributeCollection["gate_status_at_startup"].Attributes[typeof(BrowsableAttribute)];
-                ba.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, false);
+                ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, false);
                 ba = (BrowsableAttribute)attributeCollection["KNX_gate_group"].Attributes[typeof(BrowsableAttribute)];
-                ba.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, false);
+                ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, false);
             }
             // The grid must be refreshed to show the changed browsable state.
             propEditorRefresh();

@@ -621,5 +621,109 @@ namespace sysComponents.Tests
             Assert.Equal("10.0.0.1", loaded.target_ip);
             Assert.Equal(443, loaded.target_port);
         }
+
+        [Fact]
+        public void LogManager_CategoriesEditedThroughItsProperties_ReloadUnderTheManagerAndPublishTheFourOpenLogCommands()
+        {
+            var doc = new XmlDocument();
+            var log = Create<SysLogManager>(doc, 4);
+            Edit(log, "name", "Log");
+            Edit(log, "log_cloud_events", false);
+            var alarms = new SysLogCategory { parent = log, index = 2, name = "Alarms", priority = SysLogCategoryPriority.High };
+            Edit(log, "categories", new Dictionary<int, SysLogCategory> { { 2, alarms } });
+
+            var loaded = Reload(doc, log);
+            Assert.False(loaded.log_cloud_events);
+            Assert.True(loaded.log_security_events);
+            Assert.Equal("Alarms", loaded.categories[2].name);
+            Assert.Equal(SysLogCategoryPriority.High, loaded.categories[2].priority);
+            Assert.Same(loaded, loaded.categories[2].parent);
+
+            var commands = commonDefs.commandDescs[GenericCommandDesc.generateID(log.getHtmlName(), 4)];
+            Assert.Equal(4, commands.Count);
+            Assert.All(commands.Values, c => Assert.StartsWith("Log-", c._description));
+        }
+
+        [Fact]
+        public void LogicMatrix_DefaultInputChosenThroughItsConverter_ReloadsResolvedByControlValue()
+        {
+            var doc = new XmlDocument();
+            var matrix = Create<SysLogicMatrix>(doc, 6);
+            Edit(matrix, "inputs", new List<SysLogicMatrixInput> { new SysLogicMatrixInput { name = "Day", control_value = 1 }, new SysLogicMatrixInput { name = "Night", control_value = 2 } });
+
+            var converter = TypeDescriptor.GetProperties(matrix)["default_input_obj"].Converter;
+            var context = new GridContext(matrix);
+            Assert.Equal(new object[] { null, matrix.inputs[0], matrix.inputs[1] }, converter.GetStandardValues(context).Cast<object>());
+            Edit(matrix, "default_input_obj", converter.ConvertFrom(context, null, "Night"));
+
+            var loaded = Reload(doc, matrix);
+            Assert.Equal("Night", loaded.default_input_obj.name);
+            Assert.Same(loaded.inputs[1], loaded.default_input_obj);
+        }
+
+        [Fact]
+        public void GotCourt_GatewayAndAreaChosenThroughTheirConverters_ReloadResolvedFromTheAccessControl()
+        {
+            var doc = new XmlDocument();
+            var ac = Create<SysAccessControl>(doc, 1);
+            Edit(ac, "areas", new Dictionary<int, SysAccessControlArea> { { 0, new SysAccessControlArea { parent = ac, index = 0, name = "Hall" } }, { 1, new SysAccessControlArea { parent = ac, index = 7, name = "Court 1" } } });
+            var court = Create<SysGatewayGotCourt>(doc, 2);
+            d_searchObjByType search = (type, sys) => type == typeof(SysAccessControl) ? new List<object> { ac } : new List<object>();
+            court.searchObjByType = search;
+
+            var gateways = TypeDescriptor.GetProperties(court)["access_control_gateway"].Converter;
+            Edit(court, "access_control_gateway", gateways.ConvertFrom(new GridContext(court), null, ac.name));
+            var field = new SysGatewayGotCourtField { parent = court, index = 3, name = "Center", id = "c-3" };
+            var areas = TypeDescriptor.GetProperties(field)["access_control_area"].Converter;
+            field.access_control_area = (SysAccessControlArea)areas.ConvertFrom(new GridContext(field), null, "Court 1");
+            Edit(court, "courts", new Dictionary<int, SysGatewayGotCourtField> { { 3, field } });
+
+            var copy = new XmlDocument();
+            copy.LoadXml(doc.OuterXml);
+            var loaded = new SysGatewayGotCourt { propEditorRefresh = () => { }, searchObjByType = search };
+            loaded.init(copy.DocumentElement.SelectSingleNode(court.my_node.Name), "");
+            Assert.Same(ac, loaded.access_control_gateway);
+            Assert.Equal("c-3", loaded.courts[3].id);
+            Assert.Same(ac.areas[1], loaded.courts[3].access_control_area);
+        }
+
+        [Fact]
+        public void HomeTheater_DenonChosenThroughItsProperties_ReloadsAndPublishesItsStatusesAndCommandsByTheirIds()
+        {
+            var doc = new XmlDocument();
+            var avr = Create<SysHomeTheater>(doc, 8);
+            Edit(avr, "name", "Cinema");
+            Edit(avr, "device", SysHomeTheaterDevice.DenonAVR);
+            Edit(avr, "host", "127.0.0.1");
+            Edit(avr, "tcp_port", 23);
+
+            var loaded = Reload(doc, avr);
+            Assert.Equal(SysHomeTheaterDevice.DenonAVR, loaded.device);
+            Assert.Equal("127.0.0.1", loaded.host);
+            Assert.Equal(23, loaded.tcp_port);
+
+            var id = GenericCommandDesc.generateID(avr.getHtmlName(), 8);
+            Assert.Equal("setMuteState", commonDefs.commandDescs[id][(int)SysHomeTheaterCommandIds.SET_MUTE_STATE].name);
+            Assert.Equal("getVolume", commonDefs.statusDescs[id][(int)SysHomeTheaterCommandIds.GET_VOLUME].name);
+        }
+
+        [Fact]
+        public void Belridor_ProcessorEditedThroughItsProperties_ReloadsAndPublishesItsKeypadCommandsByTheirIds()
+        {
+            var doc = new XmlDocument();
+            var belridor = Create<SysBelridorComp>(doc, 9);
+            Edit(belridor, "name", "Main");
+            Edit(belridor, "ip_address", "127.0.0.1");
+            Edit(belridor, "username", "installer");
+
+            var loaded = Reload(doc, belridor);
+            Assert.Equal(SysBelridorComp.BelridorType.Belridor_Homeworks, loaded.belridor_type);
+            Assert.Equal("127.0.0.1", loaded.ip_address);
+            Assert.Equal("installer", loaded.username);
+
+            var commands = commonDefs.commandDescs[GenericCommandDesc.generateID(belridor.getHtmlName(), 9)];
+            Assert.Equal("KeypadButtonPress", commands[(int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_KEYPADBUTTONPRESS].name);
+            Assert.Equal("KeypadButtonRelease", commands[(int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_KEYPADBUTTONRELEASE].name);
+        }
     }
 }
