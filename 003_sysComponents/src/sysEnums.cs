@@ -837,7 +837,13 @@ namespace sysComponents
         dimmer_color = 3,
         RGB = 4,
         RGB_TunableWhite = 5,
-        TunableWhite = 6
+        TunableWhite = 6,
+        T02 = 7,
+        T03 = 8,
+        dimmer = 9,
+        light = 10,
+        momentaryPush = 11,
+        relay = 12
     }
 
     public enum SysGatewayHueElementType
