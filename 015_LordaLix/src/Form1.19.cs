@@ -624,7 +624,9 @@ namespace LordaLix
                 Utilities.HttpGet("http://www.usage-stats.example/php/update_usage.php?guid=" + my_guid + "&lastusage=" + ts.TotalMinutes.ToString(System.Globalization.CultureInfo.InvariantCulture) + "&version=" + Application.ProductVersion.ToString(), null, null, 3000, out tmp_s);
             }
             catch (Exception) { /* do nothing */ }
-            Application.Exit();
+            // Exit raises this handler once more; under mono the Exit made from there would start it again without end.
+            if (e.CloseReason != CloseReason.ApplicationExitCall)
+                Application.Exit();
         }
         /// <summary>
         /// Evento che viene chiamato alla selezione di un nodo nella treeview SYSTEM
