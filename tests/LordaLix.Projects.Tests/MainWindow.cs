@@ -1,0 +1,152 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+namespace LordaLix.Projects.Tests
+{
+    /// <summary>
+    /// The main window as the program shows it after its start checks, on a UI thread of its own,
+    /// shared by the tests of one collection.
+    /// </summary>
+    public sealed class MainWindow : IDisposable
+    {
+        public Form1 Form { get; private set; }
+        public string Failure = "";
+        private readonly Thread _ui;
+
+        public MainWindow()
+        {
+            string work = Path.Combine(Path.GetTempPath(), "Projects" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Directory.CreateDirectory(work);
+            Environment.SetEnvironmentVariable("TEMP", work);
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Elrivex\ConfiguratorUP"))
+                key.SetValue("AlreadyRegistered", "1");
+
+            _ui = new Thread(() =>
+            {
+                Application.ThreadException += (s, e) => Failure += e.Exception + "\n";
+                Application.EnableVisualStyles();
+                Form = new Form1();
+                Application.Run(Form);
+            });
+            _ui.SetApartmentState(ApartmentState.STA);
+            _ui.IsBackground = true;
+            _ui.Start();
+            DateTime deadline = DateTime.UtcNow.AddSeconds(120);
+            while ((Form == null || !Form.IsHandleCreated || !Form.Visible) && DateTime.UtcNow < deadline)
+                Thread.Sleep(200);
+            Assert.True(Form != null && Form.Visible, "the main window did not show");
+        }
+
+        /// <summary>Runs a private handler of the main window on its thread.</summary>
+        public object Call(string method, params object[] arguments)
+        {
+            return On(() => Handler(Form, method).Invoke(Form, arguments));
+        }
+
+        public T On<T>(Func<T> action)
+        {
+            return (T)Form.Invoke(action);
+        }
+
+        public void On(Action action)
+        {
+            Form.Invoke(action);
+        }
+
+        /// <summary>
+        /// Starts a handler that shows a modal window and returns once that window is up.
+        /// </summary>
+        public T Modal<T>(string method, params object[] arguments) where T : Form
+        {
+            Later(Form, () => Handler(Form, method).Invoke(Form, arguments));
+            return WaitFor<T>();
+        }
+
+        /// <summary>Queues an action on a window's thread, keeping what it throws.</summary>
+        public void Later(Control window, Action action)
+        {
+            On(() => window.BeginInvoke(new Action(() =>
+            {
+                try { action(); }
+                catch (Exception e) { Failure += e + "\n"; }
+            })));
+        }
+
+        public T WaitFor<T>(Func<T, bool> ready = null) where T : Form
+        {
+            DateTime deadline = DateTime.UtcNow.AddSeconds(60);
+            while (DateTime.UtcNow < deadline)
+            {
+                T found = On(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (ready == null || ready(f))));
+                if (found != null)
+                    return found;
+                Thread.Sleep(200);
+            }
+            throw new TimeoutException(typeof(T).Name + " did not show; open: " + OpenWindows() + " " + Failure);
+        }
+
+        /// <summary>Waits until a condition read on the window's thread holds.</summary>
+        public void Until(Func<bool> condition, string what)
+        {
+            DateTime deadline = DateTime.UtcNow.AddSeconds(90);
+            while (!On(condition))
+            {
+                if (DateTime.UtcNow > deadline)
+                    Assert.True(false, what + " " + OpenWindows() + " " + Failure);
+                Thread.Sleep(200);
+            }
+        }
+
+        public static void Shot(string name)
+        {
+            Thread.Sleep(1500);
+            System.Diagnostics.Process.Start("import", "-window root /tmp/p22a-" + name + ".png").WaitForExit();
+        }
+
+        private string OpenWindows()
+        {
+            Shot(DateTime.Now.ToString("HHmmss"));
+            return string.Join(", ", On(() => Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Text + ":" + f.Visible
+                + ":" + string.Join("|", f.Controls.Cast<Control>().Select(c => c.Text))).ToArray()));
+        }
+
+        public static MethodInfo Handler(object target, string method)
+        {
+            return target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                .First(m => m.Name == method);
+        }
+
+        public static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        public T Control<T>(string name) where T : Control
+        {
+            return On(() => (T)Form.Controls.Find(name, true).Single());
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                Form.BeginInvoke(new Action(() => Application.ExitThread()));
+                _ui.Join(10000);
+            }
+            catch (InvalidOperationException)
+            {
+            }
+        }
+    }
+
+    [CollectionDefinition("main window")]
+    public class MainWindowCollection : ICollectionFixture<MainWindow>
+    {
+    }
+}
