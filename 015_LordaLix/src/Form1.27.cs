@@ -561,7 +561,7 @@ namespace LordaLix
             availableUITypes.Clear();
             addInterfaceItemsContextMenuStrip.Items.Clear();
             Assembly assembly = Assembly.GetAssembly(typeof(UIflashObj));
-            foreach (Type type in assembly.GetExportedTypes().Where(t => t.IsSubclassOf(typeof(UIflashObj)) && !t.IsAbstract))
+            foreach (Type type in assembly.GetExportedTypes().Where(t => (t.IsSubclassOf(typeof(UIflashObj)) || typeof(Pagina_class).IsAssignableFrom(t)) && !t.IsAbstract))
             {
                 object[] priorities = type.GetCustomAttributes(typeof(UIComponentPriority), false);
                 if (priorities.Length == 0)

@@ -5,6 +5,8 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using ProjectManager;
+using ProjectManager.Business;
 using Xunit;
 
 namespace LordaLix.Projects.Tests
@@ -41,6 +43,30 @@ namespace LordaLix.Projects.Tests
             while ((Form == null || !Form.IsHandleCreated || !Form.Visible) && DateTime.UtcNow < deadline)
                 Thread.Sleep(200);
             Assert.True(Form != null && Form.Visible, "the main window did not show");
+        }
+
+        /// <summary>
+        /// Makes a new project the way a user does: the project manager's create button, then the
+        /// wizard's name and gateway pages, then finish.
+        /// </summary>
+        public void NewProject(string name)
+        {
+            Call("OpenOrBringToFrontProjectManager", false);
+            OpenWindow projects = WaitFor<OpenWindow>();
+            Later(projects, () => Handler(projects, "create_Click").Invoke(projects, new object[] { null, EventArgs.Empty }));
+            ProjectWizard wizard = WaitFor<ProjectWizard>();
+            On(() =>
+            {
+                wizard.Controls.Find("nomeProg", true).Single().Text = name;
+                Field<Button>(wizard, "avanti").PerformClick();
+            });
+            On(() =>
+            {
+                ((RadioButton)wizard.Controls.Find("Compact", true).Single()).Checked = true;
+                wizard.Controls.Find("numSerie", true).Single().Text = "000123-1720-06";
+            });
+            Later(wizard, () => Field<Button>(wizard, "fine").PerformClick());
+            Until(() => RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectName == name && Form.Enabled, "the new project did not open");
         }
 
         /// <summary>Runs a private handler of the main window on its thread.</summary>
@@ -105,13 +131,14 @@ namespace LordaLix.Projects.Tests
 
         public static void Shot(string name)
         {
-            Thread.Sleep(1500);
-            System.Diagnostics.Process.Start("import", "-window root /tmp/p22a-" + name + ".png").WaitForExit();
+            // A picture of the display beside a failure, where ImageMagick is installed.
+            try { System.Diagnostics.Process.Start("import", "-window root " + Path.Combine(Path.GetTempPath(), name + ".png")).WaitForExit(); }
+            catch (System.ComponentModel.Win32Exception) { }
         }
 
         private string OpenWindows()
         {
-            Shot(DateTime.Now.ToString("HHmmss"));
+            Shot("failure" + DateTime.Now.ToString("HHmmss"));
             return string.Join(", ", On(() => Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Text + ":" + f.Visible
                 + ":" + string.Join("|", f.Controls.Cast<Control>().Select(c => c.Text))).ToArray()));
         }
