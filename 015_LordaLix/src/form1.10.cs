@@ -262,6 +262,8 @@ namespace LordaLix
                     MessageBox.Show(commonDefs.main_form, MyResources.MessageBox_service_pass_or_ip_empty, MyResources.MessageBox_error, MessageBoxButtons.OK);
                     return;
                 }
+                // The gateway's address is the project's: the upload goes to what it resolves to.
+                EndpointResolver.SetHostAsync(sys.local_IP_addr).Wait();
 
                 // save popup
                 if (!PromptSaveBeforeDeploy())
@@ -704,6 +706,7 @@ namespace LordaLix
                     MessageBox.Show(_provisiniongForm, MyResources.MessageBox_service_pass_or_ip_empty, MyResources.MessageBox_error, MessageBoxButtons.OK);
                     return false;
                 }
+                EndpointResolver.SetHostAsync(sys.local_IP_addr).Wait();
 
                 // check if server client is present
                 if (sys.server_type == ServerSerialHelper.ServerType.ElriVex)

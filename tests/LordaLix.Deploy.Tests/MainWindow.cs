@@ -1,0 +1,225 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Ionic.Zip;
+using Microsoft.Win32;
+using ProjectManager.Business;
+using sysComponents;
+
+namespace LordaLix.Deploy.Tests
+{
+    /// <summary>
+    /// The main window with a project of its own open, made as the start makes it (registered user, TEMP set),
+    /// without the splash. The project's gateway is this machine.
+    /// </summary>
+    public class MainWindow : IDisposable
+    {
+        public readonly Form1 Form;
+        public readonly string ProjectName = "Deploy" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        private readonly string work;
+        private readonly Thread ui;
+
+        public MainWindow()
+        {
+            work = Path.Combine(Path.GetTempPath(), ProjectName);
+            Directory.CreateDirectory(work);
+            Environment.SetEnvironmentVariable("TEMP", work);
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Elrivex\ConfiguratorUP"))
+                key.SetValue("AlreadyRegistered", "1");
+            string cfg = Path.Combine(work, "cfg.xml");
+            File.WriteAllText(cfg, "<?xml version=\"1.0\" encoding=\"utf-8\"?><" + ProjectName +
+                " width=\"1024\" height=\"703\" theme=\"0\" line_type=\"0\" header=\"1\" version=\"1.0.0.0\" comments=\"\">" +
+                "<Functions /><Resources /><Fonts /><FontFiles /><System /></" + ProjectName + ">");
+            string archive = Path.Combine(work, ProjectName + ".tup");
+            using (ZipFile zip = new ZipFile())
+            {
+                zip.Password = Utils.StaticRes.ImportDefaultPassword;
+                zip.AddFile(cfg, "");
+                zip.Save(archive);
+            }
+            Type program = typeof(Form1).Assembly.GetType("LordaLix.Program");
+            program.GetField("open_file").SetValue(null, true);
+            program.GetField("file_to_open").SetValue(null, archive);
+
+            Form1 form = null;
+            ui = new Thread(() =>
+            {
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                form = new Form1();
+                Application.Run(form);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            DateTime deadline = DateTime.UtcNow.AddSeconds(120);
+            bool opened = false;
+            while (!opened && DateTime.UtcNow < deadline)
+            {
+                Thread.Sleep(500);
+                if (form == null || !form.IsHandleCreated) continue;
+                TreeView proLine = (TreeView)form.Controls.Find("proLineTreeView", true).Single();
+                opened = proLine.SelectedNode != null && !Application.OpenForms.OfType<WaitDialog>().Any();
+            }
+            if (!opened) throw new TimeoutException("the project did not open");
+            Form = form;
+        }
+
+        public SysComp System => (SysComp)((TreeView)Form.Controls.Find("systemTreeView", true).Single()).Nodes[0].Tag;
+
+        public string ProjectDirectory => RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectDirectory;
+
+        /// <summary>Sets the gateway's settings in the window's thread, as the property grid does.</summary>
+        public void SetGateway(string address, string servicePassword)
+        {
+            Form.Invoke(new Action(() =>
+            {
+                System.IP_addr = address;
+                System.local_IP_addr = address;
+                System.service_pass = servicePassword;
+            }));
+        }
+
+        /// <summary>Clicks a menu item of the main window as a user does; the click returns at once.</summary>
+        public void Click(string menuItem)
+        {
+            ToolStripItem item = (ToolStripItem)typeof(Form1).GetField(menuItem, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Form);
+            Form.BeginInvoke(new Action(item.PerformClick));
+        }
+
+        /// <summary>Waits for an open window other than the main one with an enabled button so labelled, and presses it.</summary>
+        public void Answer(string button, int seconds = 60)
+        {
+            DateTime deadline = DateTime.UtcNow.AddSeconds(seconds);
+            while (DateTime.UtcNow < deadline)
+            {
+                try
+                {
+                    foreach (Form prompt in Application.OpenForms.Cast<Form>().Where(f => f != Form && f.Visible).ToList())
+                    {
+                        Button found = Buttons(prompt).FirstOrDefault(b => b.Enabled && b.Visible && b.Text.Replace("&", "") == button);
+                        if (found != null)
+                        {
+                            prompt.Invoke(new Action(found.PerformClick));
+                            return;
+                        }
+                    }
+                }
+                catch (InvalidOperationException)
+                {
+                    // The list of open windows changed while it was read: the next round looks again.
+                }
+                Thread.Sleep(300);
+            }
+            throw new TimeoutException("no window offered " + button + "; open: " +
+                string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "'")));
+        }
+
+        /// <summary>The texts a window shows in its labels and lists, to read what a dialog reports.</summary>
+        public static IEnumerable<string> Texts(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is Label) yield return c.Text;
+                if (c is ListBox) foreach (object item in ((ListBox)c).Items) yield return item.ToString();
+                foreach (string t in Texts(c)) yield return t;
+            }
+        }
+
+        private static IEnumerable<Button> Buttons(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is Button) yield return (Button)c;
+                foreach (Button b in Buttons(c)) yield return b;
+            }
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                Form.BeginInvoke(new Action(Form.Close));
+                DateTime deadline = DateTime.UtcNow.AddSeconds(30);
+                while (!ui.Join(500) && DateTime.UtcNow < deadline)
+                    try { Answer("No", 1); } catch (TimeoutException) { }
+            }
+            finally
+            {
+                string imported = Path.Combine(RuntimeCurrentLoadedProjectInfo.ProjectsContainerDirectory, ProjectName);
+                if (Directory.Exists(imported)) Directory.Delete(imported, true);
+                Directory.Delete(work, true);
+            }
+        }
+    }
+
+    /// <summary>
+    /// The gateway's HTTP listener, on this machine: it answers every request and keeps each one, with the file an upload sends.
+    /// </summary>
+    public class GatewayReceiver : IDisposable
+    {
+        public class Received
+        {
+            public string Method;
+            public Uri Url;
+            public byte[] Body;
+        }
+
+        public readonly List<Received> Requests = new List<Received>();
+        private readonly HttpListener listener = new HttpListener();
+
+        public GatewayReceiver(int port)
+        {
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            new Thread(() =>
+            {
+                while (listener.IsListening)
+                {
+                    try
+                    {
+                        HttpListenerContext context = listener.GetContext();
+                        MemoryStream body = new MemoryStream();
+                        context.Request.InputStream.CopyTo(body);
+                        lock (Requests)
+                            Requests.Add(new Received { Method = context.Request.HttpMethod, Url = context.Request.Url, Body = body.ToArray() });
+                        context.Response.StatusCode = 200;
+                        context.Response.Close();
+                    }
+                    catch (Exception) { }
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        /// <summary>Waits for the first upload (a POST) and gives the zip file it carries.</summary>
+        public ZipFile UploadedZip(int seconds = 60)
+        {
+            DateTime deadline = DateTime.UtcNow.AddSeconds(seconds);
+            while (DateTime.UtcNow < deadline)
+            {
+                Received post;
+                lock (Requests) post = Requests.FirstOrDefault(r => r.Method == "POST");
+                if (post != null)
+                {
+                    // The multipart part's content starts at the zip's local header signature "PK\x03\x04".
+                    int start = Enumerable.Range(0, post.Body.Length - 4).First(i => post.Body[i] == 'P' && post.Body[i + 1] == 'K' && post.Body[i + 2] == 3 && post.Body[i + 3] == 4);
+                    // It ends with the end-of-directory record "PK\x05\x06": 22 bytes and its comment.
+                    int end = Enumerable.Range(start, post.Body.Length - start - 22).Last(i => post.Body[i] == 'P' && post.Body[i + 1] == 'K' && post.Body[i + 2] == 5 && post.Body[i + 3] == 6);
+                    return ZipFile.Read(new MemoryStream(post.Body, start, end + 22 + BitConverter.ToUInt16(post.Body, end + 20) - start));
+                }
+                Thread.Sleep(300);
+            }
+            throw new TimeoutException("the gateway received no upload");
+        }
+
+        public void Dispose()
+        {
+            listener.Stop();
+            listener.Close();
+        }
+    }
+}
