@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using Ionic.Zip;
+using System.Windows.Forms;
 using Xunit;
 
 namespace LordaLix.Deploy.Tests
@@ -14,6 +15,11 @@ namespace LordaLix.Deploy.Tests
         public DeployTests(MainWindow window)
         {
             this.window = window;
+        }
+
+        private static string Resource(string name)
+        {
+            return new System.Resources.ResourceManager("LordaLix.Properties.MyResources", typeof(Form1).Assembly).GetString(name);
         }
 
         private static XmlDocument Entry(ZipFile zip, string name, string password)
@@ -41,10 +47,28 @@ namespace LordaLix.Deploy.Tests
                 window.Answer("OK");             // the upload dialog, once done
                 window.Answer("Cancel");         // no web publishing
 
-                XmlDocument server = Entry(uploaded, "cfg_server.xml", Utils.StaticRes.ElriVexExportServerOnFilePassword);
-                Assert.NotNull(server.DocumentElement);
+                XmlElement system = Entry(uploaded, "cfg_server.xml", Utils.StaticRes.ElriVexExportServerOnFilePassword)[window.ProjectName]["System"];
+                Assert.Equal("127.0.0.1", system.GetAttribute("local_IP_addr"));
+                Assert.Equal("secret", system.GetAttribute("service_pass"));
                 GatewayReceiver.Received post = gateway.Requests.First(r => r.Method == "POST");
                 Assert.Equal(Utils.Utilities.MD5c("secret"), System.Web.HttpUtility.ParseQueryString(post.Url.Query)["hash2"]);
+            }
+        }
+    
+
+        [Fact]
+        public void Verify_refuses_a_project_without_gateway_addresses_and_sends_nothing()
+        {
+            using (GatewayReceiver gateway = new GatewayReceiver(5051))
+            {
+                window.SetGateway("", "");
+                window.Click("verifyProjectMenuItem");
+                Assert.Contains(window.TextsOf<ExportMessage>(), t => t.Contains(Resource("MessageBox_ip_addr_null")));
+                window.Answer("No");
+                // The main window is given back, and the refusal sent nothing.
+                for (int i = 0; i < 50 && !window.Form.Enabled; i++) System.Threading.Thread.Sleep(200);
+                Assert.True(window.Form.Enabled);
+                Assert.Empty(gateway.Requests);
             }
         }
     }

@@ -119,6 +119,20 @@ namespace LordaLix.Deploy.Tests
                 string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "'")));
         }
 
+        /// <summary>Waits for an open window of the given type and gives the texts it shows.</summary>
+        public List<string> TextsOf<T>(int seconds = 60) where T : Form
+        {
+            DateTime deadline = DateTime.UtcNow.AddSeconds(seconds);
+            while (DateTime.UtcNow < deadline)
+            {
+                T shown = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (shown != null)
+                    return (List<string>)shown.Invoke(new Func<List<string>>(() => Texts(shown).ToList()));
+                Thread.Sleep(300);
+            }
+            throw new TimeoutException("no " + typeof(T).Name + " opened");
+        }
+
         /// <summary>The texts a window shows in its labels and lists, to read what a dialog reports.</summary>
         public static IEnumerable<string> Texts(Control parent)
         {
