@@ -621,7 +621,7 @@ namespace LordaLix
                 sub_key.SetValue("LastUseTime", ts.ToString());
                 // Minutes are formatted with InvariantCulture, so the decimal point in the query
                 // is always ".". The request waits at most 3000 ms.
-                Utilities.HttpGet("http://www.usage-stats.example/php/update_usage.php?guid=" + my_guid + "&lastusage=" + ts.TotalMinutes.ToString(System.Globalization.CultureInfo.InvariantCulture) + "&version=" + Application.ProductVersion.ToString(), null, null, 3000, out tmp_s);
+                Utilities.HttpGet(CheckForUpdate.ServerAddress("UsageServer", "http://www.usage-stats.example") + "/php/update_usage.php?guid=" + my_guid + "&lastusage=" + ts.TotalMinutes.ToString(System.Globalization.CultureInfo.InvariantCulture) + "&version=" + Application.ProductVersion.ToString(), null, null, 3000, out tmp_s);
             }
             catch (Exception) { /* do nothing */ }
             // Exit raises this handler once more; under mono the Exit made from there would start it again without end.

@@ -314,7 +314,7 @@ namespace LordaLix
                 // Only the message text is reported, not the full stack trace that went to disk.
                 string msg = ex != null ? ex.Message : "Unknown unhandled exception";
                 string fake;
-                Utilities.HttpGet("http://www.crash-reports.example/php/generate_exception.php?guid="
+                Utilities.HttpGet(CheckForUpdate.ServerAddress("ReportServer", "http://www.crash-reports.example") + "/php/generate_exception.php?guid="
                     + Form1.my_guid + "&exception=" + msg, null, null, 3000, out fake);
             }
             catch
@@ -331,7 +331,7 @@ namespace LordaLix
             if (MessageBox.Show(commonDefs.main_form, MyResources.Exception_message, MyResources.MessageBox_error, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
             {
                 String fake;
-                Utilities.HttpGet("http://www.crash-reports.example/php/generate_exception.php?guid="
+                Utilities.HttpGet(CheckForUpdate.ServerAddress("ReportServer", "http://www.crash-reports.example") + "/php/generate_exception.php?guid="
                     + Form1.my_guid + "&exception=" + e.Exception.Message, null, null, 3000, out fake);
             }
         }

@@ -41,18 +41,19 @@ namespace commComponents
             VersionInfo = new DownloadedVersionInfo { currentVersion = currentVersion };
         }
 
-        private static string ServerAddress
+        /// <summary>
+        /// The server address set under valueName in the configurator's registry key, else
+        /// fixedAddress (update, crash report and usage report servers).
+        /// </summary>
+        internal static string ServerAddress(string valueName, string fixedAddress)
         {
-            get
-            {
-                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(RegistryPath))
-                    return (key?.GetValue("UpdateServer") as string)?.TrimEnd('/');
-            }
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(RegistryPath))
+                return ((key?.GetValue(valueName) as string) ?? fixedAddress)?.TrimEnd('/');
         }
 
         public void OnDownloadXml()
         {
-            string server = ServerAddress;
+            string server = ServerAddress("UpdateServer", null);
             if (_stopped || string.IsNullOrEmpty(server))
                 return;
             string xml = Utilities.HttpGet(server + "/version.xml", null, null, 5000, out string error);
@@ -68,7 +69,7 @@ namespace commComponents
 
         public void OnDownloadNewsXml()
         {
-            string server = ServerAddress;
+            string server = ServerAddress("UpdateServer", null);
             if (_stopped || string.IsNullOrEmpty(server))
             {
                 Report = Report ?? new Report();
