@@ -387,6 +387,9 @@ namespace LordaLix
                         }
                     }
 
+                    // Layered windows exist only on Windows: elsewhere the card is the form's background.
+                    if (Environment.OSVersion.Platform != PlatformID.Win32NT) { BackgroundImage?.Dispose(); BackgroundImage = (Bitmap)bmp.Clone(); return; }
+
                     // Composite the rendered bitmap into the layered window. Use the screen DC.
                     IntPtr screenDC = GetDC(IntPtr.Zero);
                     IntPtr memDC = CreateCompatibleDC(screenDC);

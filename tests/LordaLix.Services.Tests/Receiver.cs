@@ -117,6 +117,8 @@ namespace LordaLix.Services.Tests
 
         public void Dispose()
         {
+            foreach (string valueName in new[] { "UpdateServer", "ReportServer", "UsageServer" })
+                SetServer(valueName, null);
             _listener.Stop();
             _listener.Close();
         }
