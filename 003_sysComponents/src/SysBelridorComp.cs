@@ -369,12 +369,12 @@ namespace sysComponents
 
         public override bool IsLicenseValid(LicensesManager license)
         {
-            return license.HasStoredLicense(LicensesManager.CfgLicenseTypes.LICENSE_GW_BELRIDOR);
+            return license.HasStoredLicense(LicensesManager.CfgLicenseTypes.Belridor);
         }
 
         public override LicensesManager.CfgLicenseTypes getRequiredLicense()
         {
-            return LicensesManager.CfgLicenseTypes.LICENSE_GW_BELRIDOR;
+            return LicensesManager.CfgLicenseTypes.Belridor;
         }
 
         #region Metodi di UI 

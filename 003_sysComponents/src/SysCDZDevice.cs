@@ -2134,7 +2134,7 @@ namespace sysComponents
                         {
                             comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)parent,
                                 this._on_off_fb_group.groups[0].RawAddress, this._on_off_fb_group.groups[0].ToString(),
-                                true, CommunicationObject.ObjFunctionType.OnOff_fb, comm_objects, ets_coll, null);
+                                true, CommunicationObject.ObjFunctionType.on_offfb, comm_objects, ets_coll, null);
                             if (comm_obj != null)
                             {
                                 _on_off_fb_comm_obj = comm_obj;
@@ -2151,7 +2151,7 @@ namespace sysComponents
                             {
                                 if (GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)parent,
                                         this._on_off_fb_group.groups[k].RawAddress, this._on_off_fb_group.groups[k].ToString(),
-                                        true, CommunicationObject.ObjFunctionType.OnOff_fb, comm_objects, ets_coll, comm_obj, true) != comm_obj)
+                                        true, CommunicationObject.ObjFunctionType.on_offfb, comm_objects, ets_coll, comm_obj, true) != comm_obj)
                                 {
                                     return false;
                                 }
@@ -2310,7 +2310,7 @@ namespace sysComponents
                             // reports whether that mode is active, not a mode value.
                             if (this._mode_auto_fb_group != null && this._mode_auto_fb_group.groups.Count > 0)
                             {
-                                comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)parent, this._mode_auto_fb_group.groups[0].RawAddress, this._mode_auto_fb_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.OnOff_fb, comm_objects, ets_coll, null);
+                                comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)parent, this._mode_auto_fb_group.groups[0].RawAddress, this._mode_auto_fb_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.on_offfb, comm_objects, ets_coll, null);
                                 if (comm_obj != null)
                                 {
                                     _mode_auto_fb_comm_obj = comm_obj;
@@ -2322,7 +2322,7 @@ namespace sysComponents
 
                                 for (int k = 1; k < this._mode_auto_fb_group.groups.Count; k++)
                                 {
-                                    if (GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)parent, this._mode_auto_fb_group.groups[k].RawAddress, this._mode_auto_fb_group.groups[k].ToString(), true, CommunicationObject.ObjFunctionType.OnOff_fb, comm_objects, ets_coll, comm_obj, true) != comm_obj)
+                                    if (GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)parent, this._mode_auto_fb_group.groups[k].RawAddress, this._mode_auto_fb_group.groups[k].ToString(), true, CommunicationObject.ObjFunctionType.on_offfb, comm_objects, ets_coll, comm_obj, true) != comm_obj)
                                     {
                                         return false;
                                     }
@@ -2331,7 +2331,7 @@ namespace sysComponents
 
                             if (this._mode_cool_fb_group != null && this._mode_cool_fb_group.groups.Count > 0)
                             {
-                                comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)parent, this._mode_cool_fb_group.groups[0].RawAddress, this._mode_cool_fb_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.OnOff_fb, comm_objects, ets_coll, null);
+                                comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)parent, this._mode_cool_fb_group.groups[0].RawAddress, this._mode_cool_fb_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.on_offfb, comm_objects, ets_coll, null);
                                 if (comm_obj != null)
                                 {
                                     _mode_cool_fb_comm_obj = comm_obj;
@@ -2343,7 +2343,7 @@ namespace sysComponents
 
                                 for (int k = 1; k < this._mode_cool_fb_group.groups.Count; k++)
                                 {
-                                    if (GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)parent, this._mode_cool_fb_group.groups[k].RawAddress, this._mode_cool_fb_group.groups[k].ToString(), true, CommunicationObject.ObjFunctionType.OnOff_fb, comm_objects, ets_coll, comm_obj, true) != comm_obj)
+                                    if (GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)parent, this._mode_cool_fb_group.groups[k].RawAddress, this._mode_cool_fb_group.groups[k].ToString(), true, CommunicationObject.ObjFunctionType.on_offfb, comm_objects, ets_coll, comm_obj, true) != comm_obj)
                                     {
                                         return false;
                                     }
@@ -2352,7 +2352,7 @@ namespace sysComponents
 
                             if (this._mode_heat_fb_group != null && this._mode_heat_fb_group.groups.Count > 0)
                             {
-                                comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)parent, this._mode_heat_fb_group.groups[0].RawAddress, this._mode_heat_fb_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.OnOff_fb, comm_objects, ets_coll, null);
+                                comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)parent, this._mode_heat_fb_group.groups[0].RawAddress, this._mode_heat_fb_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.on_offfb, comm_objects, ets_coll, null);
                                 if (comm_obj != null)
                                 {
                                     _mode_heat_fb_comm_obj = comm_obj;
@@ -2364,7 +2364,7 @@ namespace sysComponents
 
                                 for (int k = 1; k < this._mode_heat_fb_group.groups.Count; k++)
                                 {
-                                    if (GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)parent, this._mode_heat_fb_group.groups[k].RawAddress, this._mode_heat_fb_group.groups[k].ToString(), true, CommunicationObject.ObjFunctionType.OnOff_fb, comm_objects, ets_coll, comm_obj, true) != comm_obj)
+                                    if (GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)parent, this._mode_heat_fb_group.groups[k].RawAddress, this._mode_heat_fb_group.groups[k].ToString(), true, CommunicationObject.ObjFunctionType.on_offfb, comm_objects, ets_coll, comm_obj, true) != comm_obj)
                                     {
                                         return false;
                                     }
@@ -2373,7 +2373,7 @@ namespace sysComponents
 
                             if (this._mode_dry_fb_group != null && this._mode_dry_fb_group.groups.Count > 0)
                             {
-                                comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)parent, this._mode_dry_fb_group.groups[0].RawAddress, this._mode_dry_fb_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.OnOff_fb, comm_objects, ets_coll, null);
+                                comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)parent, this._mode_dry_fb_group.groups[0].RawAddress, this._mode_dry_fb_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.on_offfb, comm_objects, ets_coll, null);
                                 if (comm_obj != null)
                                 {
                                     _mode_dry_fb_comm_obj = comm_obj;
@@ -2385,7 +2385,7 @@ namespace sysComponents
 
                                 for (int k = 1; k < this._mode_dry_fb_group.groups.Count; k++)
                                 {
-                                    if (GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)parent, this._mode_dry_fb_group.groups[k].RawAddress, this._mode_dry_fb_group.groups[k].ToString(), true, CommunicationObject.ObjFunctionType.OnOff_fb, comm_objects, ets_coll, comm_obj, true) != comm_obj)
+                                    if (GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)parent, this._mode_dry_fb_group.groups[k].RawAddress, this._mode_dry_fb_group.groups[k].ToString(), true, CommunicationObject.ObjFunctionType.on_offfb, comm_objects, ets_coll, comm_obj, true) != comm_obj)
                                     {
                                         return false;
                                     }
@@ -2394,7 +2394,7 @@ namespace sysComponents
 
                             if (this._mode_fan_fb_group != null && this._mode_fan_fb_group.groups.Count > 0)
                             {
-                                comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)parent, this._mode_fan_fb_group.groups[0].RawAddress, this._mode_fan_fb_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.OnOff_fb, comm_objects, ets_coll, null);
+                                comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)parent, this._mode_fan_fb_group.groups[0].RawAddress, this._mode_fan_fb_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.on_offfb, comm_objects, ets_coll, null);
                                 if (comm_obj != null)
                                 {
                                     _mode_fan_fb_comm_obj = comm_obj;
@@ -2406,7 +2406,7 @@ namespace sysComponents
 
                                 for (int k = 1; k < this._mode_fan_fb_group.groups.Count; k++)
                                 {
-                                    if (GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)parent, this._mode_fan_fb_group.groups[k].RawAddress, this._mode_fan_fb_group.groups[k].ToString(), true, CommunicationObject.ObjFunctionType.OnOff_fb, comm_objects, ets_coll, comm_obj, true) != comm_obj)
+                                    if (GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)parent, this._mode_fan_fb_group.groups[k].RawAddress, this._mode_fan_fb_group.groups[k].ToString(), true, CommunicationObject.ObjFunctionType.on_offfb, comm_objects, ets_coll, comm_obj, true) != comm_obj)
                                     {
                                         return false;
                                     }

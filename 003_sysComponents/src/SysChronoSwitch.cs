@@ -217,7 +217,7 @@ namespace sysComponents
             // This name with a leading underscore is the field _main_fb_comm_object that
             // generateCommunicationObjForStatus looks up by name. Renaming the field breaks that
             // lookup.
-            GenericStatusDesc stato = new GenericStatusDesc("currentStatus", name + "-" + Resources.SysChronoSwitch.CurrentSchedulerStatus, GenericStatusDesc.GenericStatusDescType.BOOLEAN, 0, null, getHtmlName(), index, this, 1
+            GenericStatusDesc stato = new GenericStatusDesc("currentStatus", name + "-" + Resources.SysChronoSwitch.CurrentSchedulerStatus, GenericStatusDesc.GenericStatusDescType.ValueBin, 0, null, getHtmlName(), index, this, 1
                                         , "main_fb_comm_object", 2, 7, 1);
 
 

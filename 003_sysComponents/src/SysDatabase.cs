@@ -92,19 +92,18 @@ namespace sysComponents
 
         public override CollectionEditorPlusItemPointer IndexOfKNXGroup(String knxGroup)
         {
+            CollectionEditorPlusItemPointer ptr = new CollectionEditorPlusItemPointer(this);
             if (this._variables != null)
             {
                 foreach (SysDBVariable curr_var in this._variables.Values)
                 {
                     if (curr_var.KNX_group != null && ((KnxGroupAddress)curr_var.KNX_group).hasKNXGroup(knxGroup))
                     { 
-                        new Tuple<String, String, int>(curr_var.name, "Variables", curr_var.index);
+                        ptr.PointersCollection.Add(new PointerItem(curr_var.name));
                     }
                 }
             }
-            // The returned pointer is CollObjPtr itself; the loop adds nothing to it, so the
-            // result reflects whatever it already held.
-            return CollObjPtr;
+            return ptr;
         }
 
         public override void SelectObject() {
@@ -177,25 +176,25 @@ namespace sysComponents
                     CommunicationObject.ObjFunctionType obj_type = CommunicationObject.ObjFunctionType.Send;
                     switch (curr_var.val_type)
                     {
-                        case SysLogValueType.Binary:
+                        case SysLogValueType.bit:
                             obj_type = CommunicationObject.ObjFunctionType.Send;
                             break;
                         case SysLogValueType.DimmingControl:
                             obj_type = CommunicationObject.ObjFunctionType.Locked;
                             break;
-                        case SysLogValueType.Float32:
+                        case SysLogValueType.float_4byte:
                             obj_type = CommunicationObject.ObjFunctionType.Temperature_sensor;
                             break;
                         case SysLogValueType.Int15:
                             obj_type = CommunicationObject.ObjFunctionType.Lighting_area_control;
                             break;
-                        case SysLogValueType.Int8Signed:
+                        case SysLogValueType.Int_1byte:
                             obj_type = CommunicationObject.ObjFunctionType.Fan_ventilation_control;
                             break;
-                        case SysLogValueType.Int8Unsigned:
+                        case SysLogValueType.UInt_1byte:
                             obj_type = CommunicationObject.ObjFunctionType.Staircase_light;
                             break;
-                        case SysLogValueType.Int16Signed:
+                        case SysLogValueType.Int_2byte:
                             obj_type = CommunicationObject.ObjFunctionType.Temperature_regulator_output;
                             break;
                         case SysLogValueType.Int16UnsignedDivided100:
@@ -204,7 +203,7 @@ namespace sysComponents
                         case SysLogValueType.Int32:
                             obj_type = CommunicationObject.ObjFunctionType.Manual_automatic_control;
                             break;
-                        case SysLogValueType.Int32Signed:
+                        case SysLogValueType.Int_4byte:
                             obj_type = CommunicationObject.ObjFunctionType.Slat_position_control;
                             break;
                         case SysLogValueType.IntUnsigned:
@@ -219,7 +218,7 @@ namespace sysComponents
                         case SysLogValueType.SceneNumber:
                             obj_type = CommunicationObject.ObjFunctionType.Scene_extension;
                             break;
-                        case SysLogValueType.OnOff:
+                        case SysLogValueType.onoff:
                             obj_type = CommunicationObject.ObjFunctionType.Unlocked;
                             break;
                     }

@@ -179,7 +179,7 @@ namespace sysComponents
                UpdateBrowsableProperty(descriptors["send_diff_perc"], isDiffEnabled);
 
                bool isTimeEnabled =  (_use_knx &&
-                                      (_send_mode == SysLogValueStoreTrigger.STORE_TIMED ||
+                                      (_send_mode == SysLogValueStoreTrigger.Fixed_interval ||
                                        _send_mode == SysLogValueStoreTrigger.STORE_DIFFERENCE_AND_TIMED));
                UpdateBrowsableProperty(descriptors["send_timebase"], isTimeEnabled);
                UpdateBrowsableProperty(descriptors["send_timefactor"], isTimeEnabled);
@@ -282,7 +282,7 @@ namespace sysComponents
                UpdateBrowsableProperty(descriptors["send_diff_perc"], isDiffEnabled);
 
                bool isTimeEnabled =  (_use_knx &&
-                                      (_send_mode == SysLogValueStoreTrigger.STORE_TIMED ||
+                                      (_send_mode == SysLogValueStoreTrigger.Fixed_interval ||
                                        _send_mode == SysLogValueStoreTrigger.STORE_DIFFERENCE_AND_TIMED));
                UpdateBrowsableProperty(descriptors["send_timebase"], isTimeEnabled);
                UpdateBrowsableProperty(descriptors["send_timefactor"], isTimeEnabled);
@@ -324,7 +324,7 @@ namespace sysComponents
                 UpdateBrowsableProperty(descriptors["send_diff_perc"], isDiffEnabled);
 
                 bool isTimeEnabled =  (_use_knx &&
-                                      (_send_mode == SysLogValueStoreTrigger.STORE_TIMED ||
+                                      (_send_mode == SysLogValueStoreTrigger.Fixed_interval ||
                                        _send_mode == SysLogValueStoreTrigger.STORE_DIFFERENCE_AND_TIMED));
                 UpdateBrowsableProperty(descriptors["send_timebase"], isTimeEnabled);
                 UpdateBrowsableProperty(descriptors["send_timefactor"], isTimeEnabled);
@@ -1059,7 +1059,7 @@ namespace sysComponents
         /// timed mode is chosen.
         /// </summary>
         private SysLogValueStoreTrigger _send_mode = SysLogValueStoreTrigger.STORE_DIFFERENCE;
-        private SysLogicFilterTimebaseType _send_timebase = SysLogicFilterTimebaseType.MINUTES;
+        private SysLogicFilterTimebaseType _send_timebase = SysLogicFilterTimebaseType.min;
         private int _send_timefactor = 5;
         private double _send_diff_perc = 2.0;
         private OutputKind _outputKind = OutputKind.Monostable; // Valore predefinito 

@@ -730,7 +730,7 @@ namespace sysComponents
 				sd = new GenericStatusDesc(
 					"getLastValueBin",
 					vi.name + "-Get last received value(lamp)",
-					GenericStatusDesc.GenericStatusDescType.StatusBoolean,
+					GenericStatusDesc.GenericStatusDescType.ValueBin,
 					0,
 					null,
 					moduleHtmlName,
@@ -749,7 +749,7 @@ namespace sysComponents
 				sd = new GenericStatusDesc(
 					"getLastValueString",
 					vi.name + "-Get last received value(string)",
-					GenericStatusDesc.GenericStatusDescType.StatusString,
+					GenericStatusDesc.GenericStatusDescType.String,
 					0,
 					null,
 					moduleHtmlName,
@@ -830,14 +830,14 @@ namespace sysComponents
 					// type fall back to DPT_Scaling.
 					switch (output.val_type)
 					{
-						case SysLogValueType.SLVT_8BIT_UNSIGNED_WITHOUT_SIGN:
-							c = GenericComponent.KnxGroupIntoCommObjExt(this, output.knx_value_group.groups[0].RawAddress, output.knx_value_group.groups[0].ToString(), output._read_at_startup, CommunicationObject.ObjFunctionType.DPT_Value_1_Ucount, comm_objects, ets_coll);
+						case SysLogValueType.UInt_1byte:
+							c = GenericComponent.KnxGroupIntoCommObjExt(this, output.knx_value_group.groups[0].RawAddress, output.knx_value_group.groups[0].ToString(), output._read_at_startup, CommunicationObject.ObjFunctionType.value1byte, comm_objects, ets_coll);
 							break;
-						case SysLogValueType.SLVT_8BIT_SIGNED:
-							c = GenericComponent.KnxGroupIntoCommObjExt(this, output.knx_value_group.groups[0].RawAddress, output.knx_value_group.groups[0].ToString(), output._read_at_startup, CommunicationObject.ObjFunctionType.DPT_Value_1_Count, comm_objects, ets_coll);
+						case SysLogValueType.Int_1byte:
+							c = GenericComponent.KnxGroupIntoCommObjExt(this, output.knx_value_group.groups[0].RawAddress, output.knx_value_group.groups[0].ToString(), output._read_at_startup, CommunicationObject.ObjFunctionType.value1bytesigned, comm_objects, ets_coll);
 							break;
-						case SysLogValueType.SLVT_FLOAT32:
-							c = GenericComponent.KnxGroupIntoCommObjExt(this, output.knx_value_group.groups[0].RawAddress, output.knx_value_group.groups[0].ToString(), output._read_at_startup, CommunicationObject.ObjFunctionType.DPT_Value_4_Float, comm_objects, ets_coll);
+						case SysLogValueType.float_4byte:
+							c = GenericComponent.KnxGroupIntoCommObjExt(this, output.knx_value_group.groups[0].RawAddress, output.knx_value_group.groups[0].ToString(), output._read_at_startup, CommunicationObject.ObjFunctionType.value4byte, comm_objects, ets_coll);
 							break;
 						case SysLogValueType.SLVT_ANGLE:
 							c = GenericComponent.KnxGroupIntoCommObjExt(this, output.knx_value_group.groups[0].RawAddress, output.knx_value_group.groups[0].ToString(), output._read_at_startup, CommunicationObject.ObjFunctionType.DPT_Angle, comm_objects, ets_coll);
@@ -848,29 +848,29 @@ namespace sysComponents
 						case SysLogValueType.SLVT_PERCENT_U32BIT:
 							c = GenericComponent.KnxGroupIntoCommObjExt(this, output.knx_value_group.groups[0].RawAddress, output.knx_value_group.groups[0].ToString(), output._read_at_startup, CommunicationObject.ObjFunctionType.DPT_Percent_U32, comm_objects, ets_coll);
 							break;
-						case SysLogValueType.SLVT_16BIT_UNSIGNED:
-							c = GenericComponent.KnxGroupIntoCommObjExt(this, output.knx_value_group.groups[0].RawAddress, output.knx_value_group.groups[0].ToString(), output._read_at_startup, CommunicationObject.ObjFunctionType.DPT_Value_2_Ucount, comm_objects, ets_coll);
+						case SysLogValueType.UInt_2byte:
+							c = GenericComponent.KnxGroupIntoCommObjExt(this, output.knx_value_group.groups[0].RawAddress, output.knx_value_group.groups[0].ToString(), output._read_at_startup, CommunicationObject.ObjFunctionType.value2byteunsigned, comm_objects, ets_coll);
 							break;
-						case SysLogValueType.SLVT_16BIT_SIGNED:
-							c = GenericComponent.KnxGroupIntoCommObjExt(this, output.knx_value_group.groups[0].RawAddress, output.knx_value_group.groups[0].ToString(), output._read_at_startup, CommunicationObject.ObjFunctionType.DPT_Value_2_Count, comm_objects, ets_coll);
+						case SysLogValueType.Int_2byte:
+							c = GenericComponent.KnxGroupIntoCommObjExt(this, output.knx_value_group.groups[0].RawAddress, output.knx_value_group.groups[0].ToString(), output._read_at_startup, CommunicationObject.ObjFunctionType.value2bytesigned, comm_objects, ets_coll);
 							break;
-						case SysLogValueType.SLVT_32BIT_UNSIGNED:
-							c = GenericComponent.KnxGroupIntoCommObjExt(this, output.knx_value_group.groups[0].RawAddress, output.knx_value_group.groups[0].ToString(), output._read_at_startup, CommunicationObject.ObjFunctionType.DPT_Value_4_Ucount, comm_objects, ets_coll);
+						case SysLogValueType.UInt_4byte:
+							c = GenericComponent.KnxGroupIntoCommObjExt(this, output.knx_value_group.groups[0].RawAddress, output.knx_value_group.groups[0].ToString(), output._read_at_startup, CommunicationObject.ObjFunctionType.value4byteunsigned, comm_objects, ets_coll);
 							break;
-						case SysLogValueType.SLVT_32BIT_SIGNED:
-							c = GenericComponent.KnxGroupIntoCommObjExt(this, output.knx_value_group.groups[0].RawAddress, output.knx_value_group.groups[0].ToString(), output._read_at_startup, CommunicationObject.ObjFunctionType.DPT_Value_4_Count, comm_objects, ets_coll);
+						case SysLogValueType.Int_4byte:
+							c = GenericComponent.KnxGroupIntoCommObjExt(this, output.knx_value_group.groups[0].RawAddress, output.knx_value_group.groups[0].ToString(), output._read_at_startup, CommunicationObject.ObjFunctionType.value4bytesigned, comm_objects, ets_coll);
 							break;
-						case SysLogValueType.SLVT_FLOAT16:
-							c = GenericComponent.KnxGroupIntoCommObjExt(this, output.knx_value_group.groups[0].RawAddress, output.knx_value_group.groups[0].ToString(), output._read_at_startup, CommunicationObject.ObjFunctionType.DPT_Value_2_Float, comm_objects, ets_coll);
+						case SysLogValueType.float_2byte:
+							c = GenericComponent.KnxGroupIntoCommObjExt(this, output.knx_value_group.groups[0].RawAddress, output.knx_value_group.groups[0].ToString(), output._read_at_startup, CommunicationObject.ObjFunctionType.value2byte, comm_objects, ets_coll);
 							break;
 						case SysLogValueType.SLVT_64BIT_SIGNED:
 							c = GenericComponent.KnxGroupIntoCommObjExt(this, output.knx_value_group.groups[0].RawAddress, output.knx_value_group.groups[0].ToString(), output._read_at_startup, CommunicationObject.ObjFunctionType.DPT_Value_8_Count, comm_objects, ets_coll);
 							break;
 						case SysLogValueType.SLVT_STRING:
-							c = GenericComponent.KnxGroupIntoCommObjExt(this, output.knx_value_group.groups[0].RawAddress, output.knx_value_group.groups[0].ToString(), output._read_at_startup, CommunicationObject.ObjFunctionType.DPT_String_ASCII, comm_objects, ets_coll);
+							c = GenericComponent.KnxGroupIntoCommObjExt(this, output.knx_value_group.groups[0].RawAddress, output.knx_value_group.groups[0].ToString(), output._read_at_startup, CommunicationObject.ObjFunctionType.value14byte, comm_objects, ets_coll);
 							break;
-						case SysLogValueType.SLVT_BOOLEAN:
-							c = GenericComponent.KnxGroupIntoCommObjExt(this, output.knx_value_group.groups[0].RawAddress, output.knx_value_group.groups[0].ToString(), output._read_at_startup, CommunicationObject.ObjFunctionType.DPT_Switch, comm_objects, ets_coll);
+						case SysLogValueType.bit:
+							c = GenericComponent.KnxGroupIntoCommObjExt(this, output.knx_value_group.groups[0].RawAddress, output.knx_value_group.groups[0].ToString(), output._read_at_startup, CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll);
 							break;
 						case SysLogValueType.SLVT_SCALING:
 						default:

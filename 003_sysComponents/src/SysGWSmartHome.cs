@@ -713,12 +713,12 @@ namespace sysComponents
         public override bool IsLicenseValid(LicensesManager license)
         {
             // Validity and the required licence both refer to the same GW_SMART_HOME licence type.
-            return license.HasStoredLicense(LicensesManager.CfgLicenseTypes.GW_SMART_HOME);
+            return license.HasStoredLicense(LicensesManager.CfgLicenseTypes.Zenbeto);
         }
 
         public override LicensesManager.CfgLicenseTypes getRequiredLicense()
         {
-            return LicensesManager.CfgLicenseTypes.GW_SMART_HOME;
+            return LicensesManager.CfgLicenseTypes.Zenbeto;
         }
 
         /// <summary>
@@ -751,7 +751,7 @@ namespace sysComponents
                 {
                     return SysGWSmartHomeUtility.GetChannels(hub);
                 });
-                var channelParam = new GenericCommandParam(SysGWSmartHomeCommands.smartplate_channel, "channel", GenericCommandParam.GenericCommandParamType.STRING);
+                var channelParam = new GenericCommandParam(SysGWSmartHomeCommands.smartplate_channel, "channel", GenericCommandParam.GenericCommandParamType.text);
                 if (del != null)
                 {
                     channelParam = new GenericCommandParam(SysGWSmartHomeCommands.smartplate_channel, "channel", del);
@@ -760,12 +760,12 @@ namespace sysComponents
                 (new GenericCommandDesc("set_text_on_plate", hub.name + "-" + SysGWSmartHomeCommands.smartplate_group, 6, new GenericCommandParam[]
                 {
                     channelParam,
-                    new GenericCommandParam(SysGWSmartHomeCommands.smartplate_texttosend, "text", GenericCommandParam.GenericCommandParamType.STRING),
+                    new GenericCommandParam(SysGWSmartHomeCommands.smartplate_texttosend, "text", GenericCommandParam.GenericCommandParamType.text),
                     new GenericCommandParam(SysGWSmartHomeCommands.smartplate_color, "color", SysGWSmartHomeUtility.GetColors),
-                    new GenericCommandParam(SysGWSmartHomeCommands.smartplate_brightness, "lum", GenericCommandParam.GenericCommandParamType.INT),
+                    new GenericCommandParam(SysGWSmartHomeCommands.smartplate_brightness, "lum", GenericCommandParam.GenericCommandParamType.numeric),
                     new GenericCommandParam(SysGWSmartHomeCommands.smartplate_texttype, "led_effects", SysGWSmartHomeUtility.GetLedEffects),
                     new GenericCommandParam(SysGWSmartHomeCommands.smartplate_scrolldirection, "direction", SysGWSmartHomeUtility.GetScrollDirection),
-                    new GenericCommandParam(SysGWSmartHomeCommands.smartplate_duration, "duration", GenericCommandParam.GenericCommandParamType.INT)
+                    new GenericCommandParam(SysGWSmartHomeCommands.smartplate_duration, "duration", GenericCommandParam.GenericCommandParamType.numeric)
                 }, descObj_html_name, hub.index, hub, 1100, (int)UIComponentData.GWSmartHome_command_priority, (int)UIComponentData.GWSmartHome_custom_class, 0, null, hub.name)).addCommandToSystem();
 
                 var category = SysGWSmartHomeCommands.light_group;
@@ -777,7 +777,7 @@ namespace sysComponents
                     // within the gateway.
                     var onOffCommand = new GenericCommandDesc("on_off", light.name + "-" + SysGWSmartHomeCommands.light_onoff, 1, new GenericCommandParam[]
                     {
-                        new GenericCommandParam(SysGWSmartHomeCommands.light_onoff_value, "on_off_value", GenericCommandParam.GenericCommandParamType.INT)
+                        new GenericCommandParam(SysGWSmartHomeCommands.light_onoff_value, "on_off_value", GenericCommandParam.GenericCommandParamType.numeric)
                     }, descObj_html_name + "|Lights", light.index, light, 1110, (int)UIComponentData.GWSmartHome_command_priority, (int)UIComponentData.GWSmartHome_custom_class, 1, hub, hub.name);
                     onOffCommand.SetCategory(0, category);
                     onOffCommand.addCommandToSystem();
@@ -788,7 +788,7 @@ namespace sysComponents
                     {
                         var dimmCommand = new GenericCommandDesc("set_value", light.name + "-" + SysGWSmartHomeCommands.light_dimm, 1, new GenericCommandParam[]
                         {
-                            new GenericCommandParam(SysGWSmartHomeCommands.light_dimm_value, "dimm_value", GenericCommandParam.GenericCommandParamType.INT)
+                            new GenericCommandParam(SysGWSmartHomeCommands.light_dimm_value, "dimm_value", GenericCommandParam.GenericCommandParamType.numeric)
                         }, descObj_html_name + "|Lights", light.index, light, 1111, (int)UIComponentData.GWSmartHome_command_priority, (int)UIComponentData.GWSmartHome_custom_class, 2, hub, hub.name);
                         dimmCommand.SetCategory(0, category);
                         dimmCommand.addCommandToSystem();
@@ -807,13 +807,13 @@ namespace sysComponents
                 {
                     var coolSetpointCommand = new GenericCommandDesc("set_cool_setpoint", thermostat.name + "-" + SysGWSmartHomeCommands.thermostat_coolsetpoint, 1, new GenericCommandParam[]
                     {
-                        new GenericCommandParam(SysGWSmartHomeCommands.thermostat_coolsetpoint_value, "value", GenericCommandParam.GenericCommandParamType.INT),
+                        new GenericCommandParam(SysGWSmartHomeCommands.thermostat_coolsetpoint_value, "value", GenericCommandParam.GenericCommandParamType.numeric),
                     }, descObj_html_name + "|Thermostats", thermostat.index, thermostat, 1120, (int)UIComponentData.GWSmartHome_command_priority, (int)UIComponentData.GWSmartHome_custom_class, 5, hub, hub.name);
                     coolSetpointCommand.SetCategory(0, category);
                     coolSetpointCommand.addCommandToSystem();
                     var heatSetpointCommand = new GenericCommandDesc("set_heat_setpoint", thermostat.name + "-" + SysGWSmartHomeCommands.thermostat_heatsetpoint, 1, new GenericCommandParam[]
                     {
-                        new GenericCommandParam(SysGWSmartHomeCommands.thermostat_heatsetpoint_value, "value", GenericCommandParam.GenericCommandParamType.INT)
+                        new GenericCommandParam(SysGWSmartHomeCommands.thermostat_heatsetpoint_value, "value", GenericCommandParam.GenericCommandParamType.numeric)
                     }, descObj_html_name + "|Thermostats", thermostat.index, thermostat, 1121, (int)UIComponentData.GWSmartHome_command_priority, (int)UIComponentData.GWSmartHome_custom_class, 6, hub, hub.name);
                     heatSetpointCommand.SetCategory(0, category);
                     heatSetpointCommand.addCommandToSystem();
@@ -854,8 +854,8 @@ namespace sysComponents
                     remoteCommand.addCommandToSystem();
                     var temporaryModeCommand = new GenericCommandDesc("set_temporary_mode", thermostat.name + "-" + SysGWSmartHomeCommands.thermostat_temporarymode, 1, new GenericCommandParam[]
                     {
-                        new GenericCommandParam(SysGWSmartHomeCommands.thermostat_temporarymode_duration, "duration", GenericCommandParam.GenericCommandParamType.INT),
-                        new GenericCommandParam(SysGWSmartHomeCommands.thermostat_temporarymode_setpoint, "setpoint", GenericCommandParam.GenericCommandParamType.INT)
+                        new GenericCommandParam(SysGWSmartHomeCommands.thermostat_temporarymode_duration, "duration", GenericCommandParam.GenericCommandParamType.numeric),
+                        new GenericCommandParam(SysGWSmartHomeCommands.thermostat_temporarymode_setpoint, "setpoint", GenericCommandParam.GenericCommandParamType.numeric)
                     }, descObj_html_name + "|Thermostats", thermostat.index, thermostat, 1125, (int)UIComponentData.GWSmartHome_command_priority, (int)UIComponentData.GWSmartHome_custom_class, 8, hub, hub.name);
                     temporaryModeCommand.SetCategory(0, category);
                     temporaryModeCommand.addCommandToSystem();
@@ -867,7 +867,7 @@ namespace sysComponents
                 {
                     var moveCommand = new GenericCommandDesc("start_lift", shutter.name + "-" + SysGWSmartHomeCommands.shutter_move, 1, new GenericCommandParam[]
                     {
-                        new GenericCommandParam(SysGWSmartHomeCommands.shutter_move_value, "moving", GenericCommandParam.GenericCommandParamType.INT)
+                        new GenericCommandParam(SysGWSmartHomeCommands.shutter_move_value, "moving", GenericCommandParam.GenericCommandParamType.numeric)
                     }, descObj_html_name + "|Shutters", shutter.index, shutter, 1130, (int)UIComponentData.GWSmartHome_command_priority, (int)UIComponentData.GWSmartHome_custom_class, 9, hub, hub.name);
                     moveCommand.SetCategory(0, category);
                     moveCommand.addCommandToSystem();
@@ -876,7 +876,7 @@ namespace sysComponents
                     stopCommand.addCommandToSystem();
                     var positionCommand = new GenericCommandDesc("set_position", shutter.name + "-" + SysGWSmartHomeCommands.shutter_position, 1, new GenericCommandParam[]
                     {
-                        new GenericCommandParam(SysGWSmartHomeCommands.shutter_position_value, "position", GenericCommandParam.GenericCommandParamType.INT)
+                        new GenericCommandParam(SysGWSmartHomeCommands.shutter_position_value, "position", GenericCommandParam.GenericCommandParamType.numeric)
                     }, descObj_html_name + "|Shutters", shutter.index, shutter, 1132, (int)UIComponentData.GWSmartHome_command_priority, (int)UIComponentData.GWSmartHome_custom_class, 11, hub, hub.name);
                     positionCommand.SetCategory(0, category);
                     positionCommand.addCommandToSystem();
@@ -886,7 +886,7 @@ namespace sysComponents
                     {
                         var tiltCommand = new GenericCommandDesc("set_tilt", shutter.name + "-" + SysGWSmartHomeCommands.shutter_tilt, 1, new GenericCommandParam[]
                         {
-                            new GenericCommandParam(SysGWSmartHomeCommands.shutter_tilt_value, "tilt", GenericCommandParam.GenericCommandParamType.INT)
+                            new GenericCommandParam(SysGWSmartHomeCommands.shutter_tilt_value, "tilt", GenericCommandParam.GenericCommandParamType.numeric)
                         }, descObj_html_name + "|Shutters", shutter.index, shutter, 1133, (int)UIComponentData.GWSmartHome_command_priority, (int)UIComponentData.GWSmartHome_custom_class, 12, hub, hub.name);
                         tiltCommand.SetCategory(0, category);
                         tiltCommand.addCommandToSystem();
@@ -943,7 +943,7 @@ namespace sysComponents
                 GenericStatusDesc status = new GenericStatusDesc(
                     hub.name,
                     hub.name + "-" + sysComponents.Resources.SysGWSmartHome.Get_hub_identifier,
-                    GenericStatusDesc.GenericStatusDescType.STRING,
+                    GenericStatusDesc.GenericStatusDescType.String,
                     0,
                     null,
                     descObj_html_name,
@@ -964,7 +964,7 @@ namespace sysComponents
                     status = new GenericStatusDesc(
                         "on_off",
                         light.name + "-" + SysGWSmartHomeStates.light_onoff,
-                        GenericStatusDesc.GenericStatusDescType.INT,
+                        GenericStatusDesc.GenericStatusDescType.Value,
                         0,
                         null,
                         descObj_html_name + "|Lights",
@@ -980,7 +980,7 @@ namespace sysComponents
                     status = new GenericStatusDesc(
                         "value",
                         light.name + "-" + SysGWSmartHomeStates.light_dimm,
-                        GenericStatusDesc.GenericStatusDescType.STRING,
+                        GenericStatusDesc.GenericStatusDescType.String,
                         0,
                         null,
                         descObj_html_name + "|Lights",
@@ -999,7 +999,7 @@ namespace sysComponents
                     status = new GenericStatusDesc(
                         "running_state",
                         thermostat.name + " - " + SysGWSmartHomeStates.thermostat_runningstate,
-                        GenericStatusDesc.GenericStatusDescType.INT,
+                        GenericStatusDesc.GenericStatusDescType.Value,
                         0,
                         null,
                         descObj_html_name + "|Thermostats",
@@ -1017,7 +1017,7 @@ namespace sysComponents
                     status = new GenericStatusDesc(
                         "temperature",
                         thermostat.name + " - " + SysGWSmartHomeStates.thermostat_actualtemp,
-                        GenericStatusDesc.GenericStatusDescType.STRING,
+                        GenericStatusDesc.GenericStatusDescType.String,
                         0,
                         null,
                         descObj_html_name + "|Thermostats",
@@ -1035,7 +1035,7 @@ namespace sysComponents
                     status = new GenericStatusDesc(
                         "heat_setpoint",
                         thermostat.name + " - " + SysGWSmartHomeStates.thermostat_heatsetpoint,
-                        GenericStatusDesc.GenericStatusDescType.STRING,
+                        GenericStatusDesc.GenericStatusDescType.String,
                         0,
                         null,
                         descObj_html_name + "|Thermostats",
@@ -1052,7 +1052,7 @@ namespace sysComponents
                     status = new GenericStatusDesc(
                         "cool_setpoint",
                         thermostat.name + " - " + SysGWSmartHomeStates.thermostat_coolsetpoint,
-                        GenericStatusDesc.GenericStatusDescType.STRING,
+                        GenericStatusDesc.GenericStatusDescType.String,
                         0,
                         null,
                         descObj_html_name + "|Thermostats",
@@ -1069,7 +1069,7 @@ namespace sysComponents
                     status = new GenericStatusDesc(
                         "heat_or_cool",
                         thermostat.name + " - " + SysGWSmartHomeStates.thermostat_heatcool,
-                        GenericStatusDesc.GenericStatusDescType.INT,
+                        GenericStatusDesc.GenericStatusDescType.Value,
                         0,
                         null,
                         descObj_html_name + "|Thermostats",
@@ -1086,7 +1086,7 @@ namespace sysComponents
                     status = new GenericStatusDesc(
                         "modality",
                         thermostat.name + " - " + SysGWSmartHomeStates.thermostat_modality,
-                        GenericStatusDesc.GenericStatusDescType.INT,
+                        GenericStatusDesc.GenericStatusDescType.Value,
                         0,
                         null,
                         descObj_html_name + "|Thermostats",
@@ -1108,7 +1108,7 @@ namespace sysComponents
                     status = new GenericStatusDesc(
                         "position",
                         shutter.name + " - " + SysGWSmartHomeStates.shutter_position,
-                        GenericStatusDesc.GenericStatusDescType.STRING,
+                        GenericStatusDesc.GenericStatusDescType.String,
                         0,
                         null,
                         descObj_html_name + "|Shutters",
@@ -1122,7 +1122,7 @@ namespace sysComponents
                     status = new GenericStatusDesc(
                         "lamellae_position",
                         shutter.name + " - " + SysGWSmartHomeStates.shutter_tilt,
-                        GenericStatusDesc.GenericStatusDescType.STRING,
+                        GenericStatusDesc.GenericStatusDescType.String,
                         0,
                         null,
                         descObj_html_name + "|Shutters",
@@ -1143,7 +1143,7 @@ namespace sysComponents
                     status = new GenericStatusDesc(
                         "value",
                         analog.name + " - " + SysGWSmartHomeStates.analog_value,
-                        GenericStatusDesc.GenericStatusDescType.STRING,
+                        GenericStatusDesc.GenericStatusDescType.String,
                         0,
                         null,
                         descObj_html_name + "|Analogs",

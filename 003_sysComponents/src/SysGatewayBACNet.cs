@@ -266,12 +266,12 @@ namespace sysComponents {
         }
 
         public override bool IsLicenseValid(LicensesManager license) {
-            bool result = license.HasStoredLicense(LicensesManager.CfgLicenseTypes.GWServer_BacNet);
+            bool result = license.HasStoredLicense(LicensesManager.CfgLicenseTypes.Bacnet);
             return result;
         }
 
         public override LicensesManager.CfgLicenseTypes getRequiredLicense() {
-            return LicensesManager.CfgLicenseTypes.GWServer_BacNet;
+            return LicensesManager.CfgLicenseTypes.Bacnet;
         }
 
         /// <summary>
@@ -626,24 +626,24 @@ namespace sysComponents {
                     // Maps the KNX data type to the object function; any type not listed falls
                     // back to ON_OFF. Example: Float_ValueType gives Value, Scene_ValueType gives
                     // Scene.
-                    if (value.knx_data_type == SysLogValueType.Bit_ValueType) {
-                        type = CommunicationObject.ObjFunctionType.ON_OFF; //pwr control
+                    if (value.knx_data_type == SysLogValueType.bit) {
+                        type = CommunicationObject.ObjFunctionType.on_off; //pwr control
                     } else if (value.knx_data_type == SysLogValueType.Dim_4_Bit_ValueType) {
                         type = CommunicationObject.ObjFunctionType.DimmUpDown;
                     } else if (value.knx_data_type == SysLogValueType.Float_ValueType) {
                         type = CommunicationObject.ObjFunctionType.Value;
-                    } else if (value.knx_data_type == SysLogValueType.Signed_Value_1) {
-                        type = CommunicationObject.ObjFunctionType.SignedValue1;
-                    } else if (value.knx_data_type == SysLogValueType.Signed_Value_2) {
-                        type = CommunicationObject.ObjFunctionType.SignedValue2;
-                    } else if (value.knx_data_type == SysLogValueType.Signed_Value_4) {
-                        type = CommunicationObject.ObjFunctionType.SignedValue4;
-                    } else if (value.knx_data_type == SysLogValueType.UnsignedValue1) {
-                        type = CommunicationObject.ObjFunctionType.UnsignedValue1;
-                    } else if (value.knx_data_type == SysLogValueType.UnsignedValue2) {
-                        type = CommunicationObject.ObjFunctionType.UnsignedValu2;
-                    } else if (value.knx_data_type == SysLogValueType.UnsignedValue4) {
-                        type = CommunicationObject.ObjFunctionType.UnsignedValue4;
+                    } else if (value.knx_data_type == SysLogValueType.Int_1byte) {
+                        type = CommunicationObject.ObjFunctionType.value1bytesigned;
+                    } else if (value.knx_data_type == SysLogValueType.Int_2byte) {
+                        type = CommunicationObject.ObjFunctionType.value2bytesigned;
+                    } else if (value.knx_data_type == SysLogValueType.Int_4byte) {
+                        type = CommunicationObject.ObjFunctionType.value4bytesigned;
+                    } else if (value.knx_data_type == SysLogValueType.UInt_1byte) {
+                        type = CommunicationObject.ObjFunctionType.value1byte;
+                    } else if (value.knx_data_type == SysLogValueType.UInt_2byte) {
+                        type = CommunicationObject.ObjFunctionType.value2byteunsigned;
+                    } else if (value.knx_data_type == SysLogValueType.UInt_4byte) {
+                        type = CommunicationObject.ObjFunctionType.value4byteunsigned;
                     } else if (value.knx_data_type == SysLogValueType.Color_hsv) {
                         type = CommunicationObject.ObjFunctionType.Color_hsv;
                     } else if (value.knx_data_type == SysLogValueType.Color_RGB) {
@@ -653,7 +653,7 @@ namespace sysComponents {
                     } else if (value.knx_data_type == SysLogValueType.Scene_ValueType) {
                         type = CommunicationObject.ObjFunctionType.Scene;
                     } else {
-                        type = CommunicationObject.ObjFunctionType.ON_OFF; //pwr control by default is an ON_OFF signal
+                        type = CommunicationObject.ObjFunctionType.on_off; //pwr control by default is an ON_OFF signal
                     }
 
                     if (value.knx_value_group.groups.Count > 0) {
@@ -701,14 +701,14 @@ namespace sysComponents {
 
                 if (lamp.use_gateway) {
                     if (lamp.knx_on_off_group != null && lamp.knx_on_off_group.groups.Count > 0) {
-                        comm_obj = KnxGroupIntoCommObjExt(this, lamp.knx_on_off_group.groups[0].RawAddress, lamp.knx_on_off_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.ON_OFF, comm_objects, ets_coll, null, lamp.knx_on_off_group.groups.Count > 1);
+                        comm_obj = KnxGroupIntoCommObjExt(this, lamp.knx_on_off_group.groups[0].RawAddress, lamp.knx_on_off_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, null, lamp.knx_on_off_group.groups.Count > 1);
                         if (comm_obj != null) {
                             lamp._on_off_comm_obj = comm_obj;
                         } else {
                             return false;
                         }
                         for (int i = 1; i < lamp.knx_on_off_group.groups.Count; i++) {
-                            CommunicationObject next_comm_obj = KnxGroupIntoCommObjExt(this, lamp.knx_on_off_group.groups[i].RawAddress, lamp.knx_on_off_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.ON_OFF, comm_objects, ets_coll, comm_obj, true);
+                            CommunicationObject next_comm_obj = KnxGroupIntoCommObjExt(this, lamp.knx_on_off_group.groups[i].RawAddress, lamp.knx_on_off_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, comm_obj, true);
                             if (next_comm_obj != comm_obj)
                                 return false;
                         }
@@ -769,7 +769,7 @@ namespace sysComponents {
                         // The move group is a 1-bit ON_OFF object unless use_4bit_move is set, in
                         // which case it becomes a 4-bit dimming-control object; the same function
                         // is applied to every address of the group.
-                        CommunicationObject.ObjFunctionType objectFunction = CommunicationObject.ObjFunctionType.ON_OFF;
+                        CommunicationObject.ObjFunctionType objectFunction = CommunicationObject.ObjFunctionType.on_off;
                         if (shutter.use_4bit_move) {
                             objectFunction = CommunicationObject.ObjFunctionType.Dimming_Control; // control 4 bit
                         }
@@ -787,14 +787,14 @@ namespace sysComponents {
                     }
 
                     if (shutter.knx_stop_step_group != null && shutter.knx_stop_step_group.groups.Count > 0) {
-                        comm_obj = KnxGroupIntoCommObjExt(this, shutter.knx_stop_step_group.groups[0].RawAddress, shutter.knx_stop_step_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.ON_OFF, comm_objects, ets_coll, null, shutter.knx_stop_step_group.groups.Count > 1);
+                        comm_obj = KnxGroupIntoCommObjExt(this, shutter.knx_stop_step_group.groups[0].RawAddress, shutter.knx_stop_step_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, null, shutter.knx_stop_step_group.groups.Count > 1);
                         if (comm_obj != null) {
                             shutter._stop_step_comm_obj = comm_obj;
                         } else {
                             return false;
                         }
                         for (int i = 1; i < shutter.knx_stop_step_group.groups.Count; i++) {
-                            CommunicationObject next_comm_obj = KnxGroupIntoCommObjExt(this, shutter.knx_stop_step_group.groups[i].RawAddress, shutter.knx_stop_step_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.ON_OFF, comm_objects, ets_coll, comm_obj, true);
+                            CommunicationObject next_comm_obj = KnxGroupIntoCommObjExt(this, shutter.knx_stop_step_group.groups[i].RawAddress, shutter.knx_stop_step_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, comm_obj, true);
                             if (next_comm_obj != comm_obj)
                                 return false;
                         }
@@ -842,24 +842,24 @@ namespace sysComponents {
                     vir_obj._knx_group_comm_obj = null;
                     if (vir_obj.use_gateway && vir_obj.KNX_group != null) {
                         CommunicationObject.ObjFunctionType type;
-                        if (vir_obj.teleType == SysLogValueType.Bit_ValueType) {
-                            type = CommunicationObject.ObjFunctionType.ON_OFF; //pwr control
+                        if (vir_obj.teleType == SysLogValueType.bit) {
+                            type = CommunicationObject.ObjFunctionType.on_off; //pwr control
                         } else if (vir_obj.teleType == SysLogValueType.Dim_4_Bit_ValueType) {
                             type = CommunicationObject.ObjFunctionType.DimmUpDown;
                         } else if (vir_obj.teleType == SysLogValueType.Float_ValueType) {
                             type = CommunicationObject.ObjFunctionType.Value;
-                        } else if (vir_obj.teleType == SysLogValueType.Signed_Value_1) {
-                            type = CommunicationObject.ObjFunctionType.SignedValue1;
-                        } else if (vir_obj.teleType == SysLogValueType.Signed_Value_2) {
-                            type = CommunicationObject.ObjFunctionType.SignedValue2;
-                        } else if (vir_obj.teleType == SysLogValueType.Signed_Value_4) {
-                            type = CommunicationObject.ObjFunctionType.SignedValue4;
-                        } else if (vir_obj.teleType == SysLogValueType.UnsignedValue1) {
-                            type = CommunicationObject.ObjFunctionType.UnsignedValue1;
-                        } else if (vir_obj.teleType == SysLogValueType.UnsignedValue2) {
-                            type = CommunicationObject.ObjFunctionType.UnsignedValu2;
-                        } else if (vir_obj.teleType == SysLogValueType.UnsignedValue4) {
-                            type = CommunicationObject.ObjFunctionType.UnsignedValue4;
+                        } else if (vir_obj.teleType == SysLogValueType.Int_1byte) {
+                            type = CommunicationObject.ObjFunctionType.value1bytesigned;
+                        } else if (vir_obj.teleType == SysLogValueType.Int_2byte) {
+                            type = CommunicationObject.ObjFunctionType.value2bytesigned;
+                        } else if (vir_obj.teleType == SysLogValueType.Int_4byte) {
+                            type = CommunicationObject.ObjFunctionType.value4bytesigned;
+                        } else if (vir_obj.teleType == SysLogValueType.UInt_1byte) {
+                            type = CommunicationObject.ObjFunctionType.value1byte;
+                        } else if (vir_obj.teleType == SysLogValueType.UInt_2byte) {
+                            type = CommunicationObject.ObjFunctionType.value2byteunsigned;
+                        } else if (vir_obj.teleType == SysLogValueType.UInt_4byte) {
+                            type = CommunicationObject.ObjFunctionType.value4byteunsigned;
                         } else if (vir_obj.teleType == SysLogValueType.Color_hsv) {
                             type = CommunicationObject.ObjFunctionType.Color_hsv;
                         } else if (vir_obj.teleType == SysLogValueType.Color_RGB) {
@@ -869,7 +869,7 @@ namespace sysComponents {
                         } else if (vir_obj.teleType == SysLogValueType.Scene_ValueType) {
                             type = CommunicationObject.ObjFunctionType.Scene;
                         } else {
-                            type = CommunicationObject.ObjFunctionType.ON_OFF; //pwr control by default is an ON_OFF signal
+                            type = CommunicationObject.ObjFunctionType.on_off; //pwr control by default is an ON_OFF signal
                         }
                         if (vir_obj.KNX_group.groups.Count > 0) {
                             comm_obj = KnxGroupIntoCommObjExt(this, vir_obj.KNX_group.groups[0].RawAddress, vir_obj.KNX_group.groups[0].ToString(), true, type, comm_objects, ets_coll, null, vir_obj.KNX_group.groups.Count > 1);

@@ -1658,7 +1658,7 @@ namespace sysComponents
                     {
                         // The first group address creates the comm object. The last argument tells
                         // the helper that further addresses will be merged into it.
-                        CommunicationObject tmp = KnxGroupIntoCommObjExt(this, l.knx_on_off_group.groups[0].RawAddress, l.knx_on_off_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.Switch, comm_objects, ets_coll, null, l.knx_on_off_group.groups.Count > 1);
+                        CommunicationObject tmp = KnxGroupIntoCommObjExt(this, l.knx_on_off_group.groups[0].RawAddress, l.knx_on_off_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, null, l.knx_on_off_group.groups.Count > 1);
                         if (tmp != null)
                         {
                             l._on_off_comm_obj = tmp;
@@ -1671,7 +1671,7 @@ namespace sysComponents
                         // that same object. Any other result is treated as failure.
                         for (int i = 1; i < l.knx_on_off_group.groups.Count; i++)
                         {
-                            CommunicationObject tmp2 = KnxGroupIntoCommObjExt(this, l.knx_on_off_group.groups[i].RawAddress, l.knx_on_off_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.Switch, comm_objects, ets_coll, tmp, true);
+                            CommunicationObject tmp2 = KnxGroupIntoCommObjExt(this, l.knx_on_off_group.groups[i].RawAddress, l.knx_on_off_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, tmp, true);
                             if (tmp2 != tmp)
                             {
                                 return false;
@@ -1763,7 +1763,7 @@ namespace sysComponents
 
                     if (a.knx_stop_step_group != null && a.knx_stop_step_group.groups.Count > 0)
                     {
-                        CommunicationObject tmp = KnxGroupIntoCommObjExt(this, a.knx_stop_step_group.groups[0].RawAddress, a.knx_stop_step_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.Switch, comm_objects, ets_coll, null, a.knx_stop_step_group.groups.Count > 1);
+                        CommunicationObject tmp = KnxGroupIntoCommObjExt(this, a.knx_stop_step_group.groups[0].RawAddress, a.knx_stop_step_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, null, a.knx_stop_step_group.groups.Count > 1);
                         if (tmp != null)
                         {
                             a._stop_step_comm_obj = tmp;
@@ -1774,7 +1774,7 @@ namespace sysComponents
                         }
                         for (int i = 1; i < a.knx_stop_step_group.groups.Count; i++)
                         {
-                            CommunicationObject tmp2 = KnxGroupIntoCommObjExt(this, a.knx_stop_step_group.groups[i].RawAddress, a.knx_stop_step_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.Switch, comm_objects, ets_coll, tmp, true);
+                            CommunicationObject tmp2 = KnxGroupIntoCommObjExt(this, a.knx_stop_step_group.groups[i].RawAddress, a.knx_stop_step_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, tmp, true);
                             if (tmp2 != tmp)
                             {
                                 return false;

@@ -128,7 +128,7 @@ namespace sysComponents
             foreach (SysGatewayFIASRoom room in _rooms.Values)
             {
                 GenericStatusDesc sd = new GenericStatusDesc("getCheckinStatus", room.name + "-" + Resources.SysGatewayFIAS.Get_checkin_status,
-                    GenericStatusDesc.GenericStatusDescType.Numeric, 0, null, html, room.index, room, 0, "checkin_fb_comm_obj", 10, 360, 0, this, this.name);
+                    GenericStatusDesc.GenericStatusDescType.Value, 0, null, html, room.index, room, 0, "checkin_fb_comm_obj", 10, 360, 0, this, this.name);
                 addStatusToSystem(sd);
             }
         }

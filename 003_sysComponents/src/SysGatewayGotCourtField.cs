@@ -462,7 +462,7 @@ namespace sysComponents
             XmlDocument doc = oggetto.OwnerDocument;
 
             _main_comm_object = new CommunicationObject();
-            _main_comm_object._type = CommunicationObject.ObjType.output;
+            _main_comm_object._type = CommunicationObject.ObjType.Output;
             // The object's index is its position in comm_objects, as returned by ArrayList.Add.
             _main_comm_object._index = comm_objects.Add(_main_comm_object);
             master_el.SetAttribute("main_comm_object", _main_comm_object._index.ToString());
@@ -478,7 +478,7 @@ namespace sysComponents
                     CommunicationObject.ObjFunctionType obj_function = CommunicationObject.ObjFunctionType.userStart;
                     switch (source.val_type)
                     {
-                        case SysLogValueType.BOOL: obj_function = CommunicationObject.ObjFunctionType.trigger; break;
+                        case SysLogValueType.bit: obj_function = CommunicationObject.ObjFunctionType.trigger; break;
                         case SysLogValueType.TemperatureF32: obj_function = CommunicationObject.ObjFunctionType.temp_value; break;
                         case SysLogValueType.HumidityPercentU8: obj_function = CommunicationObject.ObjFunctionType.humidity_value; break;
                         case SysLogValueType.ShutterU8: obj_function = CommunicationObject.ObjFunctionType.shutter_4_bits_value; break;

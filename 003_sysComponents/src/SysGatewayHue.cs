@@ -302,7 +302,7 @@ namespace sysComponents
                         // The first address creates the shared object; the last argument marks it
                         // as having more addresses when the group lists several.
                         CommunicationObject tmp = KnxGroupIntoCommObjExt(this, element.knx_on_off_group.groups[0].RawAddress,
-                            element.knx_on_off_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.__SwitchOnOff,
+                            element.knx_on_off_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.on_off,
                             comm_objects, ets_coll, null, element.knx_on_off_group.groups.Count > 1);
                         // A null result aborts the whole generation with false, leaving
                         // comm_objects with whatever was already added.
@@ -314,7 +314,7 @@ namespace sysComponents
                         for (int t = 1; t < element.knx_on_off_group.groups.Count; t++)
                         {
                             if (KnxGroupIntoCommObjExt(this, element.knx_on_off_group.groups[t].RawAddress,
-                            element.knx_on_off_group.groups[t].ToString(), true, CommunicationObject.ObjFunctionType.__SwitchOnOff,
+                            element.knx_on_off_group.groups[t].ToString(), true, CommunicationObject.ObjFunctionType.on_off,
                             comm_objects, ets_coll, tmp, true) != tmp)
                                 return false;
                         }
@@ -424,7 +424,7 @@ namespace sysComponents
                     // Every element gets its own integer main object, even when the KNX gateway is
                     // off.
                     element._main_comm_object = new CommunicationObject();
-                    element._main_comm_object._type = CommunicationObject.ObjType.__INT;
+                    element._main_comm_object._type = CommunicationObject.ObjType._INT;
                     element._main_comm_object._index = comm_objects.Add(element._main_comm_object);
                 }
 
@@ -440,12 +440,12 @@ namespace sysComponents
         /// </summary>
         public override bool IsLicenseValid(LicensesManager license)
         {
-            return license.HasStoredLicense(LicensesManager.CfgLicenseTypes.TKNXServerRule_hue);
+            return license.HasStoredLicense(LicensesManager.CfgLicenseTypes.Hue);
         }
 
         public override LicensesManager.CfgLicenseTypes getRequiredLicense()
         {
-            return LicensesManager.CfgLicenseTypes.TKNXServerRule_hue;
+            return LicensesManager.CfgLicenseTypes.Hue;
         }
 
         public override void updatePropertyEditorWhenSelected()

@@ -609,7 +609,7 @@ namespace sysComponents
                             obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
                             (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Send_value_string, comm_objects, ets_coll, null);
                             break;
-                        case SysLogValueType.Bool:
+                        case SysLogValueType.bit:
                             obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
                             (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Binary_DPT_1, comm_objects, ets_coll, null);
                             break;
@@ -641,20 +641,20 @@ namespace sysComponents
                             obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Scaling, comm_objects, ets_coll, null);
                             break;
-                        case SysLogValueType.UnsignedInt8:
+                        case SysLogValueType.UInt_1byte:
                             obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
                           (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Brightness_value_0_255, comm_objects, ets_coll, null);
                             break;
-                        case SysLogValueType.SignedInt8:
+                        case SysLogValueType.Int_1byte:
                             obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
                              (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Value_DPT_SIGNED_VALUE_3_BYTE, comm_objects, ets_coll, null);
                             break;
-                        case SysLogValueType.UnsignedInt16:
+                        case SysLogValueType.UInt_2byte:
                             // 2 byte unsigned
                             obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                          (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Value_2_unsigned, comm_objects, ets_coll, null);
+                          (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.value2byteunsigned, comm_objects, ets_coll, null);
                             break;
-                        case SysLogValueType.SignedInt16:
+                        case SysLogValueType.Int_2byte:
                             // 2 byte signed
                             obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
                              (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Value_DPT_SIGNED_VALUE, comm_objects, ets_coll, null);
@@ -764,7 +764,7 @@ namespace sysComponents
 
                 addStatusToSystem(tmp);
 
-                tmp = new GenericStatusDesc("getLastValueBin", input.name + "-" + sysComponents.Resources.SysGatewayMQTTClient.Get_last_received_value_lamp + ")", GenericStatusDesc.GenericStatusDescType.Boolean, 0, null, object_html_type, input.index, input, 3, "_ui_comm_obj", 10, 161, 0, this, _name, null, sysComponents.Resources.SysGatewayMQTTClient.object_description);
+                tmp = new GenericStatusDesc("getLastValueBin", input.name + "-" + sysComponents.Resources.SysGatewayMQTTClient.Get_last_received_value_lamp + ")", GenericStatusDesc.GenericStatusDescType.ValueBin, 0, null, object_html_type, input.index, input, 3, "_ui_comm_obj", 10, 161, 0, this, _name, null, sysComponents.Resources.SysGatewayMQTTClient.object_description);
                 tmp.SetCategory(1, sysComponents.Resources.SysGatewayMQTTClient.VirtualInputs);
                 addStatusToSystem(tmp);
 

@@ -440,15 +440,15 @@ namespace sysComponents
                     CommunicationObject.ObjFunctionType comm_obj_function;
                     switch (dataPoint.knx_data_type)
                     {
-                        case SysLogValueType.UINT8: comm_obj_function = CommunicationObject.ObjFunctionType.fl07ValueDpt6001; break;
-                        case SysLogValueType.INT8: comm_obj_function = CommunicationObject.ObjFunctionType.fl08ValueDpt6001; break;
-                        case SysLogValueType.UINT16: comm_obj_function = CommunicationObject.ObjFunctionType.floating; break;
-                        case SysLogValueType.INT16: comm_obj_function = CommunicationObject.ObjFunctionType.fl16ValueSgn; break;
-                        case SysLogValueType.UINT32: comm_obj_function = CommunicationObject.ObjFunctionType.fl32ValueUns; break;
-                        case SysLogValueType.INT32: comm_obj_function = CommunicationObject.ObjFunctionType.fl32ValueSig; break;
-                        case SysLogValueType.FLOAT: comm_obj_function = CommunicationObject.ObjFunctionType.dptValue1Ucount; break;
-                        case SysLogValueType.BIT: comm_obj_function = CommunicationObject.ObjFunctionType.switch_onoff; break;
-                        case SysLogValueType.STRING: comm_obj_function = CommunicationObject.ObjFunctionType.string_14bytes; break;
+                        case SysLogValueType.UInt_1byte: comm_obj_function = CommunicationObject.ObjFunctionType.fl07ValueDpt6001; break;
+                        case SysLogValueType.Int_1byte: comm_obj_function = CommunicationObject.ObjFunctionType.fl08ValueDpt6001; break;
+                        case SysLogValueType.UInt_2byte: comm_obj_function = CommunicationObject.ObjFunctionType.floating; break;
+                        case SysLogValueType.Int_2byte: comm_obj_function = CommunicationObject.ObjFunctionType.fl16ValueSgn; break;
+                        case SysLogValueType.UInt_4byte: comm_obj_function = CommunicationObject.ObjFunctionType.fl32ValueUns; break;
+                        case SysLogValueType.Int_4byte: comm_obj_function = CommunicationObject.ObjFunctionType.fl32ValueSig; break;
+                        case SysLogValueType.Float: comm_obj_function = CommunicationObject.ObjFunctionType.value1byte; break;
+                        case SysLogValueType.bit: comm_obj_function = CommunicationObject.ObjFunctionType.on_off; break;
+                        case SysLogValueType.String: comm_obj_function = CommunicationObject.ObjFunctionType.value14byte; break;
                         case SysLogValueType.RGB: comm_obj_function = CommunicationObject.ObjFunctionType.RGB; break;
                         case SysLogValueType.HSV: comm_obj_function = CommunicationObject.ObjFunctionType.HSV; break;
                         case SysLogValueType.DATETIME: comm_obj_function = CommunicationObject.ObjFunctionType.datTwelve; break;

@@ -130,7 +130,7 @@ namespace sysComponents
 
             // Bool is the fallback when knx_data_type is absent or unreadable; any parse error is
             // swallowed so older files still load.
-            this._knx_data_type = SysLogValueType._bool;
+            this._knx_data_type = SysLogValueType.bit;
 
             try
             {

@@ -351,17 +351,17 @@ namespace sysComponents
                     CommunicationObject.ObjFunctionType function;
                     switch (dp.knx_data_type)
                     {
-                        case SysLogValueType.BOOL:     function = CommunicationObject.ObjFunctionType.BOOL; break;
-                        case SysLogValueType.SCENE:    function = CommunicationObject.ObjFunctionType.SCENE_CONTROL; break;
-                        case SysLogValueType.UBYTE:    function = CommunicationObject.ObjFunctionType.UBYTE; break;
-                        case SysLogValueType.D8B:      function = CommunicationObject.ObjFunctionType.STRING; break;
-                        case SysLogValueType.SBYTE:    function = CommunicationObject.ObjFunctionType.SBYTE; break;
-                        case SysLogValueType.FLOAT:    function = CommunicationObject.ObjFunctionType.FLOAT; break;
-                        case SysLogValueType.TIME:     function = CommunicationObject.ObjFunctionType.TIME; break;
-                        case SysLogValueType.DATE:     function = CommunicationObject.ObjFunctionType.DATE; break;
-                        case SysLogValueType.U2BYTE:   function = CommunicationObject.ObjFunctionType.TEMP_VALUE; break;
-						case SysLogValueType.S2BYTE: function = CommunicationObject.ObjFunctionType.TEMP_VALUE_SIGNED; break;
-                        case SysLogValueType.DIMMING:  function = CommunicationObject.ObjFunctionType.DIMMING; break;
+                        case SysLogValueType.bit:     function = CommunicationObject.ObjFunctionType.BOOL; break;
+                        case SysLogValueType.SCENE:    function = CommunicationObject.ObjFunctionType.SceneControl; break;
+                        case SysLogValueType.UInt_1byte:    function = CommunicationObject.ObjFunctionType.UBYTE; break;
+                        case SysLogValueType.D8B:      function = CommunicationObject.ObjFunctionType.value14byte; break;
+                        case SysLogValueType.Int_1byte:    function = CommunicationObject.ObjFunctionType.SBYTE; break;
+                        case SysLogValueType.Float:    function = CommunicationObject.ObjFunctionType.FLOAT; break;
+                        case SysLogValueType.time:     function = CommunicationObject.ObjFunctionType.value_time; break;
+                        case SysLogValueType.date:     function = CommunicationObject.ObjFunctionType.value_date; break;
+                        case SysLogValueType.UInt_2byte:   function = CommunicationObject.ObjFunctionType.temp_value; break;
+						case SysLogValueType.Int_2byte: function = CommunicationObject.ObjFunctionType.TEMP_VALUE_SIGNED; break;
+                        case SysLogValueType.DIMMING:  function = CommunicationObject.ObjFunctionType.dimm; break;
                         case SysLogValueType.BLIND:    function = CommunicationObject.ObjFunctionType.PERC_SETTING; break;
                         case SysLogValueType.LIGHT:    function = CommunicationObject.ObjFunctionType.LIGHT_VALUE; break;
                         // Value types not listed above fall back to BOOL.

@@ -42,12 +42,12 @@ namespace sysComponents
 
         public override bool IsLicenseValid(LicensesManager license)
         {
-            return license.HasStoredLicense(LicensesManager.CfgLicenseTypes.LIC_MyHomeArchitecture);
+            return license.HasStoredLicense(LicensesManager.CfgLicenseTypes.MyHome);
         }
 
         public override LicensesManager.CfgLicenseTypes getRequiredLicense()
         {
-            return LicensesManager.CfgLicenseTypes.LIC_MyHomeArchitecture;
+            return LicensesManager.CfgLicenseTypes.MyHome;
         }
 
         /// <summary>

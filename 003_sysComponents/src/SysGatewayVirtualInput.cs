@@ -685,7 +685,7 @@ namespace sysComponents
             }
             else
             {
-                _val_type = SysLogValueType.value_2byte_unsigned;
+                _val_type = SysLogValueType.UInt_2byte;
             }
 
             if (e.GetAttributeAsInt("send_trigger", out temp_mode)) _storeTrigger = (SysLogValueStoreTrigger) temp_mode;
@@ -956,7 +956,7 @@ namespace sysComponents
                     SetBrowsable("Interval", true);
                     break;
 
-                case SysLogValueStoreTrigger.Interval:
+                case SysLogValueStoreTrigger.Fixed_interval:
                     SetBrowsable("ChangePercentage", false);
                     SetBrowsable("Interval", true);
                     break;

@@ -198,10 +198,10 @@ namespace sysComponents {
           // back to bit.
           switch (v.teleType) {
             case SysGenericGwFromKnxType.Int_1byte:
-            dpt = CommunicationObject.ObjFunctionType.value_1_byte_signed;
+            dpt = CommunicationObject.ObjFunctionType.value1bytesigned;
             break;
             case SysGenericGwFromKnxType.UInt_1byte:
-            dpt = CommunicationObject.ObjFunctionType.value_1_byte_signed;
+            dpt = CommunicationObject.ObjFunctionType.value1bytesigned;
             break;
             case SysGenericGwFromKnxType.bit:
             dpt = CommunicationObject.ObjFunctionType.bit;
@@ -210,22 +210,22 @@ namespace sysComponents {
             dpt = CommunicationObject.ObjFunctionType.bits_4;
             break;
             case SysGenericGwFromKnxType.float_2byte:
-            dpt = CommunicationObject.ObjFunctionType.value_float_2byte;
+            dpt = CommunicationObject.ObjFunctionType.value2byte;
             break;
             case SysGenericGwFromKnxType.float_4byte:
-            dpt = CommunicationObject.ObjFunctionType.value_float_4byte;
+            dpt = CommunicationObject.ObjFunctionType.value4byte;
             break;
             case SysGenericGwFromKnxType.Int_2byte:
-            dpt = CommunicationObject.ObjFunctionType.value_2_byte_signed;
+            dpt = CommunicationObject.ObjFunctionType.value2bytesigned;
             break;
             case SysGenericGwFromKnxType.UInt_2byte:
-            dpt = CommunicationObject.ObjFunctionType.value_2_byte_unsigned;
+            dpt = CommunicationObject.ObjFunctionType.value2byteunsigned;
             break;
             case SysGenericGwFromKnxType.Int_4byte:
-            dpt = CommunicationObject.ObjFunctionType.value_4_byte_signed;
+            dpt = CommunicationObject.ObjFunctionType.value4bytesigned;
             break;
             case SysGenericGwFromKnxType.UInt_4byte:
-            dpt = CommunicationObject.ObjFunctionType.value_4_byte_unsigned;
+            dpt = CommunicationObject.ObjFunctionType.value4byteunsigned;
             break;
             case SysGenericGwFromKnxType.longint:
             dpt = CommunicationObject.ObjFunctionType.Counter_8Byte;
@@ -234,7 +234,7 @@ namespace sysComponents {
             dpt = CommunicationObject.ObjFunctionType.MeterValue;
             break;
             case SysGenericGwFromKnxType.string_val:
-            dpt = CommunicationObject.ObjFunctionType.String;
+            dpt = CommunicationObject.ObjFunctionType.value14byte;
             break;
             default:
             dpt = CommunicationObject.ObjFunctionType.bit;

@@ -204,7 +204,7 @@ namespace sysComponents
         /// </summary>
         public override bool IsLicenseValid(LicensesManager license)
         {
-            return license.HasStoredLicense(LicensesManager.CfgLicenseTypes.LIC_TIPO_HOME_THEATER);
+            return license.HasStoredLicense(LicensesManager.CfgLicenseTypes.AudioVideo);
         }
 
         /// <summary>
@@ -212,7 +212,7 @@ namespace sysComponents
         /// </summary>
         public override LicensesManager.CfgLicenseTypes getRequiredLicense()
         {
-            return LicensesManager.CfgLicenseTypes.LIC_TIPO_HOME_THEATER;
+            return LicensesManager.CfgLicenseTypes.AudioVideo;
         }
 
         [Browsable(true)]
@@ -333,7 +333,7 @@ namespace sysComponents
                 // generateCommunicationObjForStatus. Any other name gets null from there.
                 GenericStatusDesc status_el = new GenericStatusDesc("getActiveInput",
                     name + "-" + Resources.SysHomeTheater.getActiveInput,
-                    GenericStatusDesc.GenericStatusDescType.uint8,
+                    GenericStatusDesc.GenericStatusDescType.Value,
                     0,
                     null,
                     getHtmlName(),
@@ -346,7 +346,7 @@ namespace sysComponents
 
                 status_el = new GenericStatusDesc("getVolume",
                     name + "-" + Resources.SysHomeTheater.getVolume,
-                    GenericStatusDesc.GenericStatusDescType.uint8,
+                    GenericStatusDesc.GenericStatusDescType.Value,
                     0,
                     null,
                     getHtmlName(),
@@ -360,7 +360,7 @@ namespace sysComponents
                 // Power is the only status entry of type bool_.
                 status_el = new GenericStatusDesc("getPowerStatus",
                     name + "-" + Resources.SysHomeTheater.getPowerStatus,
-                    GenericStatusDesc.GenericStatusDescType.bool_,
+                    GenericStatusDesc.GenericStatusDescType.ValueBin,
                     0,
                     null,
                     getHtmlName(),
@@ -374,7 +374,7 @@ namespace sysComponents
                 // Display text is the only status entry of type string_. The others are uint8.
                 status_el = new GenericStatusDesc("getDisplayText",
                     name + "-" + Resources.SysHomeTheater.getDisplayText,
-                    GenericStatusDesc.GenericStatusDescType.string_,
+                    GenericStatusDesc.GenericStatusDescType.String,
                     0,
                     null,
                     getHtmlName(),
@@ -387,7 +387,7 @@ namespace sysComponents
 
                 status_el = new GenericStatusDesc("getAudioType",
                     name + "-" + Resources.SysHomeTheater.getAudioType,
-                    GenericStatusDesc.GenericStatusDescType.uint8,
+                    GenericStatusDesc.GenericStatusDescType.Value,
                     0,
                     null,
                     getHtmlName(),
@@ -400,7 +400,7 @@ namespace sysComponents
 
                 status_el = new GenericStatusDesc("getVideoType",
                     name + "-" + Resources.SysHomeTheater.getVideoType,
-                    GenericStatusDesc.GenericStatusDescType.uint8,
+                    GenericStatusDesc.GenericStatusDescType.Value,
                     0,
                     null,
                     getHtmlName(),

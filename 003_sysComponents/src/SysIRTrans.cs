@@ -704,13 +704,13 @@ namespace sysComponents
 
         public override bool IsLicenseValid(LicensesManager license)
         {
-            return license.HasStoredLicense((LicensesManager.CfgLicenseTypes)(LicensesManager.CfgLicenseTypes.ctHardware));
+            return license.HasStoredLicense((LicensesManager.CfgLicenseTypes)(LicensesManager.CfgLicenseTypes.IRTrans));
         }
 
         /// returns the technology needed for this board
         public override LicensesManager.CfgLicenseTypes getRequiredLicense()
         {
-            return (LicensesManager.CfgLicenseTypes)(LicensesManager.CfgLicenseTypes.ctHardware );
+            return (LicensesManager.CfgLicenseTypes)(LicensesManager.CfgLicenseTypes.IRTrans );
         }
         #endregion
         

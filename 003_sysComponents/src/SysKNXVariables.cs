@@ -415,7 +415,7 @@ namespace sysComponents
                 {
                     switch (v.val_type)
                     {
-                        case SysLogValueType.BOOLEAN:
+                        case SysLogValueType.bit:
                         // Unknown or unlisted value types fall back to a boolean object.
                         default:
                             new_obj = GenericComponent.KnxGroupIntoCommObjExt(this, v.KNX_group.groups[0].RawAddress, v.KNX_group.groups[0].ToString(),
@@ -427,32 +427,32 @@ namespace sysComponents
                                                                                 v._read_at_startup, CommunicationObject.ObjFunctionType.VAR_ACTIVATION,
                                                                                 comm_objects, ets_coll, null, false);
                             break;
-                        case SysLogValueType.VALUE8BIT:
+                        case SysLogValueType.UInt_1byte:
                             new_obj = GenericComponent.KnxGroupIntoCommObjExt(this, v.KNX_group.groups[0].RawAddress, v.KNX_group.groups[0].ToString(),
                                                                                 v._read_at_startup, CommunicationObject.ObjFunctionType.VAR_VALUE8,
                                                                                 comm_objects, ets_coll, null, false);
                             break;
-                        case SysLogValueType.VALUE8BITSIGNED:
+                        case SysLogValueType.Int_1byte:
                             new_obj = GenericComponent.KnxGroupIntoCommObjExt(this, v.KNX_group.groups[0].RawAddress, v.KNX_group.groups[0].ToString(),
                                                                                 v._read_at_startup, CommunicationObject.ObjFunctionType.VAR_VALUE8S,
                                                                                 comm_objects, ets_coll, null, false);
                             break;
-                        case SysLogValueType.VALUE16BIT:
+                        case SysLogValueType.UInt_2byte:
                             new_obj = GenericComponent.KnxGroupIntoCommObjExt(this, v.KNX_group.groups[0].RawAddress, v.KNX_group.groups[0].ToString(),
                                                                                 v._read_at_startup, CommunicationObject.ObjFunctionType.VAR_VALUE16,
                                                                                 comm_objects, ets_coll, null, false);
                             break;
-                        case SysLogValueType.VALUE16BITSIGNED:
+                        case SysLogValueType.Int_2byte:
                             new_obj = GenericComponent.KnxGroupIntoCommObjExt(this, v.KNX_group.groups[0].RawAddress, v.KNX_group.groups[0].ToString(),
                                                                                 v._read_at_startup, CommunicationObject.ObjFunctionType.VAR_VALUE16S,
                                                                                 comm_objects, ets_coll, null, false);
                             break;
-                        case SysLogValueType.VALUEFLOAT16:
+                        case SysLogValueType.float_2byte:
                             new_obj = GenericComponent.KnxGroupIntoCommObjExt(this, v.KNX_group.groups[0].RawAddress, v.KNX_group.groups[0].ToString(),
                                                                                 v._read_at_startup, CommunicationObject.ObjFunctionType.VAR_VALUE_FLOAT16,
                                                                                 comm_objects, ets_coll, null, false);
                             break;
-                        case SysLogValueType.VALUEFLOAT32:
+                        case SysLogValueType.float_4byte:
                             new_obj = GenericComponent.KnxGroupIntoCommObjExt(this, v.KNX_group.groups[0].RawAddress, v.KNX_group.groups[0].ToString(),
                                                                                 v._read_at_startup, CommunicationObject.ObjFunctionType.VAR_VALUE_FLOAT32,
                                                                                 comm_objects, ets_coll, null, false);
@@ -478,17 +478,17 @@ namespace sysComponents
                                                                                 v._read_at_startup, CommunicationObject.ObjFunctionType.VAR_VALUE4BIT,
                                                                                 comm_objects, ets_coll, null, false);
                             break;
-                        case SysLogValueType.VALUE32BIT:
+                        case SysLogValueType.UInt_4byte:
                             new_obj = GenericComponent.KnxGroupIntoCommObjExt(this, v.KNX_group.groups[0].RawAddress, v.KNX_group.groups[0].ToString(),
                                                                                 v._read_at_startup, CommunicationObject.ObjFunctionType.VAR_VALUE32,
                                                                                 comm_objects, ets_coll, null, false);
                             break;
-                        case SysLogValueType.VALUE32BITSIGNED:
+                        case SysLogValueType.Int_4byte:
                             new_obj = GenericComponent.KnxGroupIntoCommObjExt(this, v.KNX_group.groups[0].RawAddress, v.KNX_group.groups[0].ToString(),
                                                                                 v._read_at_startup, CommunicationObject.ObjFunctionType.VAR_VALUE32S,
                                                                                 comm_objects, ets_coll, null, false);
                             break;
-                        case SysLogValueType.STRING14BYTE:
+                        case SysLogValueType.string14:
                             new_obj = GenericComponent.KnxGroupIntoCommObjExt(this, v.KNX_group.groups[0].RawAddress, v.KNX_group.groups[0].ToString(),
                                                                                 v._read_at_startup, CommunicationObject.ObjFunctionType.VAR_STRING14,
                                                                                 comm_objects, ets_coll, null, false);

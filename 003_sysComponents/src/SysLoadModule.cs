@@ -23,7 +23,7 @@ namespace sysComponents
         private double _max_power;
         private double _alert_power;
 
-        private SysLogValueType _val_type = SysLogValueType.FLOAT;
+        private SysLogValueType _val_type = SysLogValueType.Float;
 
         private TimeSpan _time_before_reconnection;
         private TimeSpan _time_before_disconnection;
@@ -310,7 +310,7 @@ namespace sysComponents
                     case SysLogValueType.VOLUME:
                         types = CommunicationObject.ObjFunctionType.f_volume;
                         break;
-                    case SysLogValueType.STRING:
+                    case SysLogValueType.String:
                         types = CommunicationObject.ObjFunctionType.f_hours;
                         break;
                 }

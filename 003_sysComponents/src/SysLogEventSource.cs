@@ -150,9 +150,9 @@ namespace sysComponents
                 {
                     switch (status_desc.type)
                     {
-                        case (GenericStatusDesc.GenericStatusDescType.bool_val):
-                        case (GenericStatusDesc.GenericStatusDescType.value):
-                            _val_type = SysLogValueType.uint16;
+                        case (GenericStatusDesc.GenericStatusDescType.ValueBin):
+                        case (GenericStatusDesc.GenericStatusDescType.Value):
+                            _val_type = SysLogValueType.UInt_2byte;
                             break;
                         case (GenericStatusDesc.GenericStatusDescType.threshold):
                             _val_type = SysLogValueType.threshold;
@@ -618,7 +618,7 @@ namespace sysComponents
                 _val_type = value;
                 // Threshold and boolean values cannot use the range triggers; any of them falls
                 // back to EveryValue.
-                if (_val_type == SysLogValueType.threshold || _val_type == SysLogValueType.boolean)
+                if (_val_type == SysLogValueType.threshold || _val_type == SysLogValueType.bit)
                 {
                     if (_store_trigger == SysLogEventValueStoreTrigger.OverThreshold || _store_trigger == SysLogEventValueStoreTrigger.UnderThreshold || _store_trigger == SysLogEventValueStoreTrigger.OutOfRange )
                         _store_trigger = SysLogEventValueStoreTrigger.EveryValue;
@@ -628,7 +628,7 @@ namespace sysComponents
             get
             {
                 if (_val_type == SysLogValueType.time_t || _val_type == SysLogValueType.integer_t || _val_type == SysLogValueType.specific_value_t)
-                    _val_type = SysLogValueType.boolean;
+                    _val_type = SysLogValueType.bit;
                 return _val_type;
             }
         }
@@ -641,7 +641,7 @@ namespace sysComponents
         {
             if (propertyName == "store_trigger")
             {
-                if (val_type == SysLogValueType.threshold || val_type == SysLogValueType.boolean)
+                if (val_type == SysLogValueType.threshold || val_type == SysLogValueType.bit)
                 {
                     yield return SysLogEventValueStoreTrigger.OverThreshold;
                     yield return SysLogEventValueStoreTrigger.UnderThreshold;
@@ -729,17 +729,17 @@ namespace sysComponents
                 {
                     // Selecting a status sets the value type as init does: threshold for
                     // threshold, uint16 otherwise.
-                    _val_type = SysLogValueType.uint16;
+                    _val_type = SysLogValueType.UInt_2byte;
                     switch (value.type)
                     {
-                        case (GenericStatusDesc.GenericStatusDescType.bool_val):
-                            _val_type = SysLogValueType.uint16;
+                        case (GenericStatusDesc.GenericStatusDescType.ValueBin):
+                            _val_type = SysLogValueType.UInt_2byte;
                             break;
                         case (GenericStatusDesc.GenericStatusDescType.threshold):
                             _val_type = SysLogValueType.threshold;
                             break;
-                        case (GenericStatusDesc.GenericStatusDescType.value):
-                            _val_type = SysLogValueType.uint16;
+                        case (GenericStatusDesc.GenericStatusDescType.Value):
+                            _val_type = SysLogValueType.UInt_2byte;
                             break;
                     }
 
@@ -775,7 +775,7 @@ namespace sysComponents
 
                 // The getter can rewrite the field, so merely reading it may change what
                 // updateNode saves.
-                if (val_type == SysLogValueType.threshold || val_type == SysLogValueType.boolean)
+                if (val_type == SysLogValueType.threshold || val_type == SysLogValueType.bit)
                 {
                     if (_store_trigger == SysLogEventValueStoreTrigger.OverThreshold || _store_trigger == SysLogEventValueStoreTrigger.UnderThreshold || _store_trigger == SysLogEventValueStoreTrigger.OutOfRange)
                         _store_trigger = SysLogEventValueStoreTrigger.EveryValue;

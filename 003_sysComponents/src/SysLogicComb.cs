@@ -119,7 +119,7 @@ namespace sysComponents
             if (XmlCfg.Attributes["gate_status_at_startup"] != null)
                 _gate_status_at_startup = (SysLogicStartValue)int.Parse(XmlCfg.Attributes["gate_status_at_startup"].Value);
             else
-                _gate_status_at_startup = SysLogicStartValue.closed;
+                _gate_status_at_startup = SysLogicStartValue.Val0;
 
             if (XmlCfg.Attributes["KNX_gate_group"] != null)
                 _KNX_gate_group = new KnxReadGroup(true, XmlCfg.Attributes["KNX_gate_group"].Value);

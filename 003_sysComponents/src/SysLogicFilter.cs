@@ -79,12 +79,12 @@ namespace sysComponents
             if (XmlCfg.Attributes["delay_type"] != null)
                 _delay_type = (SysLogicFilterDelayType)(Int32.Parse(XmlCfg.Attributes["delay_type"].Value));
             else
-                _delay_type = SysLogicFilterDelayType.NoDelay;
+                _delay_type = SysLogicFilterDelayType.no_use;
 
             if (XmlCfg.Attributes["delay_timebase"] != null)
                 _delay_timebase = (SysLogicFilterTimebaseType)(Int32.Parse(XmlCfg.Attributes["delay_timebase"].Value));
             else
-                _delay_timebase = SysLogicFilterTimebaseType.Seconds;
+                _delay_timebase = SysLogicFilterTimebaseType.sec;
 
             // Zero is the default delay; the effective delay is this factor times the time base,
             // e.g. factor 5 with a Seconds base means five seconds.
@@ -101,7 +101,7 @@ namespace sysComponents
             if (XmlCfg.Attributes["start_value"] != null)
                 _start_value = (SysLogicStartValue)(Int32.Parse(XmlCfg.Attributes["start_value"].Value));
             else
-                _start_value = SysLogicStartValue.Off;
+                _start_value = SysLogicStartValue.Val0;
 
             if (XmlCfg.Attributes["out_send_mode"] != null)
                 _out_send_mode = (SysLogicSendType)Int32.Parse(XmlCfg.Attributes["out_send_mode"].Value);
@@ -137,7 +137,7 @@ namespace sysComponents
             if (XmlCfg.Attributes["gate_status_at_startup"] != null)
                 _gate_status_at_startup = (SysLogicStartValue)(Int32.Parse(XmlCfg.Attributes["gate_status_at_startup"].Value));
             else
-                _gate_status_at_startup = SysLogicStartValue.Off;
+                _gate_status_at_startup = SysLogicStartValue.Val0;
 
             if (XmlCfg.Attributes["KNX_gate_group"] != null)
                 _KNX_gate_group = new KnxReadGroup(true, XmlCfg.Attributes["KNX_gate_group"].Value);
@@ -217,7 +217,7 @@ namespace sysComponents
         {
             base.updatePropertyEditorWhenSelected();
             System.ComponentModel.PropertyDescriptorCollection props = System.ComponentModel.TypeDescriptor.GetProperties(this);
-            if (_delay_type != SysLogicFilterDelayType.NoDelay)
+            if (_delay_type != SysLogicFilterDelayType.no_use)
             {
                 // The cast and field lookup assume the property descriptor carries a
                 // BrowsableAttribute, which holds because each of these properties is declared

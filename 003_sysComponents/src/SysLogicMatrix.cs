@@ -166,7 +166,7 @@ namespace sysComponents
             }
             else
             {
-                _gate_status_at_startup = SysLogicStartValue.ON;
+                _gate_status_at_startup = SysLogicStartValue.Val1;
             }
 
             if (XmlCfg.Attributes["KNX_gate_group"] != null)
@@ -301,19 +301,19 @@ namespace sysComponents
                         case SysLogValueType.scenary:
                             current_type = CommunicationObject.ObjFunctionType.TC_VALUE_1B;
                             break;
-                        case SysLogValueType.int16:
+                        case SysLogValueType.Int_2byte:
                             current_type = CommunicationObject.ObjFunctionType.TC_VALUE_23;
                             break;
                         case SysLogValueType.scale:
                             current_type = CommunicationObject.ObjFunctionType.TC_VALUE_25;
                             break;
-                        case SysLogValueType.int8:
+                        case SysLogValueType.Int_1byte:
                             current_type = CommunicationObject.ObjFunctionType.TC_VALUE_14;
                             break;
-                        case SysLogValueType.uint16:
+                        case SysLogValueType.UInt_2byte:
                             current_type = CommunicationObject.ObjFunctionType.TC_VALUE_24;
                             break;
-                        case SysLogValueType.uint8:
+                        case SysLogValueType.UInt_1byte:
                             current_type = CommunicationObject.ObjFunctionType.TC_VALUE_26;
                             break;
                         case SysLogValueType.tempSensor:

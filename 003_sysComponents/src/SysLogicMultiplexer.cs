@@ -67,7 +67,7 @@ namespace sysComponents
             }
             else
             {
-                _control_status_at_startup = SysLogicStartValue.INIT_ON;
+                _control_status_at_startup = SysLogicStartValue.Val1;
             }
 
             if (XmlCfg.Attributes["val_type"] != null)
@@ -142,7 +142,7 @@ namespace sysComponents
             }
             else
             {
-                _gate_status_at_startup = SysLogicStartValue.INIT_ON;
+                _gate_status_at_startup = SysLogicStartValue.Val1;
             }
 
             if (XmlCfg.Attributes["KNX_gate_group"] != null)

@@ -272,11 +272,11 @@ namespace sysComponents
 
         public override bool IsLicenseValid(LicensesManager license)
         {
-            return license.HasStoredLicense(LicensesManager.CfgLicenseTypes.SYS_INTERCOM);            
+            return license.HasStoredLicense(LicensesManager.CfgLicenseTypes.Intercom);            
         }
 
         public override LicensesManager.CfgLicenseTypes getRequiredLicense() {
-            return LicensesManager.CfgLicenseTypes.SYS_INTERCOM;
+            return LicensesManager.CfgLicenseTypes.Intercom;
         }
 
         private List<SysIntercomAccount> _users;

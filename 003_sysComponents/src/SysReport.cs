@@ -205,7 +205,7 @@ namespace sysComponents
                         case SysLogValueType.TEXT: //Testo
                             type = CommunicationObject.ObjFunctionType.LogText;
                             break;
-                        case SysLogValueType.NUMERIC: //Valore
+                        case SysLogValueType.Numeric: //Valore
                         case SysLogValueType.PERCENTAGE: //Percentuale
                             type = CommunicationObject.ObjFunctionType.LogValue;
                             break;

@@ -285,14 +285,14 @@ namespace sysComponents
                     #region refresh
                     // A change threshold is shown only for the refresh triggers, and only when the
                     // value type is neither SCANNER nor BIT_1.
-                    bool refreshBrowsable = _val_type != SysLogValueType.SCANNER && _val_type != SysLogValueType.BIT_1;
+                    bool refreshBrowsable = _val_type != SysLogValueType.SCANNER && _val_type != SysLogValueType.bit;
                     BrowsableAttribute refreshAttr = (BrowsableAttribute)propDes["change_threshold"].Attributes[typeof(BrowsableAttribute)];
                     refreshAttr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
                         System.Reflection.BindingFlags.Instance).SetValue(refreshAttr, refreshBrowsable);
                     break;
                 #endregion
 
-                case commComponents.SysLogValueStoreTrigger.TIMED:
+                case commComponents.SysLogValueStoreTrigger.Fixed_interval:
                 case commComponents.SysLogValueStoreTrigger.EVENTS:
                     #region notrefresh
                     BrowsableAttribute notRefreshAttr = (BrowsableAttribute)propDes["change_threshold"].Attributes[typeof(BrowsableAttribute)];
@@ -332,15 +332,13 @@ namespace sysComponents
         */
         public static commComponents.KNXTelegramType TelTypeFromLogValue(commComponents.SysLogValueType log_value) {
             switch (log_value) {
-                case SysLogValueType.BIT_1:
+                case SysLogValueType.bit:
                     return commComponents.KNXTelegramType.Bit;
                 case SysLogValueType.UBYTE_PCT: //Percentuale senza segno
                     return commComponents.KNXTelegramType.ByteUnsigned;
                 case SysLogValueType.BYTE_OBJSTATE:
                     return commComponents.KNXTelegramType.ByteUnsigned;
-                case SysLogValueType.USHORT:
-                    return commComponents.KNXTelegramType.WordUnsigned;
-                case SysLogValueType.UWORD:
+                case SysLogValueType.UInt_2byte:
                     return commComponents.KNXTelegramType.WordUnsigned;
                 case SysLogValueType.FLOAT_R1: //temperatura
                     return commComponents.KNXTelegramType.WordFloat;
@@ -471,7 +469,7 @@ namespace sysComponents
                     _val_type == SysLogValueType.RPI_FREE_DISK_SPACE ||
                     _val_type == SysLogValueType.GW_UPTIME)
                 {
-                    _val_type = SysLogValueType.BIT_1;
+                    _val_type = SysLogValueType.bit;
                 }
 
                 return _val_type;

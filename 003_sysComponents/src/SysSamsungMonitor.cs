@@ -166,16 +166,16 @@ namespace sysComponents
 			// The field-name string ties each status to a case in
 			// generateCommunicationObjForStatus; the names must match exactly or no object is
 			// created for that status.
-			GenericStatusDesc status_power = new GenericStatusDesc("getPowerStatus", name + "-" + sysComponents.Resources.SysSamsungMonitor.getPowerStatus, GenericStatusDesc.GenericStatusDescType.GSDT_BOOLEAN, 0, null, getHtmlName(), index, this, 0, "_power_status_object", 20, 40, 0);
+			GenericStatusDesc status_power = new GenericStatusDesc("getPowerStatus", name + "-" + sysComponents.Resources.SysSamsungMonitor.getPowerStatus, GenericStatusDesc.GenericStatusDescType.ValueBin, 0, null, getHtmlName(), index, this, 0, "_power_status_object", 20, 40, 0);
 			addStatusToSystem(status_power);
 
-			GenericStatusDesc status_volume = new GenericStatusDesc("getVolume", name + "-" + sysComponents.Resources.SysSamsungMonitor.getVolume, GenericStatusDesc.GenericStatusDescType.GSDT_INT, 0, null, getHtmlName(), index, this, 1, "_volume_status_object", 20, 40, 0);
+			GenericStatusDesc status_volume = new GenericStatusDesc("getVolume", name + "-" + sysComponents.Resources.SysSamsungMonitor.getVolume, GenericStatusDesc.GenericStatusDescType.Value, 0, null, getHtmlName(), index, this, 1, "_volume_status_object", 20, 40, 0);
 			addStatusToSystem(status_volume);
 
-			GenericStatusDesc status_active_input = new GenericStatusDesc("getActiveInput", name + "-" + sysComponents.Resources.SysSamsungMonitor.getActiveInput, GenericStatusDesc.GenericStatusDescType.GSDT_INT, 0, null, getHtmlName(), index, this, 2, "_active_input_object", 20, 40, 0);
+			GenericStatusDesc status_active_input = new GenericStatusDesc("getActiveInput", name + "-" + sysComponents.Resources.SysSamsungMonitor.getActiveInput, GenericStatusDesc.GenericStatusDescType.Value, 0, null, getHtmlName(), index, this, 2, "_active_input_object", 20, 40, 0);
 			addStatusToSystem(status_active_input);
 
-			GenericStatusDesc status_mute = new GenericStatusDesc("getMuteStatus", name + "-" + sysComponents.Resources.SysSamsungMonitor.getMuteStatus, GenericStatusDesc.GenericStatusDescType.GSDT_BOOLEAN, 0, null, getHtmlName(), index, this, 3, "_mute_status_object", 20, 40, 0);
+			GenericStatusDesc status_mute = new GenericStatusDesc("getMuteStatus", name + "-" + sysComponents.Resources.SysSamsungMonitor.getMuteStatus, GenericStatusDesc.GenericStatusDescType.ValueBin, 0, null, getHtmlName(), index, this, 3, "_mute_status_object", 20, 40, 0);
 			addStatusToSystem(status_mute);
 		}
 

@@ -979,7 +979,7 @@ namespace sysComponents
 					// The name ties the status to the partition's "status_1_comm_obj". Each status
 					// is registered under the name from PartitionStatusName with the partition
 					// index, which is the key removeStatusDescs uses.
-					GenericStatusDesc alarmed = new GenericStatusDesc("partitionArmed", part.name + "-" + sysComponents.Resources.SysSecDevice.status_partition_armed, GenericStatusDesc.GenericStatusDescType.BOOL, 0, null, this.PartitionStatusName(), part.index, part, 1, "status_1_comm_obj", 3, 0, 0, this, this.name);
+					GenericStatusDesc alarmed = new GenericStatusDesc("partitionArmed", part.name + "-" + sysComponents.Resources.SysSecDevice.status_partition_armed, GenericStatusDesc.GenericStatusDescType.ValueBin, 0, null, this.PartitionStatusName(), part.index, part, 1, "status_1_comm_obj", 3, 0, 0, this, this.name);
 					// Category 1 separates partition statuses from sensor statuses within the
 					// device.
 					alarmed.SetCategory(1, Resources.SysSecDevice.partitions);
@@ -990,7 +990,7 @@ namespace sysComponents
 				{
 					// The status reads each sensor's "bus_comm_obj", which only KNX-model sensors
 					// get in generateCommunicationObj.
-					GenericStatusDesc detected = new GenericStatusDesc("sensorAlarm", sens.name + "-" + sysComponents.Resources.SysSecDevice.status_sensor_alarm, GenericStatusDesc.GenericStatusDescType.BOOL, 0, null, this.SensorStatusName(), sens.index, sens, 2, "bus_comm_obj", 3, 0, 1, this, this.name);
+					GenericStatusDesc detected = new GenericStatusDesc("sensorAlarm", sens.name + "-" + sysComponents.Resources.SysSecDevice.status_sensor_alarm, GenericStatusDesc.GenericStatusDescType.ValueBin, 0, null, this.SensorStatusName(), sens.index, sens, 2, "bus_comm_obj", 3, 0, 1, this, this.name);
 					detected.SetCategory(1, Resources.SysSecDevice.sensors);
 					this.addStatusToSystem(detected);
 				}
@@ -1317,14 +1317,14 @@ namespace sysComponents
 		/// </summary>
 		public override bool IsLicenseValid(LicensesManager license)
 		{
-			return license.HasStoredLicense(LicensesManager.CfgLicenseTypes.TW_ANTIINTRUSION);
+			return license.HasStoredLicense(LicensesManager.CfgLicenseTypes.Security);
 		}
 		/// <summary>
 		/// This returns the same license type that IsLicenseValid checks.
 		/// </summary>
 		public override LicensesManager.CfgLicenseTypes getRequiredLicense()
 		{
-			return LicensesManager.CfgLicenseTypes.TW_ANTIINTRUSION;
+			return LicensesManager.CfgLicenseTypes.Security;
 		}
 		#endregion
 

@@ -565,13 +565,13 @@ namespace sysComponents
             foreach (SysElrivexSensDev s in _devices)
             {
                 // Temperature
-                GenericStatusDesc boolColorStatus = new GenericStatusDesc("getTemperature", s.name + "-" + Resources.SysElrivexSensors.Get_the_actual_temperature, GenericStatusDesc.GenericStatusDescType.INT, 0, null, caller_name, s.index, s, 0, "_temp_fb_comm_obj", 2, 100, 0, null, null, null, Resources.SysElrivexSensors.object_default_label);
+                GenericStatusDesc boolColorStatus = new GenericStatusDesc("getTemperature", s.name + "-" + Resources.SysElrivexSensors.Get_the_actual_temperature, GenericStatusDesc.GenericStatusDescType.Value, 0, null, caller_name, s.index, s, 0, "_temp_fb_comm_obj", 2, 100, 0, null, null, null, Resources.SysElrivexSensors.object_default_label);
                 addStatusToSystem(boolColorStatus);
                 // Humidity
-                boolColorStatus = new GenericStatusDesc("getHumidity", s.name + "-Get the actual humidity", GenericStatusDesc.GenericStatusDescType.INT, 0, null, caller_name, s.index, s, 1, "_hum_fb_comm_obj", 2, 100, 1, null, null, null, Resources.SysElrivexSensors.object_default_label);
+                boolColorStatus = new GenericStatusDesc("getHumidity", s.name + "-Get the actual humidity", GenericStatusDesc.GenericStatusDescType.Value, 0, null, caller_name, s.index, s, 1, "_hum_fb_comm_obj", 2, 100, 1, null, null, null, Resources.SysElrivexSensors.object_default_label);
                 addStatusToSystem(boolColorStatus);
                 // Brightness
-                boolColorStatus = new GenericStatusDesc("getLuminosity", s.name + "-Get the actual luminosity", GenericStatusDesc.GenericStatusDescType.INT, 0, null, caller_name, s.index, s, 2, "_lux_fb_comm_obj", 2, 100, 2, null, null, null, Resources.SysElrivexSensors.object_default_label);
+                boolColorStatus = new GenericStatusDesc("getLuminosity", s.name + "-Get the actual luminosity", GenericStatusDesc.GenericStatusDescType.Value, 0, null, caller_name, s.index, s, 2, "_lux_fb_comm_obj", 2, 100, 2, null, null, null, Resources.SysElrivexSensors.object_default_label);
                 addStatusToSystem(boolColorStatus);
 
             }

@@ -863,7 +863,7 @@ namespace sysComponents
                 // 0 to 10 are numbered per player.
                 statDesc = new GenericStatusDesc("getPlayStatus",
                                                 Resources.SysSonosPlayerExt.Sonos + " - " + player.name + "-" + Resources.SysSonosPlayerExt.Get_the_play_status,
-                                                GenericStatusDesc.GenericStatusDescType.binary,
+                                                GenericStatusDesc.GenericStatusDescType.ValueBin,
                                                 0, null, parent_str, player.index, player, 0, "_start_stop_fb_comm_obj",
                                                 20, 50, 0
                                                 );
@@ -881,7 +881,7 @@ namespace sysComponents
 
                 statDesc = new GenericStatusDesc("getMuteStatus",
                                                 Resources.SysSonosPlayerExt.Sonos + " - " + player.name + "-" + Resources.SysSonosPlayerExt.Get_mute_status,
-                                                GenericStatusDesc.GenericStatusDescType.binary,
+                                                GenericStatusDesc.GenericStatusDescType.ValueBin,
                                                 0, null, parent_str, player.index, player, 2, "_mute_fb_comm_obj",
                                                 20, 50, 2
                                                 );
@@ -890,7 +890,7 @@ namespace sysComponents
 
                 statDesc = new GenericStatusDesc("getShuffleStatus",
                                                 Resources.SysSonosPlayerExt.Sonos + " - " + player.name + "-" + Resources.SysSonosPlayerExt.Get_the_shuffle_status,
-                                                GenericStatusDesc.GenericStatusDescType.binary,
+                                                GenericStatusDesc.GenericStatusDescType.ValueBin,
                                                 0, null, parent_str, player.index, player, 3, "_shuffle_play_fb_comm_obj",
                                                 20, 50, 3
                                                 );
@@ -899,7 +899,7 @@ namespace sysComponents
 
                 statDesc = new GenericStatusDesc("getRepeatStatus",
                                                 Resources.SysSonosPlayerExt.Sonos + " - " + player.name + "-" + Resources.SysSonosPlayerExt.Get_the_repeat_status,
-                                                GenericStatusDesc.GenericStatusDescType.binary,
+                                                GenericStatusDesc.GenericStatusDescType.ValueBin,
                                                 0, null, parent_str, player.index, player, 4, "_repeat_play_fb_comm_obj",
                                                 20, 50, 4
                                                 );
@@ -908,7 +908,7 @@ namespace sysComponents
 
                 statDesc = new GenericStatusDesc("getTrackTitle",
                                                 Resources.SysSonosPlayerExt.Sonos + " - " + player.name + "-" + Resources.SysSonosPlayerExt.Get_the_current_track_title,
-                                                GenericStatusDesc.GenericStatusDescType.string_status,
+                                                GenericStatusDesc.GenericStatusDescType.String,
                                                 0, null, parent_str, player.index, player, 5, "_track_title_comm_obj",
                                                 20, 50, 5
                                                 );
@@ -917,7 +917,7 @@ namespace sysComponents
 
                 statDesc = new GenericStatusDesc("getTrackArtist",
                                                 Resources.SysSonosPlayerExt.Sonos + " - " + player.name + "-" + Resources.SysSonosPlayerExt.Get_the_current_track_artist,
-                                                GenericStatusDesc.GenericStatusDescType.string_status,
+                                                GenericStatusDesc.GenericStatusDescType.String,
                                                 0, null, parent_str, player.index, player, 6, "_track_artist_comm_obj",
                                                 20, 50, 6
                                                 );
@@ -926,7 +926,7 @@ namespace sysComponents
 
                 statDesc = new GenericStatusDesc("getTrackAlbum",
                                                 Resources.SysSonosPlayerExt.Sonos + " - " + player.name + "-" + Resources.SysSonosPlayerExt.Get_the_current_track_album,
-                                                GenericStatusDesc.GenericStatusDescType.string_status,
+                                                GenericStatusDesc.GenericStatusDescType.String,
                                                 0, null, parent_str, player.index, player, 7, "_track_album_comm_obj",
                                                 20, 50, 7
                                                 );
@@ -935,7 +935,7 @@ namespace sysComponents
 
                 statDesc = new GenericStatusDesc("getTrackCover",
                                                 Resources.SysSonosPlayerExt.Sonos + " - " + player.name + "-" + Resources.SysSonosPlayerExt.Get_the_current_track_cover_URL,
-                                                GenericStatusDesc.GenericStatusDescType.string_status,
+                                                GenericStatusDesc.GenericStatusDescType.String,
                                                 0, null, parent_str, player.index, player, 8, "_track_cover_url_comm_obj",
                                                 20, 50, 8
                                                 );
@@ -944,7 +944,7 @@ namespace sysComponents
 
                 statDesc = new GenericStatusDesc("getLastPlaylist",
                                                 Resources.SysSonosPlayerExt.Sonos + " - " + player.name + "-" + Resources.SysSonosPlayerExt.Get_the_last_invoked_playlist,
-                                                GenericStatusDesc.GenericStatusDescType.string_status,
+                                                GenericStatusDesc.GenericStatusDescType.String,
                                                 0, null, parent_str, player.index, player, 9, "_playlist_fb_comm_obj",
                                                 20, 50, 9
                                                 );
@@ -1026,17 +1026,17 @@ namespace sysComponents
                 comDesc.SetCategory(0, Resources.SysSonosPlayerExt.Players);
                 comDesc.addCommandToSystem();
 
-                comDesc = new GenericCommandDesc("setAudioInAnotherZone", player.name + "-" + Resources.SysSonosPlayerExt.setAudioInAnotherZone, 1, new GenericCommandParam[] { new GenericCommandParam(Resources.SysSonosPlayerExt.zonePlayerIUniqueID, "zonePlayerIUniqueID", GenericCommandParam.GenericCommandParamType.ascii_string) }, parent_str + "|Players",
+                comDesc = new GenericCommandDesc("setAudioInAnotherZone", player.name + "-" + Resources.SysSonosPlayerExt.setAudioInAnotherZone, 1, new GenericCommandParam[] { new GenericCommandParam(Resources.SysSonosPlayerExt.zonePlayerIUniqueID, "zonePlayerIUniqueID", GenericCommandParam.GenericCommandParamType.text) }, parent_str + "|Players",
                                                     player.index, player, (int)SonosPlayerExt.extCommandOrder.setAudioInAnotherZone, 20, 50, 9, this, this.name, null, parentKnx);
                 comDesc.SetCategory(0, Resources.SysSonosPlayerExt.Players);
                 comDesc.addCommandToSystem();
 
-                comDesc = new GenericCommandDesc("setPlayFile", player.name + "-" + Resources.SysSonosPlayerExt.setPlayFile, 1, new GenericCommandParam[] { new GenericCommandParam(Resources.SysSonosPlayerExt.fileUrl, "fileUrl", GenericCommandParam.GenericCommandParamType.ascii_string) }, parent_str + "|Players",
+                comDesc = new GenericCommandDesc("setPlayFile", player.name + "-" + Resources.SysSonosPlayerExt.setPlayFile, 1, new GenericCommandParam[] { new GenericCommandParam(Resources.SysSonosPlayerExt.fileUrl, "fileUrl", GenericCommandParam.GenericCommandParamType.text) }, parent_str + "|Players",
                                                     player.index, player, (int)SonosPlayerExt.extCommandOrder.setPlayFile, 20, 50, 10, this, this.name, null, parentKnx);
                 comDesc.SetCategory(0, Resources.SysSonosPlayerExt.Players);
                 comDesc.addCommandToSystem();
 
-                comDesc = new GenericCommandDesc("setPlayRadio", player.name + "-" + Resources.SysSonosPlayerExt.setPlayRadio, 1, new GenericCommandParam[] { new GenericCommandParam(Resources.SysSonosPlayerExt.streamingUrl, "streamingUrl", GenericCommandParam.GenericCommandParamType.ascii_string) }, parent_str + "|Players",
+                comDesc = new GenericCommandDesc("setPlayRadio", player.name + "-" + Resources.SysSonosPlayerExt.setPlayRadio, 1, new GenericCommandParam[] { new GenericCommandParam(Resources.SysSonosPlayerExt.streamingUrl, "streamingUrl", GenericCommandParam.GenericCommandParamType.text) }, parent_str + "|Players",
                                                     player.index, player, (int)SonosPlayerExt.extCommandOrder.setPlayRadio, 20, 50, 11, this, this.name, null, parentKnx);
                 comDesc.SetCategory(0, Resources.SysSonosPlayerExt.Players);
                 comDesc.addCommandToSystem();
@@ -1056,7 +1056,7 @@ namespace sysComponents
                 comDesc.SetCategory(0, Resources.SysSonosPlayerExt.Players);
                 comDesc.addCommandToSystem();
 
-                comDesc = new GenericCommandDesc("setPlaylistWithName", player.name + "-" + Resources.SysSonosPlayerExt.setPlaylistWithName, 1, new GenericCommandParam[] { new GenericCommandParam(Resources.SysSonosPlayerExt.playlistName, "playlistName", GenericCommandParam.GenericCommandParamType.ascii_string) }, parent_str + "|Players",
+                comDesc = new GenericCommandDesc("setPlaylistWithName", player.name + "-" + Resources.SysSonosPlayerExt.setPlaylistWithName, 1, new GenericCommandParam[] { new GenericCommandParam(Resources.SysSonosPlayerExt.playlistName, "playlistName", GenericCommandParam.GenericCommandParamType.text) }, parent_str + "|Players",
                                                     player.index, player, (int)SonosPlayerExt.extCommandOrder.SetLoadPlaylist, 20, 50, 15, this, this.name, null, parentKnx);
                 comDesc.SetCategory(0, Resources.SysSonosPlayerExt.Players);
                 comDesc.addCommandToSystem();

@@ -202,12 +202,12 @@ namespace sysComponents
         /// </summary>
         public override bool IsLicenseValid(LicensesManager license)
         {
-            return license.HasStoredLicense(LicensesManager.CfgLicenseTypes.SONOS_CONTROL_LIC);
+            return license.HasStoredLicense(LicensesManager.CfgLicenseTypes.Sonos);
         }
 
         public override LicensesManager.CfgLicenseTypes getRequiredLicense()
         {
-            return LicensesManager.CfgLicenseTypes.SONOS_CONTROL_LIC;
+            return LicensesManager.CfgLicenseTypes.Sonos;
         }
 
         /// <summary>

@@ -509,7 +509,7 @@ namespace sysComponents
                     {
                         _is_in_group_fb_comm_obj = new CommunicationObject();
                         // Every status object created in this method is given the BOOLEAN type.
-                        _is_in_group_fb_comm_obj._type = CommunicationObject.ObjType.BOOLEAN;
+                        _is_in_group_fb_comm_obj._type = CommunicationObject.ObjType.BOOL;
                         // The object is stored in the field before returning, so a second request
                         // for the same name finds it non-null.
                         _is_in_group_fb_comm_obj._index = comm_objects.Add(_is_in_group_fb_comm_obj);
@@ -519,7 +519,7 @@ namespace sysComponents
                     if(_start_stop_fb_comm_obj == null)
                     {
                         _start_stop_fb_comm_obj = new CommunicationObject();
-                        _start_stop_fb_comm_obj._type = CommunicationObject.ObjType.BOOLEAN;
+                        _start_stop_fb_comm_obj._type = CommunicationObject.ObjType.BOOL;
                         _start_stop_fb_comm_obj._index = comm_objects.Add(_start_stop_fb_comm_obj);
                     }
                     return _start_stop_fb_comm_obj;
@@ -527,7 +527,7 @@ namespace sysComponents
                     if (_volume_abs_fb_comm_obj == null)
                     {
                         _volume_abs_fb_comm_obj = new CommunicationObject();
-                        _volume_abs_fb_comm_obj._type = CommunicationObject.ObjType.BOOLEAN;
+                        _volume_abs_fb_comm_obj._type = CommunicationObject.ObjType.BOOL;
                         _volume_abs_fb_comm_obj._index = comm_objects.Add(_volume_abs_fb_comm_obj);
                     }
                     return _volume_abs_fb_comm_obj;
@@ -536,7 +536,7 @@ namespace sysComponents
                     if (_mute_fb_comm_obj == null)
                     {
                         _mute_fb_comm_obj = new CommunicationObject();
-                        _mute_fb_comm_obj._type = CommunicationObject.ObjType.BOOLEAN;
+                        _mute_fb_comm_obj._type = CommunicationObject.ObjType.BOOL;
                         _mute_fb_comm_obj._index = comm_objects.Add(_mute_fb_comm_obj);
                     }
                     return _mute_fb_comm_obj;
@@ -544,7 +544,7 @@ namespace sysComponents
                     if (_shuffle_play_fb_comm_obj == null)
                     {
                         _shuffle_play_fb_comm_obj = new CommunicationObject();
-                        _shuffle_play_fb_comm_obj._type = CommunicationObject.ObjType.BOOLEAN;
+                        _shuffle_play_fb_comm_obj._type = CommunicationObject.ObjType.BOOL;
                         _shuffle_play_fb_comm_obj._index = comm_objects.Add(_shuffle_play_fb_comm_obj);
                     }
                     return _shuffle_play_fb_comm_obj;
@@ -552,7 +552,7 @@ namespace sysComponents
                     if (_repeat_play_fb_comm_obj == null)
                     {
                         _repeat_play_fb_comm_obj = new CommunicationObject();
-                        _repeat_play_fb_comm_obj._type = CommunicationObject.ObjType.BOOLEAN;
+                        _repeat_play_fb_comm_obj._type = CommunicationObject.ObjType.BOOL;
                         _repeat_play_fb_comm_obj._index = comm_objects.Add(_repeat_play_fb_comm_obj);
                     }
                     return _repeat_play_fb_comm_obj;
@@ -561,7 +561,7 @@ namespace sysComponents
                     if (_track_title_comm_obj == null)
                     {
                         _track_title_comm_obj = new CommunicationObject();
-                        _track_title_comm_obj._type = CommunicationObject.ObjType.BOOLEAN;
+                        _track_title_comm_obj._type = CommunicationObject.ObjType.BOOL;
                         _track_title_comm_obj._index = comm_objects.Add(_track_title_comm_obj);
                     }
                     return _track_title_comm_obj;
@@ -569,7 +569,7 @@ namespace sysComponents
                     if (_track_artist_comm_obj == null)
                     {
                         _track_artist_comm_obj = new CommunicationObject();
-                        _track_artist_comm_obj._type = CommunicationObject.ObjType.BOOLEAN;
+                        _track_artist_comm_obj._type = CommunicationObject.ObjType.BOOL;
                         _track_artist_comm_obj._index = comm_objects.Add(_track_artist_comm_obj);
                     }
                     return _track_artist_comm_obj;
@@ -577,7 +577,7 @@ namespace sysComponents
                     if (_track_album_comm_obj == null)
                     {
                         _track_album_comm_obj = new CommunicationObject();
-                        _track_album_comm_obj._type = CommunicationObject.ObjType.BOOLEAN;
+                        _track_album_comm_obj._type = CommunicationObject.ObjType.BOOL;
                         _track_album_comm_obj._index = comm_objects.Add(_track_album_comm_obj);
                     }
                     return _track_album_comm_obj;
@@ -585,7 +585,7 @@ namespace sysComponents
                     if (_track_cover_url_comm_obj == null)
                     {
                         _track_cover_url_comm_obj = new CommunicationObject();
-                        _track_cover_url_comm_obj._type = CommunicationObject.ObjType.BOOLEAN;
+                        _track_cover_url_comm_obj._type = CommunicationObject.ObjType.BOOL;
                         _track_cover_url_comm_obj._index = comm_objects.Add(_track_cover_url_comm_obj);
                     }
                     return _track_cover_url_comm_obj;
@@ -594,7 +594,7 @@ namespace sysComponents
                     if (_playlist_fb_comm_obj == null)
                     {
                         _playlist_fb_comm_obj = new CommunicationObject();
-                        _playlist_fb_comm_obj._type = CommunicationObject.ObjType.BOOLEAN;
+                        _playlist_fb_comm_obj._type = CommunicationObject.ObjType.BOOL;
                         _playlist_fb_comm_obj._index = comm_objects.Add(_playlist_fb_comm_obj);
                     }
                     return _playlist_fb_comm_obj;

@@ -153,22 +153,22 @@ namespace sysComponents
                         // function.
                         switch (st._knx_data_type)
                         {
-                            case SysLogValueType.fmtType_U8int:
+                            case SysLogValueType.UInt_1byte:
                                 funcType = CommunicationObject.ObjFunctionType.function_valint8;
                                 break;
-                            case SysLogValueType.fmtType_boolean:
+                            case SysLogValueType.bit:
                                 funcType = CommunicationObject.ObjFunctionType.function_boolean;
                                 break;
-                            case SysLogValueType.fmtType_U16int:
+                            case SysLogValueType.UInt_2byte:
                                 funcType = CommunicationObject.ObjFunctionType.function_valuint16;
                                 break;
                             case SysLogValueType.fmtType_int:
                                 funcType = CommunicationObject.ObjFunctionType.function_valint16;
                                 break;
-                            case SysLogValueType.fmtType_UInt32:
+                            case SysLogValueType.UInt_4byte:
                                 funcType = CommunicationObject.ObjFunctionType.function_valuint32;
                                 break;
-                            case SysLogValueType.fmtType_Int32:
+                            case SysLogValueType.Int_4byte:
                                 funcType = CommunicationObject.ObjFunctionType.function_valint32;
                                 break;
                             case SysLogValueType.fmtType_float:
@@ -186,10 +186,10 @@ namespace sysComponents
                             case SysLogValueType.fmtType_version:
                                 funcType = CommunicationObject.ObjFunctionType.function_valuint16_worddim;
                                 break;
-                            case SysLogValueType.fmtType_date:
+                            case SysLogValueType.date:
                                 funcType = CommunicationObject.ObjFunctionType.function_date;
                                 break;
-                            case SysLogValueType.fmtType_time:
+                            case SysLogValueType.time:
                                 funcType = CommunicationObject.ObjFunctionType.function_time;
                                 break;
                             default:

@@ -187,12 +187,12 @@ namespace sysComponents
         {
             // This check and getRequiredLicense must name the same licence type, or validation and
             // the stated requirement will disagree.
-            return license.HasStoredLicense(LicensesManager.CfgLicenseTypes.XBMC);
+            return license.HasStoredLicense(LicensesManager.CfgLicenseTypes.AudioVideo);
         }
 
         public override LicensesManager.CfgLicenseTypes getRequiredLicense()
         {
-            return LicensesManager.CfgLicenseTypes.XBMC;
+            return LicensesManager.CfgLicenseTypes.AudioVideo;
         }
 
         [Browsable(true)]
@@ -343,7 +343,7 @@ namespace sysComponents
             this.addStatusToSystem(status_desc);
 
             // The repeat status is the only status typed STRING. Play and shuffle use null_type.
-            status_desc = new GenericStatusDesc("getRepeatStatus", name + "-" + Resources.SysXBMCDevice.Get_the_repeat_status, GenericStatusDesc.GenericStatusDescType.STRING, 0, null, html_name, index, this, 2, "_repeat_fb_comm_obj", 20, 42, 2);
+            status_desc = new GenericStatusDesc("getRepeatStatus", name + "-" + Resources.SysXBMCDevice.Get_the_repeat_status, GenericStatusDesc.GenericStatusDescType.String, 0, null, html_name, index, this, 2, "_repeat_fb_comm_obj", 20, 42, 2);
             this.addStatusToSystem(status_desc);
         }
 

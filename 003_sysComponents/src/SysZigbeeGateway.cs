@@ -201,14 +201,14 @@ namespace sysComponents
 
                 // Any failed group mapping aborts the whole generation and returns false, leaving
                 // the elements already processed with their new objects.
-                if (!AddKnxGroupCommObj(light.knx_on_off_group, CommunicationObject.ObjFunctionType.Switch, comm_objects, ets_coll, (o) => { light._knx_on_off_comm_obj = o; }))
+                if (!AddKnxGroupCommObj(light.knx_on_off_group, CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, (o) => { light._knx_on_off_comm_obj = o; }))
                     return false;
 
                 // Only dimmers get value and brightness objects; for a plain switch those fields
                 // stay null after the reset above.
                 if (light.isDimmer())
                 {
-                    if (!AddKnxGroupCommObj(light.knx_value_group, CommunicationObject.ObjFunctionType.Dimming, comm_objects, ets_coll, (o) => { light._knx_value_comm_obj = o; }))
+                    if (!AddKnxGroupCommObj(light.knx_value_group, CommunicationObject.ObjFunctionType.dimm, comm_objects, ets_coll, (o) => { light._knx_value_comm_obj = o; }))
                         return false;
 
                     if (!AddKnxGroupCommObj(light.knx_dimm_group, CommunicationObject.ObjFunctionType.Brightness, comm_objects, ets_coll, (o) => { light._knx_dimm_comm_obj = o; }))

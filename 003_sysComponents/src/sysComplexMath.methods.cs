@@ -145,34 +145,34 @@ namespace sysComponents
                                 CommunicationObject.ObjFunctionType txtype = CommunicationObject.ObjFunctionType.UnknownST0uint16;
                                 switch (complexvar.val_type)
                                 {
-                                    case SysLogValueType.BOOL:
+                                    case SysLogValueType.bit:
                                         txtype = CommunicationObject.ObjFunctionType.Boolean;
                                         break;
-                                    case SysLogValueType.BYTE:
+                                    case SysLogValueType.Byte:
                                         txtype = CommunicationObject.ObjFunctionType.UnknownST0;
                                         break;
-                                    case SysLogValueType.FLOAT16:
-                                        txtype = CommunicationObject.ObjFunctionType.Value2ByteFloat;
+                                    case SysLogValueType.float_2byte:
+                                        txtype = CommunicationObject.ObjFunctionType.value2byte;
                                         break;
-                                    case SysLogValueType.FLOAT32:
+                                    case SysLogValueType.float_4byte:
                                         txtype = CommunicationObject.ObjFunctionType.FloatingValue;
                                         break;
-                                    case SysLogValueType.INT16:
-                                        txtype = CommunicationObject.ObjFunctionType.Value2Byte;
+                                    case SysLogValueType.Int_2byte:
+                                        txtype = CommunicationObject.ObjFunctionType.value2byte;
                                         break;
-                                    case SysLogValueType.INT32:
-                                        txtype = CommunicationObject.ObjFunctionType.Value4Byte;
+                                    case SysLogValueType.Int_4byte:
+                                        txtype = CommunicationObject.ObjFunctionType.value4byte;
                                         break;
-                                    case SysLogValueType.INT8:
-                                        txtype = CommunicationObject.ObjFunctionType.Value1Byte;
+                                    case SysLogValueType.Int_1byte:
+                                        txtype = CommunicationObject.ObjFunctionType.value1byte;
                                         break;
-                                    case SysLogValueType.UINT32:
+                                    case SysLogValueType.UInt_4byte:
                                         txtype = CommunicationObject.ObjFunctionType.UnknownST0uint32;
                                         break;
-                                    case SysLogValueType.UINT8:
+                                    case SysLogValueType.UInt_1byte:
                                         txtype = CommunicationObject.ObjFunctionType.Scaling;
                                         break;
-                                    case SysLogValueType.UINT16:
+                                    case SysLogValueType.UInt_2byte:
                                         txtype = CommunicationObject.ObjFunctionType.UnknownST0uint16;
                                         break;
                                     case SysLogValueType.VALIDATED_PERC:
@@ -187,11 +187,11 @@ namespace sysComponents
                                     case SysLogValueType.ENERGY:
                                         txtype = CommunicationObject.ObjFunctionType.Energy;
                                         break;
-                                    case SysLogValueType.DATE:
-                                        txtype = CommunicationObject.ObjFunctionType.Date;
+                                    case SysLogValueType.date:
+                                        txtype = CommunicationObject.ObjFunctionType.value_date;
                                         break;
-                                    case SysLogValueType.TIME:
-                                        txtype = CommunicationObject.ObjFunctionType.Time;
+                                    case SysLogValueType.time:
+                                        txtype = CommunicationObject.ObjFunctionType.value_time;
                                         break;
                                 }
                                 // The last argument says whether more addresses follow, so the

@@ -295,12 +295,12 @@ namespace sysComponents
         /// </summary>
         public override bool IsLicenseValid(LicensesManager license)
         {
-            return license.HasStoredLicense(LicensesManager.CfgLicenseTypes.LICENSE_MATRIX_VIDEO_SYSTEM);
+            return license.HasStoredLicense(LicensesManager.CfgLicenseTypes.AudioVideo);
         }
 
         public override LicensesManager.CfgLicenseTypes getRequiredLicense()
         {
-            return LicensesManager.CfgLicenseTypes.LICENSE_MATRIX_VIDEO_SYSTEM;
+            return LicensesManager.CfgLicenseTypes.AudioVideo;
         }
 
         #region Properties

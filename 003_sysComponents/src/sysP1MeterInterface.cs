@@ -823,68 +823,68 @@ namespace sysComponents
 
 			// Category numbers group the statuses: 1 consumed energy, 2 delivered energy, 4 gas, 5
 			// calories, 6 water. Tariff, power and threshold get no category.
-			GenericStatusDesc gsd = new GenericStatusDesc("getConsumedEnergyNT", name + "-" + Resources.SysP1MeterInterface.getConsumedEnergyNT, GenericStatusDesc.GenericStatusDescType.Int, 0, null, objectName, index, this, 0, "_energy_cons_normalt_comm_obj", 10, 140, 0, this, name);
+			GenericStatusDesc gsd = new GenericStatusDesc("getConsumedEnergyNT", name + "-" + Resources.SysP1MeterInterface.getConsumedEnergyNT, GenericStatusDesc.GenericStatusDescType.Value, 0, null, objectName, index, this, 0, "_energy_cons_normalt_comm_obj", 10, 140, 0, this, name);
 			gsd.SetCategory(1, Resources.SysP1MeterInterface.Consumed_Energy);
 			addStatusToSystem(gsd);
-			gsd = new GenericStatusDesc("getConsumedEnergyLT", name + "-" + Resources.SysP1MeterInterface.getConsumedEnergyLT, GenericStatusDesc.GenericStatusDescType.Int, 0, null, objectName, index, this, 1, "_energy_cons_lowt_comm_obj", 10, 140, 0, this, name);
+			gsd = new GenericStatusDesc("getConsumedEnergyLT", name + "-" + Resources.SysP1MeterInterface.getConsumedEnergyLT, GenericStatusDesc.GenericStatusDescType.Value, 0, null, objectName, index, this, 1, "_energy_cons_lowt_comm_obj", 10, 140, 0, this, name);
 			gsd.SetCategory(1, Resources.SysP1MeterInterface.Consumed_Energy);
 			addStatusToSystem(gsd);
-			gsd = new GenericStatusDesc("getDeliveredEnergyNT", name + "-" + Resources.SysP1MeterInterface.getDeliveredEnergyNT, GenericStatusDesc.GenericStatusDescType.Int, 0, null, objectName, index, this, 2, "_energy_del_normalt_comm_obj", 10, 140, 0, this, name);
+			gsd = new GenericStatusDesc("getDeliveredEnergyNT", name + "-" + Resources.SysP1MeterInterface.getDeliveredEnergyNT, GenericStatusDesc.GenericStatusDescType.Value, 0, null, objectName, index, this, 2, "_energy_del_normalt_comm_obj", 10, 140, 0, this, name);
 			gsd.SetCategory(2, Resources.SysP1MeterInterface.Delivered_Energy);
 			addStatusToSystem(gsd);
-			gsd = new GenericStatusDesc("getDeliveredEnergyLT", name + "-" + Resources.SysP1MeterInterface.getDeliveredEnergyLT, GenericStatusDesc.GenericStatusDescType.Int, 0, null, objectName, index, this, 3, "_energy_del_lowt_comm_obj", 10, 140, 0, this, name);
+			gsd = new GenericStatusDesc("getDeliveredEnergyLT", name + "-" + Resources.SysP1MeterInterface.getDeliveredEnergyLT, GenericStatusDesc.GenericStatusDescType.Value, 0, null, objectName, index, this, 3, "_energy_del_lowt_comm_obj", 10, 140, 0, this, name);
 			gsd.SetCategory(2, Resources.SysP1MeterInterface.Delivered_Energy);
 			addStatusToSystem(gsd);
 			// No SetCategory call here, so tariff, power and threshold are registered without a
 			// category.
-			gsd = new GenericStatusDesc("getCurrentTariff", name + "-" + Resources.SysP1MeterInterface.getCurrentTariff, GenericStatusDesc.GenericStatusDescType.Int, 0, null, objectName, index, this, 4, "_energy_tariff_comm_obj", 10, 140, 0, this, name);
+			gsd = new GenericStatusDesc("getCurrentTariff", name + "-" + Resources.SysP1MeterInterface.getCurrentTariff, GenericStatusDesc.GenericStatusDescType.Value, 0, null, objectName, index, this, 4, "_energy_tariff_comm_obj", 10, 140, 0, this, name);
 			addStatusToSystem(gsd);
-			gsd = new GenericStatusDesc("getCurrentPower", name + "-" + Resources.SysP1MeterInterface.getCurrentPower, GenericStatusDesc.GenericStatusDescType.Int, 0, null, objectName, index, this, 5, "_current_power_comm_obj", 10, 140, 0, this, name);
+			gsd = new GenericStatusDesc("getCurrentPower", name + "-" + Resources.SysP1MeterInterface.getCurrentPower, GenericStatusDesc.GenericStatusDescType.Value, 0, null, objectName, index, this, 5, "_current_power_comm_obj", 10, 140, 0, this, name);
 			addStatusToSystem(gsd);
-			gsd = new GenericStatusDesc("getPowerThreshold", name + "-" + Resources.SysP1MeterInterface.getPowerThreshold, GenericStatusDesc.GenericStatusDescType.Int, 0, null, objectName, index, this, 6, "_power_threshold_comm_obj", 10, 140, 0, this, name);
+			gsd = new GenericStatusDesc("getPowerThreshold", name + "-" + Resources.SysP1MeterInterface.getPowerThreshold, GenericStatusDesc.GenericStatusDescType.Value, 0, null, objectName, index, this, 6, "_power_threshold_comm_obj", 10, 140, 0, this, name);
 			addStatusToSystem(gsd);
-			gsd = new GenericStatusDesc("getConsumedGas", name + "-" + Resources.SysP1MeterInterface.getConsumedGas, GenericStatusDesc.GenericStatusDescType.Int, 0, null, objectName, index, this, 7, "_gas_last24h_comm_obj", 10, 140, 0, this, name);
+			gsd = new GenericStatusDesc("getConsumedGas", name + "-" + Resources.SysP1MeterInterface.getConsumedGas, GenericStatusDesc.GenericStatusDescType.Value, 0, null, objectName, index, this, 7, "_gas_last24h_comm_obj", 10, 140, 0, this, name);
 			gsd.SetCategory(4, Resources.SysP1MeterInterface.Gas);
 			addStatusToSystem(gsd);
-			gsd = new GenericStatusDesc("getConsumedGasNorm", name + "-" + Resources.SysP1MeterInterface.getConsumedGasNorm, GenericStatusDesc.GenericStatusDescType.Int, 0, null, objectName, index, this, 8, "_gas_last24h_norm_comm_obj", 10, 140, 0, this, name);
+			gsd = new GenericStatusDesc("getConsumedGasNorm", name + "-" + Resources.SysP1MeterInterface.getConsumedGasNorm, GenericStatusDesc.GenericStatusDescType.Value, 0, null, objectName, index, this, 8, "_gas_last24h_norm_comm_obj", 10, 140, 0, this, name);
 			gsd.SetCategory(4, Resources.SysP1MeterInterface.Gas);
 			addStatusToSystem(gsd);
-			gsd = new GenericStatusDesc("getCalorieHeat", name + "-" + Resources.SysP1MeterInterface.getCalorieHeat, GenericStatusDesc.GenericStatusDescType.Int, 0, null, objectName, index, this, 9, "_calorie_heat_comm_obj", 10, 140, 0, this, name);
+			gsd = new GenericStatusDesc("getCalorieHeat", name + "-" + Resources.SysP1MeterInterface.getCalorieHeat, GenericStatusDesc.GenericStatusDescType.Value, 0, null, objectName, index, this, 9, "_calorie_heat_comm_obj", 10, 140, 0, this, name);
 			gsd.SetCategory(5, Resources.SysP1MeterInterface.Calories);
 			addStatusToSystem(gsd);
-			gsd = new GenericStatusDesc("getCalorieCool", name + "-" + Resources.SysP1MeterInterface.getCalorieCool, GenericStatusDesc.GenericStatusDescType.Int, 0, null, objectName, index, this, 10, "_calorie_cool_comm_obj", 10, 140, 0, this, name);
+			gsd = new GenericStatusDesc("getCalorieCool", name + "-" + Resources.SysP1MeterInterface.getCalorieCool, GenericStatusDesc.GenericStatusDescType.Value, 0, null, objectName, index, this, 10, "_calorie_cool_comm_obj", 10, 140, 0, this, name);
 			gsd.SetCategory(5, Resources.SysP1MeterInterface.Calories);
 			addStatusToSystem(gsd);
-			gsd = new GenericStatusDesc("getConsumedWater", name + "-" + Resources.SysP1MeterInterface.getConsumedWater, GenericStatusDesc.GenericStatusDescType.Int, 0, null, objectName, index, this, 11, "_water_cons_comm_obj", 10, 140, 0, this, name);
+			gsd = new GenericStatusDesc("getConsumedWater", name + "-" + Resources.SysP1MeterInterface.getConsumedWater, GenericStatusDesc.GenericStatusDescType.Value, 0, null, objectName, index, this, 11, "_water_cons_comm_obj", 10, 140, 0, this, name);
 			gsd.SetCategory(6, Resources.SysP1MeterInterface.Water);
 			addStatusToSystem(gsd);
 
 			// The period totals continue the numbering at 12 (consumed day) through 19 (delivered
 			// year). Their comm objects only get addresses written in the post pass if they were
 			// requested.
-			gsd = new GenericStatusDesc("getConsumedEnergyDay", name + "-" + Resources.SysP1MeterInterface.getConsumedEnergyDay, GenericStatusDesc.GenericStatusDescType.Int, 0, null, objectName, index, this, 12, "_energy_cons_total_day_comm_obj", 10, 140, 0, this, name);
+			gsd = new GenericStatusDesc("getConsumedEnergyDay", name + "-" + Resources.SysP1MeterInterface.getConsumedEnergyDay, GenericStatusDesc.GenericStatusDescType.Value, 0, null, objectName, index, this, 12, "_energy_cons_total_day_comm_obj", 10, 140, 0, this, name);
 			gsd.SetCategory(1, Resources.SysP1MeterInterface.Consumed_Energy);
 			addStatusToSystem(gsd);
-			gsd = new GenericStatusDesc("getConsumedEnergyWeek", name + "-" + Resources.SysP1MeterInterface.getConsumedEnergyWeek, GenericStatusDesc.GenericStatusDescType.Int, 0, null, objectName, index, this, 13, "_energy_cons_total_week_comm_obj", 10, 140, 0, this, name);
+			gsd = new GenericStatusDesc("getConsumedEnergyWeek", name + "-" + Resources.SysP1MeterInterface.getConsumedEnergyWeek, GenericStatusDesc.GenericStatusDescType.Value, 0, null, objectName, index, this, 13, "_energy_cons_total_week_comm_obj", 10, 140, 0, this, name);
 			gsd.SetCategory(1, Resources.SysP1MeterInterface.Consumed_Energy);
 			addStatusToSystem(gsd);
-			gsd = new GenericStatusDesc("getConsumedEnergyMonth", name + "-" + Resources.SysP1MeterInterface.getConsumedEnergyMonth, GenericStatusDesc.GenericStatusDescType.Int, 0, null, objectName, index, this, 14, "_energy_cons_total_month_comm_obj", 10, 140, 0, this, name);
+			gsd = new GenericStatusDesc("getConsumedEnergyMonth", name + "-" + Resources.SysP1MeterInterface.getConsumedEnergyMonth, GenericStatusDesc.GenericStatusDescType.Value, 0, null, objectName, index, this, 14, "_energy_cons_total_month_comm_obj", 10, 140, 0, this, name);
 			gsd.SetCategory(1, Resources.SysP1MeterInterface.Consumed_Energy);
 			addStatusToSystem(gsd);
-			gsd = new GenericStatusDesc("getConsumedEnergyYear", name + "-" + Resources.SysP1MeterInterface.getConsumedEnergyYear, GenericStatusDesc.GenericStatusDescType.Int, 0, null, objectName, index, this, 15, "_energy_cons_total_year_comm_obj", 10, 140, 0, this, name);
+			gsd = new GenericStatusDesc("getConsumedEnergyYear", name + "-" + Resources.SysP1MeterInterface.getConsumedEnergyYear, GenericStatusDesc.GenericStatusDescType.Value, 0, null, objectName, index, this, 15, "_energy_cons_total_year_comm_obj", 10, 140, 0, this, name);
 			gsd.SetCategory(1, Resources.SysP1MeterInterface.Consumed_Energy);
 			addStatusToSystem(gsd);
 
-			gsd = new GenericStatusDesc("getDeliveredEnergyDay", name + "-" + Resources.SysP1MeterInterface.getDeliveredEnergyDay, GenericStatusDesc.GenericStatusDescType.Int, 0, null, objectName, index, this, 16, "_energy_del_total_day_comm_obj", 10, 140, 0, this, name);
+			gsd = new GenericStatusDesc("getDeliveredEnergyDay", name + "-" + Resources.SysP1MeterInterface.getDeliveredEnergyDay, GenericStatusDesc.GenericStatusDescType.Value, 0, null, objectName, index, this, 16, "_energy_del_total_day_comm_obj", 10, 140, 0, this, name);
 			gsd.SetCategory(2, Resources.SysP1MeterInterface.Delivered_Energy);
 			addStatusToSystem(gsd);
-			gsd = new GenericStatusDesc("getDeliveredEnergyWeek", name + "-" + Resources.SysP1MeterInterface.getDeliveredEnergyWeek, GenericStatusDesc.GenericStatusDescType.Int, 0, null, objectName, index, this, 17, "_energy_del_total_week_comm_obj", 10, 140, 0, this, name);
+			gsd = new GenericStatusDesc("getDeliveredEnergyWeek", name + "-" + Resources.SysP1MeterInterface.getDeliveredEnergyWeek, GenericStatusDesc.GenericStatusDescType.Value, 0, null, objectName, index, this, 17, "_energy_del_total_week_comm_obj", 10, 140, 0, this, name);
 			gsd.SetCategory(2, Resources.SysP1MeterInterface.Delivered_Energy);
 			addStatusToSystem(gsd);
-			gsd = new GenericStatusDesc("getDeliveredEnergyMonth", name + "-" + Resources.SysP1MeterInterface.getDeliveredEnergyMonth, GenericStatusDesc.GenericStatusDescType.Int, 0, null, objectName, index, this, 18, "_energy_del_total_month_comm_obj", 10, 140, 0, this, name);
+			gsd = new GenericStatusDesc("getDeliveredEnergyMonth", name + "-" + Resources.SysP1MeterInterface.getDeliveredEnergyMonth, GenericStatusDesc.GenericStatusDescType.Value, 0, null, objectName, index, this, 18, "_energy_del_total_month_comm_obj", 10, 140, 0, this, name);
 			gsd.SetCategory(2, Resources.SysP1MeterInterface.Delivered_Energy);
 			addStatusToSystem(gsd);
-			gsd = new GenericStatusDesc("getDeliveredEnergyYear", name + "-" + Resources.SysP1MeterInterface.getDeliveredEnergyYear, GenericStatusDesc.GenericStatusDescType.Int, 0, null, objectName, index, this, 19, "_energy_del_total_year_comm_obj", 10, 140, 0, this, name);
+			gsd = new GenericStatusDesc("getDeliveredEnergyYear", name + "-" + Resources.SysP1MeterInterface.getDeliveredEnergyYear, GenericStatusDesc.GenericStatusDescType.Value, 0, null, objectName, index, this, 19, "_energy_del_total_year_comm_obj", 10, 140, 0, this, name);
 			gsd.SetCategory(2, Resources.SysP1MeterInterface.Delivered_Energy);
 			addStatusToSystem(gsd);
 		}

@@ -130,7 +130,7 @@ namespace sysComponents
                 _KNX_group = new KnxReadGroup(true);
             // Bool is the data type unless the XML gives a readable number; a bad value is
             // swallowed and Bool stays.
-            _knx_data_type = SysLogValueType.BOOL;
+            _knx_data_type = SysLogValueType.bit;
             try
             {
                 if (XmlElement.Attributes["knx_data_type"] != null)

@@ -400,6 +400,13 @@ namespace sysComponents.Tests
             Assert.Equal(0.5, back.conversion_factor);
             Assert.Same(gateway, back.gateway);
             Assert.Same(gateway.data[4], back.modbus_group);
+
+            // The search by KNX group lists each variable that uses the group.
+            Edit(variable, "val_source", SysLogValueSource.KNX);
+            Edit(variable, "KNX_group", new KnxReadGroup(true, "1/2/3"));
+            Assert.True(db.HasKNXGroup("1/2/3"));
+            Assert.Equal("Energy", Assert.Single(db.CollObjPtr.PointersCollection).PointerLabel);
+            Assert.False(db.HasKNXGroup("1/2/4"));
         }
 
         [Fact]

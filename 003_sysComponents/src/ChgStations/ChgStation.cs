@@ -618,7 +618,7 @@ namespace sysComponents.ChgStations
 
                 if (_knx_car_connected_group.groups.Count > 0)
                 {
-                    CommunicationObject c_main = GenericComponent.KnxGroupIntoCommObjExt(parent, _knx_car_connected_group.groups[0].RawAddress, _knx_car_connected_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.SWITCH, comm_objects, ets_coll, null, _knx_car_connected_group.groups.Count > 1);
+                    CommunicationObject c_main = GenericComponent.KnxGroupIntoCommObjExt(parent, _knx_car_connected_group.groups[0].RawAddress, _knx_car_connected_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, null, _knx_car_connected_group.groups.Count > 1);
                     if (c_main != null)
                     {
                         _knx_car_connected_comm_obj = c_main;
@@ -629,7 +629,7 @@ namespace sysComponents.ChgStations
                     }
                     for (int i = 1; i < _knx_car_connected_group.groups.Count; i++)
                     {
-                        CommunicationObject c_gm = GenericComponent.KnxGroupIntoCommObjExt(parent, _knx_car_connected_group.groups[i].RawAddress, _knx_car_connected_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.SWITCH, comm_objects, ets_coll, c_main, true);
+                        CommunicationObject c_gm = GenericComponent.KnxGroupIntoCommObjExt(parent, _knx_car_connected_group.groups[i].RawAddress, _knx_car_connected_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, c_main, true);
                         if (c_gm != c_main)
                         {
                             return false;
@@ -639,7 +639,7 @@ namespace sysComponents.ChgStations
 
                 if (_knx_place_occupied_group.groups.Count > 0)
                 {
-                    CommunicationObject c_main = GenericComponent.KnxGroupIntoCommObjExt(parent, _knx_place_occupied_group.groups[0].RawAddress, _knx_place_occupied_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.SWITCH, comm_objects, ets_coll, null, _knx_place_occupied_group.groups.Count > 1);
+                    CommunicationObject c_main = GenericComponent.KnxGroupIntoCommObjExt(parent, _knx_place_occupied_group.groups[0].RawAddress, _knx_place_occupied_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, null, _knx_place_occupied_group.groups.Count > 1);
                     if (c_main != null)
                     {
                         _knx_place_occupied_comm_obj = c_main;
@@ -650,7 +650,7 @@ namespace sysComponents.ChgStations
                     }
                     for (int i = 1; i < _knx_place_occupied_group.groups.Count; i++)
                     {
-                        CommunicationObject c_gm = GenericComponent.KnxGroupIntoCommObjExt(parent, _knx_place_occupied_group.groups[i].RawAddress, _knx_place_occupied_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.SWITCH, comm_objects, ets_coll, c_main, true);
+                        CommunicationObject c_gm = GenericComponent.KnxGroupIntoCommObjExt(parent, _knx_place_occupied_group.groups[i].RawAddress, _knx_place_occupied_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, c_main, true);
                         if (c_gm != c_main)
                         {
                             return false;
@@ -660,7 +660,7 @@ namespace sysComponents.ChgStations
 
                 if (_knx_EoC_detection.groups.Count > 0)
                 {
-                    CommunicationObject c_main = GenericComponent.KnxGroupIntoCommObjExt(parent, _knx_EoC_detection.groups[0].RawAddress, _knx_EoC_detection.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.SWITCH, comm_objects, ets_coll, null, _knx_EoC_detection.groups.Count > 1);
+                    CommunicationObject c_main = GenericComponent.KnxGroupIntoCommObjExt(parent, _knx_EoC_detection.groups[0].RawAddress, _knx_EoC_detection.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, null, _knx_EoC_detection.groups.Count > 1);
                     if (c_main != null)
                     {
                         _knx_EoC_detection_comm_obj = c_main;
@@ -671,7 +671,7 @@ namespace sysComponents.ChgStations
                     }
                     for (int i = 1; i < _knx_EoC_detection.groups.Count; i++)
                     {
-                        CommunicationObject c_gm = GenericComponent.KnxGroupIntoCommObjExt(parent, _knx_EoC_detection.groups[i].RawAddress, _knx_EoC_detection.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.SWITCH, comm_objects, ets_coll, c_main, true);
+                        CommunicationObject c_gm = GenericComponent.KnxGroupIntoCommObjExt(parent, _knx_EoC_detection.groups[i].RawAddress, _knx_EoC_detection.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, c_main, true);
                         if (c_gm != c_main)
                         {
                             return false;

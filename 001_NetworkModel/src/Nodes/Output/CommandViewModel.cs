@@ -402,7 +402,6 @@ namespace NetworkModel.Nodes.Output
                             break;
 
                         case GenericCommandParam.GenericCommandParamType.text:
-                        case GenericCommandParam.GenericCommandParamType.STRING:
                         case GenericCommandParam.GenericCommandParamType.CustomSelector:
                             cpc.valType = typeof(String);
                             if (cpc.value == null)
