@@ -1,7 +1,6 @@
-using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Globalization;
+using System.Linq;
 
 namespace sysComponents
 {
@@ -13,8 +12,7 @@ namespace sysComponents
     {
         protected override SysGatewayModbus GetGateway(ITypeDescriptorContext context)
         {
-            object instance = context?.Instance;
-            return instance?.GetType().GetProperty(GatewayProperty(context))?.GetValue(instance, null) as SysGatewayModbus;
+            return Property(context?.Instance, GatewayProperty(context)) as SysGatewayModbus;
         }
 
         internal static string GatewayProperty(ITypeDescriptorContext context)
@@ -26,61 +24,16 @@ namespace sysComponents
 
     /// <summary>
     /// Offers the virtual inputs of the MQTT client chosen beside the property in an energy manager
-    /// or load (X_MQTT_Power reads the client of X_MQTT_Gateway); an input is shown and picked by its name, and an empty name clears it.
+    /// or load (X_MQTT_Power reads the client of X_MQTT_Gateway), by name.
     /// </summary>
-    public class EnergyManagerVirtualInputConverter : ExpandableObjectConverter
+    public class EnergyManagerVirtualInputConverter : SysAccessControlRemoteListConverter
     {
-        private List<SysGatewayVirtualInput> m_list = new List<SysGatewayVirtualInput>();
-
-        public override bool GetPropertiesSupported(ITypeDescriptorContext context)
+        protected override IEnumerable<object> Items(ITypeDescriptorContext context)
         {
-            return false;
+            SysGatewayMQTTClient client = Property(context?.Instance, EnergyManagerDataPointConverter.GatewayProperty(context)) as SysGatewayMQTTClient;
+            return client?.VirtualInputs?.Values.Cast<object>() ?? Enumerable.Empty<object>();
         }
 
-        public override bool GetStandardValuesSupported(ITypeDescriptorContext context)
-        {
-            return true;
-        }
-
-        public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
-        {
-            m_list = new List<SysGatewayVirtualInput>();
-            object instance = context?.Instance;
-            SysGatewayMQTTClient client = instance?.GetType().GetProperty(EnergyManagerDataPointConverter.GatewayProperty(context))?.GetValue(instance, null) as SysGatewayMQTTClient;
-            if (client?.VirtualInputs != null)
-                m_list.AddRange(client.VirtualInputs.Values);
-            return new StandardValuesCollection(m_list);
-        }
-
-        public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
-        {
-            return destinationType == typeof(string) || base.CanConvertTo(context, destinationType);
-        }
-
-        public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
-        {
-            if (value is SysGatewayVirtualInput input && destinationType == typeof(string))
-                return input.name;
-            return base.ConvertTo(context, culture, value, destinationType);
-        }
-
-        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
-        {
-            return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
-        }
-
-        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
-        {
-            if (value is string text)
-            {
-                if (text.Length == 0)
-                    return null;
-                SysGatewayVirtualInput input = m_list.Find(i => i.name == text);
-                if (input != null)
-                    return input;
-                throw new ArgumentException("Can not convert '" + text);
-            }
-            return base.ConvertFrom(context, culture, value);
-        }
+        protected override string Text(object item) { return ((SysGatewayVirtualInput)item).name; }
     }
 }

@@ -130,9 +130,8 @@ namespace sysComponents
                 }
             }
 
-            // The category picks which hub property holds the chosen hub. An unmatched category
-            // gives an empty name, GetProperty returns null, and no list is built.
-            string propertyName = EnergyManagerProperty.GetGWName(context.PropertyDescriptor.Category);
+            // X_GW_Control lists the channels of the hub chosen in X_GW_Hub.
+            string propertyName = context.PropertyDescriptor.Name.Replace("_GW_Control", "_GW_Hub");
             PropertyInfo property = instance.GetType().GetProperty(propertyName);
             if (property != null)
             {

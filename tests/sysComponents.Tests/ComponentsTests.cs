@@ -207,7 +207,7 @@ namespace sysComponents.Tests
             var value = new SysReportValue { gateway = loaded };
             var converter = TypeDescriptor.GetProperties(value)["modbus_group"].Converter;
             var context = new GridContext(value);
-            Assert.Same(point, Assert.Single(converter.GetStandardValues(context).Cast<SysGatewayModbusDataPoint>()));
+            Assert.Same(point, Assert.Single(converter.GetStandardValues(context).OfType<SysGatewayModbusDataPoint>()));
             Assert.Same(point, converter.ConvertFrom(context, null, "Meter"));
             Assert.Equal("Meter", converter.ConvertTo(context, null, point, typeof(string)));
         }
@@ -348,9 +348,20 @@ namespace sysComponents.Tests
 
             var property = TypeDescriptor.GetProperties(manager)["GridMeter_Modbus_Power"];
             var context = new GridContext(manager, property);
-            Assert.Same(power, Assert.Single(property.Converter.GetStandardValues(context).Cast<SysGatewayModbusDataPoint>()));
+            Assert.Same(power, Assert.Single(property.Converter.GetStandardValues(context).OfType<SysGatewayModbusDataPoint>()));
             property.SetValue(manager, property.Converter.ConvertFrom(context, null, "Grid power"));
             Assert.Same(power, manager.GridMeter_Modbus_Power);
+
+            // The hub channel list follows the hub chosen beside it, matched in the project by its identifier.
+            var meter = new SysGWSmartHomeAnalog();
+            var hub = new SysGWSmartHomeHub { hubIdentifier = "hub-1", analog = new Dictionary<int, SysGWSmartHomeAnalog> { { 0, meter } } };
+            var gateway = new SysGWSmartHome();
+            gateway._hubs = new Dictionary<int, SysGWSmartHomeHub> { { 0, hub } };
+            manager.searchObjByType = (type, sys) => new List<object> { gateway };
+            manager.GridMeter_GW_Hub = new SysGWSmartHomeHub { hubIdentifier = "hub-1" };
+            property = TypeDescriptor.GetProperties(manager)["GridMeter_GW_Control"];
+            context = new GridContext(manager, property);
+            Assert.Same(meter, Assert.Single(property.Converter.GetStandardValues(context).Cast<SysGWSmartHomeAnalog>()));
         }
             [Fact]
         public void Irrigation_ZonesAndRainSensorEditedThroughItsProperties_ReloadAndPublishTheChronoCommand()
