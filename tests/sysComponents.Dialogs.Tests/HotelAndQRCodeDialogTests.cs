@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing.Design;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -49,23 +51,74 @@ namespace sysComponents.Dialogs.Tests
         }
 
         [Fact]
-        public void QRCodeViewer_ExportsEachDarkModuleAsOneSvgSquare()
+        public void AccessKeyQRCode_OpensFromTheCheckersGridWithTheEncryptedLink_AndExportsEachDarkModuleAsOneSvgSquare()
         {
+            commonDefs.commandDescs = new Utils.OrderedDictionary<string, Dictionary<int, GenericCommandDesc>>();
+            commonDefs.statusDescs = new Utils.OrderedDictionary<string, Dictionary<int, GenericStatusDesc>>();
+            // The editor finds the plant's serial at the root of the main window's system tree.
+            var doc = new XmlDocument();
+            doc.LoadXml("<System label=\"x\" index=\"0\"><AC/></System>");
+            var sys = new SysComp();
+            sys.init(doc.DocumentElement, "");
+            sys.server_serial = "SN-0042";
+            var tree = new TreeView { Name = "systemTreeView" };
+            tree.Nodes.Add(new TreeNode("System") { Tag = sys });
+            var main = new Form();
+            main.Controls.Add(tree);
+            commonDefs.main_form = main;
+
+            var ac = new SysAccessControl { propEditorRefresh = () => { } };
+            Assert.True(ac.initWithContainer((XmlElement)doc.DocumentElement.FirstChild, 1, ""));
+            var proto = new SysAccessControlCheckerPrototype { index = 0, api_key = "K3y" };
+            ac.checker_protos[0] = proto;
+            var checker = new SysAccessControlChecker { parent = ac, index = 2 };
+            checker.prototype = proto;
+
             var bitmap = new Bitmap(3, 2);
             using (var g = Graphics.FromImage(bitmap))
                 g.Clear(Color.White);
             bitmap.SetPixel(0, 0, Color.Black);
             bitmap.SetPixel(2, 1, Color.FromArgb(100, 100, 100));
             bitmap.SetPixel(1, 0, Color.FromArgb(200, 200, 200));
-            using (var form = new QRCodeViewerForm(bitmap, "garvaVio://access?key=k"))
+            string url = null, svg = null;
+            Image shown = null;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
             {
-                var svg = (string)typeof(QRCodeViewerForm).GetMethod("ConvertBitmapToSvg", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { bitmap });
-                Assert.Contains("viewBox=\"0 0 3 2\"", svg);
-                Assert.Contains("<rect x=\"0\" y=\"0\"", svg);
-                Assert.Contains("<rect x=\"2\" y=\"1\"", svg);
-                Assert.DoesNotContain("<rect x=\"1\" y=\"0\"", svg);
-                Assert.Equal(2, svg.Split('\n').Count(l => l.Contains("<rect x=")));
-            }
+                var form = Application.OpenForms.OfType<QRCodeViewerForm>().FirstOrDefault();
+                if (form == null) return;
+                timer.Stop();
+                url = (string)typeof(QRCodeViewerForm).GetField("qrUrl", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                shown = ((PictureBox)typeof(QRCodeViewerForm).GetField("pictureBoxQR", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Image;
+                svg = (string)typeof(QRCodeViewerForm).GetMethod("ConvertBitmapToSvg", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { bitmap });
+                form.Close();
+            };
+            timer.Start();
+            var property = TypeDescriptor.GetProperties(checker)["show_qrcode"];
+            var editor = (UITypeEditor)property.GetEditor(typeof(UITypeEditor));
+            Assert.Equal(UITypeEditorEditStyle.Modal, editor.GetEditStyle(null));
+            editor.EditValue(new GridContext(checker, property), null, checker.show_qrcode);
+            main.Dispose();
+
+            string payload = string.Format("a=K3y&s=SN-0042&d=2&n={0}&l={1}&z={2}", ac.code_max_digits, ac.code_length, ac.is_zero_included ? 1 : 0);
+            Assert.Equal("garvaVio://access?key=" + System.Uri.EscapeDataString(Utils.Utilities.EncryptRJ256("RJ256_KEY_1_HERE", "RJ256_KEY_2_HERE", payload).Replace('/', '$')), url);
+            Assert.NotNull(shown);
+            Assert.Contains("viewBox=\"0 0 3 2\"", svg);
+            Assert.Contains("<rect x=\"0\" y=\"0\"", svg);
+            Assert.Contains("<rect x=\"2\" y=\"1\"", svg);
+            Assert.DoesNotContain("<rect x=\"1\" y=\"0\"", svg);
+            Assert.Equal(2, svg.Split('\n').Count(l => l.Contains("<rect x=")));
+        }
+
+        sealed class GridContext : ITypeDescriptorContext
+        {
+            public GridContext(object instance, PropertyDescriptor property) { Instance = instance; PropertyDescriptor = property; }
+            public IContainer Container => null;
+            public object Instance { get; }
+            public PropertyDescriptor PropertyDescriptor { get; }
+            public object GetService(System.Type serviceType) => null;
+            public void OnComponentChanged() { }
+            public bool OnComponentChanging() => true;
         }
     }
 }
