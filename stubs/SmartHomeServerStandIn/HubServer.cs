@@ -2,7 +2,8 @@
 // address given (port 5051, the controller's HTTP port) it answers login.html and the
 // action.cgi?cmd=gwsmarthome-... calls of the hub viewer with "1|" and the reply, keeping one hub
 // (two devices, their channels and parameters), its permit-join window and the commands sent.
-// The hub travels as the configuration JSON of Zenbeto.Core.Json.
+// The hub travels as the configuration JSON of Zenbeto.Core.Json. The zigbee-... calls go to the
+// Zigbee service stand-in (ZigbeeService.cs).
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -33,6 +34,8 @@ namespace SmartHomeServerStandIn
         private readonly Dictionary<string, JObject> parameters = new Dictionary<string, JObject>();
         /// <summary>Every command sent: channel, command and value.</summary>
         public readonly List<string> CommandsSent = new List<string>();
+        /// <summary>The controller's Zigbee service, behind the zigbee-... calls.</summary>
+        public readonly ZigbeeService Zigbee;
 
         public HubServer(string address)
         {
@@ -44,6 +47,7 @@ namespace SmartHomeServerStandIn
             AddDevice("0011223344556677", "Kitchen light");
             AddDevice("0011223344556688", "Hall light");
             listener.Prefixes.Add("http://" + address + ":" + Port + "/");
+            Zigbee = new ZigbeeService(address);
         }
 
         private void AddDevice(string ieee, string name)
@@ -96,6 +100,8 @@ namespace SmartHomeServerStandIn
         /// <summary>Answers one call, as "1|" and the reply (a failure is "2|" and its text).</summary>
         public string Answer(NameValueCollection query, string body)
         {
+            if ((query["cmd"] ?? "").StartsWith("zigbee-"))
+                return Zigbee.Answer(query, body);
             string cmd = (query["cmd"] ?? "").Replace("gwsmarthome-", "");
             string channel = query["channelId"];
             switch (cmd)

@@ -99,6 +99,7 @@ namespace sysComponents.Dialogs.Tests
             Assert.Equal(UITypeEditorEditStyle.Modal, editor.GetEditStyle(null));
             editor.EditValue(new GridContext(checker, property), null, checker.show_qrcode);
             main.Dispose();
+            commonDefs.main_form = null;
 
             string payload = string.Format("a=K3y&s=SN-0042&d=2&n={0}&l={1}&z={2}", ac.code_max_digits, ac.code_length, ac.is_zero_included ? 1 : 0);
             Assert.Equal("garvaVio://access?key=" + System.Uri.EscapeDataString(Utils.Utilities.EncryptRJ256("RJ256_KEY_1_HERE", "RJ256_KEY_2_HERE", payload).Replace('/', '$')), url);
@@ -109,16 +110,17 @@ namespace sysComponents.Dialogs.Tests
             Assert.DoesNotContain("<rect x=\"1\" y=\"0\"", svg);
             Assert.Equal(2, svg.Split('\n').Count(l => l.Contains("<rect x=")));
         }
+    }
 
-        sealed class GridContext : ITypeDescriptorContext
-        {
-            public GridContext(object instance, PropertyDescriptor property) { Instance = instance; PropertyDescriptor = property; }
-            public IContainer Container => null;
-            public object Instance { get; }
-            public PropertyDescriptor PropertyDescriptor { get; }
-            public object GetService(System.Type serviceType) => null;
-            public void OnComponentChanged() { }
-            public bool OnComponentChanging() => true;
-        }
+    /// <summary>The context the property grid hands an editor or converter.</summary>
+    sealed class GridContext : ITypeDescriptorContext
+    {
+        public GridContext(object instance, PropertyDescriptor property) { Instance = instance; PropertyDescriptor = property; }
+        public IContainer Container => null;
+        public object Instance { get; }
+        public PropertyDescriptor PropertyDescriptor { get; }
+        public object GetService(System.Type serviceType) => null;
+        public void OnComponentChanged() { }
+        public bool OnComponentChanging() => true;
     }
 }

@@ -13,32 +13,23 @@ namespace sysComponents.Dialogs.Tests
 {
     public class HubViewerTests
     {
-        static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-
         [Fact]
         public void Viewer_ListsTheHubsChannels_AndSendsTheCommandOfTheSelectedOne()
         {
-            commonDefs.commandDescs = new OrderedDictionary<string, Dictionary<int, GenericCommandDesc>>();
-            commonDefs.statusDescs = new OrderedDictionary<string, Dictionary<int, GenericStatusDesc>>();
             GW_Models.GWModels.ReadAllModels();
             using (var server = new HubServer("127.0.0.1"))
             {
                 server.Start();
-                // The controller's address is a setting of the system node: here this machine.
-                EndpointResolver.SetHostAsync("127.0.0.1").Wait();
                 var doc = new XmlDocument();
-                doc.AppendChild(doc.CreateElement("system"));
-                var sys = new SysComp();
-                Assert.True(sys.initWithContainer(doc.DocumentElement, 1, ""));
-                sys.local_IP_addr = "127.0.0.1";
+                var sys = Controller.SystemNode(doc);
                 var gateway = new SysGWSmartHome { searchObjByType = (t, b) => new List<object> { sys } };
                 Assert.True(gateway.initWithContainer(doc.DocumentElement, 1, ""));
                 var hub = new SysGWSmartHomeHub { parent = gateway, name = "Home", hubIdentifier = HubServer.HubId };
                 hub.ParseProject(server.HubJson());
 
                 var viewer = new GWSmartHomeViewer(hub);
-                var tree = Field<TreeView>(viewer, "tvChannels");
-                var commands = Field<FlowLayoutPanel>(viewer, "flpCommands");
+                var tree = Controller.Field<TreeView>(viewer, "tvChannels");
+                var commands = Controller.Field<FlowLayoutPanel>(viewer, "flpCommands");
                 var steps = new Timer { Interval = 200 };
                 int ticks = 0;
                 steps.Tick += (s, e) =>
@@ -50,7 +41,7 @@ namespace sysComponents.Dialogs.Tests
                         tree.SelectedNode = tree.Nodes[0].Nodes[0];
                         var toggle = commands.Controls.OfType<GWSmartHomeToggleCommand>().FirstOrDefault();
                         if (toggle != null)
-                            Field<Button>(toggle, "btnToggle").PerformClick();
+                            Controller.Field<Button>(toggle, "btnToggle").PerformClick();
                         viewer.Close();
                     }
                 };
@@ -72,6 +63,24 @@ namespace sysComponents.Dialogs.Tests
             BatterylessUtils.ExtractQRCodeInfo("no code here", out id, out key);
             Assert.Null(id);
             Assert.Null(key);
+        }
+    }
+
+    static class Controller
+    {
+        public static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+
+        /// <summary>A system node whose controller address, a setting, is this machine, where the controller's stand-in answers.</summary>
+        public static SysComp SystemNode(XmlDocument doc)
+        {
+            commonDefs.commandDescs = new OrderedDictionary<string, Dictionary<int, GenericCommandDesc>>();
+            commonDefs.statusDescs = new OrderedDictionary<string, Dictionary<int, GenericStatusDesc>>();
+            EndpointResolver.SetHostAsync("127.0.0.1").Wait();
+            doc.AppendChild(doc.CreateElement("system"));
+            var sys = new SysComp();
+            Assert.True(sys.initWithContainer(doc.DocumentElement, 1, ""));
+            sys.local_IP_addr = "127.0.0.1";
+            return sys;
         }
     }
 }
