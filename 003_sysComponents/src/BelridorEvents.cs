@@ -192,15 +192,15 @@ namespace sysComponents
             // flipping the private "browsable" field by reflection changes visibility for every
             // event shown in the grid, not just this one; the grid must be refreshed afterwards
             // for the change to appear.
-            browseAttributes.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(browseAttributes, _gateway_type == SysBelridorComp.SysBelridorCompGwType.output);
+            browseAttributes.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(browseAttributes, _gateway_type == SysBelridorComp.SysBelridorCompGwType.output);
 
             // Input button and button action are shown only for the buttons gateway type; output
             // group only for the output type, so exactly one side is visible at a time.
             browseAttributes = (System.ComponentModel.BrowsableAttribute)currentProps["input_button"].Attributes[typeof(BrowsableAttribute)];
-            browseAttributes.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(browseAttributes, _gateway_type == SysBelridorComp.SysBelridorCompGwType.buttons);
+            browseAttributes.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(browseAttributes, _gateway_type == SysBelridorComp.SysBelridorCompGwType.buttons);
 
             browseAttributes = (System.ComponentModel.BrowsableAttribute)currentProps["button_action"].Attributes[typeof(BrowsableAttribute)];
-            browseAttributes.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(browseAttributes, _gateway_type == SysBelridorComp.SysBelridorCompGwType.buttons);
+            browseAttributes.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(browseAttributes, _gateway_type == SysBelridorComp.SysBelridorCompGwType.buttons);
         }
 
         public void updateAfterSystemLoadFinished()

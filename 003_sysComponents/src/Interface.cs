@@ -365,7 +365,7 @@ namespace sysComponents {
 
 			// This might be a bad idea, but they locked it away from me
 			browsableAttribute.GetType()
-					.GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
 					.SetValue(browsableAttribute, visibilityState);
 		}
 

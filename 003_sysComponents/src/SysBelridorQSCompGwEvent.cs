@@ -220,17 +220,17 @@ namespace sysComponents
             // type. TypeDescriptor caches these attribute objects per type, so this changes
             // visibility for every instance of this class, not only this one. It must run again
             // whenever gateway_type changes, which the gateway_type setter does.
-            attrBrTermCFlow.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrBrTermCFlow, this._gateway_type == SysBelridorComp.SysBelridorCompGwType.output);
+            attrBrTermCFlow.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrBrTermCFlow, this._gateway_type == SysBelridorComp.SysBelridorCompGwType.output);
 
             attrBrTermCFlow = (BrowsableAttribute)ppc_gw["input_button"].Attributes[typeof(BrowsableAttribute)];
             // input_button is shown only for the buttons gateway type. This is the same shared
             // reflection trick, so the last event updated decides what the grid shows.
-            attrBrTermCFlow.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrBrTermCFlow, this._gateway_type == SysBelridorComp.SysBelridorCompGwType.buttons);
+            attrBrTermCFlow.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrBrTermCFlow, this._gateway_type == SysBelridorComp.SysBelridorCompGwType.buttons);
 
             attrBrTermCFlow = (BrowsableAttribute)ppc_gw["button_action"].Attributes[typeof(BrowsableAttribute)];
             // button_action follows the same rule as input_button and is visible only for the
             // buttons gateway type.
-            attrBrTermCFlow.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrBrTermCFlow, this._gateway_type == SysBelridorComp.SysBelridorCompGwType.buttons);
+            attrBrTermCFlow.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrBrTermCFlow, this._gateway_type == SysBelridorComp.SysBelridorCompGwType.buttons);
         }
 
         /// <summary>

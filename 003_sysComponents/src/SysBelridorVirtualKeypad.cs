@@ -192,16 +192,16 @@ namespace sysComponents
             if (_parent._belridor_type == SysBelridorComp.BelridorType.Belridor_Homeworks)
             {
                 var attrs = (BrowsableAttribute)props["input_button"].Attributes[typeof(BrowsableAttribute)];
-                attrs.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, true);
+                attrs.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, true);
                 attrs = (BrowsableAttribute)props["input_buttonQS"].Attributes[typeof(BrowsableAttribute)];
-                attrs.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, false);
+                attrs.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, false);
             }
             else
             {
                 var attrs = (BrowsableAttribute)props["input_button"].Attributes[typeof(BrowsableAttribute)];
-                attrs.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, false);
+                attrs.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, false);
                 attrs = (BrowsableAttribute)props["input_buttonQS"].Attributes[typeof(BrowsableAttribute)];
-                attrs.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, true);
+                attrs.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, true);
             }
 
             // Switch functions show only the switch group. Dim functions also show the dim group,
@@ -214,13 +214,13 @@ namespace sysComponents
                 case SysBelridorComp.SysBelridorButtonFunction.switch_off:
                 {
                     var attrs = (BrowsableAttribute) props["knx_switch_group"].Attributes[typeof (BrowsableAttribute)];
-                    attrs.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, true);
+                    attrs.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, true);
                     attrs = (BrowsableAttribute) props["knx_dimm_group"].Attributes[typeof (BrowsableAttribute)];
-                    attrs.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, false);
+                    attrs.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, false);
                     attrs = (BrowsableAttribute) props["knx_scene_group"].Attributes[typeof (BrowsableAttribute)];
-                    attrs.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, false);
+                    attrs.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, false);
                     attrs = (BrowsableAttribute) props["scene_index"].Attributes[typeof (BrowsableAttribute)];
-                    attrs.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, false);
+                    attrs.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, false);
                     break;
                 }
                 case SysBelridorComp.SysBelridorButtonFunction.dim_both:
@@ -228,38 +228,38 @@ namespace sysComponents
                 case SysBelridorComp.SysBelridorButtonFunction.dimm_down:
                 {
                     var attrs = (BrowsableAttribute) props["knx_switch_group"].Attributes[typeof (BrowsableAttribute)];
-                    attrs.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, true);
+                    attrs.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, true);
                     attrs = (BrowsableAttribute) props["knx_dimm_group"].Attributes[typeof (BrowsableAttribute)];
-                    attrs.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, true);
+                    attrs.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, true);
                     attrs = (BrowsableAttribute) props["knx_scene_group"].Attributes[typeof (BrowsableAttribute)];
-                    attrs.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, false);
+                    attrs.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, false);
                     attrs = (BrowsableAttribute) props["scene_index"].Attributes[typeof (BrowsableAttribute)];
-                    attrs.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, false);
+                    attrs.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, false);
                     break;
                 }
                 case SysBelridorComp.SysBelridorButtonFunction.scene_recall:
                 case SysBelridorComp.SysBelridorButtonFunction.scene_save:
                 {
                     var attrs = (BrowsableAttribute) props["knx_switch_group"].Attributes[typeof (BrowsableAttribute)];
-                    attrs.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, false);
+                    attrs.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, false);
                     attrs = (BrowsableAttribute)props["knx_dimm_group"].Attributes[typeof(BrowsableAttribute)];
-                    attrs.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, false);
+                    attrs.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, false);
                     attrs = (BrowsableAttribute) props["knx_scene_group"].Attributes[typeof (BrowsableAttribute)];
-                    attrs.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, true);
+                    attrs.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, true);
                     attrs = (BrowsableAttribute)props["scene_index"].Attributes[typeof(BrowsableAttribute)];
-                    attrs.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, true);
+                    attrs.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, true);
                     break;
                 }
             }
             if (_led_function == SysBelridorComp.SysBelridorLedFunction.follow_feedback)
             {
                 var attrs = (BrowsableAttribute) props["knx_led_fb_group"].Attributes[typeof (BrowsableAttribute)];
-                attrs.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, true);
+                attrs.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, true);
             }
             else
             {
                 var attrs = (BrowsableAttribute) props["knx_led_fb_group"].Attributes[typeof (BrowsableAttribute)];
-                attrs.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, false);
+                attrs.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrs, false);
             }
         }
 

@@ -635,44 +635,44 @@ namespace sysComponents
                 // TypeDescriptor returns, because the attribute has no public setter.
                 // TypeDescriptor caches attributes per type, so the change applies to every
                 // instance shown in the grid until the next call sets it again.
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, true);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, true);
                 browsableAttribute = (BrowsableAttribute)properties["output_qs"].Attributes[typeof(BrowsableAttribute)];
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, false);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, false);
                 browsableAttribute = (BrowsableAttribute)properties["shadegroup_qs"].Attributes[typeof(BrowsableAttribute)];
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, false);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, false);
                 browsableAttribute = (BrowsableAttribute)properties["use_shade_group"].Attributes[typeof(BrowsableAttribute)];
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, false);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, false);
                 browsableAttribute = (BrowsableAttribute)properties["enable_lamelle"].Attributes[typeof(BrowsableAttribute)];
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, false);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, false);
                 browsableAttribute = (BrowsableAttribute)properties["knx_switch_group"].Attributes[typeof(BrowsableAttribute)];
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, true);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, true);
                 browsableAttribute = (BrowsableAttribute)properties["knx_switch_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, true);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, true);
                 browsableAttribute = (BrowsableAttribute)properties["knx_dimm_group"].Attributes[typeof(BrowsableAttribute)];
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, true);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, true);
                 browsableAttribute = (BrowsableAttribute)properties["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, true);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, true);
                 browsableAttribute = (BrowsableAttribute)properties["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, true);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, true);
                 browsableAttribute = (BrowsableAttribute)properties["knx_stop_group"].Attributes[typeof(BrowsableAttribute)];
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, false);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, false);
                 browsableAttribute = (BrowsableAttribute)properties["knx_move_group"].Attributes[typeof(BrowsableAttribute)];
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, false);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, false);
                 browsableAttribute = (BrowsableAttribute)properties["knx_stop_group_r"].Attributes[typeof(BrowsableAttribute)];
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, false);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, false);
                 browsableAttribute = (BrowsableAttribute)properties["knx_move_group_r"].Attributes[typeof(BrowsableAttribute)];
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, false);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, false);
                 browsableAttribute = (BrowsableAttribute)properties["knx_value_group_r"].Attributes[typeof(BrowsableAttribute)];
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, false);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, false);
                 browsableAttribute = (BrowsableAttribute)properties["knx_value_fb_group_r"].Attributes[typeof(BrowsableAttribute)];
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, false);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, false);
             }
             else
             {
                 BrowsableAttribute browsableAttribute = (BrowsableAttribute)properties["output"].Attributes[typeof(BrowsableAttribute)];
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, false);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, false);
                 browsableAttribute = (BrowsableAttribute)properties["use_shade_group"].Attributes[typeof(BrowsableAttribute)];
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, true);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, true);
                 // These defaults make switch and dimm rows visible when no QS output is chosen
                 // yet: flag is switch, flag2 is dimm, flag3 is shade. So a new entry shows the
                 // lighting settings until an output is picked.
@@ -682,9 +682,9 @@ namespace sysComponents
                 if (!_use_shade_group)
                 {
                     browsableAttribute = (BrowsableAttribute)properties["output_qs"].Attributes[typeof(BrowsableAttribute)];
-                    browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, true);
+                    browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, true);
                     browsableAttribute = (BrowsableAttribute)properties["shadegroup_qs"].Attributes[typeof(BrowsableAttribute)];
-                    browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, false);
+                    browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, false);
                     if (_output_qs != null)
                     {
                         // The switch rows are shown for every lamp type, but the dimm row only for
@@ -698,9 +698,9 @@ namespace sysComponents
                 else
                 {
                     browsableAttribute = (BrowsableAttribute)properties["output_qs"].Attributes[typeof(BrowsableAttribute)];
-                    browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, false);
+                    browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, false);
                     browsableAttribute = (BrowsableAttribute)properties["shadegroup_qs"].Attributes[typeof(BrowsableAttribute)];
-                    browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, true);
+                    browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, true);
                     // A shade group is always handled as a shade, whatever outputs it holds. So
                     // only the move, stop, value and lamelle rows stay visible.
                     flag = false;
@@ -709,36 +709,36 @@ namespace sysComponents
                 }
 
                 browsableAttribute = (BrowsableAttribute)properties["knx_switch_group"].Attributes[typeof(BrowsableAttribute)];
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, flag);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, flag);
                 browsableAttribute = (BrowsableAttribute)properties["knx_switch_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, flag);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, flag);
                 browsableAttribute = (BrowsableAttribute)properties["knx_dimm_group"].Attributes[typeof(BrowsableAttribute)];
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, flag2);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, flag2);
                 browsableAttribute = (BrowsableAttribute)properties["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
                 // The value rows serve both dimmable lamps and shades. For example, a Shade
                 // output gives flag2 = false and flag3 = true, so the value rows are shown and the
                 // dimm row is hidden.
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, flag2 || flag3);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, flag2 || flag3);
                 browsableAttribute = (BrowsableAttribute)properties["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, flag2 || flag3);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, flag2 || flag3);
                 browsableAttribute = (BrowsableAttribute)properties["knx_stop_group"].Attributes[typeof(BrowsableAttribute)];
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, flag3);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, flag3);
                 browsableAttribute = (BrowsableAttribute)properties["knx_move_group"].Attributes[typeof(BrowsableAttribute)];
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, flag3);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, flag3);
                 browsableAttribute = (BrowsableAttribute)properties["enable_lamelle"].Attributes[typeof(BrowsableAttribute)];
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, flag3);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, flag3);
                 // The second move, stop and value set appears only for a shade whose
                 // enable_lamelle is on. A shade group always counts as a shade here, because flag3
                 // is forced true.
                 bool flag5 = flag3 && _enable_lamelle;
                 browsableAttribute = (BrowsableAttribute)properties["knx_stop_group_r"].Attributes[typeof(BrowsableAttribute)];
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, flag5);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, flag5);
                 browsableAttribute = (BrowsableAttribute)properties["knx_move_group_r"].Attributes[typeof(BrowsableAttribute)];
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, flag5);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, flag5);
                 browsableAttribute = (BrowsableAttribute)properties["knx_value_group_r"].Attributes[typeof(BrowsableAttribute)];
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, flag5);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, flag5);
                 browsableAttribute = (BrowsableAttribute)properties["knx_value_fb_group_r"].Attributes[typeof(BrowsableAttribute)];
-                browsableAttribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, flag5);
+                browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browsableAttribute, flag5);
             }
         }
 

@@ -664,33 +664,33 @@ namespace sysComponents
             var valueAttrib = props["hysteresis_regulator"];
 
             attrib = (BrowsableAttribute)valueAttrib.Attributes[typeof (BrowsableAttribute)];
-            FieldInfo fieldValue = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+            FieldInfo fieldValue = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
             fieldValue.SetValue(attrib, _enable_regulator);
 
             var valueOffset = props["setpoint_offset"];
 
             attrib = (BrowsableAttribute)valueOffset.Attributes[typeof (BrowsableAttribute)];
-            FieldInfo fieldOffset = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+            FieldInfo fieldOffset = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
             fieldOffset.SetValue(attrib, _enable_regulator);
 
 
             var valueSeason = props["season_command_group"];
 
             attrib = (BrowsableAttribute)valueSeason.Attributes[typeof (BrowsableAttribute)];
-            FieldInfo fieldSeason = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+            FieldInfo fieldSeason = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
             fieldSeason.SetValue(attrib, _enable_regulator);
 
 
             var valueEn = props["regulator_enable_command_group"];
 
             attrib = (BrowsableAttribute)valueEn.Attributes[typeof (BrowsableAttribute)];
-            FieldInfo fieldEn = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+            FieldInfo fieldEn = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
             fieldEn.SetValue(attrib, _enable_regulator);
 
             var valueTemp = props["actual_temp_command_group"];
 
             attrib = (BrowsableAttribute)valueTemp.Attributes[typeof (BrowsableAttribute)];
-            FieldInfo fieldTemp = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+            FieldInfo fieldTemp = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
             fieldTemp.SetValue(attrib, _enable_regulator);
 
             // Each case sets every controller-specific property explicitly to true or false, so
@@ -706,247 +706,247 @@ namespace sysComponents
                         var value1 = props["mode_command_group"];
 
                         attrib = (BrowsableAttribute)value1.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field1 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field1 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field1.SetValue(attrib, true);
 
                         var value2 = props["mode_fb_group"];
 
                         attrib = (BrowsableAttribute)value2.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field2 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field2 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field2.SetValue(attrib, true);
 
                         var value3 = props["mode_cool_command_group"];
 
                         attrib = (BrowsableAttribute)value3.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field3 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field3 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field3.SetValue(attrib, false);
 
                         var value4 = props["mode_cool_fb_group"];
 
                         attrib = (BrowsableAttribute)value4.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field4 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field4 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field4.SetValue(attrib, false);
 
                         var value5 = props["mode_heat_command_group"];
 
                         attrib = (BrowsableAttribute)value5.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field5 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field5 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field5.SetValue(attrib, false);
 
                         var value6 = props["mode_heat_fb_group"];
 
                         attrib = (BrowsableAttribute)value6.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field6 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field6 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field6.SetValue(attrib, false);
 
                         var value7 = props["mode_dry_command_group"];
 
                         attrib = (BrowsableAttribute)value7.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field7 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field7 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field7.SetValue(attrib, false);
 
                         var value8 = props["mode_dry_fb_group"];
 
                         attrib = (BrowsableAttribute)value8.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field8 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field8 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field8.SetValue(attrib, false);
 
                         var value9 = props["mode_fan_command_group"];
 
                         attrib = (BrowsableAttribute)value9.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field9 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field9 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field9.SetValue(attrib, false);
 
                         var value10 = props["mode_fan_fb_group"];
 
                         attrib = (BrowsableAttribute)value10.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field10 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field10 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field10.SetValue(attrib, false);
 
                         var value11 = props["mode_auto_command_group"];
 
                         attrib = (BrowsableAttribute)value11.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field11 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field11 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field11.SetValue(attrib, false);
 
                         var value12 = props["mode_auto_fb_group"];
 
                         attrib = (BrowsableAttribute)value12.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field12 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field12 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field12.SetValue(attrib, false);
 
                         var value15 = props["on_off_command_group"];
 
                         attrib = (BrowsableAttribute)value15.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field15 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field15 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field15.SetValue(attrib, true);
 
                         var value16 = props["mit_on_off_command_group"];
 
                         attrib = (BrowsableAttribute)value16.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field16 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field16 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field16.SetValue(attrib, false);
 
                         var value17 = props["on_off_fb_group"];
 
                         attrib = (BrowsableAttribute)value17.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field17 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field17 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field17.SetValue(attrib, true);
 
                         var value18 = props["mit_on_off_fb_group"];
 
                         attrib = (BrowsableAttribute)value18.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field18 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field18 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field18.SetValue(attrib, false);
 
                         var value21 = props["mit_fan_command_group"];
 
                         attrib = (BrowsableAttribute)value21.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field21 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field21 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field21.SetValue(attrib, false);
 
                         var value22 = props["mit_fan_fb_group"];
 
                         attrib = (BrowsableAttribute)value22.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field22 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field22 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field22.SetValue(attrib, false);
 
                         var value23 = props["mit_mode_command_group"];
 
                         attrib = (BrowsableAttribute)value23.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field23 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field23 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field23.SetValue(attrib, false);
 
                         var value24 = props["mit_mode_fb_group"];
 
                         attrib = (BrowsableAttribute)value24.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field24 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field24 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field24.SetValue(attrib, false);
 
 
                         var value27 = props["fan_command_group"];
 
                         attrib = (BrowsableAttribute)value27.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field27 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field27 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field27.SetValue(attrib, true);
 
                         var value28 = props["fan_fb_group"];
 
                         attrib = (BrowsableAttribute)value28.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field28 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field28 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field28.SetValue(attrib, true);
 
                         var value29 = props["temp_command_group"];
 
                         attrib = (BrowsableAttribute)value29.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field29 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field29 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field29.SetValue(attrib, true);
 
                         var value30 = props["mit_temp_command_group"];
 
                         attrib = (BrowsableAttribute)value30.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field30 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field30 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field30.SetValue(attrib, false);
 
                         var value31 = props["temp_fb_group"];
 
                         attrib = (BrowsableAttribute)value31.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field31 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field31 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field31.SetValue(attrib, true);
 
                         var value32 = props["mit_temp_fb_group"];
 
                         attrib = (BrowsableAttribute)value32.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field32 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field32 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field32.SetValue(attrib, false);
 
                         var value34 = props["fan_val_interpretation"];
 
                         attrib = (BrowsableAttribute)value34.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field34 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field34 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field34.SetValue(attrib, true);
 
                         var value35 = props["fan_val_for_auto"];
 
                         attrib = (BrowsableAttribute)value35.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field35 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field35 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field35.SetValue(attrib, true);
 
                         var value36 = props["fan_val_for_min"];
 
                         attrib = (BrowsableAttribute)value36.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field36 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field36 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field36.SetValue(attrib, true);
 
                         var value37 = props["fan_val_for_mid"];
 
                         attrib = (BrowsableAttribute)value37.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field37 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field37 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field37.SetValue(attrib, true);
 
                         var value38 = props["fan_val_for_high"];
 
                         attrib = (BrowsableAttribute)value38.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field38 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field38 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field38.SetValue(attrib, true);
 
                         var value39 = props["mode_val_for_auto"];
 
                         attrib = (BrowsableAttribute)value39.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field39 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field39 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field39.SetValue(attrib, true);
 
                         var value40 = props["mode_val_for_cool"];
 
                         attrib = (BrowsableAttribute)value40.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field40 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field40 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field40.SetValue(attrib, true);
 
                         var value41 = props["mode_val_for_heat"];
 
                         attrib = (BrowsableAttribute)value41.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field41 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field41 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field41.SetValue(attrib, true);
 
                         var value42 = props["mode_val_for_dry"];
 
                         attrib = (BrowsableAttribute)value42.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field42 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field42 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field42.SetValue(attrib, true);
 
                         var value43 = props["mode_val_for_fan"];
 
                         attrib = (BrowsableAttribute)value43.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field43 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field43 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field43.SetValue(attrib, true);
 
                         var value45 = props["prototype"];
                         attrib = (BrowsableAttribute)value45.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field45 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field45 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field45.SetValue(attrib, true);
 
 
                         var valuedev = props["deviceIndex"];
                         attrib = (BrowsableAttribute)valuedev.Attributes[typeof (BrowsableAttribute)];
-                        FieldInfo fielddev = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo fielddev = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         fielddev.SetValue(attrib, false);
 
                         var valuedevuid = props["uid"];
                         attrib = (BrowsableAttribute)valuedevuid.Attributes[typeof (BrowsableAttribute)];
-                        FieldInfo fielddevuid = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo fielddevuid = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         fielddevuid.SetValue(attrib, false);
 
 
                         var value46 = props["temp_actual_fb_group"];
 
                         attrib = (BrowsableAttribute)value46.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field46 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field46 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field46.SetValue(attrib, true);
 
                         var value47 = props["temp_actual_knx_group"];
 
                         attrib = (BrowsableAttribute)value47.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field47 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field47 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field47.SetValue(attrib, false);
 
                         break;
@@ -958,247 +958,247 @@ namespace sysComponents
                         var value1 = props["mode_command_group"];
 
                         attrib = (BrowsableAttribute)value1.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field1 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field1 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field1.SetValue(attrib, false);
 
                         var value2 = props["mode_fb_group"];
 
                         attrib = (BrowsableAttribute)value2.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field2 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field2 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field2.SetValue(attrib, false);
 
                         var value3 = props["mode_cool_command_group"];
 
                         attrib = (BrowsableAttribute)value3.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field3 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field3 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field3.SetValue(attrib, true);
 
                         var value4 = props["mode_cool_fb_group"];
 
                         attrib = (BrowsableAttribute)value4.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field4 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field4 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field4.SetValue(attrib, true);
 
                         var value5 = props["mode_heat_command_group"];
 
                         attrib = (BrowsableAttribute)value5.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field5 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field5 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field5.SetValue(attrib, true);
 
                         var value6 = props["mode_heat_fb_group"];
 
                         attrib = (BrowsableAttribute)value6.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field6 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field6 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field6.SetValue(attrib, true);
 
                         var value7 = props["mode_dry_command_group"];
 
                         attrib = (BrowsableAttribute)value7.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field7 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field7 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field7.SetValue(attrib, true);
 
                         var value8 = props["mode_dry_fb_group"];
 
                         attrib = (BrowsableAttribute)value8.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field8 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field8 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field8.SetValue(attrib, true);
 
                         var value9 = props["mode_fan_command_group"];
 
                         attrib = (BrowsableAttribute)value9.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field9 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field9 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field9.SetValue(attrib, true);
 
                         var value10 = props["mode_fan_fb_group"];
 
                         attrib = (BrowsableAttribute)value10.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field10 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field10 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field10.SetValue(attrib, true);
 
                         var value11 = props["mode_auto_command_group"];
 
                         attrib = (BrowsableAttribute)value11.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field11 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field11 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field11.SetValue(attrib, true);
 
                         var value12 = props["mode_auto_fb_group"];
 
                         attrib = (BrowsableAttribute)value12.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field12 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field12 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field12.SetValue(attrib, true);
 
                         var value15 = props["on_off_command_group"];
 
                         attrib = (BrowsableAttribute)value15.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field15 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field15 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field15.SetValue(attrib, true);
 
                         var value16 = props["mit_on_off_command_group"];
 
                         attrib = (BrowsableAttribute)value16.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field16 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field16 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field16.SetValue(attrib, false);
 
                         var value17 = props["on_off_fb_group"];
 
                         attrib = (BrowsableAttribute)value17.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field17 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field17 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field17.SetValue(attrib, true);
 
                         var value18 = props["mit_on_off_fb_group"];
 
                         attrib = (BrowsableAttribute)value18.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field18 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field18 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field18.SetValue(attrib, false);
 
                         var value21 = props["mit_fan_command_group"];
 
                         attrib = (BrowsableAttribute)value21.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field21 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field21 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field21.SetValue(attrib, false);
 
                         var value22 = props["mit_fan_fb_group"];
 
                         attrib = (BrowsableAttribute)value22.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field22 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field22 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field22.SetValue(attrib, false);
 
                         var value23 = props["mit_mode_command_group"];
 
                         attrib = (BrowsableAttribute)value23.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field23 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field23 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field23.SetValue(attrib, false);
 
                         var value24 = props["mit_mode_fb_group"];
 
                         attrib = (BrowsableAttribute)value24.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field24 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field24 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field24.SetValue(attrib, false);
 
 
                         var value27 = props["fan_command_group"];
 
                         attrib = (BrowsableAttribute)value27.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field27 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field27 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field27.SetValue(attrib, true);
 
                         var value28 = props["fan_fb_group"];
 
                         attrib = (BrowsableAttribute)value28.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field28 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field28 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field28.SetValue(attrib, true);
 
                         var value29 = props["temp_command_group"];
 
                         attrib = (BrowsableAttribute)value29.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field29 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field29 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field29.SetValue(attrib, true);
 
                         var value30 = props["mit_temp_command_group"];
 
                         attrib = (BrowsableAttribute)value30.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field30 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field30 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field30.SetValue(attrib, false);
 
                         var value31 = props["temp_fb_group"];
 
                         attrib = (BrowsableAttribute)value31.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field31 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field31 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field31.SetValue(attrib, true);
 
                         var value32 = props["mit_temp_fb_group"];
 
                         attrib = (BrowsableAttribute)value32.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field32 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field32 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field32.SetValue(attrib, false);
 
                         var value34 = props["fan_val_interpretation"];
 
                         attrib = (BrowsableAttribute)value34.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field34 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field34 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field34.SetValue(attrib, true);
 
                         var value35 = props["fan_val_for_auto"];
 
                         attrib = (BrowsableAttribute)value35.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field35 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field35 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field35.SetValue(attrib, true);
 
                         var value36 = props["fan_val_for_min"];
 
                         attrib = (BrowsableAttribute)value36.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field36 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field36 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field36.SetValue(attrib, true);
 
                         var value37 = props["fan_val_for_mid"];
 
                         attrib = (BrowsableAttribute)value37.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field37 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field37 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field37.SetValue(attrib, true);
 
                         var value38 = props["fan_val_for_high"];
 
                         attrib = (BrowsableAttribute)value38.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field38 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field38 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field38.SetValue(attrib, true);
 
                         var value39 = props["mode_val_for_auto"];
 
                         attrib = (BrowsableAttribute)value39.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field39 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field39 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field39.SetValue(attrib, false);
 
                         var value40 = props["mode_val_for_cool"];
 
                         attrib = (BrowsableAttribute)value40.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field40 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field40 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field40.SetValue(attrib, false);
 
                         var value41 = props["mode_val_for_heat"];
 
                         attrib = (BrowsableAttribute)value41.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field41 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field41 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field41.SetValue(attrib, false);
 
                         var value42 = props["mode_val_for_dry"];
 
                         attrib = (BrowsableAttribute)value42.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field42 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field42 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field42.SetValue(attrib, false);
 
                         var value43 = props["mode_val_for_fan"];
 
                         attrib = (BrowsableAttribute)value43.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field43 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field43 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field43.SetValue(attrib, false);
 
                         var value45 = props["prototype"];
                         attrib = (BrowsableAttribute)value45.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field45 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field45 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field45.SetValue(attrib, true);
 
 
                         var valuedev = props["deviceIndex"];
                         attrib = (BrowsableAttribute)valuedev.Attributes[typeof (BrowsableAttribute)];
-                        FieldInfo fielddev = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo fielddev = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         fielddev.SetValue(attrib, false);
 
                         var valuedevuid = props["uid"];
                         attrib = (BrowsableAttribute)valuedevuid.Attributes[typeof (BrowsableAttribute)];
-                        FieldInfo fielddevuid = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo fielddevuid = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         fielddevuid.SetValue(attrib, false);
 
 
                         var value46 = props["temp_actual_fb_group"];
 
                         attrib = (BrowsableAttribute)value46.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field46 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field46 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field46.SetValue(attrib, true);
 
                         var value47 = props["temp_actual_knx_group"];
 
                         attrib = (BrowsableAttribute)value47.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field47 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field47 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field47.SetValue(attrib, false);
                         break;
                     }
@@ -1211,246 +1211,246 @@ namespace sysComponents
                         var value1 = props["mode_command_group"];
 
                         attrib = (BrowsableAttribute)value1.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field1 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field1 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field1.SetValue(attrib, false);
 
                         var value2 = props["mode_fb_group"];
 
                         attrib = (BrowsableAttribute)value2.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field2 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field2 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field2.SetValue(attrib, false);
 
                         var value3 = props["mode_cool_command_group"];
 
                         attrib = (BrowsableAttribute)value3.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field3 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field3 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field3.SetValue(attrib, false);
 
                         var value4 = props["mode_cool_fb_group"];
 
                         attrib = (BrowsableAttribute)value4.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field4 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field4 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field4.SetValue(attrib, false);
 
                         var value5 = props["mode_heat_command_group"];
 
                         attrib = (BrowsableAttribute)value5.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field5 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field5 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field5.SetValue(attrib, false);
 
                         var value6 = props["mode_heat_fb_group"];
 
                         attrib = (BrowsableAttribute)value6.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field6 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field6 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field6.SetValue(attrib, false);
 
                         var value7 = props["mode_dry_command_group"];
 
                         attrib = (BrowsableAttribute)value7.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field7 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field7 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field7.SetValue(attrib, false);
 
                         var value8 = props["mode_dry_fb_group"];
 
                         attrib = (BrowsableAttribute)value8.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field8 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field8 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field8.SetValue(attrib, false);
 
                         var value9 = props["mode_fan_command_group"];
 
                         attrib = (BrowsableAttribute)value9.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field9 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field9 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field9.SetValue(attrib, false);
 
                         var value10 = props["mode_fan_fb_group"];
 
                         attrib = (BrowsableAttribute)value10.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field10 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field10 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field10.SetValue(attrib, false);
 
                         var value11 = props["mode_auto_command_group"];
 
                         attrib = (BrowsableAttribute)value11.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field11 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field11 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field11.SetValue(attrib, false);
 
                         var value12 = props["mode_auto_fb_group"];
 
                         attrib = (BrowsableAttribute)value12.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field12 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field12 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field12.SetValue(attrib, false);
 
                         var value15 = props["on_off_command_group"];
 
                         attrib = (BrowsableAttribute)value15.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field15 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field15 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field15.SetValue(attrib, false);
 
                         var value16 = props["mit_on_off_command_group"];
 
                         attrib = (BrowsableAttribute)value16.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field16 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field16 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field16.SetValue(attrib, true);
 
                         var value17 = props["on_off_fb_group"];
 
                         attrib = (BrowsableAttribute)value17.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field17 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field17 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field17.SetValue(attrib, false);
 
                         var value18 = props["mit_on_off_fb_group"];
 
                         attrib = (BrowsableAttribute)value18.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field18 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field18 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field18.SetValue(attrib, true);
 
                         var value21 = props["mit_fan_command_group"];
 
                         attrib = (BrowsableAttribute)value21.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field21 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field21 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field21.SetValue(attrib, true);
 
                         var value22 = props["mit_fan_fb_group"];
 
                         attrib = (BrowsableAttribute)value22.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field22 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field22 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field22.SetValue(attrib, true);
 
                         var value23 = props["mit_mode_command_group"];
 
                         attrib = (BrowsableAttribute)value23.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field23 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field23 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field23.SetValue(attrib, true);
 
                         var value24 = props["mit_mode_fb_group"];
 
                         attrib = (BrowsableAttribute)value24.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field24 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field24 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field24.SetValue(attrib, true);
 
 
                         var value27 = props["fan_command_group"];
 
                         attrib = (BrowsableAttribute)value27.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field27 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field27 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field27.SetValue(attrib, false);
 
                         var value28 = props["fan_fb_group"];
 
                         attrib = (BrowsableAttribute)value28.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field28 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field28 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field28.SetValue(attrib, false);
 
                         var value29 = props["temp_command_group"];
 
                         attrib = (BrowsableAttribute)value29.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field29 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field29 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field29.SetValue(attrib, false);
 
                         var value30 = props["mit_temp_command_group"];
 
                         attrib = (BrowsableAttribute)value30.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field30 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field30 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field30.SetValue(attrib, true);
 
                         var value31 = props["temp_fb_group"];
 
                         attrib = (BrowsableAttribute)value31.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field31 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field31 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field31.SetValue(attrib, false);
 
                         var value32 = props["mit_temp_fb_group"];
 
                         attrib = (BrowsableAttribute)value32.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field32 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field32 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field32.SetValue(attrib, true);
 
                         var value34 = props["fan_val_interpretation"];
 
                         attrib = (BrowsableAttribute)value34.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field34 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field34 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field34.SetValue(attrib, false);
 
                         var value35 = props["fan_val_for_auto"];
 
                         attrib = (BrowsableAttribute)value35.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field35 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field35 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field35.SetValue(attrib, false);
 
                         var value36 = props["fan_val_for_min"];
 
                         attrib = (BrowsableAttribute)value36.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field36 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field36 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field36.SetValue(attrib, true);
 
                         var value37 = props["fan_val_for_mid"];
 
                         attrib = (BrowsableAttribute)value37.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field37 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field37 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field37.SetValue(attrib, true);
 
                         var value38 = props["fan_val_for_high"];
 
                         attrib = (BrowsableAttribute)value38.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field38 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field38 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field38.SetValue(attrib, true);
 
                         var value39 = props["mode_val_for_auto"];
 
                         attrib = (BrowsableAttribute)value39.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field39 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field39 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field39.SetValue(attrib, false);
 
                         var value40 = props["mode_val_for_cool"];
 
                         attrib = (BrowsableAttribute)value40.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field40 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field40 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field40.SetValue(attrib, true);
 
                         var value41 = props["mode_val_for_heat"];
 
                         attrib = (BrowsableAttribute)value41.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field41 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field41 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field41.SetValue(attrib, true);
 
                         var value42 = props["mode_val_for_dry"];
 
                         attrib = (BrowsableAttribute)value42.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field42 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field42 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field42.SetValue(attrib, true);
 
                         var value43 = props["mode_val_for_fan"];
 
                         attrib = (BrowsableAttribute)value43.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field43 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field43 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field43.SetValue(attrib, true);
 
                         var value45 = props["prototype"];
                         attrib = (BrowsableAttribute)value45.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field45 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field45 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field45.SetValue(attrib, false);
 
 
                         var valuedev = props["deviceIndex"];
                         attrib = (BrowsableAttribute)valuedev.Attributes[typeof (BrowsableAttribute)];
-                        FieldInfo fielddev = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo fielddev = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         fielddev.SetValue(attrib, true);
 
                         var valuedevuid = props["uid"];
                         attrib = (BrowsableAttribute)valuedevuid.Attributes[typeof (BrowsableAttribute)];
-                        FieldInfo fielddevuid = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo fielddevuid = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         fielddevuid.SetValue(attrib, false);
 
                         var value46 = props["temp_actual_fb_group"];
 
                         attrib = (BrowsableAttribute)value46.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field46 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field46 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field46.SetValue(attrib, false);
 
                         var value47 = props["temp_actual_knx_group"];
 
                         attrib = (BrowsableAttribute)value47.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field47 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field47 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field47.SetValue(attrib, true);
                         break;
                     }
@@ -1461,247 +1461,247 @@ namespace sysComponents
                         var value1 = props["mode_command_group"];
 
                         attrib = (BrowsableAttribute)value1.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field1 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field1 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field1.SetValue(attrib, false);
 
                         var value2 = props["mode_fb_group"];
 
                         attrib = (BrowsableAttribute)value2.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field2 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field2 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field2.SetValue(attrib, false);
 
                         var value3 = props["mode_cool_command_group"];
 
                         attrib = (BrowsableAttribute)value3.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field3 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field3 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field3.SetValue(attrib, false);
 
                         var value4 = props["mode_cool_fb_group"];
 
                         attrib = (BrowsableAttribute)value4.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field4 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field4 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field4.SetValue(attrib, false);
 
                         var value5 = props["mode_heat_command_group"];
 
                         attrib = (BrowsableAttribute)value5.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field5 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field5 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field5.SetValue(attrib, false);
 
                         var value6 = props["mode_heat_fb_group"];
 
                         attrib = (BrowsableAttribute)value6.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field6 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field6 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field6.SetValue(attrib, false);
 
                         var value7 = props["mode_dry_command_group"];
 
                         attrib = (BrowsableAttribute)value7.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field7 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field7 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field7.SetValue(attrib, false);
 
                         var value8 = props["mode_dry_fb_group"];
 
                         attrib = (BrowsableAttribute)value8.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field8 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field8 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field8.SetValue(attrib, false);
 
                         var value9 = props["mode_fan_command_group"];
 
                         attrib = (BrowsableAttribute)value9.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field9 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field9 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field9.SetValue(attrib, false);
 
                         var value10 = props["mode_fan_fb_group"];
 
                         attrib = (BrowsableAttribute)value10.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field10 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field10 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field10.SetValue(attrib, false);
 
                         var value11 = props["mode_auto_command_group"];
 
                         attrib = (BrowsableAttribute)value11.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field11 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field11 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field11.SetValue(attrib, false);
 
                         var value12 = props["mode_auto_fb_group"];
 
                         attrib = (BrowsableAttribute)value12.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field12 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field12 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field12.SetValue(attrib, false);
 
                         var value15 = props["on_off_command_group"];
 
                         attrib = (BrowsableAttribute)value15.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field15 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field15 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field15.SetValue(attrib, false);
 
                         var value16 = props["mit_on_off_command_group"];
 
                         attrib = (BrowsableAttribute)value16.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field16 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field16 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field16.SetValue(attrib, true);
 
                         var value17 = props["on_off_fb_group"];
 
                         attrib = (BrowsableAttribute)value17.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field17 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field17 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field17.SetValue(attrib, false);
 
                         var value18 = props["mit_on_off_fb_group"];
 
                         attrib = (BrowsableAttribute)value18.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field18 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field18 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field18.SetValue(attrib, true);
 
                         var value21 = props["mit_fan_command_group"];
 
                         attrib = (BrowsableAttribute)value21.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field21 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field21 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field21.SetValue(attrib, true);
 
                         var value22 = props["mit_fan_fb_group"];
 
                         attrib = (BrowsableAttribute)value22.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field22 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field22 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field22.SetValue(attrib, true);
 
                         var value23 = props["mit_mode_command_group"];
 
                         attrib = (BrowsableAttribute)value23.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field23 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field23 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field23.SetValue(attrib, true);
 
                         var value24 = props["mit_mode_fb_group"];
 
                         attrib = (BrowsableAttribute)value24.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field24 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field24 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field24.SetValue(attrib, true);
 
 
                         var value27 = props["fan_command_group"];
 
                         attrib = (BrowsableAttribute)value27.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field27 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field27 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field27.SetValue(attrib, false);
 
                         var value28 = props["fan_fb_group"];
 
                         attrib = (BrowsableAttribute)value28.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field28 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field28 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field28.SetValue(attrib, false);
 
                         var value29 = props["temp_command_group"];
 
                         attrib = (BrowsableAttribute)value29.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field29 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field29 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field29.SetValue(attrib, false);
 
                         var value30 = props["mit_temp_command_group"];
 
                         attrib = (BrowsableAttribute)value30.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field30 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field30 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field30.SetValue(attrib, true);
 
                         var value31 = props["temp_fb_group"];
 
                         attrib = (BrowsableAttribute)value31.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field31 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field31 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field31.SetValue(attrib, false);
 
                         var value32 = props["mit_temp_fb_group"];
 
                         attrib = (BrowsableAttribute)value32.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field32 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field32 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field32.SetValue(attrib, true);
 
                         var value34 = props["fan_val_interpretation"];
 
                         attrib = (BrowsableAttribute)value34.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field34 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field34 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field34.SetValue(attrib, false);
 
                         var value35 = props["fan_val_for_auto"];
 
                         attrib = (BrowsableAttribute)value35.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field35 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field35 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field35.SetValue(attrib, false);
 
                         var value36 = props["fan_val_for_min"];
 
                         attrib = (BrowsableAttribute)value36.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field36 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field36 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field36.SetValue(attrib, true);
 
                         var value37 = props["fan_val_for_mid"];
 
                         attrib = (BrowsableAttribute)value37.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field37 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field37 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field37.SetValue(attrib, true);
 
                         var value38 = props["fan_val_for_high"];
 
                         attrib = (BrowsableAttribute)value38.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field38 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field38 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field38.SetValue(attrib, true);
 
                         var value39 = props["mode_val_for_auto"];
 
                         attrib = (BrowsableAttribute)value39.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field39 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field39 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field39.SetValue(attrib, false);
 
                         var value40 = props["mode_val_for_cool"];
 
                         attrib = (BrowsableAttribute)value40.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field40 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field40 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field40.SetValue(attrib, true);
 
                         var value41 = props["mode_val_for_heat"];
 
                         attrib = (BrowsableAttribute)value41.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field41 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field41 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field41.SetValue(attrib, true);
 
                         var value42 = props["mode_val_for_dry"];
 
                         attrib = (BrowsableAttribute)value42.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field42 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field42 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field42.SetValue(attrib, true);
 
                         var value43 = props["mode_val_for_fan"];
 
                         attrib = (BrowsableAttribute)value43.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field43 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field43 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field43.SetValue(attrib, true);
 
                         var value45 = props["prototype"];
                         attrib = (BrowsableAttribute)value45.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field45 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field45 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field45.SetValue(attrib, false);
 
 
                         var valuedev = props["deviceIndex"];
                         attrib = (BrowsableAttribute)valuedev.Attributes[typeof (BrowsableAttribute)];
-                        FieldInfo fielddev = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo fielddev = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         fielddev.SetValue(attrib, false);
 
                         var valuedevuid = props["uid"];
                         attrib = (BrowsableAttribute)valuedevuid.Attributes[typeof (BrowsableAttribute)];
-                        FieldInfo fielddevuid = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo fielddevuid = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         fielddevuid.SetValue(attrib, true);
 
 
                         var value46 = props["temp_actual_fb_group"];
 
                         attrib = (BrowsableAttribute)value46.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field46 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field46 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field46.SetValue(attrib, false);
 
                         var value47 = props["temp_actual_knx_group"];
 
                         attrib = (BrowsableAttribute)value47.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field47 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field47 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field47.SetValue(attrib, true);
                         break;
                     }
@@ -1714,246 +1714,246 @@ namespace sysComponents
                         var value1 = props["mode_command_group"];
 
                         attrib = (BrowsableAttribute)value1.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field1 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field1 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field1.SetValue(attrib, false);
 
                         var value2 = props["mode_fb_group"];
 
                         attrib = (BrowsableAttribute)value2.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field2 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field2 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field2.SetValue(attrib, false);
 
                         var value3 = props["mode_cool_command_group"];
 
                         attrib = (BrowsableAttribute)value3.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field3 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field3 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field3.SetValue(attrib, false);
 
                         var value4 = props["mode_cool_fb_group"];
 
                         attrib = (BrowsableAttribute)value4.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field4 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field4 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field4.SetValue(attrib, false);
 
                         var value5 = props["mode_heat_command_group"];
 
                         attrib = (BrowsableAttribute)value5.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field5 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field5 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field5.SetValue(attrib, false);
 
                         var value6 = props["mode_heat_fb_group"];
 
                         attrib = (BrowsableAttribute)value6.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field6 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field6 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field6.SetValue(attrib, false);
 
                         var value7 = props["mode_dry_command_group"];
 
                         attrib = (BrowsableAttribute)value7.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field7 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field7 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field7.SetValue(attrib, false);
 
                         var value8 = props["mode_dry_fb_group"];
 
                         attrib = (BrowsableAttribute)value8.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field8 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field8 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field8.SetValue(attrib, false);
 
                         var value9 = props["mode_fan_command_group"];
 
                         attrib = (BrowsableAttribute)value9.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field9 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field9 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field9.SetValue(attrib, false);
 
                         var value10 = props["mode_fan_fb_group"];
 
                         attrib = (BrowsableAttribute)value10.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field10 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field10 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field10.SetValue(attrib, false);
 
                         var value11 = props["mode_auto_command_group"];
 
                         attrib = (BrowsableAttribute)value11.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field11 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field11 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field11.SetValue(attrib, false);
 
                         var value12 = props["mode_auto_fb_group"];
 
                         attrib = (BrowsableAttribute)value12.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field12 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field12 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field12.SetValue(attrib, false);
 
                         var value15 = props["on_off_command_group"];
 
                         attrib = (BrowsableAttribute)value15.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field15 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field15 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field15.SetValue(attrib, false);
 
                         var value16 = props["mit_on_off_command_group"];
 
                         attrib = (BrowsableAttribute)value16.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field16 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field16 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field16.SetValue(attrib, false);
 
                         var value17 = props["on_off_fb_group"];
 
                         attrib = (BrowsableAttribute)value17.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field17 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field17 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field17.SetValue(attrib, false);
 
                         var value18 = props["mit_on_off_fb_group"];
 
                         attrib = (BrowsableAttribute)value18.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field18 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field18 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field18.SetValue(attrib, false);
 
                         var value21 = props["mit_fan_command_group"];
 
                         attrib = (BrowsableAttribute)value21.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field21 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field21 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field21.SetValue(attrib, false);
 
                         var value22 = props["mit_fan_fb_group"];
 
                         attrib = (BrowsableAttribute)value22.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field22 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field22 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field22.SetValue(attrib, false);
 
                         var value23 = props["mit_mode_command_group"];
 
                         attrib = (BrowsableAttribute)value23.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field23 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field23 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field23.SetValue(attrib, false);
 
                         var value24 = props["mit_mode_fb_group"];
 
                         attrib = (BrowsableAttribute)value24.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field24 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field24 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field24.SetValue(attrib, false);
 
 
                         var value27 = props["fan_command_group"];
 
                         attrib = (BrowsableAttribute)value27.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field27 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field27 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field27.SetValue(attrib, false);
 
                         var value28 = props["fan_fb_group"];
 
                         attrib = (BrowsableAttribute)value28.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field28 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field28 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field28.SetValue(attrib, false);
 
                         var value29 = props["temp_command_group"];
 
                         attrib = (BrowsableAttribute)value29.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field29 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field29 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field29.SetValue(attrib, false);
 
                         var value30 = props["mit_temp_command_group"];
 
                         attrib = (BrowsableAttribute)value30.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field30 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field30 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field30.SetValue(attrib, false);
 
                         var value31 = props["temp_fb_group"];
 
                         attrib = (BrowsableAttribute)value31.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field31 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field31 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field31.SetValue(attrib, false);
 
                         var value32 = props["mit_temp_fb_group"];
 
                         attrib = (BrowsableAttribute)value32.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field32 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field32 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field32.SetValue(attrib, false);
 
                         var value34 = props["fan_val_interpretation"];
 
                         attrib = (BrowsableAttribute)value34.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field34 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field34 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field34.SetValue(attrib, false);
 
                         var value35 = props["fan_val_for_auto"];
 
                         attrib = (BrowsableAttribute)value35.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field35 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field35 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field35.SetValue(attrib, false);
 
                         var value36 = props["fan_val_for_min"];
 
                         attrib = (BrowsableAttribute)value36.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field36 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field36 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field36.SetValue(attrib, false);
 
                         var value37 = props["fan_val_for_mid"];
 
                         attrib = (BrowsableAttribute)value37.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field37 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field37 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field37.SetValue(attrib, false);
 
                         var value38 = props["fan_val_for_high"];
 
                         attrib = (BrowsableAttribute)value38.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field38 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field38 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field38.SetValue(attrib, false);
 
                         var value39 = props["mode_val_for_auto"];
 
                         attrib = (BrowsableAttribute)value39.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field39 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field39 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field39.SetValue(attrib, false);
 
                         var value40 = props["mode_val_for_cool"];
 
                         attrib = (BrowsableAttribute)value40.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field40 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field40 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field40.SetValue(attrib, false);
 
                         var value41 = props["mode_val_for_heat"];
 
                         attrib = (BrowsableAttribute)value41.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field41 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field41 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field41.SetValue(attrib, false);
 
                         var value42 = props["mode_val_for_dry"];
 
                         attrib = (BrowsableAttribute)value42.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field42 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field42 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field42.SetValue(attrib, false);
 
                         var value43 = props["mode_val_for_fan"];
 
                         attrib = (BrowsableAttribute)value43.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field43 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field43 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field43.SetValue(attrib, false);
 
                         var value45 = props["prototype"];
                         attrib = (BrowsableAttribute)value45.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field45 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field45 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field45.SetValue(attrib, false);
 
 
                         var valuedev = props["deviceIndex"];
                         attrib = (BrowsableAttribute)valuedev.Attributes[typeof (BrowsableAttribute)];
-                        FieldInfo fielddev = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo fielddev = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         fielddev.SetValue(attrib, false);
 
                         var valuedevuid = props["uid"];
                         attrib = (BrowsableAttribute)valuedevuid.Attributes[typeof (BrowsableAttribute)];
-                        FieldInfo fielddevuid = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo fielddevuid = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         fielddevuid.SetValue(attrib, false);
 
                         var value46 = props["temp_actual_fb_group"];
 
                         attrib = (BrowsableAttribute)value46.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field46 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field46 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field46.SetValue(attrib, false);
 
                         var value47 = props["temp_actual_knx_group"];
 
                         attrib = (BrowsableAttribute)value47.Attributes[typeof(BrowsableAttribute)];
-                        FieldInfo field47 = attrib.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+                        FieldInfo field47 = attrib.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic);
                         field47.SetValue(attrib, false);
                         break;
                     }

@@ -155,12 +155,12 @@ namespace sysComponents
             if (val)
             {
                 BrowsableAttribute attribute = (BrowsableAttribute)props["timeout"].Attributes[typeof(BrowsableAttribute)];
-                attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, true);
+                attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, true);
             }
             else
             {
                 BrowsableAttribute attribute = (BrowsableAttribute)props["timeout"].Attributes[typeof(BrowsableAttribute)];
-                attribute.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, false);
+                attribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attribute, false);
             }
             propEditorRefresh.Invoke();
         }

@@ -286,12 +286,12 @@ namespace sysComponents
             if (val)
             {
                 BrowsableAttribute attrib = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["timeout"].Attributes[typeof(BrowsableAttribute)];
-                attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrib, true);
+                attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrib, true);
             }
             else
             {
                 BrowsableAttribute attrib = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["timeout"].Attributes[typeof(BrowsableAttribute)];
-                attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrib, false);
+                attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrib, false);
             }
             this.propEditorRefresh();
         }
@@ -302,9 +302,9 @@ namespace sysComponents
         private void setuse_gateway(bool val)
         {
             BrowsableAttribute attrib = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["enable_fb_group"].Attributes[typeof(BrowsableAttribute)];
-            attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrib, val);
+            attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrib, val);
             attrib = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["enable_group"].Attributes[typeof(BrowsableAttribute)];
-            attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrib, val);
+            attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(attrib, val);
             propEditorRefresh();
         }
 

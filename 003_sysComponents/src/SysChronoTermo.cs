@@ -343,44 +343,44 @@ namespace sysComponents
             // reflection on the attribute the property grid reads. Each branch below sets every
             // dependent property explicitly, shown or hidden, because a value left from an earlier
             // selection would otherwise stay in effect.
-            attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+            attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                 System.Reflection.BindingFlags.NonPublic).SetValue(attrib, true);
 
             if (_is_temperature)
             {
                 attrib = (BrowsableAttribute)props["use_custom_interval"].Attributes[typeof(BrowsableAttribute)];
-                attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                     System.Reflection.BindingFlags.NonPublic).SetValue(attrib, true);
                 if (_use_custom_interval)
                 {
                     attrib = (BrowsableAttribute)props["use_stagional_interval"].Attributes[typeof(BrowsableAttribute)];
-                    attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                    attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                         System.Reflection.BindingFlags.NonPublic).SetValue(attrib, true);
                     if (_use_stagional_interval)
                     {
                         attrib = (BrowsableAttribute)props["heat_cool_group"].Attributes[typeof(BrowsableAttribute)];
-                        attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                        attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                             System.Reflection.BindingFlags.NonPublic).SetValue(attrib, true);
 
                         attrib = (BrowsableAttribute)props["winter_interval"].Attributes[typeof(BrowsableAttribute)];
-                        attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                        attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                             System.Reflection.BindingFlags.NonPublic).SetValue(attrib, true);
 
                         attrib = (BrowsableAttribute)props["summer_interval"].Attributes[typeof(BrowsableAttribute)];
-                        attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                        attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                             System.Reflection.BindingFlags.NonPublic).SetValue(attrib, true);
 
                         attrib = (BrowsableAttribute)props["winter_min_temp"].Attributes[typeof(BrowsableAttribute)];
-                        attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                        attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                             System.Reflection.BindingFlags.NonPublic).SetValue(attrib, true);
                         attrib = (BrowsableAttribute)props["winter_max_temp"].Attributes[typeof(BrowsableAttribute)];
-                        attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                        attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                             System.Reflection.BindingFlags.NonPublic).SetValue(attrib, true);
                         attrib = (BrowsableAttribute)props["summer_min_temp"].Attributes[typeof(BrowsableAttribute)];
-                        attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                        attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                             System.Reflection.BindingFlags.NonPublic).SetValue(attrib, true);
                         attrib = (BrowsableAttribute)props["summer_max_temp"].Attributes[typeof(BrowsableAttribute)];
-                        attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                        attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                             System.Reflection.BindingFlags.NonPublic).SetValue(attrib, true);
                     }
                     else
@@ -389,93 +389,93 @@ namespace sysComponents
                         // Without the seasonal option, one range is shown: the winter interval and
                         // winter temperatures stay visible, while the heat/cool group and summer
                         // settings are hidden.
-                        attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                        attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                             System.Reflection.BindingFlags.NonPublic).SetValue(attrib, false);
 
                         attrib = (BrowsableAttribute)props["winter_interval"].Attributes[typeof(BrowsableAttribute)];
-                        attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                        attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                             System.Reflection.BindingFlags.NonPublic).SetValue(attrib, true);
                         attrib = (BrowsableAttribute)props["summer_interval"].Attributes[typeof(BrowsableAttribute)];
-                        attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                        attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                             System.Reflection.BindingFlags.NonPublic).SetValue(attrib, false);
 
                         attrib = (BrowsableAttribute)props["winter_min_temp"].Attributes[typeof(BrowsableAttribute)];
-                        attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                        attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                             System.Reflection.BindingFlags.NonPublic).SetValue(attrib, true);
                         attrib = (BrowsableAttribute)props["winter_max_temp"].Attributes[typeof(BrowsableAttribute)];
-                        attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                        attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                             System.Reflection.BindingFlags.NonPublic).SetValue(attrib, true);
                         attrib = (BrowsableAttribute)props["summer_min_temp"].Attributes[typeof(BrowsableAttribute)];
-                        attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                        attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                             System.Reflection.BindingFlags.NonPublic).SetValue(attrib, false);
                         attrib = (BrowsableAttribute)props["summer_max_temp"].Attributes[typeof(BrowsableAttribute)];
-                        attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                        attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                             System.Reflection.BindingFlags.NonPublic).SetValue(attrib, false);
                     }
                 }
                 else
                 {
                     attrib = (BrowsableAttribute)props["use_stagional_interval"].Attributes[typeof(BrowsableAttribute)];
-                    attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                    attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                         System.Reflection.BindingFlags.NonPublic).SetValue(attrib, false);
 
                     attrib = (BrowsableAttribute)props["heat_cool_group"].Attributes[typeof(BrowsableAttribute)];
-                    attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                    attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                         System.Reflection.BindingFlags.NonPublic).SetValue(attrib, false);
 
                     attrib = (BrowsableAttribute)props["winter_interval"].Attributes[typeof(BrowsableAttribute)];
-                    attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                    attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                         System.Reflection.BindingFlags.NonPublic).SetValue(attrib, false);
                     attrib = (BrowsableAttribute)props["summer_interval"].Attributes[typeof(BrowsableAttribute)];
-                    attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                    attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                         System.Reflection.BindingFlags.NonPublic).SetValue(attrib, false);
 
                     attrib = (BrowsableAttribute)props["winter_min_temp"].Attributes[typeof(BrowsableAttribute)];
-                    attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                    attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                         System.Reflection.BindingFlags.NonPublic).SetValue(attrib, false);
                     attrib = (BrowsableAttribute)props["winter_max_temp"].Attributes[typeof(BrowsableAttribute)];
-                    attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                    attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                         System.Reflection.BindingFlags.NonPublic).SetValue(attrib, false);
                     attrib = (BrowsableAttribute)props["summer_min_temp"].Attributes[typeof(BrowsableAttribute)];
-                    attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                    attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                         System.Reflection.BindingFlags.NonPublic).SetValue(attrib, false);
                     attrib = (BrowsableAttribute)props["summer_max_temp"].Attributes[typeof(BrowsableAttribute)];
-                    attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                    attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                         System.Reflection.BindingFlags.NonPublic).SetValue(attrib, false);
                 }
             }
             else
             {
                 attrib = (BrowsableAttribute)props["use_custom_interval"].Attributes[typeof(BrowsableAttribute)];
-                attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                     System.Reflection.BindingFlags.NonPublic).SetValue(attrib, false);
 
                 attrib = (BrowsableAttribute)props["use_stagional_interval"].Attributes[typeof(BrowsableAttribute)];
-                attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                     System.Reflection.BindingFlags.NonPublic).SetValue(attrib, false);
 
                 attrib = (BrowsableAttribute)props["heat_cool_group"].Attributes[typeof(BrowsableAttribute)];
-                attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                     System.Reflection.BindingFlags.NonPublic).SetValue(attrib, false);
 
                 attrib = (BrowsableAttribute)props["winter_interval"].Attributes[typeof(BrowsableAttribute)];
-                attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                     System.Reflection.BindingFlags.NonPublic).SetValue(attrib, false);
                 attrib = (BrowsableAttribute)props["summer_interval"].Attributes[typeof(BrowsableAttribute)];
-                attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                     System.Reflection.BindingFlags.NonPublic).SetValue(attrib, false);
 
                 attrib = (BrowsableAttribute)props["winter_min_temp"].Attributes[typeof(BrowsableAttribute)];
-                attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                     System.Reflection.BindingFlags.NonPublic).SetValue(attrib, false);
                 attrib = (BrowsableAttribute)props["winter_max_temp"].Attributes[typeof(BrowsableAttribute)];
-                attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                     System.Reflection.BindingFlags.NonPublic).SetValue(attrib, false);
                 attrib = (BrowsableAttribute)props["summer_min_temp"].Attributes[typeof(BrowsableAttribute)];
-                attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                     System.Reflection.BindingFlags.NonPublic).SetValue(attrib, false);
                 attrib = (BrowsableAttribute)props["summer_max_temp"].Attributes[typeof(BrowsableAttribute)];
-                attrib.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance |
+                attrib.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance |
                     System.Reflection.BindingFlags.NonPublic).SetValue(attrib, false);
             }
 

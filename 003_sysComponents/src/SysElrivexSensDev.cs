@@ -119,7 +119,7 @@ namespace sysComponents
 
             // Modifica il valore di Browsable
             var browsableField = browsableAttribute.GetType()
-                                                   .GetField("browsable",
+                                                   .GetField(commonDefs.BrowsableField,
                                                        BindingFlags.NonPublic | BindingFlags.Instance);
             // BrowsableAttribute instances are cached per property type, not per object, so
             // flipping this private field changes visibility for every SysElrivexSensDev in the

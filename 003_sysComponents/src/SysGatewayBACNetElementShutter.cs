@@ -330,32 +330,32 @@ namespace sysComponents
             if (!use_gateway)
             {
                 bAttribute = (BrowsableAttribute)properties["use_4bit_move"].Attributes[typeof(BrowsableAttribute)];
-                bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                 .SetValue(bAttribute, false);
 
                 bAttribute = (BrowsableAttribute)properties["knx_move_group"].Attributes[typeof(BrowsableAttribute)];
-                bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                 .SetValue(bAttribute, false);
 
                 bAttribute = (BrowsableAttribute)properties["knx_stop_step_group"].Attributes[typeof(BrowsableAttribute)];
-                bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                 .SetValue(bAttribute, false);
 
                 bAttribute = (BrowsableAttribute)properties["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-                bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                 .SetValue(bAttribute, false);
 
                 bAttribute = (BrowsableAttribute)properties["knx_pos_lam_group"].Attributes[typeof(BrowsableAttribute)];
-                bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                 .SetValue(bAttribute, false);
 
 
                 bAttribute = (BrowsableAttribute)properties["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                 .SetValue(bAttribute, false);
 
                 bAttribute = (BrowsableAttribute)properties["knx_pos_lam_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                 .SetValue(bAttribute, false);
             }
 
@@ -368,19 +368,19 @@ namespace sysComponents
                 case SysGatewayBACNetElementShutterType.SiemensProprietary:
                     {
                         bAttribute = (BrowsableAttribute)properties["bacnet_shutter_in"].Attributes[typeof(BrowsableAttribute)];
-                        bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                         .SetValue(bAttribute, (bool)true);
 
                         bAttribute = (BrowsableAttribute)properties["bacnet_shutter_out"].Attributes[typeof(BrowsableAttribute)];
-                        bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                         .SetValue(bAttribute, (bool)true);
 
                         bAttribute = (BrowsableAttribute)properties["bacnet_shutter_lam_in"].Attributes[typeof(BrowsableAttribute)];
-                        bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                         .SetValue(bAttribute, (bool)false);
 
                         bAttribute = (BrowsableAttribute)properties["bacnet_shutter_lam_out"].Attributes[typeof(BrowsableAttribute)];
-                        bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                         .SetValue(bAttribute, (bool)false);
 
                         // KNX fields are shown again only when the element is used as a gateway,
@@ -388,27 +388,27 @@ namespace sysComponents
                         if (use_gateway)
                         {
                             bAttribute = (BrowsableAttribute)properties["knx_move_group"].Attributes[typeof(BrowsableAttribute)];
-                            bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                             .SetValue(bAttribute, (bool)true);
 
                             bAttribute = (BrowsableAttribute)properties["knx_stop_step_group"].Attributes[typeof(BrowsableAttribute)];
-                            bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                             .SetValue(bAttribute, (bool)true);
 
                             bAttribute = (BrowsableAttribute)properties["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-                            bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                             .SetValue(bAttribute, (bool)true);
 
                             bAttribute = (BrowsableAttribute)properties["knx_pos_lam_group"].Attributes[typeof(BrowsableAttribute)];
-                            bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                             .SetValue(bAttribute, (bool)true);
 
                             bAttribute = (BrowsableAttribute)properties["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                            bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                             .SetValue(bAttribute, (bool)true);
 
                             bAttribute = (BrowsableAttribute)properties["knx_pos_lam_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                            bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                             .SetValue(bAttribute, (bool)true);
                         }
 
@@ -419,20 +419,20 @@ namespace sysComponents
                 case SysGatewayBACNetElementShutterType.StandardShutter:
                     {
                         bAttribute = (BrowsableAttribute)properties["bacnet_shutter_in"].Attributes[typeof(BrowsableAttribute)];
-                        bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                         .SetValue(bAttribute, (bool)true);
 
                         bAttribute = (BrowsableAttribute)properties["bacnet_shutter_out"].Attributes[typeof(BrowsableAttribute)];
-                        bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                         .SetValue(bAttribute, (bool)true);
 
 
                         bAttribute = (BrowsableAttribute)properties["bacnet_shutter_lam_in"].Attributes[typeof(BrowsableAttribute)];
-                        bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                         .SetValue(bAttribute, (bool)false);
 
                         bAttribute = (BrowsableAttribute)properties["bacnet_shutter_lam_out"].Attributes[typeof(BrowsableAttribute)];
-                        bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                         .SetValue(bAttribute, (bool)false);
 
                         // Move, stop/step, value and value feedback are shown, while the lamella
@@ -440,27 +440,27 @@ namespace sysComponents
                         if (use_gateway)
                         {
                             bAttribute = (BrowsableAttribute)properties["knx_move_group"].Attributes[typeof(BrowsableAttribute)];
-                            bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                             .SetValue(bAttribute, (bool)true);
 
                             bAttribute = (BrowsableAttribute)properties["knx_stop_step_group"].Attributes[typeof(BrowsableAttribute)];
-                            bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                             .SetValue(bAttribute, (bool)true);
 
                             bAttribute = (BrowsableAttribute)properties["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-                            bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                             .SetValue(bAttribute, (bool)true);
 
                             bAttribute = (BrowsableAttribute)properties["knx_pos_lam_group"].Attributes[typeof(BrowsableAttribute)];
-                            bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                             .SetValue(bAttribute, (bool)false);
 
                             bAttribute = (BrowsableAttribute)properties["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                            bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                             .SetValue(bAttribute, (bool)true);
 
                             bAttribute = (BrowsableAttribute)properties["knx_pos_lam_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                            bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                             .SetValue(bAttribute, (bool)false);
                         }
                     }
@@ -470,47 +470,47 @@ namespace sysComponents
                 case SysGatewayBACNetElementShutterType.StandardBlind:
                     {
                         bAttribute = (BrowsableAttribute)properties["bacnet_shutter_in"].Attributes[typeof(BrowsableAttribute)];
-                        bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                         .SetValue(bAttribute, (bool)true);
 
                         bAttribute = (BrowsableAttribute)properties["bacnet_shutter_out"].Attributes[typeof(BrowsableAttribute)];
-                        bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                         .SetValue(bAttribute, (bool)true);
 
 
                         bAttribute = (BrowsableAttribute)properties["bacnet_shutter_lam_in"].Attributes[typeof(BrowsableAttribute)];
-                        bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                         .SetValue(bAttribute, (bool)true);
 
                         bAttribute = (BrowsableAttribute)properties["bacnet_shutter_lam_out"].Attributes[typeof(BrowsableAttribute)];
-                        bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                         .SetValue(bAttribute, (bool)true);
 
 
                         if (use_gateway)
                         {
                             bAttribute = (BrowsableAttribute)properties["knx_move_group"].Attributes[typeof(BrowsableAttribute)];
-                            bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                             .SetValue(bAttribute, (bool)true);
 
                             bAttribute = (BrowsableAttribute)properties["knx_stop_step_group"].Attributes[typeof(BrowsableAttribute)];
-                            bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                             .SetValue(bAttribute, (bool)true);
 
                             bAttribute = (BrowsableAttribute)properties["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-                            bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                             .SetValue(bAttribute, (bool)true);
 
                             bAttribute = (BrowsableAttribute)properties["knx_pos_lam_group"].Attributes[typeof(BrowsableAttribute)];
-                            bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                             .SetValue(bAttribute, (bool)true);
 
                             bAttribute = (BrowsableAttribute)properties["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                            bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                             .SetValue(bAttribute, (bool)true);
 
                             bAttribute = (BrowsableAttribute)properties["knx_pos_lam_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                            bAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                             .SetValue(bAttribute, (bool)true);
                         }
 

@@ -272,23 +272,23 @@ namespace sysComponents
             PropertyDescriptorCollection pdc = TypeDescriptor.GetProperties(this);
             BrowsableAttribute atClimateLink = null;
             atClimateLink = (BrowsableAttribute)pdc["knx_actual_group"].Attributes[typeof(BrowsableAttribute)];
-            var field = atClimateLink.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            var field = atClimateLink.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
             field.SetValue(atClimateLink, use_gateway);
 
             atClimateLink = (BrowsableAttribute)pdc["knx_setpoint_group"].Attributes[typeof(BrowsableAttribute)];
-            field = atClimateLink.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            field = atClimateLink.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
             field.SetValue(atClimateLink, use_gateway);
 
             atClimateLink = (BrowsableAttribute)pdc["knx_mode_group"].Attributes[typeof(BrowsableAttribute)];
-            field = atClimateLink.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            field = atClimateLink.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
             field.SetValue(atClimateLink, use_gateway);
 
             atClimateLink = (BrowsableAttribute)pdc["knx_setpoint_fb_group"].Attributes[typeof(BrowsableAttribute)];
-            field = atClimateLink.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            field = atClimateLink.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
             field.SetValue(atClimateLink, use_gateway);
 
             atClimateLink = (BrowsableAttribute)pdc["knx_mode_fb_group"].Attributes[typeof(BrowsableAttribute)];
-            field = atClimateLink.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            field = atClimateLink.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
             field.SetValue(atClimateLink, use_gateway); 
         }
 

@@ -95,7 +95,7 @@ namespace sysComponents
             // this type, so writing its private "browsable" field shows or hides pollPeriod for
             // every instance of this class, not just this one. The last object to call
             // updateProperties decides what the grid shows.
-            attr.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(attr, !(useCOV));
+            attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(attr, !(useCOV));
         }
 
         public void updateNode(ref XmlElement node, string prepend)
@@ -564,7 +564,7 @@ namespace sysComponents
             // The same shared attribute trick as the input descriptor: the change applies to every
             // instance of this type, and a renamed property makes the lookup fail.
             attr = (BrowsableAttribute)props["knx_data_type"].Attributes[typeof(BrowsableAttribute)];
-            attr.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(attr, use_gateway);
+            attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(attr, use_gateway);
             // The switch picks which descriptors and KNX groups show: inputs need the read group,
             // outputs need the feedback group, and Both needs all of them. The KNX groups show
             // only when use_gateway is on.
@@ -572,33 +572,33 @@ namespace sysComponents
             {
                 case SysGatewayBACNetElementValueType.OnlyInput:
                     attr = (BrowsableAttribute)props["bacnet_value_in"].Attributes[typeof(BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(attr, true);
+                    attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(attr, true);
                     attr = (BrowsableAttribute)props["bacnet_value_out"].Attributes[typeof(BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(attr, false);
+                    attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(attr, false);
                     attr = (BrowsableAttribute)props["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(attr, false);
+                    attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(attr, false);
                     attr = (BrowsableAttribute)props["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(attr, use_gateway);
+                    attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(attr, use_gateway);
                     break;
                 case SysGatewayBACNetElementValueType.Both:
                     attr = (BrowsableAttribute)props["bacnet_value_in"].Attributes[typeof(BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(attr, true);
+                    attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(attr, true);
                     attr = (BrowsableAttribute)props["bacnet_value_out"].Attributes[typeof(BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(attr, true);
+                    attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(attr, true);
                     attr = (BrowsableAttribute)props["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(attr, use_gateway);
+                    attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(attr, use_gateway);
                     attr = (BrowsableAttribute)props["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(attr, use_gateway);
+                    attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(attr, use_gateway);
                     break;
                 case SysGatewayBACNetElementValueType.OnlyOutput:
                     attr = (BrowsableAttribute)props["bacnet_value_in"].Attributes[typeof(BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(attr, false);
+                    attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(attr, false);
                     attr = (BrowsableAttribute)props["bacnet_value_out"].Attributes[typeof(BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(attr, true);
+                    attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(attr, true);
                     attr = (BrowsableAttribute)props["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(attr, use_gateway);
+                    attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(attr, use_gateway);
                     attr = (BrowsableAttribute)props["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(attr, false);
+                    attr.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(attr, false);
                     break;
             }
         }

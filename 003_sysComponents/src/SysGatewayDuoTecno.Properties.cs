@@ -197,13 +197,13 @@ namespace sysComponents
                     // The field name is internal to the framework's BrowsableAttribute. If it is
                     // not found, GetField returns null and SetValue throws.
                     ba.GetType()
-                        .GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(ba, true);
                     ba =
                         (System.ComponentModel.BrowsableAttribute)
                             pdc["knx_on_off_fb_group"].Attributes[typeof (System.ComponentModel.BrowsableAttribute)];
                     ba.GetType()
-                        .GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(ba, true);
                     if (_light_type == SysGatewayDuoTecnoLightType.dimmer)
                     {
@@ -211,19 +211,19 @@ namespace sysComponents
                             (System.ComponentModel.BrowsableAttribute)
                                 pdc["knx_value_group"].Attributes[typeof (System.ComponentModel.BrowsableAttribute)];
                         ba.GetType()
-                            .GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                             .SetValue(ba, true);
                         ba =
                             (System.ComponentModel.BrowsableAttribute)
                                 pdc["knx_value_fb_group"].Attributes[typeof (System.ComponentModel.BrowsableAttribute)];
                         ba.GetType()
-                            .GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                             .SetValue(ba, true);
                         ba =
                             (System.ComponentModel.BrowsableAttribute)
                                 pdc["knx_dimm_group"].Attributes[typeof (System.ComponentModel.BrowsableAttribute)];
                         ba.GetType()
-                            .GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                             .SetValue(ba, true);
                     }
                     else
@@ -235,19 +235,19 @@ namespace sysComponents
                             (System.ComponentModel.BrowsableAttribute)
                                 pdc["knx_value_group"].Attributes[typeof (System.ComponentModel.BrowsableAttribute)];
                         ba.GetType()
-                            .GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                             .SetValue(ba, false);
                         ba =
                             (System.ComponentModel.BrowsableAttribute)
                                 pdc["knx_value_fb_group"].Attributes[typeof (System.ComponentModel.BrowsableAttribute)];
                         ba.GetType()
-                            .GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                             .SetValue(ba, false);
                         ba =
                             (System.ComponentModel.BrowsableAttribute)
                                 pdc["knx_dimm_group"].Attributes[typeof (System.ComponentModel.BrowsableAttribute)];
                         ba.GetType()
-                            .GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                             .SetValue(ba, false);
                     }
                 }
@@ -257,31 +257,31 @@ namespace sysComponents
                         (System.ComponentModel.BrowsableAttribute)
                             pdc["knx_on_off_group"].Attributes[typeof (System.ComponentModel.BrowsableAttribute)];
                     ba.GetType()
-                        .GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(ba, false);
                     ba =
                         (System.ComponentModel.BrowsableAttribute)
                             pdc["knx_on_off_fb_group"].Attributes[typeof (System.ComponentModel.BrowsableAttribute)];
                     ba.GetType()
-                        .GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(ba, false);
                     ba =
                         (System.ComponentModel.BrowsableAttribute)
                             pdc["knx_value_group"].Attributes[typeof (System.ComponentModel.BrowsableAttribute)];
                     ba.GetType()
-                        .GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(ba, false);
                     ba =
                         (System.ComponentModel.BrowsableAttribute)
                             pdc["knx_value_fb_group"].Attributes[typeof (System.ComponentModel.BrowsableAttribute)];
                     ba.GetType()
-                        .GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(ba, false);
                     ba =
                         (System.ComponentModel.BrowsableAttribute)
                             pdc["knx_dimm_group"].Attributes[typeof (System.ComponentModel.BrowsableAttribute)];
                     ba.GetType()
-                        .GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(ba, false);
                 }
             }
@@ -601,10 +601,10 @@ namespace sysComponents
                 PropertyDescriptorCollection pdc = TypeDescriptor.GetProperties(this);
                 System.ComponentModel.BrowsableAttribute ba =
                     (System.ComponentModel.BrowsableAttribute)pdc["knx_move_group"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                ba.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(ba, _use_gateway);
+                ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(ba, _use_gateway);
                 ba =
                         (System.ComponentModel.BrowsableAttribute)pdc["knx_stop_step_group"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                ba.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(ba, _use_gateway);
+                ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(ba, _use_gateway);
             }
 
             public void updateNode(ref System.Xml.XmlElement node)
@@ -952,62 +952,62 @@ namespace sysComponents
                     ba =
                         (System.ComponentModel.BrowsableAttribute)
                             pdc["knx_setpoint_temp_group"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                    ba.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, true);
+                    ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, true);
                     ba =
                         (System.ComponentModel.BrowsableAttribute)
                             pdc["knx_setpoint_temp_fb_group"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                    ba.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, true);
+                    ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, true);
                     ba =
                         (System.ComponentModel.BrowsableAttribute)
                             pdc["knx_actual_temp_group"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                    ba.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, true);
+                    ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, true);
                     ba =
                         (System.ComponentModel.BrowsableAttribute)
                             pdc["knx_modality_group"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                    ba.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, true);
+                    ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, true);
                     ba =
                         (System.ComponentModel.BrowsableAttribute)
                             pdc["knx_modality_fb_group"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                    ba.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, true);
+                    ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, true);
                     ba =
                         (System.ComponentModel.BrowsableAttribute)
                             pdc["knx_out_for_heating_group"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                    ba.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, true);
+                    ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, true);
                     ba =
                         (System.ComponentModel.BrowsableAttribute)
                             pdc["knx_out_for_cooling_group"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                    ba.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, true);
+                    ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, true);
                 }
                 else
                 {
                     ba =
                         (System.ComponentModel.BrowsableAttribute)
                             pdc["knx_setpoint_temp_group"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                    ba.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, false);
+                    ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, false);
                     ba =
                         (System.ComponentModel.BrowsableAttribute)
                             pdc["knx_setpoint_temp_fb_group"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                    ba.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, false);
+                    ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, false);
                     ba =
                         (System.ComponentModel.BrowsableAttribute)
                             pdc["knx_actual_temp_group"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                    ba.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, false);
+                    ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, false);
                     ba =
                         (System.ComponentModel.BrowsableAttribute)
                             pdc["knx_modality_group"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                    ba.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, false);
+                    ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, false);
                     ba =
                         (System.ComponentModel.BrowsableAttribute)
                             pdc["knx_modality_fb_group"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                    ba.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, false);
+                    ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, false);
                     ba =
                         (System.ComponentModel.BrowsableAttribute)
                             pdc["knx_out_for_heating_group"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                    ba.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, false);
+                    ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, false);
                     ba =
                         (System.ComponentModel.BrowsableAttribute)
                             pdc["knx_out_for_cooling_group"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                    ba.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, false);
+                    ba.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ba, false);
                 }
             }
 

@@ -503,23 +503,23 @@ namespace sysComponents
 
             // Light and group properties are mutually exclusive, and both follow _elementType.
             BrowsableAttribute browsAttr = (BrowsableAttribute)props["light"].Attributes[typeof(BrowsableAttribute)];
-            browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+            browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                 .SetValue(browsAttr, _elementType == SysGatewayHueElementType.Light);
 
             browsAttr = (BrowsableAttribute)props["light_ID"].Attributes[typeof(BrowsableAttribute)];
-            browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+            browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                 .SetValue(browsAttr, _elementType == SysGatewayHueElementType.Light);
 
             browsAttr = (BrowsableAttribute)props["light_UID"].Attributes[typeof(BrowsableAttribute)];
-            browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+            browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                 .SetValue(browsAttr, _elementType == SysGatewayHueElementType.Light);
 
             browsAttr = (BrowsableAttribute)props["group"].Attributes[typeof(BrowsableAttribute)];
-            browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+            browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                 .SetValue(browsAttr, _elementType == SysGatewayHueElementType.Group);
 
             browsAttr = (BrowsableAttribute)props["group_ID"].Attributes[typeof(BrowsableAttribute)];
-            browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+            browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                 .SetValue(browsAttr, _elementType == SysGatewayHueElementType.Group);
 
 
@@ -533,25 +533,25 @@ namespace sysComponents
                 case SysGatewayHueElementSimulate.dimmer_white:
 
                     browsAttr = (BrowsableAttribute)props["color_temperature"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, true);
 
                     browsAttr = (BrowsableAttribute)props["start_color"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["force_color"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, true);
 
 
 
                     browsAttr = (BrowsableAttribute)props["knx_on_off_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
                     browsAttr = (BrowsableAttribute)props["knx_on_off_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
 
@@ -562,63 +562,63 @@ namespace sysComponents
                     bool visible = _use_knx_gateway && (_simulateType == SysGatewayHueElementSimulate.dimmer_white);
 
                     browsAttr = (BrowsableAttribute)props["knx_dimm_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, visible);
 
                     browsAttr = (BrowsableAttribute)props["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, visible);
 
                     browsAttr = (BrowsableAttribute)props["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, visible);
 
                     browsAttr = (BrowsableAttribute)props["knx_temperature_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["knx_temperature_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
 
 
                     browsAttr = (BrowsableAttribute)props["knx_R_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["knx_R_group_feedback"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["knx_G_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["knx_G_group_feedback"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["knx_B_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["knx_B_group_feedback"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["dimm_curve"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, visible);
 
                     browsAttr = (BrowsableAttribute)props["turnoff_with_dimm"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, visible);
 
                     browsAttr = (BrowsableAttribute)props["minimum_dimm_value"].Attributes[typeof(BrowsableAttribute)];
                     // The minimum dim value only matters when dimming to zero does not switch the
                     // light off.
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, visible && !_turnoff_with_dimm);
                     break;
 
@@ -626,24 +626,24 @@ namespace sysComponents
                 case SysGatewayHueElementSimulate.dimmer_color:
 
                     browsAttr = (BrowsableAttribute)props["color_temperature"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["start_color"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, true);
 
                     browsAttr = (BrowsableAttribute)props["force_color"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, true);
 
 
                     browsAttr = (BrowsableAttribute)props["knx_on_off_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
                     browsAttr = (BrowsableAttribute)props["knx_on_off_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
 
@@ -653,61 +653,61 @@ namespace sysComponents
                     visible = _use_knx_gateway && (_simulateType == SysGatewayHueElementSimulate.dimmer_color);
 
                     browsAttr = (BrowsableAttribute)props["knx_dimm_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, visible);
 
                     browsAttr = (BrowsableAttribute)props["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, visible);
 
                     browsAttr = (BrowsableAttribute)props["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, visible);
 
                     browsAttr = (BrowsableAttribute)props["knx_temperature_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["knx_temperature_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
 
 
                     browsAttr = (BrowsableAttribute)props["knx_R_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["knx_R_group_feedback"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["knx_G_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["knx_G_group_feedback"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["knx_B_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["knx_B_group_feedback"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["dimm_curve"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, visible);
 
                     browsAttr = (BrowsableAttribute)props["turnoff_with_dimm"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, visible);
 
                     browsAttr = (BrowsableAttribute)props["minimum_dimm_value"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, visible && !_turnoff_with_dimm);
                     break;
 
@@ -715,258 +715,258 @@ namespace sysComponents
                 // temperature and start-colour settings are hidden.
                 case SysGatewayHueElementSimulate.RGB:
                     browsAttr = (BrowsableAttribute)props["color_temperature"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["start_color"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["force_color"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
 
                     browsAttr = (BrowsableAttribute)props["knx_on_off_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
                     browsAttr = (BrowsableAttribute)props["knx_on_off_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
 
 
                     browsAttr = (BrowsableAttribute)props["knx_dimm_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["knx_temperature_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["knx_temperature_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
 
 
                     browsAttr = (BrowsableAttribute)props["knx_R_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
                     browsAttr = (BrowsableAttribute)props["knx_R_group_feedback"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
                     browsAttr = (BrowsableAttribute)props["knx_G_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
                     browsAttr = (BrowsableAttribute)props["knx_G_group_feedback"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
                     browsAttr = (BrowsableAttribute)props["knx_B_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
                     browsAttr = (BrowsableAttribute)props["knx_B_group_feedback"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
 
 
                     browsAttr = (BrowsableAttribute)props["dimm_curve"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["turnoff_with_dimm"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["minimum_dimm_value"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
                     break;
 
                 // Uses every channel: on/off, dim, value, temperature and R/G/B.
                 case SysGatewayHueElementSimulate.RGB_TunableWhite:
                     browsAttr = (BrowsableAttribute)props["color_temperature"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["start_color"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["force_color"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
 
                     browsAttr = (BrowsableAttribute)props["knx_on_off_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
                     browsAttr = (BrowsableAttribute)props["knx_on_off_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
 
 
                     browsAttr = (BrowsableAttribute)props["knx_dimm_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
                     browsAttr = (BrowsableAttribute)props["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
                     browsAttr = (BrowsableAttribute)props["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
                     browsAttr = (BrowsableAttribute)props["knx_temperature_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
                     browsAttr = (BrowsableAttribute)props["knx_temperature_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
 
 
                     browsAttr = (BrowsableAttribute)props["knx_R_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
                     browsAttr = (BrowsableAttribute)props["knx_R_group_feedback"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
                     browsAttr = (BrowsableAttribute)props["knx_G_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
                     browsAttr = (BrowsableAttribute)props["knx_G_group_feedback"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
                     browsAttr = (BrowsableAttribute)props["knx_B_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
                     browsAttr = (BrowsableAttribute)props["knx_B_group_feedback"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
 
 
                     browsAttr = (BrowsableAttribute)props["dimm_curve"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
                     browsAttr = (BrowsableAttribute)props["turnoff_with_dimm"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
                     browsAttr = (BrowsableAttribute)props["minimum_dimm_value"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway && !_turnoff_with_dimm);
                     break;
 
                 // Uses on/off, dim, value and temperature. The R/G/B groups are hidden.
                 case SysGatewayHueElementSimulate.TunableWhite:
                     browsAttr = (BrowsableAttribute)props["color_temperature"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["start_color"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["force_color"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
 
                     browsAttr = (BrowsableAttribute)props["knx_on_off_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
                     browsAttr = (BrowsableAttribute)props["knx_on_off_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
 
 
                     browsAttr = (BrowsableAttribute)props["knx_dimm_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
                     browsAttr = (BrowsableAttribute)props["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
                     browsAttr = (BrowsableAttribute)props["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
                     browsAttr = (BrowsableAttribute)props["knx_temperature_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
                     browsAttr = (BrowsableAttribute)props["knx_temperature_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
 
 
                     browsAttr = (BrowsableAttribute)props["knx_R_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["knx_R_group_feedback"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["knx_G_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["knx_G_group_feedback"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["knx_B_group"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
                     browsAttr = (BrowsableAttribute)props["knx_B_group_feedback"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, false);
 
 
 
                     browsAttr = (BrowsableAttribute)props["dimm_curve"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
                     browsAttr = (BrowsableAttribute)props["turnoff_with_dimm"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway);
 
                     browsAttr = (BrowsableAttribute)props["minimum_dimm_value"].Attributes[typeof(BrowsableAttribute)];
-                    browsAttr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance)
+                    browsAttr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance)
                         .SetValue(browsAttr, _use_knx_gateway && !_turnoff_with_dimm);
                     break;
             }  

@@ -959,53 +959,53 @@ namespace sysComponents
                     // This writes the private backing field of BrowsableAttribute through
                     // reflection, because the attribute has no setter. If the field is not found,
                     // GetField returns null and SetValue throws.
-                    attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, true);
+                    attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, true);
                     propertyDescriptor = propertyDescriptorCol["knx_on_off_fb_group"];
                     attr = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, true);
+                    attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, true);
 
                     if(_light_type == SysGatewayMyHomeLightType.dimmer)
                     {
                         propertyDescriptor = propertyDescriptorCol["knx_value_group"];
                         attr = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                        attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, true);
+                        attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, true);
                         propertyDescriptor = propertyDescriptorCol["knx_value_fb_group"];
                         attr = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                        attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, true);
+                        attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, true);
                         propertyDescriptor = propertyDescriptorCol["knx_dimm_group"];
                         attr = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                        attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, true);
+                        attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, true);
                     }
                     else
                     {
                         propertyDescriptor = propertyDescriptorCol["knx_value_group"];
                         attr = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                        attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
+                        attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
                         propertyDescriptor = propertyDescriptorCol["knx_value_fb_group"];
                         attr = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                        attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
+                        attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
                         propertyDescriptor = propertyDescriptorCol["knx_dimm_group"];
                         attr = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                        attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
+                        attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
                     }
                 }
                 else
                 {
                     propertyDescriptor = propertyDescriptorCol["knx_on_off_group"];
                     attr = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
+                    attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
                     propertyDescriptor = propertyDescriptorCol["knx_on_off_fb_group"];
                     attr = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
+                    attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
                     propertyDescriptor = propertyDescriptorCol["knx_value_group"];
                     attr = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
+                    attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
                     propertyDescriptor = propertyDescriptorCol["knx_value_fb_group"];
                     attr = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
+                    attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
                     propertyDescriptor = propertyDescriptorCol["knx_dimm_group"];
                     attr = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
+                    attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
                 }
             }
 
@@ -1306,16 +1306,16 @@ namespace sysComponents
                 BrowsableAttribute attr;
                 propertyDescriptor = propertyDescriptorCol["knx_move_group"];
                 attr = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, _use_gateway);
+                attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, _use_gateway);
                 propertyDescriptor = propertyDescriptorCol["knx_stop_step_group"];
                 attr = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, _use_gateway);
+                attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, _use_gateway);
                 propertyDescriptor = propertyDescriptorCol["knx_value_group"];
                 attr = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, _use_gateway && _advancedActuator);
+                attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, _use_gateway && _advancedActuator);
                 propertyDescriptor = propertyDescriptorCol["knx_value_fb_group"];
                 attr = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, _use_gateway && _advancedActuator);
+                attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, _use_gateway && _advancedActuator);
                 
             }           
 
@@ -1632,37 +1632,37 @@ namespace sysComponents
                 {
                     propertyDescriptor = propertyDescriptorCol["knx_setpoint_temp_group"];
                     attr = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, true);
+                    attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, true);
                     propertyDescriptor = propertyDescriptorCol["knx_setpoint_temp_fb_group"];
                     attr = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, true);
+                    attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, true);
                     propertyDescriptor = propertyDescriptorCol["knx_actual_temp_group"];
                     attr = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, true);
+                    attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, true);
                     propertyDescriptor = propertyDescriptorCol["knx_modality_group"];
                     attr = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, true);
+                    attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, true);
                     propertyDescriptor = propertyDescriptorCol["knx_modality_fb_group"];
                     attr = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, true);
+                    attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, true);
                 }
                 else
                 {
                     propertyDescriptor = propertyDescriptorCol["knx_setpoint_temp_group"];
                     attr = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
+                    attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
                     propertyDescriptor = propertyDescriptorCol["knx_setpoint_temp_fb_group"];
                     attr = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
+                    attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
                     propertyDescriptor = propertyDescriptorCol["knx_actual_temp_group"];
                     attr = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
+                    attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
                     propertyDescriptor = propertyDescriptorCol["knx_modality_group"];
                     attr = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
+                    attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
                     propertyDescriptor = propertyDescriptorCol["knx_modality_fb_group"];
                     attr = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                    attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
+                    attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attr, false);
                 }
             }
 

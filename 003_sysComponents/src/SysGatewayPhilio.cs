@@ -170,40 +170,40 @@ namespace sysComponents
 					// be shared with other descriptors, so the change may show in every grid that
 					// reads it, not just this instance.
 					browsableAttribute = (BrowsableAttribute)properties["knx_on_off_group"].Attributes[typeof(BrowsableAttribute)];
-					browsableAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsableAttribute, true);
+					browsableAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsableAttribute, true);
 					browsableAttribute = (BrowsableAttribute)properties["knx_on_off_fb_group"].Attributes[typeof(BrowsableAttribute)];
-					browsableAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsableAttribute, true);
+					browsableAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsableAttribute, true);
 					if (_light_type == SysGatewayPhilioLightType.dimmer)
 					{
 						browsableAttribute = (BrowsableAttribute)properties["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-						browsableAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsableAttribute, true);
+						browsableAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsableAttribute, true);
 						browsableAttribute = (BrowsableAttribute)properties["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
-						browsableAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsableAttribute, true);
+						browsableAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsableAttribute, true);
 						browsableAttribute = (BrowsableAttribute)properties["knx_dimm_group"].Attributes[typeof(BrowsableAttribute)];
-						browsableAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsableAttribute, true);
+						browsableAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsableAttribute, true);
 					}
 					else
 					{
 						browsableAttribute = (BrowsableAttribute)properties["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-						browsableAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsableAttribute, false);
+						browsableAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsableAttribute, false);
 						browsableAttribute = (BrowsableAttribute)properties["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
-						browsableAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsableAttribute, false);
+						browsableAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsableAttribute, false);
 						browsableAttribute = (BrowsableAttribute)properties["knx_dimm_group"].Attributes[typeof(BrowsableAttribute)];
-						browsableAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsableAttribute, false);
+						browsableAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsableAttribute, false);
 					}
 				}
 				else
 				{
 					browsableAttribute = (BrowsableAttribute)properties["knx_on_off_group"].Attributes[typeof(BrowsableAttribute)];
-					browsableAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsableAttribute, false);
+					browsableAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsableAttribute, false);
 					browsableAttribute = (BrowsableAttribute)properties["knx_on_off_fb_group"].Attributes[typeof(BrowsableAttribute)];
-					browsableAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsableAttribute, false);
+					browsableAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsableAttribute, false);
 					browsableAttribute = (BrowsableAttribute)properties["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-					browsableAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsableAttribute, false);
+					browsableAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsableAttribute, false);
 					browsableAttribute = (BrowsableAttribute)properties["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
-					browsableAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsableAttribute, false);
+					browsableAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsableAttribute, false);
 					browsableAttribute = (BrowsableAttribute)properties["knx_dimm_group"].Attributes[typeof(BrowsableAttribute)];
-					browsableAttribute.GetType().GetField("browsable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsableAttribute, false);
+					browsableAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(browsableAttribute, false);
 				}
 			}
 

@@ -432,20 +432,20 @@ namespace sysComponents
             // writes the attribute's private "browsable" field by reflection. Every property named
             // here must exist and carry a Browsable attribute, or the lookup or the SetValue call
             // throws.
-            FieldInfo f = a.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            FieldInfo f = a.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             // The command, comparison and first value of condition 1 follow its enable flag alone.
             f.SetValue(a, (cond_1_enable));
             // cond_1_comp
             a = (System.ComponentModel.BrowsableAttribute)p["cond_1_comp"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-            f = a.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            f = a.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             f.SetValue(a, (cond_1_enable));
             // cond_1_comp_param
             a = (System.ComponentModel.BrowsableAttribute)p["cond_1_comp_param"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-            f = a.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            f = a.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             f.SetValue(a, (cond_1_enable));
             // cond_1_comp_param_2
             a = (System.ComponentModel.BrowsableAttribute)p["cond_1_comp_param_2"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-            f = a.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            f = a.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             // The second comparison value only matters for the "between" comparison, so it is
             // shown only when that comparison is chosen and the condition is enabled.
             f.SetValue(a, (cond_1_comp == SysGenericGwKnxComparisonCondition.sendIfBetween) && cond_1_enable);
@@ -454,21 +454,21 @@ namespace sysComponents
 
             // cond_2_command
             BrowsableAttribute b = (System.ComponentModel.BrowsableAttribute)p["cond_2_command"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];            
-            FieldInfo f_2 = b.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            FieldInfo f_2 = b.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             // Condition 2 uses the same rules as condition 1: the enable flag drives the first
             // three entries.
             f_2.SetValue(b, (cond_2_enable));
             // cond_2_comp
             b = (System.ComponentModel.BrowsableAttribute)p["cond_2_comp"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-            f_2 = b.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            f_2 = b.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             f_2.SetValue(b, (cond_2_enable));
             // cond_2_comp_param
             b = (System.ComponentModel.BrowsableAttribute)p["cond_2_comp_param"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-            f_2 = b.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            f_2 = b.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             f_2.SetValue(b, (cond_2_enable));
             // cond_2_comp_param_2
             b = (System.ComponentModel.BrowsableAttribute)p["cond_2_comp_param_2"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-            f_2 = b.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            f_2 = b.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             // The second value of condition 2 is shown only for the "between" comparison on an
             // enabled condition.
             f_2.SetValue(b, (cond_2_comp == SysGenericGwKnxComparisonCondition.sendIfBetween) && cond_2_enable);
@@ -477,20 +477,20 @@ namespace sysComponents
 
             // cond_3_command
             BrowsableAttribute c = (System.ComponentModel.BrowsableAttribute)p["cond_3_command"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-            FieldInfo f_3 = c.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            FieldInfo f_3 = c.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             // Condition 3 uses the same rules as conditions 1 and 2.
             f_3.SetValue(c, (cond_3_enable));
             // cond_3_comp
             c = (System.ComponentModel.BrowsableAttribute)p["cond_3_comp"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-            f_3 = c.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            f_3 = c.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             f_3.SetValue(c, (cond_3_enable));
             // cond_3_comp_param
             c = (System.ComponentModel.BrowsableAttribute)p["cond_3_comp_param"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-            f_3 = c.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            f_3 = c.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             f_3.SetValue(c, (cond_3_enable));
             // cond_3_comp_param_2
             c = (System.ComponentModel.BrowsableAttribute)p["cond_3_comp_param_2"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-            f_3 = c.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            f_3 = c.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             // The second value of condition 3 is shown only for the "between" comparison on an
             // enabled condition.
             f_3.SetValue(c, (cond_3_comp == SysGenericGwKnxComparisonCondition.sendIfBetween) && cond_3_enable);

@@ -304,7 +304,7 @@ namespace sysComponents
 			PropertyDescriptorCollection pdc = TypeDescriptor.GetProperties(this);
 			AttributeCollection attributes = pdc["command_data"].Attributes;
 			ReadOnlyAttribute attributeForReflection = (ReadOnlyAttribute)attributes[typeof(ReadOnlyAttribute)];
-			FieldInfo fieldToChange = attributeForReflection.GetType().GetField("isReadOnly", BindingFlags.NonPublic | BindingFlags.Instance);
+			FieldInfo fieldToChange = attributeForReflection.GetType().GetField(commonDefs.ReadOnlyField, BindingFlags.NonPublic | BindingFlags.Instance);
 
 			fieldToChange.SetValue(attributeForReflection, remote != null);
 		}

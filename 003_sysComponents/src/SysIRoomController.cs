@@ -434,50 +434,50 @@ namespace sysComponents
                 // the grid, not just this one. The private field name "browsable" is
                 // framework-internal, and GetField returns null if it is ever missing, which makes
                 // SetValue throw.
-                att.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
+                att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
                 att = (System.ComponentModel.BrowsableAttribute)props["knx_group_relay"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                att.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
+                att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
                 att = (System.ComponentModel.BrowsableAttribute)props["knx_group_home_butt_feed"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                att.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
+                att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
                 att = (System.ComponentModel.BrowsableAttribute)props["knx_group_LED1"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                att.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
+                att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
                 att = (System.ComponentModel.BrowsableAttribute)props["knx_group_LED2"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                att.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
+                att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
                 att = (System.ComponentModel.BrowsableAttribute)props["knx_group_LED3"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                att.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
+                att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
                 att = (System.ComponentModel.BrowsableAttribute)props["knx_group_LED4"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                att.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
+                att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
                 att = (System.ComponentModel.BrowsableAttribute)props["knx_group_LED5"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                att.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
+                att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
                 att = (System.ComponentModel.BrowsableAttribute)props["knx_group_LED6"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                att.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
+                att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
                 att = (System.ComponentModel.BrowsableAttribute)props["knx_group_LED7"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                att.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
+                att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
                 att = (System.ComponentModel.BrowsableAttribute)props["knx_group_LED8"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                att.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
+                att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
 
                 att = (System.ComponentModel.BrowsableAttribute)props["knx_group_relay_fb"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                att.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
+                att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
                 att = (System.ComponentModel.BrowsableAttribute)props["knx_group_home_fb"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                att.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
+                att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
                 att = (System.ComponentModel.BrowsableAttribute)props["knx_group_dock_fb"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                att.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
+                att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
                 att = (System.ComponentModel.BrowsableAttribute)props["knx_group_LED1_fb"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                att.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
+                att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
                 att = (System.ComponentModel.BrowsableAttribute)props["knx_group_LED2_fb"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                att.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
+                att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
                 att = (System.ComponentModel.BrowsableAttribute)props["knx_group_LED3_fb"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                att.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
+                att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
                 att = (System.ComponentModel.BrowsableAttribute)props["knx_group_LED4_fb"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                att.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
+                att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
                 att = (System.ComponentModel.BrowsableAttribute)props["knx_group_LED5_fb"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                att.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
+                att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
                 att = (System.ComponentModel.BrowsableAttribute)props["knx_group_LED6_fb"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                att.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
+                att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
                 att = (System.ComponentModel.BrowsableAttribute)props["knx_group_LED7_fb"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                att.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
+                att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
                 att = (System.ComponentModel.BrowsableAttribute)props["knx_group_LED8_fb"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                att.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
+                att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(att, _use_knx_gateway);
             }
 
             internal void updateAfterSystemLoadFinished()

@@ -129,18 +129,18 @@ namespace sysComponents
             if (_use_single_user)
             {
                 attribute = (BrowsableAttribute)(pdc["ring_user"].Attributes[typeof(BrowsableAttribute)]);
-                attribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attribute, true);
+                attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attribute, true);
 
                 attribute = (BrowsableAttribute)(pdc["ring_group"].Attributes[typeof(BrowsableAttribute)]);
-                attribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attribute, false);
+                attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attribute, false);
             }
             else
             {
                 attribute = (BrowsableAttribute)(pdc["ring_user"].Attributes[typeof(BrowsableAttribute)]);
-                attribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attribute, false);
+                attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attribute, false);
 
                 attribute = (BrowsableAttribute)(pdc["ring_group"].Attributes[typeof(BrowsableAttribute)]);
-                attribute.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attribute, true);
+                attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attribute, true);
             }
         }
 

@@ -123,19 +123,19 @@ namespace sysComponents
                 // written by reflection. TypeDescriptor caches attribute instances per type, so
                 // this flip affects every SysIrisBox shown in the grid, not only this one; the
                 // last box updated decides what all of them show.
-                FieldInfo valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                FieldInfo valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 valuefield.SetValue(browsable, true);
 
                 browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["P1_dsrm_version"].Attributes[typeof(BrowsableAttribute)];
-                valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 valuefield.SetValue(browsable, true);
 
                 browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["P1_enable_fault_alert"].Attributes[typeof(BrowsableAttribute)];
-                valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 valuefield.SetValue(browsable, true);
 
                 browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["P1_alert_message"].Attributes[typeof(BrowsableAttribute)];
-                valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 // The alert message is shown only when the meter is enabled and its fault alert is
                 // on, so toggling P1_enable_fault_alert needs another updateProperties call to
                 // take effect.
@@ -149,20 +149,20 @@ namespace sysComponents
                 // With the meter disabled every P1 setting is hidden, including the alert message
                 // whatever _P1_enable_fault_alert holds.
                 BrowsableAttribute browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["P1_serial_port_num"].Attributes[typeof(BrowsableAttribute)];
-                FieldInfo valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                FieldInfo valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 valuefield.SetValue(browsable, false);
 
                 browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["P1_dsrm_version"].Attributes[typeof(BrowsableAttribute)];
-                valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 valuefield.SetValue(browsable, false);
 
 
                 browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["P1_enable_fault_alert"].Attributes[typeof(BrowsableAttribute)];
-                valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 valuefield.SetValue(browsable, false);
 
                 browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["P1_alert_message"].Attributes[typeof(BrowsableAttribute)];
-                valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 valuefield.SetValue(browsable, false);
             }
 
@@ -176,45 +176,45 @@ namespace sysComponents
                     // Names are built 1-based: index 0 gives "T1_probe_name", index 5 gives
                     // "T6_probe_name".
                     BrowsableAttribute browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["T" + (i + 1).ToString() + "_probe_name"].Attributes[typeof(BrowsableAttribute)];
-                    FieldInfo valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    FieldInfo valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, true);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["T" + (i + 1).ToString() + "_probe_correction_factor"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, true);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["T" + (i + 1).ToString() + "_probe_bus"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, true);
 
                     // The group setting applies only to KNX probes, and the five Modbus settings
                     // below only to Modbus probes, so an enabled probe shows exactly one bus's
                     // settings.
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["T" + (i + 1).ToString() + "_probe_group"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, probe._probe_bus == SysIrisAvailableBuses.KNX);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["T" + (i + 1).ToString() + "_probe_modbus_gateway"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, probe._probe_bus == SysIrisAvailableBuses.Modbus);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["T" + (i + 1).ToString() + "_probe_modbus_slave"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, probe._probe_bus == SysIrisAvailableBuses.Modbus);
                     
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["T" + (i + 1).ToString() + "_probe_modbus_address"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, probe._probe_bus == SysIrisAvailableBuses.Modbus);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["T" + (i + 1).ToString() + "_probe_modbus_datatype"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, probe._probe_bus == SysIrisAvailableBuses.Modbus);
 
                     // Shown here as "_probe_modbus_factor", while the data point takes its
                     // conversion from _probe_correction_factor; both names must exist as
                     // properties for the lookup to succeed.
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["T" + (i + 1).ToString() + "_probe_modbus_factor"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, probe._probe_bus == SysIrisAvailableBuses.Modbus);
                 }
                 else
@@ -222,39 +222,39 @@ namespace sysComponents
                     // A disabled probe hides all its settings, bus-specific ones included,
                     // regardless of the bus it still holds.
                     BrowsableAttribute browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["T" + (i + 1).ToString() + "_probe_name"].Attributes[typeof(BrowsableAttribute)];
-                    FieldInfo valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    FieldInfo valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, false);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["T" + (i + 1).ToString() + "_probe_correction_factor"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, false);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["T" + (i + 1).ToString() + "_probe_bus"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, false);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["T" + (i + 1).ToString() + "_probe_group"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, false);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["T" + (i + 1).ToString() + "_probe_modbus_gateway"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, false);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["T" + (i + 1).ToString() + "_probe_modbus_slave"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, false);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["T" + (i + 1).ToString() + "_probe_modbus_address"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, false);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["T" + (i + 1).ToString() + "_probe_modbus_datatype"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, false);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["T" + (i + 1).ToString() + "_probe_modbus_factor"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, false);
                 }
             }
@@ -269,77 +269,77 @@ namespace sysComponents
                     // Humidity names use the form "H1_probe_name" with no separator after the
                     // letter.
                     BrowsableAttribute browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["H" + (i + 1).ToString() + "_probe_name"].Attributes[typeof(BrowsableAttribute)];
-                    FieldInfo valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    FieldInfo valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, true);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["H" + (i + 1).ToString() + "_probe_correction_factor"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, true);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["H" + (i + 1).ToString() + "_probe_bus"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, true);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["H" + (i + 1).ToString() + "_probe_group"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, probe._probe_bus == SysIrisAvailableBuses.KNX);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["H" + (i + 1).ToString() + "_probe_modbus_gateway"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, probe._probe_bus == SysIrisAvailableBuses.Modbus);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["H" + (i + 1).ToString() + "_probe_modbus_slave"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, probe._probe_bus == SysIrisAvailableBuses.Modbus);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["H" + (i + 1).ToString() + "_probe_modbus_address"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, probe._probe_bus == SysIrisAvailableBuses.Modbus);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["H" + (i + 1).ToString() + "_probe_modbus_datatype"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, probe._probe_bus == SysIrisAvailableBuses.Modbus);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["H" + (i + 1).ToString() + "_probe_modbus_factor"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, probe._probe_bus == SysIrisAvailableBuses.Modbus);
                 }
                 else
                 {
                     BrowsableAttribute browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["H" + (i + 1).ToString() + "_probe_name"].Attributes[typeof(BrowsableAttribute)];
-                    FieldInfo valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    FieldInfo valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, false);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["H" + (i + 1).ToString() + "_probe_correction_factor"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, false);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["H" + (i + 1).ToString() + "_probe_bus"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, false);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["H" + (i + 1).ToString() + "_probe_group"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, false);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["H" + (i + 1).ToString() + "_probe_modbus_gateway"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, false);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["H" + (i + 1).ToString() + "_probe_modbus_slave"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, false);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["H" + (i + 1).ToString() + "_probe_modbus_address"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, false);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["H" + (i + 1).ToString() + "_probe_modbus_datatype"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, false);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["H" + (i + 1).ToString() + "_probe_modbus_factor"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, false);
                 }
             }
@@ -353,77 +353,77 @@ namespace sysComponents
                 if (probe._probe_enable)
                 {
                     BrowsableAttribute browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["CO2_" + (i + 1).ToString() + "_probe_name"].Attributes[typeof(BrowsableAttribute)];
-                    FieldInfo valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    FieldInfo valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, true);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["CO2_" + (i + 1).ToString() + "_probe_correction_factor"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, true);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["CO2_" + (i + 1).ToString() + "_probe_bus"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, true);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["CO2_" + (i + 1).ToString() + "_probe_group"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, probe._probe_bus == SysIrisAvailableBuses.KNX);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["CO2_" + (i + 1).ToString() + "_probe_modbus_gateway"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, probe._probe_bus == SysIrisAvailableBuses.Modbus);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["CO2_" + (i + 1).ToString() + "_probe_modbus_slave"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, probe._probe_bus == SysIrisAvailableBuses.Modbus);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["CO2_" + (i + 1).ToString() + "_probe_modbus_address"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, probe._probe_bus == SysIrisAvailableBuses.Modbus);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["CO2_" + (i + 1).ToString() + "_probe_modbus_datatype"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, probe._probe_bus == SysIrisAvailableBuses.Modbus);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["CO2_" + (i + 1).ToString() + "_probe_modbus_factor"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, probe._probe_bus == SysIrisAvailableBuses.Modbus);
                 }
                 else
                 {
                     BrowsableAttribute browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["CO2_" + (i + 1).ToString() + "_probe_name"].Attributes[typeof(BrowsableAttribute)];
-                    FieldInfo valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    FieldInfo valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, false);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["CO2_" + (i + 1).ToString() + "_probe_correction_factor"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, false);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["CO2_" + (i + 1).ToString() + "_probe_bus"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, false);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["CO2_" + (i + 1).ToString() + "_probe_group"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, false);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["CO2_" + (i + 1).ToString() + "_probe_modbus_gateway"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, false);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["CO2_" + (i + 1).ToString() + "_probe_modbus_slave"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, false);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["CO2_" + (i + 1).ToString() + "_probe_modbus_address"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, false);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["CO2_" + (i + 1).ToString() + "_probe_modbus_datatype"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, false);
 
                     browsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["CO2_" + (i + 1).ToString() + "_probe_modbus_factor"].Attributes[typeof(BrowsableAttribute)];
-                    valuefield = browsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                    valuefield = browsable.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                     valuefield.SetValue(browsable, false);
                 }
             }

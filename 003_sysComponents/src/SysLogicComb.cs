@@ -242,24 +242,24 @@ namespace sysComponents
                 // so flipping its private "browsable" field through reflection changes what the
                 // grid shows for every SysLogicComb, not just this one. That is why both branches
                 // set the value explicitly on each call rather than relying on a previous state.
-                attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribute, true);
+                attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribute, true);
 
                 attribute = (BrowsableAttribute)properties["gate_status_at_startup"].Attributes[typeof(BrowsableAttribute)];
-                attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribute, true);
+                attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribute, true);
 
                 attribute = (BrowsableAttribute)properties["KNX_gate_group"].Attributes[typeof(BrowsableAttribute)];
-                attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribute, true);
+                attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribute, true);
             }
             else
             {
                 BrowsableAttribute attribute = (BrowsableAttribute)properties["gate_mode_inverted"].Attributes[typeof(BrowsableAttribute)];
-                attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribute, false);
+                attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribute, false);
 
                 attribute = (BrowsableAttribute)properties["gate_status_at_startup"].Attributes[typeof(BrowsableAttribute)];
-                attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribute, false);
+                attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribute, false);
 
                 attribute = (BrowsableAttribute)properties["KNX_gate_group"].Attributes[typeof(BrowsableAttribute)];
-                attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribute, false);
+                attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribute, false);
             }
 
             propEditorRefresh();

@@ -228,34 +228,34 @@ namespace sysComponents
                 // this type, so flipping the private "browsable" field changes visibility for all
                 // filters, not just this one; that is why every branch sets the value explicitly
                 // rather than only switching it on.
-                myAttry2.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, true);
+                myAttry2.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, true);
                 myAttry2 = (System.ComponentModel.BrowsableAttribute)props["delay_factor"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                myAttry2.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, true);
+                myAttry2.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, true);
             }
             else
             {
                 System.ComponentModel.BrowsableAttribute myAttry2 = (System.ComponentModel.BrowsableAttribute)props["delay_timebase"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                myAttry2.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, false);
+                myAttry2.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, false);
                 myAttry2 = (System.ComponentModel.BrowsableAttribute)props["delay_factor"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                myAttry2.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, false);
+                myAttry2.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, false);
             }
             if (_use_gate_function)
             {
                 System.ComponentModel.BrowsableAttribute myAttry2 = (System.ComponentModel.BrowsableAttribute)props["gate_mode_inverted"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                myAttry2.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, true);
+                myAttry2.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, true);
                 myAttry2 = (System.ComponentModel.BrowsableAttribute)props["gate_status_at_startup"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                myAttry2.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, true);
+                myAttry2.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, true);
                 myAttry2 = (System.ComponentModel.BrowsableAttribute)props["KNX_gate_group"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                myAttry2.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, true);
+                myAttry2.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, true);
             }
             else
             {
                 System.ComponentModel.BrowsableAttribute myAttry2 = (System.ComponentModel.BrowsableAttribute)props["gate_mode_inverted"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                myAttry2.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, false);
+                myAttry2.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, false);
                 myAttry2 = (System.ComponentModel.BrowsableAttribute)props["gate_status_at_startup"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                myAttry2.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, false);
+                myAttry2.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, false);
                 myAttry2 = (System.ComponentModel.BrowsableAttribute)props["KNX_gate_group"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                myAttry2.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, false);
+                myAttry2.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, false);
             }
             // Forces the grid to re-query the changed Browsable values; without it the old rows
             // stay visible until reselection.

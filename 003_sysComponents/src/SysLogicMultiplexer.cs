@@ -403,19 +403,19 @@ namespace sysComponents
                 //visible
                 _attrbutes = _collection["gate_mode_inverted"].Attributes;
                 _attribute = ((BrowsableAttribute)_attrbutes[typeof(BrowsableAttribute)]);
-                _attribute.GetType().GetField("browsable",
+                _attribute.GetType().GetField(commonDefs.BrowsableField,
                         BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_attribute, true);
 
                 //visible
                 _attrbutes = _collection["gate_status_at_startup"].Attributes;
                 _attribute = ((BrowsableAttribute)_attrbutes[typeof(BrowsableAttribute)]);
-                _attribute.GetType().GetField("browsable",
+                _attribute.GetType().GetField(commonDefs.BrowsableField,
                         BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_attribute, true);
 
                 //visible
                 _attrbutes = _collection["KNX_gate_group"].Attributes;
                 _attribute = ((BrowsableAttribute)_attrbutes[typeof(BrowsableAttribute)]);
-                _attribute.GetType().GetField("browsable",
+                _attribute.GetType().GetField(commonDefs.BrowsableField,
                         BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_attribute, true);
             }
             else
@@ -423,19 +423,19 @@ namespace sysComponents
                 //not browsable
                 _attrbutes = _collection["gate_mode_inverted"].Attributes;
                 _attribute = ((BrowsableAttribute)_attrbutes[typeof(BrowsableAttribute)]);
-                _attribute.GetType().GetField("browsable",
+                _attribute.GetType().GetField(commonDefs.BrowsableField,
                         BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_attribute, false);
 
                 //not visible
                 _attrbutes = _collection["gate_status_at_startup"].Attributes;
                 _attribute = ((BrowsableAttribute)_attrbutes[typeof(BrowsableAttribute)]);
-                _attribute.GetType().GetField("browsable",
+                _attribute.GetType().GetField(commonDefs.BrowsableField,
                         BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_attribute, false);
 
                 //not visible
                 _attrbutes = _collection["KNX_gate_group"].Attributes;
                 _attribute = ((BrowsableAttribute)_attrbutes[typeof(BrowsableAttribute)]);
-                _attribute.GetType().GetField("browsable",
+                _attribute.GetType().GetField(commonDefs.BrowsableField,
                         BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_attribute, false);
             }
 

@@ -131,7 +131,7 @@ namespace sysComponents
             // alert.
             var attrs = (BrowsableAttribute)TypeDescriptor.GetProperties(this)[name].Attributes[typeof(BrowsableAttribute)];
 
-            FieldInfo attribField = attrs.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+            FieldInfo attribField = attrs.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
 
             if (attrs.Browsable != cond)
             {

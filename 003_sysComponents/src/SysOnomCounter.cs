@@ -294,24 +294,24 @@ namespace sysComponents
             // property descriptor, so this writes the attribute's private "browsable" field
             // directly; toggling one property this way changes what every grid showing this type
             // sees until the next call.
-            FieldInfo isBrowsable = attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+            FieldInfo isBrowsable = attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
             isBrowsable.SetValue(attr, (_counter_bus == SysOnomBox.OnomAvailableBuses.KNX));
 
             pd = TypeDescriptor.GetProperties(this)["compute_also_variation"];
             attr = (BrowsableAttribute)pd.Attributes[typeof(BrowsableAttribute)];
-            isBrowsable = attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+            isBrowsable = attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
             isBrowsable.SetValue(attr, (_counter_bus == SysOnomBox.OnomAvailableBuses.KNX));
 
             pd = TypeDescriptor.GetProperties(this)["partecipate_to_building"];
             attr = (BrowsableAttribute)pd.Attributes[typeof(BrowsableAttribute)];
-            isBrowsable = attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+            isBrowsable = attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
             // Building participation is offered only while personal participation is off, so the
             // two groups of fields never show at the same time.
             isBrowsable.SetValue(attr, (!_partecipate_to_personal));
 
             pd = TypeDescriptor.GetProperties(this)["additive_to_building"];
             attr = (BrowsableAttribute)pd.Attributes[typeof(BrowsableAttribute)];
-            isBrowsable = attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+            isBrowsable = attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
             // The building addition flag shows only when the meter is kept out of the personal
             // total and takes part in the building total; with both participation flags false it
             // stays hidden.
@@ -319,23 +319,23 @@ namespace sysComponents
 
             pd = TypeDescriptor.GetProperties(this)["additive_to_personal"];
             attr = (BrowsableAttribute)pd.Attributes[typeof(BrowsableAttribute)];
-            isBrowsable = attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+            isBrowsable = attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
             isBrowsable.SetValue(attr, (_partecipate_to_personal));
 
             // modbus
             pd = TypeDescriptor.GetProperties(this)["modbus_counter_id"];
             attr = (BrowsableAttribute)pd.Attributes[typeof(BrowsableAttribute)];
-            isBrowsable = attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+            isBrowsable = attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
             isBrowsable.SetValue(attr, (_counter_bus == SysOnomBox.OnomAvailableBuses.Modbus));
             
             pd = TypeDescriptor.GetProperties(this)["modbus_counter_model"];
             attr = (BrowsableAttribute)pd.Attributes[typeof(BrowsableAttribute)];
-            isBrowsable = attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+            isBrowsable = attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
             isBrowsable.SetValue(attr, (_counter_bus == SysOnomBox.OnomAvailableBuses.Modbus));
 
             pd = TypeDescriptor.GetProperties(this)["modbus_gateway"];
             attr = (BrowsableAttribute)pd.Attributes[typeof(BrowsableAttribute)];
-            isBrowsable = attr.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+            isBrowsable = attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
             isBrowsable.SetValue(attr, (_counter_bus == SysOnomBox.OnomAvailableBuses.Modbus));
         }
 

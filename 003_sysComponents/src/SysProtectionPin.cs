@@ -105,7 +105,7 @@ namespace sysComponents
             PropertyDescriptor isCributSizeProp = TypeDescriptor.GetProperties(this)["grace_period"];
             var attrs = (BrowsableAttribute)isCributSizeProp.Attributes[typeof(BrowsableAttribute)];
 
-            FieldInfo attribField = attrs.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+            FieldInfo attribField = attrs.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
 
             // This sets the value every time, unlike the alert version, so retrigger, declared
             // Browsable(true), also hides when use_grace_time is off.
@@ -113,7 +113,7 @@ namespace sysComponents
 
             PropertyDescriptor isfdp = TypeDescriptor.GetProperties(this)["retrigger"];
             var attrs2 = (BrowsableAttribute)isfdp.Attributes[typeof(BrowsableAttribute)];
-            attrs2.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attrs2, _use_grace_time);
+            attrs2.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attrs2, _use_grace_time);
         }
 
         #region public propery

@@ -137,7 +137,7 @@ namespace sysComponents
         public void UpdateProperties()
         {
             BrowsableAttribute attribute = (BrowsableAttribute)TypeDescriptor.GetProperties(this)[nameof(server_serial)].Attributes[typeof(BrowsableAttribute)];
-            FieldInfo fieldToChange = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+            FieldInfo fieldToChange = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
             // The serial is shown only for the Envision type.
             fieldToChange.SetValue(attribute, (_device_type == SysProvisioningType.Envision) ? true : false);
         }

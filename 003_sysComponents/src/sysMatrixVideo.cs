@@ -259,29 +259,29 @@ namespace sysComponents
                 // written through reflection. The attribute instance comes from the type's
                 // property descriptors, so the change affects every property grid that shows this
                 // type, not just this object.
-                System.Reflection.FieldInfo fi = ba.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                System.Reflection.FieldInfo fi = ba.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                 fi.SetValue(ba, true);
 
                 ba = (System.ComponentModel.BrowsableAttribute)pdc["host"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                fi = ba.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                fi = ba.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                 fi.SetValue(ba, false);
 
                 ba = (System.ComponentModel.BrowsableAttribute)pdc["tcp_port"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                fi = ba.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                fi = ba.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                 fi.SetValue(ba, false);
             }
             else
             {
                 System.ComponentModel.BrowsableAttribute ba = (System.ComponentModel.BrowsableAttribute)pdc["com_port_num"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                System.Reflection.FieldInfo fi = ba.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                System.Reflection.FieldInfo fi = ba.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                 fi.SetValue(ba, false);
 
                 ba = (System.ComponentModel.BrowsableAttribute)pdc["host"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                fi = ba.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                fi = ba.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                 fi.SetValue(ba, true);
 
                 ba = (System.ComponentModel.BrowsableAttribute)pdc["tcp_port"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                fi = ba.GetType().GetField("browsable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                fi = ba.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                 fi.SetValue(ba, true);
             }
             // The refresh comes after all three flags are set, so the grid is redrawn once with

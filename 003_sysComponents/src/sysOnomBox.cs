@@ -883,7 +883,7 @@ namespace sysComponents
             //Browsable EnergySupply_counter attribute turn on/off
             PropertyDescriptor readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["EnergySupply_counter"];
             BrowsableAttribute readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-            FieldInfo isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+            FieldInfo isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
             // The EnergySupply_counter row is shown only while its enable flag is on.
             isReadOnly.SetValue(readonlyAttribute, _EnergySupply_counter_enable);
 
@@ -893,25 +893,25 @@ namespace sysComponents
                 //Browsable P1_serial_port_num attribute turn on/off
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["P1_serial_port_num"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, _P1_enable);
 
                 //Browsable P1_dsrm_version attribute turn on/off
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["P1_dsrm_version"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, _P1_enable);
 
                 //Browsable P1_enable_fault_alert attribute turn on/off
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["P1_enable_fault_alert"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, _P1_enable);
 
                 //Browsable P1_alert_message attribute turn on/off
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["P1_alert_message"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 // Within an enabled P1, the alert message row follows the fault-alert flag and not
                 // the P1 flag itself.
                 isReadOnly.SetValue(readonlyAttribute, _P1_enable_fault_alert);
@@ -921,25 +921,25 @@ namespace sysComponents
                 //Browsable P1_serial_port_num attribute turn on/off
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["P1_serial_port_num"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, false);
 
                 //Browsable P1_dsrm_version attribute turn on/off
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["P1_dsrm_version"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, false);
 
                 //Browsable P1_enable_fault_alert attribute turn on/off
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["P1_enable_fault_alert"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, false);
 
                 //Browsable P1_alert_message attribute turn on/off
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["P1_alert_message"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, false);
             }
 
@@ -949,44 +949,44 @@ namespace sysComponents
                 //Browsable T1_probe_name attribute turn on/off
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_name"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, true);
 
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_correction_factor"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, true);
 
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_bus"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, true);
 
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_group"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 // Only the fields of the selected bus are shown. KNX shows the group address, and
                 // Modbus shows the gateway, slave, address and data type.
                 isReadOnly.SetValue(readonlyAttribute, _T1_probe_bus == OnomAvailableBuses.KNX);
 
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_modbus_gateway"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, _T1_probe_bus == OnomAvailableBuses.Modbus);
 
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_modbus_slave"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, _T1_probe_bus == OnomAvailableBuses.Modbus);
 
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_modbus_address"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, _T1_probe_bus == OnomAvailableBuses.Modbus);
 
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_modbus_datatype"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, _T1_probe_bus == OnomAvailableBuses.Modbus);
             }
             else
@@ -994,42 +994,42 @@ namespace sysComponents
                 //Browsable T1_probe_name attribute turn on/off
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_name"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, false);
 
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_correction_factor"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, false);
 
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_bus"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, false);
 
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_group"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, false);
 
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_modbus_gateway"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, false);
 
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_modbus_slave"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, false);
 
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_modbus_address"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, false);
 
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_modbus_datatype"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, false);
             }
 
@@ -1039,42 +1039,42 @@ namespace sysComponents
                 //Browsable T2_probe_name attribute turn on/off
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_name"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, true);
 
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_correction_factor"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, true);
 
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_bus"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, true);
 
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_group"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, _T2_probe_bus == OnomAvailableBuses.KNX);
 
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_modbus_gateway"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, _T2_probe_bus == OnomAvailableBuses.Modbus);
 
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_modbus_slave"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, _T2_probe_bus == OnomAvailableBuses.Modbus);
 
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_modbus_address"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, _T2_probe_bus == OnomAvailableBuses.Modbus);
 
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_modbus_datatype"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, _T2_probe_bus == OnomAvailableBuses.Modbus);
             }
             else
@@ -1082,42 +1082,42 @@ namespace sysComponents
                 //Browsable T2_probe_name attribute turn on/off
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_name"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, false);
 
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_correction_factor"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, false);
 
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_bus"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, false);
 
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_group"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, false);
 
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_modbus_gateway"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, false);
 
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_modbus_slave"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, false);
 
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_modbus_address"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, false);
 
                 readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_modbus_datatype"];
                 readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 isReadOnly.SetValue(readonlyAttribute, false);
             }
 

@@ -916,43 +916,43 @@ namespace sysComponents
 			// metadata, so the change also applies to other instances of this class shown later.
 			// For that reason every toggled property is set explicitly, to true or false, on each
 			// call.
-			FieldInfo isBrowsable = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+			FieldInfo isBrowsable = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
 			isBrowsable.SetValue(attribute, _knx_gateway);
 			attribute = (BrowsableAttribute)pdc["KNX_energy_del_lowt"].Attributes[typeof(BrowsableAttribute)];
-			isBrowsable = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+			isBrowsable = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
 			isBrowsable.SetValue(attribute, _knx_gateway);
 			attribute = (BrowsableAttribute)pdc["KNX_energy_cons_normalt"].Attributes[typeof(BrowsableAttribute)];
-			isBrowsable = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+			isBrowsable = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
 			isBrowsable.SetValue(attribute, _knx_gateway);
 			attribute = (BrowsableAttribute)pdc["KNX_energy_cons_lowt"].Attributes[typeof(BrowsableAttribute)];
-			isBrowsable = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+			isBrowsable = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
 			isBrowsable.SetValue(attribute, _knx_gateway);
 			attribute = (BrowsableAttribute)pdc["KNX_energy_tariff"].Attributes[typeof(BrowsableAttribute)];
-			isBrowsable = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+			isBrowsable = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
 			isBrowsable.SetValue(attribute, _knx_gateway);
 			attribute = (BrowsableAttribute)pdc["KNX_current_power"].Attributes[typeof(BrowsableAttribute)];
-			isBrowsable = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+			isBrowsable = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
 			isBrowsable.SetValue(attribute, _knx_gateway);
 			attribute = (BrowsableAttribute)pdc["KNX_power_threshold"].Attributes[typeof(BrowsableAttribute)];
-			isBrowsable = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+			isBrowsable = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
 			isBrowsable.SetValue(attribute, _knx_gateway);
 			attribute = (BrowsableAttribute)pdc["KNX_gas_last24h"].Attributes[typeof(BrowsableAttribute)];
-			isBrowsable = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+			isBrowsable = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
 			isBrowsable.SetValue(attribute, _knx_gateway);
 			attribute = (BrowsableAttribute)pdc["KNX_gas_last24h_norm"].Attributes[typeof(BrowsableAttribute)];
-			isBrowsable = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+			isBrowsable = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
 			isBrowsable.SetValue(attribute, _knx_gateway);
 			attribute = (BrowsableAttribute)pdc["KNX_calorie_heat"].Attributes[typeof(BrowsableAttribute)];
-			isBrowsable = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+			isBrowsable = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
 			isBrowsable.SetValue(attribute, _knx_gateway);
 			attribute = (BrowsableAttribute)pdc["KNX_calorie_cool"].Attributes[typeof(BrowsableAttribute)];
-			isBrowsable = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+			isBrowsable = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
 			isBrowsable.SetValue(attribute, _knx_gateway);
 			attribute = (BrowsableAttribute)pdc["KNX_water_cons"].Attributes[typeof(BrowsableAttribute)];
-			isBrowsable = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+			isBrowsable = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
 			isBrowsable.SetValue(attribute, _knx_gateway);
 			attribute = (BrowsableAttribute)pdc["KNX_P1_working"].Attributes[typeof(BrowsableAttribute)];
-			isBrowsable = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+			isBrowsable = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
 			isBrowsable.SetValue(attribute, _knx_gateway);
 
 			// Reporting properties are shown only when both the gateway and reporting are on. With
@@ -960,7 +960,7 @@ namespace sysComponents
 			bool setRepSettingsVis = false;
 			// use_reporting itself follows the gateway flag only.
 			attribute = (BrowsableAttribute)pdc["use_reporting"].Attributes[typeof(BrowsableAttribute)];
-			isBrowsable = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+			isBrowsable = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
 			isBrowsable.SetValue(attribute, _knx_gateway);
 			if (_knx_gateway)
 			{
@@ -968,40 +968,40 @@ namespace sysComponents
 			}
 
 			attribute = (BrowsableAttribute)pdc["use_reporting"].Attributes[typeof(BrowsableAttribute)];
-			isBrowsable = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+			isBrowsable = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
 			isBrowsable.SetValue(attribute, _knx_gateway);
 
 			attribute = (BrowsableAttribute)pdc["KNX_reset"].Attributes[typeof(BrowsableAttribute)];
-			isBrowsable = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+			isBrowsable = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
 			isBrowsable.SetValue(attribute, setRepSettingsVis);
 			attribute = (BrowsableAttribute)pdc["KNX_data_request"].Attributes[typeof(BrowsableAttribute)];
-			isBrowsable = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+			isBrowsable = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
 			isBrowsable.SetValue(attribute, setRepSettingsVis);
 
 			attribute = (BrowsableAttribute)pdc["KNX_energy_total_cons_day"].Attributes[typeof(BrowsableAttribute)];
-			isBrowsable = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+			isBrowsable = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
 			isBrowsable.SetValue(attribute, setRepSettingsVis);
 			attribute = (BrowsableAttribute)pdc["KNX_energy_total_cons_week"].Attributes[typeof(BrowsableAttribute)];
-			isBrowsable = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+			isBrowsable = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
 			isBrowsable.SetValue(attribute, setRepSettingsVis);
 			attribute = (BrowsableAttribute)pdc["KNX_energy_total_cons_month"].Attributes[typeof(BrowsableAttribute)];
-			isBrowsable = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+			isBrowsable = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
 			isBrowsable.SetValue(attribute, setRepSettingsVis);
 			attribute = (BrowsableAttribute)pdc["KNX_energy_total_cons_year"].Attributes[typeof(BrowsableAttribute)];
-			isBrowsable = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+			isBrowsable = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
 			isBrowsable.SetValue(attribute, setRepSettingsVis);
 
 			attribute = (BrowsableAttribute)pdc["KNX_energy_total_del_day"].Attributes[typeof(BrowsableAttribute)];
-			isBrowsable = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+			isBrowsable = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
 			isBrowsable.SetValue(attribute, setRepSettingsVis);
 			attribute = (BrowsableAttribute)pdc["KNX_energy_total_del_week"].Attributes[typeof(BrowsableAttribute)];
-			isBrowsable = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+			isBrowsable = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
 			isBrowsable.SetValue(attribute, setRepSettingsVis);
 			attribute = (BrowsableAttribute)pdc["KNX_energy_total_del_month"].Attributes[typeof(BrowsableAttribute)];
-			isBrowsable = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+			isBrowsable = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
 			isBrowsable.SetValue(attribute, setRepSettingsVis);
 			attribute = (BrowsableAttribute)pdc["KNX_energy_total_del_year"].Attributes[typeof(BrowsableAttribute)];
-			isBrowsable = attribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance);
+			isBrowsable = attribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
 			isBrowsable.SetValue(attribute, setRepSettingsVis);
 
 			// Redraws the grid so it picks up the changed Browsable flags.

@@ -129,7 +129,7 @@ namespace sysComponents
                         // special_funct in the grid for every partition, not only this one. The
                         // attribute is declared Browsable(false), so the property stays hidden
                         // until this runs with a parent that has use_special_funct set.
-                        attr.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attr, true);
+                        attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attr, true);
                     }
                     else
                     {
@@ -137,7 +137,7 @@ namespace sysComponents
                         // This hides special_funct again on the same shared attribute. Whichever
                         // partition calls updateProperties last decides visibility for every
                         // partition shown in the grid.
-                        attr.GetType().GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attr, false);
+                        attr.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attr, false);
                     }
                 }
             }

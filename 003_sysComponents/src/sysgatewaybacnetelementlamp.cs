@@ -238,18 +238,18 @@ namespace sysComponents
                 // by reflection. This hides the property in the property grid without declaring a
                 // second property. It relies on the field being named "browsable"; if that name
                 // differs, GetField returns null and the SetValue call throws.
-                attribReadOnly.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, false);
+                attribReadOnly.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, false);
                 attribReadOnly = (BrowsableAttribute)propReadOnly["knx_on_off_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                attribReadOnly.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, false);                
+                attribReadOnly.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, false);                
 
                 // Browsable in colonna knx dimmable
                 attribReadOnly = (BrowsableAttribute)propReadOnly["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-                attribReadOnly.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, false);
+                attribReadOnly.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, false);
                 attribReadOnly = (BrowsableAttribute)propReadOnly["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                attribReadOnly.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, false);
+                attribReadOnly.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, false);
 
                 attribReadOnly = (BrowsableAttribute)propReadOnly["knx_dimm_group"].Attributes[typeof(BrowsableAttribute)];
-                attribReadOnly.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, false);
+                attribReadOnly.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, false);
                 
                 
             }
@@ -264,15 +264,15 @@ namespace sysComponents
                     if (use_gateway)
                     {
                         attribReadOnly = (BrowsableAttribute)propReadOnly["knx_on_off_group"].Attributes[typeof(BrowsableAttribute)];
-                        attribReadOnly.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, true);
+                        attribReadOnly.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, true);
                         attribReadOnly = (BrowsableAttribute)propReadOnly["knx_on_off_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        attribReadOnly.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, true);
+                        attribReadOnly.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, true);
                         attribReadOnly = (BrowsableAttribute)propReadOnly["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-                        attribReadOnly.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, false);
+                        attribReadOnly.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, false);
                         attribReadOnly = (BrowsableAttribute)propReadOnly["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        attribReadOnly.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, false);
+                        attribReadOnly.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, false);
                         attribReadOnly = (BrowsableAttribute)propReadOnly["knx_dimm_group"].Attributes[typeof(BrowsableAttribute)];
-                        attribReadOnly.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, false);
+                        attribReadOnly.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, false);
                     }
                     break;
 
@@ -286,16 +286,16 @@ namespace sysComponents
                     if (use_gateway)
                     {
                         attribReadOnly = (BrowsableAttribute)propReadOnly["knx_on_off_group"].Attributes[typeof(BrowsableAttribute)];
-                        attribReadOnly.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, true);
+                        attribReadOnly.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, true);
                         attribReadOnly = (BrowsableAttribute)propReadOnly["knx_on_off_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        attribReadOnly.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, true);
+                        attribReadOnly.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, true);
                         attribReadOnly = (BrowsableAttribute)propReadOnly["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-                        attribReadOnly.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, true);
+                        attribReadOnly.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, true);
                         attribReadOnly = (BrowsableAttribute)propReadOnly["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                        attribReadOnly.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, true);
+                        attribReadOnly.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, true);
 
                         attribReadOnly = (BrowsableAttribute)propReadOnly["knx_dimm_group"].Attributes[typeof(BrowsableAttribute)];
-                        attribReadOnly.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, true);
+                        attribReadOnly.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attribReadOnly, true);
                     }
                     break;
                     

@@ -663,6 +663,23 @@ namespace sysComponents.Tests
         }
 
         [Fact]
+        public void LogicFilter_DelayEditedThroughItsProperties_ShowsItsTimebaseAndReloads()
+        {
+            var doc = new XmlDocument();
+            var filter = Create<SysLogicFilter>(doc, 4);
+            Assert.False(TypeDescriptor.GetProperties(filter)["delay_timebase"].IsBrowsable);
+            Edit(filter, "delay_type", SysLogicFilterDelayType.use_always);
+            Assert.True(TypeDescriptor.GetProperties(filter)["delay_timebase"].IsBrowsable);
+            Edit(filter, "delay_timebase", SysLogicFilterTimebaseType.min);
+            Edit(filter, "delay_factor", 3u);
+
+            var loaded = Reload(doc, filter);
+            Assert.Equal(SysLogicFilterDelayType.use_always, loaded.delay_type);
+            Assert.Equal(SysLogicFilterTimebaseType.min, loaded.delay_timebase);
+            Assert.Equal(3u, loaded.delay_factor);
+        }
+
+        [Fact]
         public void LogicMatrix_DefaultInputChosenThroughItsConverter_ReloadsResolvedByControlValue()
         {
             var doc = new XmlDocument();
