@@ -67,7 +67,7 @@ namespace sysComponents
             }
             else
             {
-                _control_status_at_startup = SysLogicStartValue.INIT_ON;
+                _control_status_at_startup = SysLogicStartValue.Val1;
             }
 
             if (XmlCfg.Attributes["val_type"] != null)
@@ -142,7 +142,7 @@ namespace sysComponents
             }
             else
             {
-                _gate_status_at_startup = SysLogicStartValue.INIT_ON;
+                _gate_status_at_startup = SysLogicStartValue.Val1;
             }
 
             if (XmlCfg.Attributes["KNX_gate_group"] != null)
@@ -403,19 +403,19 @@ namespace sysComponents
                 //visible
                 _attrbutes = _collection["gate_mode_inverted"].Attributes;
                 _attribute = ((BrowsableAttribute)_attrbutes[typeof(BrowsableAttribute)]);
-                _attribute.GetType().GetField("browsable",
+                _attribute.GetType().GetField(commonDefs.BrowsableField,
                         BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_attribute, true);
 
                 //visible
                 _attrbutes = _collection["gate_status_at_startup"].Attributes;
                 _attribute = ((BrowsableAttribute)_attrbutes[typeof(BrowsableAttribute)]);
-                _attribute.GetType().GetField("browsable",
+                _attribute.GetType().GetField(commonDefs.BrowsableField,
                         BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_attribute, true);
 
                 //visible
                 _attrbutes = _collection["KNX_gate_group"].Attributes;
                 _attribute = ((BrowsableAttribute)_attrbutes[typeof(BrowsableAttribute)]);
-                _attribute.GetType().GetField("browsable",
+                _attribute.GetType().GetField(commonDefs.BrowsableField,
                         BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_attribute, true);
             }
             else
@@ -423,19 +423,19 @@ namespace sysComponents
                 //not browsable
                 _attrbutes = _collection["gate_mode_inverted"].Attributes;
                 _attribute = ((BrowsableAttribute)_attrbutes[typeof(BrowsableAttribute)]);
-                _attribute.GetType().GetField("browsable",
+                _attribute.GetType().GetField(commonDefs.BrowsableField,
                         BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_attribute, false);
 
                 //not visible
                 _attrbutes = _collection["gate_status_at_startup"].Attributes;
                 _attribute = ((BrowsableAttribute)_attrbutes[typeof(BrowsableAttribute)]);
-                _attribute.GetType().GetField("browsable",
+                _attribute.GetType().GetField(commonDefs.BrowsableField,
                         BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_attribute, false);
 
                 //not visible
                 _attrbutes = _collection["KNX_gate_group"].Attributes;
                 _attribute = ((BrowsableAttribute)_attrbutes[typeof(BrowsableAttribute)]);
-                _attribute.GetType().GetField("browsable",
+                _attribute.GetType().GetField(commonDefs.BrowsableField,
                         BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_attribute, false);
             }
 

@@ -207,7 +207,7 @@ namespace sysComponents.Tests
             var value = new SysReportValue { gateway = loaded };
             var converter = TypeDescriptor.GetProperties(value)["modbus_group"].Converter;
             var context = new GridContext(value);
-            Assert.Same(point, Assert.Single(converter.GetStandardValues(context).Cast<SysGatewayModbusDataPoint>()));
+            Assert.Same(point, Assert.Single(converter.GetStandardValues(context).OfType<SysGatewayModbusDataPoint>()));
             Assert.Same(point, converter.ConvertFrom(context, null, "Meter"));
             Assert.Equal("Meter", converter.ConvertTo(context, null, point, typeof(string)));
         }
@@ -348,9 +348,20 @@ namespace sysComponents.Tests
 
             var property = TypeDescriptor.GetProperties(manager)["GridMeter_Modbus_Power"];
             var context = new GridContext(manager, property);
-            Assert.Same(power, Assert.Single(property.Converter.GetStandardValues(context).Cast<SysGatewayModbusDataPoint>()));
+            Assert.Same(power, Assert.Single(property.Converter.GetStandardValues(context).OfType<SysGatewayModbusDataPoint>()));
             property.SetValue(manager, property.Converter.ConvertFrom(context, null, "Grid power"));
             Assert.Same(power, manager.GridMeter_Modbus_Power);
+
+            // The hub channel list follows the hub chosen beside it, matched in the project by its identifier.
+            var meter = new SysGWSmartHomeAnalog();
+            var hub = new SysGWSmartHomeHub { hubIdentifier = "hub-1", analog = new Dictionary<int, SysGWSmartHomeAnalog> { { 0, meter } } };
+            var gateway = new SysGWSmartHome();
+            gateway._hubs = new Dictionary<int, SysGWSmartHomeHub> { { 0, hub } };
+            manager.searchObjByType = (type, sys) => new List<object> { gateway };
+            manager.GridMeter_GW_Hub = new SysGWSmartHomeHub { hubIdentifier = "hub-1" };
+            property = TypeDescriptor.GetProperties(manager)["GridMeter_GW_Control"];
+            context = new GridContext(manager, property);
+            Assert.Same(meter, Assert.Single(property.Converter.GetStandardValues(context).Cast<SysGWSmartHomeAnalog>()));
         }
             [Fact]
         public void Irrigation_ZonesAndRainSensorEditedThroughItsProperties_ReloadAndPublishTheChronoCommand()
@@ -400,6 +411,13 @@ namespace sysComponents.Tests
             Assert.Equal(0.5, back.conversion_factor);
             Assert.Same(gateway, back.gateway);
             Assert.Same(gateway.data[4], back.modbus_group);
+
+            // The search by KNX group lists each variable that uses the group.
+            Edit(variable, "val_source", SysLogValueSource.KNX);
+            Edit(variable, "KNX_group", new KnxReadGroup(true, "1/2/3"));
+            Assert.True(db.HasKNXGroup("1/2/3"));
+            Assert.Equal("Energy", Assert.Single(db.CollObjPtr.PointersCollection).PointerLabel);
+            Assert.False(db.HasKNXGroup("1/2/4"));
         }
 
         [Fact]
@@ -642,6 +660,23 @@ namespace sysComponents.Tests
             var commands = commonDefs.commandDescs[GenericCommandDesc.generateID(log.getHtmlName(), 4)];
             Assert.Equal(4, commands.Count);
             Assert.All(commands.Values, c => Assert.StartsWith("Log-", c._description));
+        }
+
+        [Fact]
+        public void LogicFilter_DelayEditedThroughItsProperties_ShowsItsTimebaseAndReloads()
+        {
+            var doc = new XmlDocument();
+            var filter = Create<SysLogicFilter>(doc, 4);
+            Assert.False(TypeDescriptor.GetProperties(filter)["delay_timebase"].IsBrowsable);
+            Edit(filter, "delay_type", SysLogicFilterDelayType.use_always);
+            Assert.True(TypeDescriptor.GetProperties(filter)["delay_timebase"].IsBrowsable);
+            Edit(filter, "delay_timebase", SysLogicFilterTimebaseType.min);
+            Edit(filter, "delay_factor", 3u);
+
+            var loaded = Reload(doc, filter);
+            Assert.Equal(SysLogicFilterDelayType.use_always, loaded.delay_type);
+            Assert.Equal(SysLogicFilterTimebaseType.min, loaded.delay_timebase);
+            Assert.Equal(3u, loaded.delay_factor);
         }
 
         [Fact]
