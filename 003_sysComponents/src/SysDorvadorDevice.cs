@@ -216,13 +216,13 @@ namespace sysComponents
                 sc._on_off_comm_obj = sc._value_comm_obj = sc._dimm_comm_obj = null;
                 if (sc.use_gateway)
                 {
-                    if (!MapKnxGroup(sc.knx_on_off_group, CommunicationObject.ObjFunctionType.DPST_1_1_OnOff, comm_objects, ets_coll, out sc._on_off_comm_obj))
+                    if (!MapKnxGroup(sc.knx_on_off_group, CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, out sc._on_off_comm_obj))
                         return false;
                     if (sc.light_type == SysDorvadorScene.SysDorvadorLightType.dimmer)
                     {
                         if (!MapKnxGroup(sc.knx_value_group, CommunicationObject.ObjFunctionType.DPST_indipendentControl, comm_objects, ets_coll, out sc._value_comm_obj))
                             return false;
-                        if (!MapKnxGroup(sc.knx_dimm_group, CommunicationObject.ObjFunctionType.DPST_percentU8, comm_objects, ets_coll, out sc._dimm_comm_obj))
+                        if (!MapKnxGroup(sc.knx_dimm_group, CommunicationObject.ObjFunctionType.value1byte, comm_objects, ets_coll, out sc._dimm_comm_obj))
                             return false;
                     }
                 }
@@ -245,11 +245,11 @@ namespace sysComponents
                 hv._on_off_comm_obj = hv._mode_comm_obj = hv._fan_comm_obj = hv._setpoint_comm_obj = null;
                 if (hv.use_gateway)
                 {
-                    if (!MapKnxGroup(hv.knx_on_off_group, CommunicationObject.ObjFunctionType.DPST_1_1_OnOff, comm_objects, ets_coll, out hv._on_off_comm_obj))
+                    if (!MapKnxGroup(hv.knx_on_off_group, CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, out hv._on_off_comm_obj))
                         return false;
                     if (!MapKnxGroup(hv.knx_mode_group, CommunicationObject.ObjFunctionType.DPST_indipendentControl, comm_objects, ets_coll, out hv._mode_comm_obj))
                         return false;
-                    if (!MapKnxGroup(hv.knx_fan_group, CommunicationObject.ObjFunctionType.DPST_percentU8, comm_objects, ets_coll, out hv._fan_comm_obj))
+                    if (!MapKnxGroup(hv.knx_fan_group, CommunicationObject.ObjFunctionType.value1byte, comm_objects, ets_coll, out hv._fan_comm_obj))
                         return false;
                     if (!MapKnxGroup(hv.knx_setpoint_group, CommunicationObject.ObjFunctionType.DPST_temp, comm_objects, ets_coll, out hv._setpoint_comm_obj))
                         return false;

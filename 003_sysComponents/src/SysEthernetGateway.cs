@@ -843,7 +843,7 @@ namespace sysComponents
 							c = GenericComponent.KnxGroupIntoCommObjExt(this, output.knx_value_group.groups[0].RawAddress, output.knx_value_group.groups[0].ToString(), output._read_at_startup, CommunicationObject.ObjFunctionType.DPT_Angle, comm_objects, ets_coll);
 							break;
 						case SysLogValueType.SLVT_PERCENT_U8BIT:
-							c = GenericComponent.KnxGroupIntoCommObjExt(this, output.knx_value_group.groups[0].RawAddress, output.knx_value_group.groups[0].ToString(), output._read_at_startup, CommunicationObject.ObjFunctionType.DPT_Percent_U8, comm_objects, ets_coll);
+							c = GenericComponent.KnxGroupIntoCommObjExt(this, output.knx_value_group.groups[0].RawAddress, output.knx_value_group.groups[0].ToString(), output._read_at_startup, CommunicationObject.ObjFunctionType.value1byte, comm_objects, ets_coll);
 							break;
 						case SysLogValueType.SLVT_PERCENT_U32BIT:
 							c = GenericComponent.KnxGroupIntoCommObjExt(this, output.knx_value_group.groups[0].RawAddress, output.knx_value_group.groups[0].ToString(), output._read_at_startup, CommunicationObject.ObjFunctionType.DPT_Percent_U32, comm_objects, ets_coll);
@@ -874,7 +874,7 @@ namespace sysComponents
 							break;
 						case SysLogValueType.SLVT_SCALING:
 						default:
-							c = GenericComponent.KnxGroupIntoCommObjExt(this, output.knx_value_group.groups[0].RawAddress, output.knx_value_group.groups[0].ToString(), output._read_at_startup, CommunicationObject.ObjFunctionType.DPT_Scaling, comm_objects, ets_coll);
+							c = GenericComponent.KnxGroupIntoCommObjExt(this, output.knx_value_group.groups[0].RawAddress, output.knx_value_group.groups[0].ToString(), output._read_at_startup, CommunicationObject.ObjFunctionType.value1byte, comm_objects, ets_coll);
 							break;
 					}
 					// If no object is returned, _knx_value_comm_obj stays null, as it was reset

@@ -732,14 +732,14 @@ namespace sysComponents {
                         }
 
                         if (lamp.knx_dimm_group != null && lamp.knx_dimm_group.groups.Count > 0) {
-                            comm_obj = KnxGroupIntoCommObjExt(this, lamp.knx_dimm_group.groups[0].RawAddress, lamp.knx_dimm_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.Dimming_Control, comm_objects, ets_coll, null, lamp.knx_dimm_group.groups.Count > 1);
+                            comm_obj = KnxGroupIntoCommObjExt(this, lamp.knx_dimm_group.groups[0].RawAddress, lamp.knx_dimm_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.dimm, comm_objects, ets_coll, null, lamp.knx_dimm_group.groups.Count > 1);
                             if (comm_obj != null) {
                                 lamp._dimm_comm_obj = comm_obj;
                             } else {
                                 return false;
                             }
                             for (int i = 1; i < lamp.knx_dimm_group.groups.Count; i++) {
-                                CommunicationObject next_comm_obj = KnxGroupIntoCommObjExt(this, lamp.knx_dimm_group.groups[i].RawAddress, lamp.knx_dimm_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.Dimming_Control, comm_objects, ets_coll, comm_obj, true);
+                                CommunicationObject next_comm_obj = KnxGroupIntoCommObjExt(this, lamp.knx_dimm_group.groups[i].RawAddress, lamp.knx_dimm_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.dimm, comm_objects, ets_coll, comm_obj, true);
                                 if (next_comm_obj != comm_obj)
                                     return false;
                             }
@@ -771,7 +771,7 @@ namespace sysComponents {
                         // is applied to every address of the group.
                         CommunicationObject.ObjFunctionType objectFunction = CommunicationObject.ObjFunctionType.on_off;
                         if (shutter.use_4bit_move) {
-                            objectFunction = CommunicationObject.ObjFunctionType.Dimming_Control; // control 4 bit
+                            objectFunction = CommunicationObject.ObjFunctionType.dimm; // control 4 bit
                         }
                         comm_obj = KnxGroupIntoCommObjExt(this, shutter.knx_move_group.groups[0].RawAddress, shutter.knx_move_group.groups[0].ToString(), true, objectFunction, comm_objects, ets_coll, null, shutter.knx_move_group.groups.Count > 1);
                         if (comm_obj != null) {

@@ -611,11 +611,11 @@ namespace sysComponents
                             break;
                         case SysLogValueType.bit:
                             obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Binary_DPT_1, comm_objects, ets_coll, null);
+                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.UBit3:
                             obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Control_dimming, comm_objects, ets_coll, null);
+                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.dimm, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.UInt4:
                             obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
@@ -631,11 +631,11 @@ namespace sysComponents
                             break;
                         case SysLogValueType.Float:
                             obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Float_value_DPT_14, comm_objects, ets_coll, null);
+                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.value4byte, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.Byte:
                             obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Byte_8_unsigned_value, comm_objects, ets_coll, null);
+                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.value1byte, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.SignedInt:
                             obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,

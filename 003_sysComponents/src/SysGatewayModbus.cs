@@ -443,9 +443,9 @@ namespace sysComponents
                         case SysLogValueType.UInt_1byte: comm_obj_function = CommunicationObject.ObjFunctionType.fl07ValueDpt6001; break;
                         case SysLogValueType.Int_1byte: comm_obj_function = CommunicationObject.ObjFunctionType.fl08ValueDpt6001; break;
                         case SysLogValueType.UInt_2byte: comm_obj_function = CommunicationObject.ObjFunctionType.floating; break;
-                        case SysLogValueType.Int_2byte: comm_obj_function = CommunicationObject.ObjFunctionType.fl16ValueSgn; break;
-                        case SysLogValueType.UInt_4byte: comm_obj_function = CommunicationObject.ObjFunctionType.fl32ValueUns; break;
-                        case SysLogValueType.Int_4byte: comm_obj_function = CommunicationObject.ObjFunctionType.fl32ValueSig; break;
+                        case SysLogValueType.Int_2byte: comm_obj_function = CommunicationObject.ObjFunctionType.value2bytesigned; break;
+                        case SysLogValueType.UInt_4byte: comm_obj_function = CommunicationObject.ObjFunctionType.value4byteunsigned; break;
+                        case SysLogValueType.Int_4byte: comm_obj_function = CommunicationObject.ObjFunctionType.value4bytesigned; break;
                         case SysLogValueType.Float: comm_obj_function = CommunicationObject.ObjFunctionType.value1byte; break;
                         case SysLogValueType.bit: comm_obj_function = CommunicationObject.ObjFunctionType.on_off; break;
                         case SysLogValueType.String: comm_obj_function = CommunicationObject.ObjFunctionType.value14byte; break;

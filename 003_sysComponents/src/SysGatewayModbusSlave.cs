@@ -351,11 +351,11 @@ namespace sysComponents
                     CommunicationObject.ObjFunctionType function;
                     switch (dp.knx_data_type)
                     {
-                        case SysLogValueType.bit:     function = CommunicationObject.ObjFunctionType.BOOL; break;
+                        case SysLogValueType.bit:     function = CommunicationObject.ObjFunctionType.on_off; break;
                         case SysLogValueType.SCENE:    function = CommunicationObject.ObjFunctionType.SceneControl; break;
-                        case SysLogValueType.UInt_1byte:    function = CommunicationObject.ObjFunctionType.UBYTE; break;
+                        case SysLogValueType.UInt_1byte:    function = CommunicationObject.ObjFunctionType.value1byte; break;
                         case SysLogValueType.D8B:      function = CommunicationObject.ObjFunctionType.value14byte; break;
-                        case SysLogValueType.Int_1byte:    function = CommunicationObject.ObjFunctionType.SBYTE; break;
+                        case SysLogValueType.Int_1byte:    function = CommunicationObject.ObjFunctionType.value1bytesigned; break;
                         case SysLogValueType.Float:    function = CommunicationObject.ObjFunctionType.FLOAT; break;
                         case SysLogValueType.time:     function = CommunicationObject.ObjFunctionType.value_time; break;
                         case SysLogValueType.date:     function = CommunicationObject.ObjFunctionType.value_date; break;
@@ -365,7 +365,7 @@ namespace sysComponents
                         case SysLogValueType.BLIND:    function = CommunicationObject.ObjFunctionType.PERC_SETTING; break;
                         case SysLogValueType.LIGHT:    function = CommunicationObject.ObjFunctionType.LIGHT_VALUE; break;
                         // Value types not listed above fall back to BOOL.
-                        default:                 function = CommunicationObject.ObjFunctionType.BOOL; break;
+                        default:                 function = CommunicationObject.ObjFunctionType.on_off; break;
                     }
 
                     

@@ -169,7 +169,7 @@ namespace sysComponents
                     // The last argument tells the call whether more addresses will be attached.
                     if (ll.knx_on_off_group != null && ll.knx_on_off_group.groups.Count > 0)
                     {
-                        CommunicationObject comm = KnxGroupIntoCommObjExt(this, ll.knx_on_off_group.groups[0].RawAddress, ll.knx_on_off_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.DPST_1_1_OnOff, comm_objects, ets_coll, null, ll.knx_on_off_group.groups.Count > 1);
+                        CommunicationObject comm = KnxGroupIntoCommObjExt(this, ll.knx_on_off_group.groups[0].RawAddress, ll.knx_on_off_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, null, ll.knx_on_off_group.groups.Count > 1);
                         if (comm != null)
                         {
                             ll._on_off_comm_obj = comm;
@@ -184,7 +184,7 @@ namespace sysComponents
                         // attachments.
                         for (int i = 1; i < ll.knx_on_off_group.groups.Count; i++)
                         {
-                            if (KnxGroupIntoCommObjExt(this, ll.knx_on_off_group.groups[i].RawAddress, ll.knx_on_off_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.DPST_1_1_OnOff, comm_objects, ets_coll, comm, true) != comm)
+                            if (KnxGroupIntoCommObjExt(this, ll.knx_on_off_group.groups[i].RawAddress, ll.knx_on_off_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, comm, true) != comm)
                             {
                                 return false;
                             }
@@ -217,7 +217,7 @@ namespace sysComponents
                         }
                         if (ll.knx_dimm_group != null && ll.knx_dimm_group.groups.Count > 0)
                         {
-                            CommunicationObject comm = KnxGroupIntoCommObjExt(this, ll.knx_dimm_group.groups[0].RawAddress, ll.knx_dimm_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.DPST_percentU8, comm_objects, ets_coll, null, ll.knx_dimm_group.groups.Count > 1);
+                            CommunicationObject comm = KnxGroupIntoCommObjExt(this, ll.knx_dimm_group.groups[0].RawAddress, ll.knx_dimm_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.value1byte, comm_objects, ets_coll, null, ll.knx_dimm_group.groups.Count > 1);
                             if (comm != null)
                             {
                                 ll._dimm_comm_obj = comm;
@@ -228,7 +228,7 @@ namespace sysComponents
                             }
                             for (int i = 1; i < ll.knx_dimm_group.groups.Count; i++)
                             {
-                                if (KnxGroupIntoCommObjExt(this, ll.knx_dimm_group.groups[i].RawAddress, ll.knx_dimm_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.DPST_percentU8, comm_objects, ets_coll, comm, true) != comm)
+                                if (KnxGroupIntoCommObjExt(this, ll.knx_dimm_group.groups[i].RawAddress, ll.knx_dimm_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.value1byte, comm_objects, ets_coll, comm, true) != comm)
                                 {
                                     return false;
                                 }
@@ -253,7 +253,7 @@ namespace sysComponents
                    
                     if (ll.knx_move_group != null && ll.knx_move_group.groups.Count > 0)
                     {
-                        CommunicationObject comm = KnxGroupIntoCommObjExt(this, ll.knx_move_group.groups[0].RawAddress, ll.knx_move_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.DPST_percentU8, comm_objects, ets_coll, null, ll.knx_move_group.groups.Count > 1);
+                        CommunicationObject comm = KnxGroupIntoCommObjExt(this, ll.knx_move_group.groups[0].RawAddress, ll.knx_move_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.value1byte, comm_objects, ets_coll, null, ll.knx_move_group.groups.Count > 1);
                         if (comm != null)
                         {
                             ll._move_comm_obj = comm;
@@ -264,7 +264,7 @@ namespace sysComponents
                         }
                         for (int i = 1; i < ll.knx_move_group.groups.Count; i++)
                         {
-                            if (KnxGroupIntoCommObjExt(this, ll.knx_move_group.groups[i].RawAddress, ll.knx_move_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.DPST_percentU8, comm_objects, ets_coll, comm, true) != comm)
+                            if (KnxGroupIntoCommObjExt(this, ll.knx_move_group.groups[i].RawAddress, ll.knx_move_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.value1byte, comm_objects, ets_coll, comm, true) != comm)
                             {
                                 return false;
                             }
@@ -273,7 +273,7 @@ namespace sysComponents
                     }
                     if (ll.knx_stop_step_group != null && ll.knx_stop_step_group.groups.Count > 0)
                     {
-                        CommunicationObject comm = KnxGroupIntoCommObjExt(this, ll.knx_stop_step_group.groups[0].RawAddress, ll.knx_stop_step_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.DPST_1_1_OnOff, comm_objects, ets_coll, null, ll.knx_stop_step_group.groups.Count > 1);
+                        CommunicationObject comm = KnxGroupIntoCommObjExt(this, ll.knx_stop_step_group.groups[0].RawAddress, ll.knx_stop_step_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, null, ll.knx_stop_step_group.groups.Count > 1);
                         if (comm != null)
                         {
                             ll._stop_step_comm_obj = comm;
@@ -284,7 +284,7 @@ namespace sysComponents
                         }
                         for (int i = 1; i < ll.knx_stop_step_group.groups.Count; i++)
                         {
-                            if (KnxGroupIntoCommObjExt(this, ll.knx_stop_step_group.groups[i].RawAddress, ll.knx_stop_step_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.DPST_1_1_OnOff, comm_objects, ets_coll, comm, true) != comm)
+                            if (KnxGroupIntoCommObjExt(this, ll.knx_stop_step_group.groups[i].RawAddress, ll.knx_stop_step_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, comm, true) != comm)
                             {
                                 return false;
                             }

@@ -374,7 +374,7 @@ namespace sysComponents
                             }
                             else if (input_type == SysGenCounterIKnxType.uint_4byte)
                             {
-                                o_funct = CommunicationObject.ObjFunctionType.DPT_V32;
+                                o_funct = CommunicationObject.ObjFunctionType.value4bytesigned;
                             }
                             else if (input_type == SysGenCounterIKnxType.int_1byte)
                             {
@@ -382,7 +382,7 @@ namespace sysComponents
                             }
                             else if (input_type == SysGenCounterIKnxType.uint_1byte)
                             {
-                                o_funct = CommunicationObject.ObjFunctionType.DPT_Scaling;
+                                o_funct = CommunicationObject.ObjFunctionType.value1byte;
                             }
                             else if (input_type == SysGenCounterIKnxType.int_2byte)
                             {
@@ -390,11 +390,11 @@ namespace sysComponents
                             }
                             else if (input_type == SysGenCounterIKnxType.uint_2byte)
                             {
-                                o_funct = CommunicationObject.ObjFunctionType.DPT_V16;
+                                o_funct = CommunicationObject.ObjFunctionType.value2bytesigned;
                             }
                             else if (input_type == SysGenCounterIKnxType.float_2byte)
                             {
-                                o_funct = CommunicationObject.ObjFunctionType.DPT_FLOAT_F16;
+                                o_funct = CommunicationObject.ObjFunctionType.value2byte;
                             }
                             break;
                         }

@@ -204,7 +204,7 @@ namespace sysComponents {
             dpt = CommunicationObject.ObjFunctionType.value1bytesigned;
             break;
             case SysGenericGwFromKnxType.bit:
-            dpt = CommunicationObject.ObjFunctionType.bit;
+            dpt = CommunicationObject.ObjFunctionType.on_off;
             break;
             case SysGenericGwFromKnxType.bits_4:
             dpt = CommunicationObject.ObjFunctionType.bits_4;
@@ -237,7 +237,7 @@ namespace sysComponents {
             dpt = CommunicationObject.ObjFunctionType.value14byte;
             break;
             default:
-            dpt = CommunicationObject.ObjFunctionType.bit;
+            dpt = CommunicationObject.ObjFunctionType.on_off;
             break;
           }
 

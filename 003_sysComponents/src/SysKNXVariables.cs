@@ -419,7 +419,7 @@ namespace sysComponents
                         // Unknown or unlisted value types fall back to a boolean object.
                         default:
                             new_obj = GenericComponent.KnxGroupIntoCommObjExt(this, v.KNX_group.groups[0].RawAddress, v.KNX_group.groups[0].ToString(),
-                                                                                v._read_at_startup, CommunicationObject.ObjFunctionType.VAR_BOOL,
+                                                                                v._read_at_startup, CommunicationObject.ObjFunctionType.on_off,
                                                                                 comm_objects, ets_coll, null, false);
                             break;
                         case SysLogValueType.ACTIVATION:
@@ -429,32 +429,32 @@ namespace sysComponents
                             break;
                         case SysLogValueType.UInt_1byte:
                             new_obj = GenericComponent.KnxGroupIntoCommObjExt(this, v.KNX_group.groups[0].RawAddress, v.KNX_group.groups[0].ToString(),
-                                                                                v._read_at_startup, CommunicationObject.ObjFunctionType.VAR_VALUE8,
+                                                                                v._read_at_startup, CommunicationObject.ObjFunctionType.value1byte,
                                                                                 comm_objects, ets_coll, null, false);
                             break;
                         case SysLogValueType.Int_1byte:
                             new_obj = GenericComponent.KnxGroupIntoCommObjExt(this, v.KNX_group.groups[0].RawAddress, v.KNX_group.groups[0].ToString(),
-                                                                                v._read_at_startup, CommunicationObject.ObjFunctionType.VAR_VALUE8S,
+                                                                                v._read_at_startup, CommunicationObject.ObjFunctionType.value1bytesigned,
                                                                                 comm_objects, ets_coll, null, false);
                             break;
                         case SysLogValueType.UInt_2byte:
                             new_obj = GenericComponent.KnxGroupIntoCommObjExt(this, v.KNX_group.groups[0].RawAddress, v.KNX_group.groups[0].ToString(),
-                                                                                v._read_at_startup, CommunicationObject.ObjFunctionType.VAR_VALUE16,
+                                                                                v._read_at_startup, CommunicationObject.ObjFunctionType.value2byteunsigned,
                                                                                 comm_objects, ets_coll, null, false);
                             break;
                         case SysLogValueType.Int_2byte:
                             new_obj = GenericComponent.KnxGroupIntoCommObjExt(this, v.KNX_group.groups[0].RawAddress, v.KNX_group.groups[0].ToString(),
-                                                                                v._read_at_startup, CommunicationObject.ObjFunctionType.VAR_VALUE16S,
+                                                                                v._read_at_startup, CommunicationObject.ObjFunctionType.value2bytesigned,
                                                                                 comm_objects, ets_coll, null, false);
                             break;
                         case SysLogValueType.float_2byte:
                             new_obj = GenericComponent.KnxGroupIntoCommObjExt(this, v.KNX_group.groups[0].RawAddress, v.KNX_group.groups[0].ToString(),
-                                                                                v._read_at_startup, CommunicationObject.ObjFunctionType.VAR_VALUE_FLOAT16,
+                                                                                v._read_at_startup, CommunicationObject.ObjFunctionType.value2byte,
                                                                                 comm_objects, ets_coll, null, false);
                             break;
                         case SysLogValueType.float_4byte:
                             new_obj = GenericComponent.KnxGroupIntoCommObjExt(this, v.KNX_group.groups[0].RawAddress, v.KNX_group.groups[0].ToString(),
-                                                                                v._read_at_startup, CommunicationObject.ObjFunctionType.VAR_VALUE_FLOAT32,
+                                                                                v._read_at_startup, CommunicationObject.ObjFunctionType.value4byte,
                                                                                 comm_objects, ets_coll, null, false);
                             break;
                         case SysLogValueType.VALUE24BIT:
@@ -465,7 +465,7 @@ namespace sysComponents
                         // VALUE2BIT maps to VAR_PERC8, not to a 2-bit function type.
                         case SysLogValueType.VALUE2BIT:
                             new_obj = GenericComponent.KnxGroupIntoCommObjExt(this, v.KNX_group.groups[0].RawAddress, v.KNX_group.groups[0].ToString(),
-                                                                                v._read_at_startup, CommunicationObject.ObjFunctionType.VAR_PERC8,
+                                                                                v._read_at_startup, CommunicationObject.ObjFunctionType.value1byte,
                                                                                 comm_objects, ets_coll, null, false);
                             break;
                         case SysLogValueType.VALUE2BITENUM:
@@ -480,17 +480,17 @@ namespace sysComponents
                             break;
                         case SysLogValueType.UInt_4byte:
                             new_obj = GenericComponent.KnxGroupIntoCommObjExt(this, v.KNX_group.groups[0].RawAddress, v.KNX_group.groups[0].ToString(),
-                                                                                v._read_at_startup, CommunicationObject.ObjFunctionType.VAR_VALUE32,
+                                                                                v._read_at_startup, CommunicationObject.ObjFunctionType.value4byteunsigned,
                                                                                 comm_objects, ets_coll, null, false);
                             break;
                         case SysLogValueType.Int_4byte:
                             new_obj = GenericComponent.KnxGroupIntoCommObjExt(this, v.KNX_group.groups[0].RawAddress, v.KNX_group.groups[0].ToString(),
-                                                                                v._read_at_startup, CommunicationObject.ObjFunctionType.VAR_VALUE32S,
+                                                                                v._read_at_startup, CommunicationObject.ObjFunctionType.value4bytesigned,
                                                                                 comm_objects, ets_coll, null, false);
                             break;
                         case SysLogValueType.string14:
                             new_obj = GenericComponent.KnxGroupIntoCommObjExt(this, v.KNX_group.groups[0].RawAddress, v.KNX_group.groups[0].ToString(),
-                                                                                v._read_at_startup, CommunicationObject.ObjFunctionType.VAR_STRING14,
+                                                                                v._read_at_startup, CommunicationObject.ObjFunctionType.value14byte,
                                                                                 comm_objects, ets_coll, null, false);
                             break;
                     }

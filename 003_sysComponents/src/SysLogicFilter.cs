@@ -170,7 +170,7 @@ namespace sysComponents
             {
                 // Boolean objects: we use only one of the groups
                 _input_comm_object = GenericComponent.KnxGroupIntoCommObjExt(this, _KNX_input_group.groups[0].RawAddress, _KNX_input_group.groups[0].ToString(), true,
-                                                                             CommunicationObject.ObjFunctionType.BoolSwitch, comm_objects, ets_coll, null, _KNX_input_group.groups.Count > 1);
+                                                                             CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, null, _KNX_input_group.groups.Count > 1);
                 // The index written here is what links the XML node to the comm object for later
                 // stages; a null result leaves no attribute and stops generation before the gate
                 // objects are built.
@@ -184,7 +184,7 @@ namespace sysComponents
                 for (int i = 1; i < _KNX_input_group.groups.Count; i++)
                 {
                     if (GenericComponent.KnxGroupIntoCommObjExt(this, _KNX_input_group.groups[i].RawAddress, _KNX_input_group.groups[i].ToString(), true,
-                                                                CommunicationObject.ObjFunctionType.BoolSwitch, comm_objects, ets_coll, _input_comm_object, true) != _input_comm_object)
+                                                                CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, _input_comm_object, true) != _input_comm_object)
                         return false;
                 }
             }
@@ -194,7 +194,7 @@ namespace sysComponents
             {
                 // Boolean objects: we use only one of the groups
                 _gate_comm_object = GenericComponent.KnxGroupIntoCommObjExt(this, _KNX_gate_group.groups[0].RawAddress, _KNX_gate_group.groups[0].ToString(), true,
-                                                                             CommunicationObject.ObjFunctionType.BoolSwitch, comm_objects, ets_coll, null, _KNX_gate_group.groups.Count > 1);
+                                                                             CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, null, _KNX_gate_group.groups.Count > 1);
                 if (_gate_comm_object != null)
                     my_new_xml.SetAttribute("gate_comm_obj", _gate_comm_object._index.ToString());
                 else
@@ -202,7 +202,7 @@ namespace sysComponents
                 for (int i = 1; i < _KNX_gate_group.groups.Count; i++)
                 {
                     if (GenericComponent.KnxGroupIntoCommObjExt(this, _KNX_gate_group.groups[i].RawAddress, _KNX_gate_group.groups[i].ToString(), true,
-                                                                CommunicationObject.ObjFunctionType.BoolSwitch, comm_objects, ets_coll, _gate_comm_object, true) != _gate_comm_object)
+                                                                CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, _gate_comm_object, true) != _gate_comm_object)
                         return false;
                 }
             }

@@ -210,7 +210,7 @@ namespace sysComponents
                         _fun = CommunicationObject.ObjFunctionType.Percentuale_Valore_apertura;
                         break;
                     case SysLogValueType.DPT1_U8:
-                        _fun = CommunicationObject.ObjFunctionType.Valore_U8;
+                        _fun = CommunicationObject.ObjFunctionType.value1byte;
                         break;
                     case SysLogValueType.DPT5_U8_SCENE:
                         _fun = CommunicationObject.ObjFunctionType.Linea_2_Valore_apertura_dimmer;

@@ -154,28 +154,28 @@ namespace sysComponents
                         switch (st._knx_data_type)
                         {
                             case SysLogValueType.UInt_1byte:
-                                funcType = CommunicationObject.ObjFunctionType.function_valint8;
+                                funcType = CommunicationObject.ObjFunctionType.value1bytesigned;
                                 break;
                             case SysLogValueType.bit:
-                                funcType = CommunicationObject.ObjFunctionType.function_boolean;
+                                funcType = CommunicationObject.ObjFunctionType.on_off;
                                 break;
                             case SysLogValueType.UInt_2byte:
-                                funcType = CommunicationObject.ObjFunctionType.function_valuint16;
+                                funcType = CommunicationObject.ObjFunctionType.value2byteunsigned;
                                 break;
                             case SysLogValueType.fmtType_int:
-                                funcType = CommunicationObject.ObjFunctionType.function_valint16;
+                                funcType = CommunicationObject.ObjFunctionType.value2bytesigned;
                                 break;
                             case SysLogValueType.UInt_4byte:
-                                funcType = CommunicationObject.ObjFunctionType.function_valuint32;
+                                funcType = CommunicationObject.ObjFunctionType.value4byteunsigned;
                                 break;
                             case SysLogValueType.Int_4byte:
-                                funcType = CommunicationObject.ObjFunctionType.function_valint32;
+                                funcType = CommunicationObject.ObjFunctionType.value4bytesigned;
                                 break;
                             case SysLogValueType.fmtType_float:
-                                funcType = CommunicationObject.ObjFunctionType.function_val16float;
+                                funcType = CommunicationObject.ObjFunctionType.value2byte;
                                 break;
                             case SysLogValueType.fmtType_double:
-                                funcType = CommunicationObject.ObjFunctionType.function_val32float;
+                                funcType = CommunicationObject.ObjFunctionType.value4byte;
                                 break;
                             case SysLogValueType.fmtType_blinds:
                                 funcType = CommunicationObject.ObjFunctionType.function_tapparella;
@@ -187,13 +187,13 @@ namespace sysComponents
                                 funcType = CommunicationObject.ObjFunctionType.function_valuint16_worddim;
                                 break;
                             case SysLogValueType.date:
-                                funcType = CommunicationObject.ObjFunctionType.function_date;
+                                funcType = CommunicationObject.ObjFunctionType.value_date;
                                 break;
                             case SysLogValueType.time:
-                                funcType = CommunicationObject.ObjFunctionType.function_time;
+                                funcType = CommunicationObject.ObjFunctionType.value_time;
                                 break;
                             default:
-                                funcType = CommunicationObject.ObjFunctionType.function_valint8;
+                                funcType = CommunicationObject.ObjFunctionType.value1bytesigned;
                                 break;
                         }
 

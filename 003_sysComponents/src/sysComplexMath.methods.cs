@@ -146,7 +146,7 @@ namespace sysComponents
                                 switch (complexvar.val_type)
                                 {
                                     case SysLogValueType.bit:
-                                        txtype = CommunicationObject.ObjFunctionType.Boolean;
+                                        txtype = CommunicationObject.ObjFunctionType.on_off;
                                         break;
                                     case SysLogValueType.Byte:
                                         txtype = CommunicationObject.ObjFunctionType.UnknownST0;
@@ -179,7 +179,7 @@ namespace sysComponents
                                         txtype = CommunicationObject.ObjFunctionType.Status_Percentage;
                                         break;
                                     case SysLogValueType.VALIDATED_TEMP:
-                                        txtype = CommunicationObject.ObjFunctionType.Value2ByteTemperature;
+                                        txtype = CommunicationObject.ObjFunctionType.value2byte;
                                         break;
                                     case SysLogValueType.SCENE:
                                         txtype = CommunicationObject.ObjFunctionType.SceneControl;

@@ -593,28 +593,28 @@ namespace UIComponents
 								comm = KnxGroupIntoCommObjExt(this, _value_group.groups[0].RawAddress, _value_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.display4bytes, comm_objects, ets_coll, null, false);
 								break;
 							case UIAnalogValEIBType.onebyte:
-								comm = KnxGroupIntoCommObjExt(this, _value_group.groups[0].RawAddress, _value_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.display1byteunsignedvalue, comm_objects, ets_coll, null, false);
+								comm = KnxGroupIntoCommObjExt(this, _value_group.groups[0].RawAddress, _value_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.value1byte, comm_objects, ets_coll, null, false);
 								break;
 							case UIAnalogValEIBType.onebytesigned:
-								comm = KnxGroupIntoCommObjExt(this, _value_group.groups[0].RawAddress, _value_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.display1bytesignedvalue, comm_objects, ets_coll, null, false);
+								comm = KnxGroupIntoCommObjExt(this, _value_group.groups[0].RawAddress, _value_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.value1bytesigned, comm_objects, ets_coll, null, false);
 								break;
 							case UIAnalogValEIBType.fourbyteintsigned:
-								comm = KnxGroupIntoCommObjExt(this, _value_group.groups[0].RawAddress, _value_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.display4bytesinteger, comm_objects, ets_coll, null, false);
+								comm = KnxGroupIntoCommObjExt(this, _value_group.groups[0].RawAddress, _value_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.value4bytesigned, comm_objects, ets_coll, null, false);
 								break;
 							case UIAnalogValEIBType.fourbyteintunsigned:
-								comm = KnxGroupIntoCommObjExt(this, _value_group.groups[0].RawAddress, _value_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.display4bytesunsignedinteger, comm_objects, ets_coll, null, false);
+								comm = KnxGroupIntoCommObjExt(this, _value_group.groups[0].RawAddress, _value_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.value4byteunsigned, comm_objects, ets_coll, null, false);
 								break;
 							case UIAnalogValEIBType.twobyteintsigned:
-								comm = KnxGroupIntoCommObjExt(this, _value_group.groups[0].RawAddress, _value_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.display2bytessignedinteger, comm_objects, ets_coll, null, false);
+								comm = KnxGroupIntoCommObjExt(this, _value_group.groups[0].RawAddress, _value_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.value2bytesigned, comm_objects, ets_coll, null, false);
 								break;
 							case UIAnalogValEIBType.twobyteintunsigned:
-								comm = KnxGroupIntoCommObjExt(this, _value_group.groups[0].RawAddress, _value_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.display2bytesunsignedinteger, comm_objects, ets_coll, null, false);
+								comm = KnxGroupIntoCommObjExt(this, _value_group.groups[0].RawAddress, _value_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.value2byteunsigned, comm_objects, ets_coll, null, false);
 								break;
 							case UIAnalogValEIBType.longint:
 								comm = KnxGroupIntoCommObjExt(this, _value_group.groups[0].RawAddress, _value_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.display8bytes, comm_objects, ets_coll, null, false);
 								break;
 							case UIAnalogValEIBType.metervalue:
-								comm = KnxGroupIntoCommObjExt(this, _value_group.groups[0].RawAddress, _value_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.display14bytes, comm_objects, ets_coll, null, false);
+								comm = KnxGroupIntoCommObjExt(this, _value_group.groups[0].RawAddress, _value_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.value14byte, comm_objects, ets_coll, null, false);
 								break;
 						}
 						if (comm != null) el.SetAttribute("value_comm_obj", comm._index.ToString());
@@ -637,36 +637,36 @@ namespace UIComponents
 								else comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.display4bytes, comm_objects, ets_coll, null, false);
 								break;
 							case UIAnalogValEIBType.onebyte:
-								if (_value_send_group.internal_use) comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.send1byteunsignedvalue, comm_objects, ets_coll, null, false);
-								else comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.display1byteunsignedvalue, comm_objects, ets_coll, null, false);
+								if (_value_send_group.internal_use) comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.value1byte, comm_objects, ets_coll, null, false);
+								else comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.value1byte, comm_objects, ets_coll, null, false);
 								break;
 							case UIAnalogValEIBType.onebytesigned:
-								if (_value_send_group.internal_use) comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.send1bytesignedvalue, comm_objects, ets_coll, null, false);
-								else comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.display1bytesignedvalue, comm_objects, ets_coll, null, false);
+								if (_value_send_group.internal_use) comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.value1bytesigned, comm_objects, ets_coll, null, false);
+								else comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.value1bytesigned, comm_objects, ets_coll, null, false);
 								break;
 							case UIAnalogValEIBType.fourbyteintsigned:
-								if (_value_send_group.internal_use) comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.send4bytesinteger, comm_objects, ets_coll, null, false);
-								else comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.display4bytesinteger, comm_objects, ets_coll, null, false);
+								if (_value_send_group.internal_use) comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.value4bytesigned, comm_objects, ets_coll, null, false);
+								else comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.value4bytesigned, comm_objects, ets_coll, null, false);
 								break;
 							case UIAnalogValEIBType.fourbyteintunsigned:
-								if (_value_send_group.internal_use) comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.send4bytesunsignedinteger, comm_objects, ets_coll, null, false);
-								else comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.display4bytesunsignedinteger, comm_objects, ets_coll, null, false);
+								if (_value_send_group.internal_use) comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.value4byteunsigned, comm_objects, ets_coll, null, false);
+								else comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.value4byteunsigned, comm_objects, ets_coll, null, false);
 								break;
 							case UIAnalogValEIBType.twobyteintsigned:
-								if (_value_send_group.internal_use) comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.send2bytessignedinteger, comm_objects, ets_coll, null, false);
-								else comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.display2bytessignedinteger, comm_objects, ets_coll, null, false);
+								if (_value_send_group.internal_use) comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.value2bytesigned, comm_objects, ets_coll, null, false);
+								else comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.value2bytesigned, comm_objects, ets_coll, null, false);
 								break;
 							case UIAnalogValEIBType.twobyteintunsigned:
-								if (_value_send_group.internal_use) comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.send2bytesunsignedinteger, comm_objects, ets_coll, null, false);
-								else comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.display2bytesunsignedinteger, comm_objects, ets_coll, null, false);
+								if (_value_send_group.internal_use) comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.value2byteunsigned, comm_objects, ets_coll, null, false);
+								else comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.value2byteunsigned, comm_objects, ets_coll, null, false);
 								break;
 							case UIAnalogValEIBType.longint:
 								if (_value_send_group.internal_use) comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.send8bytes, comm_objects, ets_coll, null, false);
 								else comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.display8bytes, comm_objects, ets_coll, null, false);
 								break;
 							case UIAnalogValEIBType.metervalue:
-								if (_value_send_group.internal_use) comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.send14bytes, comm_objects, ets_coll, null, false);
-								else comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.display14bytes, comm_objects, ets_coll, null, false);
+								if (_value_send_group.internal_use) comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.value14byte, comm_objects, ets_coll, null, false);
+								else comm = KnxGroupIntoCommObjExt(this, _value_send_group.groups[0].RawAddress, _value_send_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.value14byte, comm_objects, ets_coll, null, false);
 								break;
 						}
 						if (comm != null) el.SetAttribute("value_send_comm_obj", comm._index.ToString());

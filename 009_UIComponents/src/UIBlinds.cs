@@ -131,7 +131,7 @@ namespace UIComponents {
                     // Groups flagged internal_use are registered with a different function type
                     // than bus groups, so the two paths produce different object kinds.
                     if (_move_group.internal_use) com_obj = KnxGroupIntoCommObjExt(this, _move_group.groups[0].RawAddress, _move_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.T_HVAC_FANCOIL, comm_objects, ets_coll, null, false);
-                    else com_obj = KnxGroupIntoCommObjExt(this, _move_group.groups[0].RawAddress, _move_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.T_UINT8, comm_objects, ets_coll, null, false);
+                    else com_obj = KnxGroupIntoCommObjExt(this, _move_group.groups[0].RawAddress, _move_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.value1byte, comm_objects, ets_coll, null, false);
 
                     // The attribute stores the object index as text; a null object aborts and
                     // leaves earlier attributes already written on the node.
@@ -142,7 +142,7 @@ namespace UIComponents {
             if (_stop_group != null) {
                 if (_stop_group.groups.Count > 0) {
                     if (_stop_group.internal_use) com_obj = KnxGroupIntoCommObjExt(this, _stop_group.groups[0].RawAddress, _stop_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.T_HVAC_FANCOIL, comm_objects, ets_coll, null, false);
-                    else com_obj = KnxGroupIntoCommObjExt(this, _stop_group.groups[0].RawAddress, _stop_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.T_UINT8, comm_objects, ets_coll, null, false);
+                    else com_obj = KnxGroupIntoCommObjExt(this, _stop_group.groups[0].RawAddress, _stop_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.value1byte, comm_objects, ets_coll, null, false);
 
                     if (com_obj != null) app_node.SetAttribute("stop_comm_obj", com_obj._index.ToString());
                     else return false;

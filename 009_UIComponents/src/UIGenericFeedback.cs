@@ -437,15 +437,15 @@ namespace UIComponents
         if (_fb_group != null)
         {
           // create communications objects for status fb_group
-          var f = commComponents.CommunicationObject.ObjFunctionType.EIS1;
+          var f = commComponents.CommunicationObject.ObjFunctionType.on_off;
           // Data types not listed keep the EIS1 default set above.
           switch (_datatype)
           {
             case UIGenericFeedbackDataType._bit:
-              f = commComponents.CommunicationObject.ObjFunctionType.EIS1;
+              f = commComponents.CommunicationObject.ObjFunctionType.on_off;
               break;
             case UIGenericFeedbackDataType._byte:
-              f = commComponents.CommunicationObject.ObjFunctionType.EIS6;
+              f = commComponents.CommunicationObject.ObjFunctionType.value1byte;
               break;
             case UIGenericFeedbackDataType._byteSign:
               f = commComponents.CommunicationObject.ObjFunctionType.EIS14;
@@ -463,19 +463,19 @@ namespace UIComponents
               f = commComponents.CommunicationObject.ObjFunctionType.EIS211;
               break;
             case UIGenericFeedbackDataType._2byte_float:
-              f = commComponents.CommunicationObject.ObjFunctionType.EIS5;
+              f = commComponents.CommunicationObject.ObjFunctionType.value2byte;
               break;
             case UIGenericFeedbackDataType._4byte_float:
-              f = commComponents.CommunicationObject.ObjFunctionType.EIS9;
+              f = commComponents.CommunicationObject.ObjFunctionType.value4byte;
               break;
             case UIGenericFeedbackDataType._date:
-              f = commComponents.CommunicationObject.ObjFunctionType.EIS4;
+              f = commComponents.CommunicationObject.ObjFunctionType.value_date;
               break;
             case UIGenericFeedbackDataType._time:
-              f = commComponents.CommunicationObject.ObjFunctionType.EIS3;
+              f = commComponents.CommunicationObject.ObjFunctionType.value_time;
               break;
             case UIGenericFeedbackDataType._14byte:
-              f = commComponents.CommunicationObject.ObjFunctionType.EIS15;
+              f = commComponents.CommunicationObject.ObjFunctionType.value14byte;
               break;
             case UIGenericFeedbackDataType._4bits:
               f = commComponents.CommunicationObject.ObjFunctionType.EIS001;

@@ -210,6 +210,13 @@ namespace sysComponents.Tests
             Assert.Same(point, Assert.Single(converter.GetStandardValues(context).OfType<SysGatewayModbusDataPoint>()));
             Assert.Same(point, converter.ConvertFrom(context, null, "Meter"));
             Assert.Equal("Meter", converter.ConvertTo(context, null, point, typeof(string)));
+
+            // A point that takes a signed 2-byte value from the bus gets a KNX object of that telegram type.
+            var flow = new SysGatewayModbusDataPoint { name = "Flow", slave_address = 3, data_address = 42, use_knx_gateway = true, from_knx = true, knx_data_type = SysLogValueType.Int_2byte, knx_group = new KnxWriteGroup(true, "1/1/1") };
+            Edit(loaded, "data", new Dictionary<int, SysGatewayModbusDataPoint> { { 2, flow } });
+            var ets = new System.Collections.Hashtable();
+            Assert.True(loaded.generateCommunicationObj(loaded.my_node, new System.Collections.ArrayList(), ets));
+            Assert.Equal(KNXTelegramType.WordSigned, Assert.Single(ets.Values.Cast<KNXObject>()).type);
         }
         [Fact]
         public void OpenWeather_SettingsEditedThroughItsProperties_ReloadAndPublishTheWeatherStatuses()
