@@ -479,7 +479,7 @@ namespace sysComponents
                     switch (source.val_type)
                     {
                         case SysLogValueType.bit: obj_function = CommunicationObject.ObjFunctionType.trigger; break;
-                        case SysLogValueType.TemperatureF32: obj_function = CommunicationObject.ObjFunctionType.temp_value; break;
+                        case SysLogValueType.float_4byte: obj_function = CommunicationObject.ObjFunctionType.temp_value; break;
                         case SysLogValueType.HumidityPercentU8: obj_function = CommunicationObject.ObjFunctionType.humidity_value; break;
                         case SysLogValueType.ShutterU8: obj_function = CommunicationObject.ObjFunctionType.shutter_4_bits_value; break;
                         case SysLogValueType.BlindU8: obj_function = CommunicationObject.ObjFunctionType.blind_4_bits_value; break;

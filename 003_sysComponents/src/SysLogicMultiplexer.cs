@@ -192,7 +192,7 @@ namespace sysComponents
                         _fun = CommunicationObject.ObjFunctionType.Percentuale_Valore_apertura;
                         break;
 
-                    case SysLogValueType.DPT1:
+                    case SysLogValueType.bit:
                         _fun = CommunicationObject.ObjFunctionType.Abilita_comando; //1bit command
                         break;
 
@@ -206,7 +206,7 @@ namespace sysComponents
                         _fun = CommunicationObject.ObjFunctionType.Abilita_comando;
                         break;
 
-                    case SysLogValueType.DPT5_U8:
+                    case SysLogValueType.UInt_1byte:
                         _fun = CommunicationObject.ObjFunctionType.Percentuale_Valore_apertura;
                         break;
                     case SysLogValueType.DPT1_U8:
@@ -223,11 +223,11 @@ namespace sysComponents
                         _fun = CommunicationObject.ObjFunctionType.Comando_dimmer_percentuale;
                         break;
 
-                    case SysLogValueType.DPT6_I8:
+                    case SysLogValueType.Int_1byte:
                         _fun = CommunicationObject.ObjFunctionType.Percentuale_Valore_spegnimento;
                         break;
 
-                    case SysLogValueType.DPT7:
+                    case SysLogValueType.UInt_2byte:
                         _fun = CommunicationObject.ObjFunctionType.TONDope;
                         break;
 
@@ -235,7 +235,7 @@ namespace sysComponents
                         _fun = CommunicationObject.ObjFunctionType.Setta_scena_in_dimmer;
                         break;
 
-                    case SysLogValueType.DPT14_FLOAT:
+                    case SysLogValueType.float_4byte:
                         _fun = CommunicationObject.ObjFunctionType.Inizializzazione_valore_decimal;
                         break;
                     case SysLogValueType.DPT17:

@@ -344,7 +344,7 @@ namespace sysComponents
                     return commComponents.KNXTelegramType.WordFloat;
                 case SysLogValueType.PT_1B_V21:
                     return commComponents.KNXTelegramType.TwoBit;
-                case SysLogValueType.UINT: //count
+                case SysLogValueType.UInt_4byte: //count
                     return commComponents.KNXTelegramType.DoubleWordUnsigned;
                 case SysLogValueType.TIMED_DATE:
                     return commComponents.KNXTelegramType.date_time;
