@@ -175,14 +175,15 @@ namespace LordaLix
       }
 
       /// <summary>
-      /// Any mouse-button press, in a client or non-client area, dismisses the balloon once the
-      /// grace period has passed; earlier presses are ignored.
+      /// Any mouse-button press outside the balloon, in a client or non-client area, dismisses it
+      /// once the grace period has passed; earlier presses are ignored. A press on the balloon goes
+      /// on to its click, which opens the updates window.
       /// </summary>
       public bool PreFilterMessage(ref Message m)
       {
         if (m.Msg == 513 || m.Msg == 516 || m.Msg == 519 || m.Msg == 161 || m.Msg == 164 || m.Msg == 167)
         {
-          if (DateTime.UtcNow >= _allowDismissAfterUtc)
+          if (DateTime.UtcNow >= _allowDismissAfterUtc && !(Control.FromHandle(m.HWnd) is UpdateBalloonPopupForm))
           {
             _onDismiss?.Invoke();
           }
