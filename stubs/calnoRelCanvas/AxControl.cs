@@ -310,14 +310,21 @@ namespace LordaLix
         public void setPopupByGuid(string p_guidPopup)
         {
             Item popup = PopupFunction().Children.FirstOrDefault(p => p.Guid == p_guidPopup);
-            if (popup != null) fromUICurrentSelectedPageChanged?.Invoke(PopupFunction().Guid, popup.Guid);
+            if (popup != null) fromUICurrentSelectedPageChanged?.Invoke(PopupFunction().Guid, shownPopup = popup.Guid);
         }
 
         public void createNewPopup(string p_objXml) => PopupFunction().Children.Add(Parse(p_objXml));
         public void setPopupPropertyByGuid(string p_popupGuid, string p_attribute, string p_value) => Set(Find(p_popupGuid), p_attribute, p_value);
         public void deletePopup(string p_popupGuid) => PopupFunction().Children.RemoveAll(p => p.Guid == p_popupGuid);
         public void deleteAllPopups() => PopupFunction().Children.Clear();
-        public void closeAllPopup() => allPopupsAreClosedAdvice?.Invoke();
+        // The advice tells that a shown popup was closed; with none shown there is nothing to tell.
+        string shownPopup;
+        public void closeAllPopup()
+        {
+            if (shownPopup == null) return;
+            shownPopup = null;
+            allPopupsAreClosedAdvice?.Invoke();
+        }
         public void changeIsHiddenOfGroup(string p_groupGuid, bool p_isHidden) { }
         public void changeProductLine(string p_lineName, string p_devGuid) => changingLineEnded?.Invoke(p_lineName);
 

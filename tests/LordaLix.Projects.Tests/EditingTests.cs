@@ -52,5 +52,101 @@ namespace LordaLix.Projects.Tests
             Assert.IsAssignableFrom<UIflashObj>(first.Tag);
             Assert.NotEqual(first.Text, second.Text);
         }
+    
+        /// <summary>A new project with one page holding two objects, the page selected.</summary>
+        private TreeNode PageWithTwoObjects(string name)
+        {
+            _main.NewProject(name + Guid.NewGuid().ToString("N").Substring(0, 6));
+            TreeNode function = _main.On(() => _main.Control<TreeView>("proLineTreeView").Nodes[0].Nodes[0]);
+            TreeNode page = AddTo(function, t => t == typeof(Pagina_class));
+            AddTo(page, t => t == typeof(UIScritta));
+            AddTo(page, t => t == typeof(UIScritta));
+            return page;
+        }
+
+        private void Select(TreeNode node)
+        {
+            _main.On(() => node.TreeView.SelectedNode = node);
+        }
+
+        [Fact]
+        public void Copied_objects_are_pasted_into_another_page_and_duplicated_in_their_own()
+        {
+            TreeNode page = PageWithTwoObjects("Copy");
+            TreeNode function = page.Parent;
+            TreeNode other = AddTo(function, t => t == typeof(Pagina_class));
+            Select(page.Nodes[0]);
+            _main.Call("copyUImenuItem_Click", null, EventArgs.Empty);
+            Select(other);
+            _main.Call("pasteUImenuItem_Click", null, EventArgs.Empty);
+            Assert.Equal(1, _main.On(() => other.Nodes.Count));
+            Assert.IsType<UIScritta>(_main.On(() => other.Nodes[0].Tag));
+
+            Select(page.Nodes[1]);
+            _main.Call("duplicateToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.Equal(3, _main.On(() => page.Nodes.Count));
+            Assert.NotSame(page.Nodes[1].Tag, page.Nodes[2].Tag);
+        }
+
+        [Fact]
+        public void Undo_takes_back_an_added_object_and_redo_adds_it_again()
+        {
+            TreeNode page = PageWithTwoObjects("Undo");
+            ToolStripItem undo = MainWindow.Field<ToolStripItem>(_main.Form, "undoToolStripButton");
+            Assert.True(_main.On(() => undo.Enabled));
+            _main.On(() => undo.PerformClick());
+            Assert.Equal(1, _main.On(() => page.Nodes.Count));
+            ToolStripItem redo = MainWindow.Field<ToolStripItem>(_main.Form, "redoToolStripButton");
+            Assert.True(_main.On(() => redo.Enabled));
+            _main.On(() => redo.PerformClick());
+            Assert.Equal(2, _main.On(() => page.Nodes.Count));
+        }
+
+        [Fact]
+        public void The_filter_box_keeps_only_the_objects_whose_name_matches()
+        {
+            TreeNode page = PageWithTwoObjects("Filter");
+            UIScritta second = (UIScritta)_main.On(() => page.Nodes[1].Tag);
+            _main.On(() => second.Etichetta = "Kitchen");
+            TextBox search = _main.Control<TextBox>("searchTextBox");
+            _main.On(() => { search.Focus(); search.Text = "Kitch"; });
+            TreeView tree = _main.Control<TreeView>("proLineTreeView");
+            _main.Until(() => tree.Nodes[0].Nodes.Count == 1, "the filter did not narrow the tree");
+            Assert.Equal(1, _main.On(() => tree.Nodes[0].Nodes[0].Nodes[0].Nodes.Count));
+            _main.Call("ResetSearchTextBoxToDefaultStatus", true);
+            Assert.Equal(2, _main.On(() => page.Nodes.Count));
+        }
+    
+        [Fact]
+        public void A_label_changed_in_the_property_grid_renames_the_node_and_undo_restores_it()
+        {
+            TreeNode page = PageWithTwoObjects("Grid");
+            TreeNode node = page.Nodes[0];
+            Select(node);
+            PropertyGrid grid = _main.Control<PropertyGrid>("propertyGrid1");
+            string before = ((UIScritta)_main.On(() => node.Tag)).Etichetta;
+            _main.On(() =>
+            {
+                GridItem root = grid.SelectedGridItem;
+                while (root.Parent != null) root = root.Parent;
+                GridItem label = Items(root).First(i => i.PropertyDescriptor?.Name == "Etichetta");
+                object old = label.Value;
+                label.PropertyDescriptor.SetValue(grid.SelectedObject, "Hall");
+                MainWindow.Handler(_main.Form, "propertyGrid1_PropertyValueChanged").Invoke(_main.Form, new object[] { grid, new PropertyValueChangedEventArgs(label, old) });
+            });
+            Assert.EndsWith("Hall", _main.On(() => node.Text));
+            _main.Call("undoToolStripButton_Click", null, EventArgs.Empty);
+            Assert.EndsWith(" - " + before, _main.On(() => node.Text));
+        }
+
+        private static System.Collections.Generic.IEnumerable<GridItem> Items(GridItem parent)
+        {
+            foreach (GridItem item in parent.GridItems)
+            {
+                yield return item;
+                foreach (GridItem inner in Items(item))
+                    yield return inner;
+            }
+        }
     }
 }
