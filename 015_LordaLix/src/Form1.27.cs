@@ -703,6 +703,9 @@ namespace LordaLix
                 return;
             }
             saveProjectToolStripButton.Enabled = true;
+            // A change starts the autosave, which a save stops again.
+            if (!autoSave.Enabled)
+                autoSave.Start();
         }
 
         #endregion

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using ProjectManager;
 using ProjectManager.Business;
+using UIComponents;
 using Xunit;
 
 namespace LordaLix.Projects.Tests
@@ -66,7 +67,47 @@ namespace LordaLix.Projects.Tests
                 wizard.Controls.Find("numSerie", true).Single().Text = "000123-1720-06";
             });
             Later(wizard, () => Field<Button>(wizard, "fine").PerformClick());
-            Until(() => RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectName == name && Form.Enabled, "the new project did not open");
+            Until(() => Opened(name), "the new project did not open");
+        }
+
+        /// <summary>
+        /// Selects a node of the interface tree and adds an object of the given kind through the
+        /// add-object window, as a double click on its icon does.
+        /// </summary>
+        public TreeNode AddTo(TreeNode page, Func<Type, bool> kind)
+        {
+            TreeView tree = Control<TreeView>("proLineTreeView");
+            On(() => tree.SelectedNode = page);
+            int before = On(() => page.Nodes.Count);
+            ToolStripItem add = Field<ToolStripItem>(Form, "addObjectToolStripButton");
+            Call("mainToolStrip_ItemClicked", null, new ToolStripItemClickedEventArgs(add));
+            AddObjForm window = WaitFor<AddObjForm>();
+            On(() =>
+            {
+                ListView icons = window.Controls.Find("tabControl", true).OfType<TabControl>().Single().TabPages[0].Controls.OfType<ListView>().Single();
+                ListViewItem item = icons.Items.Cast<ListViewItem>().First(i => kind((Type)((object[])i.Tag)[0]));
+                item.Selected = true;
+                Handler(window, "ListView_ItemActivate").Invoke(window, new object[] { icons, EventArgs.Empty });
+                if (!window.IsDisposed) window.Close();
+            });
+            Until(() => page.Nodes.Count == before + 1, "no object was added to the page");
+            return On(() => page.Nodes[page.Nodes.Count - 1]);
+        }
+
+        /// <summary>Answers the message box that shows next with the button of that text.</summary>
+        public void Answer(string button)
+        {
+            Form box = WaitFor<Form>(f => f.GetType().Name == "MessageBoxForm");
+            On(() => box.BeginInvoke(new Action(() => box.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == button).PerformClick())));
+            Until(() => box.IsDisposed || !box.Visible, "the message box stayed open");
+        }
+
+        /// <summary>Whether the project has opened: loaded, its functions listed and the window enabled.</summary>
+        public bool Opened(string name)
+        {
+            return RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectName == name && Form.Enabled
+                && !Field<System.ComponentModel.BackgroundWorker>(Form, "openBackWork").IsBusy
+                && Control<TreeView>("proLineTreeView").Nodes.Count > 0 && Control<TreeView>("proLineTreeView").Nodes[0].Nodes.Count > 0;
         }
 
         /// <summary>Runs a private handler of the main window on its thread.</summary>

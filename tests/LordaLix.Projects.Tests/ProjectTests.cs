@@ -1,10 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Threading;
+using commComponents;
 using System.Windows.Forms;
 using ProjectManager;
 using ProjectManager.Business;
+using UIComponents;
 using Xunit;
 
 namespace LordaLix.Projects.Tests
@@ -26,6 +27,119 @@ namespace LordaLix.Projects.Tests
             _main.NewProject(name);
             Assert.True(File.Exists(RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectFilePath));
             Assert.Equal(name, _main.Control<TreeView>("proLineTreeView").Nodes[0].Text);
+        }
+    
+        private static string NewName(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 6);
+
+        private TreeNode FirstFunction => _main.On(() => _main.Control<TreeView>("proLineTreeView").Nodes[0].Nodes[0]);
+
+        private OpenWindow ProjectManagerWindow()
+        {
+            _main.Call("OpenOrBringToFrontProjectManager", false);
+            OpenWindow projects = _main.WaitFor<OpenWindow>();
+            // The window lays out a tile for each project once it is shown.
+            _main.Until(() => RuntimeCurrentLoadedProjectInfo.CurrentLoadedProject?.ViewModel != null, "the project has no tile");
+            return projects;
+        }
+
+        private void Click(OpenWindow projects, string button, Project selected)
+        {
+            _main.Later(projects, () =>
+            {
+                ProjectManager.Business.ProjectManager.ProjectManagerActivator.ProjectManagerUniqueInstanceSharedObject.SelectedTargetProject = selected;
+                MainWindow.Handler(projects, button).Invoke(projects, new object[] { new Button { Tag = button }, EventArgs.Empty });
+            });
+        }
+
+        [Fact]
+        public void A_saved_project_closes_and_reopens_from_the_project_manager_with_its_objects()
+        {
+            string name = NewName("Save");
+            _main.NewProject(name);
+            TreeNode page = _main.AddTo(FirstFunction, t => t == typeof(Pagina_class));
+            _main.AddTo(page, t => t == typeof(UIScritta));
+            ToolStripItem save = MainWindow.Field<ToolStripItem>(_main.Form, "saveProjectToolStripButton");
+            Assert.True(_main.On(() => save.Enabled));
+            _main.Call("mainToolStrip_ItemClicked", null, new ToolStripItemClickedEventArgs(save));
+            Assert.False(_main.On(() => save.Enabled));
+            Project project = RuntimeCurrentLoadedProjectInfo.CurrentLoadedProject;
+            Assert.Contains("<UIScritta", File.ReadAllText(project.ProjectFilePath));
+
+            OpenWindow projects = ProjectManagerWindow();
+            Click(projects, "closeButton_Click", null);
+            _main.Until(() => RuntimeCurrentLoadedProjectInfo.CurrentLoadedProject == null, "the project did not close");
+
+            Click(projects, "openButton_Click", project);
+            _main.Until(() => _main.Opened(name) && FirstFunction.Nodes.Count == 1, "the project did not reopen");
+            Assert.IsType<UIScritta>(_main.On(() => FirstFunction.Nodes[0].Nodes[0].Tag));
+        }
+
+        [Fact]
+        public void Renaming_the_open_project_refuses_an_empty_name_and_moves_it_to_the_new_one()
+        {
+            string name = NewName("Rename"), renamed = NewName("Renamed");
+            _main.NewProject(name);
+            Project project = RuntimeCurrentLoadedProjectInfo.CurrentLoadedProject;
+            string before = project.FullDirectoryPath;
+            OpenWindow projects = ProjectManagerWindow();
+            Click(projects, "rename_Click", project);
+            RenameForm rename = _main.WaitFor<RenameForm>();
+            TextBox title = MainWindow.Field<TextBox>(rename, "titleTextBox");
+            Button accept = MainWindow.Field<Button>(rename, "mainButton");
+            _main.On(() => title.Text = "");
+            _main.Later(rename, accept.PerformClick);
+            _main.Answer("OK");
+            Assert.True(_main.On(() => rename.Visible));
+
+            _main.On(() => title.Text = renamed);
+            _main.Later(rename, accept.PerformClick);
+            _main.Answer("OK");
+            _main.Until(() => _main.Opened(renamed), "the renamed project did not open");
+            Assert.False(Directory.Exists(before));
+            Assert.True(File.Exists(RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectFilePath));
+            Assert.Contains(renamed, _main.On(() => _main.Form.Text));
+        }
+
+        [Fact]
+        public void The_wizard_refuses_an_empty_project_name()
+        {
+            _main.NewProject(NewName("Before"));
+            string open = RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectName;
+            OpenWindow projects = ProjectManagerWindow();
+            _main.Later(projects, () => MainWindow.Handler(projects, "create_Click").Invoke(projects, new object[] { null, EventArgs.Empty }));
+            ProjectWizard wizard = _main.WaitFor<ProjectWizard>();
+            _main.On(() => wizard.Controls.Find("nomeProg", true).Single().Text = " ");
+            _main.Later(wizard, MainWindow.Field<Button>(wizard, "avanti").PerformClick);
+            _main.Answer("OK");
+            Assert.Single(_main.On(() => wizard.Controls.Find("nomeProg", true)));
+            _main.On(() => MainWindow.Field<Button>(wizard, "annulla").PerformClick());
+            _main.Until(() => !wizard.Modal, "the wizard stayed open");
+            Assert.Equal(open, RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectName);
+        }
+
+        [Fact]
+        public void A_change_is_autosaved_to_the_backup_which_the_next_start_restores()
+        {
+            string name = NewName("Auto");
+            _main.NewProject(name);
+            TreeNode page = _main.AddTo(FirstFunction, t => t == typeof(Pagina_class));
+            _main.AddTo(page, t => t == typeof(UIScritta));
+            System.Windows.Forms.Timer autoSave = MainWindow.Field<System.Windows.Forms.Timer>(_main.Form, "autoSave");
+            Assert.True(_main.On(() => autoSave.Enabled));
+            _main.Call("timer1_Tick", autoSave, EventArgs.Empty);
+            Assert.True(File.Exists(Form1.fileCfgTmp));
+
+            // The start finds the backup with the project manager open, which the restore closes.
+            ProjectManagerWindow();
+            _main.Later(_main.Form, () => MainWindow.Handler(_main.Form, "OnLoad").Invoke(_main.Form, new object[] { EventArgs.Empty }));
+            _main.Answer("Yes");
+            // The project still open is left unsaved: its changes are in the backup.
+            _main.Answer("No");
+            _main.Until(() => RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectName != name
+                && _main.Opened(RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectName) && FirstFunction.Nodes.Count == 1, "the backup was not restored");
+            Assert.StartsWith(name, RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectName);
+            Assert.IsType<UIScritta>(_main.On(() => FirstFunction.Nodes[0].Nodes[0].Tag));
+            Assert.False(File.Exists(Form1.fileCfgTmp));
         }
     }
 }
