@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using commComponents;
@@ -123,6 +124,33 @@ namespace LordaLix.Projects.Tests
                 foreach (GridItem inner in Items(item))
                     yield return inner;
             }
+        }
+    
+        [Fact]
+        public void An_object_dragged_below_its_sibling_moves_there_in_the_tree_and_the_project()
+        {
+            TreeNode page = PageWithTwoObjects("Drag");
+            TreeNode first = _main.On(() => page.Nodes[0]), second = _main.On(() => page.Nodes[1]);
+            TreeView tree = _main.On(() => page.TreeView);
+            _main.On(() =>
+            {
+                // What the drag start keeps while the system runs the drag loop.
+                Set("_dragTree", tree);
+                Set("_dragNode", first);
+                Point below = tree.PointToScreen(new Point(second.Bounds.Left + 5, second.Bounds.Bottom - 1));
+                DragEventArgs drag = new DragEventArgs(new DataObject(first), 1, below.X, below.Y, DragDropEffects.Move, DragDropEffects.Move);
+                MainWindow.Handler(_main.Form, "Tree_DragOver").Invoke(_main.Form, new object[] { tree, drag });
+                MainWindow.Handler(_main.Form, "Tree_DragDrop").Invoke(_main.Form, new object[] { tree, drag });
+            });
+            Assert.Same(second, _main.On(() => page.Nodes[0]));
+            Assert.Same(first, _main.On(() => page.Nodes[1]));
+            UIflashObj moved = (UIflashObj)first.Tag;
+            Assert.Same(moved.my_node, moved.my_node.ParentNode.LastChild);
+        }
+
+        private void Set(string field, object value)
+        {
+            typeof(Form1).GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(_main.Form, value);
         }
     }
 }
