@@ -50,7 +50,7 @@ namespace LordaLix.Projects.Tests
         /// Makes a new project the way a user does: the project manager's create button, then the
         /// wizard's name and gateway pages, then finish.
         /// </summary>
-        public void NewProject(string name)
+        public void NewProject(string name, bool everyPage = false)
         {
             Call("OpenOrBringToFrontProjectManager", false);
             OpenWindow projects = WaitFor<OpenWindow>();
@@ -66,6 +66,27 @@ namespace LordaLix.Projects.Tests
                 ((RadioButton)wizard.Controls.Find("Compact", true).Single()).Checked = true;
                 wizard.Controls.Find("numSerie", true).Single().Text = "000123-1720-06";
             });
+            Button next = Field<Button>(wizard, "avanti");
+            // The network page's addresses, and the coordinates on the next. A place name there
+            // goes through the WebView geocoder's class, which needs WPF: it is left empty.
+            string[][] values = { new[] { "ext_ip_addr", "127.0.0.2" }, new[] { "ext_port", "8080" }, new[] { "loc_ip_addr", "127.0.0.1" },
+                new[] { "latitude", "45.5" }, new[] { "longitude", "9.2" } };
+            for (int page = 3; everyPage && On(() => next.Enabled); page++)
+            {
+                On(() =>
+                {
+                    foreach (string[] value in values)
+                        foreach (Control box in wizard.Controls.Find(value[0], true))
+                            box.Text = value[1];
+                });
+                Later(wizard, next.PerformClick);
+                if (page == 5)
+                {
+                    Form emptyLocation = WaitFor<Form>(f => f.GetType().Name == "WizardMessage");
+                    Later(emptyLocation, Field<Button>(emptyLocation, "okButton").PerformClick);
+                }
+                Until(() => Field<int>(wizard, "stepMatching") == page, "the wizard did not turn to page " + page);
+            }
             Later(wizard, () => Field<Button>(wizard, "fine").PerformClick());
             Until(() => Opened(name), "the new project did not open");
         }

@@ -24,9 +24,13 @@ namespace LordaLix.Projects.Tests
         public void A_new_project_from_the_wizard_is_created_saved_and_opened()
         {
             string name = "Wizard" + Guid.NewGuid().ToString("N").Substring(0, 6);
-            _main.NewProject(name);
+            _main.NewProject(name, true);
             Assert.True(File.Exists(RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectFilePath));
             Assert.Equal(name, _main.Control<TreeView>("proLineTreeView").Nodes[0].Text);
+            // The gateway and network pages reach the project's system object.
+            sysComponents.SysComp system = (sysComponents.SysComp)_main.On(() => MainWindow.Field<TreeNode>(_main.Form, "sysNode").Tag);
+            Assert.Equal("000123-1720-06", system.server_serial);
+            Assert.Equal("127.0.0.2", system.IP_addr);
         }
     
         private static string NewName(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 6);
