@@ -143,21 +143,21 @@ namespace sysComponents
                     // set by reflection. The attribute instance comes from the type's property
                     // descriptors, so the change reaches every instance of this class, and the
                     // last controller selected decides what the grid shows.
-                    attributeIP.GetType().GetField("browsable",
+                    attributeIP.GetType().GetField(commonDefs.BrowsableField,
                         System.Reflection.BindingFlags.Instance |
                         System.Reflection.BindingFlags.NonPublic).SetValue(attributeIP, true);
                     attributeIP = (BrowsableAttribute)props["ip_port"].Attributes[typeof(BrowsableAttribute)];
-                    attributeIP.GetType().GetField("browsable",
+                    attributeIP.GetType().GetField(commonDefs.BrowsableField,
                         System.Reflection.BindingFlags.Instance |
                         System.Reflection.BindingFlags.NonPublic).SetValue(attributeIP, true);
                     break;
                 default:
                     attributeIP = (BrowsableAttribute)props["ip_address"].Attributes[typeof(BrowsableAttribute)];
-                    attributeIP.GetType().GetField("browsable",
+                    attributeIP.GetType().GetField(commonDefs.BrowsableField,
                         System.Reflection.BindingFlags.Instance |
                         System.Reflection.BindingFlags.NonPublic).SetValue(attributeIP, false);
                     attributePort = (BrowsableAttribute)props["ip_port"].Attributes[typeof(BrowsableAttribute)];
-                    attributePort.GetType().GetField("browsable",
+                    attributePort.GetType().GetField(commonDefs.BrowsableField,
                         System.Reflection.BindingFlags.Instance |
                         System.Reflection.BindingFlags.NonPublic).SetValue(attributePort, false);
                     break;
@@ -167,12 +167,12 @@ namespace sysComponents
             // enable_gate setter calls this method again, so toggling it refreshes the grid at
             // once.
             attributeGate = (BrowsableAttribute)props["knx_gate_command_group"].Attributes[typeof(BrowsableAttribute)];
-            attributeGate.GetType().GetField("browsable",
+            attributeGate.GetType().GetField(commonDefs.BrowsableField,
                 System.Reflection.BindingFlags.Instance |
                 System.Reflection.BindingFlags.NonPublic).SetValue(attributeGate, _enable_gate);
 
             attributeGate = (BrowsableAttribute)props["off_before_disable"].Attributes[typeof(BrowsableAttribute)];
-            attributeGate.GetType().GetField("browsable",
+            attributeGate.GetType().GetField(commonDefs.BrowsableField,
                 System.Reflection.BindingFlags.Instance |
                 System.Reflection.BindingFlags.NonPublic).SetValue(attributeGate, _enable_gate);
 

@@ -11,10 +11,24 @@ namespace commComponents
         /// <summary>Builds the rows again from the selected objects, so changed visibility and values show.</summary>
         public void RebuildItems()
         {
-            object[] selected = SelectedObjects;
-            SelectedObjects = selected;
-            Refresh();
+            // Setting the selection raises SelectedObjectsChanged, whose handlers may ask for a
+            // rebuild again: that one is the rebuild already running.
+            if (_rebuilding)
+                return;
+            _rebuilding = true;
+            try
+            {
+                object[] selected = SelectedObjects;
+                SelectedObjects = selected;
+                Refresh();
+            }
+            finally
+            {
+                _rebuilding = false;
+            }
         }
+
+        private bool _rebuilding;
     }
 
     /// <summary>Replaces a property grid's toolbar with the three sort buttons the program uses.</summary>

@@ -152,5 +152,29 @@ namespace LordaLix.Projects.Tests
         {
             typeof(Form1).GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(_main.Form, value);
         }
+    
+        [Fact]
+        public void A_system_object_chosen_in_the_add_window_joins_the_system_tree()
+        {
+            _main.NewProject("Sys" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            TreeView system = _main.Control<TreeView>("systemTreeView");
+            _main.On(() =>
+            {
+                MainWindow.Field<TabControl>(_main.Form, "mainTabControl").SelectedTab = MainWindow.Field<TabPage>(_main.Form, "systemTabPage");
+                system.SelectedNode = system.Nodes[0];
+            });
+            int before = _main.On(() => system.GetNodeCount(true));
+            ToolStripItem add = MainWindow.Field<ToolStripItem>(_main.Form, "addObjectToolStripButton");
+            _main.Call("mainToolStrip_ItemClicked", null, new ToolStripItemClickedEventArgs(add));
+            AddObjForm window = _main.WaitFor<AddObjForm>();
+            _main.On(() =>
+            {
+                ListView icons = window.Controls.Find("tabControl", true).OfType<TabControl>().Single().TabPages[0].Controls.OfType<ListView>().Single();
+                icons.Items[0].Selected = true;
+                MainWindow.Handler(window, "ListView_ItemActivate").Invoke(window, new object[] { icons, EventArgs.Empty });
+                if (!window.IsDisposed) window.Close();
+            });
+            _main.Until(() => system.GetNodeCount(true) > before, "no system object was added " + _main.Failure);
+        }
     }
 }
