@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using ProjectManager;
 using ProjectManager.Business;
+using UIComponents;
 using Xunit;
 
 namespace LordaLix.Projects.Tests
@@ -49,7 +50,7 @@ namespace LordaLix.Projects.Tests
         /// Makes a new project the way a user does: the project manager's create button, then the
         /// wizard's name and gateway pages, then finish.
         /// </summary>
-        public void NewProject(string name)
+        public void NewProject(string name, bool everyPage = false)
         {
             Call("OpenOrBringToFrontProjectManager", false);
             OpenWindow projects = WaitFor<OpenWindow>();
@@ -65,8 +66,69 @@ namespace LordaLix.Projects.Tests
                 ((RadioButton)wizard.Controls.Find("Compact", true).Single()).Checked = true;
                 wizard.Controls.Find("numSerie", true).Single().Text = "000123-1720-06";
             });
+            Button next = Field<Button>(wizard, "avanti");
+            // The network page's addresses, and the coordinates on the next. A place name there
+            // goes through the WebView geocoder's class, which needs WPF: it is left empty.
+            string[][] values = { new[] { "ext_ip_addr", "127.0.0.2" }, new[] { "ext_port", "8080" }, new[] { "loc_ip_addr", "127.0.0.1" },
+                new[] { "latitude", "45.5" }, new[] { "longitude", "9.2" } };
+            for (int page = 3; everyPage && On(() => next.Enabled); page++)
+            {
+                On(() =>
+                {
+                    foreach (string[] value in values)
+                        foreach (Control box in wizard.Controls.Find(value[0], true))
+                            box.Text = value[1];
+                });
+                Later(wizard, next.PerformClick);
+                if (page == 5)
+                {
+                    Form emptyLocation = WaitFor<Form>(f => f.GetType().Name == "WizardMessage");
+                    Later(emptyLocation, Field<Button>(emptyLocation, "okButton").PerformClick);
+                }
+                Until(() => Field<int>(wizard, "stepMatching") == page, "the wizard did not turn to page " + page);
+            }
             Later(wizard, () => Field<Button>(wizard, "fine").PerformClick());
-            Until(() => RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectName == name && Form.Enabled, "the new project did not open");
+            Until(() => Opened(name), "the new project did not open");
+        }
+
+        /// <summary>
+        /// Selects a node of the interface tree and adds an object of the given kind through the
+        /// add-object window, as a double click on its icon does.
+        /// </summary>
+        public TreeNode AddTo(TreeNode page, Func<Type, bool> kind)
+        {
+            TreeView tree = Control<TreeView>("proLineTreeView");
+            On(() => tree.SelectedNode = page);
+            int before = On(() => page.Nodes.Count);
+            ToolStripItem add = Field<ToolStripItem>(Form, "addObjectToolStripButton");
+            Call("mainToolStrip_ItemClicked", null, new ToolStripItemClickedEventArgs(add));
+            AddObjForm window = WaitFor<AddObjForm>();
+            On(() =>
+            {
+                ListView icons = window.Controls.Find("tabControl", true).OfType<TabControl>().Single().TabPages[0].Controls.OfType<ListView>().Single();
+                ListViewItem item = icons.Items.Cast<ListViewItem>().First(i => kind((Type)((object[])i.Tag)[0]));
+                item.Selected = true;
+                Handler(window, "ListView_ItemActivate").Invoke(window, new object[] { icons, EventArgs.Empty });
+                if (!window.IsDisposed) window.Close();
+            });
+            Until(() => page.Nodes.Count == before + 1, "no object was added to the page");
+            return On(() => page.Nodes[page.Nodes.Count - 1]);
+        }
+
+        /// <summary>Answers the message box that shows next with the button of that text.</summary>
+        public void Answer(string button)
+        {
+            Form box = WaitFor<Form>(f => f.GetType().Name == "MessageBoxForm");
+            On(() => box.BeginInvoke(new Action(() => box.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == button).PerformClick())));
+            Until(() => box.IsDisposed || !box.Visible, "the message box stayed open");
+        }
+
+        /// <summary>Whether the project has opened: loaded, its functions listed and the window enabled.</summary>
+        public bool Opened(string name)
+        {
+            return RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectName == name && Form.Enabled
+                && !Field<System.ComponentModel.BackgroundWorker>(Form, "openBackWork").IsBusy
+                && Control<TreeView>("proLineTreeView").Nodes.Count > 0 && Control<TreeView>("proLineTreeView").Nodes[0].Nodes.Count > 0;
         }
 
         /// <summary>Runs a private handler of the main window on its thread.</summary>
