@@ -41,7 +41,6 @@ namespace LordaLix.Deploy.Tests
             {
                 window.SetGateway("127.0.0.1", "secret");
                 window.Click("exportPlantServer");
-                window.Answer("Yes");            // save before the deploy
                 window.Answer("Close");          // the verification found nothing
                 ZipFile uploaded = gateway.UploadedZip();
                 window.Answer("OK");             // the upload dialog, once done
@@ -70,6 +69,56 @@ namespace LordaLix.Deploy.Tests
                 Assert.True(window.Form.Enabled);
                 Assert.Empty(gateway.Requests);
             }
+        }
+    
+        [Fact]
+        public void Provisioning_uploads_to_the_gateway_and_hands_each_panel_its_package()
+        {
+            commComponents.UserObj user = new commComponents.UserObj(7, "panel");
+            sysComponents.SysProvisioningDevice panel = new sysComponents.SysProvisioningDevice("Hall", sysComponents.SysProvisioningType.Generic, "P-1", "127.0.0.1", user);
+            using (GatewayReceiver gateway = new GatewayReceiver(5051))
+            using (PanelStandIn device = new PanelStandIn())
+            {
+                window.SetGateway("127.0.0.1", "secret");
+                window.Form.Invoke(new System.Action(() => { window.System.privileges.users.Add(user); window.System.deploy_devices.Add(panel); }));
+                try
+                {
+                    window.Click("provisioningMenuItem");
+                    for (int i = 0; i < 100 && !gateway.Requests.Any(r => r.Method == "POST"); i++) System.Threading.Thread.Sleep(300);
+                    Assert.True(gateway.Requests.Any(r => r.Method == "POST"), window.OpenWindows());
+                    XmlElement system = Entry(gateway.UploadedZip(), "cfg_server.xml", Utils.StaticRes.ElriVexExportServerOnFilePassword)[window.ProjectName]["System"];
+                    Assert.Equal("127.0.0.1", system.GetAttribute("local_IP_addr"));
+
+                    for (int i = 0; i < 100 && device.Package == null; i++) System.Threading.Thread.Sleep(300);
+                    Assert.StartsWith("$$mustcfgprjupdate|", device.Command);
+                    XmlElement panelSystem = Entry(ZipFile.Read(new MemoryStream(device.Package)), "cfg_server.xml", Utils.StaticRes.ElriVexPrepareDataForTestPassword)[window.ProjectName]["System"];
+                    Assert.Equal("127.0.0.1", panelSystem.GetAttribute("local_IP_addr"));
+                    window.Answer("Close");
+                }
+                finally
+                {
+                    window.Form.Invoke(new System.Action(() => { window.System.privileges.users.Remove(user); window.System.deploy_devices.Remove(panel); }));
+                }
+            }
+        }
+
+        [Fact]
+        public void The_local_web_server_gives_tablets_the_project_package()
+        {
+            window.SetGateway("127.0.0.1", "secret");
+            window.Click("ExportForProLineMenuItem");
+            byte[] package = null;
+            for (int i = 0; i < 100 && package == null; i++)
+            {
+                System.Threading.Thread.Sleep(300);
+                try { package = new System.Net.WebClient().DownloadData("http://127.0.0.1:5050/"); } catch (System.Net.WebException) { }
+            }
+            Assert.True(package != null, window.OpenWindows());
+            window.Click("ExportForProLineMenuItem");    // the same item stops the service
+            ZipFile zip = ZipFile.Read(new MemoryStream(package));
+            XmlElement system = Entry(zip, "cfg_server.xml", Utils.StaticRes.ElriVexPrepareDataForTestPassword)[window.ProjectName]["System"];
+            Assert.Equal("secret", system.GetAttribute("service_pass"));
+            Assert.NotNull(zip["cfg.xml"]);
         }
     }
 }

@@ -10,6 +10,7 @@ using Ionic.Zip;
 using Microsoft.Win32;
 using ProjectManager.Business;
 using sysComponents;
+using Xunit;
 
 namespace LordaLix.Deploy.Tests
 {
@@ -81,13 +82,17 @@ namespace LordaLix.Deploy.Tests
                 System.IP_addr = address;
                 System.local_IP_addr = address;
                 System.service_pass = servicePassword;
+                System.ext_addr_port = 7550;
             }));
+            // Saved, the deploy jobs ask nothing about unsaved changes.
+            Form.Invoke(new Action(Form.Save));
         }
 
         /// <summary>Clicks a menu item of the main window as a user does; the click returns at once.</summary>
         public void Click(string menuItem)
         {
             ToolStripItem item = (ToolStripItem)typeof(Form1).GetField(menuItem, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Form);
+            Assert.True((bool)Form.Invoke(new Func<bool>(() => item.Enabled)), menuItem + " is disabled");
             Form.BeginInvoke(new Action(item.PerformClick));
         }
 
@@ -115,8 +120,15 @@ namespace LordaLix.Deploy.Tests
                 }
                 Thread.Sleep(300);
             }
-            throw new TimeoutException("no window offered " + button + "; open: " +
-                string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "'")));
+            throw new TimeoutException("no window offered " + button + "; open: " + OpenWindows());
+        }
+
+        /// <summary>The windows open beside the main one and what they show, for a failure's message.</summary>
+        public string OpenWindows()
+        {
+            return string.Join("; ", Application.OpenForms.Cast<Form>().Where(f => f != Form).ToList()
+                .Select(f => f.GetType().Name + " '" + f.Text + "': " + f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) +
+                    string.Join(" | ", (List<string>)f.Invoke(new Func<List<string>>(() => Texts(f).ToList())))));
         }
 
         /// <summary>Waits for an open window of the given type and gives the texts it shows.</summary>
@@ -234,6 +246,49 @@ namespace LordaLix.Deploy.Tests
         {
             listener.Stop();
             listener.Close();
+        }
+    }
+
+    /// <summary>
+    /// A panel on this machine as provisioning meets it: told on its update port where the package is, it
+    /// downloads it and reports the download ended.
+    /// </summary>
+    public class PanelStandIn : IDisposable
+    {
+        public string Command;
+        public byte[] Package;
+        private readonly System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 6060);
+
+        public PanelStandIn()
+        {
+            listener.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    using (System.Net.Sockets.TcpClient client = listener.AcceptTcpClient())
+                    {
+                        System.Net.Sockets.NetworkStream stream = client.GetStream();
+                        string received = "";
+                        byte[] buffer = new byte[1024];
+                        while (!received.Contains("%%%"))
+                            received += System.Text.Encoding.ASCII.GetString(buffer, 0, stream.Read(buffer, 0, buffer.Length));
+                        Command = received;
+                        // "$$mustcfgprjupdate|<host>:<port>%%%"
+                        string server = received.Substring(received.IndexOf('|') + 1).Replace("%%%", "");
+                        Package = new WebClient().DownloadData("http://" + server + "/");
+                        byte[] ended = System.Text.Encoding.ASCII.GetBytes("$$endeddownload%%%");
+                        stream.Write(ended, 0, ended.Length);
+                        Thread.Sleep(2000);
+                    }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+        }
+
+        public void Dispose()
+        {
+            listener.Stop();
         }
     }
 }
