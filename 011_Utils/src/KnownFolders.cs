@@ -21,8 +21,8 @@ namespace Utils
             IntPtr pszPath;
 
             // A non-zero HRESULT or a null path means the lookup failed, and the profile-relative
-            // guess below is used instead.
-            if (SHGetKnownFolderPath(ref FOLDERID_Downloads, 0, IntPtr.Zero, out pszPath) == 0 && pszPath != IntPtr.Zero)
+            // guess below is used instead, as it is where the shell API does not exist.
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT && SHGetKnownFolderPath(ref FOLDERID_Downloads, 0, IntPtr.Zero, out pszPath) == 0 && pszPath != IntPtr.Zero)
             {
                 try
                 {

@@ -120,5 +120,38 @@ namespace LordaLix.Deploy.Tests
             Assert.Equal("secret", system.GetAttribute("service_pass"));
             Assert.NotNull(zip["cfg.xml"]);
         }
+    
+        [Fact]
+        public void Export_writes_the_server_file_and_the_multisite_file_where_the_user_saves_them()
+        {
+            window.SetGateway("127.0.0.1", "secret");
+            string downloads = Utils.KnownFolders.GetDownloadsPath();
+            Directory.CreateDirectory(downloads);
+            string serverFile = Path.Combine(downloads, window.ProjectName + ".srv");
+            string siteFile = Path.Combine(downloads, window.ProjectName + ".site");
+            try
+            {
+                window.Click("exportServerFile");
+                window.Answer("Save");
+                for (int i = 0; i < 100 && !File.Exists(serverFile); i++) System.Threading.Thread.Sleep(300);
+                Assert.True(File.Exists(serverFile), window.OpenWindows());
+                XmlElement system = Entry(ZipFile.Read(serverFile), "cfg_server.xml", Utils.StaticRes.ElriVexExportServerOnFilePassword)[window.ProjectName]["System"];
+                Assert.Equal("127.0.0.1", system.GetAttribute("local_IP_addr"));
+
+                window.Click("exportMultisiteBtn");
+                window.Answer("Save");
+                for (int i = 0; i < 100 && !File.Exists(siteFile); i++) System.Threading.Thread.Sleep(300);
+                Assert.True(File.Exists(siteFile), window.OpenWindows());
+                for (int i = 0; i < 100 && Application.OpenForms.OfType<WaitDialog>().Any(); i++) System.Threading.Thread.Sleep(300);
+                ZipFile site = ZipFile.Read(siteFile);
+                Assert.NotNull(site["cfg.xml"]);
+                Assert.Equal(window.ProjectName, Entry(site, "cfg_server.xml", Utils.StaticRes.ImportDefaultPassword).DocumentElement.Name);
+            }
+            finally
+            {
+                File.Delete(serverFile);
+                File.Delete(siteFile);
+            }
+        }
     }
 }
