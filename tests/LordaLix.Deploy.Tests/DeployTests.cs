@@ -153,5 +153,41 @@ namespace LordaLix.Deploy.Tests
                 File.Delete(siteFile);
             }
         }
+    
+        [Fact]
+        public void Upload_to_the_cloud_checks_the_server_then_sends_the_project_with_its_server_configuration()
+        {
+            using (GatewayReceiver cloud = new GatewayReceiver(MainWindow.CloudPort))
+            {
+                window.Form.Invoke(new System.Action(() =>
+                {
+                    window.System.use_cloud = true;
+                    window.System.cloud_pass = "cloudpw";
+                    window.System.server_serial = "S-1";
+                }));
+                window.SetGateway("127.0.0.1", "secret");
+                try
+                {
+                    window.Click("exportCloud");
+                    window.Answer("Close");          // the verification found nothing
+                    window.Answer("Yes");            // the server takes the project from the cloud too
+                    ZipFile uploaded = cloud.UploadedZip();
+                    window.Answer("OK");
+
+                    Assert.Equal(new[] { "/cloud/checkServerExists.php", "/cloud/proj_upload_v2.php" }, cloud.Requests.Select(r => r.Url.AbsolutePath));
+                    string form = System.Text.Encoding.UTF8.GetString(cloud.Requests[1].Body);
+                    Assert.Contains("name=\"server_serial\"\r\n\r\nS-1", form);
+                    Assert.Contains("name=\"password\"\r\n\r\n" + Utils.Utilities.MD5c("cloudpw"), form);
+                    Assert.Contains("name=\"project_name\"\r\n\r\n" + window.ProjectName, form);
+                    Assert.NotNull(uploaded["cfg.xml"]);
+                    XmlElement system = Entry(uploaded, "cfg_server.xml", Utils.StaticRes.ExportForCloudPassword)[window.ProjectName]["System"];
+                    Assert.Equal("1", system.GetAttribute("from_cloud"));
+                }
+                finally
+                {
+                    window.Form.Invoke(new System.Action(() => window.System.use_cloud = false));
+                }
+            }
+        }
     }
 }

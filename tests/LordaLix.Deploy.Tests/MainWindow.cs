@@ -20,6 +20,7 @@ namespace LordaLix.Deploy.Tests
     /// </summary>
     public class MainWindow : IDisposable
     {
+        public const int CloudPort = 5080;
         public readonly Form1 Form;
         public readonly string ProjectName = "Deploy" + Guid.NewGuid().ToString("N").Substring(0, 8);
         private readonly string work;
@@ -30,6 +31,8 @@ namespace LordaLix.Deploy.Tests
             work = Path.Combine(Path.GetTempPath(), ProjectName);
             Directory.CreateDirectory(work);
             Environment.SetEnvironmentVariable("TEMP", work);
+            // The cloud is a host: the one on this machine that a test starts.
+            Environment.SetEnvironmentVariable("ELRIVEX_CLOUD_URL", "http://127.0.0.1:" + CloudPort + "/cloud/");
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Elrivex\ConfiguratorUP"))
                 key.SetValue("AlreadyRegistered", "1");
             string cfg = Path.Combine(work, "cfg.xml");
@@ -213,8 +216,9 @@ namespace LordaLix.Deploy.Tests
                         context.Request.InputStream.CopyTo(body);
                         lock (Requests)
                             Requests.Add(new Received { Method = context.Request.HttpMethod, Url = context.Request.Url, Body = body.ToArray() });
+                        // "@1" is the answer the cloud gives when it takes a request; the gateway reads only the status.
                         context.Response.StatusCode = 200;
-                        context.Response.Close();
+                        context.Response.Close(System.Text.Encoding.ASCII.GetBytes("@1"), false);
                     }
                     catch (Exception) { }
                 }
@@ -228,11 +232,10 @@ namespace LordaLix.Deploy.Tests
             while (DateTime.UtcNow < deadline)
             {
                 Received post;
-                lock (Requests) post = Requests.FirstOrDefault(r => r.Method == "POST");
+                lock (Requests) post = Requests.FirstOrDefault(r => r.Method == "POST" && Zip(r.Body) >= 0);
                 if (post != null)
                 {
-                    // The multipart part's content starts at the zip's local header signature "PK\x03\x04".
-                    int start = Enumerable.Range(0, post.Body.Length - 4).First(i => post.Body[i] == 'P' && post.Body[i + 1] == 'K' && post.Body[i + 2] == 3 && post.Body[i + 3] == 4);
+                    int start = Zip(post.Body);
                     // It ends with the end-of-directory record "PK\x05\x06": 22 bytes and its comment.
                     int end = Enumerable.Range(start, post.Body.Length - start - 22).Last(i => post.Body[i] == 'P' && post.Body[i + 1] == 'K' && post.Body[i + 2] == 5 && post.Body[i + 3] == 6);
                     return ZipFile.Read(new MemoryStream(post.Body, start, end + 22 + BitConverter.ToUInt16(post.Body, end + 20) - start));
@@ -240,6 +243,14 @@ namespace LordaLix.Deploy.Tests
                 Thread.Sleep(300);
             }
             throw new TimeoutException("the gateway received no upload");
+        }
+
+        /// <summary>Where the zip a request carries starts: its local header signature "PK\x03\x04"; -1 without one.</summary>
+        private static int Zip(byte[] body)
+        {
+            for (int i = 0; i + 4 <= body.Length; i++)
+                if (body[i] == 'P' && body[i + 1] == 'K' && body[i + 2] == 3 && body[i + 3] == 4) return i;
+            return -1;
         }
 
         public void Dispose()
