@@ -41,7 +41,6 @@ namespace LordaLix.Deploy.Tests
             {
                 window.SetGateway("127.0.0.1", "secret");
                 window.Click("exportPlantServer");
-                window.Answer("Yes");            // save before the deploy
                 window.Answer("Close");          // the verification found nothing
                 ZipFile uploaded = gateway.UploadedZip();
                 window.Answer("OK");             // the upload dialog, once done
@@ -69,6 +68,125 @@ namespace LordaLix.Deploy.Tests
                 for (int i = 0; i < 50 && !window.Form.Enabled; i++) System.Threading.Thread.Sleep(200);
                 Assert.True(window.Form.Enabled);
                 Assert.Empty(gateway.Requests);
+            }
+        }
+    
+        [Fact]
+        public void Provisioning_uploads_to_the_gateway_and_hands_each_panel_its_package()
+        {
+            commComponents.UserObj user = new commComponents.UserObj(7, "panel");
+            sysComponents.SysProvisioningDevice panel = new sysComponents.SysProvisioningDevice("Hall", sysComponents.SysProvisioningType.Generic, "P-1", "127.0.0.1", user);
+            using (GatewayReceiver gateway = new GatewayReceiver(5051))
+            using (PanelStandIn device = new PanelStandIn())
+            {
+                window.SetGateway("127.0.0.1", "secret");
+                window.Form.Invoke(new System.Action(() => { window.System.privileges.users.Add(user); window.System.deploy_devices.Add(panel); }));
+                try
+                {
+                    window.Click("provisioningMenuItem");
+                    for (int i = 0; i < 100 && !gateway.Requests.Any(r => r.Method == "POST"); i++) System.Threading.Thread.Sleep(300);
+                    Assert.True(gateway.Requests.Any(r => r.Method == "POST"), window.OpenWindows());
+                    XmlElement system = Entry(gateway.UploadedZip(), "cfg_server.xml", Utils.StaticRes.ElriVexExportServerOnFilePassword)[window.ProjectName]["System"];
+                    Assert.Equal("127.0.0.1", system.GetAttribute("local_IP_addr"));
+
+                    for (int i = 0; i < 100 && device.Package == null; i++) System.Threading.Thread.Sleep(300);
+                    Assert.StartsWith("$$mustcfgprjupdate|", device.Command);
+                    XmlElement panelSystem = Entry(ZipFile.Read(new MemoryStream(device.Package)), "cfg_server.xml", Utils.StaticRes.ElriVexPrepareDataForTestPassword)[window.ProjectName]["System"];
+                    Assert.Equal("127.0.0.1", panelSystem.GetAttribute("local_IP_addr"));
+                    window.Answer("Close");
+                }
+                finally
+                {
+                    window.Form.Invoke(new System.Action(() => { window.System.privileges.users.Remove(user); window.System.deploy_devices.Remove(panel); }));
+                }
+            }
+        }
+
+        [Fact]
+        public void The_local_web_server_gives_tablets_the_project_package()
+        {
+            window.SetGateway("127.0.0.1", "secret");
+            window.Click("ExportForProLineMenuItem");
+            byte[] package = null;
+            for (int i = 0; i < 100 && package == null; i++)
+            {
+                System.Threading.Thread.Sleep(300);
+                try { package = new System.Net.WebClient().DownloadData("http://127.0.0.1:5050/"); } catch (System.Net.WebException) { }
+            }
+            Assert.True(package != null, window.OpenWindows());
+            window.Click("ExportForProLineMenuItem");    // the same item stops the service
+            ZipFile zip = ZipFile.Read(new MemoryStream(package));
+            XmlElement system = Entry(zip, "cfg_server.xml", Utils.StaticRes.ElriVexPrepareDataForTestPassword)[window.ProjectName]["System"];
+            Assert.Equal("secret", system.GetAttribute("service_pass"));
+            Assert.NotNull(zip["cfg.xml"]);
+        }
+    
+        [Fact]
+        public void Export_writes_the_server_file_and_the_multisite_file_where_the_user_saves_them()
+        {
+            window.SetGateway("127.0.0.1", "secret");
+            string downloads = Utils.KnownFolders.GetDownloadsPath();
+            Directory.CreateDirectory(downloads);
+            string serverFile = Path.Combine(downloads, window.ProjectName + ".srv");
+            string siteFile = Path.Combine(downloads, window.ProjectName + ".site");
+            try
+            {
+                window.Click("exportServerFile");
+                window.Answer("Save");
+                for (int i = 0; i < 100 && !File.Exists(serverFile); i++) System.Threading.Thread.Sleep(300);
+                Assert.True(File.Exists(serverFile), window.OpenWindows());
+                XmlElement system = Entry(ZipFile.Read(serverFile), "cfg_server.xml", Utils.StaticRes.ElriVexExportServerOnFilePassword)[window.ProjectName]["System"];
+                Assert.Equal("127.0.0.1", system.GetAttribute("local_IP_addr"));
+
+                window.Click("exportMultisiteBtn");
+                window.Answer("Save");
+                for (int i = 0; i < 100 && !File.Exists(siteFile); i++) System.Threading.Thread.Sleep(300);
+                Assert.True(File.Exists(siteFile), window.OpenWindows());
+                for (int i = 0; i < 100 && Application.OpenForms.OfType<WaitDialog>().Any(); i++) System.Threading.Thread.Sleep(300);
+                ZipFile site = ZipFile.Read(siteFile);
+                Assert.NotNull(site["cfg.xml"]);
+                Assert.Equal(window.ProjectName, Entry(site, "cfg_server.xml", Utils.StaticRes.ImportDefaultPassword).DocumentElement.Name);
+            }
+            finally
+            {
+                File.Delete(serverFile);
+                File.Delete(siteFile);
+            }
+        }
+    
+        [Fact]
+        public void Upload_to_the_cloud_checks_the_server_then_sends_the_project_with_its_server_configuration()
+        {
+            using (GatewayReceiver cloud = new GatewayReceiver(MainWindow.CloudPort))
+            {
+                window.Form.Invoke(new System.Action(() =>
+                {
+                    window.System.use_cloud = true;
+                    window.System.cloud_pass = "cloudpw";
+                    window.System.server_serial = "S-1";
+                }));
+                window.SetGateway("127.0.0.1", "secret");
+                try
+                {
+                    window.Click("exportCloud");
+                    window.Answer("Close");          // the verification found nothing
+                    window.Answer("Yes");            // the server takes the project from the cloud too
+                    ZipFile uploaded = cloud.UploadedZip();
+                    window.Answer("OK");
+
+                    Assert.Equal(new[] { "/cloud/checkServerExists.php", "/cloud/proj_upload_v2.php" }, cloud.Requests.Select(r => r.Url.AbsolutePath));
+                    string form = System.Text.Encoding.UTF8.GetString(cloud.Requests[1].Body);
+                    Assert.Contains("name=\"server_serial\"\r\n\r\nS-1", form);
+                    Assert.Contains("name=\"password\"\r\n\r\n" + Utils.Utilities.MD5c("cloudpw"), form);
+                    Assert.Contains("name=\"project_name\"\r\n\r\n" + window.ProjectName, form);
+                    Assert.NotNull(uploaded["cfg.xml"]);
+                    XmlElement system = Entry(uploaded, "cfg_server.xml", Utils.StaticRes.ExportForCloudPassword)[window.ProjectName]["System"];
+                    Assert.Equal("1", system.GetAttribute("from_cloud"));
+                }
+                finally
+                {
+                    window.Form.Invoke(new System.Action(() => window.System.use_cloud = false));
+                }
             }
         }
     }

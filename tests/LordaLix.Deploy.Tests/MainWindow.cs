@@ -10,6 +10,7 @@ using Ionic.Zip;
 using Microsoft.Win32;
 using ProjectManager.Business;
 using sysComponents;
+using Xunit;
 
 namespace LordaLix.Deploy.Tests
 {
@@ -19,6 +20,7 @@ namespace LordaLix.Deploy.Tests
     /// </summary>
     public class MainWindow : IDisposable
     {
+        public const int CloudPort = 5080;
         public readonly Form1 Form;
         public readonly string ProjectName = "Deploy" + Guid.NewGuid().ToString("N").Substring(0, 8);
         private readonly string work;
@@ -29,6 +31,8 @@ namespace LordaLix.Deploy.Tests
             work = Path.Combine(Path.GetTempPath(), ProjectName);
             Directory.CreateDirectory(work);
             Environment.SetEnvironmentVariable("TEMP", work);
+            // The cloud is a host: the one on this machine that a test starts.
+            Environment.SetEnvironmentVariable("ELRIVEX_CLOUD_URL", "http://127.0.0.1:" + CloudPort + "/cloud/");
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Elrivex\ConfiguratorUP"))
                 key.SetValue("AlreadyRegistered", "1");
             string cfg = Path.Combine(work, "cfg.xml");
@@ -81,13 +85,17 @@ namespace LordaLix.Deploy.Tests
                 System.IP_addr = address;
                 System.local_IP_addr = address;
                 System.service_pass = servicePassword;
+                System.ext_addr_port = 7550;
             }));
+            // Saved, the deploy jobs ask nothing about unsaved changes.
+            Form.Invoke(new Action(Form.Save));
         }
 
         /// <summary>Clicks a menu item of the main window as a user does; the click returns at once.</summary>
         public void Click(string menuItem)
         {
             ToolStripItem item = (ToolStripItem)typeof(Form1).GetField(menuItem, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Form);
+            Assert.True((bool)Form.Invoke(new Func<bool>(() => item.Enabled)), menuItem + " is disabled");
             Form.BeginInvoke(new Action(item.PerformClick));
         }
 
@@ -115,8 +123,15 @@ namespace LordaLix.Deploy.Tests
                 }
                 Thread.Sleep(300);
             }
-            throw new TimeoutException("no window offered " + button + "; open: " +
-                string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "'")));
+            throw new TimeoutException("no window offered " + button + "; open: " + OpenWindows());
+        }
+
+        /// <summary>The windows open beside the main one and what they show, for a failure's message.</summary>
+        public string OpenWindows()
+        {
+            return string.Join("; ", Application.OpenForms.Cast<Form>().Where(f => f != Form).ToList()
+                .Select(f => f.GetType().Name + " '" + f.Text + "': " + f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) +
+                    string.Join(" | ", (List<string>)f.Invoke(new Func<List<string>>(() => Texts(f).ToList())))));
         }
 
         /// <summary>Waits for an open window of the given type and gives the texts it shows.</summary>
@@ -201,8 +216,9 @@ namespace LordaLix.Deploy.Tests
                         context.Request.InputStream.CopyTo(body);
                         lock (Requests)
                             Requests.Add(new Received { Method = context.Request.HttpMethod, Url = context.Request.Url, Body = body.ToArray() });
+                        // "@1" is the answer the cloud gives when it takes a request; the gateway reads only the status.
                         context.Response.StatusCode = 200;
-                        context.Response.Close();
+                        context.Response.Close(System.Text.Encoding.ASCII.GetBytes("@1"), false);
                     }
                     catch (Exception) { }
                 }
@@ -216,11 +232,10 @@ namespace LordaLix.Deploy.Tests
             while (DateTime.UtcNow < deadline)
             {
                 Received post;
-                lock (Requests) post = Requests.FirstOrDefault(r => r.Method == "POST");
+                lock (Requests) post = Requests.FirstOrDefault(r => r.Method == "POST" && Zip(r.Body) >= 0);
                 if (post != null)
                 {
-                    // The multipart part's content starts at the zip's local header signature "PK\x03\x04".
-                    int start = Enumerable.Range(0, post.Body.Length - 4).First(i => post.Body[i] == 'P' && post.Body[i + 1] == 'K' && post.Body[i + 2] == 3 && post.Body[i + 3] == 4);
+                    int start = Zip(post.Body);
                     // It ends with the end-of-directory record "PK\x05\x06": 22 bytes and its comment.
                     int end = Enumerable.Range(start, post.Body.Length - start - 22).Last(i => post.Body[i] == 'P' && post.Body[i + 1] == 'K' && post.Body[i + 2] == 5 && post.Body[i + 3] == 6);
                     return ZipFile.Read(new MemoryStream(post.Body, start, end + 22 + BitConverter.ToUInt16(post.Body, end + 20) - start));
@@ -230,10 +245,61 @@ namespace LordaLix.Deploy.Tests
             throw new TimeoutException("the gateway received no upload");
         }
 
+        /// <summary>Where the zip a request carries starts: its local header signature "PK\x03\x04"; -1 without one.</summary>
+        private static int Zip(byte[] body)
+        {
+            for (int i = 0; i + 4 <= body.Length; i++)
+                if (body[i] == 'P' && body[i + 1] == 'K' && body[i + 2] == 3 && body[i + 3] == 4) return i;
+            return -1;
+        }
+
         public void Dispose()
         {
             listener.Stop();
             listener.Close();
+        }
+    }
+
+    /// <summary>
+    /// A panel on this machine as provisioning meets it: told on its update port where the package is, it
+    /// downloads it and reports the download ended.
+    /// </summary>
+    public class PanelStandIn : IDisposable
+    {
+        public string Command;
+        public byte[] Package;
+        private readonly System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 6060);
+
+        public PanelStandIn()
+        {
+            listener.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    using (System.Net.Sockets.TcpClient client = listener.AcceptTcpClient())
+                    {
+                        System.Net.Sockets.NetworkStream stream = client.GetStream();
+                        string received = "";
+                        byte[] buffer = new byte[1024];
+                        while (!received.Contains("%%%"))
+                            received += System.Text.Encoding.ASCII.GetString(buffer, 0, stream.Read(buffer, 0, buffer.Length));
+                        Command = received;
+                        // "$$mustcfgprjupdate|<host>:<port>%%%"
+                        string server = received.Substring(received.IndexOf('|') + 1).Replace("%%%", "");
+                        Package = new WebClient().DownloadData("http://" + server + "/");
+                        byte[] ended = System.Text.Encoding.ASCII.GetBytes("$$endeddownload%%%");
+                        stream.Write(ended, 0, ended.Length);
+                        Thread.Sleep(2000);
+                    }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+        }
+
+        public void Dispose()
+        {
+            listener.Stop();
         }
     }
 }
