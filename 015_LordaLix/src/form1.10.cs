@@ -366,7 +366,7 @@ namespace LordaLix
                             {
                                 TreeView trendLineTreeView = (TreeView)trendControl;
                                 if (trendLineTreeView.Nodes.Count > 0 && trendLineTreeView.Nodes[0].Nodes.Count > 0)
-                                    proLine = true;
+                                    trendLine = true;
                             }
                         }
                         else

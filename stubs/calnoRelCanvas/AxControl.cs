@@ -310,14 +310,24 @@ namespace LordaLix
         public void setPopupByGuid(string p_guidPopup)
         {
             Item popup = PopupFunction().Children.FirstOrDefault(p => p.Guid == p_guidPopup);
-            if (popup != null) fromUICurrentSelectedPageChanged?.Invoke(PopupFunction().Guid, popup.Guid);
+            if (popup == null) return;
+            openPopup = popup.Guid;
+            fromUICurrentSelectedPageChanged?.Invoke(PopupFunction().Guid, popup.Guid);
         }
+
+        // The popup on show: closing advises the host only when one was open.
+        string openPopup;
 
         public void createNewPopup(string p_objXml) => PopupFunction().Children.Add(Parse(p_objXml));
         public void setPopupPropertyByGuid(string p_popupGuid, string p_attribute, string p_value) => Set(Find(p_popupGuid), p_attribute, p_value);
         public void deletePopup(string p_popupGuid) => PopupFunction().Children.RemoveAll(p => p.Guid == p_popupGuid);
         public void deleteAllPopups() => PopupFunction().Children.Clear();
-        public void closeAllPopup() => allPopupsAreClosedAdvice?.Invoke();
+        public void closeAllPopup()
+        {
+            if (openPopup == null) return;
+            openPopup = null;
+            allPopupsAreClosedAdvice?.Invoke();
+        }
         public void changeIsHiddenOfGroup(string p_groupGuid, bool p_isHidden) { }
         public void changeProductLine(string p_lineName, string p_devGuid) => changingLineEnded?.Invoke(p_lineName);
 
