@@ -14,6 +14,33 @@ namespace LordaLix.Editing.Tests
         public ToolTests(EditorSession session) { this.session = session; }
 
         [Fact]
+        public void Knx_window_finds_a_group_address_and_replaces_its_level()
+        {
+            session.ClickToolbar("searchKnxToolStriptButton");
+            SearchKnxWindow window = EditorSession.Part<SearchKnxWindow>(session.Form, "_searchKnxGroupForm");
+            session.Run(() => EditorSession.Part<TextBox>(window, "knxGroup").Text = "1/2/4");
+            TreeView found = session.Run(() => EditorSession.Part<TreeView>(window, "SearchKnxTreeView"));
+            Assert.Contains("Kitchen", session.Run(() => string.Join("|", found.Nodes.Cast<TreeNode>().Select(n => n.Text))));
+            Assert.Contains("Hall", session.Run(() => string.Join("|", found.Nodes.Cast<TreeNode>().Select(n => n.Text))));
+
+            session.Run(() =>
+            {
+                TabPage replaceTab = EditorSession.Part<TabPage>(window, "replaceTabPage");
+                ((TabControl)replaceTab.Parent).SelectedTab = replaceTab;
+                EditorSession.Part<ComboBox>(window, "selectComboBox").SelectedIndex = (int)SearchKnxWindow.SelectableItems.All;
+                EditorSession.Part<TextBox>(window, "searchPatternTextBox").Text = "1/2/*";
+                EditorSession.Part<TextBox>(window, "replacePatternTextBox").Text = "4/5/*";
+                EditorSession.Part<Button>(window, "replaceButton").PerformClick();
+            });
+            UIBlinds kitchen = (UIBlinds)session.ObjectNode("Kitchen").Tag;
+            UIBlinds hall = (UIBlinds)session.ObjectNode("Hall").Tag;
+            Assert.Equal("4/5/3", kitchen.move_group.ToString());
+            Assert.Equal("4/5/4", kitchen.stop_group.ToString());
+            Assert.Equal("1/3/3", hall.move_group.ToString());
+            session.Run(() => window.Close());
+        }
+
+        [Fact]
         public void Clipboard_window_archives_a_copied_object_in_its_database()
         {
             session.ClickToolbar("clipboardToolStripButton");
