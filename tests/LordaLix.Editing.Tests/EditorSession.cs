@@ -33,7 +33,7 @@ namespace LordaLix.Editing.Tests
             string run = Guid.NewGuid().ToString("N");
             File.WriteAllText(Path.Combine(projectDirectory, RuntimeCurrentLoadedProjectInfo.MAIN_PROJECT_FILE),
                 "<?xml version=\"1.0\" encoding=\"utf-8\"?><" + ProjectName +
-                " width=\"1024\" height=\"703\" theme=\"0\" line_type=\"0\" header=\"1\" version=\"1.0.0.0\" comments=\"\">" +
+                " width=\"1024\" height=\"703\" theme=\"0\" line_type=\"0\" header=\"1\" default_l=\"9\" custom_l=\"16\" version=\"1.0.0.0\" comments=\"\">" +
                 "<Functions><Function index=\"0\" guid=\"f0\" active=\"1\" label=\"Lights\" image=\"\">" +
                 "<Page index=\"0\" guid=\"p0\" label=\"Ground\">" +
                 "<UIScritta guid=\"o1" + run + "\" label=\"Title\" posX=\"10\" posY=\"10\" scale=\"100\" />" +
@@ -57,7 +57,7 @@ namespace LordaLix.Editing.Tests
                 manager.ChangeAndOpenWorkingDirectory(manager.GetProjectAndSnapshots(projectDirectory, true));
             });
             // A backup left by an earlier run may be restored first: its save prompt is answered No.
-            WaitFor(() => Run(() => AnswerPrompts("No") | true) && Run(() => Tree("proLineTreeView").SelectedNode?.Level >= 1 && !Application.OpenForms.OfType<WaitDialog>().Any()), "the project did not open");
+            WaitFor(() => Run(() => AnswerPrompts("No") | true) && Run(() => Tree("proLineTreeView").SelectedNode?.Level >= 1 && Tree("proLineTreeView").Nodes[0].Nodes[0].Nodes.Count > 0), "the project did not open");
             // The open ends with the first function or page selected; what it queued runs first.
             Thread.Sleep(1000);
             Run(() => Application.DoEvents());

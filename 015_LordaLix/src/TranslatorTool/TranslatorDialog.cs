@@ -52,7 +52,9 @@ namespace LordaLix.TranslatorTool
             dataGridView.Font = new Font("Segoe UI", 9.25f, FontStyle.Regular);
             dataGridView.ColumnHeadersDefaultCellStyle = GetColumnHeadersDefaultCellStyle();
             dataGridView.ColumnHeadersHeight = MINIMUM_COLUMN_HEADERS_HEIGHT;
-            dataGridView.AutoResizeColumnHeadersHeight();
+            // No column is added yet: mono sizes the empty header row below the least height and throws.
+            if (dataGridView.Columns.Count > 0)
+                dataGridView.AutoResizeColumnHeadersHeight();
             if (dataGridView.ColumnHeadersHeight < MINIMUM_COLUMN_HEADERS_HEIGHT)
             {
                 dataGridView.ColumnHeadersHeight = MINIMUM_COLUMN_HEADERS_HEIGHT;
