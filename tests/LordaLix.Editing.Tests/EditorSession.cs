@@ -63,7 +63,7 @@ namespace LordaLix.Editing.Tests
             Run(() => Application.DoEvents());
         }
 
-        private static bool AnswerPrompts(string answer)
+        public static bool AnswerPrompts(string answer)
         {
             foreach (Form prompt in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                 foreach (Button button in prompt.Controls.OfType<Button>().Where(b => b.Text.Replace("&", "") == answer))
