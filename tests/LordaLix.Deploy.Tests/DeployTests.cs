@@ -22,6 +22,12 @@ namespace LordaLix.Deploy.Tests
             return new System.Resources.ResourceManager("LordaLix.Properties.MyResources", typeof(Form1).Assembly).GetString(name);
         }
 
+        /// <summary>What the project manager says once an export has ended well.</summary>
+        private string Exported()
+        {
+            return string.Format(new System.Resources.ResourceManager("ProjectManager.Properties.Resources", typeof(ProjectManager.Business.Project).Assembly).GetString("ExportSuccess"), window.ProjectName);
+        }
+
         private static XmlDocument Entry(ZipFile zip, string name, string password)
         {
             ZipEntry entry = zip[name];
@@ -140,9 +146,9 @@ namespace LordaLix.Deploy.Tests
 
                 window.Click("exportMultisiteBtn");
                 window.Answer("Save");
-                for (int i = 0; i < 100 && !File.Exists(siteFile); i++) System.Threading.Thread.Sleep(300);
-                Assert.True(File.Exists(siteFile), window.OpenWindows());
+                Assert.Equal(Exported(), window.Answer("OK"));
                 for (int i = 0; i < 100 && Application.OpenForms.OfType<WaitDialog>().Any(); i++) System.Threading.Thread.Sleep(300);
+                Assert.Empty(Application.OpenForms.OfType<WaitDialog>());
                 ZipFile site = ZipFile.Read(siteFile);
                 Assert.NotNull(site["cfg.xml"]);
                 Assert.Equal(window.ProjectName, Entry(site, "cfg_server.xml", Utils.StaticRes.ImportDefaultPassword).DocumentElement.Name);
@@ -187,6 +193,35 @@ namespace LordaLix.Deploy.Tests
                 {
                     window.Form.Invoke(new System.Action(() => window.System.use_cloud = false));
                 }
+            }
+        }
+    
+        [Fact]
+        public void Export_to_the_mobile_app_first_optimizes_away_an_unlinked_multisite_then_zips_the_project()
+        {
+            window.SetGateway("127.0.0.1", "secret");
+            string orphan = Path.Combine(window.ProjectDirectory, "MultiSite", "Orphan");
+            Directory.CreateDirectory(orphan);
+            File.WriteAllText(Path.Combine(orphan, "cfg.xml"), "<Orphan />");
+            string downloads = Utils.KnownFolders.GetDownloadsPath();
+            Directory.CreateDirectory(downloads);
+            string projectFile = Path.Combine(downloads, window.ProjectName + ".tup");
+            try
+            {
+                window.Click("exportProjectBtn");
+                window.Answer("Yes");            // optimize the unlinked multisite away
+                window.Answer("Save");
+                Assert.Equal(Exported(), window.Answer("OK"));
+                for (int i = 0; i < 100 && Application.OpenForms.OfType<WaitDialog>().Any(); i++) System.Threading.Thread.Sleep(300);
+                Assert.Empty(Application.OpenForms.OfType<WaitDialog>());
+                Assert.False(Directory.Exists(orphan));
+                ZipFile project = ZipFile.Read(projectFile);
+                Assert.Equal(window.ProjectName, Entry(project, "cfg.xml", Utils.StaticRes.ImportDefaultPassword).DocumentElement.Name);
+                Assert.DoesNotContain(project.EntryFileNames, n => n.Contains("Orphan"));
+            }
+            finally
+            {
+                File.Delete(projectFile);
             }
         }
     }

@@ -99,8 +99,11 @@ namespace LordaLix.Deploy.Tests
             Form.BeginInvoke(new Action(item.PerformClick));
         }
 
-        /// <summary>Waits for an open window other than the main one with an enabled button so labelled, and presses it.</summary>
-        public void Answer(string button, int seconds = 60)
+        /// <summary>
+        /// Waits for an open window other than the main one with an enabled button so labelled, presses it, and
+        /// gives what the window said.
+        /// </summary>
+        public string Answer(string button, int seconds = 60)
         {
             DateTime deadline = DateTime.UtcNow.AddSeconds(seconds);
             while (DateTime.UtcNow < deadline)
@@ -112,8 +115,9 @@ namespace LordaLix.Deploy.Tests
                         Button found = Buttons(prompt).FirstOrDefault(b => b.Enabled && b.Visible && b.Text.Replace("&", "") == button);
                         if (found != null)
                         {
+                            string said = Said(prompt);
                             prompt.Invoke(new Action(found.PerformClick));
-                            return;
+                            return said;
                         }
                     }
                 }
@@ -129,9 +133,14 @@ namespace LordaLix.Deploy.Tests
         /// <summary>The windows open beside the main one and what they show, for a failure's message.</summary>
         public string OpenWindows()
         {
-            return string.Join("; ", Application.OpenForms.Cast<Form>().Where(f => f != Form).ToList()
-                .Select(f => f.GetType().Name + " '" + f.Text + "': " + f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) +
-                    string.Join(" | ", (List<string>)f.Invoke(new Func<List<string>>(() => Texts(f).ToList())))));
+            return string.Join("; ", Application.OpenForms.Cast<Form>().Where(f => f != Form).ToList().Select(f => f.GetType().Name + " '" + f.Text + "': " + Said(f)));
+        }
+
+        /// <summary>A message box's text (a private field of mono's message box), else the labels and lists a window shows.</summary>
+        private static string Said(Form window)
+        {
+            return window.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(window) +
+                string.Join(" | ", (List<string>)window.Invoke(new Func<List<string>>(() => Texts(window).ToList())));
         }
 
         /// <summary>Waits for an open window of the given type and gives the texts it shows.</summary>
