@@ -178,7 +178,14 @@ namespace LordaLix.Deploy.Tests
                     window.Answer("Close");          // the verification found nothing
                     window.Answer("Yes");            // the server takes the project from the cloud too
                     ZipFile uploaded = cloud.UploadedZip();
+                    // While the upload's thread still runs, the dialog's button offers to interrupt it: not yet.
                     window.Answer("OK");
+                    for (int i = 0; i < 30; i++)
+                    {
+                        try { window.Answer("No", 2); } catch (System.TimeoutException) { break; }
+                        System.Threading.Thread.Sleep(1000);
+                        window.Answer("OK");
+                    }
 
                     Assert.Equal(new[] { "/cloud/checkServerExists.php", "/cloud/proj_upload_v2.php" }, cloud.Requests.Select(r => r.Url.AbsolutePath));
                     string form = System.Text.Encoding.UTF8.GetString(cloud.Requests[1].Body);
@@ -223,6 +230,24 @@ namespace LordaLix.Deploy.Tests
             {
                 File.Delete(projectFile);
             }
+        }
+    
+        [Fact]
+        public void Upload_to_a_gateway_that_does_not_answer_reports_the_connection_error_and_publishes_nothing()
+        {
+            window.SetGateway("127.0.0.1", "secret");
+            window.Click("exportPlantServer");
+            window.Answer("Close");
+            Assert.Contains(Resource("CONN_ERROR"), window.Answer("OK"));
+            System.Threading.Thread.Sleep(1000);
+            Assert.Empty(Application.OpenForms.OfType<PublishWebDialog>());
+        }
+
+        [Fact]
+        public void Set_firewall_exits_with_1_where_the_rules_cannot_be_written()
+        {
+            // Only Windows has the system firewall; elsewhere, and without the rights, the rules are not written.
+            Assert.Equal(1, typeof(Form1).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "--set-firewall" } }));
         }
     }
 }

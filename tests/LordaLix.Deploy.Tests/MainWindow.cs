@@ -20,7 +20,7 @@ namespace LordaLix.Deploy.Tests
     /// </summary>
     public class MainWindow : IDisposable
     {
-        public const int CloudPort = 5080;
+        public const int CloudPort = 5081;
         public readonly Form1 Form;
         public readonly string ProjectName = "Deploy" + Guid.NewGuid().ToString("N").Substring(0, 8);
         private readonly string work;
@@ -116,7 +116,8 @@ namespace LordaLix.Deploy.Tests
                         if (found != null)
                         {
                             string said = Said(prompt);
-                            prompt.Invoke(new Action(found.PerformClick));
+                            // Posted: what the button opens next may hold the window's thread.
+                            prompt.BeginInvoke(new Action(found.PerformClick));
                             return said;
                         }
                     }
