@@ -22,6 +22,12 @@ namespace LordaLix.Deploy.Tests
             return new System.Resources.ResourceManager("LordaLix.Properties.MyResources", typeof(Form1).Assembly).GetString(name);
         }
 
+        /// <summary>What the project manager says once an export has ended well.</summary>
+        private string Exported()
+        {
+            return string.Format(new System.Resources.ResourceManager("ProjectManager.Properties.Resources", typeof(ProjectManager.Business.Project).Assembly).GetString("ExportSuccess"), window.ProjectName);
+        }
+
         private static XmlDocument Entry(ZipFile zip, string name, string password)
         {
             ZipEntry entry = zip[name];
@@ -140,9 +146,9 @@ namespace LordaLix.Deploy.Tests
 
                 window.Click("exportMultisiteBtn");
                 window.Answer("Save");
-                for (int i = 0; i < 100 && !File.Exists(siteFile); i++) System.Threading.Thread.Sleep(300);
-                Assert.True(File.Exists(siteFile), window.OpenWindows());
+                Assert.Equal(Exported(), window.Answer("OK"));
                 for (int i = 0; i < 100 && Application.OpenForms.OfType<WaitDialog>().Any(); i++) System.Threading.Thread.Sleep(300);
+                Assert.Empty(Application.OpenForms.OfType<WaitDialog>());
                 ZipFile site = ZipFile.Read(siteFile);
                 Assert.NotNull(site["cfg.xml"]);
                 Assert.Equal(window.ProjectName, Entry(site, "cfg_server.xml", Utils.StaticRes.ImportDefaultPassword).DocumentElement.Name);
@@ -172,7 +178,14 @@ namespace LordaLix.Deploy.Tests
                     window.Answer("Close");          // the verification found nothing
                     window.Answer("Yes");            // the server takes the project from the cloud too
                     ZipFile uploaded = cloud.UploadedZip();
+                    // While the upload's thread still runs, the dialog's button offers to interrupt it: not yet.
                     window.Answer("OK");
+                    for (int i = 0; i < 30; i++)
+                    {
+                        try { window.Answer("No", 2); } catch (System.TimeoutException) { break; }
+                        System.Threading.Thread.Sleep(1000);
+                        window.Answer("OK");
+                    }
 
                     Assert.Equal(new[] { "/cloud/checkServerExists.php", "/cloud/proj_upload_v2.php" }, cloud.Requests.Select(r => r.Url.AbsolutePath));
                     string form = System.Text.Encoding.UTF8.GetString(cloud.Requests[1].Body);
@@ -188,6 +201,53 @@ namespace LordaLix.Deploy.Tests
                     window.Form.Invoke(new System.Action(() => window.System.use_cloud = false));
                 }
             }
+        }
+    
+        [Fact]
+        public void Export_to_the_mobile_app_first_optimizes_away_an_unlinked_multisite_then_zips_the_project()
+        {
+            window.SetGateway("127.0.0.1", "secret");
+            string orphan = Path.Combine(window.ProjectDirectory, "MultiSite", "Orphan");
+            Directory.CreateDirectory(orphan);
+            File.WriteAllText(Path.Combine(orphan, "cfg.xml"), "<Orphan />");
+            string downloads = Utils.KnownFolders.GetDownloadsPath();
+            Directory.CreateDirectory(downloads);
+            string projectFile = Path.Combine(downloads, window.ProjectName + ".tup");
+            try
+            {
+                window.Click("exportProjectBtn");
+                window.Answer("Yes");            // optimize the unlinked multisite away
+                window.Answer("Save");
+                Assert.Equal(Exported(), window.Answer("OK"));
+                for (int i = 0; i < 100 && Application.OpenForms.OfType<WaitDialog>().Any(); i++) System.Threading.Thread.Sleep(300);
+                Assert.Empty(Application.OpenForms.OfType<WaitDialog>());
+                Assert.False(Directory.Exists(orphan));
+                ZipFile project = ZipFile.Read(projectFile);
+                Assert.Equal(window.ProjectName, Entry(project, "cfg.xml", Utils.StaticRes.ImportDefaultPassword).DocumentElement.Name);
+                Assert.DoesNotContain(project.EntryFileNames, n => n.Contains("Orphan"));
+            }
+            finally
+            {
+                File.Delete(projectFile);
+            }
+        }
+    
+        [Fact]
+        public void Upload_to_a_gateway_that_does_not_answer_reports_the_connection_error_and_publishes_nothing()
+        {
+            window.SetGateway("127.0.0.1", "secret");
+            window.Click("exportPlantServer");
+            window.Answer("Close");
+            Assert.Contains(Resource("CONN_ERROR"), window.Answer("OK"));
+            System.Threading.Thread.Sleep(1000);
+            Assert.Empty(Application.OpenForms.OfType<PublishWebDialog>());
+        }
+
+        [Fact]
+        public void Set_firewall_exits_with_1_where_the_rules_cannot_be_written()
+        {
+            // Only Windows has the system firewall; elsewhere, and without the rights, the rules are not written.
+            Assert.Equal(1, typeof(Form1).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "--set-firewall" } }));
         }
     }
 }
