@@ -370,18 +370,19 @@ namespace LordaLix
                     break;
             }
 
-            allObjectsListView.Groups.Clear();
-            allObjectsListView.Groups.AddRange(enumGroups.ToArray());
-
-            // Move group "110" in front of all the other ones.
-            var otherGroup = allObjectsListView.Groups["110"];
-            // Groups[...] looks up by Name, which was set to the group number. This runs after
-            // sorting, so "110" ends up first whatever the sorter decided.
+            // Move group "110" in front of all the other ones, before the list holds them: mono's
+            // list view fails to lay out its items when a group holding some is removed.
+            var otherGroup = enumGroups.Find(g => g.Name == "110");
+            // The group's Name was set to its number. This runs after sorting, so "110" ends up
+            // first whatever the sorter decided.
             if(otherGroup != null)
             {
-                allObjectsListView.Groups.Remove(otherGroup);
-                allObjectsListView.Groups.Insert(0, otherGroup);
+                enumGroups.Remove(otherGroup);
+                enumGroups.Insert(0, otherGroup);
             }
+
+            allObjectsListView.Groups.Clear();
+            allObjectsListView.Groups.AddRange(enumGroups.ToArray());
 
             foreach(ListViewGroup group in allObjectsListView.Groups)
             {

@@ -559,7 +559,9 @@ namespace LordaLix
             availableUITypes = availableUITypes ?? new Hashtable();
             availableUIWidgetTypes = availableUIWidgetTypes ?? new Hashtable();
             availableUITypes.Clear();
+            availableUIWidgetTypes.Clear();
             addInterfaceItemsContextMenuStrip.Items.Clear();
+            addInterfaceWidgetItemsContextMenuStrip.Items.Clear();
             Assembly assembly = Assembly.GetAssembly(typeof(UIflashObj));
             foreach (Type type in assembly.GetExportedTypes().Where(t => (t.IsSubclassOf(typeof(UIflashObj)) || typeof(Pagina_class).IsAssignableFrom(t)) && !t.IsAbstract))
             {
@@ -569,14 +571,17 @@ namespace LordaLix
                 ResourceManager resources = new ResourceManager(type.Namespace + ".Resources." + type.Name, assembly);
                 string description = resources.GetString("object_description");
                 string htmlName = resources.GetString("object_name_in_html");
-                if (htmlName == null || availableUITypes.ContainsKey(htmlName))
+                // Widgets, the trend line's objects, have a table and a menu of their own.
+                bool widget = type.GetCustomAttributes(typeof(IsAWidget), false).Length > 0;
+                Hashtable table = widget ? availableUIWidgetTypes : availableUITypes;
+                if (htmlName == null || table.ContainsKey(htmlName))
                     continue;
-                availableUITypes.Add(htmlName, new object[] { type, description });
+                table.Add(htmlName, new object[] { type, description });
                 Image image = resources.GetObject("default_img", CultureInfo.InvariantCulture) as Image;
                 if (image != null && !treeViewIcons.Images.ContainsKey(type.FullName))
                     treeViewIcons.Images.Add(type.FullName, image);
                 if (((UIComponentPriority)priorities[0]).showInMenu)
-                    addInterfaceItemsContextMenuStrip.Items.Add(new ToolStripMenuItem(description, image) { Name = type.AssemblyQualifiedName, Tag = priorities[0] });
+                    (widget ? addInterfaceWidgetItemsContextMenuStrip : addInterfaceItemsContextMenuStrip).Items.Add(new ToolStripMenuItem(description, image) { Name = type.AssemblyQualifiedName, Tag = priorities[0] });
             }
         }
 

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using commComponents;
+using commComponents.CustomAttributes;
 using UIComponents;
 using Xunit;
 
@@ -175,6 +176,23 @@ namespace LordaLix.Projects.Tests
                 if (!window.IsDisposed) window.Close();
             });
             _main.Until(() => system.GetNodeCount(true) > before, "no system object was added " + _main.Failure);
+        }
+    
+        [Fact]
+        public void On_the_trend_line_a_widget_joins_the_device()
+        {
+            _main.NewProject("Trend" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            TreeView trend = _main.Control<TreeView>("trendLineTreeView");
+            _main.On(() => MainWindow.Field<TabControl>(_main.Form, "mainTabControl").SelectedTab = MainWindow.Field<TabPage>(_main.Form, "interfaceTrendLineTabPage"));
+            // The device the picker hands on when the trend line is still empty.
+            _main.Call("addDeviceDelegateVoid", (int)TrendLineProductTypes.Piccolo, trend, "MenuItemClick", 0);
+            TreeNode device = _main.On(() => trend.Nodes[0].Nodes[0]);
+            Assert.IsType<TrendLine>(device.Tag);
+            // A device without a page gets one first, and the widget goes onto it.
+            TreeNode page = _main.AddTo(device, t => t.GetCustomAttributes(typeof(IsAWidget), false).Length > 0);
+            Assert.IsType<Pagina_class>(page.Tag);
+            _main.Until(() => page.Nodes.Count == 1, "the widget did not join the new page");
+            Assert.True(_main.On(() => page.Nodes[0].Tag.GetType().GetCustomAttributes(typeof(IsAWidget), false).Length > 0));
         }
     }
 }

@@ -97,8 +97,7 @@ namespace LordaLix.Projects.Tests
         /// </summary>
         public TreeNode AddTo(TreeNode page, Func<Type, bool> kind)
         {
-            TreeView tree = Control<TreeView>("proLineTreeView");
-            On(() => tree.SelectedNode = page);
+            On(() => page.TreeView.SelectedNode = page);
             int before = On(() => page.Nodes.Count);
             ToolStripItem add = Field<ToolStripItem>(Form, "addObjectToolStripButton");
             Call("mainToolStrip_ItemClicked", null, new ToolStripItemClickedEventArgs(add));
