@@ -120,6 +120,10 @@ namespace Utils
         /// </summary>
         public static bool DeleteCredential(string target)
         {
+            // The credential store exists only on Windows: elsewhere nothing is stored.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return false;
+
             return CredDelete(target, 1, 0);
         }
     }

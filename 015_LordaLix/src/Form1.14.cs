@@ -70,7 +70,7 @@ namespace LordaLix
 
         private void Dashboard_Click(object sender, EventArgs e)
         {
-            string url = $"https://dashboard.example/portal/dashboard.php";
+            string url = commComponents.CheckForUpdate.ServerAddress("DashboardServer", "https://dashboard.example") + "/portal/dashboard.php";
             try
             {
                 Process.Start(url);

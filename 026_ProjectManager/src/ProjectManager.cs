@@ -35,6 +35,19 @@ namespace ProjectManager
 
         public bool IsFetchingProjects => _isFetchingProjects;
 
+        /// <summary>
+        /// The cloud portal (login page, project list and project download): the CloudServer value
+        /// under the configurator's registry key, else the fixed host.
+        /// </summary>
+        private static string CloudServer
+        {
+            get
+            {
+                using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Elrivex\ConfiguratorUP"))
+                    return ((key?.GetValue("CloudServer") as string) ?? "https://cloud-portal.example").TrimEnd('/');
+            }
+        }
+
         public CloudManager()
         {
             this._user = new CloudUser();
@@ -67,7 +80,7 @@ namespace ProjectManager
 
                 // The redirect_uri port must match the prefix LocalServerService listens on, or
                 // the callback never reaches this process.
-                string redirectUri = await LoginManager.StartLoginGetAsync("https://cloud-portal.example/portal/login.php?redirect_uri=http://localhost:54648", _login_server);
+                string redirectUri = await LoginManager.StartLoginGetAsync(CloudServer + "/portal/login.php?redirect_uri=http://localhost:54648", _login_server);
                 Uri uri = new Uri(redirectUri);
                 var parameters = System.Web.HttpUtility.ParseQueryString(uri.Query);
 
@@ -83,8 +96,12 @@ namespace ProjectManager
                 _user.user_token = parameters["token"];
 
                 // The credential is saved under the same target name the constructor reads and
-                // Logout deletes. Login reports success only if this write succeeded.
-                success = Utils.WindowsCredentialManager.SaveCredential("GarvaVioConfigurator", _user.user_name, _user.user_token);
+                // Logout deletes. Login reports success only if this write succeeded. Off Windows
+                // there is no credential store: the token is kept for this session only, and the
+                // login succeeds when the callback brought one.
+                success = Environment.OSVersion.Platform == PlatformID.Win32NT
+                    ? Utils.WindowsCredentialManager.SaveCredential("GarvaVioConfigurator", _user.user_name, _user.user_token)
+                    : _user.IsLoggedIn;
                 if (!success)
                 {
                     int error = Marshal.GetLastWin32Error();
@@ -162,7 +179,7 @@ namespace ProjectManager
                     client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", _user.user_token);
                     client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                     
-                    string projectsApiHostAddress = "https://cloud-portal.example/cloud/api/get_servers_projects.php";
+                    string projectsApiHostAddress = CloudServer + "/cloud/api/get_servers_projects.php";
                     HttpResponseMessage response = await client.PostAsync(projectsApiHostAddress, null);
                     
                     if (response.IsSuccessStatusCode)
@@ -223,7 +240,7 @@ namespace ProjectManager
                     { "master_password", password },
                 });
 
-                var projectDownloaderApiHostAddress = "https://cloud-portal.example/cloud/api/download_project_cfg.php";
+                var projectDownloaderApiHostAddress = CloudServer + "/cloud/api/download_project_cfg.php";
 
                 progress?.Report((0, -1, ProjectManager.Resources.CloudProjectLanguages.statusDownloadStarted));
 
@@ -501,7 +518,16 @@ namespace ProjectManager
             // The wait is registered before the browser opens, so a callback that arrives quickly
             // is not lost. WaitForResponse cancels any earlier pending wait.
             var uriTask = _server.WaitForResponse();
-            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(baseUrl) { UseShellExecute = true });
+            try
+            {
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(baseUrl) { UseShellExecute = true });
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                // Without a browser opener (mono with no xdg-open) the portal's address is written
+                // out for the user to open; the wait for its callback goes on.
+                Console.WriteLine("Open " + baseUrl);
+            }
             return await uriTask;
         }
 
