@@ -155,8 +155,9 @@ namespace LordaLix.Cloud.Tests
                 md5 = string.Concat(hash.ComputeHash(Encoding.UTF8.GetBytes("secret")).Select(b => b.ToString("x2")));
             Assert.Equal("server_serial=" + serial + "&master_password=" + md5, sent.Body);
             Assert.Equal("Bearer " + _token, sent.Authorization);
-            _main.Until(() => RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectName == name && _main.Form.Enabled, "the downloaded project did not open");
-            Assert.Equal(name, _main.On(() => ((TreeView)_main.Form.Controls.Find("proLineTreeView", true).Single()).Nodes[0].Text));
+            TreeView proLine = _main.On(() => (TreeView)_main.Form.Controls.Find("proLineTreeView", true).Single());
+            _main.Until(() => RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectName == name && _main.Form.Enabled
+                && proLine.Nodes.Count > 0 && proLine.Nodes[0].Text == name, "the downloaded project did not open");
         }
 
         [Fact]
