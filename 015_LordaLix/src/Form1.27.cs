@@ -191,7 +191,7 @@ namespace LordaLix
 
         private ProjectWizard _wizardForm;
         private ServerMgrForm _serverManagementForm;
-        private ProjectManager.CloudManager cloud_manager;
+        public ProjectManager.CloudManager cloud_manager;
         private ClipboardManager _clipboardManager;
         private WaitDialog wait;
         private arrForm2 _landscapeArrangeForm;

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
@@ -122,6 +123,12 @@ namespace LordaLix.Cloud.Tests
             Assert.True(_main.Cloud.SyncFailed);
             Assert.Equal(rows, _main.On(() => Rows(window)));
             _main.On(() => { window.Close(); return true; });
+
+            // The project manager warns that the cloud list is not in sync.
+            _main.On(() => typeof(Form1).GetMethod("OpenOrBringToFrontProjectManager", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_main.Form, new object[] { false }));
+            OpenWindow projects = _main.WaitFor<OpenWindow>();
+            _main.Until(() => MainWindow.Field<PictureBox>(projects, "cloudSyncWarningPictureBox").Visible, "the project manager shows no sync warning");
+            _main.On(() => { projects.Close(); return true; });
         }
 
         [Fact]
