@@ -75,9 +75,11 @@ namespace LordaLix
                         if (_target != null)
                         {
                             // The target may belong to another thread. In that case it must be a
-                            // Form1, and ShowInt is marshalled onto that thread.
-                            if (_target.InvokeRequired)
-                                _target.Invoke(new no_par(((Form1)_target).ShowInt));
+                            // Form1, and ShowInt is posted onto that thread. Under mono the target's
+                            // OnLoad runs inside its CreateHandle, and InvokeRequired stays false
+                            // until that returns, so a Form1 target is always posted to.
+                            if (_target is Form1)
+                                _target.BeginInvoke(new no_par(((Form1)_target).ShowInt));
                             else
                                 _target.Show();
                         }
