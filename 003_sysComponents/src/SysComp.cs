@@ -17,8 +17,9 @@ namespace sysComponents
     /// searchObjByType(typeof(SysComp)). It holds the server settings stored as attributes of
     /// the project's System element, the lists kept in its child elements (SecurityPasswords,
     /// AddressBook, ProtectionPins, DeployDevices, Privileges) and the system commands.
-    /// Its labels come from Resources.SysComp.
+    /// Its labels come from Resources.SysComp. It is not offered in the add menu.
     /// </summary>
+    [UIComponentPriority(0, 0, false)]
     public class SysComp : SysGenericObj
     {
         /// <summary>

@@ -532,6 +532,8 @@ namespace LordaLix
             });
 
             commonDefs.GetStatusDescFromExternal = SysGenericObj.getStatusFromSystem;
+            // The hub device models are read once, before a project's hubs look them up.
+            GW_Models.GWModels.ReadAllModels();
             commonDefs.SetTranslationValueWhileAppliedLanguageAction = (ITranslatableComponent c, string v) =>
             {
                 LordaLix.TranslatorTool.TranslatorStaticWorkload.SetValue(ref c, v);

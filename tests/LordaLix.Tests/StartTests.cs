@@ -1,11 +1,14 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Ionic.Zip;
+using commComponents.CustomAttributes;
 using Microsoft.Win32;
 using ProjectManager.Business;
+using sysComponents;
 using Xunit;
 
 namespace LordaLix.Tests
@@ -90,6 +93,15 @@ namespace LordaLix.Tests
                 Assert.Equal(projectName, RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectName);
                 Assert.True(File.Exists(Path.Combine(RuntimeCurrentLoadedProjectInfo.ProjectsContainerDirectory, projectName, "cfg.xml")));
                 Assert.Contains(projectName, form.Text);
+
+                // The System tree's add menu offers every system component that asks to be shown
+                // (the Iris, Dorvador and Zigbee ones only beside their marker files, absent here).
+                Type[] hidden = { typeof(SysIrisBox), typeof(SysDorvadorDevice), typeof(SysZigbeeGateway) };
+                string[] offered = typeof(SysGenericObj).Assembly.GetExportedTypes()
+                    .Where(t => t.BaseType == typeof(SysGenericObj) && !hidden.Contains(t) && t.GetCustomAttributes(typeof(UIComponentPriority), false).Cast<UIComponentPriority>().FirstOrDefault()?.showInMenu != false)
+                    .Select(t => t.AssemblyQualifiedName).OrderBy(n => n).ToArray();
+                ContextMenuStrip addMenu = (ContextMenuStrip)typeof(Form1).GetField("addSystemItemsContextMenuStrip", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                Assert.Equal(offered, addMenu.Items.OfType<ToolStripMenuItem>().Select(i => i.Name).OrderBy(n => n).ToArray());
 
                 // Closing asks whether to save what the import changed: the test answers No.
                 form.BeginInvoke(new Action(form.Close));
