@@ -356,13 +356,7 @@ namespace LordaLix
                         }
                     case Keys.F1: //Help file F1
                         {
-                            try
-                            {
-                                System.Diagnostics.Process.Start("https://wiki.helpdocs.example/doku.php?id=start");
-                            }
-                            catch
-                            {
-                            }
+                            pulsarTitleBar_HelpRequested(this, null);
                             return true;
                         }
                     default:
@@ -648,6 +642,18 @@ namespace LordaLix
         #endregion
 
         #region EventHandling
+
+        /// <summary>Opens the help page: Ctrl+F1 and the title bar's help button.</summary>
+        private void pulsarTitleBar_HelpRequested(object sender, HelpEventArgs hlpevent)
+        {
+            try
+            {
+                System.Diagnostics.Process.Start("https://wiki.helpdocs.example/doku.php?id=start");
+            }
+            catch
+            {
+            }
+        }
 
         private void m_StatusStrip_Resize(object sender, EventArgs e)
         {

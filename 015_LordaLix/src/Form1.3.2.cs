@@ -146,6 +146,7 @@ namespace LordaLix
 			{
 				try
 				{
+					EndpointResolver.SetHostAsync(serverObj.local_IP_addr).Wait();
 					Process.Start(EndpointResolver.GetBaseUriAsString(true));
 				}
 				catch (Exception ex)

@@ -2015,6 +2015,7 @@ namespace LordaLix {
             this.pulsarTitleBar.BackColor = System.Drawing.Color.WhiteSmoke;
             resources.ApplyResources(this.pulsarTitleBar, "pulsarTitleBar");
             this.pulsarTitleBar.Name = "pulsarTitleBar";
+            this.pulsarTitleBar.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.pulsarTitleBar_HelpRequested);
             // 
             // Form1
             // 

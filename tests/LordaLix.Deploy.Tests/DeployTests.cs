@@ -17,7 +17,7 @@ namespace LordaLix.Deploy.Tests
             this.window = window;
         }
 
-        private static string Resource(string name)
+        internal static string Resource(string name)
         {
             return new System.Resources.ResourceManager("LordaLix.Properties.MyResources", typeof(Form1).Assembly).GetString(name);
         }

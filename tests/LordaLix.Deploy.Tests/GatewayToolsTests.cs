@@ -1,0 +1,82 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+// Each test class opens its own main window, and the program allows one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace LordaLix.Deploy.Tests
+{
+    /// <summary>The gateway shortcuts, the help page and the deploy-time licence warnings of the main window.</summary>
+    public class GatewayToolsTests : IClassFixture<MainWindow>
+    {
+        private readonly MainWindow window;
+
+        public GatewayToolsTests(MainWindow window)
+        {
+            this.window = window;
+        }
+
+        [Fact]
+        public void Gateway_shortcuts_open_the_web_page_and_the_remote_screen_of_the_project_gateway()
+        {
+            // No browser here: the page's address is the one the shortcut had resolved for the project's gateway.
+            window.SetGateway("127.0.0.2", "secret");
+            window.Click("webPageToolStripMenuItem");
+            string page = null;
+            for (int i = 0; i < 50 && page != "http://127.0.0.2:5051/"; i++, System.Threading.Thread.Sleep(300))
+                try { page = Utils.EndpointResolver.GetBaseUriAsString(true); } catch (InvalidOperationException) { }
+            Assert.Equal("http://127.0.0.2:5051/", page);
+
+            window.Form.Invoke(new Action(() => window.System.server_type = ServerMgr.ServerSerialHelper.ServerType.Nexus));
+            window.Click("vncConnectionToolStripMenuItem");
+            Form viewer = null;
+            for (int i = 0; i < 100 && viewer == null; i++, System.Threading.Thread.Sleep(300))
+                viewer = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != window.Form && f.Text.StartsWith("VNC"));
+            Assert.True(viewer != null, window.OpenWindows());
+            Assert.Contains("(127.0.0.2)", viewer.Text);
+            viewer.Invoke(new Action(viewer.Close));
+        }
+
+        [Fact]
+        public void The_title_bar_help_button_opens_the_help_page_as_ctrl_f1_does()
+        {
+            // No browser here: the button's event reaches the handler that Ctrl+F1 runs.
+            Control titleBar = window.Form.Controls.Find("pulsarTitleBar", true).Single();
+            EventHandlerList events = (EventHandlerList)typeof(System.ComponentModel.Component).GetProperty("Events", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(titleBar);
+            object key = typeof(Control).GetFields(BindingFlags.Static | BindingFlags.NonPublic).Single(f => f.Name.IndexOf("HelpRequested", StringComparison.OrdinalIgnoreCase) >= 0).GetValue(null);
+            Delegate help = events[key];
+            Assert.NotNull(help);
+            Assert.Same(window.Form, help.Target);
+            Assert.Equal("pulsarTitleBar_HelpRequested", help.Method.Name);
+        }
+
+        [Fact]
+        public void Deploy_warns_of_a_system_object_the_gateway_has_no_licence_for_and_no_holds_it()
+        {
+            TreeNode sonos = new TreeNode("Sonos") { Tag = new sysComponents.SysSonosPlayer() };
+            TreeView systemTree = (TreeView)window.Form.Controls.Find("systemTreeView", true).Single();
+            using (GatewayReceiver gateway = new GatewayReceiver(5051))
+            {
+                window.SetGateway("127.0.0.1", "secret");
+                window.Form.Invoke(new Action(() => systemTree.Nodes[0].Nodes.Add(sonos)));
+                try
+                {
+                    window.Click("exportPlantServer");
+                    Assert.Contains(window.TextsOf<ExportMessage>(), t => t.Contains(DeployTests.Resource("Sonos_Tit")));
+                    window.Answer("No");
+                    for (int i = 0; i < 50 && !window.Form.Enabled; i++) System.Threading.Thread.Sleep(200);
+                    Assert.True(window.Form.Enabled);
+                    Assert.DoesNotContain(gateway.Requests, r => r.Method == "POST");
+                }
+                finally
+                {
+                    window.Form.Invoke(new Action(() => sonos.Remove()));
+                }
+            }
+        }
+    }
+}
