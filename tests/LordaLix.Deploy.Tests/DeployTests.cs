@@ -8,7 +8,8 @@ using Xunit;
 namespace LordaLix.Deploy.Tests
 {
     /// <summary>The deploy jobs of the main window, each from its menu item, against a gateway on this machine.</summary>
-    public class DeployTests : IClassFixture<MainWindow>
+    [Collection("MainWindow")]
+    public class DeployTests
     {
         private readonly MainWindow window;
 

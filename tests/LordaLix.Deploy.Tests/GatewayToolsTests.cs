@@ -5,13 +5,17 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
-// Each test class opens its own main window, and the program allows one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace LordaLix.Deploy.Tests
 {
+    /// <summary>One main window for every test class: the program opens one project once in a process.</summary>
+    [CollectionDefinition("MainWindow")]
+    public class MainWindowCollection : ICollectionFixture<MainWindow>
+    {
+    }
+
     /// <summary>The gateway shortcuts, the help page and the deploy-time licence warnings of the main window.</summary>
-    public class GatewayToolsTests : IClassFixture<MainWindow>
+    [Collection("MainWindow")]
+    public class GatewayToolsTests
     {
         private readonly MainWindow window;
 
@@ -24,13 +28,9 @@ namespace LordaLix.Deploy.Tests
         public void Gateway_shortcuts_open_the_web_page_and_the_remote_screen_of_the_project_gateway()
         {
             // No browser here: the page's address is the one the shortcut had resolved for the project's gateway.
-            window.SetGateway("127.0.0.2", "secret");
-            window.Click("webPageToolStripMenuItem");
-            string page = null;
-            for (int i = 0; i < 50 && page != "http://127.0.0.2:5051/"; i++, System.Threading.Thread.Sleep(300))
-                try { page = Utils.EndpointResolver.GetBaseUriAsString(true); } catch (InvalidOperationException) { }
-            Assert.Equal("http://127.0.0.2:5051/", page);
+            Assert.Equal("http://127.0.0.2:5051/", WebPage("127.0.0.2"));
 
+            ServerMgr.ServerSerialHelper.ServerType type = window.System.server_type;
             window.Form.Invoke(new Action(() => window.System.server_type = ServerMgr.ServerSerialHelper.ServerType.Nexus));
             window.Click("vncConnectionToolStripMenuItem");
             Form viewer = null;
@@ -39,6 +39,20 @@ namespace LordaLix.Deploy.Tests
             Assert.True(viewer != null, window.OpenWindows());
             Assert.Contains("(127.0.0.2)", viewer.Text);
             viewer.Invoke(new Action(viewer.Close));
+            window.Form.Invoke(new Action(() => window.System.server_type = type));
+            // The gateway of the other tests again.
+            Assert.Equal("http://127.0.0.1:5051/", WebPage("127.0.0.1"));
+        }
+
+        /// <summary>Opens the gateway's web page from its shortcut, and gives the address it resolved.</summary>
+        private string WebPage(string gatewayAddress)
+        {
+            window.SetGateway(gatewayAddress, "secret");
+            window.Click("webPageToolStripMenuItem");
+            string page = null;
+            for (int i = 0; i < 50 && page != "http://" + gatewayAddress + ":5051/"; i++, System.Threading.Thread.Sleep(300))
+                try { page = Utils.EndpointResolver.GetBaseUriAsString(true); } catch (InvalidOperationException) { }
+            return page;
         }
 
         [Fact]
