@@ -80,7 +80,9 @@ namespace LordaLix.Deploy.Tests
                 try
                 {
                     window.Click("exportPlantServer");
-                    Assert.Contains(window.TextsOf<ExportMessage>(), t => t.Contains(DeployTests.Resource("Sonos_Tit")));
+                    System.Collections.Generic.List<string> said = window.TextsOf<ExportMessage>();
+                    Assert.Contains(said, t => t.Contains(DeployTests.Resource("Sonos_Tit")));
+                    Assert.Contains(said, t => t.Contains(DeployTests.Resource("ImportLicensesGeolocationWarning")));
                     window.Answer("No");
                     for (int i = 0; i < 50 && !window.Form.Enabled; i++) System.Threading.Thread.Sleep(200);
                     Assert.True(window.Form.Enabled);
