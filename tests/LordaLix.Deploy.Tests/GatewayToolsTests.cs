@@ -56,7 +56,7 @@ namespace LordaLix.Deploy.Tests
         }
 
         [Fact]
-        public void The_title_bar_help_button_opens_the_help_page_as_ctrl_f1_does()
+        public void The_title_bar_help_button_runs_the_help_handler_of_ctrl_f1()
         {
             // No browser here: the button's event reaches the handler that Ctrl+F1 runs.
             Control titleBar = window.Form.Controls.Find("pulsarTitleBar", true).Single();
