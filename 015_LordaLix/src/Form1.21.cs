@@ -313,7 +313,8 @@ namespace LordaLix
             // opened project" option is ignored.
             if (Program.open_file)
             {
-                ShowMe(Program.file_to_open);
+                // Opened from the message loop, once the window's handle is made.
+                BeginInvoke(new Action(() => ShowMe(Program.file_to_open)));
             }
             else if (_primaryFlashCfgFile.ControlTempBackupFile(out string projectFilePath))
             {
