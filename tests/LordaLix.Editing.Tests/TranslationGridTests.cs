@@ -1,0 +1,43 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using commComponents;
+using LordaLix.TranslatorTool;
+using Xunit;
+
+namespace LordaLix.Editing.Tests
+{
+    [Collection("Editor")]
+    public class TranslationGridTests
+    {
+        private readonly EditorSession session;
+        public TranslationGridTests(EditorSession session) { this.session = session; }
+
+        [Fact]
+        public void Translator_window_from_the_toolbar_stores_a_translation_in_the_project()
+        {
+            session.Select(session.Run(() => session.Tree("proLineTreeView").Nodes[0].Nodes[0].Nodes[0]));
+            // The translation window is modal: the toolbar click is queued, and the test works in it.
+            session.Form.BeginInvoke(new Action(() => session.ClickToolbar("translatorToolStripButton")));
+            TranslatorForm window = null;
+            EditorSession.WaitFor(() => (window = session.Run(() => Application.OpenForms.OfType<TranslatorForm>().FirstOrDefault())) != null, "the translation window did not open", 30);
+            session.Run(() =>
+            {
+                DataGridView grid = window.DataGridController.DataGridViewControl;
+                Func<DataGridViewRow> titleRow = () => grid.Rows.Cast<DataGridViewRow>().Single(r => (r.Tag as TreeNodeBind)?.TreeNode.Text.EndsWith(" - Title") == true);
+                // The user picks the object in the window's tree, then types in its row's Italian cell.
+                TreeView tree = window.TreeViewMigrate.ClonedTreeViewControl;
+                tree.SelectedNode = tree.Nodes.Find(session.ObjectNode("Title").Name, true)[0];
+                grid.CurrentCell = titleRow().Cells[3];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "Intestazione";
+                grid.EndEdit();
+                window.Close();
+            });
+            var titleObject = (ITranslatableComponent)session.ObjectNode("Title").Tag;
+            Assert.True(titleObject.TryGetComponentTranslation("16", out string italian));
+            Assert.Equal("Intestazione", italian);
+            Assert.Contains("Intestazione", ((UIComponents.UIflashObj)titleObject).my_node.OuterXml);
+        }
+    }
+}
