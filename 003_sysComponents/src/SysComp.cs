@@ -6,6 +6,7 @@ using System.Xml;
 using commComponents;
 using commComponents.CustomAttributes;
 using commComponents.GlobalizedPropertyGrid;
+using GraphicEditor;
 using ServerMgr;
 using Utils;
 
@@ -173,6 +174,7 @@ namespace sysComponents
 
         [Browsable(true)]
         [PropertyOrder(3)]
+        [GraphicProperty]
         public ServerSerialHelper.ServerType server_type
         {
             get { return _server_type; }
@@ -181,6 +183,7 @@ namespace sysComponents
 
         [Browsable(true)]
         [PropertyOrder(4)]
+        [GraphicProperty]
         public string server_serial { get { return Get("server_serial"); } set { Set("server_serial", value); } }
 
         [Browsable(true)]
@@ -194,6 +197,7 @@ namespace sysComponents
 
         [Browsable(true)]
         [PropertyOrder(10)]
+        [GraphicProperty]
         public string IP_addr { get { return Get("IP_addr"); } set { Set("IP_addr", value); } }
 
         [Browsable(true)]
@@ -206,11 +210,13 @@ namespace sysComponents
 
         [Browsable(true)]
         [PropertyOrder(12)]
+        [GraphicProperty]
         public string local_IP_addr { get { return Get("local_IP_addr"); } set { Set("local_IP_addr", value); } }
 
         [Browsable(true)]
         [PropertyOrder(13)]
         [PasswordPropertyText(true)]
+        [GraphicProperty]
         public string service_pass
         {
             get { string p = Get("service_pass_encrypted"); return p.Length == 0 ? p : PasswordProperty.Unbox(p); }
@@ -219,6 +225,7 @@ namespace sysComponents
 
         [Browsable(true)]
         [PropertyOrder(14)]
+        [GraphicProperty]
         public bool use_cloud { get { return Get("use_cloud") == "1"; } set { Set("use_cloud", value ? "1" : "0"); } }
 
         [Browsable(true)]
@@ -232,7 +239,77 @@ namespace sysComponents
 
         [Browsable(true)]
         [PropertyOrder(16)]
+        [GraphicProperty]
         public bool server_upload { get { return Get("server_upload") == "1"; } set { Set("server_upload", value ? "1" : "0"); } }
+
+        [Browsable(true)]
+        [PropertyOrder(18)]
+        [GraphicProperty]
+        public bool connection_aid { get { return Get("connection_aid") == "1"; } set { Set("connection_aid", value ? "1" : "0"); } }
+
+        [Browsable(true)]
+        [PropertyOrder(19)]
+        [GraphicProperty]
+        public bool auto_auth { get { return Get("auto_auth") == "1"; } set { Set("auto_auth", value ? "1" : "0"); } }
+
+        [Browsable(true)]
+        [PropertyOrder(19)]
+        [GraphicProperty]
+        public SysCloudConnectionPolicy connection_policy
+        {
+            get { int p; return int.TryParse(Get("connection_policy"), out p) ? (SysCloudConnectionPolicy)p : SysCloudConnectionPolicy.LocalAndCloud; }
+            set { Set("connection_policy", (int)value); }
+        }
+
+        [Browsable(true)]
+        [PropertyOrder(25)]
+        [GraphicProperty]
+        public string knx_address { get { return Get("knx_address"); } set { Set("knx_address", value); } }
+
+        [Browsable(true)]
+        [PropertyOrder(26)]
+        [GraphicProperty]
+        public bool knx_ip_enable { get { return Get("knx_ip_enable") == "1"; } set { Set("knx_ip_enable", value ? "1" : "0"); } }
+
+        [Browsable(true)]
+        [PropertyOrder(27)]
+        [GraphicProperty]
+        public bool knx_ip_route_enable { get { return Get("knx_ip_route_enable") == "1"; } set { Set("knx_ip_route_enable", value ? "1" : "0"); } }
+
+        [Browsable(true)]
+        [PropertyOrder(28)]
+        [GraphicProperty]
+        public bool knx_ip_use_different_host { get { return Get("knx_ip_use_different_host") == "1"; } set { Set("knx_ip_use_different_host", value ? "1" : "0"); } }
+
+        [Browsable(true)]
+        [PropertyOrder(29)]
+        [GraphicProperty]
+        public string knx_ip_host { get { return Get("knx_ip_host"); } set { Set("knx_ip_host", value); } }
+
+        [Browsable(true)]
+        [PropertyOrder(33)]
+        public bool AskForOldSecurePassword { get { return Get("AskForOldSecurePassword") == "1"; } set { Set("AskForOldSecurePassword", value ? "1" : "0"); } }
+
+        [Browsable(true)]
+        [PropertyOrder(34)]
+        [Editor(typeof(ShareMessagesEditor), typeof(UITypeEditor))]
+        public ShareMessages ShareMessages
+        {
+            get { ShareMessages m = new ShareMessages(); string s = Get("ShareMessages"); if (s.Length > 0) m.messages.AddRange(s.Split('\n')); return m; }
+            set { Set("ShareMessages", string.Join("\n", value.messages)); }
+        }
+
+        [Browsable(true)]
+        [PropertyOrder(35)]
+        public bool show_warning_color { get { return Get("show_warning_color") == "1"; } set { Set("show_warning_color", value ? "1" : "0"); } }
+
+        [Browsable(true)]
+        [PropertyOrder(36)]
+        public System.Drawing.Color warning_header_color
+        {
+            get { int c; return int.TryParse(Get("warning_header_color"), out c) ? System.Drawing.Color.FromArgb(c) : System.Drawing.Color.Empty; }
+            set { Set("warning_header_color", value.ToArgb()); }
+        }
 
         [Browsable(false)]
         public bool do_not_ask { get { return Get("do_not_ask") == "1"; } set { Set("do_not_ask", value ? "1" : "0"); } }

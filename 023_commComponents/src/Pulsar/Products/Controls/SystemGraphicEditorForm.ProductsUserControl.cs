@@ -352,7 +352,8 @@ namespace Pulsar.Products.Controls
             // propertyGrid
             // 
             resources.ApplyResources(propertyGrid, "propertyGrid");
-            propertyGrid.HelpBorderColor = SystemColors.ControlDarkDark;
+            // Mono's PropertyGrid lacks HelpBorderColor: it is set where the grid has it.
+            typeof(PropertyGrid).GetProperty("HelpBorderColor")?.SetValue(propertyGrid, SystemColors.ControlDarkDark);
             propertyGrid.Name = "propertyGrid";
             propertyGrid.PropertySort = PropertySort.NoSort;
             // 
