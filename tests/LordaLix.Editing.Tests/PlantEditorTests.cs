@@ -29,7 +29,9 @@ namespace LordaLix.Editing.Tests
             });
             // The text box writes through to the object the project holds, while the editor is open.
             Assert.Equal("PLANT-0042", session.Run(() => system.server_serial));
-            session.Form.BeginInvoke(new Action(() => editor.Dispose()));
+            // Closing asks for confirmation, answered OK.
+            session.Form.BeginInvoke(new Action(() => editor.Close()));
+            EditorSession.WaitFor(() => session.Run(() => EditorSession.AnswerPrompts("OK") && !editor.Visible), "the plant editor did not close", 30);
         }
     }
 }
