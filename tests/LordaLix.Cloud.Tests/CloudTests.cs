@@ -13,7 +13,7 @@ using Xunit;
 namespace LordaLix.Cloud.Tests
 {
     [Collection("main window")]
-    public class CloudTests
+    public partial class CloudTests
     {
         private const string ProjectsPath = "/cloud/api/get_servers_projects.php";
         private const string DownloadPath = "/cloud/api/download_project_cfg.php";
@@ -66,6 +66,32 @@ namespace LordaLix.Cloud.Tests
             commComponents.EtsPasswordUI prompt = _main.WaitFor<commComponents.EtsPasswordUI>();
             _main.On(() => MainWindow.Controls<TextBox>(prompt).Single().Text = password);
             _main.Answer(MainWindow.Controls<Button>(prompt).Single().Text.Replace("&", ""));
+        }
+
+        /// <summary>Downloads a project the portal holds, with the given System element, as a logged-in user, and waits until it is open.</summary>
+        private void DownloadAndOpen(string name, string serial, string system)
+        {
+            AnswerProjects(Server(name, serial, 1700000000));
+            using (MemoryStream archive = new MemoryStream())
+            {
+                using (ZipFile zip = new ZipFile())
+                {
+                    zip.Password = Utils.StaticRes.ExportForCloudPassword;
+                    zip.AddEntry("cfg.xml", "<?xml version=\"1.0\" encoding=\"utf-8\"?><" + name +
+                        " width=\"1024\" height=\"703\" theme=\"0\" line_type=\"0\" header=\"1\" version=\"1.0.0.0\" comments=\"\">" +
+                        "<Functions /><Resources /><Fonts /><FontFiles />" + system + "</" + name + ">");
+                    zip.Save(archive);
+                }
+                _main.Portal.Answer(DownloadPath, 200, archive.ToArray());
+            }
+            CloudProjectWindow window = OpenCloudProjects();
+
+            Download(window, "secret");
+
+            _main.Answer("Yes");
+            TreeView proLine = _main.On(() => (TreeView)_main.Form.Controls.Find("proLineTreeView", true).Single());
+            _main.Until(() => RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectName == name && _main.Form.Enabled
+                && proLine.Nodes.Count > 0 && proLine.Nodes[0].Text == name, "the downloaded project did not open");
         }
 
         [Fact]
@@ -138,33 +164,14 @@ namespace LordaLix.Cloud.Tests
             string serial = "000789-1720-06";
             AnswerProjects();
             _main.LogIn(_token);
-            AnswerProjects(Server(name, serial, 1700000000));
-            using (MemoryStream archive = new MemoryStream())
-            {
-                using (ZipFile zip = new ZipFile())
-                {
-                    zip.Password = Utils.StaticRes.ExportForCloudPassword;
-                    zip.AddEntry("cfg.xml", "<?xml version=\"1.0\" encoding=\"utf-8\"?><" + name +
-                        " width=\"1024\" height=\"703\" theme=\"0\" line_type=\"0\" header=\"1\" version=\"1.0.0.0\" comments=\"\">" +
-                        "<Functions /><Resources /><Fonts /><FontFiles /><System /></" + name + ">");
-                    zip.Save(archive);
-                }
-                _main.Portal.Answer(DownloadPath, 200, archive.ToArray());
-            }
-            CloudProjectWindow window = OpenCloudProjects();
+            DownloadAndOpen(name, serial, "<System />");
 
-            Download(window, "secret");
-
-            _main.Answer("Yes");
             Portal.Received sent = _main.Portal.To(DownloadPath).Last();
             string md5;
             using (MD5 hash = MD5.Create())
                 md5 = string.Concat(hash.ComputeHash(Encoding.UTF8.GetBytes("secret")).Select(b => b.ToString("x2")));
             Assert.Equal("server_serial=" + serial + "&master_password=" + md5, sent.Body);
             Assert.Equal("Bearer " + _token, sent.Authorization);
-            TreeView proLine = _main.On(() => (TreeView)_main.Form.Controls.Find("proLineTreeView", true).Single());
-            _main.Until(() => RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectName == name && _main.Form.Enabled
-                && proLine.Nodes.Count > 0 && proLine.Nodes[0].Text == name, "the downloaded project did not open");
         }
 
         [Fact]
