@@ -38,6 +38,8 @@ namespace LordaLix
         public string ClassId { get; }
         public string ProjectPath { get; private set; }
         public int Theme { get; private set; }
+        public bool HeaderShown { get; private set; }
+        public int SnapGridSize { get; private set; }
 
         public AxControl(string clsid)
         {
@@ -100,7 +102,12 @@ namespace LordaLix
 
         #region QElrivexAx
         public void setText(string p_string_) => Text = p_string_;
-        public void setTheme(int p_themeIndex) => Theme = p_themeIndex;
+        // A new theme reloads the page, which is reported when done, as after a new project path.
+        public void setTheme(int p_themeIndex)
+        {
+            Theme = p_themeIndex;
+            BeginInvoke(new Action(() => fromUIProjectLoaded?.Invoke()));
+        }
 
         public void setFunctionByIndex(int p_functIndex)
         {
@@ -294,7 +301,7 @@ namespace LordaLix
             fromUICaptureScreenEndStatus?.Invoke(saved);
         }
 
-        public void setSnapGrid(bool p_snap, int p_grid_size) { }
+        public void setSnapGrid(bool p_snap, int p_grid_size) => SnapGridSize = p_snap ? p_grid_size : 0;
 
         public void setProjectPath(string p_path, int p_themeInd)
         {
@@ -345,7 +352,7 @@ namespace LordaLix
         public void changeSendMousePositionEnable(bool p_option) => sendMousePosition = p_option;
         public void changeAlertColorHeader(string p_newColor) { }
         public void changeAlertHeaderVisible(bool p_statusVis) { }
-        public void showHeaderPro(bool p_statusVis) { }
+        public void showHeaderPro(bool p_statusVis) => HeaderShown = p_statusVis;
         #endregion
 
         #region IQElrivexAxEvents_Event
