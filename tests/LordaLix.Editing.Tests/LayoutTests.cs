@@ -59,7 +59,7 @@ namespace LordaLix.Editing.Tests
             session.Click("pageRatioStd");
             Assert.Equal("703", root.GetAttribute("height"));
         }
-    
+
         [Fact]
         public void Theme_menu_saves_first_when_asked_and_reloads_the_canvas_in_the_new_theme()
         {
