@@ -624,9 +624,9 @@ namespace LordaLix
                 Utilities.HttpGet(CheckForUpdate.ServerAddress("UsageServer", "http://www.usage-stats.example") + "/php/update_usage.php?guid=" + my_guid + "&lastusage=" + ts.TotalMinutes.ToString(System.Globalization.CultureInfo.InvariantCulture) + "&version=" + Application.ProductVersion.ToString(), null, null, 3000, out tmp_s);
             }
             catch (Exception) { /* do nothing */ }
-            // Exit raises this handler once more; under mono the Exit made from there would start it again without end.
-            if (e.CloseReason != CloseReason.ApplicationExitCall)
-                Application.Exit();
+            // Exit raises the closing event once more: this handler has done its work and leaves it.
+            FormClosing -= Form1_FormClosing;
+            Application.Exit();
         }
         /// <summary>
         /// Evento che viene chiamato alla selezione di un nodo nella treeview SYSTEM

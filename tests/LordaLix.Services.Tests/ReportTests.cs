@@ -56,10 +56,10 @@ namespace LordaLix.Services.Tests
                         Application.Run(form);
                     });
 
-                    // The closing handler runs again from the Application.Exit it calls, and reports again.
-                    Assert.NotEmpty(server.Requests);
-                    Assert.All(server.Requests, u => Assert.Equal("/php/update_usage.php", u.AbsolutePath));
-                    var query = HttpUtility.ParseQueryString(server.Requests[0].Query);
+                    // One close, one report: the Application.Exit the closing handler calls does not report again.
+                    Uri report = server.Requests.Single();
+                    Assert.Equal("/php/update_usage.php", report.AbsolutePath);
+                    var query = HttpUtility.ParseQueryString(report.Query);
                     Assert.Equal(guid, query["guid"]);
                     Assert.True(double.Parse(query["lastusage"], System.Globalization.CultureInfo.InvariantCulture) >= 0);
                     Assert.Equal(Application.ProductVersion, query["version"]);
