@@ -169,12 +169,18 @@ namespace sysComponents
         #region properties
 
         [Browsable(true)]
+        [PropertyOrder(1)]
+        [Editor(typeof(GraphicEditorProvider), typeof(UITypeEditor))]
+        public GraphicEditorProvider SystemGraphicEditor { get; set; } = new GraphicEditorProvider();
+
+        [Browsable(true)]
         [PropertyOrder(2)]
         public string plant_name { get { return Get("plant_name"); } set { Set("plant_name", value); } }
 
         [Browsable(true)]
         [PropertyOrder(3)]
         [GraphicProperty]
+        [TypeConverter(typeof(MyEnumExpandableConverter))]
         public ServerSerialHelper.ServerType server_type
         {
             get { return _server_type; }

@@ -203,11 +203,9 @@ namespace commComponents
 
             foreach (object value in allowed_enum_values)
             {
-                string key = value.ToString();
-
                 try
                 {
-                    string str_value = rm.GetString("t_" + key);
+                    string str_value = rm.GetString("t_" + KeyOf(value, rm));
 
                     if (str_value != null)
                         m_table.Add(str_value, value);
@@ -233,6 +231,16 @@ namespace commComponents
             return new StandardValuesCollection(m_table.Values);
         }
 
+        /// <summary>
+        /// The name of value that has a text: where an enum gives one value several names,
+        /// ToString may return one without a text.
+        /// </summary>
+        private string KeyOf(object value, ResourceManager rm)
+        {
+            string key = value.ToString();
+            return rm.GetString("t_" + key) != null ? key : Enum.GetNames(m_type).FirstOrDefault(n => Enum.Parse(m_type, n).Equals(value) && rm.GetString("t_" + n) != null) ?? key;
+        }
+
         public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
         {
             if (destinationType == m_type)
@@ -248,12 +256,11 @@ namespace commComponents
             if ((destinationType == typeof(string)) && 
                 (value.GetType() == m_type))
             {
-                string key = value.ToString();
                 var rm = new ResourceManager(res_string, Assembly.GetAssembly(m_type));
 
                 try
                 {
-                    return rm.GetString("t_" + key);
+                    return rm.GetString("t_" + KeyOf(value, rm));
                 }
                 catch (Exception)
                 {

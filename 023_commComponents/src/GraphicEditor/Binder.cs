@@ -82,7 +82,7 @@ namespace GraphicEditor
             {
                 // The handler is already attached, so this fires it once. A value that was
                 // excluded or has no display string gives -1 and leaves nothing selected.
-                comboBox.SelectedIndex = comboBox.Items.IndexOf(converter.ConvertTo(refValue, typeof(string)).ToString());
+                comboBox.SelectedIndex = comboBox.Items.IndexOf(Convert.ToString(converter.ConvertTo(refValue, typeof(string))));
             }
         }
     }
