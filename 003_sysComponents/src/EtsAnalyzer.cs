@@ -143,7 +143,7 @@ namespace EtsAnalyzer
             XElement gaRoot = Named(installation, "GroupRanges").FirstOrDefault();
             if (gaRoot != null)
                 foreach (XElement r in gaRoot.Elements().Where(e => e.Name.LocalName == "GroupRange"))
-                    root.GroupRanges[Attr(r, "Name") ?? ""] = Range(r);
+                    root.GroupRanges[RangeKey(r, true)] = Range(r);
 
             foreach (XElement area in Named(installation, "Area"))
             {
@@ -219,8 +219,16 @@ namespace EtsAnalyzer
                 SubRanges = new Dictionary<string, GroupRange>()
             };
             foreach (XElement sub in r.Elements().Where(e => e.Name.LocalName == "GroupRange"))
-                range.SubRanges[Attr(sub, "Name") ?? ""] = Range(sub);
+                range.SubRanges[RangeKey(sub, false)] = Range(sub);
             return range;
+        }
+
+        /// <summary>A range by its place in the address space, as the ETS tree reads it: "1" for a main group, "1/2" for a middle group.</summary>
+        static string RangeKey(XElement r, bool main)
+        {
+            int start;
+            int.TryParse(Attr(r, "RangeStart"), out start);
+            return main ? (start >> 11).ToString() : (start >> 11) + "/" + ((start >> 8) & 7);
         }
 
         #endregion

@@ -1,0 +1,103 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using commComponents;
+using sysComponents;
+using UIComponents;
+using Xunit;
+
+namespace LordaLix.Editing.Tests
+{
+    [Collection("Editor")]
+    public class EtsImportTests
+    {
+        private readonly EditorSession session;
+        public EtsImportTests(EditorSession session) { this.session = session; }
+
+        /// <summary>An ETS project of one light and one shutter in the middle group 1/2 "Kitchen".</summary>
+        private string Knxproj()
+        {
+            string path = Path.Combine(session.Work, "house.knxproj");
+            using (var zip = new Ionic.Zip.ZipFile())
+            {
+                zip.AddEntry("P-0001/0.xml", @"<KNX xmlns='http://knx.org/xml/project/21'><Project Id='P-0001'><Installations><Installation Name=''>
+ <GroupAddresses><GroupRanges><GroupRange Name='Lights' RangeStart='2048' RangeEnd='4095'><GroupRange Name='Kitchen' RangeStart='2560' RangeEnd='2815'>
+  <GroupAddress Id='P-0001-0_GA-1' Address='2561' Name='Kitchen light on/off' DatapointType='DPST-1-1'/>
+  <GroupAddress Id='P-0001-0_GA-2' Address='2562' Name='Kitchen light status' DatapointType='DPST-1-1'/>
+  <GroupAddress Id='P-0001-0_GA-3' Address='2563' Name='Kitchen blind up/down' DatapointType='DPST-1-8'/>
+  <GroupAddress Id='P-0001-0_GA-4' Address='2564' Name='Kitchen blind stop' DatapointType='DPST-1-7'/>
+ </GroupRange></GroupRange></GroupRanges></GroupAddresses></Installation></Installations></Project></KNX>");
+                zip.Save(path);
+            }
+            return path;
+        }
+
+        private static T Open<T>() where T : Form
+        {
+            T form = null;
+            EditorSession.WaitFor(() => (form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible)) != null, typeof(T).Name + " did not open");
+            return form;
+        }
+
+        [Fact]
+        public void Ets_project_set_on_the_system_object_imports_its_light_and_shutter_onto_the_page()
+        {
+            string knxproj = Knxproj();
+            var ets = (SysEtsComp)session.Call("addObject", typeof(SysEtsComp));
+            PropertyGrid grid = EditorSession.Part<PropertyGrid>(session.Form, "propertyGrid1");
+            session.Run(() =>
+            {
+                TreeView system = session.Tree("systemTreeView");
+                system.Focus();
+                system.SelectedNode = ets.tr_node;
+                Application.DoEvents();
+            });
+            Assert.Same(ets, session.Run(() => grid.SelectedObject));
+
+            // The grid's file editor hands a picked .knxproj to the analyser; its result becomes the object's ETS file.
+            session.Form.BeginInvoke(new Action(() =>
+            {
+                PropertyDescriptor file = System.ComponentModel.TypeDescriptor.GetProperties(ets)["csv_filename"];
+                file.SetValue(ets, new EtsResource(EtsResource.ConvertKnxprojCallback(knxproj)));
+            }));
+            // The analysis offers the functions the project lacks; the import is made from the toolbar instead.
+            UpdateEtsObjUI sync = Open<UpdateEtsObjUI>();
+            Assert.Equal(2, session.Run(() => sync.Controls.OfType<CheckedListBox>().Single().Items.Cast<string>().Count(i => i.StartsWith("New"))));
+            session.Run(() => sync.Close());
+            Assert.True(session.Run(() => EditorSession.Part<ToolStripItem>(session.Form, "importEtsToolStripButton").Visible));
+            TreeNode lights = session.Run(() => commonDefs.ets_node.Nodes.Cast<TreeNode>().Single());
+            Assert.Equal("1 Lights", lights.Text);
+            Assert.Equal("2 Kitchen", session.Run(() => lights.Nodes[0].Text));
+            Assert.Equal(4, session.Run(() => lights.Nodes[0].Nodes.Count));
+
+            TreeNode page = session.Run(() => session.Tree("proLineTreeView").Nodes[0].Nodes[0].Nodes[0]);
+            session.Select(page);
+            session.Form.BeginInvoke(new Action(() => session.Call("importEtsToolStripButton_Click", null, EventArgs.Empty)));
+            ImportEtsUI import = Open<ImportEtsUI>();
+            session.Run(() =>
+            {
+                Assert.Equal("Lights", EditorSession.Part<ComboBox>(import, "comboBoxFunctionsDevice").Text);
+                Assert.Equal("Ground", EditorSession.Part<ComboBox>(import, "comboBoxPages").Text);
+                TabControl tabs = EditorSession.Part<TabControl>(import, "tabControl1");
+                foreach (TabPage tab in tabs.TabPages)
+                {
+                    tabs.SelectedTab = tab;
+                    EditorSession.Part<Button>(import, "buttonSelectAll").PerformClick();
+                }
+                import.BeginInvoke(new Action(() => EditorSession.Part<Button>(import, "buttonImportSelected").PerformClick()));
+            });
+            // The import ends with its count of created objects.
+            EditorSession.WaitFor(() => session.Run(() => EditorSession.AnswerPrompts("OK") && !import.Visible), "the import did not end");
+
+            var added = session.Run(() => page.Nodes.Cast<TreeNode>().Select(n => n.Tag).ToList());
+            UILampada light = added.OfType<UILampada>().Single();
+            UIRoller shutter = added.OfType<UIRoller>().Single();
+            Assert.Equal("1/2/1", light.on_off_group.ToString());
+            Assert.Equal("1/2/2", light.on_off_fb_group.ToString());
+            Assert.Equal("1/2/3", shutter.move_group_roller.ToString());
+            Assert.Equal("1/2/4", shutter.stop_group_roller.ToString());
+        }
+    }
+}
