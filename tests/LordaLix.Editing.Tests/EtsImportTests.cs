@@ -98,6 +98,17 @@ namespace LordaLix.Editing.Tests
             Assert.Equal("1/2/2", light.on_off_fb_group.ToString());
             Assert.Equal("1/2/3", shutter.move_group_roller.ToString());
             Assert.Equal("1/2/4", shutter.stop_group_roller.ToString());
+            // The import window's sync finds the address changed in the project since, and puts the ETS one back.
+            session.Run(() => light.on_off_group = new KnxWriteGroup(false, "1/2/9", null));
+            session.Form.BeginInvoke(new Action(() => session.Call("importEtsToolStripButton_Click", null, EventArgs.Empty)));
+            ImportEtsUI again = Open<ImportEtsUI>();
+            again.BeginInvoke(new Action(() => EditorSession.Part<Button>(again, "buttonAggiornaSync").PerformClick()));
+            UpdateEtsObjUI update = Open<UpdateEtsObjUI>();
+            Assert.Equal(new[] { "Update: Kitchen Light" }, session.Run(() => update.Controls.OfType<CheckedListBox>().Single().Items.Cast<string>().Select(i => i.Split('(')[0].Trim()).ToArray()));
+            update.BeginInvoke(new Action(() => ((Button)update.AcceptButton).PerformClick()));
+            EditorSession.WaitFor(() => session.Run(() => EditorSession.AnswerPrompts("OK") && update.IsDisposed), "the sync did not end");
+            Assert.Equal("1/2/1", light.on_off_group.ToString());
+            session.Run(() => again.Close());
         }
     }
 }
