@@ -59,7 +59,7 @@ namespace LordaLix.Editing.Tests
             // The grid's file editor hands a picked .knxproj to the analyser; its result becomes the object's ETS file.
             session.Form.BeginInvoke(new Action(() =>
             {
-                PropertyDescriptor file = System.ComponentModel.TypeDescriptor.GetProperties(ets)["csv_filename"];
+                PropertyDescriptor file = TypeDescriptor.GetProperties(ets)["csv_filename"];
                 file.SetValue(ets, new EtsResource(EtsResource.ConvertKnxprojCallback(knxproj)));
             }));
             // The analysis offers the functions the project lacks; the import is made from the toolbar instead.
@@ -67,6 +67,7 @@ namespace LordaLix.Editing.Tests
             Assert.Equal(2, session.Run(() => sync.Controls.OfType<CheckedListBox>().Single().Items.Cast<string>().Count(i => i.StartsWith("New"))));
             session.Run(() => sync.Close());
             Assert.True(session.Run(() => EditorSession.Part<ToolStripItem>(session.Form, "importEtsToolStripButton").Visible));
+            // Its group ranges become the ETS tree of the group pickers, by main and middle group.
             TreeNode lights = session.Run(() => commonDefs.ets_node.Nodes.Cast<TreeNode>().Single());
             Assert.Equal("1 Lights", lights.Text);
             Assert.Equal("2 Kitchen", session.Run(() => lights.Nodes[0].Text));
