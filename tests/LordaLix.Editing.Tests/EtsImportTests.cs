@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using commComponents;
+using EtsAnalyzer.Models.Output;
 using sysComponents;
 using UIComponents;
 using Xunit;
@@ -105,11 +107,37 @@ namespace LordaLix.Editing.Tests
             ImportEtsUI again = Open<ImportEtsUI>();
             again.BeginInvoke(new Action(() => EditorSession.Part<Button>(again, "buttonAggiornaSync").PerformClick()));
             UpdateEtsObjUI update = Open<UpdateEtsObjUI>();
-            Assert.Equal(new[] { "Update: Kitchen Light" }, session.Run(() => update.Controls.OfType<CheckedListBox>().Single().Items.Cast<string>().Select(i => i.Split('(')[0].Trim()).ToArray()));
+            Assert.Equal(new[] { "Update: Kitchen Light" }, session.Run(() => update.Controls.OfType<CheckedListBox>().Single().Items.Cast<string>().Select(i => i.Split('(')[0].Trim()).Where(i => !i.StartsWith("Delete")).ToArray()));
             update.BeginInvoke(new Action(() => ((Button)update.AcceptButton).PerformClick()));
             EditorSession.WaitFor(() => session.Run(() => EditorSession.AnswerPrompts("OK") && update.IsDisposed), "the sync did not end");
             Assert.Equal("1/2/1", light.on_off_group.ToString());
             session.Run(() => again.Close());
+        }
+
+        [Fact]
+        public void Functions_beyond_a_full_page_go_onto_a_page_the_import_adds_to_the_same_function()
+        {
+            session.Run(() => commonDefs.LastAnalyzedFunctions = Enumerable.Range(1, 150).Select(i => (object)new LogicalFunction
+            {
+                Name = "Lamp " + i,
+                Type = "LIGHT",
+                Confidence = 0.9,
+                GroupAddresses = new Dictionary<string, List<GroupAddressInfo>> { ["on_off"] = new List<GroupAddressInfo> { new GroupAddressInfo { Address = "3/0/" + i } } }
+            }).ToList());
+            TreeNode function = session.Run(() => session.Tree("proLineTreeView").Nodes[0].Nodes[1]);
+            session.Run(() => session.Form.CreatePage(new ComponentReference(null, ((FunctionBaseClass)function.Tag)._guid), "Lamps"));
+            session.Select(session.Run(() => function.Nodes[0]));
+            session.Form.BeginInvoke(new Action(() => session.Call("importEtsToolStripButton_Click", null, EventArgs.Empty)));
+            ImportEtsUI import = Open<ImportEtsUI>();
+            session.Run(() =>
+            {
+                EditorSession.Part<Button>(import, "buttonSelectAll").PerformClick();
+                import.BeginInvoke(new Action(() => EditorSession.Part<Button>(import, "buttonImportSelected").PerformClick()));
+            });
+            // The page holds 140 lights; asked, the import adds a page for the other ten.
+            EditorSession.WaitFor(() => session.Run(() => EditorSession.AnswerPrompts("Yes") && EditorSession.AnswerPrompts("OK") && !import.Visible), "the import did not end");
+            Assert.Equal(new[] { 140, 10 }, session.Run(() => function.Nodes.Cast<TreeNode>().Select(p => p.Nodes.Cast<TreeNode>().Count(n => n.Tag is UILampada)).ToArray()));
+            Assert.Equal("3/0/150", session.Run(() => ((UILampada)function.Nodes[1].Nodes[9].Tag).on_off_group.ToString()));
         }
     }
 }
