@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing.Design;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -58,12 +59,15 @@ namespace LordaLix.Editing.Tests
             });
             Assert.Same(ets, session.Run(() => grid.SelectedObject));
 
-            // The grid's file editor hands a picked .knxproj to the analyser; its result becomes the object's ETS file.
-            session.Form.BeginInvoke(new Action(() =>
-            {
-                PropertyDescriptor file = TypeDescriptor.GetProperties(ets)["csv_filename"];
-                file.SetValue(ets, new EtsResource(EtsResource.ConvertKnxprojCallback(knxproj)));
-            }));
+            // The grid's file editor opens the file picker; cancelled, it keeps the ETS file as it was.
+            PropertyDescriptor file = TypeDescriptor.GetProperties(ets)["csv_filename"];
+            object kept = null;
+            session.Form.BeginInvoke(new Action(() => kept = ((UITypeEditor)file.GetEditor(typeof(UITypeEditor))).EditValue(null, null, ets.csv_filename)));
+            EditorSession.WaitFor(() => session.Run(() => Application.OpenForms.Cast<Form>().Any(f => f.Modal)), "the file picker did not open");
+            EditorSession.WaitFor(() => session.Run(() => EditorSession.AnswerPrompts("Cancel")) && kept != null, "the file picker did not close");
+            Assert.Same(ets.csv_filename, kept);
+            // A picked .knxproj goes to the analyser; its result becomes the object's ETS file.
+            session.Form.BeginInvoke(new Action(() => file.SetValue(ets, new EtsResource(EtsResource.ConvertKnxprojCallback(knxproj)))));
             // The analysis offers the functions the project lacks; the import is made from the toolbar instead.
             UpdateEtsObjUI sync = Open<UpdateEtsObjUI>();
             Assert.Equal(2, session.Run(() => sync.Controls.OfType<CheckedListBox>().Single().Items.Cast<string>().Count(i => i.StartsWith("New"))));
