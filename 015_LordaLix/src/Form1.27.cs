@@ -660,13 +660,19 @@ namespace LordaLix
         }
 
         /// <summary>
-        /// Raised on the thread that started the worker: rebuilds the type tables, the texts and
-        /// the trees in the new language, then offers to keep the language for the next start.
+        /// Raised on the thread that started the worker: rebuilds the type tables, the texts, the
+        /// trees and the open tool windows in the new language, then offers to keep the language
+        /// for the next start.
         /// </summary>
         private void langBackWork_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             reloadResourcesSysAndUI();
             SetResources();
+            updateLanguageForTrees();
+            if (_addObjectsForm != null && !_addObjectsForm.IsDisposed) AddObjForm_SetResources();
+            if (_clipboardUI != null && !_clipboardUI.IsDisposed) ClipboardUI_SetResources();
+            if (_searchKnxGroupForm != null && !_searchKnxGroupForm.IsDisposed) SearchKnxGroupsForm_SetResources();
+            if (_landscapeArrangeForm != null && !_landscapeArrangeForm.IsDisposed) _landscapeArrangeForm.SetResources();
             SetLanguageToolStripDropDownButtonControl();
             PropertyGridRefresh();
             wait?.Close();
