@@ -292,9 +292,8 @@ namespace LordaLix
 									 foundLine,
 									 ref translatorToolStripButton);
 
-				// The trend tree is passed null and the project tree's root node, unlike the
-				// removal branch above, which passes each tree its own root.
-				TranslatorForm.Apply(null,
+				foundLine = trendLineTreeView.Nodes[0];
+				TranslatorForm.Apply(e,
 									 linesTreeViews_AfterSelect,
 									 (a) => UpdateWorkingAreaAndTreeStatus(a),
 									 GetLastSelectedFunction,
