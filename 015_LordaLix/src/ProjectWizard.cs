@@ -1508,9 +1508,8 @@ namespace LordaLix
                 // Controls are looked up by the Name given in DrawStep1. Renaming "nomeProg" or
                 // "commentiProg" there breaks this cast.
                 TextBox temp = (TextBox)bodyPan.Controls["nomeProg"];
-                _projectName = temp.Text;
-                // The grey placeholder text is not cleared here, so an untouched box passes this
-                // check with the placeholder as its name.
+                // The grey placeholder counts as no name, as it does for the comments below.
+                _projectName = temp.Text == MyResources.wiz_projName ? string.Empty : temp.Text;
                 if (_projectName == string.Empty || string.IsNullOrWhiteSpace(_projectName))
                 {
                     MessageBox.Show(this, MyResources.Conf_name_empty, MyResources.MessageBox_error, MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -18,6 +18,11 @@ namespace LordaLix.Editing.Tests
         {
             session.ClickToolbar("searchKnxToolStriptButton");
             SearchKnxWindow window = EditorSession.Part<SearchKnxWindow>(session.Form, "_searchKnxGroupForm");
+            // No box, label or button of either tab lies under that tab's result tree.
+            Assert.Empty(session.Run(() => new[] { "searchTabPage", "replaceTabPage" }
+                .SelectMany(tab => EditorSession.Part<TabPage>(window, tab).Controls.Cast<Control>())
+                .Where(c => !(c is TreeView) && c.Parent.Controls.OfType<TreeView>().Any(tree => tree.Bounds.IntersectsWith(c.Bounds)))
+                .Select(c => c.Name).ToList()));
             session.Run(() => EditorSession.Part<TextBox>(window, "knxGroup").Text = "1/2/4");
             TreeView found = session.Run(() => EditorSession.Part<TreeView>(window, "SearchKnxTreeView"));
             Assert.Contains("Kitchen", session.Run(() => string.Join("|", found.Nodes.Cast<TreeNode>().Select(n => n.Text))));

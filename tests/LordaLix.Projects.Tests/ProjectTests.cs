@@ -112,6 +112,9 @@ namespace LordaLix.Projects.Tests
             OpenWindow projects = ProjectManagerWindow();
             _main.Later(projects, () => MainWindow.Handler(projects, "create_Click").Invoke(projects, new object[] { null, EventArgs.Empty }));
             ProjectWizard wizard = _main.WaitFor<ProjectWizard>();
+            // An untouched box holds only its grey hint.
+            _main.Later(wizard, MainWindow.Field<Button>(wizard, "avanti").PerformClick);
+            _main.Answer("OK");
             _main.On(() => wizard.Controls.Find("nomeProg", true).Single().Text = " ");
             _main.Later(wizard, MainWindow.Field<Button>(wizard, "avanti").PerformClick);
             _main.Answer("OK");
