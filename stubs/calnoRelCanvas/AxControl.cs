@@ -104,9 +104,11 @@ namespace LordaLix
 
         public void setFunctionByIndex(int p_functIndex)
         {
+            // The canvas tells of a change only: the main window answers it by selecting the function again.
+            bool changed = currentFunction != p_functIndex;
             currentFunction = p_functIndex;
             Item f = Function(p_functIndex);
-            if (f != null) fromUICurrentSelectedFunctionChanged?.Invoke(f.Guid);
+            if (f != null && changed) fromUICurrentSelectedFunctionChanged?.Invoke(f.Guid);
         }
 
         public void setFunctionPropertyByIndex(int p_functIndex, string p_attribute, string p_value)

@@ -194,5 +194,25 @@ namespace LordaLix.Projects.Tests
             _main.Until(() => page.Nodes.Count == 1, "the widget did not join the new page");
             Assert.True(_main.On(() => page.Nodes[0].Tag.GetType().GetCustomAttributes(typeof(IsAWidget), false).Length > 0));
         }
+
+        [Fact]
+        public void On_an_empty_trend_line_the_add_button_asks_for_a_device_then_opens_the_add_window()
+        {
+            _main.NewProject("Pick" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            TreeView trend = _main.Control<TreeView>("trendLineTreeView");
+            _main.On(() => MainWindow.Field<TabControl>(_main.Form, "mainTabControl").SelectedTab = MainWindow.Field<TabPage>(_main.Form, "interfaceTrendLineTabPage"));
+            ToolStripItem add = MainWindow.Field<ToolStripItem>(_main.Form, "addObjectToolStripButton");
+            _main.Later(_main.Form, () => MainWindow.Handler(_main.Form, "mainToolStrip_ItemClicked").Invoke(_main.Form, new object[] { null, new ToolStripItemClickedEventArgs(add) }));
+            Form picker = _main.WaitFor<Form>(f => f.GetType().Name == "TrendLineDevicePickerForm");
+            _main.Later(picker, () =>
+            {
+                MainWindow.Handler(picker, "SelectTile").Invoke(picker, new object[] { (int)TrendLineProductTypes.K });
+                MainWindow.Field<Button>(picker, "_okButton").PerformClick();
+            });
+            // Selecting the new device must come to rest for the add window to open.
+            AddObjForm window = _main.WaitFor<AddObjForm>();
+            Assert.Equal(TrendLineProductTypes.K, _main.On(() => ((TrendLine)trend.Nodes[0].Nodes[0].Tag).ProductType));
+            _main.On(() => window.Close());
+        }
     }
 }
