@@ -118,6 +118,12 @@ namespace LordaLix
             AddProduct((commComponents.TrendLineProductTypes)devicetype, treeView, Sender, countfortype);
         }
 
+        private void addDeviceMenuItem_Click(object sender, EventArgs e)
+        {
+            if (commComponents.TrendLineDevicePickerForm.ShowPicker(this, out commComponents.TrendLineProductTypes device) == DialogResult.OK)
+                addDeviceDelegateVoid((int)device, trendLineTreeView, "MenuItemClick", 0);
+        }
+
         public LineTypeEnum LineType()
         {
             // .Value throws if no line type is loaded, so call this only while a project is open.

@@ -1180,6 +1180,7 @@ namespace LordaLix {
             this.addDeviceMenuItem.Image = global::LordaLix.Properties.Resources.add;
             this.addDeviceMenuItem.Name = "addDeviceMenuItem";
             resources.ApplyResources(this.addDeviceMenuItem, "addDeviceMenuItem");
+            this.addDeviceMenuItem.Click += new System.EventHandler(this.addDeviceMenuItem_Click);
             // 
             // setAsServerMenuItem
             // 

@@ -196,23 +196,40 @@ namespace LordaLix.Projects.Tests
         }
 
         [Fact]
-        public void On_an_empty_trend_line_the_add_button_asks_for_a_device_then_opens_the_add_window()
+        public void On_an_empty_trend_line_the_add_button_asks_for_a_device_then_opens_the_add_window_and_the_root_menu_adds_another()
         {
             _main.NewProject("Pick" + Guid.NewGuid().ToString("N").Substring(0, 6));
             TreeView trend = _main.Control<TreeView>("trendLineTreeView");
             _main.On(() => MainWindow.Field<TabControl>(_main.Form, "mainTabControl").SelectedTab = MainWindow.Field<TabPage>(_main.Form, "interfaceTrendLineTabPage"));
             ToolStripItem add = MainWindow.Field<ToolStripItem>(_main.Form, "addObjectToolStripButton");
             _main.Later(_main.Form, () => MainWindow.Handler(_main.Form, "mainToolStrip_ItemClicked").Invoke(_main.Form, new object[] { null, new ToolStripItemClickedEventArgs(add) }));
-            Form picker = _main.WaitFor<Form>(f => f.GetType().Name == "TrendLineDevicePickerForm");
-            _main.Later(picker, () =>
-            {
-                MainWindow.Handler(picker, "SelectTile").Invoke(picker, new object[] { (int)TrendLineProductTypes.K });
-                MainWindow.Field<Button>(picker, "_okButton").PerformClick();
-            });
+            Pick(TrendLineProductTypes.K);
             // Selecting the new device must come to rest for the add window to open.
             AddObjForm window = _main.WaitFor<AddObjForm>();
             Assert.Equal(TrendLineProductTypes.K, _main.On(() => ((TrendLine)trend.Nodes[0].Nodes[0].Tag).ProductType));
             _main.On(() => window.Close());
+
+            // The root's right-click menu.
+            _main.Later(_main.Form, () =>
+            {
+                MainWindow.Handler(_main.Form, "trendLineTreeView_NodeMouseClick").Invoke(_main.Form, new object[] { trend, new TreeNodeMouseClickEventArgs(trend.Nodes[0], MouseButtons.Right, 1, 5, 5) });
+                MainWindow.Field<ContextMenuStrip>(_main.Form, "treeUIMenu").Close();
+                MainWindow.Field<ToolStripItem>(_main.Form, "addDeviceMenuItem").PerformClick();
+            });
+            Pick(TrendLineProductTypes.Piccolo);
+            _main.Until(() => trend.Nodes[0].Nodes.Count == 2, "the menu added no device");
+            Assert.Equal(TrendLineProductTypes.Piccolo, _main.On(() => ((TrendLine)trend.Nodes[0].Nodes[1].Tag).ProductType));
+        }
+
+        /// <summary>Chooses a device in the device picker that shows next.</summary>
+        private void Pick(TrendLineProductTypes device)
+        {
+            Form picker = _main.WaitFor<Form>(f => f.GetType().Name == "TrendLineDevicePickerForm");
+            _main.Later(picker, () =>
+            {
+                MainWindow.Handler(picker, "SelectTile").Invoke(picker, new object[] { (int)device });
+                MainWindow.Field<Button>(picker, "_okButton").PerformClick();
+            });
         }
     }
 }
