@@ -387,7 +387,8 @@ namespace LordaLix
                 etsImportForm.PopulateFunctions(functions);
 
                 // preselect current function (if any)
-                var selFuncName = this.selected_function?.name;
+                // The device list shows each device by its tree text.
+                var selFuncName = (this.selected_function as UIComponents.TrendLine)?.tr_node?.Text ?? this.selected_function?.name;
                 var selPageName = this.selected_page?.name;
                 TreeView focusedTree;
                 TreeNode dummy;
@@ -401,6 +402,10 @@ namespace LordaLix
                 else
                     lineType = commComponents.LineTypeEnum.ProLine.ToString();
 
+                // The line type goes first: choosing it reloads the functions or devices.
+                if (!string.IsNullOrEmpty(lineType))
+                    etsImportForm.SetSelectedLineType(lineType);
+
                 // A page is only preselected when a function is also preselected.
                 if (!string.IsNullOrEmpty(selFuncName))
                 {
@@ -408,9 +413,6 @@ namespace LordaLix
                     if (!string.IsNullOrEmpty(selPageName))
                         etsImportForm.SetSelectedPage(selPageName);
                 }
-
-                if (!string.IsNullOrEmpty(lineType))
-                    etsImportForm.SetSelectedLineType(lineType);
 
                 etsImportForm.ShowDialog(this);
             }

@@ -119,6 +119,48 @@ namespace LordaLix.Editing.Tests
         }
 
         [Fact]
+        public void On_the_trend_line_the_import_goes_onto_the_selected_device_page_as_trend_line_widgets()
+        {
+            session.Run(() => commonDefs.LastAnalyzedFunctions = new List<object>
+            {
+                new LogicalFunction { Name = "Desk lamp", Type = "LIGHT", Confidence = 0.9, GroupAddresses = new Dictionary<string, List<GroupAddressInfo>> { ["on_off"] = new List<GroupAddressInfo> { new GroupAddressInfo { Address = "4/0/1" } } } },
+                new LogicalFunction { Name = "Desk blind", Type = "SHUTTER", Confidence = 0.9, GroupAddresses = new Dictionary<string, List<GroupAddressInfo>> { ["up_down"] = new List<GroupAddressInfo> { new GroupAddressInfo { Address = "4/0/2" } } } }
+            });
+            TreeView trend = session.Tree("trendLineTreeView");
+            session.Call("addDeviceDelegateVoid", (int)TrendLineProductTypes.K, trend, "MenuItemClick", 0);
+            session.Call("addDeviceDelegateVoid", (int)TrendLineProductTypes.Piccolo, trend, "MenuItemClick", 0);
+            TreeNode device = session.Run(() => trend.Nodes[0].Nodes[trend.Nodes[0].Nodes.Count - 1]);
+            session.Run(() => session.Form.CreatePage(new ComponentReference(null, ((FunctionBaseClass)device.Tag)._guid), "Office"));
+            TreeNode page = session.Run(() => device.Nodes.Cast<TreeNode>().Last());
+            session.Run(() =>
+            {
+                trend.Focus();
+                trend.SelectedNode = page;
+                Application.DoEvents();
+            });
+            session.Form.BeginInvoke(new Action(() => session.Call("importEtsToolStripButton_Click", null, EventArgs.Empty)));
+            ImportEtsUI import = Open<ImportEtsUI>();
+            session.Run(() =>
+            {
+                Assert.Equal("Trendline", EditorSession.Part<ComboBox>(import, "comboBoxProlineTrendLine").Text);
+                Assert.Equal(device.Text, EditorSession.Part<ComboBox>(import, "comboBoxFunctionsDevice").Text);
+                Assert.Equal("Office", EditorSession.Part<ComboBox>(import, "comboBoxPages").Text);
+                TabControl tabs = EditorSession.Part<TabControl>(import, "tabControl1");
+                foreach (TabPage tab in tabs.TabPages)
+                {
+                    tabs.SelectedTab = tab;
+                    EditorSession.Part<Button>(import, "buttonSelectAll").PerformClick();
+                }
+                import.BeginInvoke(new Action(() => EditorSession.Part<Button>(import, "buttonImportSelected").PerformClick()));
+            });
+            EditorSession.WaitFor(() => session.Run(() => EditorSession.AnswerPrompts("OK") && !import.Visible), "the import did not end");
+            session.Run(() => { trend.SelectedNode = page; page.Expand(); });
+            var added = session.Run(() => page.Nodes.Cast<TreeNode>().Select(n => n.Tag).ToList());
+            Assert.Equal("4/0/1", added.OfType<UILampadaTrendLine>().Single().on_off_group.ToString());
+            Assert.Equal("4/0/2", added.OfType<UIRollerTrendLine>().Single().move_group_roller.ToString());
+        }
+
+        [Fact]
         public void Functions_beyond_a_full_page_go_onto_a_page_the_import_adds_to_the_same_function()
         {
             session.Run(() => commonDefs.LastAnalyzedFunctions = Enumerable.Range(1, 150).Select(i => (object)new LogicalFunction
