@@ -704,7 +704,8 @@ namespace LordaLix
 
         /// <summary>
         /// A change in the project file enables saving. It can be raised off the UI thread, so it
-        /// re-invokes itself on the window's thread.
+        /// re-invokes itself on the window's thread. What the open itself writes while the trees
+        /// are filled (the version stamp) is no change of the user's.
         /// </summary>
         private void flash_cfg_NodeChanged()
         {
@@ -713,6 +714,8 @@ namespace LordaLix
                 BeginInvoke(new MethodInvoker(flash_cfg_NodeChanged));
                 return;
             }
+            if (openBackWork.IsBusy)
+                return;
             saveProjectToolStripButton.Enabled = true;
             // A change starts the autosave, which a save stops again.
             if (!autoSave.Enabled)

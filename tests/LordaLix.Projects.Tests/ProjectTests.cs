@@ -76,6 +76,8 @@ namespace LordaLix.Projects.Tests
             Click(projects, "openButton_Click", project);
             _main.Until(() => _main.Opened(name) && FirstFunction.Nodes.Count == 1, "the project did not reopen");
             Assert.IsType<UIScritta>(_main.On(() => FirstFunction.Nodes[0].Nodes[0].Tag));
+            // What the open writes itself (the version stamp) leaves nothing to save at close.
+            Assert.False(_main.On(() => save.Enabled));
         }
 
         [Fact]
