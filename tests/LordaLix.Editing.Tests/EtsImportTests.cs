@@ -44,6 +44,23 @@ namespace LordaLix.Editing.Tests
             return form;
         }
 
+        /// <summary>Selects every object on each tab of the import window and imports them.</summary>
+        private void ImportAll(ImportEtsUI import)
+        {
+            session.Run(() =>
+            {
+                TabControl tabs = EditorSession.Part<TabControl>(import, "tabControl1");
+                foreach (TabPage tab in tabs.TabPages)
+                {
+                    tabs.SelectedTab = tab;
+                    EditorSession.Part<Button>(import, "buttonSelectAll").PerformClick();
+                }
+                import.BeginInvoke(new Action(() => EditorSession.Part<Button>(import, "buttonImportSelected").PerformClick()));
+            });
+            // The import ends with its count of created objects.
+            EditorSession.WaitFor(() => session.Run(() => EditorSession.AnswerPrompts("OK") && !import.Visible), "the import did not end");
+        }
+
         [Fact]
         public void Ets_project_set_on_the_system_object_imports_its_light_and_shutter_onto_the_page()
         {
@@ -87,16 +104,8 @@ namespace LordaLix.Editing.Tests
             {
                 Assert.Equal("Lights", EditorSession.Part<ComboBox>(import, "comboBoxFunctionsDevice").Text);
                 Assert.Equal("Ground", EditorSession.Part<ComboBox>(import, "comboBoxPages").Text);
-                TabControl tabs = EditorSession.Part<TabControl>(import, "tabControl1");
-                foreach (TabPage tab in tabs.TabPages)
-                {
-                    tabs.SelectedTab = tab;
-                    EditorSession.Part<Button>(import, "buttonSelectAll").PerformClick();
-                }
-                import.BeginInvoke(new Action(() => EditorSession.Part<Button>(import, "buttonImportSelected").PerformClick()));
             });
-            // The import ends with its count of created objects.
-            EditorSession.WaitFor(() => session.Run(() => EditorSession.AnswerPrompts("OK") && !import.Visible), "the import did not end");
+            ImportAll(import);
 
             var added = session.Run(() => page.Nodes.Cast<TreeNode>().Select(n => n.Tag).ToList());
             UILampada light = added.OfType<UILampada>().Single();
@@ -145,15 +154,8 @@ namespace LordaLix.Editing.Tests
                 Assert.Equal("Trendline", EditorSession.Part<ComboBox>(import, "comboBoxProlineTrendLine").Text);
                 Assert.Equal(device.Text, EditorSession.Part<ComboBox>(import, "comboBoxFunctionsDevice").Text);
                 Assert.Equal("Office", EditorSession.Part<ComboBox>(import, "comboBoxPages").Text);
-                TabControl tabs = EditorSession.Part<TabControl>(import, "tabControl1");
-                foreach (TabPage tab in tabs.TabPages)
-                {
-                    tabs.SelectedTab = tab;
-                    EditorSession.Part<Button>(import, "buttonSelectAll").PerformClick();
-                }
-                import.BeginInvoke(new Action(() => EditorSession.Part<Button>(import, "buttonImportSelected").PerformClick()));
             });
-            EditorSession.WaitFor(() => session.Run(() => EditorSession.AnswerPrompts("OK") && !import.Visible), "the import did not end");
+            ImportAll(import);
             session.Run(() => { trend.SelectedNode = page; page.Expand(); });
             var added = session.Run(() => page.Nodes.Cast<TreeNode>().Select(n => n.Tag).ToList());
             Assert.Equal("4/0/1", added.OfType<UILampadaTrendLine>().Single().on_off_group.ToString());
