@@ -205,7 +205,7 @@ namespace commComponents
             {
                 try
                 {
-                    string str_value = rm.GetString("t_" + KeyOf(value, rm));
+                    string str_value = TextOf(value, rm);
 
                     if (str_value != null)
                         m_table.Add(str_value, value);
@@ -232,13 +232,12 @@ namespace commComponents
         }
 
         /// <summary>
-        /// The name of value that has a text: where an enum gives one value several names,
-        /// ToString may return one without a text.
+        /// The text of value, or null: where an enum gives one value several names, ToString may
+        /// return one without a text, so the first of its names that has one is taken.
         /// </summary>
-        private string KeyOf(object value, ResourceManager rm)
+        private string TextOf(object value, ResourceManager rm)
         {
-            string key = value.ToString();
-            return rm.GetString("t_" + key) != null ? key : Enum.GetNames(m_type).FirstOrDefault(n => Enum.Parse(m_type, n).Equals(value) && rm.GetString("t_" + n) != null) ?? key;
+            return rm.GetString("t_" + value) ?? Enum.GetNames(m_type).Where(n => Enum.Parse(m_type, n).Equals(value)).Select(n => rm.GetString("t_" + n)).FirstOrDefault(t => t != null);
         }
 
         public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
@@ -260,7 +259,7 @@ namespace commComponents
 
                 try
                 {
-                    return rm.GetString("t_" + KeyOf(value, rm));
+                    return TextOf(value, rm);
                 }
                 catch (Exception)
                 {
