@@ -49,6 +49,10 @@ namespace LogicModule
             ViewModel.inputWindow = valueInputWidow;
 
             networkControl.SetBinding(ItemsControl.ItemsSourceProperty, "Network.Nodes");
+            networkControl.ConnectionDragStarted += ViewModel.ConnectionDragStarted;
+            networkControl.QueryConnectionFeedback += ViewModel.QueryConnnectionFeedback;
+            networkControl.ConnectionDragging += ViewModel.ConnectionDragging;
+            networkControl.ConnectionDragCompleted += ViewModel.ConnectionDragCompleted;
 
             var panel = new DockPanel();
             DockPanel.SetDock(toolbar, Dock.Top);

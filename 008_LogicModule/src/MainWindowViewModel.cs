@@ -266,6 +266,29 @@ namespace LogicModule
             // Subscribed so Network.OnConnectionNulled is told when this connection is nulled.
             newConnection.ConnectionNulled += Network.OnConnectionNulled;
         }
+
+        // The network view's connection events, each handed to the method of the same name above.
+        public void ConnectionDragStarted(object sender, NetworkUI.ConnectionDragEventArgs e)
+        {
+            e.Connection = ConnectionDragStarted((NetworkModel.ConnectorViewModel)e.ConnectorDraggedOut, e.DragPoint);
+        }
+
+        public void QueryConnnectionFeedback(object sender, NetworkUI.QueryConnectionFeedbackEventArgs e)
+        {
+            QueryConnnectionFeedback((NetworkModel.ConnectorViewModel)e.ConnectorDraggedOut, (NetworkModel.ConnectorViewModel)e.DraggedOverConnector, out object feedbackIndicator, out bool connectionOk);
+            e.FeedbackIndicator = feedbackIndicator;
+            e.ConnectionOk = connectionOk;
+        }
+
+        public void ConnectionDragging(object sender, NetworkUI.ConnectionDragEventArgs e)
+        {
+            ConnectionDragging(e.DragPoint, (NetworkModel.ConnectionViewModel)e.Connection);
+        }
+
+        public void ConnectionDragCompleted(object sender, NetworkUI.ConnectionDragCompletedEventArgs e)
+        {
+            ConnectionDragCompleted((NetworkModel.ConnectionViewModel)e.Connection, (NetworkModel.ConnectorViewModel)e.ConnectorDraggedOut, (NetworkModel.ConnectorViewModel)e.ConnectorDraggedOver);
+        }
         #endregion
 
         #region Grid Commands
@@ -659,7 +682,7 @@ namespace LogicModule
         #region Simulation
 
         private bool _isSimulating = false;
-        public ValueInputWindow inputWindow = null;
+        public object inputWindow = null; // a ValueInputWindow: typed object so the model loads where WPF is missing
 
         public bool IsSimulating
         {

@@ -81,6 +81,14 @@ namespace AlvoNo
             this.logicModuleContainer1.AllowDrop = true;
             this.logicModuleContainer1.Drop += logicModuleContainer1_Drop;
             this.logicModuleContainer1.setDelegates(generateTreeNode, propertyGrid1.Refresh);
+            // The toolbar's Simulate switches the view model; the grid and the value bar follow it.
+            this.logicModuleContainer1.ViewModel.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == "IsSimulating")
+                {
+                    updateSimStatus(this.logicModuleContainer1.ViewModel.IsSimulating);
+                }
+            };
 
             // One 16x16 image list is shared by both trees, so a key added for the library also
             // serves the placed-blocks tree.

@@ -67,6 +67,54 @@ namespace AlvoNo.Tests
             Assert.Equal("LogScheme0/Class1/MainMethod", saved.SelectSingleNode("//Scripting.ScriptingNode/@main_method_path").Value);
         }
 
+        /// <summary>
+        /// The logic editor's handlers of the network view's connection events, raised as a drag from an
+        /// output to an input raises them; the sheet saved and exported for the server runs in the engine.
+        /// </summary>
+        [Fact]
+        public void WireDraggedFromAnOutputToAnInputIsSavedAndRunsOnTheServer()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"utf-8\" ?><Document><Nodes /><Connections /></Document>");
+            var scheme = new LogicScheme();
+            scheme.reset();
+            var editor = new LogicModule.MainWindowViewModel();
+            Form owner = null;
+            editor.loadSchemeXml(path, scheme.network, ref owner);
+            editor.Network.createNewNode("Logic.NotNode", 10, 20, ref owner);
+            editor.Network.createNewNode("Logic.NotNode", 200, 20, ref owner);
+            var output = editor.Network.Nodes[0].OutputConnectors[0];
+            var input = editor.Network.Nodes[1].InputConnectors[0];
+
+            var drag = new NetworkUI.ConnectionDragEventArgs { ConnectorDraggedOut = output, DragPoint = new System.Windows.Point(60, 30) };
+            editor.ConnectionDragStarted(null, drag);
+            var over = new NetworkUI.QueryConnectionFeedbackEventArgs { ConnectorDraggedOut = output, Connection = drag.Connection, DraggedOverConnector = input };
+            editor.QueryConnnectionFeedback(null, over);
+            Assert.True(over.ConnectionOk);
+            editor.ConnectionDragging(null, new NetworkUI.ConnectionDragEventArgs { ConnectorDraggedOut = output, Connection = drag.Connection, DragPoint = new System.Windows.Point(190, 30) });
+            editor.ConnectionDragCompleted(null, new NetworkUI.ConnectionDragCompletedEventArgs { ConnectorDraggedOut = output, Connection = drag.Connection, ConnectorDraggedOver = input });
+
+            // A second wire onto the linked input is refused, and its temporary connection goes.
+            var second = new NetworkUI.ConnectionDragEventArgs { ConnectorDraggedOut = output };
+            editor.ConnectionDragStarted(null, second);
+            over = new NetworkUI.QueryConnectionFeedbackEventArgs { ConnectorDraggedOut = output, Connection = second.Connection, DraggedOverConnector = input };
+            editor.QueryConnnectionFeedback(null, over);
+            Assert.False(over.ConnectionOk);
+            editor.ConnectionDragCompleted(null, new NetworkUI.ConnectionDragCompletedEventArgs { ConnectorDraggedOut = output, Connection = second.Connection, ConnectorDraggedOver = input });
+            Assert.Same(drag.Connection, Assert.Single(editor.Network.Connections));
+
+            editor.saveSchemeXml();
+            var saved = new LogicScheme();
+            saved.initializeNetworkWithXml(path, ref owner);
+            Assert.Same(saved.network.Nodes[1], Assert.Single(saved.network.Connections).DestConnector.ParentNode);
+
+            scheme.saveXmlForServer(path + "_s");
+            var engine = new LogicCalculator.LogicNetwork();
+            engine.LoadSchemeXml(path + "_s", true);
+            engine.NodeCollection[editor.Network.Nodes[0].Guid.ToString()].inputConnectors.Values.First().forceDataFromSym(true);
+            Assert.Equal(true, engine.NodeCollection[editor.Network.Nodes[1].Guid.ToString()].outputConnectors[0].data);
+        }
+
         [Fact]
         public void ScriptThatDoesNotCompileIsRefused()
         {
