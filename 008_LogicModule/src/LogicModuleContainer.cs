@@ -53,6 +53,14 @@ namespace LogicModule
             networkControl.QueryConnectionFeedback += ViewModel.QueryConnnectionFeedback;
             networkControl.ConnectionDragging += ViewModel.ConnectionDragging;
             networkControl.ConnectionDragCompleted += ViewModel.ConnectionDragCompleted;
+            // The block selected first is the one the align commands line the others up with.
+            networkControl.SelectionChanged += (s, e) =>
+            {
+                foreach (NodeViewModel node in ViewModel.Network.Nodes)
+                {
+                    node.IsFirst = networkControl.SelectedNodes.Count > 0 && node == networkControl.SelectedNodes[0];
+                }
+            };
 
             var panel = new DockPanel();
             DockPanel.SetDock(toolbar, Dock.Top);
