@@ -1,16 +1,20 @@
-// Stand-in for the controller's smart-home hub server, a device that can't be had here: on the
-// address given (port 5051, the controller's HTTP port) it answers login.html and the
+// Stand-in for the gateway (the controller), a device that can't be had here. Its HTTP listener, on
+// the address given (port 5051, the controller's HTTP port), answers login.html and the
 // action.cgi?cmd=gwsmarthome-... calls of the hub viewer with "1|" and the reply, keeping one hub
-// (two devices, their channels and parameters), its permit-join window and the commands sent.
-// The hub travels as the configuration JSON of Zenbeto.Core.Json. The zigbee-... calls go to the
-// Zigbee service stand-in (ZigbeeService.cs).
+// (two devices, their channels and parameters, the smart-plate alarms), its permit-join window and
+// the commands sent, and takes the project upload (POST /?hash=...&upload_from_config=1), keeping the
+// zip in the folder it names. The hub travels as the configuration JSON of Zenbeto.Core.Json. The
+// zigbee-... calls go to the Zigbee service stand-in (ZigbeeService.cs); the server manager's search
+// is answered by Discovery.cs.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Web;
 using Newtonsoft.Json;
@@ -36,6 +40,20 @@ namespace SmartHomeServerStandIn
         public readonly List<string> CommandsSent = new List<string>();
         /// <summary>The controller's Zigbee service, behind the zigbee-... calls.</summary>
         public readonly ZigbeeService Zigbee;
+        /// <summary>The smart-plate alarms, all off until set.</summary>
+        private readonly Dictionary<SmartplateAlarmsEnum, AlarmSettings> alarms = Enum.GetValues(typeof(SmartplateAlarmsEnum)).Cast<SmartplateAlarmsEnum>()
+            .Where(a => a != SmartplateAlarmsEnum.EMPTY_TYPE).ToDictionary(a => a, a => new AlarmSettings(a));
+
+        /// <summary>A project upload: its query (hash, hash2, upload_from_config) and the file its zip is kept in.</summary>
+        public class Upload
+        {
+            public NameValueCollection Query;
+            public string File;
+        }
+
+        /// <summary>Every project upload received, the last one's zip in <see cref="UploadFolder"/>.</summary>
+        public readonly List<Upload> Uploads = new List<Upload>();
+        public readonly string UploadFolder = Path.Combine(Path.GetTempPath(), "SmartHomeServerStandIn");
 
         public HubServer(string address)
         {
@@ -84,17 +102,50 @@ namespace SmartHomeServerStandIn
                 try { context = listener.GetContext(); }
                 catch (HttpListenerException) { return; }
                 catch (ObjectDisposedException) { return; }
-                string body = new StreamReader(context.Request.InputStream).ReadToEnd();
+                var body = new MemoryStream();
+                context.Request.InputStream.CopyTo(body);
                 string answer = "";
                 if (context.Request.Url.AbsolutePath.EndsWith("login.html"))
                     answer = "1|ok";
                 else if (context.Request.Url.AbsolutePath.EndsWith("action.cgi"))
                     lock (hub)
-                        answer = Answer(context.Request.QueryString, body);
+                        answer = Answer(context.Request.QueryString, Encoding.UTF8.GetString(body.ToArray()));
+                else if (context.Request.HttpMethod == "POST" && context.Request.QueryString["upload_from_config"] == "1")
+                    answer = Keep(context.Request, body.ToArray());
                 byte[] bytes = Encoding.UTF8.GetBytes(answer);
                 context.Response.OutputStream.Write(bytes, 0, bytes.Length);
                 context.Response.Close();
             }
+        }
+
+        /// <summary>
+        /// Keeps the zip of a project upload, a multipart form with one file, under the file's name in
+        /// <see cref="UploadFolder"/>.
+        /// </summary>
+        private string Keep(HttpListenerRequest request, byte[] body)
+        {
+            byte[] boundary = Encoding.ASCII.GetBytes("\r\n--" + request.ContentType.Substring(request.ContentType.IndexOf("boundary=") + 9));
+            int start = IndexOf(body, Encoding.ASCII.GetBytes("\r\n\r\n"), 0) + 4;
+            var name = Regex.Match(Encoding.UTF8.GetString(body, 0, start), "filename=\"([^\"]+)\"");
+            var upload = new Upload { Query = request.QueryString, File = Path.Combine(UploadFolder, Path.GetFileName(name.Success ? name.Groups[1].Value : "upload.zip")) };
+            Directory.CreateDirectory(UploadFolder);
+            using (var file = File.Create(upload.File))
+                file.Write(body, start, IndexOf(body, boundary, start) - start);
+            lock (Uploads)
+                Uploads.Add(upload);
+            Console.WriteLine("Project upload kept in " + upload.File);
+            return "1|";
+        }
+
+        private static int IndexOf(byte[] data, byte[] part, int from)
+        {
+            for (int i = from; i + part.Length <= data.Length; i++)
+            {
+                int j = 0;
+                while (j < part.Length && data[i + j] == part[j]) j++;
+                if (j == part.Length) return i;
+            }
+            return data.Length;
         }
 
         /// <summary>Answers one call, as "1|" and the reply (a failure is "2|" and its text).</summary>
@@ -124,6 +175,10 @@ namespace SmartHomeServerStandIn
                 case "getNetwork":
                 case "getOnOffChannels":
                     return "1|" + JsonConvert.SerializeObject(hub.Channels.Select(c => c.Id));
+                case "getBatterylessChannels":
+                    return "1|" + JsonConvert.SerializeObject(hub.Channels.Select(c => new { c.Id, c.Description }));
+                case "getSmartplateAlarmsStatus":
+                    return "1|" + JsonConvert.SerializeObject(alarms);
                 case "getParameters":
                     return parameters.TryGetValue(channel ?? "", out JObject p) ? "1|" + p : "2|unknown channel " + channel;
                 case "setParameters":
@@ -177,15 +232,24 @@ namespace SmartHomeServerStandIn
 
     public static class Program
     {
-        /// <summary>SmartHomeServerStandIn [address]: serves until Enter is pressed (default 127.0.0.1).</summary>
+        /// <summary>
+        /// SmartHomeServerStandIn [address] [serial]: serves until Enter is pressed (defaults 127.0.0.1 and
+        /// 000001-2401-07), with a network coordinator listening on its port for the Zigbee discovery.
+        /// </summary>
         public static void Main(string[] args)
         {
             string address = args.Length > 0 ? args[0] : "127.0.0.1";
+            string serial = args.Length > 1 ? args[1] : "000001-2401-07";
+            var coordinator = new TcpListener(IPAddress.Parse(address), ZigbeeService.CoordinatorPort);
             using (var server = new HubServer(address))
+            using (new Discovery(address, serial))
             {
                 server.Start();
-                Console.WriteLine("Smart-home server stand-in on http://" + address + ":" + HubServer.Port + "/, hub " + HubServer.HubId);
+                coordinator.Start();
+                Console.WriteLine("Gateway stand-in " + serial + " on http://" + address + ":" + HubServer.Port + "/, hub " + HubServer.HubId +
+                    ", coordinator on port " + ZigbeeService.CoordinatorPort + ", search answered on UDP " + Discovery.SearchPort);
                 Console.ReadLine();
+                coordinator.Stop();
             }
         }
     }
