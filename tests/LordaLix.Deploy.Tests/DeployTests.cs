@@ -3,6 +3,7 @@ using System.Linq;
 using System.Xml;
 using Ionic.Zip;
 using System.Windows.Forms;
+using SmartHomeServerStandIn;
 using Xunit;
 
 namespace LordaLix.Deploy.Tests
@@ -44,20 +45,19 @@ namespace LordaLix.Deploy.Tests
         [Fact]
         public void Upload_to_the_gateway_sends_the_server_configuration_of_the_project()
         {
-            using (GatewayReceiver gateway = new GatewayReceiver(5051))
+            using (HubServer gateway = MainWindow.Gateway())
             {
                 window.SetGateway("127.0.0.1", "secret");
                 window.Click("exportPlantServer");
                 window.Answer("Close");          // the verification found nothing
-                ZipFile uploaded = gateway.UploadedZip();
+                HubServer.Upload uploaded = MainWindow.Uploaded(gateway);
                 window.Answer("OK");             // the upload dialog, once done
                 window.Answer("Cancel");         // no web publishing
 
-                XmlElement system = Entry(uploaded, "cfg_server.xml", Utils.StaticRes.ElriVexExportServerOnFilePassword)[window.ProjectName]["System"];
+                XmlElement system = Entry(ZipFile.Read(uploaded.File), "cfg_server.xml", Utils.StaticRes.ElriVexExportServerOnFilePassword)[window.ProjectName]["System"];
                 Assert.Equal("127.0.0.1", system.GetAttribute("local_IP_addr"));
                 Assert.Equal("secret", system.GetAttribute("service_pass"));
-                GatewayReceiver.Received post = gateway.Requests.First(r => r.Method == "POST");
-                Assert.Equal(Utils.Utilities.MD5c("secret"), System.Web.HttpUtility.ParseQueryString(post.Url.Query)["hash2"]);
+                Assert.Equal(Utils.Utilities.MD5c("secret"), uploaded.Query["hash2"]);
             }
         }
     
@@ -65,7 +65,7 @@ namespace LordaLix.Deploy.Tests
         [Fact]
         public void Verify_refuses_a_project_without_gateway_addresses_and_sends_nothing()
         {
-            using (GatewayReceiver gateway = new GatewayReceiver(5051))
+            using (HubServer gateway = MainWindow.Gateway())
             {
                 window.SetGateway("", "");
                 window.Click("verifyProjectMenuItem");
@@ -74,7 +74,7 @@ namespace LordaLix.Deploy.Tests
                 // The main window is given back, and the refusal sent nothing.
                 for (int i = 0; i < 50 && !window.Form.Enabled; i++) System.Threading.Thread.Sleep(200);
                 Assert.True(window.Form.Enabled);
-                Assert.Empty(gateway.Requests);
+                Assert.Empty(gateway.Uploads);
             }
         }
     
@@ -83,17 +83,16 @@ namespace LordaLix.Deploy.Tests
         {
             commComponents.UserObj user = new commComponents.UserObj(7, "panel");
             sysComponents.SysProvisioningDevice panel = new sysComponents.SysProvisioningDevice("Hall", sysComponents.SysProvisioningType.Generic, "P-1", "127.0.0.1", user);
-            using (GatewayReceiver gateway = new GatewayReceiver(5051))
-            using (PanelStandIn device = new PanelStandIn())
+            using (HubServer gateway = MainWindow.Gateway())
+            using (PanelStandIn.Panel device = new PanelStandIn.Panel("127.0.0.1", PanelStandIn.Panel.ProvisioningPort))
             {
+                device.Start();
                 window.SetGateway("127.0.0.1", "secret");
                 window.Form.Invoke(new System.Action(() => { window.System.privileges.users.Add(user); window.System.deploy_devices.Add(panel); }));
                 try
                 {
                     window.Click("provisioningMenuItem");
-                    for (int i = 0; i < 100 && !gateway.Requests.Any(r => r.Method == "POST"); i++) System.Threading.Thread.Sleep(300);
-                    Assert.True(gateway.Requests.Any(r => r.Method == "POST"), window.OpenWindows());
-                    XmlElement system = Entry(gateway.UploadedZip(), "cfg_server.xml", Utils.StaticRes.ElriVexExportServerOnFilePassword)[window.ProjectName]["System"];
+                    XmlElement system = Entry(ZipFile.Read(MainWindow.Uploaded(gateway).File), "cfg_server.xml", Utils.StaticRes.ElriVexExportServerOnFilePassword)[window.ProjectName]["System"];
                     Assert.Equal("127.0.0.1", system.GetAttribute("local_IP_addr"));
 
                     for (int i = 0; i < 100 && device.Package == null; i++) System.Threading.Thread.Sleep(300);

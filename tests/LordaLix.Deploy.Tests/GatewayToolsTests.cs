@@ -73,7 +73,7 @@ namespace LordaLix.Deploy.Tests
         {
             TreeNode sonos = new TreeNode("Sonos") { Tag = new sysComponents.SysSonosPlayer() };
             TreeView systemTree = (TreeView)window.Form.Controls.Find("systemTreeView", true).Single();
-            using (GatewayReceiver gateway = new GatewayReceiver(5051))
+            using (SmartHomeServerStandIn.HubServer gateway = MainWindow.Gateway())
             {
                 window.SetGateway("127.0.0.1", "secret");
                 window.Form.Invoke(new Action(() => systemTree.Nodes[0].Nodes.Add(sonos)));
@@ -86,7 +86,7 @@ namespace LordaLix.Deploy.Tests
                     window.Answer("No");
                     for (int i = 0; i < 50 && !window.Form.Enabled; i++) System.Threading.Thread.Sleep(200);
                     Assert.True(window.Form.Enabled);
-                    Assert.DoesNotContain(gateway.Requests, r => r.Method == "POST");
+                    Assert.Empty(gateway.Uploads);
                 }
                 finally
                 {

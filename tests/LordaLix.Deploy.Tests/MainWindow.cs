@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using Ionic.Zip;
 using Microsoft.Win32;
 using ProjectManager.Business;
+using SmartHomeServerStandIn;
 using sysComponents;
 using Xunit;
 
@@ -71,6 +72,23 @@ namespace LordaLix.Deploy.Tests
             }
             if (!opened) throw new TimeoutException("the project did not open");
             Form = form;
+        }
+
+        /// <summary>The gateway stand-in, started on this machine.</summary>
+        public static HubServer Gateway()
+        {
+            HubServer gateway = new HubServer("127.0.0.1");
+            gateway.Start();
+            return gateway;
+        }
+
+        /// <summary>Waits for the gateway's first project upload and gives it.</summary>
+        public static HubServer.Upload Uploaded(HubServer gateway, int seconds = 60)
+        {
+            for (DateTime deadline = DateTime.UtcNow.AddSeconds(seconds); DateTime.UtcNow < deadline; Thread.Sleep(300))
+                lock (gateway.Uploads)
+                    if (gateway.Uploads.Count > 0) return gateway.Uploads[0];
+            throw new TimeoutException("the gateway received no upload");
         }
 
         public SysComp System => (SysComp)((TreeView)Form.Controls.Find("systemTreeView", true).Single()).Nodes[0].Tag;
@@ -197,7 +215,7 @@ namespace LordaLix.Deploy.Tests
     }
 
     /// <summary>
-    /// The gateway's HTTP listener, on this machine: it answers every request and keeps each one, with the file an upload sends.
+    /// The cloud's HTTP listener, on this machine: it answers every request and keeps each one, with the file an upload sends.
     /// </summary>
     public class GatewayReceiver : IDisposable
     {
@@ -267,49 +285,6 @@ namespace LordaLix.Deploy.Tests
         {
             listener.Stop();
             listener.Close();
-        }
-    }
-
-    /// <summary>
-    /// A panel on this machine as provisioning meets it: told on its update port where the package is, it
-    /// downloads it and reports the download ended.
-    /// </summary>
-    public class PanelStandIn : IDisposable
-    {
-        public string Command;
-        public byte[] Package;
-        private readonly System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 6060);
-
-        public PanelStandIn()
-        {
-            listener.Start();
-            new Thread(() =>
-            {
-                try
-                {
-                    using (System.Net.Sockets.TcpClient client = listener.AcceptTcpClient())
-                    {
-                        System.Net.Sockets.NetworkStream stream = client.GetStream();
-                        string received = "";
-                        byte[] buffer = new byte[1024];
-                        while (!received.Contains("%%%"))
-                            received += System.Text.Encoding.ASCII.GetString(buffer, 0, stream.Read(buffer, 0, buffer.Length));
-                        Command = received;
-                        // "$$mustcfgprjupdate|<host>:<port>%%%"
-                        string server = received.Substring(received.IndexOf('|') + 1).Replace("%%%", "");
-                        Package = new WebClient().DownloadData("http://" + server + "/");
-                        byte[] ended = System.Text.Encoding.ASCII.GetBytes("$$endeddownload%%%");
-                        stream.Write(ended, 0, ended.Length);
-                        Thread.Sleep(2000);
-                    }
-                }
-                catch (Exception) { }
-            }) { IsBackground = true }.Start();
-        }
-
-        public void Dispose()
-        {
-            listener.Stop();
         }
     }
 }

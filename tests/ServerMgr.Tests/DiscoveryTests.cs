@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using ServerMgr;
+using SmartHomeServerStandIn;
 using Xunit;
 
 namespace ServerMgr.Tests
@@ -31,26 +32,29 @@ namespace ServerMgr.Tests
                 form.elaborationThreadBack.DoWork += (DoWorkEventHandler)Delegate.CreateDelegate(typeof(DoWorkEventHandler), form, "ElaborateAnswers");
                 form.StartReceivers();
 
-                using (UdpClient responder = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+                using (Discovery gateway = new Discovery("127.0.0.1", "000123-1720-11"))
+                using (UdpClient searcher = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
                 {
                     IPEndPoint listener = new IPEndPoint(IPAddress.Loopback, ServerMgrForm.MulticastPort);
-                    byte[] good = Reply("&&7&&000123-1720-11&&10.1.2.3&&255.255.255.0&&10.1.2.1&&10.1.2.1&&&&True");
                     byte[] shortReply = Reply("&&8&&999999-1720-11&&10.1.2.9");
-                    responder.Send(shortReply, shortReply.Length, listener);
+                    searcher.Send(shortReply, shortReply.Length, listener);
                     Thread.Sleep(300);
-                    responder.Send(good, good.Length, listener);
+                    // The search datagram, as the search rounds send it; the gateway answers on the listener's port.
+                    byte[] search = new byte[200];
+                    search[0] = 0xaa; search[1] = 0xbb; search[2] = 0xcc;
+                    searcher.Send(search, search.Length, new IPEndPoint(IPAddress.Loopback, Discovery.SearchPort));
+                    for (int i = 0; i < 50 && !ServerMgrForm.SharedServerTable.Contains("000123-1720-11"); i++)
+                        Thread.Sleep(100);
+                    searcher.Send(new byte[200], 200, listener);
                     Thread.Sleep(300);
-                    responder.Send(new byte[200], 200, listener);
                 }
-                for (int i = 0; i < 50 && !ServerMgrForm.SharedServerTable.Contains("000123-1720-11"); i++)
-                    Thread.Sleep(100);
 
                 ServerData data = (ServerData)ServerMgrForm.SharedServerTable["000123-1720-11"];
                 Assert.NotNull(data);
-                Assert.Equal("10.1.2.3", data.ip);
-                Assert.Equal("255.255.255.0", data.mask);
-                Assert.Equal("", data.dns2);
-                Assert.True(data.use_dhcp);
+                Assert.Equal("1", data.trans_id);
+                Assert.Equal("127.0.0.1", data.ip);
+                Assert.Equal("255.0.0.0", data.mask);
+                Assert.False(data.use_dhcp);
                 Assert.False(ServerMgrForm.SharedServerTable.Contains("999999-1720-11"));
             }
             finally
