@@ -50,7 +50,7 @@ namespace LordaLix.Deploy.Tests
                 window.SetGateway("127.0.0.1", "secret");
                 window.Click("exportPlantServer");
                 window.Answer("Close");          // the verification found nothing
-                HubServer.Upload uploaded = MainWindow.Uploaded(gateway);
+                HubServer.Upload uploaded = window.Uploaded(gateway);
                 window.Answer("OK");             // the upload dialog, once done
                 window.Answer("Cancel");         // no web publishing
 
@@ -92,7 +92,7 @@ namespace LordaLix.Deploy.Tests
                 try
                 {
                     window.Click("provisioningMenuItem");
-                    XmlElement system = Entry(ZipFile.Read(MainWindow.Uploaded(gateway).File), "cfg_server.xml", Utils.StaticRes.ElriVexExportServerOnFilePassword)[window.ProjectName]["System"];
+                    XmlElement system = Entry(ZipFile.Read(window.Uploaded(gateway).File), "cfg_server.xml", Utils.StaticRes.ElriVexExportServerOnFilePassword)[window.ProjectName]["System"];
                     Assert.Equal("127.0.0.1", system.GetAttribute("local_IP_addr"));
 
                     for (int i = 0; i < 100 && device.Package == null; i++) System.Threading.Thread.Sleep(300);

@@ -83,12 +83,12 @@ namespace LordaLix.Deploy.Tests
         }
 
         /// <summary>Waits for the gateway's first project upload and gives it.</summary>
-        public static HubServer.Upload Uploaded(HubServer gateway, int seconds = 60)
+        public HubServer.Upload Uploaded(HubServer gateway, int seconds = 60)
         {
             for (DateTime deadline = DateTime.UtcNow.AddSeconds(seconds); DateTime.UtcNow < deadline; Thread.Sleep(300))
                 lock (gateway.Uploads)
                     if (gateway.Uploads.Count > 0) return gateway.Uploads[0];
-            throw new TimeoutException("the gateway received no upload");
+            throw new TimeoutException("the gateway received no upload; open: " + OpenWindows());
         }
 
         public SysComp System => (SysComp)((TreeView)Form.Controls.Find("systemTreeView", true).Single()).Nodes[0].Tag;
