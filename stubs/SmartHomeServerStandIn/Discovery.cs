@@ -53,6 +53,7 @@ namespace SmartHomeServerStandIn
                     }
                     byte[] reply = Reply(count);
                     socket.Send(reply, reply.Length, new IPEndPoint(from.Address, ReplyPort));
+                    Console.WriteLine("Search from " + from + " answered as " + serial + " at " + address);
                 }
             }
             catch (SocketException) { }
