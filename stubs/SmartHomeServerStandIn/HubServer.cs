@@ -233,21 +233,22 @@ namespace SmartHomeServerStandIn
     public static class Program
     {
         /// <summary>
-        /// SmartHomeServerStandIn [address] [serial]: serves until Enter is pressed (defaults 127.0.0.1 and
-        /// 000001-2401-07), with a network coordinator listening on its port for the Zigbee discovery.
+        /// SmartHomeServerStandIn [address] [serial]: serves until Enter is pressed (default 127.0.0.1), with a
+        /// network coordinator listening on its port for the Zigbee discovery; given a serial, it also answers
+        /// the server manager's search (UDP port 68, a privileged port).
         /// </summary>
         public static void Main(string[] args)
         {
             string address = args.Length > 0 ? args[0] : "127.0.0.1";
-            string serial = args.Length > 1 ? args[1] : "000001-2401-07";
+            string serial = args.Length > 1 ? args[1] : null;
             var coordinator = new TcpListener(IPAddress.Parse(address), ZigbeeService.CoordinatorPort);
             using (var server = new HubServer(address))
-            using (new Discovery(address, serial))
+            using (serial != null ? new Discovery(address, serial) : null)
             {
                 server.Start();
                 coordinator.Start();
-                Console.WriteLine("Gateway stand-in " + serial + " on http://" + address + ":" + HubServer.Port + "/, hub " + HubServer.HubId +
-                    ", coordinator on port " + ZigbeeService.CoordinatorPort + ", search answered on UDP " + Discovery.SearchPort);
+                Console.WriteLine("Gateway stand-in on http://" + address + ":" + HubServer.Port + "/, hub " + HubServer.HubId +
+                    ", coordinator on port " + ZigbeeService.CoordinatorPort + (serial != null ? ", search answered as " + serial + " on UDP " + Discovery.SearchPort : ""));
                 Console.ReadLine();
                 coordinator.Stop();
             }
