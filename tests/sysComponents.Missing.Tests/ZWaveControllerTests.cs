@@ -1,63 +1,28 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using System.Xml;
+using Newtonsoft.Json.Linq;
 using Xunit;
+using ZWaveControllerStandIn;
 
 namespace sysComponents.Missing.Tests
 {
     public class ZWaveControllerTests
     {
-        /// <summary>The gateway's action API on loopback: answers each command with its reply from the table, "0|" until logged in when asked to.</summary>
-        sealed class GatewayApi : IDisposable
-        {
-            readonly HttpListener _listener = new HttpListener();
-            public readonly Dictionary<string, string> Answers = new Dictionary<string, string>();
-            public bool RequireLogin;
-            public int Logins;
-            public string Address;
-
-            public GatewayApi()
-            {
-                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                Address = "127.0.0.1:" + port;
-                _listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-                _listener.Start();
-                new Thread(Serve) { IsBackground = true }.Start();
-            }
-
-            void Serve()
-            {
-                while (_listener.IsListening)
-                {
-                    HttpListenerContext ctx;
-                    try { ctx = _listener.GetContext(); } catch { return; }
-                    string answer;
-                    if (ctx.Request.Url.AbsolutePath.EndsWith("login.html")) { Logins++; RequireLogin = false; answer = "1|ok"; }
-                    else if (RequireLogin) answer = "0|";
-                    else if (!Answers.TryGetValue(ctx.Request.QueryString["cmd"] ?? "", out answer)) answer = "2|unknown command";
-                    byte[] body = System.Text.Encoding.UTF8.GetBytes(answer);
-                    ctx.Response.OutputStream.Write(body, 0, body.Length);
-                    ctx.Response.Close();
-                }
-            }
-
-            public void Dispose() { _listener.Close(); }
-        }
-
         const string Nodes = "[{\"id\":5,\"manufacturer\":\"Acme\",\"product\":\"Plug\",\"product_code\":\"0001\",\"generic\":16,\"specific\":1,\"connected\":true," +
             "\"instances\":[{\"cc\":37,\"ep\":0},{\"cc\":67,\"ep\":1},{\"cc\":99,\"ep\":0}]," +
             "\"parameters\":[{\"number\":3,\"name\":\"LED\",\"type\":2,\"size\":1,\"options\":[{\"value\":0,\"description\":\"off\"},{\"value\":1,\"description\":\"on\"}]}]," +
             "\"associations\":[{\"id\":1,\"endpoint\":0,\"description\":\"Lifeline\"}]}]";
 
-        static SysZWaveController Controller(XmlDocument doc, GatewayApi api)
+        static Controller Gateway(string nodes)
+        {
+            Controller api = new Controller("127.0.0.1", 0, "");
+            api.Devices.AddRange(JArray.Parse(nodes).OfType<JObject>());
+            api.Start();
+            return api;
+        }
+
+        static SysZWaveController Controller(XmlDocument doc, Controller api)
         {
             Components.ResetDescriptors();
             SysZWaveController ctrl = Components.Create<SysZWaveController>(doc, 1);
@@ -69,9 +34,8 @@ namespace sysComponents.Missing.Tests
         [Fact]
         public void NodesReadFromTheGateway_SavedAndReloaded_KeepTheirCommandInstances()
         {
-            using (GatewayApi api = new GatewayApi())
+            using (Controller api = Gateway(Nodes))
             {
-                api.Answers["zwave-getNodes"] = "1|" + Nodes;
                 XmlDocument doc = new XmlDocument();
                 SysZWaveController ctrl = Controller(doc, api);
 
@@ -103,12 +67,8 @@ namespace sysComponents.Missing.Tests
         [Fact]
         public void GatewayAskingForLogin_IsLoggedInOnce_AndAnErrorAnswerIsReported()
         {
-            using (GatewayApi api = new GatewayApi())
+            using (Controller api = Gateway(Nodes.Replace("\"size\":1,", "\"size\":1,\"value\":17,").Replace("\"Lifeline\"", "\"Lifeline\",\"nodes\":[1,3],\"nodes_multi\":[4]")))
             {
-                api.RequireLogin = true;
-                api.Answers["zwave-getParameter"] = "1|17";
-                api.Answers["zwave-getAssociations"] = "1|1,3|4";
-                api.Answers["zwave-setParameter"] = "2|node asleep";
                 SysZWaveController ctrl = Controller(new XmlDocument(), api);
 
                 int value; bool valid;
@@ -121,8 +81,8 @@ namespace sysComponents.Missing.Tests
                 Assert.Equal(new[] { 1, 3 }, nodes);
                 Assert.Equal(new[] { 4 }, multi);
 
-                Assert.False(ctrl.ControllerStoreParameterValue(5, 3, 1, 0));
-                Assert.Equal("node asleep", ctrl.GetLastErrorText());
+                Assert.False(ctrl.ControllerStoreParameterValue(5, 3, 1, 256));
+                Assert.Equal("value 256 does not fit in 1 bytes", ctrl.GetLastErrorText());
             }
         }
     }
