@@ -1,6 +1,6 @@
-// Stand-in for the KLF-200 gateway device: a TLS server on 127.0.0.1 that keeps a few nodes and
-// groups and computes its replies from the SLIP frames it receives (login, node and group lists,
-// node commands). Used by the tests only.
+// Stand-in for the KLF-200 gateway, a device that can't be had here: a TLS server on the address and
+// port given that keeps the nodes and groups it is started with and computes its replies from the
+// SLIP frames it receives (login, node and group lists, node commands that move the nodes, reboot).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -20,7 +20,7 @@ using Org.BouncyCastle.Math;
 using Org.BouncyCastle.Security;
 using Org.BouncyCastle.X509;
 
-namespace CyvoDex.Tests
+namespace Klf200GatewayStandIn
 {
     public class GatewayStandIn : IDisposable
     {
@@ -50,7 +50,8 @@ namespace CyvoDex.Tests
         private readonly Certificate certificate;
         private readonly AsymmetricKeyParameter privateKey;
 
-        public GatewayStandIn(string password)
+        /// <summary>Port 0 takes a free port.</summary>
+        public GatewayStandIn(string address, int port, string password)
         {
             this.password = password;
             var keyGenerator = new RsaKeyPairGenerator();
@@ -66,7 +67,7 @@ namespace CyvoDex.Tests
             X509Certificate cert = certificateGenerator.Generate(new Asn1SignatureFactory("SHA256WITHRSA", keys.Private));
             certificate = new Certificate(new[] { cert.CertificateStructure });
             privateKey = keys.Private;
-            listener = new TcpListener(IPAddress.Loopback, 0);
+            listener = new TcpListener(IPAddress.Parse(address), port);
             listener.Start();
             new Thread(AcceptLoop) { IsBackground = true }.Start();
         }
@@ -113,6 +114,10 @@ namespace CyvoDex.Tests
                         foreach (byte[] reply in Answer(frame, ref loggedIn))
                         {
                             tls.Stream.Write(reply, 0, reply.Length);
+                        }
+                        if (loggedIn && frame[2] == 0 && frame[3] == (byte)Command.GW_REBOOT_REQ)
+                        {
+                            return;
                         }
                     }
                 }
@@ -161,6 +166,7 @@ namespace CyvoDex.Tests
             {
                 Received.Add(command);
             }
+            Console.WriteLine(command);
             if (command == Command.GW_PASSWORD_ENTER_REQ)
             {
                 loggedIn = Encoding.UTF8.GetString(data).TrimEnd('\0') == password;
@@ -173,6 +179,9 @@ namespace CyvoDex.Tests
             }
             switch (command)
             {
+                case Command.GW_REBOOT_REQ:
+                    replies.Add(Reply(Command.GW_REBOOT_CFM));
+                    break;
                 case Command.GW_HOUSE_STATUS_MONITOR_ENABLE_REQ:
                     replies.Add(Reply(Command.GW_HOUSE_STATUS_MONITOR_ENABLE_CFM));
                     break;
@@ -188,13 +197,14 @@ namespace CyvoDex.Tests
                     break;
                 case Command.GW_COMMAND_SEND_REQ:
                     // session(2) originator priority active FPI1 FPI2 | MP FP1..FP16 | count | ids(20)
+                    // a position above 0xC800 (stop, target, ignore...) leaves the node where it is
                     ushort position = (ushort)((data[7] << 8) + data[8]);
                     replies.Add(Reply(Command.GW_COMMAND_SEND_CFM, data[0], data[1], 1));
                     foreach (Node node in Nodes.Where(nd => data.Skip(42).Take(data[41]).Contains(nd.Id)))
                     {
-                        node.Position = node.Target = position;
+                        ushort now = node.Position = node.Target = position <= 0xC800 ? position : node.Position;
                         replies.Add(Reply(Command.GW_NODE_STATE_POSITION_CHANGED_NTF, node.Id, (byte)OperatingState.DONE,
-                            (byte)(position >> 8), (byte)position, (byte)(position >> 8), (byte)position));
+                            (byte)(now >> 8), (byte)now, (byte)(now >> 8), (byte)now));
                     }
                     replies.Add(Reply(Command.GW_SESSION_FINISHED_NTF, data[0], data[1]));
                     break;
@@ -248,6 +258,30 @@ namespace CyvoDex.Tests
             public override byte[] get_payload()
             {
                 return data;
+            }
+        }
+
+        /// <summary>
+        /// Klf200GatewayStandIn [address] [port] [password] [node:ID:TYPE:NAME | group:ID:ID+ID:NAME]...
+        /// (default 127.0.0.1 51200, empty password); TYPE is a NodeTypeWithSubtype name.
+        /// </summary>
+        public static void Main(string[] args)
+        {
+            using (var gateway = new GatewayStandIn(args.Length > 0 ? args[0] : "127.0.0.1", args.Length > 1 ? int.Parse(args[1]) : 51200, args.Length > 2 ? args[2] : ""))
+            {
+                foreach (string[] item in args.Skip(3).Select(a => a.Split(new[] { ':' }, 4)))
+                {
+                    if (item[0] == "node")
+                    {
+                        gateway.Nodes.Add(new Node { Id = byte.Parse(item[1]), Type = (NodeTypeWithSubtype)Enum.Parse(typeof(NodeTypeWithSubtype), item[2]), Name = item[3] });
+                    }
+                    else
+                    {
+                        gateway.Groups.Add(new Group { Id = byte.Parse(item[1]), NodeIds = item[2].Split('+').Select(byte.Parse).ToArray(), Name = item[3] });
+                    }
+                }
+                Console.WriteLine("KLF-200 gateway stand-in on " + (args.Length > 0 ? args[0] : "127.0.0.1") + ":" + gateway.Port + ", " + gateway.Nodes.Count + " nodes, " + gateway.Groups.Count + " groups");
+                Thread.Sleep(Timeout.Infinite);
             }
         }
 

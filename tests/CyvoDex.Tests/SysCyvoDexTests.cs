@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using CyvoDex.Constants;
 using CyvoDex.Frames;
+using Klf200GatewayStandIn;
 using Xunit;
 
 namespace CyvoDex.Tests
@@ -36,7 +37,7 @@ namespace CyvoDex.Tests
 
     public class SysCyvoDexTests : IDisposable
     {
-        private readonly GatewayStandIn gateway = new GatewayStandIn("velux123");
+        private readonly GatewayStandIn gateway = new GatewayStandIn("127.0.0.1", 0, "velux123");
         private SysCyvoDex lib;
 
         public SysCyvoDexTests()
