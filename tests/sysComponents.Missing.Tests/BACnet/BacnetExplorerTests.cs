@@ -1,6 +1,7 @@
 using System.IO.BACnet;
 using System.Linq;
 using System.Xml;
+using BacnetDeviceStandIn;
 using sysComponents.BACNet;
 using Xunit;
 
@@ -17,7 +18,7 @@ namespace sysComponents.Missing.Tests
         [Fact]
         public void DeviceFoundThroughItsBbmd_HasItsObjectsRead_AndTheLineIsSavedAsTheGatewayReadsIt()
         {
-            using (BacnetDeviceStandIn device = new BacnetDeviceStandIn(1234))
+            using (Device device = new Device("127.0.0.1", 0, 1234))
             {
                 device.Objects[(0, 3)] = ("Outside temperature", 21.5f);
                 device.Objects[(5, 1)] = ("Alarm", 1f);
@@ -61,7 +62,7 @@ namespace sysComponents.Missing.Tests
         [Fact]
         public void DeviceRefusingTheObjectList_LeavesItsObjectsUnread()
         {
-            using (BacnetDeviceStandIn device = new BacnetDeviceStandIn(10))
+            using (Device device = new Device("127.0.0.1", 0, 10))
             {
                 BACNetElrivexDeviceLine line = LoopbackLine();
                 BACNet_Explorer.Discover(line, "127.0.0.1", device.Port, 1000);

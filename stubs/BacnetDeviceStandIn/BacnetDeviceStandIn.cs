@@ -1,15 +1,17 @@
-// The BACnet device (a device: not rebuilt) as a stand-in on loopback: it answers who-is with i-am and
-// read-property of its object list, object names and present values, from the frames it receives.
+// Stand-in for a BACnet device, a device that can't be had here: on the UDP address and port given
+// (BACnet/IP) it answers who-is with i-am and read-property of its object list, object names and
+// present values, from the frames it receives and the objects it is started with.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 
-namespace sysComponents.Missing.Tests
+namespace BacnetDeviceStandIn
 {
-public sealed class BacnetDeviceStandIn : IDisposable
+public sealed class Device : IDisposable
 {
     readonly UdpClient _udp;
     readonly uint _deviceId;
@@ -17,10 +19,11 @@ public sealed class BacnetDeviceStandIn : IDisposable
     public readonly Dictionary<(int type, uint instance), (string name, float value)> Objects = new Dictionary<(int, uint), (string, float)>();
     public int Port => ((IPEndPoint)_udp.Client.LocalEndPoint).Port;
 
-    public BacnetDeviceStandIn(uint deviceId)
+    /// <summary>Port 0 takes a free port.</summary>
+    public Device(string address, int port, uint deviceId)
     {
         _deviceId = deviceId;
-        _udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
+        _udp = new UdpClient(new IPEndPoint(IPAddress.Parse(address), port));
         new Thread(Loop) { IsBackground = true }.Start();
     }
 
@@ -79,5 +82,20 @@ public sealed class BacnetDeviceStandIn : IDisposable
     static byte[] Be(uint v) => new[] { (byte)(v >> 24), (byte)(v >> 16), (byte)(v >> 8), (byte)v };
 
     public void Dispose() => _udp.Close();
+
+    /// <summary>
+    /// BacnetDeviceStandIn [address] [port] [device id] [TYPE:INSTANCE:VALUE:NAME]... (default 127.0.0.1 47808 1);
+    /// TYPE is the object type's number (0 analog input, 1 analog output, 2 analog value, 3 binary input...).
+    /// </summary>
+    public static void Main(string[] args)
+    {
+        using (Device device = new Device(args.Length > 0 ? args[0] : "127.0.0.1", args.Length > 1 ? int.Parse(args[1]) : 47808, args.Length > 2 ? uint.Parse(args[2]) : 1))
+        {
+            foreach (string[] o in args.Skip(3).Select(a => a.Split(new[] { ':' }, 4)))
+                device.Objects[(int.Parse(o[0]), uint.Parse(o[1]))] = (o[3], float.Parse(o[2], System.Globalization.CultureInfo.InvariantCulture));
+            Console.WriteLine("BACnet device " + device._deviceId + " stand-in on " + device._udp.Client.LocalEndPoint + " with " + device.Objects.Count + " objects");
+            Thread.Sleep(Timeout.Infinite);
+        }
+    }
 }
 }
