@@ -23,7 +23,11 @@ public sealed class Device : IDisposable
     public Device(string address, int port, uint deviceId)
     {
         _deviceId = deviceId;
-        _udp = new UdpClient(new IPEndPoint(IPAddress.Parse(address), port));
+        // The device holds its port alone, as a device does: a client on this machine sharing the
+        // BACnet port would otherwise take the requests sent to it.
+        _udp = new UdpClient(AddressFamily.InterNetwork);
+        _udp.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, false);
+        _udp.Client.Bind(new IPEndPoint(IPAddress.Parse(address), port));
         new Thread(Loop) { IsBackground = true }.Start();
     }
 

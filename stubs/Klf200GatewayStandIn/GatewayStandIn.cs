@@ -1,6 +1,6 @@
 // Stand-in for the KLF-200 gateway, a device that can't be had here: a TLS server on the address and
 // port given that keeps the nodes and groups it is started with and computes its replies from the
-// SLIP frames it receives (login, node and group lists, node commands that move the nodes, reboot).
+// SLIP frames it receives (login, state, node and group lists, node commands that move the nodes, reboot).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -166,7 +166,10 @@ namespace Klf200GatewayStandIn
             {
                 Received.Add(command);
             }
-            Console.WriteLine(command);
+            if (command != Command.GW_GET_STATE_REQ)
+            {
+                Console.WriteLine(command);
+            }
             if (command == Command.GW_PASSWORD_ENTER_REQ)
             {
                 loggedIn = Encoding.UTF8.GetString(data).TrimEnd('\0') == password;
@@ -179,6 +182,10 @@ namespace Klf200GatewayStandIn
             }
             switch (command)
             {
+                case Command.GW_GET_STATE_REQ:
+                    replies.Add(Reply(Command.GW_GET_STATE_CFM, (byte)(Nodes.Count > 0 ? GatewayState.GATEWAY_MODE_WITH_ACTUATORS : GatewayState.GATEWAY_MODE_NO_ACTUATOR),
+                        (byte)GatewaySubState.IDLE, 0, 0, 0, 0));
+                    break;
                 case Command.GW_REBOOT_REQ:
                     replies.Add(Reply(Command.GW_REBOOT_CFM));
                     break;
