@@ -557,6 +557,8 @@ namespace sysComponents
 
         public bool ControllerMakeLogin()
         {
+            // Each session starts here: the resolver learns the gateway's address for this and the later calls.
+            Utils.EndpointResolver.SetHostAsync(getIPAddress()).Wait();
             // simulated post data
             var uri = Utils.EndpointResolver.GetBaseUriAsString() + "login.html";
 

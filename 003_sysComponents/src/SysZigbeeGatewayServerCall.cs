@@ -75,6 +75,8 @@ namespace sysComponents
         /// </summary>
         public bool ControllerMakeLogin()
         {
+            // Each session starts here: the resolver learns the gateway's address for this and the later calls.
+            EndpointResolver.SetHostAsync(getIPAddress()).Wait();
             string dest_url = EndpointResolver.GetBaseUriAsString(true) + "login.html";
 
             // Check preliminare

@@ -1,6 +1,7 @@
 // Stand-in for a light bridge, a device that can't be had here: on the address and port given it
 // answers SSDP searches and the REST calls the Hue dialogs make (/api registration, config with its
-// whitelist, lights and groups with their state), keeping two lights and one group in memory.
+// whitelist (its public part to an unknown user), lights and groups with their state), keeping two
+// lights and one group in memory.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -119,6 +120,9 @@ namespace HueBridgeStandIn
                 Whitelist.Add(user);
                 return Success(new JObject { ["username"] = user });
             }
+            // The config answers any user: its public part (no whitelist) to one the bridge doesn't know.
+            if (path.Length == 3 && path[2] == "config" && !Whitelist.Contains(path[1]))
+                return new JObject { ["name"] = "Bridge", ["mac"] = "00:17:88:aa:bb:cc" }.ToString();
             if (path.Length < 2 || !Whitelist.Contains(path[1]))
                 return Error(1, "/", "unauthorized user");
             if (path.Length == 3 && path[2] == "config")
