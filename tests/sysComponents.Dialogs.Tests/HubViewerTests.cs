@@ -75,7 +75,8 @@ namespace sysComponents.Dialogs.Tests
         {
             commonDefs.commandDescs = new OrderedDictionary<string, Dictionary<int, GenericCommandDesc>>();
             commonDefs.statusDescs = new OrderedDictionary<string, Dictionary<int, GenericStatusDesc>>();
-            EndpointResolver.SetHostAsync("127.0.0.1").Wait();
+            // The resolver still points at another gateway (nothing answers there): the components' calls must reach the project's own.
+            EndpointResolver.SetHostAsync("127.0.0.2").Wait();
             doc.AppendChild(doc.CreateElement("system"));
             var sys = new SysComp();
             Assert.True(sys.initWithContainer(doc.DocumentElement, 1, ""));

@@ -1,8 +1,10 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Windows.Forms;
 using System.Xml;
 using commComponents;
 using HueBridgeStandIn;
@@ -63,6 +65,29 @@ namespace sysComponents.Dialogs.Tests
 
             Assert.True(bridge.serverAuthorized);
             Assert.Contains(bridge.username, device.Whitelist);
+        }
+
+        [Fact]
+        public void Finder_ListsABridgeTheSearchFinds_BeforeTheConfiguratorIsRegisteredWithIt()
+        {
+            // What the search hands on for a bridge that answered it: its description read, no user registered.
+            var found = new HueBridge { webPort = port, connected = true, devInfo = new DeviceInfo { BaseURL = new Uri("http://127.0.0.1:" + port + "/description.xml") } };
+            found.ReadDeviceDescription();
+            Exception error = null;
+            using (var form = new HueForm())
+            {
+                form.Shown += (s, e) =>
+                {
+                    try { typeof(HueForm).GetMethod("OnDeviceAdded", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, found }); }
+                    catch (Exception x) { error = x; }
+                    form.Close();
+                };
+                form.ShowDialog();
+                Assert.Null(error);
+                var tree = (TreeView)typeof(HueForm).GetField("hueTreeView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                Assert.Same(found, Assert.Single(tree.Nodes[0].Nodes.Cast<TreeNode>()).Tag);
+            }
+            Assert.False(found.serverAuthorized);
         }
 
         [Fact]
