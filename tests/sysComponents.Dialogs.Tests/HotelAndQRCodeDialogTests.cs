@@ -112,6 +112,38 @@ namespace sysComponents.Dialogs.Tests
         }
     }
 
+    public class ZWaveDialogTests
+    {
+        [Fact]
+        public void NodesManager_OpensFromTheGatewaysGrid_OnTheSavedNodes()
+        {
+            commonDefs.commandDescs = new Utils.OrderedDictionary<string, Dictionary<int, GenericCommandDesc>>();
+            commonDefs.statusDescs = new Utils.OrderedDictionary<string, Dictionary<int, GenericStatusDesc>>();
+            var doc = new XmlDocument();
+            doc.AppendChild(doc.CreateElement("system"));
+            var gateway = new SysZWaveController { propEditorRefresh = () => { } };
+            Assert.True(gateway.initWithContainer(doc.DocumentElement, 1, ""));
+            // No controller answers at this address: the dialog only reports it.
+            gateway.internal_server_ctrl = false;
+            gateway.ip_address = "127.0.0.1:9";
+            string[] listed = null;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.OfType<ZWave.ZWaveNodesMgmt>().FirstOrDefault();
+                if (form == null) return;
+                timer.Stop();
+                var tree = (TreeView)typeof(ZWave.ZWaveNodesMgmt).GetField("treeView1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                listed = tree.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+                form.Close();
+            };
+            timer.Start();
+            var property = TypeDescriptor.GetProperties(gateway)["nodes"];
+            ((UITypeEditor)property.GetEditor(typeof(UITypeEditor))).EditValue(new GridContext(gateway, property), null, gateway.nodes);
+            Assert.Equal(new[] { "Controller" }, listed);
+        }
+    }
+
     /// <summary>The context the property grid hands an editor or converter.</summary>
     sealed class GridContext : ITypeDescriptorContext
     {
