@@ -38,6 +38,7 @@ namespace CloudStandIn
             public string Method;
             public string Path;
             public string Authorization;
+            public string Body;
             public NameValueCollection Form;
         }
 
@@ -186,7 +187,7 @@ namespace CloudStandIn
             string path = request.Url.AbsolutePath;
             string bearer = request.Headers["Authorization"];
             lock (Requests)
-                Requests.Add(new Received { Method = request.HttpMethod, Path = path, Authorization = bearer, Form = form });
+                Requests.Add(new Received { Method = request.HttpMethod, Path = path, Authorization = bearer, Body = Encoding.UTF8.GetString(body), Form = form });
             Console.WriteLine(request.HttpMethod + " " + request.Url.PathAndQuery);
 
             string user = null;

@@ -1,16 +1,14 @@
 using System;
-using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using CalnoVio.UI;
 using Elrivex.RemoteAPI.Core;
-using Utils.Tests;
 using Xunit;
 
 namespace CalnoVio.Tests
@@ -76,32 +74,12 @@ namespace CalnoVio.Tests
         }
 
         [Fact]
-        public async Task Connect_takes_a_lease_and_joins_the_edge_and_disconnect_releases_it()
+        public async Task A_cloud_user_logs_in_through_the_portal_picks_a_hub_connects_and_disconnect_releases_the_lease_once()
         {
-            var leases = new ConcurrentQueue<string>();
-            var edge = new TcpListener(IPAddress.Loopback, 0);
-            edge.Start();
-            var edgePort = ((IPEndPoint)edge.LocalEndpoint).Port;
-            var joined = edge.AcceptTcpClientAsync();
-            int leaseMinutes = 0;
-            using (var cloud = new LocalHttpServer((req, body, resp) =>
+            using (var cloud = new CloudStandIn.Cloud("127.0.0.1", 0, new[] { "SN7" }))
             {
-                var path = req.Url.AbsolutePath;
-                if (path.EndsWith("/vpn/endpoint")) return "{\"server\":\"127.0.0.1\",\"port\":" + edgePort + "}";
-                if (path.EndsWith("/version")) return "{\"version\":\"2.0\",\"protocol_version\":\"1.0\",\"min_client_version\":\"1.0\"}";
-                if (path.EndsWith("/hubs/SN7/lease"))
-                {
-                    leases.Enqueue(body);
-                    leaseMinutes = body.Contains("\"minutes\":0") ? 0 : 1;
-                    return "{}";
-                }
-                if (path.EndsWith("/hubs/SN7/status")) return "{\"edge_version\":\"1.3\",\"edge_protocol_version\":\"1.0\"}";
-                if (path.EndsWith("/hubs/SN7/certificate")) return "CERT";
-                if (path.EndsWith("/hubs/SN7/server-ip") && leaseMinutes > 0) return "127.0.0.1";
-                resp.StatusCode = 404;
-                return "";
-            }))
-            {
+                cloud.Start();
+                Environment.SetEnvironmentVariable("ELRIVEX_PORTAL_URL", cloud.Url);
                 Environment.SetEnvironmentVariable("ELRIVEX_REMOTE_API", cloud.Url + "api/");
                 Environment.SetEnvironmentVariable("ELRIVEX_VPN_HOME", Path.Combine(Path.GetTempPath(), "calnovio-vpn-" + Guid.NewGuid().ToString("N")));
                 VpnManager.LaunchSetup(null).WaitForExit();
@@ -110,13 +88,27 @@ namespace CalnoVio.Tests
                 var shown = new ManualResetEventSlim();
                 var ui = new Thread(() =>
                 {
-                    form = new RemoteClientForm("SN7", isSuperUser: true);
+                    form = new RemoteClientForm();
                     form.Shown += (s, e) => shown.Set();
                     Application.Run(form);
                 });
                 ui.SetApartmentState(ApartmentState.STA);
                 ui.Start();
                 Assert.True(shown.Wait(30000));
+                Func<string, Control> control = name => (Control)form.Invoke(new Func<Control>(() => form.Controls.Find(name, true)[0]));
+                Func<string> hubs = () => (string)form.Invoke(new Func<string>(() => string.Join(",", ((ComboBox)control("cmbHub")).Items.Cast<object>())));
+
+                // The user logs in on the portal's page, which redirects to the client's callback.
+                form.Invoke(new Action(((Button)control("btnLogin")).PerformClick));
+                var page = "";
+                for (var deadline = DateTime.UtcNow.AddSeconds(30); !page.Contains("<h1>") && DateTime.UtcNow < deadline; Thread.Sleep(300))
+                    try { page = new WebClient().DownloadString(cloud.Url + "portal/login.php?redirect_uri=" + Uri.EscapeDataString("http://localhost:54649") + "&user=anna"); }
+                    catch (WebException) { }
+                for (var deadline = DateTime.UtcNow.AddSeconds(30); !hubs().Contains("SN7") && DateTime.UtcNow < deadline;)
+                    Thread.Sleep(200);
+                Assert.Contains("SN7", hubs());
+                Assert.StartsWith("Bearer ", cloud.To("/get_servers_projects.php").Last().Authorization);
+                Assert.False((bool)form.Invoke(new Func<bool>(() => control("pnlLoginOverlay").Visible)));
 
                 Func<string, Task> run = name => (Task)form.Invoke(new Func<Task>(() => (Task)typeof(RemoteClientForm)
                     .GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance)
@@ -126,18 +118,19 @@ namespace CalnoVio.Tests
 
                 await run("DoConnectAsync");
                 Assert.Equal("Connected", state());
-                Assert.True(joined.Wait(5000));
-                Assert.Contains("\"minutes\":22", leases.ToArray()[0]);
+                Assert.Equal(1, cloud.EdgeConnections);
+                Assert.Equal(new[] { "{\"minutes\":22}" }, cloud.To("/hubs/SN7/lease").Select(r => r.Body));
                 Assert.True(File.Exists(VpnCertStore.GetPath("SN7")));
 
                 await run("DoDisconnectAsync");
                 Assert.Equal("Disconnected", state());
-                Assert.Contains("\"minutes\":0", leases.ToArray()[leases.Count - 1]);
-                Assert.Equal(0, joined.Result.GetStream().Read(new byte[1], 0, 1));
+                Assert.Equal(new[] { "{\"minutes\":22}", "{\"minutes\":0}" }, cloud.To("/hubs/SN7/lease").Select(r => r.Body));
+                for (var deadline = DateTime.UtcNow.AddSeconds(5); cloud.EdgeConnections > 0 && DateTime.UtcNow < deadline;)
+                    Thread.Sleep(100);
+                Assert.Equal(0, cloud.EdgeConnections);
 
                 form.Invoke(new Action(form.Close));
                 ui.Join(10000);
-                edge.Stop();
             }
         }
     }

@@ -62,7 +62,17 @@ namespace CalnoVio.Auth
     public class CloudAuthManager
     {
         public const string CREDENTIAL_TARGET = "GarvaVioConfigurator";
-        public const string CLOUD_BASE_URL = "https://portal.cloud-service.example/";
+        public const string PortalSetting = "ELRIVEX_PORTAL_URL";
+
+        /// <summary>The cloud portal (login page, server list): the setting ELRIVEX_PORTAL_URL, else the fixed host.</summary>
+        public static string CLOUD_BASE_URL
+        {
+            get
+            {
+                string url = Environment.GetEnvironmentVariable(PortalSetting);
+                return string.IsNullOrWhiteSpace(url) ? "https://portal.cloud-service.example/" : url.TrimEnd('/') + "/";
+            }
+        }
         public const string LOGIN_PAGE_URL = "portal/login.php";
         public const string GET_PROJECTS_URL = "cloudapi/api/get_servers_projects.php";
         public const int CALLBACK_PORT = 54649;
@@ -150,7 +160,16 @@ namespace CalnoVio.Auth
 
                 // Register the wait before opening the browser window
                 var waitTask = _loginServer.WaitForResponse();
-                Process.Start(new ProcessStartInfo(loginUrl) { UseShellExecute = true });
+                try
+                {
+                    Process.Start(new ProcessStartInfo(loginUrl) { UseShellExecute = true });
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                    // Without a browser opener the portal's address is written out for the user to
+                    // open; the wait for its redirect goes on.
+                    Console.WriteLine("Open " + loginUrl);
+                }
 
                 string callbackUrl = await waitTask;
                 if (string.IsNullOrEmpty(callbackUrl))
@@ -164,7 +183,9 @@ namespace CalnoVio.Auth
                 if (!string.IsNullOrEmpty(user) && !string.IsNullOrEmpty(token))
                 {
                     _currentUser = new CloudUser { UserName = user, Token = token };
-                    Utils.WindowsCredentialManager.SaveCredential(CREDENTIAL_TARGET, user, token);
+                    // Off Windows there is no credential store: the token is kept for this session only.
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                        Utils.WindowsCredentialManager.SaveCredential(CREDENTIAL_TARGET, user, token);
                     return true;
                 }
             }

@@ -35,7 +35,7 @@ namespace CalnoVio.Core
         public const string DEFAULT_VPN_HOST = "vpn5.cloud-service.example";
         public const int DEFAULT_VPN_PORT = 443;
         public const int DEFAULT_TIMEOUT_MS = 3500;
-        private const string CLOUD_API_BASE = "https://portal.cloud-service.example/cloudapi/";
+        private static string CLOUD_API_BASE => CalnoVio.Auth.CloudAuthManager.CLOUD_BASE_URL + "cloudapi/";
 
         /// <summary>
         /// Checks whether the VPN gateway server is reachable, logically distinguishing restricted networks from offline connections.
@@ -201,7 +201,7 @@ namespace CalnoVio.Core
                 {
                     using (var http = new HttpClient { Timeout = TimeSpan.FromMilliseconds(timeoutMs) })
                     {
-                        HttpResponseMessage resp = await http.GetAsync("https://portal.cloud-service.example/");
+                        HttpResponseMessage resp = await http.GetAsync(CalnoVio.Auth.CloudAuthManager.CLOUD_BASE_URL);
                         return resp.IsSuccessStatusCode || (int)resp.StatusCode < 500;
                     }
                 }
