@@ -10,8 +10,8 @@ namespace Utils
     /// </summary>
     public class Postman
     {
-        /// <summary>Address of the cloud mail service.</summary>
-        public static string ServiceUrl = "https://data.cloud.example/cloud/sendMail.php";
+        /// <summary>Address of the cloud mail service, on the cloud the setting ELRIVEX_CLOUD_URL names.</summary>
+        public static string ServiceUrl = (Environment.GetEnvironmentVariable("ELRIVEX_CLOUD_URL") ?? "https://data.cloud.example/cloud/") + "sendMail.php";
 
         private const string SUCCESS_REPLY = "@1@";
         private const int TIMEOUT_SECONDS = 120;

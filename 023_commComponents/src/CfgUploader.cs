@@ -13,7 +13,7 @@ namespace commComponents
     public class CfgUploader
     {
         // The cloud is a host: the environment variable ELRIVEX_CLOUD_URL points the upload at another one.
-        private static readonly string cloud_url_base = Environment.GetEnvironmentVariable("ELRIVEX_CLOUD_URL") ?? "https://data.projectcloud.example/projectcloud/";
+        internal static readonly string cloud_url_base = Environment.GetEnvironmentVariable("ELRIVEX_CLOUD_URL") ?? "https://data.projectcloud.example/projectcloud/";
         private const string cloud_url_login = "login.php";
         private const string cloud_url_upload = "proj_upload.php";
         private const string cloud_url_upload_V2 = "proj_upload_v2.php";

@@ -15,7 +15,19 @@ namespace commComponents
     /// </summary>
     public class CloudElrivexApiClient
     {
-        private const string servers_url = "https://cloud-portal.example/cloud/api/get_servers_projects.php";
+        /// <summary>
+        /// The cloud portal (login page, project list and download, the user's servers): the CloudServer
+        /// value under the configurator's registry key, else the fixed host.
+        /// </summary>
+        public static string CloudServer
+        {
+            get
+            {
+                using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Elrivex\ConfiguratorUP"))
+                    return ((key?.GetValue("CloudServer") as string) ?? "https://cloud-portal.example").TrimEnd('/');
+            }
+        }
+
         private readonly string _bearerToken;
         private readonly CloudVpnApiClient _vpnApi;
 
@@ -38,7 +50,7 @@ namespace commComponents
             using (var client = new HttpClient())
             {
                 client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", _bearerToken);
-                using (var response = await client.PostAsync(servers_url, null))
+                using (var response = await client.PostAsync(CloudServer + "/cloud/api/get_servers_projects.php", null))
                 {
                     response.EnsureSuccessStatusCode();
                     var servers = JObject.Parse(await response.Content.ReadAsStringAsync())["servers"] as JArray;

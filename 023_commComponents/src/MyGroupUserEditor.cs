@@ -875,7 +875,8 @@ namespace commComponents
 			}
 
 			var netPort = new CfgUploader();
-			bool connected = netPort.CheckTCPPort("data.cloud.example", 80, 3);
+			Uri cloud = new Uri(CfgUploader.cloud_url_base);
+			bool connected = netPort.CheckTCPPort(cloud.Host, cloud.Port, 3);
 			if (connected)
 			{
 				string mk = Utils.Utilities.DateTimeToUnixTimestamp(DateTime.UtcNow).ToString();
@@ -887,7 +888,7 @@ namespace commComponents
 					{"code", code}
 				};
 
-				var reqRes = netPort.HttpUploadFile("https://data.cloud.example/cloud/checkServerExists.php", null, null, null, nvc);
+				var reqRes = netPort.HttpUploadFile(CfgUploader.cloud_url_base + "checkServerExists.php", null, null, null, nvc);
 				if (!reqRes.StartsWith("@1@"))
 				{
 					MessageBox.Show(commonDefs.main_form, 

@@ -35,18 +35,8 @@ namespace ProjectManager
 
         public bool IsFetchingProjects => _isFetchingProjects;
 
-        /// <summary>
-        /// The cloud portal (login page, project list and project download): the CloudServer value
-        /// under the configurator's registry key, else the fixed host.
-        /// </summary>
-        private static string CloudServer
-        {
-            get
-            {
-                using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Elrivex\ConfiguratorUP"))
-                    return ((key?.GetValue("CloudServer") as string) ?? "https://cloud-portal.example").TrimEnd('/');
-            }
-        }
+        /// <summary>The cloud portal (login page, project list and project download).</summary>
+        private static string CloudServer => commComponents.CloudElrivexApiClient.CloudServer;
 
         public CloudManager()
         {
