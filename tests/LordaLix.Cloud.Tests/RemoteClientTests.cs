@@ -40,8 +40,7 @@ namespace LordaLix.Cloud.Tests
                 Assert.False(File.Exists(record));
 
                 string name = "CloudTest" + Guid.NewGuid().ToString("N").Substring(0, 6);
-                AnswerProjects();
-                _main.LogIn(_token);
+                _main.LogIn();
                 DownloadAndOpen(name, "000555-1720-06", "<System server_serial=\"000555-1720-06\" />");
                 ClickVpn();
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -14,89 +13,13 @@ using Xunit;
 namespace LordaLix.Cloud.Tests
 {
     /// <summary>
-    /// The cloud portal, on 127.0.0.1: it answers each path with what a test set up and keeps every
-    /// request it received.
-    /// </summary>
-    public sealed class Portal : IDisposable
-    {
-        public class Received
-        {
-            public string Path;
-            public string Authorization;
-            public string Body;
-        }
-
-        private readonly HttpListener _listener = new HttpListener();
-        private readonly Dictionary<string, Tuple<int, byte[]>> _answers = new Dictionary<string, Tuple<int, byte[]>>();
-        public readonly List<Received> Requests = new List<Received>();
-        public readonly string Url;
-
-        public Portal()
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            Url = "http://127.0.0.1:" + port;
-            _listener.Prefixes.Add(Url + "/");
-            _listener.Start();
-            new Thread(Listen) { IsBackground = true }.Start();
-        }
-
-        public void Answer(string path, int status, byte[] body)
-        {
-            lock (_answers)
-                _answers[path] = Tuple.Create(status, body);
-        }
-
-        public Received[] To(string path)
-        {
-            lock (Requests)
-                return Requests.Where(r => r.Path == path).ToArray();
-        }
-
-        private void Listen()
-        {
-            try
-            {
-                while (true)
-                {
-                    HttpListenerContext context = _listener.GetContext();
-                    using (StreamReader reader = new StreamReader(context.Request.InputStream))
-                        lock (Requests)
-                            Requests.Add(new Received { Path = context.Request.Url.AbsolutePath, Authorization = context.Request.Headers["Authorization"], Body = reader.ReadToEnd() });
-                    Tuple<int, byte[]> answer;
-                    lock (_answers)
-                        _answers.TryGetValue(context.Request.Url.AbsolutePath, out answer);
-                    context.Response.StatusCode = answer?.Item1 ?? 404;
-                    if (answer != null)
-                    {
-                        context.Response.ContentLength64 = answer.Item2.Length;
-                        context.Response.OutputStream.Write(answer.Item2, 0, answer.Item2.Length);
-                    }
-                    context.Response.Close();
-                }
-            }
-            catch (Exception)
-            {
-                // The listener was stopped.
-            }
-        }
-
-        public void Dispose()
-        {
-            _listener.Stop();
-            _listener.Close();
-        }
-    }
-
-    /// <summary>
     /// The main window as the program shows it after its start checks (registered user, TEMP set), with the
-    /// configurator's cloud portal setting pointing at a portal of the tests.
+    /// configurator's cloud settings pointing at the cloud stand-in.
     /// </summary>
     public sealed class MainWindow : IDisposable
     {
-        public readonly Portal Portal = new Portal();
+        public const string User = "anna@example.test";
+        public readonly CloudStandIn.Cloud Portal = new CloudStandIn.Cloud("127.0.0.1", 0, new string[0]);
         public Form1 Form { get; private set; }
         private readonly Thread _ui;
         private readonly string _work = Path.Combine(Path.GetTempPath(), "Cloud" + Guid.NewGuid().ToString("N").Substring(0, 8));
@@ -105,6 +28,8 @@ namespace LordaLix.Cloud.Tests
         {
             Directory.CreateDirectory(_work);
             Environment.SetEnvironmentVariable("TEMP", _work);
+            Portal.Start();
+            Environment.SetEnvironmentVariable("ELRIVEX_CLOUD_URL", Portal.Url + "cloud/");
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Elrivex\ConfiguratorUP"))
             {
                 key.SetValue("AlreadyRegistered", "1");
@@ -140,33 +65,36 @@ namespace LordaLix.Cloud.Tests
         }
 
         /// <summary>
-        /// Plays the browser at the end of the portal's sign-in: calls the login's local callback
-        /// once it listens, and gives the page it answered.
+        /// Plays the browser on the portal's login page (signs in, or cancels): follows its redirect to
+        /// the login's local callback once that listens, and gives the page the callback answered.
         /// </summary>
-        public string CallBack(string query)
+        public string SignIn(string query)
         {
             DateTime deadline = DateTime.UtcNow.AddSeconds(30);
-            while (true)
+            string page = "";
+            while (!page.Contains("<h1>"))
             {
+                Assert.True(DateTime.UtcNow < deadline, "the login's callback did not answer");
                 try
                 {
                     using (WebClient browser = new WebClient())
-                        return browser.DownloadString("http://localhost:54648/callback" + query);
+                        page = browser.DownloadString(Portal.Url + "portal/login.php?redirect_uri=http://localhost:54648&" + query);
                 }
-                catch (WebException) when (DateTime.UtcNow < deadline)
+                catch (WebException)
                 {
                     Thread.Sleep(300);
                 }
             }
+            return page;
         }
 
-        /// <summary>Logs in through the user button with a token the test made, unless already logged in.</summary>
-        public void LogIn(string token)
+        /// <summary>Logs in through the user button and the portal's page, unless already logged in.</summary>
+        public void LogIn()
         {
             if (On(() => Cloud.User.IsLoggedIn))
                 return;
             ClickUser();
-            CallBack("?user=anna&token=" + token);
+            SignIn("user=" + User);
             Until(() => UserButton.DropDownItems.Count == 3, "the login did not end", 30);
         }
 
@@ -175,13 +103,6 @@ namespace LordaLix.Cloud.Tests
             if (On(() => Cloud.User.IsLoggedIn))
                 Click(On(() => UserButton.DropDownItems[2]));
             Until(() => !Cloud.User.IsLoggedIn && UserButton.DropDownItems.Count == 0, "the logout did not end", 30);
-        }
-
-        /// <summary>A token as the portal signs it: header, claims and signature, base64url each.</summary>
-        public static string Token(string claims)
-        {
-            Func<string, string> part = text => Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(text)).TrimEnd('=').Replace('+', '-').Replace('/', '_');
-            return part("{\"alg\":\"HS256\"}") + "." + part(claims) + "." + part("signature");
         }
 
         public T On<T>(Func<T> action)
