@@ -23,6 +23,10 @@ namespace CustomFontDialog
           set { _style = value; }
       }
 
+     // The collection the family was read from: under mono a collected collection frees its
+     // families' fonts, and drawing with them then crashes.
+     internal PrivateFontCollection Collection;
+
      FontStatus _status;
 
      public FontStatus Status

@@ -57,7 +57,7 @@ namespace CustomFontDialog
                     PrivateFontCollection pfc = new PrivateFontCollection();
                     pfc.AddFontFile(f_path);
                     System.Drawing.FontFamily f_family= pfc.Families[0];
-                    CustomFontFamily _custom_f_family = new CustomFontFamily();
+                    CustomFontFamily _custom_f_family = new CustomFontFamily { Collection = pfc };
                     // A file with one family gets its style from the registry name. Only Regular,
                     // Bold, Italic and Bold Italic are kept, and other styles are skipped.
                     if (pfc.Families.Length == 1)

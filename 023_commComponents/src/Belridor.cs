@@ -56,8 +56,8 @@ namespace commComponents
         /// <summary>
         /// Reloads the tree only if it was flagged as changed since the last load, preselects the
         /// node whose Tag is m_val, then shows modally. The pick is read from result afterwards; a
-        /// double-click hides the form rather than closing it, so the form and its tree stay
-        /// available for reuse.
+        /// double-click ends the dialog, which hides a modal form rather than disposing it, so the
+        /// form and its tree stay available for reuse.
         /// </summary>
         public void showBelridorDialog(object m_val)
         {
@@ -155,7 +155,7 @@ namespace commComponents
                                 if (tp == m_out.type_QS)
                                 {
                                     this.result = treeView1.SelectedNode.Tag;
-                                    this.Hide();
+                                    this.DialogResult = DialogResult.OK;
                                 }
                             }
                             return;
@@ -164,16 +164,16 @@ namespace commComponents
                     else if (treeView1.SelectedNode.Tag.GetType() == typeof(BelridorQSClasses.BelridorComponent))
                     {
                         this.result = treeView1.SelectedNode.Tag;
-                        this.Hide();
+                        this.DialogResult = DialogResult.OK;
                     }
                     else
                     {
                         this.result = treeView1.SelectedNode.Tag;
-                        this.Hide();
+                        this.DialogResult = DialogResult.OK;
                     }
                 }
                 this.result = treeView1.SelectedNode.Tag;
-                this.Hide();
+                this.DialogResult = DialogResult.OK;
             }
         }
 

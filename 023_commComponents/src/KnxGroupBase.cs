@@ -280,7 +280,7 @@ namespace commComponents
                         }
                         else
                         {
-                            mask &= 0x00fff7ff;
+                            mask &= 0x00fff8ff;
                         }
 
                         if (tArr[0] != "*")
@@ -302,7 +302,7 @@ namespace commComponents
                             }
                             else
                             {
-                                mask &= 0x00ff07ff;
+                                mask &= 0x0000ffff;
                             }
                         }
 

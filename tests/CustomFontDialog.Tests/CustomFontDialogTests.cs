@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Drawing.Text;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using CustomFontDialog;
@@ -41,6 +44,41 @@ public class CustomFontDialogTests
             Assert.Equal(FontFile, form.SelectedFont.font_file);
             Assert.True(form.SelectedFont.is_bold);
             Assert.True(form.SelectedFont.is_underline);
+        }
+    }
+
+    [Fact]
+    public void FontForm_DrawsTheFamiliesTheHelperFound_AfterACollection()
+    {
+        // The fonts folder as the README sets it up, made here with one file if it is missing.
+        string fonts = Environment.GetFolderPath(Environment.SpecialFolder.Fonts);
+        bool made = !Directory.Exists(fonts);
+        if (made)
+        {
+            Directory.CreateDirectory(fonts);
+            File.Copy(FontFile, Path.Combine(fonts, Path.GetFileName(FontFile)));
+        }
+        try
+        {
+            List<CustomFontFamily> families = CustomFontHelper.GetFontInstances();
+            // The program opens the dialog long after the families were read.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+
+            using (CustomFontForm form = new CustomFontForm(families))
+            {
+                form.Show();
+                Application.DoEvents();
+                // The family list draws each row in the family's own font.
+                using (Graphics graphics = form.CreateGraphics())
+                using (Font font = new Font(families[0].Family, 12f))
+                    Assert.True(graphics.MeasureString(families[0].Family.Name, font).Width > 0);
+            }
+        }
+        finally
+        {
+            if (made)
+                Directory.Delete(fonts, true);
         }
     }
 

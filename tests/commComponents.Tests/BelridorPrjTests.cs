@@ -1,4 +1,7 @@
+using System;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using BelridorClasses;
 using Xunit;
 
@@ -47,6 +50,40 @@ namespace commComponents.Tests
             finally
             {
                 File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void DoubleClickingAnOutputEndsThePicker_ReturnsIt_AndGivesTheOwnerBack()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, Project);
+            BelridorPrj project = new BelridorPrj();
+            project.Load(path);
+            File.Delete(path);
+            TreeNode root = new TreeNode();
+            BelridorPrj.PopulateNode(ref root, project);
+            commonDefs.belridor_node = root;
+
+            using (Form owner = new Form())
+            using (Belridor picker = new Belridor(true) { expected_type = typeof(BelridorOutput) })
+            {
+                owner.Show();
+                bool timedOut = false;
+                picker.Shown += (s, e) =>
+                {
+                    TreeView tree = (TreeView)typeof(Belridor).GetField("treeView1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(picker);
+                    tree.SelectedNode = root.Nodes[0].Nodes[0].Nodes[0].Nodes[0];
+                    typeof(Belridor).GetMethod("treeView1_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(picker, new object[] { tree, EventArgs.Empty });
+                    Timer guard = new Timer { Interval = 5000 };
+                    guard.Tick += (s2, e2) => { guard.Stop(); timedOut = true; picker.Close(); };
+                    guard.Start();
+                };
+                picker.showBelridorDialog();
+
+                Assert.False(timedOut, "the picker stayed open after the pick");
+                Assert.Equal("Ceiling", ((BelridorOutput)picker.result).name);
+                Assert.True(owner.Enabled);
             }
         }
     }

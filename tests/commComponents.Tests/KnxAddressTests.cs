@@ -70,5 +70,16 @@ namespace commComponents.Tests
             Assert.Equal((1u << 11) + (2u << 8), raw);
             Assert.Equal(0x00ffff00u, mask);
         }
+
+        [Fact]
+        public void WildcardMiddleGroupAndInterfaceMatchAndReplaceOnlyTheirOwnField()
+        {
+            var middleWildcard = new ReplaceLowLevelPattern("4/*/6", "2/*/*");
+
+            Assert.True(middleWildcard.TryReplace(KnxGroupBase.GetRawAddress("4/5/6"), out string replaced));
+            Assert.Equal("2/5/6", replaced);
+            Assert.False(middleWildcard.Match(KnxGroupBase.GetRawAddress("5/5/6")));
+            Assert.True(new ReplaceLowLevelPattern("4/5/6-*", "4/5/6").Match(KnxGroupBase.GetRawAddress("4/5/6-2")));
+        }
     }
 }
