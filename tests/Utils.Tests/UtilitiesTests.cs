@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
 using Xunit;
@@ -71,20 +72,14 @@ namespace Utils.Tests
         [Fact]
         public void CredentialsService_mails_a_confirmation_code_and_limits_the_requests()
         {
-            string mailedCode = null;
-            using (var server = new LocalHttpServer((req, body, resp) =>
+            using (var cloud = new CloudStandIn.Cloud("127.0.0.1", 0, new string[0]))
             {
-                var marker = "name=body\r\n\r\n";
-                var at = body.IndexOf(marker, StringComparison.Ordinal);
-                mailedCode = body.Substring(at + marker.Length, 6);
-                return "@1@";
-            }))
-            {
-                Postman.ServiceUrl = server.Url;
+                cloud.Start();
+                Postman.ServiceUrl = cloud.Url + "cloud/sendMail.php";
                 var service = new CredentialsService();
 
                 Assert.True(service.SendConfirmationCodeRequest("user@example.com", "pw", "Code", out string error), error);
-                Assert.Equal(mailedCode, service.ConfirimationCode);
+                Assert.Equal(service.ConfirimationCode, cloud.To("sendMail.php").Single().Form["body"]);
 
                 service.NotifyExpired();
                 Assert.Null(service.ConfirimationCode);
