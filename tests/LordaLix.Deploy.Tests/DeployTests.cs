@@ -163,8 +163,10 @@ namespace LordaLix.Deploy.Tests
         [Fact]
         public void Upload_to_the_cloud_checks_the_server_then_sends_the_project_with_its_server_configuration()
         {
-            using (GatewayReceiver cloud = new GatewayReceiver(MainWindow.CloudPort))
+            using (CloudStandIn.Cloud cloud = new CloudStandIn.Cloud("127.0.0.1", MainWindow.CloudPort, new[] { "S-1" }))
             {
+                cloud.Start();
+                CloudStandIn.Cloud.Server server = cloud.Know("S-1");
                 window.Form.Invoke(new System.Action(() =>
                 {
                     window.System.use_cloud = true;
@@ -177,7 +179,8 @@ namespace LordaLix.Deploy.Tests
                     window.Click("exportCloud");
                     window.Answer("Close");          // the verification found nothing
                     window.Answer("Yes");            // the server takes the project from the cloud too
-                    ZipFile uploaded = cloud.UploadedZip();
+                    for (int i = 0; i < 200 && server.Project == null; i++) System.Threading.Thread.Sleep(300);
+                    Assert.True(server.Project != null, "the cloud kept no project; open: " + window.OpenWindows());
                     // While the upload's thread still runs, the dialog's button offers to interrupt it: not yet.
                     window.Answer("OK");
                     for (int i = 0; i < 30; i++)
@@ -187,11 +190,10 @@ namespace LordaLix.Deploy.Tests
                         window.Answer("OK");
                     }
 
-                    Assert.Equal(new[] { "/cloud/checkServerExists.php", "/cloud/proj_upload_v2.php" }, cloud.Requests.Select(r => r.Url.AbsolutePath));
-                    string form = System.Text.Encoding.UTF8.GetString(cloud.Requests[1].Body);
-                    Assert.Contains("name=\"server_serial\"\r\n\r\nS-1", form);
-                    Assert.Contains("name=\"password\"\r\n\r\n" + Utils.Utilities.MD5c("cloudpw"), form);
-                    Assert.Contains("name=\"project_name\"\r\n\r\n" + window.ProjectName, form);
+                    Assert.Equal(new[] { "/cloud/checkServerExists.php", "/cloud/proj_upload_v2.php" }, cloud.Requests.Select(r => r.Path));
+                    Assert.Equal(Utils.Utilities.MD5c("cloudpw"), server.PasswordMd5);
+                    Assert.Equal(window.ProjectName, server.ProjectName);
+                    ZipFile uploaded = ZipFile.Read(new MemoryStream(server.Project));
                     Assert.NotNull(uploaded["cfg.xml"]);
                     XmlElement system = Entry(uploaded, "cfg_server.xml", Utils.StaticRes.ExportForCloudPassword)[window.ProjectName]["System"];
                     Assert.Equal("1", system.GetAttribute("from_cloud"));

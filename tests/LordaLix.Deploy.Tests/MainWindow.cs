@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -32,7 +31,7 @@ namespace LordaLix.Deploy.Tests
             work = Path.Combine(Path.GetTempPath(), ProjectName);
             Directory.CreateDirectory(work);
             Environment.SetEnvironmentVariable("TEMP", work);
-            // The cloud is a host: the one on this machine that a test starts.
+            // The cloud is a host: the cloud stand-in that a test starts on this machine.
             Environment.SetEnvironmentVariable("ELRIVEX_CLOUD_URL", "http://127.0.0.1:" + CloudPort + "/cloud/");
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Elrivex\ConfiguratorUP"))
                 key.SetValue("AlreadyRegistered", "1");
@@ -211,80 +210,6 @@ namespace LordaLix.Deploy.Tests
                 if (Directory.Exists(imported)) Directory.Delete(imported, true);
                 Directory.Delete(work, true);
             }
-        }
-    }
-
-    /// <summary>
-    /// The cloud's HTTP listener, on this machine: it answers every request and keeps each one, with the file an upload sends.
-    /// </summary>
-    public class GatewayReceiver : IDisposable
-    {
-        public class Received
-        {
-            public string Method;
-            public Uri Url;
-            public byte[] Body;
-        }
-
-        public readonly List<Received> Requests = new List<Received>();
-        private readonly HttpListener listener = new HttpListener();
-
-        public GatewayReceiver(int port)
-        {
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            listener.Start();
-            new Thread(() =>
-            {
-                while (listener.IsListening)
-                {
-                    try
-                    {
-                        HttpListenerContext context = listener.GetContext();
-                        MemoryStream body = new MemoryStream();
-                        context.Request.InputStream.CopyTo(body);
-                        lock (Requests)
-                            Requests.Add(new Received { Method = context.Request.HttpMethod, Url = context.Request.Url, Body = body.ToArray() });
-                        // "@1" is the answer the cloud gives when it takes a request; the gateway reads only the status.
-                        context.Response.StatusCode = 200;
-                        context.Response.Close(System.Text.Encoding.ASCII.GetBytes("@1"), false);
-                    }
-                    catch (Exception) { }
-                }
-            }) { IsBackground = true }.Start();
-        }
-
-        /// <summary>Waits for the first upload (a POST) and gives the zip file it carries.</summary>
-        public ZipFile UploadedZip(int seconds = 60)
-        {
-            DateTime deadline = DateTime.UtcNow.AddSeconds(seconds);
-            while (DateTime.UtcNow < deadline)
-            {
-                Received post;
-                lock (Requests) post = Requests.FirstOrDefault(r => r.Method == "POST" && Zip(r.Body) >= 0);
-                if (post != null)
-                {
-                    int start = Zip(post.Body);
-                    // It ends with the end-of-directory record "PK\x05\x06": 22 bytes and its comment.
-                    int end = Enumerable.Range(start, post.Body.Length - start - 22).Last(i => post.Body[i] == 'P' && post.Body[i + 1] == 'K' && post.Body[i + 2] == 5 && post.Body[i + 3] == 6);
-                    return ZipFile.Read(new MemoryStream(post.Body, start, end + 22 + BitConverter.ToUInt16(post.Body, end + 20) - start));
-                }
-                Thread.Sleep(300);
-            }
-            throw new TimeoutException("the gateway received no upload");
-        }
-
-        /// <summary>Where the zip a request carries starts: its local header signature "PK\x03\x04"; -1 without one.</summary>
-        private static int Zip(byte[] body)
-        {
-            for (int i = 0; i + 4 <= body.Length; i++)
-                if (body[i] == 'P' && body[i + 1] == 'K' && body[i + 2] == 3 && body[i + 3] == 4) return i;
-            return -1;
-        }
-
-        public void Dispose()
-        {
-            listener.Stop();
-            listener.Close();
         }
     }
 }
