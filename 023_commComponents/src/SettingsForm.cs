@@ -158,7 +158,8 @@ namespace commComponents
         /// ArgumentOutOfRangeException when Value falls outside its range, which the designer sets
         /// to 25–80 for the splitter percentage, at least 15 for projects at a time, and 15–3600
         /// for the autosave time. When IsBrickBox is true the splitter control stays disabled and
-        /// its change handler is never attached. Also runs after a reset, to show the reset values.
+        /// its change handler is never attached. Also runs after a reset, to show the reset values;
+        /// setResources (the constructor's call) then fills the texts from the string resources.
         /// </summary>
         private void AfterInitializeComponent(bool setResources)
         {
@@ -237,6 +238,9 @@ namespace commComponents
             checkBoxAutosave.Checked = ApplicationSettings.GetAutoSaveStatus();
             comboBoxAutosaveTarget.SelectedIndex = (int)ApplicationSettings.GetAutoSaveTarget();
             numericUpDownAutosaveTime.Value = ApplicationSettings.GetAutoSaveTime();
+
+            if (setResources)
+                SetResources();
         }
 
         /// <summary>

@@ -27,6 +27,8 @@ namespace LordaLix.Editing.Tests
                 EditorSession.WaitFor(() => session.Run(() => EditorSession.AnswerPrompts("OK") && !settings.Visible), "the settings window did not close", 30);
                 Assert.Equal(ApplicationSettings.PropertyOrder.Alphabetical, ApplicationSettings.GetPropertyOrder());
                 Assert.Equal(PropertySort.Alphabetical, session.Run(() => EditorSession.Part<PropertyGrid>(session.Form, "propertyGrid1").PropertySort));
+                // Its labels carry the string resources' texts, set as the window opens.
+                Assert.Equal(commComponents.Resources.strings.OnStartupOpen, session.Run(() => EditorSession.Part<Label>(settings, "onStartupOpenLabel").Text));
             }
             finally
             {
