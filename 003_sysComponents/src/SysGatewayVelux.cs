@@ -144,7 +144,8 @@ namespace sysComponents
         [TypeConverter(typeof(SysGatewayVeluxConnectConverter))]
         public string LastConnection
         {
-            get { return _lastConnection; }
+            // Shown through its converter here: the grid under mono shows a string value as it is.
+            get { return new SysGatewayVeluxConnectConverter().ConvertToString(_lastConnection); }
             set
             {
                 _lastConnection = value;
@@ -592,7 +593,7 @@ namespace sysComponents
 
                     Status = "Connected";
                     LastConnection = DateTime.Now.ToFileTime().ToString();
-                    ((XmlElement)my_node).SetAttribute("lastConnection", LastConnection); 
+                    ((XmlElement)my_node).SetAttribute("lastConnection", _lastConnection); 
                     foreach (var veluxNode in nodes)
                     {
                         // A side-by-side tilt node yields three entries: both curtains, the upper

@@ -505,6 +505,29 @@ namespace sysComponents.Tests
         }
 
         [Fact]
+        public void Velux_LastConnectionSavedAsAFileTime_ShowsInTheGridAsItsDate()
+        {
+            var doc = new XmlDocument();
+            var velux = Create<SysGatewayVelux>(doc, 0);
+            var when = new System.DateTime(2026, 12, 13, 20, 15, 0);
+            // What a connection saves.
+            ((XmlElement)velux.my_node).SetAttribute("lastConnection", when.ToFileTime().ToString());
+
+            using (var form = new System.Windows.Forms.Form())
+            using (var grid = new System.Windows.Forms.PropertyGrid { Parent = form, SelectedObject = Reload(doc, velux) })
+            {
+                form.Show();
+                var root = grid.SelectedGridItem;
+                while (root.Parent != null)
+                    root = root.Parent;
+                var row = root.GridItems.Cast<System.Windows.Forms.GridItem>().SelectMany(c => c.GridItems.Cast<System.Windows.Forms.GridItem>())
+                    .First(i => i.PropertyDescriptor.Name == "LastConnection");
+                // The grid under mono shows a string value as it is.
+                Assert.Equal(when.ToString(), row.Value);
+            }
+        }
+
+        [Fact]
         public void Ets_KnxprojConvertedThroughTheAnalyzer_ReloadsFromTheProjectWithItsFunctionsAndGroupTree()
         {
             string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N"));

@@ -22,7 +22,7 @@ namespace sysComponents.BACNet
         public TreeNode m_result_objects_nodes;
         public Dictionary<string, SysGatewayBACNetObjectDescriptor> obj_dict;
 
-        Dictionary<BACNetElrivexTransportDescriptor, BACNetElrivexDeviceLine> m_devices;
+        Dictionary<BACNetElrivexTransportDescriptor, BACNetElrivexDeviceLine> m_devices, m_gatewayDevices;
         XmlNode m_node;
 
         readonly TreeView networkTree = new TreeView { Dock = DockStyle.Fill, HideSelection = false };
@@ -81,6 +81,7 @@ namespace sysComponents.BACNet
             Dictionary<string, SysGatewayBACNetObjectDescriptor> objects, ref XmlNode my_node)
         {
             m_node = my_node;
+            m_gatewayDevices = devices;
             m_devices = new Dictionary<BACNetElrivexTransportDescriptor, BACNetElrivexDeviceLine>(devices ?? new Dictionary<BACNetElrivexTransportDescriptor, BACNetElrivexDeviceLine>());
             obj_dict = new Dictionary<string, SysGatewayBACNetObjectDescriptor>(objects ?? new Dictionary<string, SysGatewayBACNetObjectDescriptor>());
             m_result_objects_nodes = elrivexObjsNode == null ? new TreeNode("Available Elrivex Objects") : (TreeNode)elrivexObjsNode.Clone();
@@ -262,10 +263,11 @@ namespace sysComponents.BACNet
             sel.Remove();
         }
 
-        /// <summary>Writes the lines, their devices, objects and routers, then the chosen objects, as init reads them.</summary>
+        /// <summary>Writes the lines, their devices, objects and routers, then the chosen objects, as init reads them, and hands the lines to the gateway.</summary>
         public void SaveToXml()
         {
             if (m_node == null) return;
+            if (m_gatewayDevices != null) { m_gatewayDevices.Clear(); foreach (var line in m_devices) m_gatewayDevices.Add(line.Key, line.Value); }
             XmlDocument doc = m_node.OwnerDocument;
             XmlElement config = Replace(m_node, "BACNetConfigElements");
             XmlElement transports = doc.CreateElement("BACTransports");

@@ -1,5 +1,6 @@
 using System.IO.BACnet;
 using System.Linq;
+using System.Windows.Forms;
 using System.Xml;
 using BacnetDeviceStandIn;
 using sysComponents.BACNet;
@@ -43,6 +44,21 @@ namespace sysComponents.Missing.Tests
                 Assert.Equal(found.address, saved.address);
                 Assert.Equal(2, saved.value_list.Count);
             }
+        }
+
+        [Fact]
+        public void LineAddedInTheExplorer_IsTheGatewaysAfterOk_WhereTheExplorerReadsItWhenOpenedAgain()
+        {
+            Components.ResetDescriptors();
+            SysGatewayBACNet gateway = Components.Create<SysGatewayBACNet>(new XmlDocument(), 1);
+            using (BACNet_Explorer explorer = new BACNet_Explorer())
+            {
+                explorer.populateData(gateway.cfg_devices, gateway.elrivexObjsNode, gateway.obj_dict, ref gateway.my_node);
+                explorer.Show();
+                foreach (string button in new[] { "Add UDP line", "OK" })
+                    explorer.Controls.OfType<FlowLayoutPanel>().SelectMany(p => p.Controls.OfType<Button>()).Single(b => b.Text == button).PerformClick();
+            }
+            Assert.Equal(BACNetElrivexTransportType.UDP, Assert.Single(gateway.cfg_devices.Keys).connectionType);
         }
 
         [Fact]
