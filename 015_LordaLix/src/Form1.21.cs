@@ -318,15 +318,19 @@ namespace LordaLix
             }
             else if (_primaryFlashCfgFile.ControlTempBackupFile(out string projectFilePath))
             {
-                string directory = Path.GetDirectoryName(projectFilePath);
-                Project project = ProjectManager.Business.ProjectManager.ProjectManagerActivator.ProjectManagerUniqueInstanceSharedObject.GetProjectAndSnapshots(directory, true);
-
-                // When the backup's directory does not load as a project, nothing is opened.
-                if (project != null)
+                // Opened from the message loop, as a file given on the command line is.
+                BeginInvoke(new Action(() =>
                 {
-                    StoredProjectsShared.StoredProjects.Add(project);
-                    ProjectManager.Business.ProjectManager.ProjectManagerActivator.ProjectManagerUniqueInstanceSharedObject.ChangeAndOpenWorkingDirectory(project);
-                }
+                    string directory = Path.GetDirectoryName(projectFilePath);
+                    Project project = ProjectManager.Business.ProjectManager.ProjectManagerActivator.ProjectManagerUniqueInstanceSharedObject.GetProjectAndSnapshots(directory, true);
+
+                    // When the backup's directory does not load as a project, nothing is opened.
+                    if (project != null)
+                    {
+                        StoredProjectsShared.StoredProjects.Add(project);
+                        ProjectManager.Business.ProjectManager.ProjectManagerActivator.ProjectManagerUniqueInstanceSharedObject.ChangeAndOpenWorkingDirectory(project);
+                    }
+                }));
             }
             else if (openOnStartUp == ApplicationSettings.OnStartupOpen.LastOpenProject)
             {

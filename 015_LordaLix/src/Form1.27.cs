@@ -688,21 +688,6 @@ namespace LordaLix
         #region Start
 
         /// <summary>
-        /// Shows the window once the splash screen has faded: it brings the window to the front
-        /// without leaving it always on top.
-        /// </summary>
-        public void ShowInt()
-        {
-            this.TopMost = true;
-            this.Opacity = 1;
-            base.Show();
-            this.Focus();
-            this.BringToFront();
-            this.Activate();
-            this.TopMost = false;
-        }
-
-        /// <summary>
         /// A change in the project file enables saving. It can be raised off the UI thread, so it
         /// re-invokes itself on the window's thread. What the open itself writes while the trees
         /// are filled (the version stamp) is no change of the user's.

@@ -11,8 +11,8 @@ namespace LordaLix
 {
     /// <summary>
     /// Shown at a start while the installation is not registered: it names the installation
-    /// identifier the registration is made for. The vendor's registration service is not part of
-    /// this program, so the dialog only informs; the main window starts whatever it returns.
+    /// identifier the registration is made for. Accepting it (OK) records the registration, so the
+    /// next start goes through the splash; the main window starts whatever it returns.
     /// </summary>
     public class RegistrationFormElrivex : Form
     {
@@ -38,6 +38,11 @@ namespace LordaLix
                 Location = new Point(333, 100),
                 Size = new Size(75, 26),
                 Text = "OK"
+            };
+            okButton.Click += (sender, e) =>
+            {
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Elrivex\ConfiguratorUP"))
+                    key.SetValue("AlreadyRegistered", "1");
             };
             Controls.Add(label);
             Controls.Add(okButton);

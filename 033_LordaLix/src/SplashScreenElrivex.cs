@@ -75,11 +75,11 @@ namespace LordaLix
                         if (_target != null)
                         {
                             // The target may belong to another thread. In that case it must be a
-                            // Form1, and ShowInt is posted onto that thread. Under mono the target's
+                            // Form1, and ShowInterface is posted onto that thread. Under mono the target's
                             // OnLoad runs inside its CreateHandle, and InvokeRequired stays false
                             // until that returns, so a Form1 target is always posted to.
                             if (_target is Form1)
-                                _target.BeginInvoke(new no_par(((Form1)_target).ShowInt));
+                                _target.BeginInvoke(new no_par(((Form1)_target).ShowInterface));
                             else
                                 _target.Show();
                         }
@@ -144,11 +144,14 @@ namespace LordaLix
 					// change on its next tick.
 					ms_frmSplash.m_dblOpacityIncrement = -ms_frmSplash.m_dblOpacityDecrement;
                     _target = target;
+                    // The caller goes on once the fade-out has ended the splash's message loop,
+                    // so the two windows' loops never run at once.
+                    ms_oThread.Join();
 				}
                 else if (target != null)
                 {
                     if (target.InvokeRequired)
-                        target.Invoke(new no_par(((Form1)target).ShowInt));
+                        target.Invoke(new no_par(((Form1)target).ShowInterface));
                     else
                         target.Show();
                 }
@@ -160,7 +163,7 @@ namespace LordaLix
                 if (target != null)
 				{
 					if (target.InvokeRequired)
-						target.Invoke(new no_par(((Form1)target).ShowInt));
+						target.Invoke(new no_par(((Form1)target).ShowInterface));
 					else
                         target.Show();
 				}
