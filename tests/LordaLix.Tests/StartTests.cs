@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Ionic.Zip;
+using commComponents;
 using commComponents.CustomAttributes;
 using Microsoft.Win32;
 using ProjectManager.Business;
@@ -40,7 +41,8 @@ namespace LordaLix.Tests
             try
             {
                 foreach (Form prompt in Application.OpenForms.Cast<Form>().Where(f => !(f is Form1)).ToList())
-                    prompt.Invoke(new Action(() =>
+                    // Posted: a window thread held by the open answers when it is free again.
+                    prompt.BeginInvoke(new Action(() =>
                     {
                         foreach (Button button in prompt.Controls.OfType<Button>().Where(b => b.Text.Replace("&", "") == answer))
                             button.PerformClick();
@@ -52,44 +54,143 @@ namespace LordaLix.Tests
             }
         }
 
+        private const string RegistryPath = @"Software\Elrivex\ConfiguratorUP";
+        private const string Password = "s3cret!x";
+        private int exitCode = int.MinValue;
+
+        /// <summary>Runs the program's Main, as the README's start line does, on a window thread of its own.</summary>
+        private Thread StartProgram(params string[] args)
+        {
+            // A user who registered: the registration dialog is not shown, the splash is.
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(RegistryPath))
+                key.SetValue("AlreadyRegistered", "1");
+            // Each start is a process of its own: what a process makes once goes with the previous start, the
+            // project manager and mono's control that carries every thread's posts to the window thread.
+            typeof(global::ProjectManager.Business.ProjectManager.ProjectManagerActivator).GetProperty("ProjectManagerUniqueInstanceSharedObject").SetValue(null, null);
+            Thread ui = new Thread(() =>
+            {
+                Control poster = new Control();
+                poster.CreateControl();
+                typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, poster);
+                // Main sets it only when a file is given; a start without one opens none.
+                typeof(Form1).Assembly.GetType("LordaLix.Program").GetField("open_file").SetValue(null, args.Length > 0);
+                exitCode = (int)typeof(Form1).Assembly.EntryPoint.Invoke(null, new object[] { args });
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            return ui;
+        }
+
+        /// <summary>
+        /// Waits for the main window with the project of that name open and shown, calling eachRound meanwhile.
+        /// </summary>
+        private static Form1 WaitForProject(string projectName, Action<Form1> eachRound = null)
+        {
+            Form1 form = null;
+            string rootNodeText = null;
+            DateTime deadline = DateTime.UtcNow.AddSeconds(120);
+            while (rootNodeText != projectName && DateTime.UtcNow < deadline)
+            {
+                Thread.Sleep(500);
+                form = form ?? Application.OpenForms.OfType<Form1>().FirstOrDefault();
+                // Before the window is listed too: its load asks its questions first.
+                eachRound?.Invoke(form);
+                if (form == null || !form.IsHandleCreated)
+                    continue;
+                // Read from this thread: a call into the window's thread would compete with it for the display.
+                TreeView proLine = (TreeView)form.Controls.Find("proLineTreeView", true).Single();
+                // The open has ended when its wait dialog is gone and the first page is selected.
+                bool opened = proLine.SelectedNode != null && !Application.OpenForms.OfType<WaitDialog>().Any();
+                rootNodeText = form.Visible && form.Opacity == 1 && opened ? proLine.Nodes[0].Text : null;
+            }
+            Assert.NotNull(form);
+            Assert.Equal(projectName, rootNodeText);
+            return form;
+        }
+
+        private void CloseProgram(Form1 form, Thread ui)
+        {
+            // Closing asks whether to save what the open changed: the test answers No.
+            form.BeginInvoke(new Action(form.Close));
+            DateTime deadline = DateTime.UtcNow.AddSeconds(60);
+            while (!ui.Join(500) && DateTime.UtcNow < deadline)
+                AnswerOpenPrompt("No");
+            Assert.False(ui.IsAlive, "the program did not end when its main window closed");
+            Assert.Equal(0, exitCode);
+        }
+
         [Fact]
-        public void Start_with_a_project_file_shows_the_main_window_with_that_project_open()
+        public void The_registration_dialog_records_the_registration_only_when_accepted()
+        {
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(RegistryPath))
+                key.SetValue("AlreadyRegistered", "0");
+            string Registered()
+            {
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(RegistryPath))
+                    return (string)key.GetValue("AlreadyRegistered");
+            }
+
+            using (RegistrationFormElrivex dialog = new RegistrationFormElrivex(Guid.NewGuid().ToString()))
+            {
+                dialog.Shown += (sender, e) => dialog.Close();
+                dialog.ShowDialog();
+            }
+            Assert.Equal("0", Registered());
+
+            using (RegistrationFormElrivex dialog = new RegistrationFormElrivex(Guid.NewGuid().ToString()))
+            {
+                dialog.Shown += (sender, e) => ((Button)dialog.AcceptButton).PerformClick();
+                Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+            }
+            Assert.Equal("1", Registered());
+        }
+
+        [Fact]
+        public void The_splash_ends_its_message_loop_before_handing_over()
+        {
+            SplashScreenElrivex.ShowSplashScreen();
+            Thread splash = (Thread)typeof(SplashScreenElrivex).GetField("ms_oThread", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            Assert.True(splash.IsAlive);
+            SplashScreenElrivex.CloseForm(null);
+            Assert.False(splash.IsAlive);
+            Assert.Null(SplashScreenElrivex.ms_frmSplash);
+        }
+
+        [Fact]
+        public void Start_with_a_project_file_asks_the_start_up_login_and_shows_the_main_window_with_that_project_open()
         {
             string projectName = "Start" + Guid.NewGuid().ToString("N").Substring(0, 8);
             string work = Path.Combine(Path.GetTempPath(), projectName);
             Directory.CreateDirectory(work);
             // The importer unpacks under %TEMP%, which only Windows sets.
             Environment.SetEnvironmentVariable("TEMP", work);
-            // A user who registered: the registration dialog is not shown.
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Elrivex\ConfiguratorUP"))
-                key.SetValue("AlreadyRegistered", "1");
+            // The settings' "Required Authentication", with the credentials it asks for.
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(RegistryPath))
+                if (key.GetValue("GUID") == null)
+                    key.SetValue("GUID", Guid.NewGuid().ToString());
+            Assert.True(ApplicationSettings.SetLoginCredentials("user@example.com", Password));
+            ApplicationSettings.SetStartupAuthentication(true);
 
-            string archive = MakeProjectArchive(work, projectName);
-            int exitCode = int.MinValue;
-            Thread ui = new Thread(() => exitCode = (int)typeof(Form1).Assembly.EntryPoint.Invoke(null, new object[] { new[] { archive } }));
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.IsBackground = true;
-            ui.Start();
             try
             {
-                Form1 form = null;
-                string rootNodeText = null;
-                DateTime deadline = DateTime.UtcNow.AddSeconds(120);
-                while (rootNodeText != projectName && DateTime.UtcNow < deadline)
+                Thread ui = StartProgram(MakeProjectArchive(work, projectName));
+                bool asked = false;
+                Form1 form = WaitForProject(projectName, main =>
                 {
-                    Thread.Sleep(500);
-                    form = form ?? Application.OpenForms.OfType<Form1>().FirstOrDefault();
-                    if (form == null || !form.IsHandleCreated)
-                        continue;
-                    // Read from this thread: a call into the window's thread would compete with it for the display.
-                    TreeView proLine = (TreeView)form.Controls.Find("proLineTreeView", true).Single();
-                    // The open has ended when its wait dialog is gone and the first page is selected.
-                    bool opened = proLine.SelectedNode != null && !Application.OpenForms.OfType<WaitDialog>().Any();
-                    rootNodeText = form.Visible && form.Opacity == 1 && opened ? proLine.Nodes[0].Text : null;
-                }
+                    LoginWizard login = Application.OpenForms.OfType<LoginWizard>().FirstOrDefault(f => f.Visible);
+                    if (login == null)
+                        return;
+                    // Asked while the main window is still dimmed behind it.
+                    asked = main != null && main.Opacity < 1;
+                    login.Invoke(new Action(() =>
+                    {
+                        login.Controls.Find("passwordTextBox", true).Single().Text = Password;
+                        ((Button)login.Controls.Find("loginButton", true).Single()).PerformClick();
+                    }));
+                });
 
-                Assert.NotNull(form);
-                Assert.Equal(projectName, rootNodeText);
+                Assert.True(asked, "the start-up login was not asked before the window was usable");
                 Assert.Equal(projectName, RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectName);
                 Assert.True(File.Exists(Path.Combine(RuntimeCurrentLoadedProjectInfo.ProjectsContainerDirectory, projectName, "cfg.xml")));
                 Assert.Contains(projectName, form.Text);
@@ -103,19 +204,44 @@ namespace LordaLix.Tests
                 ContextMenuStrip addMenu = (ContextMenuStrip)typeof(Form1).GetField("addSystemItemsContextMenuStrip", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
                 Assert.Equal(offered, addMenu.Items.OfType<ToolStripMenuItem>().Select(i => i.Name).OrderBy(n => n).ToArray());
 
-                // Closing asks whether to save what the import changed: the test answers No.
-                form.BeginInvoke(new Action(form.Close));
-                deadline = DateTime.UtcNow.AddSeconds(60);
-                while (!ui.Join(500) && DateTime.UtcNow < deadline)
-                    AnswerOpenPrompt("No");
-                Assert.False(ui.IsAlive, "the program did not end when its main window closed");
-                Assert.Equal(0, exitCode);
+                CloseProgram(form, ui);
             }
             finally
             {
+                Utils.WindowsRegistryWrapper.TryEraseSecurityKeys();
                 string imported = Path.Combine(RuntimeCurrentLoadedProjectInfo.ProjectsContainerDirectory, projectName);
                 if (Directory.Exists(imported)) Directory.Delete(imported, true);
                 Directory.Delete(work, true);
+            }
+        }
+
+        [Fact]
+        public void Start_after_a_crash_restores_the_backup_into_a_window_that_takes_clicks()
+        {
+            string projectName = "Crash" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string project = Path.Combine(RuntimeCurrentLoadedProjectInfo.ProjectsContainerDirectory, projectName);
+            Directory.CreateDirectory(project);
+            string cfg = "<?xml version=\"1.0\" encoding=\"utf-8\"?><" + projectName +
+                " width=\"1024\" height=\"703\" theme=\"0\" line_type=\"0\" header=\"1\" version=\"1.0.0.0\" comments=\"\"><Functions>{0}</Functions><Resources /><Fonts /><FontFiles /><System /></" + projectName + ">";
+            File.WriteAllText(Path.Combine(project, "cfg.xml"), string.Format(cfg, ""));
+            // The autosave's copy holds what the crash left unsaved: a page in the first function.
+            File.WriteAllText(Form1.fileCfgTmp, string.Format(cfg, "<Function index=\"0\" guid=\"B1wBLj6ICEK32ZcTJKfaAQ\" active=\"0\" label=\"F0\" image=\"\" useAnimatedImage=\"1\"><trs />" +
+                "<Page index=\"0\" label=\"Unsaved\" web=\"True\" guid=\"0ut21GbvzUCNfsrObtAI5Q\"><trs /></Page></Function>"));
+
+            Thread ui = StartProgram();
+            try
+            {
+                Form1 form = WaitForProject(projectName + "_recovered(1)", main => AnswerOpenPrompt("Yes"));
+                Assert.True(form.Enabled, "the window stayed disabled after the restore");
+                TreeView proLine = (TreeView)form.Controls.Find("proLineTreeView", true).Single();
+                Assert.EndsWith("Unsaved", proLine.Nodes[0].Nodes[0].Nodes[0].Text);
+                Assert.False(File.Exists(Form1.fileCfgTmp));
+                CloseProgram(form, ui);
+            }
+            finally
+            {
+                foreach (string directory in Directory.GetDirectories(RuntimeCurrentLoadedProjectInfo.ProjectsContainerDirectory, projectName + "*"))
+                    Directory.Delete(directory, true);
             }
         }
     }
