@@ -376,8 +376,12 @@ namespace LordaLix
                             out errorMessage)
                             )
                         {
-                            ProjectManager.Business.ProjectManager.ProjectManagerActivator.ProjectManagerUniqueInstanceSharedObject.SetProjectInfoAfterStartWithArguments(startupProject, false);
-                            ProjectManager.Business.ProjectManager.ProjectManagerActivator.ProjectManagerUniqueInstanceSharedObject.ChangeAndOpenWorkingDirectory(startupProject);
+                            // Opened from the message loop, as a file given on the command line is.
+                            BeginInvoke(new Action(() =>
+                            {
+                                ProjectManager.Business.ProjectManager.ProjectManagerActivator.ProjectManagerUniqueInstanceSharedObject.SetProjectInfoAfterStartWithArguments(startupProject, false);
+                                ProjectManager.Business.ProjectManager.ProjectManagerActivator.ProjectManagerUniqueInstanceSharedObject.ChangeAndOpenWorkingDirectory(startupProject);
+                            }));
                         }
                         else
                         {
