@@ -109,6 +109,24 @@ namespace LordaLix.Tests
             return form;
         }
 
+        /// <summary>
+        /// Whether the main window takes mouse and keyboard input. Under mono a form that Application.Run shows
+        /// hands its Enabled to its native window only as that window is made, which is when OnLoad runs: a
+        /// form disabled there keeps a disabled native window, whatever Enabled says later.
+        /// </summary>
+        private static bool TakesInput(Form1 form)
+        {
+            MethodInfo isEnabled = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("IsEnabled", BindingFlags.Static | BindingFlags.NonPublic);
+            return (bool)form.Invoke(new Func<bool>(() => form.Enabled && (bool)isEnabled.Invoke(null, new object[] { form.Handle })));
+        }
+
+        /// <summary>A project's cfg.xml, with these functions, as the project manager reads it.</summary>
+        private static string ProjectCfg(string projectName, string functions)
+        {
+            return "<?xml version=\"1.0\" encoding=\"utf-8\"?><" + projectName + " width=\"1024\" height=\"703\" theme=\"0\" line_type=\"0\" header=\"1\" version=\"1.0.0.0\" comments=\"\">" +
+                "<Functions>" + functions + "</Functions><Resources /><Fonts /><FontFiles /><System /></" + projectName + ">";
+        }
+
         private void CloseProgram(Form1 form, Thread ui)
         {
             // Closing asks whether to save what the open changed: the test answers No.
@@ -221,18 +239,16 @@ namespace LordaLix.Tests
             string projectName = "Crash" + Guid.NewGuid().ToString("N").Substring(0, 8);
             string project = Path.Combine(RuntimeCurrentLoadedProjectInfo.ProjectsContainerDirectory, projectName);
             Directory.CreateDirectory(project);
-            string cfg = "<?xml version=\"1.0\" encoding=\"utf-8\"?><" + projectName +
-                " width=\"1024\" height=\"703\" theme=\"0\" line_type=\"0\" header=\"1\" version=\"1.0.0.0\" comments=\"\"><Functions>{0}</Functions><Resources /><Fonts /><FontFiles /><System /></" + projectName + ">";
-            File.WriteAllText(Path.Combine(project, "cfg.xml"), string.Format(cfg, ""));
+            File.WriteAllText(Path.Combine(project, "cfg.xml"), ProjectCfg(projectName, ""));
             // The autosave's copy holds what the crash left unsaved: a page in the first function.
-            File.WriteAllText(Form1.fileCfgTmp, string.Format(cfg, "<Function index=\"0\" guid=\"B1wBLj6ICEK32ZcTJKfaAQ\" active=\"0\" label=\"F0\" image=\"\" useAnimatedImage=\"1\"><trs />" +
+            File.WriteAllText(Form1.fileCfgTmp, ProjectCfg(projectName, "<Function index=\"0\" guid=\"B1wBLj6ICEK32ZcTJKfaAQ\" active=\"0\" label=\"F0\" image=\"\" useAnimatedImage=\"1\"><trs />" +
                 "<Page index=\"0\" label=\"Unsaved\" web=\"True\" guid=\"0ut21GbvzUCNfsrObtAI5Q\"><trs /></Page></Function>"));
 
             Thread ui = StartProgram();
             try
             {
                 Form1 form = WaitForProject(projectName + "_recovered(1)", main => AnswerOpenPrompt("Yes"));
-                Assert.True(form.Enabled, "the window stayed disabled after the restore");
+                Assert.True(TakesInput(form), "the window stayed disabled after the restore");
                 TreeView proLine = (TreeView)form.Controls.Find("proLineTreeView", true).Single();
                 Assert.EndsWith("Unsaved", proLine.Nodes[0].Nodes[0].Nodes[0].Text);
                 Assert.False(File.Exists(Form1.fileCfgTmp));
@@ -242,6 +258,35 @@ namespace LordaLix.Tests
             {
                 foreach (string directory in Directory.GetDirectories(RuntimeCurrentLoadedProjectInfo.ProjectsContainerDirectory, projectName + "*"))
                     Directory.Delete(directory, true);
+            }
+        }
+
+        [Fact]
+        public void Start_with_the_last_opened_project_set_opens_it_into_a_window_that_takes_input()
+        {
+            string projectName = "Last" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string project = Path.Combine(RuntimeCurrentLoadedProjectInfo.ProjectsContainerDirectory, projectName);
+            Directory.CreateDirectory(project);
+            File.WriteAllText(Path.Combine(project, "cfg.xml"), ProjectCfg(projectName, ""));
+            // The settings window's "On start, open this projects" is "Last opened projects", and this one was opened last.
+            string settings = Path.Combine(RuntimeCurrentLoadedProjectInfo.ProjectsContainerDirectory, RuntimeCurrentLoadedProjectInfo.APPLICATION_SETTINGS_FILE);
+            string kept = File.Exists(settings) ? File.ReadAllText(settings) : null;
+            File.WriteAllText(settings, "<Settings startup=\"1\" startup_project=\"" + Path.Combine(project, "cfg.xml") + "\" />");
+
+            Thread ui = StartProgram();
+            try
+            {
+                Form1 form = WaitForProject(projectName);
+                Assert.True(TakesInput(form), "the window took no input after opening the last project");
+                CloseProgram(form, ui);
+            }
+            finally
+            {
+                if (kept == null)
+                    File.Delete(settings);
+                else
+                    File.WriteAllText(settings, kept);
+                Directory.Delete(project, true);
             }
         }
     }
