@@ -127,6 +127,15 @@ namespace LordaLix.Tests
                 "<Functions>" + functions + "</Functions><Resources /><Fonts /><FontFiles /><System /></" + projectName + ">";
         }
 
+        /// <summary>An empty project in the projects' folder; returns its folder.</summary>
+        private static string MakeProject(string projectName)
+        {
+            string project = Path.Combine(RuntimeCurrentLoadedProjectInfo.ProjectsContainerDirectory, projectName);
+            Directory.CreateDirectory(project);
+            File.WriteAllText(Path.Combine(project, "cfg.xml"), ProjectCfg(projectName, ""));
+            return project;
+        }
+
         private void CloseProgram(Form1 form, Thread ui)
         {
             // Closing asks whether to save what the open changed: the test answers No.
@@ -237,9 +246,7 @@ namespace LordaLix.Tests
         public void Start_after_a_crash_restores_the_backup_into_a_window_that_takes_clicks()
         {
             string projectName = "Crash" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            string project = Path.Combine(RuntimeCurrentLoadedProjectInfo.ProjectsContainerDirectory, projectName);
-            Directory.CreateDirectory(project);
-            File.WriteAllText(Path.Combine(project, "cfg.xml"), ProjectCfg(projectName, ""));
+            string project = MakeProject(projectName);
             // The autosave's copy holds what the crash left unsaved: a page in the first function.
             File.WriteAllText(Form1.fileCfgTmp, ProjectCfg(projectName, "<Function index=\"0\" guid=\"B1wBLj6ICEK32ZcTJKfaAQ\" active=\"0\" label=\"F0\" image=\"\" useAnimatedImage=\"1\"><trs />" +
                 "<Page index=\"0\" label=\"Unsaved\" web=\"True\" guid=\"0ut21GbvzUCNfsrObtAI5Q\"><trs /></Page></Function>"));
@@ -265,9 +272,7 @@ namespace LordaLix.Tests
         public void Start_with_the_last_opened_project_set_opens_it_into_a_window_that_takes_input()
         {
             string projectName = "Last" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            string project = Path.Combine(RuntimeCurrentLoadedProjectInfo.ProjectsContainerDirectory, projectName);
-            Directory.CreateDirectory(project);
-            File.WriteAllText(Path.Combine(project, "cfg.xml"), ProjectCfg(projectName, ""));
+            string project = MakeProject(projectName);
             // The settings window's "On start, open this projects" is "Last opened projects", and this one was opened last.
             string settings = Path.Combine(RuntimeCurrentLoadedProjectInfo.ProjectsContainerDirectory, RuntimeCurrentLoadedProjectInfo.APPLICATION_SETTINGS_FILE);
             string kept = File.Exists(settings) ? File.ReadAllText(settings) : null;
