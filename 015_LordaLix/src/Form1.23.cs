@@ -61,7 +61,7 @@ namespace LordaLix
                 tobeChanged.SetValue(instance, value);
                 //save the record
                 this.PushUndo(new UndoRedoOperation<PropertyInfo>(
-                    (redoGridItemValue) => { redoGridItemValue.SetValue(instance, previousValue); }),
+                    (redoGridItemValue) => { SetValueRestore(instance, redoGridItemValue, previousValue); }),
                     tobeChanged,
                     String.Empty);
                 // If any step above throws, the handler stays detached because the re-attach below

@@ -138,6 +138,18 @@ namespace LordaLix
 
         #region propertyGrid1 Events
 
+        // The value of the selected row's property as the grid showed it when selected or refilled,
+        // before an edit: mono's grid hands the new value as OldValue.
+        private object _selectedGridItemValue;
+
+        /// <summary>The row of the object's own property that holds the item (a position's X is in the position's row).</summary>
+        private static GridItem PropertyRow(GridItem item)
+        {
+            while (item?.Parent?.GridItemType == GridItemType.Property)
+                item = item.Parent;
+            return item;
+        }
+
         private void propertyGrid1_PropertyValueChanged(object s, PropertyValueChangedEventArgs e)
         {
             if (e.ChangedItem == null)
@@ -178,13 +190,15 @@ namespace LordaLix
                 object itemChanged = (object)propertyGrid1.SelectedObject;
                 // Looked up by descriptor name on the runtime type; for a property added by a
                 // custom type descriptor this can be null.
-                PropertyInfo proyerty_changed = propertyGrid1.SelectedObject.GetType().GetProperty(e.ChangedItem.PropertyDescriptor.Name);
+                GridItem changedRow = PropertyRow(e.ChangedItem);
+                PropertyInfo proyerty_changed = propertyGrid1.SelectedObject.GetType().GetProperty(changedRow.PropertyDescriptor.Name);
                 void undoProperty_set_method(object a)
                 {
                     SetValueRestore(itemChanged, proyerty_changed, a);
                     
                 }
-                PushUndo(new UndoRedoOperation<object>(new Action<object>(undoProperty_set_method)), e.OldValue, string.Format(Properties.MyResources.UndoChangedProperty, e.ChangedItem.Label));
+                PushUndo(new UndoRedoOperation<object>(new Action<object>(undoProperty_set_method)), changedRow == PropertyRow(propertyGrid1.SelectedGridItem) ? _selectedGridItemValue : e.OldValue, string.Format(Properties.MyResources.UndoChangedProperty, e.ChangedItem.Label));
+                _selectedGridItemValue = changedRow.Value;
             }
             else
             {
@@ -197,6 +211,7 @@ namespace LordaLix
 
         private void propertyGrid1_SelectedGridItemChanged(object sender, SelectedGridItemChangedEventArgs e)
         {
+            _selectedGridItemValue = PropertyRow(e.NewSelection)?.Value;
             if (e.NewSelection?.GridItemType == GridItemType.Property && savePropertySelectedEnabled)
             {
                 _lastSelectedPropertyLabel = e.NewSelection.Label;
@@ -437,6 +452,7 @@ namespace LordaLix
             finally
             {
                 propertyGrid1.SelectedGridItemChanged += propertyGrid1_SelectedGridItemChanged;
+                _selectedGridItemValue = PropertyRow(propertyGrid1.SelectedGridItem)?.Value;
             }
         }
 

@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -64,10 +65,31 @@ namespace LordaLix
         {
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(xml);
+            return Read(doc.DocumentElement);
+        }
+
+        static Item Read(XmlElement element)
+        {
             Item item = new Item();
-            foreach (XmlAttribute a in doc.DocumentElement.Attributes)
+            foreach (XmlAttribute a in element.Attributes)
                 item.Props[a.Name] = a.Value;
             return item;
+        }
+
+        /// <summary>Adds the page's objects, those in its groups too, and keeps each group's object ids.</summary>
+        Item ReadObjects(Item page, XmlElement element)
+        {
+            foreach (XmlElement child in element.SelectNodes("*[@guid]"))
+            {
+                if (child.Name != "UIGroup")
+                {
+                    page.Children.Add(Read(child));
+                    continue;
+                }
+                ReadObjects(page, child);
+                groups[child.GetAttribute("guid")] = child.SelectNodes("*/@guid").Cast<XmlAttribute>().Select(a => a.Value).ToList();
+            }
+            return page;
         }
 
         IEnumerable<Item> All() => functions.Values.SelectMany(f => new[] { f }.Concat(f.Children).Concat(f.Children.SelectMany(p => p.Children)));
@@ -269,7 +291,46 @@ namespace LordaLix
         public void sendObjectInPageFrontward(int p_functIndex, int p_pageIndex, string p_objId, bool p_allFront) => MoveObject(p_functIndex, p_pageIndex, p_objId, true, p_allFront);
         public void sendPageInFunctionFrontward(int p_functIndex, int p_pageIndex, bool p_allFront) => MovePage(p_functIndex, p_pageIndex, true, p_allFront);
         public void sendFunctionFrontward(int p_functIndex, bool p_allFront) { }
-        public void alignSelectedObjects(int p_option) { }
+
+        // What each alignment code (1 right, 2 left, 3 centre, 4 top, 5 bottom, 6 middle, 7 and 8 equal gaps,
+        // 9 and 10 centred in the page) does along x and along y: see Align.
+        static readonly int[] AlignX = { 0, 1, 2, 3, 0, 0, 0, 4, 0, 5, 0 }, AlignY = { 0, 0, 0, 0, 2, 1, 3, 0, 4, 0, 5 };
+
+        static float Number(Item item, string attribute) =>
+            item.Props.TryGetValue(attribute, out var s) && float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out var n) ? n : 0;
+
+        /// <summary>
+        /// The new starts along one axis: 1 to the far edge of the objects' span, 2 to its near edge,
+        /// 3 centred on its middle, 4 spread with equal gaps, 5 the span centred in the page's length.
+        /// </summary>
+        static float[] Align(float[] start, float[] size, int how, float length)
+        {
+            float near = start.Min(), far = start.Select((s, i) => s + size[i]).Max();
+            float gap = (far - near - size.Sum()) / Math.Max(1, start.Length - 1), at = near;
+            float[] result = start.Select((s, i) => how == 1 ? far - size[i] : how == 2 ? near : how == 3 ? (near + far - size[i]) / 2 : how == 5 ? s + (length - far - near) / 2 : s).ToArray();
+            if (how == 4)
+                foreach (int i in Enumerable.Range(0, start.Length).OrderBy(i => start[i]))
+                {
+                    result[i] = at;
+                    at += size[i] + gap;
+                }
+            return result;
+        }
+
+        // Moves the selected objects and tells of each move as after a drag, the last one ending the batch.
+        public void alignSelectedObjects(int p_option)
+        {
+            if (selection.Count == 0 || p_option < 1 || p_option >= AlignX.Length) return;
+            float[] x = Align(selection.Select(o => Number(o, "posX")).ToArray(), selection.Select(o => Number(o, "obj_width")).ToArray(), AlignX[p_option], pageSize.Width);
+            float[] y = Align(selection.Select(o => Number(o, "posY")).ToArray(), selection.Select(o => Number(o, "obj_height")).ToArray(), AlignY[p_option], pageSize.Height);
+            List<Item> moved = selection.ToList();
+            for (int i = 0; i < moved.Count; i++)
+            {
+                Set(moved[i], "posX", ((int)x[i]).ToString());
+                Set(moved[i], "posY", ((int)y[i]).ToString());
+                fromUIObjectPositionChanged?.Invoke(moved[i].Guid, (int)x[i], (int)y[i], i, moved.Count);
+            }
+        }
         public void reorderPortraitList() { }
         public void addResourceToTable(string p_fileName) => resources.Add(p_fileName);
         public void setInterfaceScreenSize(int p_width, int p_height) { }
@@ -282,7 +343,8 @@ namespace LordaLix
             ProjectPath = null;
         }
 
-        public void setProjectViewSize(int p_width, int p_height) => Size = new Size(p_width, p_height);
+        Size pageSize;
+        public void setProjectViewSize(int p_width, int p_height) => Size = pageSize = new Size(p_width, p_height);
 
         public void captureScreenToFile(string p_fileName, bool p_complete)
         {
@@ -305,8 +367,22 @@ namespace LordaLix
 
         public void setSnapGrid(bool p_snap, int p_grid_size) => SnapGridSize = p_snap ? p_grid_size : 0;
 
+        // The canvas reads the project's pages, popups and objects from its file in that folder.
         public void setProjectPath(string p_path, int p_themeInd)
         {
+            setCurrentProjectClosed();
+            string file = Path.Combine(p_path, "cfg.xml");
+            XmlDocument project = new XmlDocument();
+            if (File.Exists(file)) project.Load(file);
+            foreach (XmlElement element in project.SelectNodes("/*/Functions/Function"))
+            {
+                Item function = Read(element);
+                functions[function.Index(functions.Count)] = function;
+                foreach (XmlElement page in element.SelectNodes("Page"))
+                    function.Children.Add(ReadObjects(Read(page), page));
+            }
+            foreach (XmlElement popup in project.SelectNodes("/*/Popups/Popup"))
+                PopupFunction().Children.Add(ReadObjects(Read(popup), popup));
             ProjectPath = p_path;
             Theme = p_themeInd;
             fromUIProjectLoaded?.Invoke();

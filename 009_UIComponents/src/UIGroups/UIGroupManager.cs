@@ -267,15 +267,13 @@ namespace UIComponents.UIGroups
         }
 
         /// <summary>
-        /// Detaches each node from its TreeView root collection and returns the container
-        /// unchanged. It assumes that each node has a TreeView.
+        /// Detaches each node from its parent and returns the container unchanged.
         /// </summary>
         private TreeNode RemoveSelectedNodes(TreeNode container, ref TreeNode[] childBackup)
         {
             foreach (TreeNode node in childBackup)
             {
-                TreeView tw = node.TreeView;
-                tw.Nodes.Remove(node);
+                node.Remove();
             }
 
             return container;
@@ -568,8 +566,8 @@ namespace UIComponents.UIGroups
             UIGroup newGroup = (UIGroup)(groupTreeNode.Tag);
 
             // The index was read before the nodes were removed. If earlier siblings were also
-            // selected, the group lands after where the first object had been.
-            uiflashobj_parent.Nodes.Insert(uiflashobj_index, groupTreeNode);
+            // selected, the group lands after where the first object had been, at most last.
+            uiflashobj_parent.Nodes.Insert(Math.Min(uiflashobj_index, uiflashobj_parent.Nodes.Count), groupTreeNode);
 
             if (ElrivexAddGroupToPageInFunction != null)
             {
