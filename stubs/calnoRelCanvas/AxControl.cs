@@ -1,7 +1,8 @@
 // Stand-in for the page-editor canvas, an ActiveX control (class id 50477337-...-6F6199CEAE09) that
-// renders the project's pages and can't be had here. It is a plain panel that keeps what the calls
-// set (functions, pages, objects, popups and their properties, addressed by index or guid) and raises
-// the events those calls imply. It draws nothing.
+// renders the project's pages and can't be had here. It is a plain panel that reads the project's
+// pages, popups and objects from the folder it is given, keeps what the calls set (functions, pages,
+// objects, popups and their properties, addressed by index or guid), moves the selected objects when
+// asked to align them, and raises the events those calls imply. It draws nothing.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -34,6 +35,7 @@ namespace LordaLix
         readonly Dictionary<string, List<string>> groups = new Dictionary<string, List<string>>();
         readonly List<string> resources = new List<string>();
         int currentFunction = -1, currentPage = -1;
+        string shownPage;
         bool sendMousePosition;
 
         public string ClassId { get; }
@@ -159,7 +161,10 @@ namespace LordaLix
             currentFunction = p_functIndex;
             currentPage = p_pageIndex;
             Item page = Page(p_functIndex, p_pageIndex);
-            if (page != null) fromUICurrentSelectedPageChanged?.Invoke(Function(p_functIndex).Guid, page.Guid);
+            // As for functions, the canvas tells of another page shown only.
+            if (page == null || page.Guid == shownPage) return;
+            shownPage = page.Guid;
+            fromUICurrentSelectedPageChanged?.Invoke(Function(p_functIndex).Guid, page.Guid);
         }
 
         public void setPagePropertyByIndex(int p_functIndex, int p_pageIndex, string p_attribute, string p_value) => Set(Page(p_functIndex, p_pageIndex), p_attribute, p_value);
@@ -340,7 +345,7 @@ namespace LordaLix
             functions.Clear();
             selection.Clear();
             groups.Clear();
-            ProjectPath = null;
+            ProjectPath = shownPage = null;
         }
 
         Size pageSize;
