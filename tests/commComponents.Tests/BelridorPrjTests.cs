@@ -5,6 +5,9 @@ using System.Windows.Forms;
 using BelridorClasses;
 using Xunit;
 
+// The picker's test runs a modal form: mono's WinForms crashes or hangs when another test class runs beside it.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace commComponents.Tests
 {
     public class BelridorPrjTests
