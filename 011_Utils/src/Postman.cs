@@ -10,8 +10,11 @@ namespace Utils
     /// </summary>
     public class Postman
     {
-        /// <summary>Address of the cloud mail service, on the cloud the setting ELRIVEX_CLOUD_URL names.</summary>
-        public static string ServiceUrl = (Environment.GetEnvironmentVariable("ELRIVEX_CLOUD_URL") ?? "https://data.cloud.example/cloud/") + "sendMail.php";
+        /// <summary>The cloud of the mail service and the server check: the setting ELRIVEX_CLOUD_URL, else the fixed host.</summary>
+        public static readonly string CloudUrl = Environment.GetEnvironmentVariable("ELRIVEX_CLOUD_URL") ?? "https://data.cloud.example/cloud/";
+
+        /// <summary>Address of the cloud mail service.</summary>
+        public static string ServiceUrl = CloudUrl + "sendMail.php";
 
         private const string SUCCESS_REPLY = "@1@";
         private const int TIMEOUT_SECONDS = 120;

@@ -875,7 +875,7 @@ namespace commComponents
 			}
 
 			var netPort = new CfgUploader();
-			Uri cloud = new Uri(CfgUploader.cloud_url_base);
+			Uri cloud = new Uri(Utils.Postman.CloudUrl);
 			bool connected = netPort.CheckTCPPort(cloud.Host, cloud.Port, 3);
 			if (connected)
 			{
@@ -888,7 +888,7 @@ namespace commComponents
 					{"code", code}
 				};
 
-				var reqRes = netPort.HttpUploadFile(CfgUploader.cloud_url_base + "checkServerExists.php", null, null, null, nvc);
+				var reqRes = netPort.HttpUploadFile(Utils.Postman.CloudUrl + "checkServerExists.php", null, null, null, nvc);
 				if (!reqRes.StartsWith("@1@"))
 				{
 					MessageBox.Show(commonDefs.main_form, 
