@@ -43,7 +43,7 @@ namespace LordaLix
         //Estensioni delle risorse supportate
         string[] _supportedFontsExtensions = { ".ttf", ".otf" };
         string[] _supportedImagesExtensions = { ".bmp", ".jpg", ".jpeg", ".gif", ".png", ".svg" };
-        string[] _otherSupportedExtensions = { ".csv", ".esf", ".knxproj", ".knx", ".tup", ".site" };
+        string[] _otherSupportedExtensions = { ".csv", ".esf", ".knxproj", ".knx", ".tup", ".site", ".ltr" };
 
         #region Nodi principali del file di configurazione
 

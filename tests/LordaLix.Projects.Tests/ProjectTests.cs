@@ -81,6 +81,34 @@ namespace LordaLix.Projects.Tests
         }
 
         [Fact]
+        public void A_Belridor_file_given_to_the_component_stays_in_the_saved_project_and_fills_its_tree_again_on_reopening()
+        {
+            string name = NewName("Belridor");
+            _main.NewProject(name);
+            string file = Path.Combine(Path.GetTempPath(), name + ".xml");
+            File.WriteAllText(file, "<HWProject><ProjectName>Villa</ProjectName><Area><Name>Ground</Name><Id>1</Id></Area></HWProject>");
+            var belridor = (sysComponents.SysBelridorComp)_main.Call("addObject", typeof(sysComponents.SysBelridorComp));
+            _main.On(() => belridor.prj_filename = file);
+            ToolStripItem save = MainWindow.Field<ToolStripItem>(_main.Form, "saveProjectToolStripButton");
+            _main.Call("mainToolStrip_ItemClicked", null, new ToolStripItemClickedEventArgs(save));
+            Project project = RuntimeCurrentLoadedProjectInfo.CurrentLoadedProject;
+            string kept = Path.Combine(project.FullDirectoryPath, "res" + belridor.my_node.Attributes["prj_filename_res"].Value + ".ltr");
+            Assert.True(File.Exists(kept), "the Belridor file is not in the project folder");
+            // The reopened project reads its own copy, not the file first chosen.
+            File.Delete(file);
+
+            OpenWindow projects = ProjectManagerWindow();
+            Click(projects, "closeButton_Click", null);
+            _main.Until(() => RuntimeCurrentLoadedProjectInfo.CurrentLoadedProject == null, "the project did not close");
+            Click(projects, "openButton_Click", project);
+            _main.Until(() => _main.Opened(name), "the project did not reopen");
+            TreeNode root = _main.On(() => _main.Control<TreeView>("systemTreeView").Nodes[0].Nodes.Cast<TreeNode>().SelectMany(g => g.Nodes.Cast<TreeNode>())
+                .Select(n => n.Tag).OfType<sysComponents.SysBelridorComp>().Single().getTreeNode());
+            Assert.Equal("Villa", root.Text);
+            Assert.Equal("Ground", root.Nodes[0].Text);
+        }
+
+        [Fact]
         public void Renaming_the_open_project_refuses_an_empty_name_and_moves_it_to_the_new_one()
         {
             string name = NewName("Rename"), renamed = NewName("Renamed");
