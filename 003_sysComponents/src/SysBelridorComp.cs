@@ -571,7 +571,7 @@ namespace sysComponents
 
         #region Metodi ausilo prj
         /// <summary>
-        /// Returns the single project resource id in a list, or null (not an empty list) when no
+        /// Returns the single project resource file in a list, or null (not an empty list) when no
         /// project file is attached.
         /// </summary>
         public ArrayList getUsedResources()
@@ -579,7 +579,7 @@ namespace sysComponents
             if (_prj_filename_res != -1)
             {
                 ArrayList tmp = new ArrayList();
-                tmp.Add(_prj_filename_res);
+                tmp.Add("res" + _prj_filename_res + ".ltr");
                 return tmp;
             }
             return null;
@@ -993,6 +993,7 @@ namespace sysComponents
                 // loaded from the path the user chose.
                 if (validateNewFile(filename, ref resId))
                 {
+                    _prj_filename_res = resId;
                     if (belridor_type == BelridorType.Belridor_Homeworks)
                     {
                         // inserimento file nel progetto

@@ -94,6 +94,9 @@ namespace LordaLix.Projects.Tests
             Project project = RuntimeCurrentLoadedProjectInfo.CurrentLoadedProject;
             string kept = Path.Combine(project.FullDirectoryPath, "res" + belridor.my_node.Attributes["prj_filename_res"].Value + ".ltr");
             Assert.True(File.Exists(kept), "the Belridor file is not in the project folder");
+            // Removing the unused resources keeps the one the component names.
+            _main.On(() => ((LordaLix.Form1)_main.Form).ExecuteProjectOptimization());
+            Assert.True(File.Exists(kept), "the resource clean-up deleted the Belridor file");
             // The reopened project reads its own copy, not the file first chosen.
             File.Delete(file);
 
