@@ -59,6 +59,17 @@ namespace LordaLix
             };
         }
 
+        /// <summary>
+        /// Shows the dialog and runs this thread's messages until it is closed. Unlike a modal loop, which a
+        /// Hide ends, the loop lasts while the main window hides the dialog for the warning list and shows it again.
+        /// </summary>
+        public new DialogResult ShowDialog(IWin32Window owner)
+        {
+            Show(owner);
+            Application.Run(this);
+            return DialogResult;
+        }
+
         /// <summary>Shows the step: the localized hint under hintKey, else the given text.</summary>
         public void UpdateProgress(int percent, string hintKey, string text)
         {

@@ -79,6 +79,42 @@ namespace LordaLix.Deploy.Tests
         }
     
         [Fact]
+        public void Upload_goes_on_when_the_user_accepts_the_verification_warnings_and_sends_nothing_when_declined()
+        {
+            using (HubServer gateway = MainWindow.Gateway())
+            {
+                window.SetGateway("127.0.0.1", "secret");
+                // A font of the project was replaced: the verification warns of it.
+                commComponents.commonDefs.FontChanged = true;
+                try
+                {
+                    window.Click("exportPlantServer");
+                    window.Answer("No");             // the resources are not optimized now
+                    Assert.Contains(window.TextsOf<ExportMessage>(), t => t.Contains(Resource("FontChangeWarning")));
+                    window.Answer("No");
+                    for (int i = 0; i < 50 && !window.Form.Enabled; i++) System.Threading.Thread.Sleep(200);
+                    Assert.True(window.Form.Enabled);
+                    Assert.Empty(gateway.Uploads);
+
+                    window.Click("exportPlantServer");
+                    window.Answer("No");
+                    Assert.Contains(window.TextsOf<ExportMessage>(), t => t.Contains(Resource("FontChangeWarning")));
+                    window.Answer("Yes");
+                    window.Answer("Close");          // the verification went on to its end
+                    HubServer.Upload uploaded = window.Uploaded(gateway);
+                    window.Answer("OK");
+                    window.Answer("Cancel");
+                    XmlElement system = Entry(ZipFile.Read(uploaded.File), "cfg_server.xml", Utils.StaticRes.ElriVexExportServerOnFilePassword)[window.ProjectName]["System"];
+                    Assert.Equal("127.0.0.1", system.GetAttribute("local_IP_addr"));
+                }
+                finally
+                {
+                    commComponents.commonDefs.FontChanged = false;
+                }
+            }
+        }
+
+        [Fact]
         public void Provisioning_uploads_to_the_gateway_and_hands_each_panel_its_package()
         {
             commComponents.UserObj user = new commComponents.UserObj(7, "panel");
