@@ -1001,16 +1001,17 @@ namespace LordaLix
         /// Groups one undo entry per selected object into a single transaction so one undo reverts
         /// the change on every object.
         /// </summary>
-        private void CommitTransactionOfMultipleItemsChanged(PropertyValueChangedEventArgs e)
+        private void CommitTransactionOfMultipleItemsChanged(PropertyValueChangedEventArgs e, GridItem changedRow, object[] oldValues)
         {
             StartUndoRedoTransaction(string.Format(LordaLix.Properties.MyResources.UndoMultiPropertyChangeTransaction, propertyGrid1.SelectedObjects));
-            foreach (var selectedItem in propertyGrid1.SelectedObjects)
+            for (int i = 0; i < oldValues.Length; i++)
             {
+                object selectedItem = propertyGrid1.SelectedObjects[i];
                 PushUndo(new UndoRedoOperation<object>(delegate (object oldVal) {
                     // Each entry reapplies the old value through the property with the same name,
                     // looked up on that object's own type.
-                    this.SetValueRestore(selectedItem, selectedItem.GetType().GetProperty(e.ChangedItem.PropertyDescriptor.Name), oldVal);
-                }), e.OldValue, "Change " + e.ChangedItem.PropertyDescriptor.DisplayName);
+                    this.SetValueRestore(selectedItem, selectedItem.GetType().GetProperty(changedRow.PropertyDescriptor.Name), oldVal);
+                }), oldValues[i], "Change " + e.ChangedItem.PropertyDescriptor.DisplayName);
             }
             EndUndoRedoTransaction();
         }

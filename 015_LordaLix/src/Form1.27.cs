@@ -224,21 +224,11 @@ namespace LordaLix
 
         #region Undo layer
 
-        private List<IUndoRedoOperation> _undoTransaction;
-        private string _undoTransactionName;
-        private int _undoTransactionDepth;
-
         /// <summary>
         /// Records one undo step. Inside a transaction the step is kept and becomes part of the
         /// single step that <see cref="EndUndoRedoTransaction"/> records.
         /// </summary>
-        private void PushUndo<T>(UndoRedoOperation<T> operation)
-        {
-            if (_undoTransaction != null)
-                _undoTransaction.Add(operation);
-            else
-                UndoRedoManager.Instance().Push(operation);
-        }
+        private void PushUndo<T>(UndoRedoOperation<T> operation) => UndoRedoManager.Instance().Push(operation);
 
         private void PushUndo<T>(UndoRedoOperation<T> operation, T value, string description)
         {
@@ -263,37 +253,15 @@ namespace LordaLix
         private void PushRedo<T>(Action<T> action, T value, string description = "") => PushUndo(action, value, description);
 
         /// <summary>
-        /// Starts collecting steps into one; nested calls join the outer transaction.
+        /// Starts collecting every step pushed, here or by the components, into one; nested calls
+        /// join the outer transaction.
         /// </summary>
-        private void StartUndoRedoTransaction(string name)
-        {
-            if (_undoTransactionDepth++ == 0)
-            {
-                _undoTransaction = new List<IUndoRedoOperation>();
-                _undoTransactionName = name;
-            }
-        }
+        private void StartUndoRedoTransaction(string name) => UndoRedoManager.Instance().StartTransaction(name);
 
         /// <summary>
         /// Records the collected steps as one, which undoes them in reverse order.
         /// </summary>
-        private void EndUndoRedoTransaction()
-        {
-            if (_undoTransactionDepth == 0 || --_undoTransactionDepth > 0)
-                return;
-            List<IUndoRedoOperation> steps = _undoTransaction;
-            string name = _undoTransactionName;
-            _undoTransaction = null;
-            if (steps.Count == 0)
-                return;
-            UndoRedoManager.Instance().Push(new UndoRedoOperation<List<IUndoRedoOperation>>(list =>
-            {
-                StartUndoRedoTransaction(name);
-                for (int i = list.Count - 1; i >= 0; i--)
-                    list[i].Execute();
-                EndUndoRedoTransaction();
-            }, steps, name));
-        }
+        private void EndUndoRedoTransaction() => UndoRedoManager.Instance().EndTransaction();
 
         private void ClearUndoRedoStack() => UndoRedoManager.Instance().Clear();
 

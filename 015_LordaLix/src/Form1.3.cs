@@ -138,9 +138,13 @@ namespace LordaLix
 
         #region propertyGrid1 Events
 
-        // The value of the selected row's property as the grid showed it when selected or refilled,
-        // before an edit: mono's grid hands the new value as OldValue.
-        private object _selectedGridItemValue;
+        // The value of the selected row's property on each selected object when the row was selected
+        // or refilled, before an edit: mono's grid hands the new value as OldValue.
+        private object[] _selectedGridItemValues;
+
+        /// <summary>The value of the row's property on each selected object.</summary>
+        private object[] RowValues(GridItem row) => propertyGrid1.SelectedObjects.Select(o =>
+            row?.PropertyDescriptor == null ? null : o.GetType().GetProperty(row.PropertyDescriptor.Name)?.GetValue(o)).ToArray();
 
         /// <summary>The row of the object's own property that holds the item (a position's X is in the position's row).</summary>
         private static GridItem PropertyRow(GridItem item)
@@ -183,6 +187,8 @@ namespace LordaLix
                 SetServerSerial(e.ChangedItem.Value.ToString(), "event", true);
             }
 
+            GridItem changedRow = PropertyRow(e.ChangedItem);
+            object[] oldValues = changedRow == PropertyRow(propertyGrid1.SelectedGridItem) ? _selectedGridItemValues : propertyGrid1.SelectedObjects.Select(o => e.OldValue).ToArray();
             // Only a single selected object gets a per-property undo entry; the closure keeps the
             // object and PropertyInfo so the old value goes back to the same instance.
             if (propertyGrid1.SelectedObjects.Length == 1)
@@ -190,20 +196,19 @@ namespace LordaLix
                 object itemChanged = (object)propertyGrid1.SelectedObject;
                 // Looked up by descriptor name on the runtime type; for a property added by a
                 // custom type descriptor this can be null.
-                GridItem changedRow = PropertyRow(e.ChangedItem);
                 PropertyInfo proyerty_changed = propertyGrid1.SelectedObject.GetType().GetProperty(changedRow.PropertyDescriptor.Name);
                 void undoProperty_set_method(object a)
                 {
                     SetValueRestore(itemChanged, proyerty_changed, a);
                     
                 }
-                PushUndo(new UndoRedoOperation<object>(new Action<object>(undoProperty_set_method)), changedRow == PropertyRow(propertyGrid1.SelectedGridItem) ? _selectedGridItemValue : e.OldValue, string.Format(Properties.MyResources.UndoChangedProperty, e.ChangedItem.Label));
-                _selectedGridItemValue = changedRow.Value;
+                PushUndo(new UndoRedoOperation<object>(new Action<object>(undoProperty_set_method)), oldValues[0], string.Format(Properties.MyResources.UndoChangedProperty, e.ChangedItem.Label));
             }
             else
             {
-                CommitTransactionOfMultipleItemsChanged(e);
+                CommitTransactionOfMultipleItemsChanged(e, changedRow, oldValues);
             }
+            _selectedGridItemValues = RowValues(PropertyRow(propertyGrid1.SelectedGridItem));
             // The grid is refreshed after the undo entry is pushed, so the entry records the value
             // from before the refresh.
             PropertyGridRefresh();
@@ -211,7 +216,7 @@ namespace LordaLix
 
         private void propertyGrid1_SelectedGridItemChanged(object sender, SelectedGridItemChangedEventArgs e)
         {
-            _selectedGridItemValue = PropertyRow(e.NewSelection)?.Value;
+            _selectedGridItemValues = RowValues(PropertyRow(e.NewSelection));
             if (e.NewSelection?.GridItemType == GridItemType.Property && savePropertySelectedEnabled)
             {
                 _lastSelectedPropertyLabel = e.NewSelection.Label;
@@ -452,7 +457,7 @@ namespace LordaLix
             finally
             {
                 propertyGrid1.SelectedGridItemChanged += propertyGrid1_SelectedGridItemChanged;
-                _selectedGridItemValue = PropertyRow(propertyGrid1.SelectedGridItem)?.Value;
+                _selectedGridItemValues = RowValues(PropertyRow(propertyGrid1.SelectedGridItem));
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
@@ -29,17 +30,31 @@ namespace LordaLix.Editing.Tests
         private static IEnumerable<GridItem> Items(GridItem parent) =>
             parent.GridItems.Cast<GridItem>().SelectMany(item => new[] { item }.Concat(Items(item)));
 
-        /// <summary>Selects the row of the property (or of its part) and types a value in it, as the grid hands it on.</summary>
-        private void Edit(string property, string part, object value) => session.Run(() =>
+        private PropertyGrid Grid => EditorSession.Part<PropertyGrid>(session.Form, "propertyGrid1");
+
+        private GridItem Row(string property)
         {
-            PropertyGrid grid = EditorSession.Part<PropertyGrid>(session.Form, "propertyGrid1");
-            GridItem root = grid.SelectedGridItem;
+            GridItem root = Grid.SelectedGridItem;
             while (root.Parent != null) root = root.Parent;
-            GridItem row = Items(root).First(i => i.PropertyDescriptor?.Name == property);
-            grid.SelectedGridItem = row = part == null ? row : row.GridItems[part];
+            return Items(root).First(i => i.PropertyDescriptor?.Name == property);
+        }
+
+        /// <summary>Types a value in the row, as the grid hands it on.</summary>
+        private static void SetValue(GridItem row, object value)
+        {
             object[] arguments = { value, null };
             Assert.True((bool)row.GetType().GetMethod("SetValue", new[] { typeof(object), typeof(string).MakeByRefType() }).Invoke(row, arguments));
+        }
+
+        /// <summary>Selects the row of the property (or of its part) and types a value in it.</summary>
+        private void Edit(string property, string part, object value) => session.Run(() =>
+        {
+            GridItem row = Row(property);
+            Grid.SelectedGridItem = row = part == null ? row : row.GridItems[part];
+            SetValue(row, value);
         });
+
+        private void Undo() => session.Call("undoToolStripButton_Click", null, EventArgs.Empty);
 
         private void Save()
         {
@@ -105,6 +120,34 @@ namespace LordaLix.Editing.Tests
             XmlNodeList positions = saved.SelectNodes("//Page[@guid='p0']/*[@guid]");
             Assert.Equal(objects.Select(o => left.ToString()), positions.Cast<XmlElement>().Select(o => o.GetAttribute("posX")));
             Assert.Equal(tops.Select(y => y.ToString()), positions.Cast<XmlElement>().Select(o => o.GetAttribute("posY")));
+        }
+
+        [Fact]
+        public void Align_left_of_several_objects_then_one_undo_puts_each_back()
+        {
+            SelectOnly("Title");
+            List<UIflashObj> objects = session.Run(() => Page.Nodes.Cast<TreeNode>().Select(n => (UIflashObj)n.Tag).ToList());
+            // Each object stands at an x of its own, whatever an earlier test aligned.
+            session.Run(() => objects.ForEach(o => o.Posizione = new Point(10 + 100 * objects.IndexOf(o), o.Posizione.Y)));
+            List<Point> before = objects.Select(o => o.Posizione).ToList();
+            session.Click("selectAllObjectsToolStripMenuItem");
+            session.Click("alignLeftToolStripMenuItem");
+            Assert.All(objects, o => Assert.Equal(10, o.Posizione.X));
+            Undo();
+            Assert.Equal(before, objects.Select(o => o.Posizione));
+        }
+
+        [Fact]
+        public void A_property_edited_on_all_selected_objects_is_undone_on_each()
+        {
+            SelectOnly("Title");
+            List<UIflashObj> objects = session.Run(() => Page.Nodes.Cast<TreeNode>().Select(n => (UIflashObj)n.Tag).ToList());
+            session.Run(() => objects.ForEach(o => o.rotation = 10 * objects.IndexOf(o)));
+            session.Click("selectAllObjectsToolStripMenuItem");
+            Edit(nameof(UIflashObj.rotation), null, 90);
+            Assert.All(objects, o => Assert.Equal(90, o.rotation));
+            Undo();
+            Assert.Equal(new[] { 0, 10, 20 }, objects.Select(o => o.rotation));
         }
     }
 }

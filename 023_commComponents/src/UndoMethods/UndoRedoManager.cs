@@ -8,7 +8,8 @@ namespace UndoMethods
     /// <summary>
     /// The program-wide undo/redo stacks. saveStackCondition sets the current stacks aside and starts
     /// empty ones (an editor dialog's own history); restoreStackCondition drops those and brings back
-    /// the ones set aside.
+    /// the ones set aside. Between StartTransaction and EndTransaction every step pushed, by whichever
+    /// caller, is kept and becomes part of one step.
     /// </summary>
     public class UndoRedoManager
     {
@@ -22,6 +23,9 @@ namespace UndoMethods
         private readonly Stack<StackCondition> saved = new Stack<StackCondition>();
         private bool undoing;
         private bool redoing;
+        private List<IUndoRedoOperation> transaction;
+        private string transactionName;
+        private int transactionDepth;
 
         public static UndoRedoManager Instance()
         {
@@ -53,7 +57,9 @@ namespace UndoMethods
 
         public void Push<T>(UndoRedoOperation<T> operation)
         {
-            if (undoing)
+            if (transaction != null)
+                transaction.Add(operation);
+            else if (undoing)
                 current.RedoStack.Push(operation);
             else
             {
@@ -62,6 +68,34 @@ namespace UndoMethods
                     current.RedoStack.Clear();
             }
             FireStatus();
+        }
+
+        /// <summary>Starts collecting steps into one; nested calls join the outer transaction.</summary>
+        public void StartTransaction(string name)
+        {
+            if (transactionDepth++ == 0)
+            {
+                transaction = new List<IUndoRedoOperation>();
+                transactionName = name;
+            }
+        }
+
+        /// <summary>Records the collected steps as one, which undoes them in reverse order.</summary>
+        public void EndTransaction()
+        {
+            if (transactionDepth == 0 || --transactionDepth > 0)
+                return;
+            List<IUndoRedoOperation> steps = transaction;
+            string name = transactionName;
+            transaction = null;
+            if (steps.Count > 0)
+                Push(new UndoRedoOperation<List<IUndoRedoOperation>>(list =>
+                {
+                    StartTransaction(name);
+                    for (int i = list.Count - 1; i >= 0; i--)
+                        list[i].Execute();
+                    EndTransaction();
+                }, steps, name));
         }
 
         public void Push<T>(UndoRedoOperation<T> operation, T value, string description)
