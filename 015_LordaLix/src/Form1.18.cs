@@ -467,7 +467,7 @@ namespace LordaLix
 				                        //remove tree node, when node has single child, bring it up one level
 				                        TreeNode parentOfDeletedNode = selNode.Parent;
 
-				                        systemTreeView.Nodes.Remove(selNode);
+				                        selNode.Remove();
 
 				                        // Below level 1, a parent left with a single child is
 				                        // folded away: the child moves up one level and the
@@ -509,7 +509,7 @@ namespace LordaLix
 					                        if (parentOfDeletedNode.Level > 0)
 					                        {
 						                        systemTreeView.SelectedNode = parentOfDeletedNode.Parent;
-						                        systemTreeView.Nodes.Remove(parentOfDeletedNode);
+						                        parentOfDeletedNode.Remove();
 					                        }
 				                        }
 				                        else
@@ -600,7 +600,7 @@ namespace LordaLix
 			                        //remove tree node, when node has single child, bring it up one level
 			                        TreeNode parentOfDeletedNode = selNode.Parent;
 
-			                        systemTreeView.Nodes.Remove(selNode);
+			                        selNode.Remove();
 
 			                        if (parentOfDeletedNode.Level > 1)
 			                        {
@@ -662,7 +662,7 @@ namespace LordaLix
 					                        }
 				                        }
 
-				                        systemTreeView.Nodes.Remove(parentOfDeletedNode);
+				                        parentOfDeletedNode.Remove();
 				                        systemTreeView.SelectedNode = newpos;
 			                        }
 

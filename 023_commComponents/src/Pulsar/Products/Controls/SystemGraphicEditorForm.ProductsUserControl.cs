@@ -206,7 +206,7 @@ namespace Pulsar.Products.Controls
                     productsTreeView.Visible = false;
                     productsTreeView.SuspendLayout();
 
-                    productsTreeView.Nodes.Remove(productsTreeView.SelectedNode);
+                    productsTreeView.SelectedNode.Remove();
 
                     ActiveControl = productsTreeView;
 
