@@ -37,8 +37,8 @@ namespace LordaLix
 	public partial class Form1 : Form
 	{
 		/// <summary>
-		/// Dims the window to 0.6 during the login dialog. If the dialog returns anything but OK,
-		/// the window stays dimmed.
+		/// Dims the window to 0.6 during the login dialog. The dialog returns anything but OK only
+		/// on its Exit, which ends the program.
 		/// </summary>
 		public void ShowInterface()
 		{
@@ -59,6 +59,10 @@ namespace LordaLix
 				{
 					Opacity = 1;
 				}
+				// Called from this window's loop: under mono each loop posts its own quit only while
+				// it is the current one, so an exit from the login's loop leaves this one running.
+				else
+					Application.Exit();
 			}
 		}
 

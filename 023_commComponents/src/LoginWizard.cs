@@ -105,10 +105,11 @@ namespace commComponents
 
     private void exitButton_Click( object sender, EventArgs e )
     {
-      // Cleared first because Application.Exit raises FormClosing, which would otherwise cancel
-      // the exit.
+      // Cleared first because Close raises FormClosing, which would otherwise cancel it. The owner
+      // ends the program once this dialog's loop has ended (Form1.ShowInterface): under mono an
+      // Application.Exit from inside this loop ends only this loop.
       _blockClosing = false;
-      Application.Exit();
+      Close();
     }
 
     private void togglePasswordVisibilityPictureBox_Click( object sender, EventArgs e )

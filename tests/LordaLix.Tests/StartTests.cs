@@ -147,6 +147,16 @@ namespace LordaLix.Tests
             Assert.Equal(0, exitCode);
         }
 
+        /// <summary>The settings' "Required Authentication", with the credentials it asks for.</summary>
+        private static void RequireStartupLogin()
+        {
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(RegistryPath))
+                if (key.GetValue("GUID") == null)
+                    key.SetValue("GUID", Guid.NewGuid().ToString());
+            Assert.True(ApplicationSettings.SetLoginCredentials("user@example.com", Password));
+            ApplicationSettings.SetStartupAuthentication(true);
+        }
+
         [Fact]
         public void The_registration_dialog_records_the_registration_only_when_accepted()
         {
@@ -192,12 +202,7 @@ namespace LordaLix.Tests
             Directory.CreateDirectory(work);
             // The importer unpacks under %TEMP%, which only Windows sets.
             Environment.SetEnvironmentVariable("TEMP", work);
-            // The settings' "Required Authentication", with the credentials it asks for.
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(RegistryPath))
-                if (key.GetValue("GUID") == null)
-                    key.SetValue("GUID", Guid.NewGuid().ToString());
-            Assert.True(ApplicationSettings.SetLoginCredentials("user@example.com", Password));
-            ApplicationSettings.SetStartupAuthentication(true);
+            RequireStartupLogin();
 
             try
             {
@@ -239,6 +244,31 @@ namespace LordaLix.Tests
                 string imported = Path.Combine(RuntimeCurrentLoadedProjectInfo.ProjectsContainerDirectory, projectName);
                 if (Directory.Exists(imported)) Directory.Delete(imported, true);
                 Directory.Delete(work, true);
+            }
+        }
+
+        [Fact]
+        public void Exit_on_the_start_up_login_ends_the_program()
+        {
+            RequireStartupLogin();
+            try
+            {
+                Thread ui = StartProgram();
+                LoginWizard login = null;
+                DateTime deadline = DateTime.UtcNow.AddSeconds(120);
+                while (login == null && DateTime.UtcNow < deadline)
+                {
+                    Thread.Sleep(500);
+                    login = Application.OpenForms.OfType<LoginWizard>().FirstOrDefault(f => f.Visible);
+                }
+                Assert.NotNull(login);
+                login.BeginInvoke(new Action(((Button)login.Controls.Find("exitButton", true).Single()).PerformClick));
+                Assert.True(ui.Join(60000), "the program kept running after Exit on the start-up login");
+                Assert.Equal(0, exitCode);
+            }
+            finally
+            {
+                Utils.WindowsRegistryWrapper.TryEraseSecurityKeys();
             }
         }
 
