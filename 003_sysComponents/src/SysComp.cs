@@ -161,6 +161,15 @@ namespace sysComponents
             return added;
         }
 
+        /// <summary>
+        /// A new pro line product for the plant editor, named by its ordinal (count + 1). It is not
+        /// listed here: the editor's OK rebuilds deploy_devices from its tree.
+        /// </summary>
+        public SysProvisioningDevice AddNewDevice(int number)
+        {
+            return new SysProvisioningDevice { name = Resources.SysProvisioningDevice.default_name + " " + number, index = number - 1 };
+        }
+
         public static PropertyDescriptor GetServerSerialPropertyDescriptor()
         {
             return TypeDescriptor.GetProperties(typeof(SysComp))[nameof(server_serial)];

@@ -45,9 +45,10 @@ namespace GraphicEditor
             // set before the first click.
             productsUserControl.Tag = false;
             Bind();
-            // Bind runs first because it needs _graphicProperties filled.
-            productsUserControl.Restore(instance);
+            // Bind runs first because it needs _graphicProperties filled. The parent is set before
+            // Restore: its selection of the server node may already raise AfterSelect, which uses it.
             productsUserControl.parent = this;
+            productsUserControl.Restore(instance);
         }
 
         #endregion Constructors

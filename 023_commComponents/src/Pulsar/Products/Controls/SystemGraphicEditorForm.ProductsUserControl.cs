@@ -137,14 +137,15 @@ namespace Pulsar.Products.Controls
                 productsTreeView.Nodes[2].Remove();
             }
 
+            // The properties are hidden before the grid can show the instance.
+            SetPropertyVisibility(instance, false);
+
             // Selecting the server raises AfterSelect, which puts the instance in the grid and
             // re-enables server property events.
             productsTreeView.SelectedNode = productsTreeView.Nodes[0];
 
             productsTreeView.Visible = true;
             productsTreeView.ResumeLayout(true);
-
-            SetPropertyVisibility(instance, false);
         }
 
         /// <summary>
