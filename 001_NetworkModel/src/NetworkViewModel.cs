@@ -303,17 +303,18 @@ namespace NetworkModel {
                     connectionsXml = subXMLNode;
                 }
             }
-            // If the Nodes or Connections element is missing, the field is still null here and
-            // this throws.
+            // If the Nodes element is missing, the field is still null here and this throws.
             foreach (XmlNode xmlNode in nodesXml.ChildNodes) {
                 generateModelFromXml(xmlNode, ref owner);
             }
 
-            foreach (XmlNode xmlNode in connectionsXml.ChildNodes) {
-                var newCon = recreateConnectionFromXml(xmlNode, true);
-                if (newCon != null) {
-                    newCon.ConnectionNulled += OnConnectionNulled;
-                    Connections.Add(newCon);
+            if (connectionsXml != null) {
+                foreach (XmlNode xmlNode in connectionsXml.ChildNodes) {
+                    var newCon = recreateConnectionFromXml(xmlNode, true);
+                    if (newCon != null) {
+                        newCon.ConnectionNulled += OnConnectionNulled;
+                        Connections.Add(newCon);
+                    }
                 }
             }
             // Setting the grid and the attributes above raises document change events, so the
@@ -865,10 +866,9 @@ namespace NetworkModel {
                     // always matches the links currently shown.
                     connectionsXml.RemoveAll();
                 } else {
-                    // A newly created Connections element is appended to the document itself, not
-                    // to the root element.
+                    // A newly created Connections element is appended to the root element.
                     connectionsXml = schemeXml.CreateElement("Connections");
-                    schemeXml.AppendChild(connectionsXml);
+                    schemeXml.DocumentElement.AppendChild(connectionsXml);
                 }
 
                 foreach (ConnectionViewModel connection in Connections) {
@@ -899,7 +899,7 @@ namespace NetworkModel {
                 connectionsXml.RemoveAll();
             } else {
                 connectionsXml = schemeXml.CreateElement("Connections");
-                schemeXml.AppendChild(connectionsXml);
+                schemeXml.DocumentElement.AppendChild(connectionsXml);
             }
 
             foreach (ConnectionViewModel connection in Connections) {
