@@ -36,6 +36,7 @@ namespace NetworkModel.Nodes.Analog
         {
             return new Type[] { typeof(Connectors.AnalogWithTriggerInputViewModel), 
                                 typeof(Connectors.AnalogWithTriggerInputViewModel),
+                                typeof(Connectors.AnalogWithTriggerInputViewModel),
             };
         }
 
