@@ -40,7 +40,11 @@ namespace NetworkModel.Nodes.Input
                 {
                     var status_id = (this.refCoreNode as InternalStatus).status_from_sys_id;
                     var type_id = (this.refCoreNode as InternalStatus).status_from_sys_type_id;
-                    this.status_from_sys = commonDefs.GetStatusDescFromExternal(Tuple.Create(status_id, type_id));
+                    var desc = commonDefs.GetStatusDescFromExternal(Tuple.Create(status_id, type_id));
+                    if (desc is not null)
+                    {
+                        this.status_from_sys = desc;
+                    }
                 }
                 // The getter looks the status up again from the stored ids. A lookup result of
                 // null keeps the current node title.
@@ -70,7 +74,7 @@ namespace NetworkModel.Nodes.Input
             {
                 if (value is not null)
                 {
-                    if ((this.refCoreNode as InternalStatus).status_from_sys_id != value.id && (this.refCoreNode as InternalStatus).status_from_sys_type_id != value.status_type_id)
+                    if ((this.refCoreNode as InternalStatus).status_from_sys_id != value.id || (this.refCoreNode as InternalStatus).status_from_sys_type_id != value.status_type_id)
                     {
                         this.node_edited();
                     }
