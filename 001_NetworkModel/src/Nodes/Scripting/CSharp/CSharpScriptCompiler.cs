@@ -149,7 +149,7 @@ namespace NetworkModel.Nodes.Scripting.CSharp
                 {
                     methodParameters[i] = "Exception Occurrs";
                 }
-                return null;
+                throw new InvalidOperationException(runTimeExceptionMessage.ToString(), e);
             }
         }
     }
