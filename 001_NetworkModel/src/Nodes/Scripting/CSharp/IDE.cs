@@ -160,8 +160,8 @@ namespace NetworkModel.Nodes.Scripting.CSharp
                 // hand back values the script wrote to ref or out parameters.
                 var ownedArray = arguments.ToArray();
                 var result = this.MScriptCompiler.Value.Run(ref ownedArray);
-                // A null script result would throw here when its type is read.
-                resultType = result.GetType();
+                // A null script result reports typeof(Nullable), as a failed compile does.
+                resultType = result == null ? typeof(Nullable) : result.GetType();
                 arguments = ownedArray.ToList();
                 return result;
             }
