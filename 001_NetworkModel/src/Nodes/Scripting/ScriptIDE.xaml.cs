@@ -80,6 +80,7 @@ namespace NetworkModel.Nodes.Scripting
             };
             foldingUpdateTimer.Tick += (sender, e) => UpdateFoldings();
             foldingUpdateTimer.Start();
+            Closed += (sender, e) => foldingUpdateTimer.Stop();
         }
 
         internal IDE GetScriptEditor()
