@@ -52,7 +52,7 @@ namespace NetworkModel.Nodes.Sheet
 
                 // The old import is removed only when a previous path was set; the new path is
                 // applied later by the FilePath setter.
-                if (!string.IsNullOrWhiteSpace(value?.ToString()))
+                if (!string.IsNullOrWhiteSpace(value?.ToString()) && !string.Equals(value.ToString(), dialog.FileName, StringComparison.Ordinal))
                 {
                     //remove network link and subnodes
                     ((SheetViewModel)context.Instance).m_network.EvaluateImportRemove((SheetViewModel)context.Instance, -1);
