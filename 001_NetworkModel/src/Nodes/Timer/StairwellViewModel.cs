@@ -251,10 +251,10 @@ namespace NetworkModel.Nodes.Timer
             }
             set
             {
-                // This setter always runs the output-count step, even if the value is unchanged.
-                // For example, from 2 outputs, true gives 3 and false gives 1.
-                if (((LogicCalculator.Nodes.Timer.Stairwell)refCoreNode).show_time_left != value)
-                    node_edited();
+                // This setter runs the output-count step only when the value changes.
+                // For example, from 2 outputs, true gives 3; from 3 outputs, false gives 2.
+                if (((LogicCalculator.Nodes.Timer.Stairwell)refCoreNode).show_time_left == value)
+                    return;
 
                 //Save property
                 ((LogicCalculator.Nodes.Timer.Stairwell)refCoreNode).show_time_left = value;
