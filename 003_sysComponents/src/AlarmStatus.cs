@@ -144,9 +144,13 @@ namespace sysComponents
         /// </summary>
         private void buttonApply_Click(object sender, EventArgs e)
         {
+            var alarms = listBoxAlarmsType.DataSource as List<AlarmStatusData>;
+            if (alarms == null)
+                return;
+
             SysGWSmartHomeUtility.SetWaitingCursor();
 
-            foreach (var item in (List<AlarmStatusData>)listBoxAlarmsType.DataSource)
+            foreach (var item in alarms)
             {
                 var hubIdentifier = viewer.HubInstance.hubIdentifier;
                 var alarm = item.Alarm.ToString();
