@@ -62,9 +62,9 @@ namespace sysComponents.BACNet
                     constructor.connectionType = BACNetElrivexTransportType.UDP;
                     if (splits.Length >= 3)
                     {
-                        constructor.bacnetUDPinterface = splits[1];
+                        constructor.bacnetUDPinterface = String.Join(":", splits, 1, splits.Length - 2);
                         ushort p;
-                        if (ushort.TryParse(splits[2], out p))
+                        if (ushort.TryParse(splits[splits.Length - 1], out p))
                             constructor.bacnetUDPPort = p;
                     }
                 }
