@@ -209,7 +209,7 @@ namespace sysComponents
         
         /// <summary>
         /// Rewrites attributes on an existing node but never removes any, so attributes of a side
-        /// or condition that is no longer written keep their earlier values in the node.
+        /// that is no longer written keep their earlier values in the node.
         /// </summary>
         public void updateNode(ref XmlElement node) //write the XML property 
         {
@@ -232,7 +232,7 @@ namespace sysComponents
             }
 
             // Condition 1
-            if (this.cond_1_command != null) {
+            {
                 node.SetAttribute("cond_1_enable", this._cond_1_enable.ToString());
                 node.SetAttribute("cond_1_comp", ((int)this._cond_1_comp).ToString());
                 node.SetAttribute("cond_1_comp_param", this._cond_1_comp_param);
@@ -241,7 +241,7 @@ namespace sysComponents
                 node.SetAttribute("cond_1_cmd_parameters", this._cond_1_parameters);
             }
             // Condition 2
-            if (this.cond_2_command != null) {
+            {
                 node.SetAttribute("cond_2_enable", this._cond_2_enable.ToString());
                 node.SetAttribute("cond_2_comp", ((int)this._cond_2_comp).ToString());
                 node.SetAttribute("cond_2_comp_param", this._cond_2_comp_param);
@@ -250,7 +250,7 @@ namespace sysComponents
                 node.SetAttribute("cond_2_cmd_parameters", this._cond_2_parameters);
             }
             // Condition 3
-            if (this.cond_3_command != null) {
+            {
                 node.SetAttribute("cond_3_enable", this._cond_3_enable.ToString());
                 node.SetAttribute("cond_3_comp", ((int)this._cond_3_comp).ToString());
                 node.SetAttribute("cond_3_comp_param", this._cond_3_comp_param);

@@ -234,10 +234,8 @@ namespace sysComponents
         }
 
         /// <summary>
-        /// Writes the project form of the event. Condition attributes are written only when the
-        /// condition's command resolves to a non-null command in the system. An unknown command id
-        /// therefore drops that whole condition, including its enable flag, on the next save. Stale
-        /// attributes already on the node are not removed.
+        /// Writes the project form of the event, every condition included. Stale attributes already
+        /// on the node are not removed.
         /// </summary>
         public void updateNode(ref XmlElement node)
         {
@@ -264,7 +262,6 @@ namespace sysComponents
             }
 
             // Condizione 1
-            if (this.cond_1_command != null )
             {
                 node.SetAttribute("cond_1_enable", _cond_1_enable.ToString());
                 node.SetAttribute("cond_1_comp", ((int)_cond_1_comp).ToString());
@@ -276,7 +273,6 @@ namespace sysComponents
             }
 
             // Condizione 2
-            if (this.cond_2_command != null)
             {
                 node.SetAttribute("cond_2_enable", _cond_2_enable.ToString());
                 node.SetAttribute("cond_2_comp", ((int)_cond_2_comp).ToString());
@@ -288,7 +284,6 @@ namespace sysComponents
             }
 
             // Condizione 3
-            if (this.cond_3_command != null)
             {
                 node.SetAttribute("cond_3_enable", _cond_3_enable.ToString());
                 node.SetAttribute("cond_3_comp", ((int)_cond_3_comp).ToString());
