@@ -274,7 +274,7 @@
           bindings = GetBindedChannels(selected_channel);
         // An empty list leaves the grid as it was. Callers that need it cleared do that before
         // calling.
-        if (bindings.Count > 0)
+        if (bindings != null && bindings.Count > 0)
         {
           SetDataGrid(bindings);
         }
@@ -495,7 +495,14 @@
                 string response = "";
                 bool mLogin;
                 if (!SysGWSmartHomeServerCall.ParseAsyncResponse("gwsmarthome-addBind", content, ref response, out mLogin))
+                {
                   SysGWSmartHomeUtility.ShowServerError(this, response);
+                  viewer.ui.Post(_ =>
+                  {
+                    this.panel3.Enabled = true;
+                    SysGWSmartHomeUtility.SetDefaultCursor();
+                  }, null);
+                }
                 else
                 {
                   viewer.MakeLogin = mLogin;
@@ -564,10 +571,13 @@
       {
         string hubIdentifier = viewer.HubInstance.hubIdentifier;
         string response = "";
-        // Returns true whenever the response is non-empty. That response is also used to reload
-        // the viewer's configuration.
+        // Returns true when the request succeeds and the response is non-empty. That response is
+        // also used to reload the viewer's configuration.
         if (!viewer.HubInstance.GWSmartHome.ServerRequest.RemoveBind(viewer.HubInstance.hubIdentifier, sourceId, targetId, command, ref response))
+        {
           SysGWSmartHomeUtility.ShowServerError(this, response);
+          return false;
+        }
         if (!string.IsNullOrEmpty(response))
         {
           viewer.ReloadConfiguration(response);
@@ -582,7 +592,10 @@
         string response = "";
         // sourceList is a JSON array of source channel ids.
         if (!viewer.HubInstance.GWSmartHome.ServerRequest.RemoveAllBind(viewer.HubInstance.hubIdentifier, sourceList, ref response))
+        {
           SysGWSmartHomeUtility.ShowServerError(this, response);
+          return false;
+        }
         if (!string.IsNullOrEmpty(response))
         {
           viewer.ReloadConfiguration(response);
@@ -650,12 +663,12 @@
                 if (dgwChannelBindings.Rows.Count == 0)
                   dgwChannelBindings.Columns.Clear();
                 var boundBindings = (dgwFullBindings.DataSource as BindingList<BindTable>);
-                // Keeps the full list in step by removing the first row with the same source id.
+                // Keeps the full list in step by removing the row with the same source, target and command.
                 if (boundBindings != null && boundBindings.Any(bind => bind.source.Id == bt.source.Id))
                 {
                   if (boundBindings.Any(bind => bind.source.Id == bt.source.Id))
                   {
-                    var bind = boundBindings.FirstOrDefault(b => b.source.Id == bt.source.Id);
+                    var bind = boundBindings.FirstOrDefault(b => b.source.Id == bt.source.Id && b.target?.Id == bt.target?.Id && b.command.Id == bt.command.Id);
                     boundBindings.Remove(bind);
                     if (dgwFullBindings.Rows.Count == 0)
                       dgwFullBindings.Columns.Clear();
@@ -693,7 +706,7 @@
           {
             var bindings = fullBindingsSource;
             // Row index and list were captured on the UI thread. The row removed from the channel
-            // grid is the first one with the same source id.
+            // grid is the one with the same source, target and command.
             var bt = bindings[e.RowIndex];
             if (RemoveBinding(bt.source.Id, bt.target?.Id, bt.command.Id))
             {
@@ -707,7 +720,7 @@
                 {
                   if (boundBindings.Any(bind => bind.source.Id == bt.source.Id))
                   {
-                    var bind = boundBindings.FirstOrDefault(b => b.source.Id == bt.source.Id);
+                    var bind = boundBindings.FirstOrDefault(b => b.source.Id == bt.source.Id && b.target?.Id == bt.target?.Id && b.command.Id == bt.command.Id);
                     boundBindings.Remove(bind);
                     if (dgwChannelBindings.Rows.Count == 0)
                       dgwChannelBindings.Columns.Clear();
