@@ -37,6 +37,8 @@ namespace sysComponents
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
             // Get enumeration names from current Locale
+            // The list is rebuilt on every call, since the parent's calendar settings may differ.
+            m_table = null;
             if (m_table == null)
             {
                 Array values = Enum.GetValues(m_type);
