@@ -570,7 +570,7 @@ namespace sysComponents.ChgStations
 
             if (_commType == ChgStationCommType.KNX)
             {
-                if (_knx_energy_group.groups.Count > 0)
+                if (_knx_energy_group != null && _knx_energy_group.groups.Count > 0)
                 {
                     // The last argument tells the helper whether more addresses will join this
                     // object.
@@ -595,7 +595,7 @@ namespace sysComponents.ChgStations
                     }
                 }
 
-                if (_knx_power_group.groups.Count > 0)
+                if (_knx_power_group != null && _knx_power_group.groups.Count > 0)
                 {
                     CommunicationObject c_main = GenericComponent.KnxGroupIntoCommObjExt(parent, _knx_power_group.groups[0].RawAddress, _knx_power_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.ACTIVE_POWER, comm_objects, ets_coll, null, _knx_power_group.groups.Count > 1);
                     if (c_main != null)
@@ -616,7 +616,7 @@ namespace sysComponents.ChgStations
                     }
                 }
 
-                if (_knx_car_connected_group.groups.Count > 0)
+                if (_knx_car_connected_group != null && _knx_car_connected_group.groups.Count > 0)
                 {
                     CommunicationObject c_main = GenericComponent.KnxGroupIntoCommObjExt(parent, _knx_car_connected_group.groups[0].RawAddress, _knx_car_connected_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, null, _knx_car_connected_group.groups.Count > 1);
                     if (c_main != null)
@@ -637,7 +637,7 @@ namespace sysComponents.ChgStations
                     }
                 }
 
-                if (_knx_place_occupied_group.groups.Count > 0)
+                if (_knx_place_occupied_group != null && _knx_place_occupied_group.groups.Count > 0)
                 {
                     CommunicationObject c_main = GenericComponent.KnxGroupIntoCommObjExt(parent, _knx_place_occupied_group.groups[0].RawAddress, _knx_place_occupied_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, null, _knx_place_occupied_group.groups.Count > 1);
                     if (c_main != null)
@@ -658,7 +658,7 @@ namespace sysComponents.ChgStations
                     }
                 }
 
-                if (_knx_EoC_detection.groups.Count > 0)
+                if (_knx_EoC_detection != null && _knx_EoC_detection.groups.Count > 0)
                 {
                     CommunicationObject c_main = GenericComponent.KnxGroupIntoCommObjExt(parent, _knx_EoC_detection.groups[0].RawAddress, _knx_EoC_detection.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, null, _knx_EoC_detection.groups.Count > 1);
                     if (c_main != null)
