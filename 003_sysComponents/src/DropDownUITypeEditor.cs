@@ -118,9 +118,10 @@ namespace sysComponents
             // dropdown before it opens.
             lb.SelectedIndexChanged += new EventHandler(OnListBoxSelectedValueChanged);
             // Blocks until CloseDropDown runs or the user dismisses the list. The whole
-            // ValuesParameter is returned, or null when nothing is selected.
+            // ValuesParameter is returned, or the original value when nothing is selected.
             es.DropDownControl(lb);
-            value = lb.SelectedItem;
+            if (lb.SelectedItem != null)
+                value = lb.SelectedItem;
             return value;
         }
 
