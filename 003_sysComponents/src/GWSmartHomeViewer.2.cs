@@ -547,11 +547,11 @@ namespace sysComponents
         /// <summary>
         /// Returns one entry per id from the server. An id with no matching channel, or a null
         /// GatewayHub, adds a null entry. If the request fails, getOnOffChannelIds returns null and
-        /// the foreach throws.
+        /// an empty list is returned.
         /// </summary>
         public List<FunctionChannel> getOnOffChannels()
         {
-            List<string> onOffChannelsIds = getOnOffChannelIds();
+            List<string> onOffChannelsIds = getOnOffChannelIds() ?? new List<string>();
             List<FunctionChannel> onOffChannels = new List<FunctionChannel>();
             foreach(var channel in onOffChannelsIds)
                 onOffChannels.Add(HubInstance.GatewayHub?.Channels.FirstOrDefault(c => c.Id == channel));
