@@ -443,7 +443,12 @@ namespace sysComponents
             if (index >= 0 && index < list.Count)
             {
                 list.RemoveAt(index);
+                // As in SetLogin, no plant is preselected, so no plant token is requested unasked.
+                comboBoxPlant.SelectedIndexChanged -= comboBoxPlant_SelectedIndexChanged;
+                comboBoxPlant.DataSource = null;
                 comboBoxPlant.DataSource = list;
+                comboBoxPlant.SelectedIndex = -1;
+                comboBoxPlant.SelectedIndexChanged += comboBoxPlant_SelectedIndexChanged;
             }
 
             SetUIAfterGetConfiguration();
