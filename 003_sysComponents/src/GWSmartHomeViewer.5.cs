@@ -133,6 +133,8 @@ namespace sysComponents
             else
             {
 
+                if (!ResetConfirm())
+                    return;
                 SysGWSmartHomeUtility.SetWaitingCursor();
                 Utils.DelegatingCallback cbk = new Utils.DelegatingCallback(
                     async (content, resp) =>
@@ -180,8 +182,8 @@ namespace sysComponents
             }, null);
         }
         /// <summary>
-        /// Turns the callback-based RemoveDevice into an awaitable task. Only the success callback
-        /// completes it, always with true, and no error callback is supplied.
+        /// Turns the callback-based RemoveDevice into an awaitable task. The success callback
+        /// completes it with true, and the error callback completes it with false.
         /// </summary>
         private async Task<bool> RemoveNodeAsync(string ieee)
         {
@@ -199,7 +201,11 @@ namespace sysComponents
                     }
                     return Task.CompletedTask;
                 },
-                null
+                (err, resp) =>
+                {
+                    tcs.TrySetResult(false);
+                    return Task.CompletedTask;
+                }
             );
 
             HubInstance.GWSmartHome.ServerRequest.RemoveDevice(cbk, HubInstance.hubIdentifier, ieee, true);
