@@ -195,18 +195,17 @@ namespace sysComponents
         #region apply parameters
 
         /// <summary>
-        /// async void: the caller cannot await the save or see when it finishes. Exceptions inside
-        /// the task end up in the catch below and are not passed on.
+        /// Exceptions end up in the catch below, which restores the cursor and shows the message,
+        /// and are not passed on.
         /// </summary>
-        private async void ApplyParameters()
+        private void ApplyParameters()
         {
             PropertyBag pb;
             try
             {
                 pb = (PropertyBag)pgProperties.SelectedObject;
-                // The save and the reload run on a thread-pool thread, so the Save* methods and
-                // ReloadConfiguration run off the UI thread.
-                await Task.Run(() =>
+                // The save and the reload run on the UI thread, since the Save* methods and
+                // ReloadConfiguration touch the form's controls and show dialogs.
                 {
                     SetWaitingCursor();
                     // With no containing device, no save is attempted, but the configuration is
@@ -235,11 +234,12 @@ namespace sysComponents
                     ReloadConfiguration(true, false, false, null, true);
                     
                     SetDefaultCursor();
-                });
+                }
             }
             catch(Exception e)
             {
-
+                SetDefaultCursor();
+                ShowServerError(this, e.Message);
             }
         }
 
@@ -508,7 +508,7 @@ namespace sysComponents
         }
 
         /// <summary>
-        /// The confirmation dialog is shown from inside the task started by ApplyParameters. If the
+        /// The confirmation dialog is shown from ApplyParameters. If the
         /// user declines, nothing is sent, but the configuration is still reloaded afterwards.
         /// </summary>
         private void SaveSensor(PropertyBag pb)
