@@ -69,7 +69,13 @@ namespace sysComponents.Hue
             // Creo il percorso assoluto al FILE richiesto:
             // http://192.168.1.119/api/elrivexserver/config
             Uri uri = new Uri("http://" + this.ipAddress + ":" + this.webPort.ToString() + "/api/" + username + "/config");
-            JToken config = JToken.Parse(Utils.HttpGet(uri, null, null, 3000));
+            string config_json = Utils.HttpGet(uri, null, null, 3000);
+            if (config_json == null)
+            {
+                serverAuthorized = false;
+                return;
+            }
+            JToken config = JToken.Parse(config_json);
 
             var whitelist = config["whitelist"];
 
