@@ -74,7 +74,8 @@ namespace sysComponents.Hue
             string lightListStr = "{\"name\" : " + JsonConvert.ToString(Name ?? "") + ", \"lights\" : [";
             foreach (string l in this.Lights)
                 lightListStr += "\"" + l + "\" ,";
-            lightListStr = lightListStr.Remove(lightListStr.Length - 1);
+            if (this.Lights.Count > 0)
+                lightListStr = lightListStr.Remove(lightListStr.Length - 1);
             lightListStr += " ]}";
             bridge.ChangeProperty("groups/" + this.ID.ToString(), lightListStr);
         }
