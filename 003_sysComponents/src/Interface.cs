@@ -253,8 +253,9 @@ namespace sysComponents {
 						return;
 					}
 					if (IsValidETS(value?.SelectedFileName)) {
-						resourceIndex = -1;
-						if (parent != null && parent.validateNewFile(value?.SelectedFileName, ref resourceIndex)) {
+						int newResourceIndex = -1;
+						if (parent != null && parent.validateNewFile(value?.SelectedFileName, ref newResourceIndex)) {
+							resourceIndex = newResourceIndex;
 							_exportedEts = value;
 							if (parent.TryGetLocalResource(_exportedEts, resourceIndex, out string localFilename, out SupportedExtensions fileExt)) {
 								if (fileExt == SupportedExtensions.csv) {
