@@ -75,11 +75,14 @@ namespace sysComponents
         {
             LoadcontrollerMonitoredChannelWrapper lcc_wrapper = (LoadcontrollerMonitoredChannelWrapper)obj;
             // With a channel id set, the label is the channel description plus the IEEE id derived
-            // from it. The parent must be a SysGWSmartHomeHub whose GatewayHub holds that channel.
+            // from it. The parent must be a SysGWSmartHomeHub; if its GatewayHub no longer holds
+            // that channel, the default name is used.
             if(!String.IsNullOrEmpty(lcc_wrapper.ChannelId))
             {
                 Zenbeto.HappyHome20.ObjModel.FunctionChannel channel = ((SysGWSmartHomeHub)((LoadcontrollerMonitoredChannelWrapper)obj).parent).GatewayHub.Channels
                     .FirstOrDefault(c => c.Id == lcc_wrapper.ChannelId);
+                if (channel == null)
+                    return Resources.LoadcontrollerMonitoredChannelWrapper.default_name;
                 string ieee = SysGWSmartHomeUtility.GetIEEE(channel.Id);
                 return channel.Description + " - " + ieee;
             }
