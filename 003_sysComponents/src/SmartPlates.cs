@@ -154,10 +154,10 @@ namespace sysComponents
                         
 
                         var c = viewer.HubInstance.GatewayHub.Channels.OfType<FunctionChannel>().Where(f => f.Id.Equals(localizedPlate)).FirstOrDefault();
-                        channels.Add(c);
+                        if (c != null) channels.Add(c);
 
 						// Runs on a timer thread; the tree view is updated on the UI thread.
-						this.BeginInvoke(new MyDelegate(InvokeAddNodes), channels);
+						if (channels.Count > 0) this.BeginInvoke(new MyDelegate(InvokeAddNodes), channels);
 					}
 				}
 
@@ -170,6 +170,8 @@ namespace sysComponents
             }
             catch
             {
+                // A failed poll is retried on the next tick while localizing.
+                try { if (isLocalizing) localizeLog.Change(1000, -1); } catch { }
             }
             
         }
