@@ -353,6 +353,7 @@ public class SSDP
                         c2.Client.SetSocketOption(System.Net.Sockets.SocketOptionLevel.Socket, System.Net.Sockets.SocketOptionName.ReuseAddress, true);
                         c2.Client.SetSocketOption(System.Net.Sockets.SocketOptionLevel.IP, System.Net.Sockets.SocketOptionName.AddMembership, new System.Net.Sockets.MulticastOption(System.Net.IPAddress.Parse(MulticastLocalAdminAddress), System.Net.IPAddress.Any));
                         c2.BeginReceive(OnReceiveSink, new Object[] { c2, new System.Net.IPEndPoint(addr, ((System.Net.IPEndPoint)c2.Client.LocalEndPoint).Port), false });
+                        usessions[addr] = c2;
                     }
                     if (RemoteEP.AddressFamily != c2.Client.AddressFamily)
                     {
@@ -449,6 +450,7 @@ public class SSDP
                 if (timer != null)
                 {
                     this.timer.Dispose();
+                    this.timer = null;
                 }
                 if (this.OnSearchFinished != null)
                 {
@@ -650,8 +652,8 @@ public class ClientConnection
             if (bytesRead > 0) {
                 response.Append(Encoding.ASCII.GetString(buffer, 0, bytesRead));
                 ElaborateResponse();
+                _client.BeginReceive(buffer, 0, buffer.Length, SocketFlags.None, OnDataReceivedAsyncCallback, null);
             }
-            _client.BeginReceive(buffer, 0, buffer.Length, SocketFlags.None, OnDataReceivedAsyncCallback, null);
         } catch { }
     }
 
