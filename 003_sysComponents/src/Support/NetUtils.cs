@@ -53,16 +53,15 @@ namespace sysComponents.Support
                         int prefix = MaskToPrefixLength(uni.IPv4Mask);
                         if (prefix >= 0 && IsInSubnet(hint, uni.Address, prefix))
                             return uni.Address.ToString(); // best result
-                        // With a valid hint, an address that has a mask is only tried for a subnet
-                        // match and never becomes the fallback.
-                        continue;
+                        // With a valid hint, an address that does not match the subnet can still
+                        // become the fallback below.
                     }
 
-                    // No hint, or no mask info: prefer the first NIC that has a default gateway.
+                    // No subnet match: prefer the first NIC that has a default gateway.
                     if (firstCandidate == null || hasGateway)
                         firstCandidate = uni.Address.ToString();
 
-                    if (hasGateway) break; // good gateway NIC, take its first address
+                    if (hasGateway && !hintValid) break; // good gateway NIC, take its first address
                 }
 
                 // Without a hint, the first NIC with a gateway ends the scan. With a hint,
