@@ -201,11 +201,11 @@ namespace sysComponents
                     _wrong_codes_interval = 0;
             }
 
-            XmlAttribute _att_wrong_codes_interval_ms = my_node.Attributes["wrong_codes_interval"];
+            XmlAttribute _att_wrong_codes_interval_ms = my_node.Attributes["num_of_wrong_codes"];
             if (_att_wrong_codes_interval_ms != null)
             {
-                if (!Int32.TryParse(_att_wrong_codes_interval_ms.Value, out _wrong_codes_interval))
-                    _wrong_codes_interval = 0;
+                if (!Int32.TryParse(_att_wrong_codes_interval_ms.Value, out _num_of_wrong_codes))
+                    _num_of_wrong_codes = 5;
             }
 
             // The flag is reset to false before parsing. When the attribute is absent, or holds
@@ -905,7 +905,7 @@ namespace sysComponents
                 {
                     // The type must match SysComp exactly, so subclasses of SysComp are not
                     // checked through this branch.
-                    if (chk.fail_command != null&& chk.fail_command.parent.GetType() == typeof(SysComp))
+                    if (chk.fail_command != null&& chk.fail_command.parent != null && chk.fail_command.parent.GetType() == typeof(SysComp))
                     {
                         SysComp _syscmp = (SysComp)chk.fail_command.parent;
                         if (_syscmp.HasKNXGroup(knxGroup))
@@ -934,11 +934,11 @@ namespace sysComponents
             {
                 foreach (var idx_proto in this._checker_protos)
                 {
-                    if (idx_proto.Value.group_for_keys.hasKNXGroup(knxGroup))
+                    if (idx_proto.Value.group_for_keys?.hasKNXGroup(knxGroup) == true)
                         return true;
                     foreach (var idx_key in idx_proto.Value.keys)
                     {
-                        if (idx_key.Value.group_for_key.hasKNXGroup(knxGroup))
+                        if (idx_key.Value.group_for_key?.hasKNXGroup(knxGroup) == true)
                             return true;
                     }
                 }
@@ -1442,7 +1442,7 @@ namespace sysComponents
             }
         }
         /// <summary>
-        /// Valid range is 1 to 100. Note that init does not read this attribute back, so the value
+        /// Valid range is 1 to 100. init reads this attribute back; when it is missing the value
         /// after loading is the default of 5.
         /// </summary>
         [Browsable(true)]
@@ -1603,6 +1603,7 @@ namespace sysComponents
             // checker owns a sendCode command.
             set
             {
+                this.removeCommandDescs();
                 this._checkers = value;
                 if (this.my_node != null)
                 {
@@ -1621,7 +1622,7 @@ namespace sysComponents
                         checkersNode.AppendChild(chkNode);
                     }
                 }
-                // generateCommandDescs removes the existing commands first, so readers that were
+                // The previous commands are removed before the assignment, so readers that were
                 // dropped lose their sendCode command.
                 this.generateCommandDescs();
             }
@@ -1673,6 +1674,7 @@ namespace sysComponents
             // This rebuilds the WltServices section and regenerates the stopService commands.
             set
             {
+                this.removeCommandDescs();
                 this._wlt_services = value;
                 if (this.my_node != null)
                 {
