@@ -511,9 +511,9 @@ namespace sysComponents
         }
 
         /// <summary>
-        /// Writes the zone into project XML and remembers the node as XmlElement. Attributes are
-        /// only set, never removed, so a value that is now skipped keeps whatever the node already
-        /// held.
+        /// Writes the zone into project XML and remembers the node as XmlElement. Apart from
+        /// is_remote, attributes are only set, never removed, so a value that is now skipped keeps
+        /// whatever the node already held.
         /// </summary>
         public void updateNode(ref XmlElement node)
         {
@@ -531,6 +531,7 @@ namespace sysComponents
             }
             else
             {
+                node.RemoveAttribute("is_remote");
                 node.SetAttribute("support_dual_flow", _support_dual_flow ? "1" : "0");
                 node.SetAttribute("count_persons", _count_persons ? "1" : "0");
 
