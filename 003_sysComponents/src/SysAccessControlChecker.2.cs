@@ -911,7 +911,8 @@ namespace sysComponents
 
             // parent is set before prototype so the copy holds its owner when the prototype setter
             // refreshes the editor.
-            new_checker.parent = parent;
+            if (parent != null)
+                new_checker.parent = parent;
             new_checker.prototype = prototype;
             new_checker.success_command = success_command;
             new_checker.fail_command = fail_command;
