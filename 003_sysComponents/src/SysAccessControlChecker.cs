@@ -531,8 +531,8 @@ namespace sysComponents
             }
         }
         /// <summary>
-        /// The keys dictionary is assigned, not copied, so the clone and the source share the same
-        /// key objects. group_for_keys, enable_save_local and the comm object are left to
+        /// The keys dictionary and its key objects are copied, so the clone owns its own keys.
+        /// group_for_keys, enable_save_local and the comm object are left to
         /// base.Clone.
         /// </summary>
         public SysAccessControlCheckerPrototype Clone()
@@ -549,7 +549,13 @@ namespace sysComponents
             result.index = index;
             result.delete_key = delete_key;
             result.confirm_tone = confirm_tone;
-            result.keys = keys;
+            result.keys = new Dictionary<int, SysAccessControlCheckerKey>();
+            foreach (KeyValuePair<int, SysAccessControlCheckerKey> pair in keys)
+            {
+                SysAccessControlCheckerKey keyCopy = pair.Value.Clone();
+                keyCopy.parent = result;
+                result.keys.Add(pair.Key, keyCopy);
+            }
             result.api_key = api_key;
             result.propEditorRefresh = propEditorRefresh;
             return result;
