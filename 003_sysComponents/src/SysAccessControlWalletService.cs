@@ -236,8 +236,8 @@ namespace sysComponents
         }
 
         /// <summary>
-        /// The measure group is written only for measure_based. For any other type it is not saved
-        /// and comes back empty on the next load.
+        /// The measure group is written only for measure_based and one_shot_variable_value. For any
+        /// other type it is not saved and comes back empty on the next load.
         /// </summary>
         public void updateNode(ref XmlElement node)
         {
@@ -248,7 +248,7 @@ namespace sysComponents
             node.SetAttribute("fixed_charge", _fixed_charge.ToString(System.Globalization.CultureInfo.InvariantCulture));
             // Invariant culture keeps the decimal point stable, so 1.5 is not written as "1,5" on
             // machines using a comma locale.
-            if (_type == SysAccessControlWalletServiceType.measure_based && _measure_knx_group != null)
+            if ((_type == SysAccessControlWalletServiceType.measure_based || _type == SysAccessControlWalletServiceType.one_shot_variable_value) && _measure_knx_group != null)
                 node.SetAttribute("measure_knx_group", _measure_knx_group.ToString());
 
             string ind_str = "";
@@ -603,7 +603,7 @@ namespace sysComponents
         public SysAccessControlWalletService Clone()
         {
             var new_service = (SysAccessControlWalletService)base.Clone();
-            new_service.parent = this.parent;
+            new_service._parent = this._parent;
             new_service.propEditorRefresh = this.propEditorRefresh;
             return new_service;
         }
