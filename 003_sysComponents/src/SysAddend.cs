@@ -1,6 +1,7 @@
 using System;
 using commComponents;
 using System.Xml;
+using System.Globalization;
 using Utils;
 using commComponents.GlobalizedPropertyGrid;
 using commComponents.CustomAttributes;
@@ -50,7 +51,8 @@ namespace sysComponents
             _name = element.GetAttribute("label");
             _weight = 1d;
             if (!string.IsNullOrEmpty(element.GetAttribute("weight")))
-                double.TryParse(element.GetAttribute("weight"), out _weight);
+                if (!double.TryParse(element.GetAttribute("weight"), NumberStyles.Float, CultureInfo.InvariantCulture, out _weight))
+                    double.TryParse(element.GetAttribute("weight"), out _weight);
 
             if (element.GetAttribute("KNX_group") != null)
                 _KNX_group = new KnxReadGroup(true, element.GetAttribute("KNX_group").ToString());
@@ -98,9 +100,9 @@ namespace sysComponents
         public void updateNode(ref XmlElement node)
         {
             node.SetAttribute("label", _name);
-            // Uses the current culture, so the decimal separator depends on the machine that saves
-            // and the one that loads.
-            node.SetAttribute("weight", _weight.ToString());
+            // Uses the invariant culture, so the decimal separator does not depend on the machine
+            // that saves or the one that loads.
+            node.SetAttribute("weight", _weight.ToString(CultureInfo.InvariantCulture));
             if (_KNX_group != null) node.SetAttribute("KNX_group", _KNX_group.ToString());
         }
 
