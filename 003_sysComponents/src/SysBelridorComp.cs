@@ -900,16 +900,19 @@ namespace sysComponents
                 }
             }
 
-            // This loop runs for every processor type after the branch above.
-            foreach (SysBelridorVirtualOutput output_KNX in _virtualOutputs)
+            // This loop runs for every processor type other than Homeworks, after the branch above.
+            if (belridor_type != BelridorType.Belridor_Homeworks)
             {
-                output_KNX.generateCommunicationObj(oggetto, comm_objects, ets_coll);
-            }
+                foreach (SysBelridorVirtualOutput output_KNX in _virtualOutputs)
+                {
+                    output_KNX.generateCommunicationObj(oggetto, comm_objects, ets_coll);
+                }
 
-            // Creo comunication object per le keypad virtuali
-            foreach (SysBelridorVirtualKeypad keypad_KNX in _virtualKeys)
-            {
-                keypad_KNX.generateCommunicationObj(oggetto, comm_objects, ets_coll);
+                // Creo comunication object per le keypad virtuali
+                foreach (SysBelridorVirtualKeypad keypad_KNX in _virtualKeys)
+                {
+                    keypad_KNX.generateCommunicationObj(oggetto, comm_objects, ets_coll);
+                }
             }
 
             // Always returns true.
