@@ -2053,6 +2053,9 @@ namespace sysComponents
             CommunicationObject comm_obj;
 
             // comandi del regolatore
+            _season_comm_obj = null;
+            _regulator_enable_comm_obj = null;
+            _actual_temp_comm_obj = null;
             if (this._enable_regulator)
             {
                 // Only the first address of each regulator group becomes a communication object.
