@@ -135,6 +135,7 @@ namespace sysComponents
 
             _switch_fb_comm_obj = null;
             _time_out_comm_obj = null;
+            _enable_group_commObj = null;
             _supportAutoOff = false;
 
             this._main_comm_object = new CommunicationObject();
