@@ -86,7 +86,7 @@ namespace sysComponents
             // dictionary while enumerating its keys would throw.
             foreach (string key in commonDefs.commandDescs.Keys)
             {
-                if (key.Contains(htmlName))
+                if (key.Contains(htmlName + "|"))
                     toRemove.Add(key);
             }
             foreach (string key in toRemove)
