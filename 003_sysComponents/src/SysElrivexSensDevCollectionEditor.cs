@@ -48,21 +48,32 @@ namespace sysComponents
             // whatever the dialog pushed, whether the user confirms or cancels.
             UndoMethods.UndoRedoManager.Instance().saveStackCondition();
 
-            coll_win.Populate();
-            coll_win.Text = "Elrivex Sensors";
-            if (coll_win.ShowDialog() == DialogResult.OK)
+            try
             {
-                // The index dictionary is rebuilt from the edited list; two devices with the same
-                // index make Add throw an ArgumentException.
-                sys_obj._devices_by_index.Clear();
-                foreach (SysElrivexSensDev srv in coll_win.my_list)
+                coll_win.Populate();
+                coll_win.Text = "Elrivex Sensors";
+                if (coll_win.ShowDialog() == DialogResult.OK)
                 {
-                    sys_obj._devices_by_index.Add(srv.index.ToString(), srv);
+                    // The index dictionary is rebuilt from the edited list; two devices with the same
+                    // index make check.Add throw an ArgumentException before anything is cleared.
+                    Dictionary<string, SysElrivexSensDev> check = new Dictionary<string, SysElrivexSensDev>();
+                    foreach (SysElrivexSensDev srv in coll_win.my_list)
+                    {
+                        check.Add(srv.index.ToString(), srv);
+                    }
+                    sys_obj._devices_by_index.Clear();
+                    foreach (SysElrivexSensDev srv in coll_win.my_list)
+                    {
+                        sys_obj._devices_by_index.Add(srv.index.ToString(), srv);
+                    }
+                    // On cancel the original list is returned unchanged and the clones are dropped.
+                    value = coll_win.my_list;
                 }
-                // On cancel the original list is returned unchanged and the clones are dropped.
-                value = coll_win.my_list;
             }
-            UndoMethods.UndoRedoManager.Instance().restoreStackCondition();
+            finally
+            {
+                UndoMethods.UndoRedoManager.Instance().restoreStackCondition();
+            }
             return value;
         }
 
