@@ -204,7 +204,7 @@ namespace sysComponents
             {
                 _EnergyStorage_Modbus_Status = value;
                 _EnergyStorage_Modbus_Status_Index = (_EnergyStorage_Modbus_Status == null ? -1 : _EnergyStorage_Modbus_Status.index);
-                ((XmlElement)this.my_node).SetAttribute("BatteryStatusDP", _EnergyStorage_Modbus_Status_Index.ToString());
+                ((XmlElement)this.my_node).SetAttribute("EnergyStorage_Modbus_Status", _EnergyStorage_Modbus_Status_Index.ToString());
             }
         }
 
@@ -570,7 +570,7 @@ namespace sysComponents
         /// The TimeSpan setters store TotalSeconds. For example, 00:00:30 is saved as "30", which
         /// init parses back as seconds.
         /// </summary>
-        TimeSpan _LoadControl_Balancing_time_before_reconnection = new TimeSpan(0, 0, 30);
+        TimeSpan _LoadControl_Balancing_time_before_reconnection = new TimeSpan(0, 0, 300);
         [Editor(typeof(MyTimeSpanEditor), typeof(UITypeEditor))]
         [Browsable(true)]
         [PropertyOrder(110)]
@@ -584,7 +584,7 @@ namespace sysComponents
             }
         }
 
-        TimeSpan _LoadControl_Balancing_time_before_disconnection = new TimeSpan(0, 0, 300);
+        TimeSpan _LoadControl_Balancing_time_before_disconnection = new TimeSpan(0, 0, 30);
         [Editor(typeof(MyTimeSpanEditor), typeof(UITypeEditor))]
         [Browsable(true)]
         [PropertyOrder(111)]
