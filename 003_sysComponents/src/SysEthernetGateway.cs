@@ -45,6 +45,7 @@ namespace sysComponents
 			// case. The value must not be null, because its Values are enumerated.
 			set
 			{
+				this.removeStatusDescs();
 				_virtualInputs = value;
 				if (this.my_node != null)
 				{
@@ -88,6 +89,7 @@ namespace sysComponents
 			// rather than statuses, the command descriptors are regenerated instead.
 			set
 			{
+				this.removeCommandDescs();
 				_virtualOutputs = value;
 				if (this.my_node != null)
 				{
@@ -177,9 +179,9 @@ namespace sysComponents
 		/// </summary>
 		public override void generateCommandDescs()
 		{
-			// removeCommandDescs walks the current VirtualOutputs and VirtualInputs. When this
-			// runs from a property setter, the field has already been replaced, so commands for
-			// items dropped from the new collection are not found under their old indexes.
+			// removeCommandDescs walks the current VirtualOutputs and VirtualInputs. The
+			// VirtualOutputs setter removes the old commands before it replaces the field, so
+			// commands for items dropped from the new collection are also removed.
 			removeCommandDescs();
 			string moduleHtmlName = this.getHtmlName();
 
