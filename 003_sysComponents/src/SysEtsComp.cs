@@ -411,6 +411,8 @@ namespace sysComponents
 								}
 
 								int new_res_index = -1;
+								try
+								{
 								// An empty path would count as valid, but that case already
 								// returned above.
 								if (IsValidETS(value.SelectedFileName))
@@ -493,6 +495,17 @@ namespace sysComponents
 												waitDialog.Close();
 										}
 								}
+								}
+								finally
+								{
+										if (!waitDialog.IsDisposed)
+										{
+												if (waitDialog.InvokeRequired)
+														waitDialog.Invoke((Action)(() => waitDialog.Close()));
+												else
+														waitDialog.Close();
+										}
+								}
 						}
 				}
 
@@ -520,10 +533,10 @@ namespace sysComponents
 										if (TryGetLocalResource(_csv_filename, _csv_filename_res, out local_resource, out supportedExtension))
 										{
 												// Only ESF and CSV are reloaded here, and a .knxproj
-												// resource goes to LoadCSV.
+												// resource is left as it is.
 												if (supportedExtension == SupportedExtensions.esf)
 														loadESF(local_resource);
-												else
+												else if (supportedExtension == SupportedExtensions.csv)
 												{
 														Encoding tmpEncoding;
 												        LoadCSV(local_resource, false, string.Empty, out tmpEncoding);
@@ -577,7 +590,7 @@ namespace sysComponents
 										{
 												if (supportedExtension == SupportedExtensions.esf)
 														loadESF(local_resource);
-												else
+												else if (supportedExtension == SupportedExtensions.csv)
 												{
 														Encoding tmpEncoding;
 													    LoadCSV(local_resource, false, string.Empty, out tmpEncoding);
@@ -645,6 +658,8 @@ namespace sysComponents
 						// The secondary list is rebuilt from scratch each time. Loaders add their
 						// trees to this new list.
 						commonDefs.SecondaryInterfaces = new List<TreeNode>();
+						if (commonDefs.multisiteEnabled && commonDefs.site_2nd_node != null && commonDefs.site_2nd_node.ContainsKey(commonDefs.currentLoadingMultisiteIndex))
+								commonDefs.site_2nd_node[commonDefs.currentLoadingMultisiteIndex] = (commonDefs.currentLoadingMultisiteName, new List<TreeNode>());
 						if (_secondaryInterfaces.Count > 0)
 						{
 								foreach (Interface sec_inter in _secondaryInterfaces)
