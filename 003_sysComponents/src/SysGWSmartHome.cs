@@ -75,6 +75,8 @@ namespace sysComponents
             // devices.
             set
             {
+                this.removeCommandDescs();
+                this.removeStatusDescs();
                 this._hubs = value;
                 // Before a node is attached, only the dictionary and the descriptors are updated,
                 // and nothing is written to XML.
