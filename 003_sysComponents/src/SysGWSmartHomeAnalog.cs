@@ -268,8 +268,7 @@ namespace sysComponents
     {
         /// <summary>
         /// Holds the list fetched by the most recent GetStandardValuesSupported or
-        /// GetStandardValues call. ConvertTo reads it without fetching again, so the displayed text
-        /// depends on which instance was queried last.
+        /// GetStandardValues call. ConvertTo fetches the list of its own context instead.
         /// </summary>
         private List<AnalogValue> m_list;
 
@@ -353,11 +352,12 @@ namespace sysComponents
             {
                 // With a list, a value whose Id is not in it shows as an empty string, even if it
                 // has a Name. Without a list, the value's own Name is shown.
-                if (m_list != null)
+                var list = GetList(context);
+                if (list != null)
                 {
                     if (value is AnalogValue val)
                     {
-                        var property = m_list.FirstOrDefault(f => f.Id == val.Id);
+                        var property = list.FirstOrDefault(f => f.Id == val.Id);
                         if (property != null)
                         {
                             return property.Name;
@@ -560,7 +560,7 @@ namespace sysComponents
                 return null;
             }
             var controller = (SysGWSmartHomeHub)label.GetValue(context.Instance, null);
-            if (controller == null)
+            if (controller == null || controller.GatewayHub == null)
             {
                 return null;
             }
