@@ -122,7 +122,7 @@ namespace sysComponents {
         public bool isDimmer() {
             if (this.selected_device != null) {
                 Zenbeto.HappyHome20.ObjModel.FunctionChannel light = this.GatewayGWSmartHomeHub?.GatewayHub?.
-                    Channels.OfType<Zenbeto.HappyHome20.ObjModel.FunctionChannel>().
+                    Channels?.OfType<Zenbeto.HappyHome20.ObjModel.FunctionChannel>().
                     FirstOrDefault(c => c.Id == this.selected_device?.ToString());
                 if (light != null)
                     return light.ImplementedFunction == Zenbeto.HappyHome20.ObjModel.Functions.DindDimmAbsoluteSetpoint || light.ImplementedFunction == Zenbeto.HappyHome20.ObjModel.Functions.DindDimmStep;

@@ -144,7 +144,7 @@ namespace sysComponents
         {
             if (selected_device != null)
             {
-                Zenbeto.HappyHome20.ObjModel.FunctionChannel chan = this.GatewayGWSmartHomeHub?.GatewayHub?.Channels.OfType<Zenbeto.HappyHome20.ObjModel.FunctionChannel>().FirstOrDefault(c => c.Id == selected_device?.ToString());
+                Zenbeto.HappyHome20.ObjModel.FunctionChannel chan = this.GatewayGWSmartHomeHub?.GatewayHub?.Channels?.OfType<Zenbeto.HappyHome20.ObjModel.FunctionChannel>().FirstOrDefault(c => c.Id == selected_device?.ToString());
                 if (chan != null)
                     return chan.ImplementedFunction == Zenbeto.HappyHome20.ObjModel.Functions.VENETIAN_BLIND_HB;
             }
