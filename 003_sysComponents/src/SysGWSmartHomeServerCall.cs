@@ -651,9 +651,9 @@ namespace sysComponents
 
             // The request is resent until a reply other than "0|" arrives. "0|" means the session
             // has expired, so the loop logs in again and repeats the same call with the refreshed
-            // cookies. It stops only when that login fails or the controller answers with some
-            // other prefix. As long as each login succeeds and the controller keeps answering
-            // "0|", the request keeps repeating.
+            // cookies. It stops when that login fails, when the controller answers with some
+            // other prefix, or when "0|" arrives again after one re-login.
+            bool relogged = false;
             while (true)
             {
                 var result = Utils.Utilities.HttpPost(uri, null, null, timeout, false, jsonParam, "application/json", cookiesJar, out string headers);
@@ -665,8 +665,8 @@ namespace sysComponents
                     // prefixes are removed before the text reaches the caller.
                     if (result.StartsWith("1|") || result.StartsWith("2|"))
                     {
-                        // A bare "1|" or "2|" with nothing after it falls through to the break.
-                        // The method then returns true with an empty response.
+                        // A bare "1|" or "2|" with nothing after it returns the prefix's outcome
+                        // with an empty response.
                         if (result.Length > 2)
                         {
                             response = result.Substring(2);
@@ -674,12 +674,13 @@ namespace sysComponents
                                 System.Console.WriteLine("RESPONSE\r\n#" + cmd + "\r\n" + CompressIfJson(response) + "\r\n");
                             return result.StartsWith("1|");
                         }
-                        break;
+                        return result.StartsWith("1|");
                     }
                     else if (result.StartsWith("0|"))
                     {
-                        if (!ControllerMakeLogin())
+                        if (relogged || !ControllerMakeLogin())
                             break;
+                        relogged = true;
                     }
                     else
                         break;
@@ -693,10 +694,10 @@ namespace sysComponents
                 }
             }
 
-            // This is reached after a break: a bare "1|" or "2|", an unrecognised prefix, or a
-            // failed re-login. In all of these cases the result is true and the response is "", so
-            // callers cannot rely on the return value alone to tell them a payload came back.
-            return true;
+            // This is reached after a break: an unrecognised prefix, a failed re-login, or a
+            // repeated "0|" after a re-login. In all of these cases the result is false and the
+            // response is "".
+            return false;
         }
 
         private bool HttpCall(string cmd, Dictionary<string, string> param)
@@ -734,8 +735,9 @@ namespace sysComponents
             System.Console.WriteLine("CALL\r\n#" + cmd + "\r\n" + CompressIfJson(HideTokens(contentParam)) + "\r\n");
 
             // The same reply rules as the POST variant apply here: "1|" succeeds, "2|" fails with
-            // a payload, "0|" triggers a re-login and a resend, and anything else breaks out and
-            // returns true.
+            // a payload, "0|" triggers one re-login and a resend, and anything else breaks out and
+            // returns false.
+            bool relogged = false;
             while (true)
             {
                 var result = Utils.Utilities.HttpGet(uri, null, null, timeout, cookiesJar);
@@ -751,12 +753,13 @@ namespace sysComponents
                                 System.Console.WriteLine("RESPONSE\r\n#" + cmd + "\r\n" + CompressIfJson(response) + "\r\n");
                             return result.StartsWith("1|");
                         }
-                        break;
+                        return result.StartsWith("1|");
                     }
                     else if (result.StartsWith("0|"))
                     {
-                        if (!ControllerMakeLogin())
+                        if (relogged || !ControllerMakeLogin())
                             break;
+                        relogged = true;
                     }
                     else
                         break;
@@ -768,9 +771,9 @@ namespace sysComponents
                 }
             }
 
-            // Reached for a bare prefix, an unknown prefix, or a failed re-login. It returns true
+            // Reached for an unknown prefix, a failed re-login or a repeated "0|". It returns false
             // with an empty response.
-            return true;
+            return false;
 
         }
 
@@ -1020,7 +1023,7 @@ namespace sysComponents
 
         public bool CheckMosquitto()
         {
-            string host = "mqtts://" + getIPAddress();
+            string host = getIPAddress();
 
             if (getIPAddress() == "127.0.0.1") host = "localhost";
 
