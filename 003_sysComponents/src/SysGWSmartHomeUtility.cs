@@ -301,7 +301,7 @@ namespace sysComponents
 
             // Uses the target channel IDs of the first shift entry whose type matches. The dialog
             // edits only that shift type.
-            List<string> selectedIdList = plateSibling.functionShift.Values.FirstOrDefault(fs => fs.shiftType == shiftFunctionType)?.targetChannels;
+            List<string> selectedIdList = plateSibling.functionShift.Values.FirstOrDefault(fs => fs.shiftType == shiftFunctionType)?.targetChannels ?? new List<string>();
 
             // Only FunctionChannel instances whose Id is in the list are kept, in hub channel
             // order. IDs with no matching channel are dropped.
