@@ -65,6 +65,7 @@ namespace sysComponents {
                 return _lamp_values;
             }
             set {
+                removeCommandDescs();
                 _lamp_values = value;
                 XmlDocument ownerDocument = my_node.OwnerDocument;
                 XmlNode newChild = my_node["Lamps"];
@@ -78,6 +79,7 @@ namespace sysComponents {
                     item.updateNode(ref element);
                     newChild.AppendChild(element);
                 }
+                generateCommandDescs();
             }
         }
         [BrowsableAttribute(true)]
@@ -90,6 +92,7 @@ namespace sysComponents {
                 return _shutter_values;
             }
             set {
+                removeCommandDescs();
                 _shutter_values = value;
                 XmlDocument ownerDocument = my_node.OwnerDocument;
                 XmlNode newChild = my_node["Shutters"];
@@ -103,9 +106,8 @@ namespace sysComponents {
                     item.updateNode(ref element);
                     newChild.AppendChild(element);
                 }
-                // Only the shutter setter rebuilds commands, because shutters register commands
-                // and their set may have changed.
-                removeCommandDescs();
+                // Commands are rebuilt here, because shutters register commands and their set may
+                // have changed.
                 generateCommandDescs();
             }
         }
@@ -144,6 +146,7 @@ namespace sysComponents {
                 return _values;
             }
             set {
+                removeCommandDescs();
                 _values = value;
                 XmlDocument ownerDocument = my_node.OwnerDocument;
                 XmlNode newChild = my_node["Values"];
@@ -157,6 +160,7 @@ namespace sysComponents {
                     item.updateNode(ref element);
                     newChild.AppendChild(element);
                 }
+                generateCommandDescs();
             }
         }
         [BrowsableAttribute(true)]
