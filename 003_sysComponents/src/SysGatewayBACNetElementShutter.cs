@@ -190,6 +190,7 @@ namespace sysComponents
 
             // The type is stored as its integer value, for example StandardBlind as "1".
             node.SetAttribute("v_type", ((int)_value_type).ToString());
+            node.SetAttribute("use_4bit_move", _use_4bit_move.ToString());
 
             if (_bacnet_shutter_in != null)
             {
@@ -357,6 +358,12 @@ namespace sysComponents
                 bAttribute = (BrowsableAttribute)properties["knx_pos_lam_fb_group"].Attributes[typeof(BrowsableAttribute)];
                 bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                 .SetValue(bAttribute, false);
+            }
+            else
+            {
+                bAttribute = (BrowsableAttribute)properties["use_4bit_move"].Attributes[typeof(BrowsableAttribute)];
+                bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .SetValue(bAttribute, true);
             }
 
 
