@@ -126,7 +126,7 @@ namespace sysComponents
 
             // A missing attribute yields Simplified, not the Advanced default that the constructor
             // sets.
-            _value_type = element.GetAttributeAsEnum("term_type", SysGatewayBACNetElementThermostatType.Simplified);
+            _value_type = element.GetAttributeAsEnum("v_type", SysGatewayBACNetElementThermostatType.Simplified);
 
             // Each prefix keeps the five descriptors' attributes apart on the same node, e.g.
             // "atemp_" versus "stemp_".
