@@ -263,11 +263,12 @@ namespace sysComponents
               ArrayList comm_objects,
               Hashtable ets_coll)
         {
+            this._enable_group_commObj = null;
             if (_enable_group != null && _enable_group.groups.Count > 0)
             {
                 var new_enable = GenericComponent.KnxGroupIntoCommObjExt(parent, _enable_group.groups[0].RawAddress, _enable_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.COMMAND_GATEWAY_INHIBIT, comm_objects, ets_coll, null, _enable_group.groups.Count > 1);
-                // The field is replaced only on success, so a null result keeps whatever object an
-                // earlier export left here.
+                // The field is set only on success; it was cleared above, so a null result leaves
+                // it empty.
                 if (new_enable != null)
                     this._enable_group_commObj = new_enable;
                 for (int i = 1; i < _enable_group.groups.Count; i++)
