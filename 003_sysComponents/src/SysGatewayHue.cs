@@ -209,6 +209,8 @@ namespace sysComponents
                         return true;
                     if (element.knx_on_off_fb_group != null && element.knx_on_off_fb_group.hasKNXGroup(knxGroup))
                         return true;
+                    if (element.knx_temperature_group != null && element.knx_temperature_group.hasKNXGroup(knxGroup))
+                        return true;
                 }
 
             }
@@ -534,6 +536,7 @@ namespace sysComponents
 
             set
             {
+                removeCommandDescs();
                 elements = value;
 
                 // XML is rebuilt only when the object has a node, but commands are regenerated in
@@ -558,8 +561,8 @@ namespace sysComponents
                         variables.AppendChild(child);
                     }
                 }
-                // Commands of the previous elements were not removed before the swap, so only
-                // those whose key the new elements share are replaced.
+                // Commands of the previous elements were removed before the swap, so the new
+                // elements' commands are generated fresh.
                 generateCommandDescs();
             }
         }
