@@ -257,15 +257,16 @@ namespace sysComponents
             int.TryParse(root.GetAttribute("simulateType"), out elSim);
             _simulateType = (SysGatewayHueElementSimulate)elSim;
 
-            // The colour is three comma-separated integers in H,S,B order. Any other count is
-            // ignored and the colour is left unchanged. A non-numeric part makes int.Parse throw.
+            // The colour is three comma-separated integers in H,S,B order, the hue scaled by 255 as
+            // updateNode writes it. Any other count is ignored and the colour is left unchanged. A
+            // non-numeric part makes int.Parse throw.
             if (root.Attributes["start_color"] != null)
             {
                 string[] val = root.Attributes["start_color"].Value.Split(new string[] { "," }, StringSplitOptions.None);
 
                 if (val.Length == 3)
                 {
-                    _start_color = new HSBColor(int.Parse(val[0]), int.Parse(val[1]), int.Parse(val[2])).Color;
+                    _start_color = new HSBColor(int.Parse(val[0]) / 255f, int.Parse(val[1]), int.Parse(val[2])).Color;
                 }
 
             }
