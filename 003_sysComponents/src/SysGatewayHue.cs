@@ -61,6 +61,15 @@ namespace sysComponents
             bridge = new HueBridge();
             bridge.modelName = "Philips hue bridge";
             bridge.ipAddress = _ip_address;
+            // An address saved as "host:port" gives the bridge its host and port apart, as the IP
+            // editor does.
+            string[] ipAndPort = (_ip_address ?? "").Split(':');
+            int port;
+            if (ipAndPort.Length == 2 && int.TryParse(ipAndPort[1], out port))
+            {
+                bridge.ipAddress = ipAndPort[0];
+                bridge.webPort = port;
+            }
             bridge.MACaddress = _MAC_address;
             bridge.username = _username;
 

@@ -134,7 +134,7 @@ namespace sysComponents {
 
                 // bridge.ipAddress holds only the host part. An address stored with a port
                 // therefore never equals it, and this branch re-reads the bridge on every open.
-                if (thisHue.ip_address != thisHue.bridge.ipAddress) {
+                if (thisHue.ip_address != null && thisHue.ip_address != thisHue.bridge.ipAddress) {
 
                     string[] ipAndPort = thisHue.ip_address.Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
                     string ip = ipAndPort[0];
@@ -181,7 +181,8 @@ namespace sysComponents {
                 if (returned_bridge != thisHue.bridge) {                 
 
                     thisHue.bridge = returned_bridge;
-                    thisHue.ip_address = returned_bridge.ipAddress;
+                    string storedAddress = returned_bridge.webPort == 80 ? returned_bridge.ipAddress : returned_bridge.ipAddress + ":" + returned_bridge.webPort;
+                    thisHue.ip_address = storedAddress;
                     thisHue.MAC_address = returned_bridge.MACaddress;
 
                     // Each element is re-resolved against the new bridge's lights and groups.
@@ -195,7 +196,7 @@ namespace sysComponents {
                     if (context.PropertyDescriptor.Name == "MAC_address") {
                         value = returned_bridge.MACaddress;
                     } else if (context.PropertyDescriptor.Name == "ip_address") {
-                        value = returned_bridge.ipAddress;
+                        value = storedAddress;
                     }
                 }
 
