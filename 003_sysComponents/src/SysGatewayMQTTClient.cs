@@ -309,6 +309,7 @@ namespace sysComponents
                 // Assigning a new dictionary regenerates the status entries and rewrites the
                 // VirtualInputs XML child from scratch. Editing the dictionary in place does
                 // neither.
+                removeStatusDescs();
                 _VirtualInputs = value;
                 generateStatusDescs();
 
@@ -347,7 +348,8 @@ namespace sysComponents
             set
             {
                 // Assigning a new dictionary regenerates the commands and rewrites the
-                // VirtualOutputs XML child. The old commands are not removed here first.
+                // VirtualOutputs XML child. The old commands are removed here first.
+                removeCommandDescs();
                 _VirtualOutputs = value;
                 generateCommandDescs();
 
