@@ -64,14 +64,21 @@ namespace sysComponents
             if (editor.ShowDialog() == DialogResult.OK)
             {
                 // A new dictionary is built from the edited list; duplicate indexes make Add
-                // throw, and Cancel returns the original value untouched.
+                // throw, which is reported and keeps the original value, as Cancel does.
                 temp = new Dictionary<int, SysGatewayModbusDataPointSlave>();
-                foreach (SysGatewayModbusDataPointSlave av in editor.my_list)
+                try
                 {
-                    temp.Add(av.index, av);
-                }
+                    foreach (SysGatewayModbusDataPointSlave av in editor.my_list)
+                    {
+                        temp.Add(av.index, av);
+                    }
 
-                value = temp;
+                    value = temp;
+                }
+                catch (ArgumentException ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
             }
             UndoMethods.UndoRedoManager.Instance().restoreStackCondition();
 
