@@ -247,6 +247,7 @@ namespace sysComponents
 
                 ll._stop_step_comm_obj = null;
                 ll._move_comm_obj = null;
+                ll._value_comm_obj = null;
 
                 if (ll.use_gateway)
                 {
