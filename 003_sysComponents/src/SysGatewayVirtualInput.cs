@@ -200,10 +200,9 @@ namespace sysComponents
                 // only the second, so a value moved under MQTT carries no first format. The check
                 // reads Dataformat, so it must be set before parent is assigned; the constructor
                 // does this.
-                if (_parent.GetType() == typeof(SysGatewayMQTTClient) && Dataformat.Dataformat.Item1 != null)
+                if (_parent?.GetType() == typeof(SysGatewayMQTTClient) && Dataformat.Dataformat.Item1 != null)
                     Dataformat.Dataformat = new Tuple<DataFormat, DataFormat>(null, Dataformat.Dataformat.Item2);
 
-                // Parent must be non-null here, because GetType is called on it before this line.
                 updateProperties();
             }
         }

@@ -352,7 +352,7 @@ namespace sysComponents
                 // Both branches reduce the format pair to its first element. The second format is
                 // cleared whatever the parent type is. This assumes Dataformat and its pair are
                 // already set, which the constructor guarantees.
-                if (_parent.GetType() == typeof(SysGatewayMQTTClient))
+                if (_parent?.GetType() == typeof(SysGatewayMQTTClient))
                 {
                     if (Dataformat.Dataformat.Item2 != null)
                     {
