@@ -255,8 +255,8 @@ namespace sysComponents
         }
 
         /// <summary>
-        /// Writes the project-file form of the rule. A condition's attributes are written only when
-        /// its command still resolves through GenericCommandDesc.getCommandFromSystem. Attributes
+        /// Writes the project-file form of the rule. A condition's attributes are written when its
+        /// command still resolves through GenericCommandDesc.getCommandFromSystem or has been cleared. Attributes
         /// already on the node are not removed, so a condition whose command no longer resolves
         /// keeps its old values in the file.
         /// </summary>
@@ -271,7 +271,7 @@ namespace sysComponents
 
             node.SetAttribute("param_index", this._param_index.ToString());
 
-            if (cond_1_command != null)
+            if (cond_1_command != null || string.IsNullOrEmpty(_cond_1_command_id))
             {
                 node.SetAttribute("cond_1_enable", this._cond_1_enable.ToString());
                 node.SetAttribute("cond_1_comp", ((int)_cond_1_comp).ToString());
@@ -281,7 +281,7 @@ namespace sysComponents
                 node.SetAttribute("cond_1_cmd_parameters", this._cond_1_parameters);
             }
 
-            if (cond_2_command != null)
+            if (cond_2_command != null || string.IsNullOrEmpty(_cond_2_command_id))
             {
                 node.SetAttribute("cond_2_enable", this._cond_2_enable.ToString());
                 node.SetAttribute("cond_2_comp", ((int)_cond_2_comp).ToString());
@@ -292,7 +292,7 @@ namespace sysComponents
 
             }
 
-            if (cond_3_command != null)
+            if (cond_3_command != null || string.IsNullOrEmpty(_cond_3_command_id))
             {
                 node.SetAttribute("cond_3_enable", this._cond_3_enable.ToString());
                 node.SetAttribute("cond_3_comp", ((int)_cond_3_comp).ToString());
