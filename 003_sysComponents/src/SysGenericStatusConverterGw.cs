@@ -59,7 +59,10 @@ namespace sysComponents
         //     Il parametro context è null.
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
-            return new StandardValuesCollection(commonDefs.statusDescs);
+            List<GenericStatusDesc> states = new List<GenericStatusDesc>();
+            foreach (Dictionary<int, GenericStatusDesc> commType in commonDefs.statusDescs.Values)
+                states.AddRange(commType.Values);
+            return new StandardValuesCollection(states);
         }
 
         //
