@@ -62,10 +62,10 @@ namespace sysComponents
             set
             {
                 _name = value;
-                // Setters reached through reflection (for example the property grid or
-                // deserialization) must not mark the label as user-edited, or it would stop
-                // following the control's name.
-                if (!IsCalledViaReflection())
+                // Setters reached through reflection (for example deserialization) must not mark
+                // the label as user-edited, or it would stop following the control's name; edits
+                // made in the property grid do mark it.
+                if (!IsCalledViaReflection() || IsCalledFromPropertyGrid())
                 {
                     _nameChangedByUser = true;
                 }
@@ -91,6 +91,22 @@ namespace sysComponents
                 }
             }
             return false; // La chiamata non è tramite riflessione
+        }
+
+        private bool IsCalledFromPropertyGrid()
+        {
+            // The grid sets the value through a property descriptor; the first caller past this
+            // class and the framework's reflection frames tells it from code such as a default
+            // name or a clone, which may run inside a dialog opened from the grid.
+            foreach (var frame in new StackTrace().GetFrames())
+            {
+                var declaringType = frame.GetMethod()?.DeclaringType;
+                bool descriptor = declaringType != null && typeof(PropertyDescriptor).IsAssignableFrom(declaringType);
+                if (declaringType == null || typeof(SysGroupElement).IsAssignableFrom(declaringType) || (!descriptor && (declaringType.Namespace ?? "").StartsWith("System")))
+                    continue;
+                return descriptor;
+            }
+            return false;
         }
 
         /// <summary>
