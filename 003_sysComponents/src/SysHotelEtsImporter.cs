@@ -171,6 +171,10 @@ namespace sysComponents
                     // dashes do not add parts. A room name that itself contains a dash gives more
                     // than three parts, and the leaf is skipped.
                     string[] parts = node.Text.Split(new[] { "-" }, StringSplitOptions.RemoveEmptyEntries);
+                    if (parts.Length == 0)
+                    {
+                        continue;
+                    }
 
                     // Strips leading digits and the whitespace after them from the room part.
                     // Example: "101 Suite" gives "Suite". The pattern always matches, so roomName
