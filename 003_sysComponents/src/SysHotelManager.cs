@@ -451,7 +451,8 @@ namespace sysComponents
                 }
                 // RemoveAll clears the children before they are written again, so repeated
                 // generation does not duplicate Light entries.
-                light_nodes.RemoveAll();
+                if (room == _rooms[0])
+                    light_nodes.RemoveAll();
 
                 foreach (SysHotelManagerLight light in room.lights)
                 {
@@ -470,7 +471,8 @@ namespace sysComponents
                     oggetto.AppendChild(shutter_nodes);
                 }
                 // Same clear-and-rewrite rule as for lights.
-                shutter_nodes.RemoveAll();
+                if (room == _rooms[0])
+                    shutter_nodes.RemoveAll();
 
                 foreach (SysHotelManagerShutter shutter in room.shutters)
                 {
@@ -487,7 +489,8 @@ namespace sysComponents
                     oggetto.AppendChild(thermostat_nodes);
                 }
                 // Same clear-and-rewrite rule as for lights and shutters.
-                thermostat_nodes.RemoveAll();
+                if (room == _rooms[0])
+                    thermostat_nodes.RemoveAll();
 
                 foreach (SysHotelManagerThermostat thermostat in room.thermostats)
                 {
