@@ -289,6 +289,7 @@ namespace sysComponents
                 CollectionEditorPlus collectionEditorPlus = new CollectionEditorPlus();
 
                 collectionEditorPlus.SetObjType(typeof(SysHotelManagerThermostatPrototype));
+                collectionEditorPlus.SetObjParent(hotel);
 
                 List<SysHotelManagerThermostatPrototype> data = (List<SysHotelManagerThermostatPrototype>)value;
 
