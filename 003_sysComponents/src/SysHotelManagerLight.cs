@@ -153,16 +153,23 @@ namespace sysComponents
         #region Server Node
 
         /// <summary>
-        /// Only the two feedback groups are written here; on_off_group and value_set_group are read
-        /// by init but never saved, so they come back unassigned after a save and reload.
+        /// All four groups are written here when set, matching the attributes read by init.
         /// </summary>
         public override void updateNode(ref XmlElement node)
         {
             base.updateNode(ref node);
             node.SetAttribute("isPrototype", this.isPrototype ? "1" : "0");
+            if (_on_off_group != null)
+            {
+                node.SetAttribute("on_off_group", _on_off_group.ToString());
+            }
             if (_on_off_fb_group != null)
             {
                 node.SetAttribute("on_off_fb_group", _on_off_fb_group.ToString());
+            }
+            if (_value_set_group != null)
+            {
+                node.SetAttribute("value_set_group", _value_set_group.ToString());
             }
             if (_value_fb_group != null)
             {
