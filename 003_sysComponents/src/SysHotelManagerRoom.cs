@@ -515,8 +515,8 @@ namespace sysComponents
         }
 
         /// <summary>
-        /// base.Clone may share the device lists with this room, so each list is cleared and
-        /// refilled with clones. The template reference and protoIndex are not set explicitly here.
+        /// base.Clone may share the device lists with this room, so each list is replaced by a new
+        /// one filled with clones. The template reference and protoIndex are not set explicitly here.
         /// </summary>
         public SysHotelManagerRoom Clone()
         {
@@ -527,21 +527,21 @@ namespace sysComponents
             room.parent = parent;
 
             // Pulisci la lista per evitare duplicati se ci sono già dati precedenti
-            room.lights.Clear();
+            room.lights = new List<SysHotelManagerLight>();
 
             foreach (var light in lights)
             {
                 room.lights.Add(light.Clone());
             }
 
-            room.shutters.Clear();
+            room.shutters = new List<SysHotelManagerShutter>();
 
             foreach (var shutter in shutters)
             {
                 room.shutters.Add(shutter.Clone());
             }
 
-            room.thermostats.Clear();
+            room.thermostats = new List<SysHotelManagerThermostat>();
 
             foreach (var thermostat in thermostats)
             {
