@@ -288,16 +288,16 @@ namespace sysComponents
         /// <returns></returns>
         public SysHotelManagerRoomPrototype Clone()
         {
-            // The three lists are assigned by reference, so the copy and the source share the same
-            // list objects; adding or removing an item in one shows up in the other.
+            // The three lists are copied into new list objects, so adding or removing an item in
+            // one does not show up in the other.
             var cpy = (SysHotelManagerRoomPrototype)base.Clone();
             cpy.name = name;
             cpy.index = index;
             // The copy keeps the same parent as the source.
             cpy.parent = parent;
-            cpy.lights = lights;
-            cpy.shutters = shutters;
-            cpy.thermostats = thermostats;
+            cpy.lights = new List<SysHotelManagerLightPrototype>(lights);
+            cpy.shutters = new List<SysHotelManagerShutterPrototype>(shutters);
+            cpy.thermostats = new List<SysHotelManagerThermostatPrototype>(thermostats);
 
             return cpy;
         }
