@@ -217,11 +217,11 @@ namespace sysComponents
         }
 
         /// <summary>
-        /// The field holds a write group, yet the editor attribute names the read group editor.
+        /// The field holds a write group, edited with the write group editor.
         /// </summary>
         [Browsable(true)]
         [PropertyOrder(11)]
-        [Editor(typeof(KnxReadGroupEditor), typeof(UITypeEditor))]
+        [Editor(typeof(KnxWriteGroupEditor), typeof(UITypeEditor))]
         [TypeConverter(typeof(KnxGroupAddressConverter))]
         public KnxWriteGroup stop_group_roller
         {
