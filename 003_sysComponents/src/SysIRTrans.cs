@@ -178,11 +178,11 @@ namespace sysComponents
                             // entries that follow the tag.
                             int num_el = command_string.Length - 1; // from array are removed 2 elements (Command and len) but len is a single byte.
                             // Above 174 entries the command is packed two values per byte: e.g.
-                            // 200 entries become 100 bytes, and 201 entries become 100, then 101,
+                            // 200 entries become 100 bytes, and 201 entries become 101,
                             // then 102 after the even rounding.
                             if (num_el > 174)
                             {
-                                num_el /= 2; // data is compressed, 2 bytes == 1 byte
+                                num_el = (num_el + 1) / 2; // data is compressed, 2 bytes == 1 byte
                                 if (num_el % 2 != 0) num_el++; // num_el must be even
                                 data = new byte[num_el];
                                 int i = 0;
@@ -304,6 +304,8 @@ namespace sysComponents
                             DirectoryInfo info = new DirectoryInfo(_rem_dir);
                             foreach (FileInfo file in info.GetFiles("*.rem"))
                             {
+                                try
+                                {
                                 string file_in_project = Path.Combine(_proj_dir,file.Name);
                                 if (File.Exists(file_in_project))
                                 {
@@ -348,6 +350,9 @@ namespace sysComponents
                                     // without asking.
                                     file.CopyTo( file_in_project, true);
                                 }
+                                }
+                                catch
+                                { }
                             }
                         }
                     }
@@ -415,6 +420,8 @@ namespace sysComponents
                             foreach (FileInfo file in info.GetFiles("*.*"))
                             {
                                 // Only files with no extension are taken as remote files.
+                                try
+                                {
                                 if (file.Extension == "")
                                 {
                                     string file_in_project = Path.Combine(_proj_dir, file.Name);
@@ -455,6 +462,9 @@ namespace sysComponents
                                         file.CopyTo(file_in_project, true);
                                     }
                                 }
+                                }
+                                catch
+                                { }
                             }
                         }
                     }
@@ -805,9 +815,10 @@ namespace sysComponents
                                     int i=0;
                                     // This loop advances only when the line starts with the
                                     // expected "[i+1]" entry followed by two values; a malformed
-                                    // line never advances i, so the loop does not end.
+                                    // line stops the loop, leaving the remaining entries at zero.
                                     while (i < data.num_timings)
                                     {
+                                        int i_before = i;
                                         int index_no_blank = line.IndexOf("]");
                                         if (index_no_blank > -1)
                                         {
@@ -828,6 +839,7 @@ namespace sysComponents
                                                 }
                                             }    
                                         }
+                                        if (i == i_before) break;
                                     }
                                     index = line.IndexOf("[RC]");
                                     if (index > -1)
