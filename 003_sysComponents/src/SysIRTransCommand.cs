@@ -161,7 +161,7 @@ namespace sysComponents
 			
 			// If resolution fails, the stale remote and command are dropped. updateNode then
 			// writes no remoteName, commandName or commandData.
-			if (success) {
+			if (success && _remoteName != null && _commandName != null) {
 				if (!_name.StartsWith("***")) {
                     _name = "***" + _name;
                 }
@@ -349,6 +349,9 @@ namespace sysComponents
 			}
 			set {
 				_remote = value;
+				if (value != null) {
+					_remoteName = value.name;
+				}
 				updateProperties();
 			}
 		}
@@ -367,6 +370,9 @@ namespace sysComponents
 				// "remote - command", which requires remote to be set.
 				if (value != null) {
 					_cmd = value;
+					if (_remote != null) {
+						_commandName = _cmd.command_name;
+					}
 					if (string.IsNullOrEmpty(_name) && string.IsNullOrEmpty(_command)) {
 						name = remote.name + " - " + _cmd.command_name;
 						command = name;
