@@ -488,6 +488,7 @@ namespace sysComponents
             }
         }
 
+        [System.ComponentModel.Browsable(true)]
         [GlobalizedPropertyGrid.PropertyOrder(121)]
         [Editor(typeof(MyTimeSpanEditor), typeof(UITypeEditor))]
         public TimeSpan delay_after_rain
