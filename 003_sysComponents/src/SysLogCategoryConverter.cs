@@ -22,8 +22,8 @@ namespace sysComponents
 	public class SysLogCategoryConverter : ExpandableObjectConverter
 	{
 		/// <summary>
-		/// Filled only by GetStandardValues, so ConvertFrom can match names only after the
-		/// drop-down list has been built at least once.
+		/// Filled by GetStandardValues, which ConvertFrom also calls when the list has not
+		/// been built yet.
 		/// </summary>
 		private List<SysLogCategory> m_list;
 
@@ -110,6 +110,11 @@ namespace sysComponents
 					if (((string)value).Length == 0)
 					{
 						return null;
+					}
+
+					if (m_list == null && context != null)
+					{
+						GetStandardValues(context);
 					}
 
 					foreach (SysLogCategory obj in m_list)
