@@ -326,6 +326,26 @@ namespace sysComponents
                 {
                     return false;
                 }
+
+                for (int j = 1; j < _KNX_group_control.groups.Count; j++)
+                {
+                    _new_comm_object = GenericComponent.KnxGroupIntoCommObjExt(
+                        this,
+                        _KNX_group_control.groups[j].RawAddress,
+                        _KNX_group_control.groups[j].ToString(),
+                        true,
+                        CommunicationObject.ObjFunctionType.Abilita_comando,
+                        comm_objects,
+                        ets_coll,
+                        _control_comm_object,
+                        true
+                        );
+
+                    if (_new_comm_object != _control_comm_object)
+                    {
+                        return false;
+                    }
+                }
             }
             #endregion
 
