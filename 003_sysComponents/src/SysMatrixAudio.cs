@@ -382,26 +382,25 @@ namespace sysComponents
 					// Setting this through the property, not the field, persists it to XML and
 					// refreshes the grid visibility.
 					this.use_comm_port = false;
-					// The TCP port is assigned to the field directly, so this default is not
-					// written to the XML node here. It is saved only if tcp_port is set through
-					// its property later.
-					_tcp_port = 53280;
+					// The TCP port is set through its property, so this default is also written
+					// to the XML node.
+					this.tcp_port = 53280;
 				}
 				else if (_device == SysMatrixAudioDevice.ExtronMAVPlus)
 				{
 					// This model keeps its current serial or network choice. Only the port default
 					// changes.
-					_tcp_port = 23;
+					this.tcp_port = 23;
 				}
 				else if ((_device == SysMatrixAudioDevice.AudacM2) || (_device == SysMatrixAudioDevice.AudacR2))
 				{
 					this.use_comm_port = false;
-					_tcp_port = 5001;
+					this.tcp_port = 5001;
 				}
 				else if (_device == SysMatrixAudioDevice.EclerMIMO1616)
 				{
 					this.use_comm_port = false;
-					_tcp_port = 5800;
+					this.tcp_port = 5800;
 				}
 
 				// Old commands are removed first because generateCommandDescs registers a set that
