@@ -644,6 +644,7 @@ namespace sysComponents
             }
         }
 
+        [Browsable(true)]
         [Editor(typeof(KnxReadGroupEditor), typeof(System.Drawing.Design.UITypeEditor))]
         [TypeConverter(typeof(KnxGroupAddressConverter))]
         [GlobalizedPropertyGrid.PropertyOrder(150)]
