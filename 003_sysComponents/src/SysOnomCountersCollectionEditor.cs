@@ -179,16 +179,16 @@ namespace sysComponents
             XmlDocument doc;
 
             doc = my_node.OwnerDocument;
-            XmlNode variables = my_node["variables"];
+            XmlNode variables = my_node["meters"];
             if (variables == null)
             {
-                variables = doc.CreateElement("variables");
+                variables = doc.CreateElement("meters");
                 my_node.AppendChild(variables);
             }
 
-            foreach (SysDBVariable c in ls)
+            foreach (SysIrisCounter c in ls)
             {
-                XmlElement child = doc.CreateElement("DBVariable");
+                XmlElement child = doc.CreateElement("meter");
                 c.updateNode(ref child);
                 variables.AppendChild(child);
             }
