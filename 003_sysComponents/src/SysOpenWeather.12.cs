@@ -450,6 +450,7 @@ namespace sysComponents
                 dinamic_winddegInterval = TimeSpan.FromSeconds(interval);
             if (element.GetAttributeAsDouble(prefix + "change_percentage", out changePercentage, -1))
                 dinamic_winddegChangePercentage = changePercentage;
+            prefix = "temp";
             if (element.GetAttributeAsInt(prefix + "trigger", out trigger, -1))
                 tempStoreTrigger = (SysLogValueStoreTrigger)trigger;
             if (element.GetAttributeAsLong(prefix + "Interval", out interval, -1))
