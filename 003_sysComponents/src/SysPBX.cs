@@ -237,8 +237,8 @@ namespace sysComponents
                     if (group.ring_command != null)
                     {
                         // An exact type match is used, so subclasses of SysComp are not checked. A
-                        // ring command with a null parent throws here.
-                        if ((group.ring_command.parent).GetType() == typeof(SysComp))
+                        // ring command with a null parent is skipped.
+                        if (group.ring_command.parent != null && (group.ring_command.parent).GetType() == typeof(SysComp))
                         {
                             SysComp parent_comp = (SysComp)(group.ring_command.parent);
                             if (parent_comp.MatchKnxCommand(group.ring_command.command_code, group.ring_parameters, knxGroup))
@@ -255,7 +255,7 @@ namespace sysComponents
                 {
                     if (device.ring_command != null)
                     {
-                        if ((device.ring_command.parent).GetType() == typeof(SysComp))
+                        if (device.ring_command.parent != null && (device.ring_command.parent).GetType() == typeof(SysComp))
                         {
                             SysComp parent_comp = (SysComp)(device.ring_command.parent);
                             if (parent_comp.MatchKnxCommand(device.ring_command.command_code, device.ring_parameters, knxGroup))
