@@ -358,8 +358,8 @@ namespace sysComponents
                 }
             }
 
-            // Per-action final commands are not collected here, although MigrateOldCommands
-            // rewrites them; they migrate only when an identical key was found elsewhere.
+            // Per-action start and final commands are both collected here, matching what
+            // MigrateOldCommands rewrites.
             if (actions != null)
             {
                 foreach (var actu in actions)
@@ -389,6 +389,32 @@ namespace sysComponents
                             }
                         }
                     }
+
+                    if (actu._final_command_code == 1011 || actu._final_command_code == 1013)
+                    {
+                        if (!string.IsNullOrEmpty(actu._final_command_parameters))
+                        {
+                            var args = actu._final_command_parameters.Split(new string[] { "|" }, StringSplitOptions.None);
+
+                            if (args.Length >= 2)
+                            {
+                                int ThermostatObj = -1;
+                                int OtherObj = -1;
+                                int.TryParse(args[0], out ThermostatObj);
+                                int.TryParse(args[1], out OtherObj);
+                                if (ThermostatObj != -1)
+                                {
+                                    Tuple<int, int> tt = Tuple.Create(ThermostatObj, OtherObj);
+
+                                    string key = actu._final_command_code.ToString() + "|" + actu._final_command_parameters;
+                                    if (!toReplace.ContainsKey(key))
+                                    {
+                                        toReplace.Add(key, tt);
+                                    }
+                                }
+                            }
+                        }
+                    }
                 }
             }
 
@@ -409,10 +435,10 @@ namespace sysComponents
                 if (new_parameters.ContainsKey(key))
                 {
                     var xy = new_parameters[key];
-                    // Code and parameters are changed through the fields, so the XML attributes of
-                    // the node are not updated here.
+                    // The parameters are set through final_parameters and the code through
+                    // final_command, so both XML attributes of the node are updated.
                     _final_command_code = 1016;
-                    _final_command_parameters = xy.Item1 + "|" + xy.Item2;
+                    final_parameters = xy.Item1 + "|" + xy.Item2;
                     final_command = GenericCommandDesc.getCommandFromSystem(_final_command_id, _final_command_code);
                 }
             }
@@ -423,7 +449,7 @@ namespace sysComponents
                 {
                     var xy = new_parameters[key];
                     _final_command_code = 1017;
-                    _final_command_parameters = xy.Item1 + "|" + xy.Item2;
+                    final_parameters = xy.Item1 + "|" + xy.Item2;
                     final_command = GenericCommandDesc.getCommandFromSystem(_final_command_id, _final_command_code);
                 }
             }
