@@ -96,6 +96,10 @@ namespace sysComponents
             // label and index are required. A missing attribute throws NullReferenceException, and
             // a non-numeric index throws FormatException.
             _index = int.Parse(node.Attributes["index"].Value);
+            if (node.Attributes["device_type"] != null && Enum.TryParse(node.Attributes["device_type"].Value, out SysProvisioningType devType))
+            {
+                _device_type = devType;
+            }
             if (node.Attributes["server_serial"] != null)
             {
                 _server_serial = node.Attributes["server_serial"].Value;
@@ -147,6 +151,7 @@ namespace sysComponents
         {
             node.SetAttribute("label", _name);
             node.SetAttribute("index", _index.ToString());
+            node.SetAttribute("device_type", _device_type.ToString());
             // Null values omit the attribute, but empty strings are still written.
             if (server_serial != null) node.SetAttribute("server_serial", server_serial);
             if (server_ip != null) node.SetAttribute("server_ip", server_ip);
