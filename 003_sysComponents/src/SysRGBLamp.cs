@@ -535,8 +535,9 @@ namespace sysComponents
             elem.RemoveAttribute("W_val_fb_comm_obj");
             elem.RemoveAttribute("RGB_val_fb_comm_obj");
             elem.RemoveAttribute("intensity_fb_comm_obj");
-            elem.RemoveAttribute("hue_fb_comm_obj");
-            elem.RemoveAttribute("sat_fb_comm_obj");
+            elem.RemoveAttribute("hue_val_fb_comm_obj");
+            elem.RemoveAttribute("sat_val_fb_comm_obj");
+            elem.RemoveAttribute("on_off_fb_comm_obj");
 
             switch (_lamp_type)
             {
@@ -934,6 +935,12 @@ namespace sysComponents
             if (value_W_group != null && value_W_group.hasKNXGroup(knxGroup)) return true;
             if (value_W_temp_fb_group != null && value_W_temp_fb_group.hasKNXGroup(knxGroup)) return true;
             if (value_W_temp_group != null && value_W_temp_group.hasKNXGroup(knxGroup)) return true;
+            if (HueGroup != null && HueGroup.hasKNXGroup(knxGroup)) return true;
+            if (HueFeedbackGroup != null && HueFeedbackGroup.hasKNXGroup(knxGroup)) return true;
+            if (SaturationGroup != null && SaturationGroup.hasKNXGroup(knxGroup)) return true;
+            if (SaturationFeedbackGroup != null && SaturationFeedbackGroup.hasKNXGroup(knxGroup)) return true;
+            if (BrightnessGroup != null && BrightnessGroup.hasKNXGroup(knxGroup)) return true;
+            if (BrightnessFeedbackGroup != null && BrightnessFeedbackGroup.hasKNXGroup(knxGroup)) return true;
             return false;
         }
 
