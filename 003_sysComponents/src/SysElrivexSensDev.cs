@@ -366,11 +366,10 @@ namespace sysComponents
             node.SetAttribute("output_number", OutputNumber.ToString());
             node.SetAttribute("time_unit", TimeUnit.ToString());
             node.SetAttribute("time_unit_of_measure", ((int)TimeUnitOfMeasure).ToString());
-            // Conversion and correction values are written with the current UI culture, so a comma
-            // decimal separator may be stored; init reads them back with the same culture, and the
-            // two must stay in step or the values fail to parse and keep their defaults.
-            node.SetAttribute("conversion_factor", ConversionFactor.ToString(CultureInfo.CurrentUICulture));
-            node.SetAttribute("correction_offset", CorrectionOffset.ToString(CultureInfo.CurrentUICulture));
+            // Conversion and correction values are written with the invariant culture; init also
+            // reads values written under the current UI culture.
+            node.SetAttribute("conversion_factor", ConversionFactor.ToString(CultureInfo.InvariantCulture));
+            node.SetAttribute("correction_offset", CorrectionOffset.ToString(CultureInfo.InvariantCulture));
             node.SetAttribute("input_number", InputNumber.ToString());
             node.SetAttribute("probe_type", ((int)this.ProbeType).ToString());
             node.SetAttribute("knx_analog_data_type", ((int)this.KnxAnalogDataType).ToString());
@@ -390,7 +389,7 @@ namespace sysComponents
                     node.SetAttribute("send_mode", ((int)(_send_mode)).ToString());
                     node.SetAttribute("send_timebase", ((int)(_send_timebase)).ToString());
                     node.SetAttribute("send_timefactor", _send_timefactor.ToString());
-                    // Unlike conversion_factor, send_diff_perc uses the invariant culture, and
+                    // Like conversion_factor, send_diff_perc uses the invariant culture, and
                     // init parses it the same way; 2.5 is always written as "2.5" whatever the
                     // machine locale.
                     node.SetAttribute("send_diff_perc", _send_diff_perc.ToString(CultureInfo.InvariantCulture));
@@ -468,15 +467,15 @@ namespace sysComponents
             }
 
             attr = element.Attributes["conversion_factor"];
-            if (attr != null && double.TryParse(attr.Value, NumberStyles.Float, CultureInfo.CurrentUICulture,
-                                                out double d))
+            if (attr != null && (double.TryParse(attr.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out double d)
+                                 || double.TryParse(attr.Value, NumberStyles.Float, CultureInfo.CurrentUICulture, out d)))
             {
                 ConversionFactor = d;
             }
 
             attr = element.Attributes["correction_offset"];
-            if (attr != null && double.TryParse(attr.Value, NumberStyles.Float, CultureInfo.CurrentUICulture,
-                                                out double offset))
+            if (attr != null && (double.TryParse(attr.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out double offset)
+                                 || double.TryParse(attr.Value, NumberStyles.Float, CultureInfo.CurrentUICulture, out offset)))
             {
                 CorrectionOffset = offset;
             }

@@ -83,10 +83,12 @@ namespace sysComponents
             _index = int.Parse(elem.GetAttribute("index"));
             _name = elem.GetAttribute("label").ToString();
             _force_read = bool.Parse(elem.GetAttribute("force_read"));
-            // This is parsed with the current culture, while change_threshold uses the invariant
-            // culture. The value is also written back with the current culture, so a file only
-            // reads back as written under the same culture.
-            _conversion_factor = double.Parse(elem.GetAttribute("conversion_factor"));
+            // This is parsed with the invariant culture, like change_threshold, falling back to the
+            // current culture for files written under it. It is written back with the invariant culture.
+            if (!double.TryParse(elem.GetAttribute("conversion_factor"), NumberStyles.Float, CultureInfo.InvariantCulture, out _conversion_factor))
+            {
+                _conversion_factor = double.Parse(elem.GetAttribute("conversion_factor"));
+            }
             _unit_of_measure = elem.GetAttribute("unit_of_measure").ToString();
             _val_type = (commComponents.SysLogValueType)int.Parse(elem.GetAttribute("val_type"));
             // Older files without val_source are treated as KNX sources.
@@ -180,7 +182,7 @@ namespace sysComponents
             node.SetAttribute("label", _name);
             node.SetAttribute("index", _index.ToString());
             node.SetAttribute("force_read", _force_read.ToString());
-            node.SetAttribute("conversion_factor", _conversion_factor.ToString());
+            node.SetAttribute("conversion_factor", _conversion_factor.ToString(System.Globalization.CultureInfo.InvariantCulture));
             node.SetAttribute("unit_of_measure", _unit_of_measure);
             node.SetAttribute("val_type", ((int)_val_type).ToString());
             node.SetAttribute("val_source", ((int)_val_source).ToString());
@@ -210,7 +212,7 @@ namespace sysComponents
             node.SetAttribute("label", _name);
             node.SetAttribute("index", _index.ToString());
             node.SetAttribute("force_read", _force_read.ToString());
-            node.SetAttribute("conversion_factor", _conversion_factor.ToString());
+            node.SetAttribute("conversion_factor", _conversion_factor.ToString(System.Globalization.CultureInfo.InvariantCulture));
             node.SetAttribute("unit_of_measure", _unit_of_measure);
             node.SetAttribute("store_trigger", ((int)_store_trigger).ToString());
             node.SetAttribute("change_threshold", _change_threshold.ToString(System.Globalization.CultureInfo.InvariantCulture));
