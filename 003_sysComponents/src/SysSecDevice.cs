@@ -1337,15 +1337,15 @@ namespace sysComponents
 		/// </summary>
 		public override bool HasKNXGroup(string knxGroup)
 		{
-			if (this._alarm_feedback_group.hasKNXGroup(knxGroup))
+			if ((this._alarm_feedback_group != null) && this._alarm_feedback_group.hasKNXGroup(knxGroup))
 			{
 				return true;
 			}
-			if (this.no_power_feedback_group.hasKNXGroup(knxGroup))
+			if ((this.no_power_feedback_group != null) && this.no_power_feedback_group.hasKNXGroup(knxGroup))
 			{
 				return true;
 			}
-			if (this.battery_ko_feedback_group.hasKNXGroup(knxGroup))
+			if ((this.battery_ko_feedback_group != null) && this.battery_ko_feedback_group.hasKNXGroup(knxGroup))
 			{
 				return true;
 			}
@@ -1496,7 +1496,7 @@ namespace sysComponents
 						_max_partitions = 0x4;
 						_max_sensors = 0x8;
 						// Serial-only models also force the transport to RS232, which the "comm"
-						// attribute logic above saves only when the stored value is 0.
+						// attribute logic below saves when the stored value is not allowed.
 						_comm = SysSecCommType.RS232;
 						break;
 					case SysSecDevType.BentelKyo16:
@@ -1705,15 +1705,21 @@ namespace sysComponents
 				else
 				{
 
-					// An existing "comm" attribute is overwritten only when it holds 0 and the
-					// model's default differs. Any non-zero choice already saved in the project
-					// survives a model change. A non-numeric value makes int.Parse throw.
+					// An existing "comm" attribute is overwritten only when the model does not
+					// allow it. An allowed choice already saved in the project survives a model
+					// change and is copied into the field. A non-numeric value makes int.Parse throw.
 					int attribute_value = int.Parse(app.GetAttribute("comm").ToString());
-					// For example, a saved "comm" of 0 with a model default of 1 becomes 1, while
-					// a saved 2 stays 2.
-					if ((attribute_value == 0) && (attribute_value != (int)_comm))
+					// For example, a saved TCP/IP becomes RS232 for a serial-only model, while a
+					// saved RS232 stays for a model that allows both.
+					bool saved_allowed = ((attribute_value == (int)SysSecCommType.RS232) && (_comm_allowed != comm_allowed.tcpip))
+						|| ((attribute_value == (int)SysSecCommType.TCP_IP) && (_comm_allowed != comm_allowed.serial));
+					if (!saved_allowed)
 					{
 						app.SetAttribute("comm", ((int)_comm).ToString());
+					}
+					else
+					{
+						_comm = (SysSecCommType)attribute_value;
 					}
 				}
 				if (app.Attributes["com_port"] == null)
@@ -1722,8 +1728,8 @@ namespace sysComponents
 				}
 				else
 				{
-					// Same rule as for "comm". A saved port of 0 takes the current field value;
-					// any other saved port is kept.
+					// A saved port of 0 takes the current field value; any other saved port is
+					// kept.
 					int attribute_value = int.Parse(app.GetAttribute("com_port").ToString());
 					if ((attribute_value == 0) && (attribute_value != _com_port))
 					{
@@ -1949,8 +1955,7 @@ namespace sysComponents
 			}
 			set
 			{
-				// Null is allowed here, but HasKNXGroup later dereferences this group without a
-				// check.
+				// Null is allowed here, and HasKNXGroup skips a null group.
 				_alarm_feedback_group = value;
 				if (value != null)
 				{
