@@ -113,7 +113,10 @@ namespace sysComponents
                         editor.SetCurrentSelectedValue(indexUserSel);
                     }
 
-                    editor.ShowDialog();
+                    if (editor.ShowDialog() == DialogResult.Cancel)
+                    {
+                        return value;
+                    }
 
                     // The edited list replaces the component's list after the dialog closes and is
                     // written out at once, whether or not anything changed.
@@ -524,6 +527,7 @@ namespace sysComponents
             get { return _devices; }
             set
             {
+                removeStatusDescs();
                 _devices = value;
                 // With no XML node yet, only the list and the statuses are updated; the XML is
                 // rebuilt on a later write.
