@@ -79,8 +79,8 @@ namespace sysComponents
                 _mute_all_group = new KnxReadGroup(true);
             }
 
-            // Any exception while reading players stops the remaining players from loading, but
-            // init carries on with topologies and the PA settings.
+            // An exception while reading one player skips only that player; init carries on with
+            // the remaining players, topologies and the PA settings.
             try
             {
                 XmlNode playersNode = XmlCfg["players"];
@@ -88,6 +88,8 @@ namespace sysComponents
                 {
                     foreach (XmlNode player in playersNode.ChildNodes)
                     {
+                        try
+                        {
                         if (player.Name == "SonosPlayer")
                         {
                             SysSonosPlayerExt SonosPlayer = new SysSonosPlayerExt();
@@ -113,6 +115,8 @@ namespace sysComponents
                                 SonosPlayer.readMainCommObjFromXml(player);
                             }
                         }
+                        }
+                        catch { }
                     }
                 }
             }
@@ -125,6 +129,8 @@ namespace sysComponents
                 {
                     foreach (XmlNode topology in topologiesNode.ChildNodes)
                     {
+                        try
+                        {
                         if (topology.Name == "SonosTopology")
                         {
                             SysSonosTopology SonosTopology = new SysSonosTopology();
@@ -136,6 +142,8 @@ namespace sysComponents
                             }
                             _topologies.Add(SonosTopology);
                         }
+                        }
+                        catch { }
                     }
                 }
             }
@@ -718,6 +726,8 @@ namespace sysComponents
             // my_node is null.
             set
             {
+                removeCommandDescs();
+                removeStatusDescs();
                 _players = value;
                 if (my_node != null)
                 {
@@ -758,6 +768,7 @@ namespace sysComponents
             // regenerated.
             set
             {
+                removeCommandDescs();
                 _topologies = value;
                 if (my_node != null)
                 {
@@ -1089,8 +1100,8 @@ namespace sysComponents
 
         /// <summary>
         /// Removal walks the current lists, so it finds only descriptors of players and topologies
-        /// still present. It must run before a list is replaced, which the setters do through
-        /// updateCommandsAndStatus only after assigning the new list.
+        /// still present. It must run before a list is replaced, which the setters do before
+        /// assigning the new list.
         /// </summary>
         public override void removeCommandDescs()
         {
