@@ -62,7 +62,7 @@ namespace sysComponents
               for (int index2 = 0; index2 < group.members.Count; ++index2)
               {
                 SysSonosPlayerExt member = group.members[index2];
-                if (!sonosPlayerExtList.Contains(member))
+                if (!obj._players_by_index.ContainsKey(member.index.ToString()))
                 {
                   group.members.Remove(member);
                   // The first remaining member becomes coordinator; if none remain, the group is
