@@ -64,9 +64,9 @@ namespace sysComponents
 			foreach (SysSonosTopology.SysSonosTopologyGroup current in obj.groups)
 			{
 				TreeNode treeNode2 = new TreeNode();
-				treeNode2.Tag = current;
 				treeNode.Nodes.Add(treeNode2);
 				SysSonosTopology.SysSonosTopologyGroup sysSonosTopologyGroup = new SysSonosTopology.SysSonosTopologyGroup();
+				treeNode2.Tag = sysSonosTopologyGroup;
 				foreach (SysSonosPlayerExt current2 in current.members)
 				{
 					TreeNode treeNode3 = new TreeNode(current2.name);
@@ -131,10 +131,14 @@ namespace sysComponents
 				string name = e.ClickedItem.Name;
 				if (name != null)
 				{
-					// Assumes the selected node is a player node (level 2). The cast on the next
-					// line fails on a group or the root.
+					// Acts only on a player node (level 2). The cast below would fail on a group
+					// or the root.
 					if (name == "makeGroupCoordinator")
 					{
+						if (selectedNode.Level != 2)
+						{
+							return;
+						}
 						SysSonosPlayerExt sysSonosPlayerExt = (SysSonosPlayerExt)selectedNode.Tag;
 						SysSonosTopology.SysSonosTopologyGroup sysSonosTopologyGroup = (SysSonosTopology.SysSonosTopologyGroup)selectedNode.Parent.Tag;
 						TreeNode parent = selectedNode.Parent;
@@ -164,9 +168,9 @@ namespace sysComponents
 					}
 					if (name == "removeFromGroup")
 					{
-						// Removing the only member would empty the group. This guard also keeps
-						// members[0] below valid.
-						if (selectedNode.Parent.Nodes.Count == 1)
+						// Acts only on a player node. Removing the only member would empty the group.
+						// This guard also keeps members[0] below valid.
+						if (selectedNode.Level != 2 || selectedNode.Parent.Nodes.Count == 1)
 						{
 							return;
 						}
@@ -300,7 +304,7 @@ namespace sysComponents
 			TreeNode treeNode = (TreeNode)e.Data.GetData(typeof(TreeNode));
 			// The dragged player's own group is its parent, so dropping onto that group does
 			// nothing.
-			if (!treeNode.Equals(nodeAt) && !this.ContainsNode(treeNode, nodeAt) && !this.ContainsNode(nodeAt, treeNode))
+			if (!treeNode.Equals(nodeAt) && !this.ContainsNode(treeNode, nodeAt) && (nodeAt.Level == 0 || !this.ContainsNode(nodeAt, treeNode)))
             {
                 if ( e.Effect == DragDropEffects.Move )
                 {
