@@ -67,11 +67,10 @@ namespace sysComponents
 
         public string getTextForObject(object obj)
         {
-            // The variable is named light but it is cast to SysVoiceCElement, so items must be of
-            // that type or the cast throws.
-            var light = (SysVoiceCElement)obj;
+            // The variable is named light but it holds one word of the list, which is a string.
+            var light = obj as string;
 
-            return light.name;
+            return light;
         }
     }
 }
