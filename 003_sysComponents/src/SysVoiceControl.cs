@@ -1204,9 +1204,12 @@ namespace sysComponents
                         endpoints.DisplayCategories.Add("SCENE_TRIGGER");
                         endpoints.Cookies = new Dictionary<string, string>();
                         endpoints.Cookies.Add("iid", "sc_" + sc.index.ToString());
-                        // main_obj is dereferenced without a null check here. The Google sync
-                        // builder does check it.
-                        endpoints.Cookies.Add("comobj", sc.main_obj._index.ToString());
+                        // The "comobj" cookie is written only when main_obj is set, as in the
+                        // Google sync builder.
+                        if (sc.main_obj != null)
+                        {
+                            endpoints.Cookies.Add("comobj", sc.main_obj._index.ToString());
+                        }
 
                         endpoints.Capability = new List<Capability>();
                         AlexaInterface newInterface = new AlexaInterface("Alexa.SceneController", "3", null, true, true, null);
