@@ -185,13 +185,14 @@ namespace sysComponents
 
         public void updateNode(ref XmlElement node)
         {
-            // storage_id is not written here; RemoveAll on the parent node then drops it, so a
-            // reload generates a new id.
+            // storage_id is written too, so the id survives RemoveAll on the parent node and a
+            // reload.
             node.SetAttribute("label", _label);
             node.SetAttribute("name", _name);
 
             node.SetAttribute("index", _index.ToString());
             node.SetAttribute("enabled", _enabled.ToString());
+            node.SetAttribute("storage_id", _storage_id);
         }
 
         public void updateNodeForServer(ref XmlElement node){
