@@ -83,8 +83,8 @@ namespace sysComponents
             else
                 _MACAddress = null;
 
-            // Outside the main project only the saved index is restored. The type and the feedback
-            // objects are not restored here.
+            // Outside the main project only the saved indices are restored. The type is not
+            // restored here.
             if (!is_main_project)
             {
                 int iobj;
@@ -95,6 +95,21 @@ namespace sysComponents
                 {
                     _main_comm_object = new CommunicationObject();
                     _main_comm_object._index = iobj;
+                }
+                if (((XmlElement)XmlCfg).GetAttributeAsInt("start_stop_fb_comm_obj", out iobj, -1))
+                {
+                    _start_stop_fb_comm_obj = new CommunicationObject();
+                    _start_stop_fb_comm_obj._index = iobj;
+                }
+                if (((XmlElement)XmlCfg).GetAttributeAsInt("shuffle_fb_comm_obj", out iobj, -1))
+                {
+                    _shuffle_fb_comm_obj = new CommunicationObject();
+                    _shuffle_fb_comm_obj._index = iobj;
+                }
+                if (((XmlElement)XmlCfg).GetAttributeAsInt("repeat_fb_comm_obj", out iobj, -1))
+                {
+                    _repeat_fb_comm_obj = new CommunicationObject();
+                    _repeat_fb_comm_obj._index = iobj;
                 }
             }
             // This runs after all attributes are read, so the command and status descriptors use
