@@ -54,12 +54,29 @@ namespace sysComponents
         }
 
         /// <summary>
-        /// The events are not written here, so only the base attributes are saved for this command.
+        /// Writes the base attributes and the events of this command.
         /// </summary>
         public override void updateNode(ref System.Xml.XmlElement node)
         {
             base.updateNode(ref node);
-            
+            XmlNode old_events = node["events"];
+            if (old_events != null)
+            {
+                node.RemoveChild(old_events);
+            }
+            XmlElement events_node = node.OwnerDocument.CreateElement("events");
+            foreach (SysZwaveCentralSceneEvent evt in _events)
+            {
+                XmlElement evt_node = node.OwnerDocument.CreateElement("event");
+                if (evt.name != null) evt_node.SetAttribute("name", evt.name);
+                evt_node.SetAttribute("index", evt.index.ToString());
+                evt_node.SetAttribute("event_type", ((int)evt.event_type).ToString());
+                if (evt._command_id != null) evt_node.SetAttribute("command_id", evt._command_id);
+                evt_node.SetAttribute("command_code", evt._command_code.ToString());
+                if (evt._command_parameters != null) evt_node.SetAttribute("command_pars", evt._command_parameters);
+                events_node.AppendChild(evt_node);
+            }
+            node.AppendChild(events_node);
         }
 
         public override void updateNodeForServer(ref System.Xml.XmlElement node)
@@ -84,7 +101,7 @@ namespace sysComponents
         public override object Clone()
         {
             SysZWaveCommandInstanceCentralScene sys_cmd = new SysZWaveCommandInstanceCentralScene(this._CommandInstanceId, this._EndPointId);
-            // CopyProperties copies only the name, so the clone starts with no events.
+            // CopyProperties copies the name and the events.
             this.CopyProperties(sys_cmd);
             return sys_cmd;
         }
@@ -239,6 +256,19 @@ namespace sysComponents
         {
             SysZWaveCommandInstanceCentralScene to_copy_sys_cmd = ((SysZWaveCommandInstanceCentralScene)to_copy_to);
             to_copy_sys_cmd._Name = this._Name;            
+            to_copy_sys_cmd._events = new List<SysZwaveCentralSceneEvent>();
+            foreach (SysZwaveCentralSceneEvent evt in _events)
+            {
+                SysZwaveCentralSceneEvent copy = new SysZwaveCentralSceneEvent();
+                copy.parent = to_copy_sys_cmd;
+                copy.name = evt.name;
+                copy.index = evt.index;
+                copy.event_type = evt.event_type;
+                copy._command_id = evt._command_id;
+                copy._command_code = evt._command_code;
+                copy._command_parameters = evt._command_parameters;
+                to_copy_sys_cmd._events.Add(copy);
+            }
         }
     }
 
