@@ -412,11 +412,12 @@ namespace sysComponents
             {
                 if (context?.Instance is ZigbeeElement el && el.parent != null)
                 {
-                    // Accepts either the display text or a raw address. Unknown text falls back to
-                    // the base converter instead of being stored.
+                    // Accepts either the display text or a raw address. Unknown text is stored
+                    // as typed.
                     var info = el.parent.devices.FirstOrDefault(d => d.ToString() == s || d.IeeeAddress == s);
                     if (info != null) return info.IeeeAddress;
                 }
+                return s;
             }
             return base.ConvertFrom(context, culture, value);
         }
