@@ -318,6 +318,18 @@ namespace sysComponents.ZWave
         /// </summary>
         private void superImposedTimer_Tick_1(object sender, EventArgs e)
         {
+            if (this.elaborationThread != null && this.elaborationThread.IsAlive)
+            {
+                try
+                {
+                    this.elaborationThread.Abort();
+                }
+                catch { }
+                if (this.operation_stage != NodeMgmtStage.finished && this.operation_stage != NodeMgmtStage.error)
+                {
+                    if (_include) ctrl.ControllerStopAddNode(); else ctrl.ControllerStopRemoveNode();
+                }
+            }
             this.Close();
         }
 
