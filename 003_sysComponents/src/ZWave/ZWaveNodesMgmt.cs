@@ -738,7 +738,8 @@ namespace sysComponents.ZWave
                     System.IO.Directory.CreateDirectory(extract_path);
                     using (ZipFile zip_file = new ZipFile(temp_dbFile))
                     {
-                        zip_file.ExtractAll(extract_path, ExtractExistingFileAction.OverwriteSilently);
+                        if (IsSafeArchive(zip_file))
+                            zip_file.ExtractAll(extract_path, ExtractExistingFileAction.OverwriteSilently);
                         if(File.Exists(extract_path + Path.DirectorySeparatorChar + "zwavedb.db"))
                         {
                             SysZWaveController.SysZWaveDatabase.replaceDBFile(extract_path + Path.DirectorySeparatorChar + "zwavedb.db");
@@ -785,7 +786,8 @@ namespace sysComponents.ZWave
                 System.IO.Directory.CreateDirectory(extract_path);
                 using (ZipFile zip_file = new ZipFile(temp_dbFile))
                 {
-                    zip_file.ExtractAll(extract_path, ExtractExistingFileAction.OverwriteSilently);
+                    if (IsSafeArchive(zip_file))
+                        zip_file.ExtractAll(extract_path, ExtractExistingFileAction.OverwriteSilently);
                     if (File.Exists(extract_path + Path.DirectorySeparatorChar + "zwavedb.db"))
                     {
                         SysZWaveController.SysZWaveDatabase.replaceDBFile(extract_path + Path.DirectorySeparatorChar + "zwavedb.db");
@@ -802,6 +804,18 @@ namespace sysComponents.ZWave
             catch
             {
             }
+        }
+
+        private static bool IsSafeArchive(ZipFile zip_file)
+        {
+            string root = Path.GetFullPath(extract_path + Path.DirectorySeparatorChar);
+            foreach (ZipEntry entry in zip_file)
+            {
+                string target = Path.GetFullPath(Path.Combine(extract_path, entry.FileName));
+                if (!target.StartsWith(root, StringComparison.OrdinalIgnoreCase))
+                    return false;
+            }
+            return true;
         }
 
         private void SetTitleText(string text)
