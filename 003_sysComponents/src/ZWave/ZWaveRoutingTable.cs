@@ -140,7 +140,7 @@ namespace sysComponents.ZWave
                 // its bar.
                 int routingColumnsCount = routing_values_width.Count;
                 int calculatedWidth = device_table_width + column_size * routingColumnsCount;
-                int calculatedHeight = device_table_top + row_size * routingColumnsCount;
+                int calculatedHeight = device_table_top + row_size * (routingColumnsCount + 1);
                 if(Width - vScrollBar1.Width < calculatedWidth)
                 {
                     hScrollBar1.Visible = true;
@@ -160,7 +160,7 @@ namespace sysComponents.ZWave
                 else
                 {
                     vScrollBar1.Visible = false;
-                    AutoScrollOffset = new Point(-hScrollBar1.Value, 0);
+                    AutoScrollOffset = new Point(hScrollBar1.Visible ? -hScrollBar1.Value : 0, 0);
                 }
             }
             catch
