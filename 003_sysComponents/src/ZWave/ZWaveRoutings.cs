@@ -227,13 +227,13 @@ namespace sysComponents.ZWave
                     {
                         if (j != primitive_node)
                         {
-                            // len is shared by ref across siblings and levels, so every miss uses
-                            // up depth. Starting at 2, the first miss recurses at 3; after that
-                            // every miss pushes len to 4 or more and nothing recurses again.
-                            len = len + 1;
-                            if (len < 4)
+                            // Each miss recurses one level deeper than this call, independently of
+                            // its siblings. Starting at 2, misses recurse at 3; misses there reach 4
+                            // and do not recurse again.
+                            int next_len = current_len + 1;
+                            if (next_len < 4)
                             {
-                                RoutingIterator(j, target_node, primitive_node, ref routing, ref len);
+                                RoutingIterator(j, target_node, primitive_node, ref routing, ref next_len);
                             }
                         }
                     }
