@@ -491,11 +491,14 @@ namespace sysComponents
                     byte _grp_index = 0;
                     if (byte.TryParse(grp_index, out _grp_index))
                     {
-                        // The value must parse as a byte (0..255). The indexer throws if the id is
-                        // not in parent.Groups. The setter is used here, unlike the node branch,
+                        // The value must parse as a byte (0..255). An id not in parent.Groups
+                        // leaves Group null. The setter is used here, unlike the node branch,
                         // so updateProperties runs now as well.
-                        Group = parent.Groups[_grp_index];
-                        _GroupIndex = Group.GroupID;
+                        if (parent.Groups.ContainsKey(_grp_index))
+                        {
+                            Group = parent.Groups[_grp_index];
+                            _GroupIndex = Group.GroupID;
+                        }
                     }
                 }
             }
