@@ -480,6 +480,7 @@ namespace sysComponents
             }
             // One offset command is added per enabled temperature probe. Disabled probes get none,
             // so the number of commands follows the probe configuration.
+            html_name = (string)this.getHtmlName();
             for (int i = 0; i < 6; i++)
             {
                 if (_temperature_Probes[i]._probe_enable)
