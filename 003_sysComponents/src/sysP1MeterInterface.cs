@@ -501,6 +501,14 @@ namespace sysComponents
 			_calorie_heat_comm_obj = null;
 			_calorie_cool_comm_obj = null;
 			_water_cons_comm_obj = null;
+			_energy_cons_total_day_comm_obj = null;
+			_energy_cons_total_week_comm_obj = null;
+			_energy_cons_total_month_comm_obj = null;
+			_energy_cons_total_year_comm_obj = null;
+			_energy_del_total_day_comm_obj = null;
+			_energy_del_total_week_comm_obj = null;
+			_energy_del_total_month_comm_obj = null;
+			_energy_del_total_year_comm_obj = null;
 
 			if (_KNX_reset != null && _KNX_reset.groups.Count > 0)
 			{
