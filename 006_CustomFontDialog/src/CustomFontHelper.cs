@@ -31,7 +31,7 @@ namespace CustomFontDialog
               (from keyname in Registry.LocalMachine.OpenSubKey(GlobalVars.REG_FONT, false).GetValueNames()
                select Registry.LocalMachine.OpenSubKey(GlobalVars.REG_FONT, false).GetValue(keyname));
 
-                List<object> fonts_list = (from keyname in Registry.CurrentUser.OpenSubKey(GlobalVars.REG_FONT, false).GetValueNames()
+                List<object> fonts_list = (from keyname in Registry.CurrentUser.OpenSubKey(GlobalVars.REG_FONT, false)?.GetValueNames() ?? new string[0]
                                            select Registry.CurrentUser.OpenSubKey(GlobalVars.REG_FONT, false).GetValue(keyname)).Where(e => !string.IsNullOrWhiteSpace(e.ToString())).ToList();
                 fonts_list.AddRange(fonts.Where(e => !string.IsNullOrWhiteSpace(e.ToString())));
                 return (from e in (from e in fonts_list where ((e.ToString().ToLower().EndsWith(".ttf") | e.ToString().ToLower().EndsWith(".otf"))) select e)
