@@ -83,7 +83,7 @@ namespace CustomFontDialog {
         public CustomFontFamily SelectedFamily {
             get {
                 if (this.lstFamily.SelectedItem != null) {
-                    return (CustomFontFamily)this.lstFamily.SelectedItem;
+                    return this.lstFamily.SelectedItem as CustomFontFamily;
                 }
                 return null;
             }
