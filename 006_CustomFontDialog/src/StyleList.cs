@@ -107,6 +107,8 @@ namespace CustomFontDialog
         {
            
             e.DrawBackground();
+            if (e.Index < 0)
+                return;
             CustomFontStyle s = (CustomFontStyle)lstStyle.Items[e.Index];
             Font FontName = new Font("Arial", (float)8);
 
