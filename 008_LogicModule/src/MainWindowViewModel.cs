@@ -475,7 +475,7 @@ namespace LogicModule
         /// </summary>
         internal void AlignHorizontalEquidistance(IEnumerable<NetworkModel.NodeViewModel> selectedNodes)
         {
-            var nodes = selectedNodes.OrderBy(n => n.MiddleX);
+            var nodes = selectedNodes.OrderBy(n => n.MiddleX).ToList();
             double distance = nodes.Last().MiddleX - nodes.First().MiddleX;
 
             int numNodes = nodes.Count();
@@ -492,7 +492,7 @@ namespace LogicModule
 
         internal void AlignVerticalEquidistance(IEnumerable<NetworkModel.NodeViewModel> selectedNodes)
         {
-            var nodes = selectedNodes.OrderBy(n => n.MiddleY);
+            var nodes = selectedNodes.OrderBy(n => n.MiddleY).ToList();
             double distance = nodes.Last().MiddleY - nodes.First().MiddleY;
 
             int numNodes = nodes.Count();
@@ -535,6 +535,7 @@ namespace LogicModule
             if (Network == null)
             {
                 System.Windows.MessageBox.Show("Network NULL");
+                return;
             }
             Network.createNewNode(type, x, y, ref owner);
         }
@@ -645,7 +646,7 @@ namespace LogicModule
                             NetworkModel.NodeViewModel newDestNode = nodesDictionary[destNode];
 
                             NetworkModel.ConnectorViewModel newSourceConnector =
-                                nodeDictionaryKVP.Value.OutputConnectors.FirstOrDefault(oc => oc.GetType() == connectorViewModel.GetType());
+                                nodeDictionaryKVP.Value.OutputConnectors.FirstOrDefault(oc => oc.Name == connectorViewModel.Name);
 
                             // The destination is matched by name among the inputs first, then
                             // among the gate connectors.
