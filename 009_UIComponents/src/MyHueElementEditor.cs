@@ -124,6 +124,10 @@ namespace UIComponents
                     {
                         return null;
                     }
+                    if (m_list == null)
+                    {
+                        GetStandardValues(context);
+                    }
                     foreach (sysComponents.SysGatewayHueElement val in m_list)
                     {
                         if (val.name == value.ToString())

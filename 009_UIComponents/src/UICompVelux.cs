@@ -95,9 +95,10 @@ namespace UIComponents
                     // An empty string clears the selection and yields null.
                     if (((string)value).Length == 0)
                         return null;
-                    // Names resolve only against the list built by the last GetStandardValues
-                    // call. Before that call, or for a name not in it, the base converter handles
-                    // the string.
+                    // Names resolve against the list built by the last GetStandardValues call,
+                    // built here if none was yet. A name not in it goes to the base converter.
+                    if (m_list == null)
+                        GetStandardValues(context);
                     if (m_list != null)
                     {
                         foreach (sysComponents.SysGatewayVeluxElement el in m_list)

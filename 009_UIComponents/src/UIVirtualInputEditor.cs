@@ -131,6 +131,8 @@ namespace UIComponents
                     // An empty entry clears the property by returning null.
                     if (((string)value).Length > 0)
                     {
+                        if (m_list == null)
+                            GetStandardValues(context);
                         foreach (SysGatewayVirtualInput Virtual_Input in m_list)
                         {
                             if (Virtual_Input.name == value.ToString()) { return Virtual_Input; }
@@ -275,6 +277,8 @@ namespace UIComponents
                 {
                     if (((string)value).Length > 0)
                     {
+                        if (m_list == null)
+                            GetStandardValues(context);
                         foreach (SysGatewayVirtualOutput Virtual_Output in m_list)
                         {
                             if (Virtual_Output.name == value.ToString()) { return Virtual_Output; }

@@ -236,6 +236,10 @@ namespace UIComponents
                     {
                         return null;
                     }
+                    if (m_list == null)
+                    {
+                        GetStandardValues(context);
+                    }
                     foreach (sysComponents.SysZWaveController.SysZWaveCommandInstance val in m_list)
                     {
                         if (val.ToString() == value.ToString())
