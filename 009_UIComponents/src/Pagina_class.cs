@@ -316,20 +316,19 @@ namespace UIComponents
         [ReadOnly(false)]
         public List<UIGraphicState> CustomBackGroud
         {
-            // This shares the _icon list with the icon property, so setting a custom background
-            // also replaces the page icon entry and the other way round.
+            // This uses its own list, separate from the icon property.
             get
             {
-                return _icon;
+                return _customBackGround;
             }
             set
             {
-                _icon = value;
+                _customBackGround = value;
                 var fun = (FunctionBaseClass)commonDefs.GetFunctionByIndex(m_funct_index);
 
                 // Only the first entry is used; an empty list throws here before anything is
                 // written.
-                var icon = _icon[0];
+                var icon = _customBackGround[0];
                 ((XmlElement)my_node).SetAttribute("bg_image_custom", icon.hasCustomImg ? "1" : "0");
                 ((XmlElement)my_node).SetAttribute("bg_image", icon.imgRef);
 
@@ -591,6 +590,8 @@ namespace UIComponents
 
         protected List<UIGraphicState> _icon;
 
+        private List<UIGraphicState> _customBackGround = new List<UIGraphicState> { new UIGraphicState("IMAGE", false, "commands_20_0") };
+
 
         /// <summary>
         /// Defines if the page content needs to be protected by fingerprint authentication or not
@@ -653,6 +654,7 @@ namespace UIComponents
             }
         }
 
+        [Browsable(true)]
         [TypeConverter(typeof(MyBoolConverter))]
         [GlobalizedPropertyGrid.PropertyOrder(2)]
         public bool web
@@ -668,6 +670,7 @@ namespace UIComponents
             }
         }
 
+        [Browsable(true)]
         [Editor(typeof(RestrictionsEditor), typeof(UITypeEditor))]
         [GlobalizedPropertyGrid.PropertyOrder(63)]
         public PrivilegesObj restrictions
@@ -863,6 +866,11 @@ namespace UIComponents
                     ret.Add(currIcon.imgRef);
 
             }
+            foreach (UIGraphicState currBg in _customBackGround)
+            {
+                if (currBg.hasCustomImg)
+                    ret.Add(currBg.imgRef);
+            }
             return ret;
         }
 
@@ -1000,6 +1008,8 @@ namespace UIComponents
                 my_node = XmlCfg;
                 _icon.Clear();
                 _icon.Add(new UIGraphicState("IMAGE", false, "commands_20_0"));
+                _customBackGround.Clear();
+                _customBackGround.Add(new UIGraphicState("IMAGE", false, "commands_20_0"));
                 // A missing label or index attribute throws here, before the guid is assigned.
                 m_name = XmlCfg.Attributes["label"].Value;
                 m_index = System.Convert.ToInt32(XmlCfg.Attributes["index"].Value);
@@ -1177,8 +1187,8 @@ namespace UIComponents
                 else
                 {
 
-                    // CustomBackGroud returns _icon, so this writes into the single entry created
-                    // above; the custom background and the page icon share that first entry.
+                    // CustomBackGroud returns its own list, so this writes into the single entry
+                    // created above for the custom background.
                     CustomBackGroud[0].imgRef = ((XmlElement)XmlCfg).GetAttributeAsString("bg_image");
                     CustomBackGroud[0].hasCustomImg = ((XmlElement)XmlCfg).GetAttributeAsBoolean("bg_image_custom", false);
                 }
@@ -1226,8 +1236,7 @@ namespace UIComponents
         }
 
         /// <summary>
-        /// Builds the text by hand with no escaping, so quotes or '&lt;' in values pass through
-        /// unchanged.
+        /// Builds the text by hand, escaping attribute values.
         /// </summary>
         private string XmlToString(XmlElement xSourceElement)
         {
@@ -1251,7 +1260,7 @@ namespace UIComponents
             for (int i = 0; i < numatt; i++)
             {
                 toString = toString + myNode.Attributes.Item(i).Name + "=\"";
-                toString = toString + myNode.Attributes.Item(i).Value + "\" ";
+                toString = toString + System.Security.SecurityElement.Escape(myNode.Attributes.Item(i).Value) + "\" ";
             }
             toString = toString + "/>";
             return toString;
@@ -1306,6 +1315,7 @@ namespace UIComponents
             SetVisibility("pin_code", _pin_protected);
             SetVisibility("pin_protected", true);
             SetVisibility("restrictions", isOldFW);
+            SetVisibility("web", true);
             SetVisibility("VisualizeGenericComponentTranslations", true);
             SetVisibility("guid", true);
 
