@@ -57,14 +57,17 @@ namespace UIComponents
         [Browsable(false)]
         public TreeNode Container
         {
-            // Creates the tree container lazily on first access. Its check looks the node up by
-            // key, but _container is returned, so a node found by lookup alone is not returned.
+            // Creates the tree container lazily on first access; a node found by key is returned.
             get
             {
                 TreeNode existing;
                 if (!ExistContainer(out existing))
                 {
                     CreateTreeNodeContainer();
+                }
+                else
+                {
+                    _container = existing;
                 }
                 return _container;
             }
@@ -274,7 +277,10 @@ namespace UIComponents
             Container.Nodes.Insert(collectionIndex, containerTreeNode);
             // The node is detached first, so the index refers to the list without it. An index
             // equal to the count makes InsertBefore append.
-            PopupItemManagerNode.RemoveChild(xNode);
+            if (xNode.ParentNode == PopupItemManagerNode)
+            {
+                PopupItemManagerNode.RemoveChild(xNode);
+            }
             PopupItemManagerNode.InsertBefore(xNode, PopupItemManagerNode.ChildNodes[collectionIndex]);
         }
 
