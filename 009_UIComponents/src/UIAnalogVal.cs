@@ -890,10 +890,10 @@ namespace UIComponents
 		/// The send group only counts while the pop-up is on, which matches the export rule above.
 		/// </summary>
 		public override bool HasKNXGroup(string knxGroup) {
-			if (_value_group.hasKNXGroup(knxGroup))
+			if (_value_group != null && _value_group.hasKNXGroup(knxGroup))
 				return true;
 
-			if (_use_pop_up && _value_send_group.hasKNXGroup(knxGroup))
+			if (_use_pop_up && _value_send_group != null && _value_send_group.hasKNXGroup(knxGroup))
 				return true;
 
 			return false;
