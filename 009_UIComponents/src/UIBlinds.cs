@@ -186,12 +186,12 @@ namespace UIComponents {
         }
 
         public override bool HasKNXGroup(string knxGroup) {
-            // Dereferences each group without a null check; value_set_group and value_fb_group can
-            // be null after their setters.
+            // Move and stop groups are dereferenced without a null check; value_set_group and
+            // value_fb_group can be null after their setters and are checked first.
             if (this.move_group.hasKNXGroup(knxGroup)) return true;
                 else if (this.stop_group.hasKNXGroup(knxGroup)) return true;
-                    else if (this.value_set_group.hasKNXGroup(knxGroup)) return true;
-                        else if (this.value_fb_group.hasKNXGroup(knxGroup)) return true;
+                    else if (this.value_set_group != null && this.value_set_group.hasKNXGroup(knxGroup)) return true;
+                        else if (this.value_fb_group != null && this.value_fb_group.hasKNXGroup(knxGroup)) return true;
             return false;
         }
 
