@@ -370,7 +370,7 @@ namespace UIComponents
                     }
 #pragma warning restore CA2011
                 }
-                else if (context.Instance.GetType().BaseType.IsSubclassOf(typeof(SysGenericObj)))
+                else if (context.Instance.GetType().BaseType == typeof(SysGenericObj) || context.Instance.GetType().BaseType.IsSubclassOf(typeof(SysGenericObj)))
                 {
 #pragma warning disable CA2011
                     object testInstance = context.Instance;
