@@ -1861,7 +1861,7 @@ namespace UIComponents
 
                             // A heating/cooling object from this widget takes priority over the
                             // chrono's own.
-                            if (comfortsys._heating_cooling_comm_obj != null)
+                            if (comfortsys?._heating_cooling_comm_obj != null)
                             {
                                 node.SetAttribute("heat_cool_comm_obj", comfortsys._heating_cooling_comm_obj._index.ToString());
                             }
