@@ -853,7 +853,7 @@ namespace UIComponents
         public override bool HasKNXGroup(string knxGroup)
         {
             // Many groups are dereferenced without a null check, so they must be non-null here.
-            // Only the cooling and heating outputs are null-guarded.
+            // Only the cooling and heating outputs and the clearable setpoint groups are null-guarded.
             if (actual_temp_group.hasKNXGroup(knxGroup))
                 return true;
 
@@ -861,16 +861,16 @@ namespace UIComponents
             // absolute setpoint pair, and any other type uses base/differential plus the feedback.
             if (_setpoint_type == UIComfortSetpointType.Temperatura)
             {
-                if (setpoint_temp_group.hasKNXGroup(knxGroup))
+                if (setpoint_temp_group?.hasKNXGroup(knxGroup) ?? false)
                     return true;
                 if (setpoint_temp_fb_group.hasKNXGroup(knxGroup))
                     return true;
             }
             else
             {
-                if (setpoint_base_fb_group.hasKNXGroup(knxGroup))
+                if (setpoint_base_fb_group?.hasKNXGroup(knxGroup) ?? false)
                     return true;
-                if (setpoint_diff_group.hasKNXGroup(knxGroup))
+                if (setpoint_diff_group?.hasKNXGroup(knxGroup) ?? false)
                     return true;
                 if (setpoint_temp_fb_group.hasKNXGroup(knxGroup))
                     return true;
