@@ -273,12 +273,15 @@ namespace UIComponents
          {
             // Changing the gateway clears every data point that was picked from the old gateway.
             // This goes through the public setters, so each index attribute is reset to -1 on the
-            // node. setpoint_temp_fb_DP and the cool and heat outputs are left as they were.
+            // node. setpoint_temp_fb_DP and the cool and heat outputs are cleared the same way.
             _gateway = value;
 
             actual_temp_DP = null;
             setpoint_temp_DP = null;
             status_DP = null;
+            setpoint_temp_fb_DP = null;
+            out_for_cool_DP = null;
+            out_for_heat_DP = null;
 
             // Dereferences the gateway with no null check, so assigning null throws here after the
             // field and data points have already been changed.
