@@ -350,11 +350,11 @@ namespace UIComponents
                 _label_already_set = (XmlCfg.Attributes["label_already_set"].Value == "1") ? true : false;
             }
 
-            // Before parsing, every '.' in posX and posY becomes ','. double.Parse then reads the
-            // value in the current culture, so "12.5" parses as 12.5 only where ',' is the decimal
-            // separator. The result is truncated toward zero when cast to int.
-            Point p = new Point((int)double.Parse(XmlCfg.Attributes["posX"].Value.Replace('.', ',')),
-                                (int)double.Parse(XmlCfg.Attributes["posY"].Value.Replace('.', ',')));
+            // Before parsing, every ',' in posX and posY becomes '.'. double.Parse then reads the
+            // value in the invariant culture, so "12.5" and "12,5" both parse as 12.5. The result
+            // is truncated toward zero when cast to int.
+            Point p = new Point((int)double.Parse(XmlCfg.Attributes["posX"].Value.Replace(',', '.'), CultureInfo.InvariantCulture),
+                                (int)double.Parse(XmlCfg.Attributes["posY"].Value.Replace(',', '.'), CultureInfo.InvariantCulture));
             _position = p;
             _scale = Int32.Parse(XmlCfg.Attributes["scale"].Value);
             if (XmlCfg.Attributes["rotation"] != null)
@@ -369,8 +369,8 @@ namespace UIComponents
             if (XmlCfg.Attributes["posX_p"] != null &&
                  XmlCfg.Attributes["posY_p"] != null)
             {
-                p = new Point((int)Double.Parse(XmlCfg.Attributes["posX_p"].Value.Replace('.', ',')),
-                                    (int)Double.Parse(XmlCfg.Attributes["posY_p"].Value.Replace('.', ',')));
+                p = new Point((int)Double.Parse(XmlCfg.Attributes["posX_p"].Value.Replace(',', '.'), CultureInfo.InvariantCulture),
+                                    (int)Double.Parse(XmlCfg.Attributes["posY_p"].Value.Replace(',', '.'), CultureInfo.InvariantCulture));
 
                 _position_p = p;
             }
