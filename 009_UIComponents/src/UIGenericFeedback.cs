@@ -176,10 +176,14 @@ namespace UIComponents
               f.hold_command.parent.GetType() == typeof(sysComponents.SysComp) &&
               ((sysComponents.SysComp)f.hold_command.parent).MatchKnxCommand(f.hold_command.command_code, f.hold_parameters, knxGroup))
             return true;
+          if (f.normal_command != null &&
+              f.normal_command.parent.GetType() == typeof(sysComponents.SysComp) &&
+              ((sysComponents.SysComp)f.normal_command.parent).MatchKnxCommand(f.normal_command.command_code, f.normal_parameters, knxGroup))
+            return true;
         }
       }
 
-      // The normal command is checked for visu_state only, not for every state in the list.
+      // The commands of visu_state are checked here as well.
       if (visu_state != null)
       {
         if (visu_state.hold_command != null &&
@@ -574,8 +578,8 @@ namespace UIComponents
 
 
     /// <summary>
-    /// Replaces every state with the defaults for the current _datatype. Data types not listed,
-    /// such as _4bits, leave the list empty, and then callers that read states[0] throw.
+    /// Replaces every state with the defaults for the current _datatype. Data types not listed
+    /// leave the list empty, and then callers that read states[0] throw.
     /// </summary>
     private void UpdateStatesCollection()
     {
@@ -587,6 +591,7 @@ namespace UIComponents
       switch (_datatype)
       {
         case UIGenericFeedbackDataType._bit:
+        case UIGenericFeedbackDataType._4bits:
           _states.Add(new UIGenericFeedbackState(this, UIComponents.Resources.UIGenericFeedbackState.Default_name + "_0", 0));
           _states.Add(new UIGenericFeedbackState(this, UIComponents.Resources.UIGenericFeedbackState.Default_name + "_1", 1));
           break;
