@@ -50,12 +50,14 @@ namespace UIComponents.UIGroups
         {
             //remove orignal groupParameters
             XmlNode presentGroupParameters = ((XmlElement)currentGroupXmlNode).ChildNodes.OfType<XmlNode>().FirstOrDefault(chn => chn.Name == XML_PARAMETERS_NODE_NAME);
-            // The supplied entries are used only when the group already has a parameters node;
-            // otherwise an empty node is created and groupParameters is ignored.
+            // Any existing parameters node is replaced by a copy of the supplied entries;
+            // an empty node is created only when no groupParameters are supplied.
             if (presentGroupParameters != null)
             {
                 currentGroupXmlNode.RemoveChild(presentGroupParameters);
-
+            }
+            if (groupParameters != null)
+            {
                 // A repeated key makes Dictionary.Add throw, and so does an entry missing the Key
                 // or Value attribute.
                 foreach (XmlElement groupParam in groupParameters.ChildNodes)
