@@ -136,7 +136,8 @@ namespace UIComponents.UIGroups
                 if (MessageBox.Show(commonDefs.main_form, messageText, UIComponents.UIGroups.Resources.UIGroup.DeleteRow, MessageBoxButtons.YesNo, MessageBoxIcon.Question) ==  DialogResult.Yes)
                 {
                     ParamitersDataGridView.Rows.Remove(selectedRow);
-                    _currentGroupParamiters.DeleteParameter(selectedRow.Cells[1].Value.ToString());
+                    if (selectedRow.Cells[1].Value != null)
+                        _currentGroupParamiters.DeleteParameter(selectedRow.Cells[1].Value.ToString());
                 }
             }
         }
@@ -182,18 +183,18 @@ namespace UIComponents.UIGroups
                         // A rename carries the current value over to the new key.
                         if (_beforeBeginEditParameterKey != identifier)
                             _currentGroupParamiters.UpdateParameterKey(_beforeBeginEditParameterKey, identifier, currentValue);
-                        else _currentGroupParamiters.AddParameter(identifier,string.Empty);
                     }
+                    else _currentGroupParamiters.AddParameter(identifier, currentValue);
                     UpdateImage(e.RowIndex);
                 }
                 
                 // Se è la colonna value  
                 if (e.ColumnIndex == 2)
                 {  
-                    var identifier = ParamitersDataGridView[1, e.RowIndex].Value.ToString();
+                    var identifier = ParamitersDataGridView[1, e.RowIndex].Value?.ToString();
                     var value2 = ParamitersDataGridView[e.ColumnIndex, e.RowIndex].Value.ToString();
                     
-                    if (_beforeBeginEditParameterValue != value2)
+                    if (identifier != null && _beforeBeginEditParameterValue != value2)
 						_currentGroupParamiters.UpdateParameterValue(identifier, value2);
                     
 					UpdateImage(e.RowIndex);
