@@ -656,16 +656,17 @@ namespace UIComponents.UIGroups
 
                 }
 
-                // The undo step is pushed while the group tree node is still attached. The lambda
-                // reads uiGroup.GroupTreeNode.TreeView when it runs, and the group's parameters
+                // The undo step is pushed while the group tree node is still attached. The tree
+                // view is read before the group node is removed, and the group's parameters
                 // are copied onto the recreated group.
                 if (uiGroup.GroupTreeNode.Nodes.Count == 0)
                 {
+                    var groupTreeView = uiGroup.GroupTreeNode.TreeView;
                     UndoRedoManager.Instance().Push<UIGroup>(
                         (g) =>
                         {
 
-                            var _interfaceTreeView = uiGroup.GroupTreeNode.TreeView;
+                            var _interfaceTreeView = groupTreeView;
 
                             var new_one = CreateGroup(new HashSet<UIflashObj>(uiObjects), ref _interfaceTreeView);
 
