@@ -204,8 +204,9 @@ namespace UIComponents
             set
             {
                 // Changing the gateway drops the checker, because checkers belong to a gateway.
-                // The stale index is still kept in _access_control_checker_index.
+                // The index in _access_control_checker_index is cleared as well.
                 _access_control_checker = null;
+                _access_control_checker_index = -1;
                 ((XmlElement)my_node).RemoveAttribute("accControl_checker_index");
                 
                 _access_control_gateway = value;
