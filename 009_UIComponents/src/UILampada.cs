@@ -1336,7 +1336,7 @@ namespace UIComponents
                                     }
                                     if (_value_fb_DP != null)
                                     {
-                                        _value_set_DP.Interel_value = _value_fb_DP._ui_comm_obj._index;
+                                        _value_set_DP.Interel_value_fb = _value_fb_DP._ui_comm_obj._index;
                                     }
                                 }
                             }
@@ -1614,9 +1614,9 @@ namespace UIComponents
                                             if (_dorvador_macro_colors != null)
                                             {
                                                 CommunicationObject communicationObject6 = _dorvador_macro_colors._ui_comm_obj;
-                                                communicationObject6._funct_type = CommunicationObject.ObjFunctionType.OF_keyFunction;
                                                 if (communicationObject6 != null)
                                                 {
+                                                    communicationObject6._funct_type = CommunicationObject.ObjFunctionType.OF_keyFunction;
                                                     _dorvador_macro_colors.used_in_ui = true;
                                                     xmlElement.SetAttribute("on_off_comm_obj", communicationObject6._index.ToString());
                                                     xmlElement.SetAttribute("on_off_fb_comm_obj", communicationObject6._index.ToString());
@@ -1633,9 +1633,9 @@ namespace UIComponents
                                             if (_dorvador_macro_others != null)
                                             {
                                                 CommunicationObject communicationObject7 = _dorvador_macro_others._ui_comm_obj;
-                                                communicationObject7._funct_type = CommunicationObject.ObjFunctionType.OF_scenario;
                                                 if (communicationObject7 != null)
                                                 {
+                                                    communicationObject7._funct_type = CommunicationObject.ObjFunctionType.OF_scenario;
                                                     _dorvador_macro_others.used_in_ui = true;
                                                     xmlElement.SetAttribute("on_off_comm_obj", communicationObject7._index.ToString());
                                                     xmlElement.SetAttribute("on_off_fb_comm_obj", communicationObject7._index.ToString());
@@ -1652,9 +1652,9 @@ namespace UIComponents
                                             if (_dorvador_hvac != null)
                                             {
                                                 CommunicationObject communicationObject8 = _dorvador_hvac._ui_comm_obj;
-                                                communicationObject8._funct_type = CommunicationObject.ObjFunctionType.OF_signalPlant;
                                                 if (communicationObject8 != null)
                                                 {
+                                                    communicationObject8._funct_type = CommunicationObject.ObjFunctionType.OF_signalPlant;
                                                     _dorvador_hvac.used_in_ui = true;
                                                     xmlElement.SetAttribute("on_off_comm_obj", communicationObject8._index.ToString());
                                                     xmlElement.SetAttribute("on_off_fb_comm_obj", communicationObject8._index.ToString());
