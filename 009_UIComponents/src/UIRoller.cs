@@ -1076,6 +1076,10 @@ namespace UIComponents
                         if (_zwave_instance != null && _zwave_node != null && _zwaveCtrl != null)
                         {
                             _zwaveCtrl.nodes.TryGetValue(_zwave_node.NodeID, out _zwave_node);
+                            if (_zwave_node == null)
+                            {
+                                break;
+                            }
                             _zwave_instance = _zwave_node.getCommandInstance(_zwave_instance._CommandInstanceId, _zwave_instance._EndPointId);
                             if (_zwave_instance._main_comm_object != null)
                             {
@@ -1404,11 +1408,11 @@ namespace UIComponents
                                     my_node.SetAttribute("value_comm_obj_r", my_comm_obj._index.ToString());
                                     if (_voiceControlElement != null)
                                     {
-                                        _voiceControlElement.value_obj_r = my_comm_obj;
+                                        _voiceControlElement.value_obj = my_comm_obj;
                                     }
                                     if (_groupedControlElement != null)
                                     {
-                                        _groupedControlElement.value_obj_r = my_comm_obj;
+                                        _groupedControlElement.value_obj = my_comm_obj;
                                     }
                                 }
                                 if (_site_roller.value_fb_comm_obj_r != -1)
@@ -1417,11 +1421,11 @@ namespace UIComponents
                                     my_node.SetAttribute("value_fb_comm_obj_r", my_comm_obj._index.ToString());
                                     if (_voiceControlElement != null)
                                     {
-                                        _voiceControlElement.value_fb_obj_r = my_comm_obj;
+                                        _voiceControlElement.value_fb_obj = my_comm_obj;
                                     }
                                     if (_groupedControlElement != null)
                                     {
-                                        _groupedControlElement.value_fb_obj_r = my_comm_obj;
+                                        _groupedControlElement.value_fb_obj = my_comm_obj;
                                     }
                                 }
 
@@ -1431,11 +1435,11 @@ namespace UIComponents
                                     my_node.SetAttribute("value_comm_obj_b", my_comm_obj._index.ToString());
                                     if (_voiceControlElement != null)
                                     {
-                                        _voiceControlElement.value_obj = my_comm_obj;
+                                        _voiceControlElement.value_obj_r = my_comm_obj;
                                     }
                                     if (_groupedControlElement != null)
                                     {
-                                        _groupedControlElement.value_obj = my_comm_obj;
+                                        _groupedControlElement.value_obj_r = my_comm_obj;
                                     }
                                 }
 
@@ -1445,11 +1449,11 @@ namespace UIComponents
                                     my_node.SetAttribute("value_fb_comm_obj_b", my_comm_obj._index.ToString());
                                     if (_voiceControlElement != null)
                                     {
-                                        _voiceControlElement.value_fb_obj = my_comm_obj;
+                                        _voiceControlElement.value_fb_obj_r = my_comm_obj;
                                     }
                                     if (_groupedControlElement != null)
                                     {
-                                        _groupedControlElement.value_fb_obj = my_comm_obj;
+                                        _groupedControlElement.value_fb_obj_r = my_comm_obj;
                                     }
                                 }
                             }
