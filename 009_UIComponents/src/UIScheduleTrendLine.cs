@@ -19,6 +19,7 @@ namespace UIComponents
         public override void init(XmlNode XmlCfg, int page, int funct)
 		{
 			base.init(XmlCfg, page, funct);								
+			_SizeType = XmlCfg.GetAttributeAsEnum("size_type", _SizeType);
 			
 		}
 	
