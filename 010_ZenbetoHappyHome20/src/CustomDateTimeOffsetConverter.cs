@@ -29,6 +29,6 @@ public class CustomDateTimeOffsetConverter : JsonConverter<DateTimeOffset?>
     public override void Write(Utf8JsonWriter writer, DateTimeOffset? value, JsonSerializerOptions options)
     {
         // Write the DateTime value in custom format
-        writer.WriteStringValue(value?.ToString(CustomFormat));
+        writer.WriteStringValue(value?.ToString(CustomFormat, CultureInfo.InvariantCulture));
     }
 }
