@@ -24,7 +24,7 @@ namespace Zenbeto.HappyHome20.ObjModel
         /// together.
         /// </summary>
         [ZigbeeProperty("PresenceTrigger", "0000/0406.0000")]
-        [ZigbeeAutoBind("0000/0406")]
+        [ZigbeeAutoBind("0000.0406")]
         [ZigbeeAlarmAttribute]
         PresenceTrigger,
         ValveHeat,
