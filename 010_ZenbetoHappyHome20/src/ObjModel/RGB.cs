@@ -60,7 +60,7 @@ namespace Zenbeto.HappyHome20.ObjModel
         /// </summary>
         public static explicit operator double(HSV hsv)
         {
-            return hsv.H / 360 * 255 + (hsv.S * 255) * 256 + (hsv.V * 255) * 256 * 256;
+            return Math.Round(hsv.H / 360 * 255) + Math.Round(hsv.S * 255) * 256 + Math.Round(hsv.V * 255) * 256 * 256;
         }
 
         public HSV(double H, double S, double V)
@@ -487,6 +487,8 @@ namespace Zenbeto.HappyHome20.ObjModel
             {
                 // Enum names parse case-sensitively. Floating values are rounded to an integer
                 // first, since Enum.ToObject accepts only integral values.
+                if (src == null)
+                    return Activator.CreateInstance(t);
                 if (src is string)
                     return Enum.Parse(t, src as string);
                 else if (src is float || src is double)
@@ -498,7 +500,7 @@ namespace Zenbeto.HappyHome20.ObjModel
             if(t == typeof(bool))
             {
                 double doubleVal;
-                if (Double.TryParse(src.ToString(), out doubleVal))
+                if (src != null && Double.TryParse(src.ToString(), out doubleVal))
                     return Convert.ToBoolean(doubleVal);
 
             }
