@@ -277,28 +277,40 @@ namespace Zenbeto.HappyHome20.ObjModel {
             if (obj is SmartPlateDeviceConfiguration) {
                 deviceConfiguration = (SmartPlateDeviceConfiguration)obj;
                 // Write comparison only checks that every write here has a match there, so the
-                // other side may hold extra writes. ChannelIcons must be non-null on this side.
+                // other side may hold extra writes. ChannelIcons may be null on either side.
                 return EqualityComparer<FunctionChannel>.Default.Equals(SmartPlateChannel, deviceConfiguration.SmartPlateChannel)
                     && (SmartPlateChannel as ZigbeeGenericChannel).Writes.All(w => (deviceConfiguration.SmartPlateChannel as ZigbeeGenericChannel).Writes.Any(w1 => w1.Name == w.Name && w1.Value.Equals(w.Value)))
                     && ParentPlate == deviceConfiguration.ParentPlate
                     && EqualityComparer<GangSizeRole>.Default.Equals(GangSizeRole, deviceConfiguration.GangSizeRole)
-                    && ChannelIcons.SequenceEqual(deviceConfiguration.ChannelIcons)
+                    && (ChannelIcons == deviceConfiguration.ChannelIcons
+                        || (ChannelIcons != null && deviceConfiguration.ChannelIcons != null && ChannelIcons.SequenceEqual(deviceConfiguration.ChannelIcons)))
                     && ShiftChannelIcon.SequenceEqual(deviceConfiguration.ShiftChannelIcon);
             }
             return false;
         }
 
         /// <summary>
-        /// The hash covers the icon arrays by reference while Equals compares their contents.
+        /// The hash covers the icon arrays by their contents, as Equals compares them.
         /// GangSizeRole and the channel writes are left out of the hash.
         /// </summary>
         public override int GetHashCode() {
             int hashCode = -2131690616;
             hashCode = hashCode * -1521134295 + EqualityComparer<FunctionChannel>.Default.GetHashCode(SmartPlateChannel);
             hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(ParentPlate);
-            hashCode = hashCode * -1521134295 + EqualityComparer<SmartPlateStandardIconEnum?[]>.Default.GetHashCode(ChannelIcons);
-            hashCode = hashCode * -1521134295 + EqualityComparer<SmartPlateStandardIconEnum?[]>.Default.GetHashCode(ShiftChannelIcon);
+            hashCode = hashCode * -1521134295 + IconsHashCode(ChannelIcons);
+            hashCode = hashCode * -1521134295 + IconsHashCode(ShiftChannelIcon);
             return hashCode;
+        }
+
+        private static int IconsHashCode(SmartPlateStandardIconEnum?[] icons) {
+            if (icons == null) {
+                return 0;
+            }
+            int hash = 17;
+            foreach (var icon in icons) {
+                hash = hash * 31 + icon.GetHashCode();
+            }
+            return hash;
         }
     } // SmartPlateDeviceConfiguration{}
 } // namespace

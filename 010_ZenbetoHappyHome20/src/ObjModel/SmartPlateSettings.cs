@@ -363,9 +363,8 @@ namespace Zenbeto.HappyHome20.ObjModel
 
         public override bool Equals(object obj)
         {
-            // DevicesConfiguration compares element-wise, but GetHashCode below hashes the array
-            // by reference and a new array is built on each access, so equal objects can hash
-            // differently.
+            // DevicesConfiguration compares element-wise; a new array is built on each access,
+            // so GetHashCode below leaves it out.
             return obj is SmartPlateSettings settings &&
                    EqualityComparer<SmartPlateDriverConfiguration>.Default.Equals(Driver, settings.Driver) &&
                    DevicesConfiguration.SequenceEqual(settings.DevicesConfiguration) &&
@@ -377,7 +376,6 @@ namespace Zenbeto.HappyHome20.ObjModel
         {
             var hashCode = -191708396;
             hashCode = hashCode * -1521134295 + EqualityComparer<SmartPlateDriverConfiguration>.Default.GetHashCode(Driver);
-            hashCode = hashCode * -1521134295 + EqualityComparer<SmartPlateDeviceConfiguration[]>.Default.GetHashCode(DevicesConfiguration);
             hashCode = hashCode * -1521134295 + PlateGangs.GetHashCode();
             hashCode = hashCode * -1521134295 + DisplayStandby.GetHashCode();
             return hashCode;
