@@ -444,7 +444,7 @@ namespace Zenbeto.Common.Utils
             return gwHub.Channels.SelectMany(c =>
                 c.Targets.Where(t =>
                     t is ZigbeeSensorActuatorAssociation zbTarget &&
-                    zbTarget.Destination?.Get(gwHub).RelatedFunctionChannel.Get(gwHub).Id == dstChannelId)
+                    zbTarget.Destination?.Get(gwHub).RelatedFunctionChannel?.Get(gwHub).Id == dstChannelId)
                 .Select(x => (c.Id, x)))
                 .Distinct();
         }
@@ -676,6 +676,10 @@ namespace Zenbeto.Common.Utils
         public static void SetConnectivityAlarm(this GWHub gwHub, bool enable)
         {
             var model = GWModels.getModel("smartPlate");
+            if (gwHub.Configuration.connectivityMessage == null)
+            {
+                gwHub.Configuration.connectivityMessage = new List<ConnectivityMessage>();
+            }
             gwHub.Configuration.connectivityMessage.Clear();
             foreach (var connMessage in model.ConnectivityMessages)
             {
