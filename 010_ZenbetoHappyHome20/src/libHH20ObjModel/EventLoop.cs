@@ -36,7 +36,7 @@ namespace libHH20ObjModel
 
             // Cancelling under the same lock keeps a waiter from being cancelled between its peek
             // and SetResult.
-            ct.Register(() =>
+            CancellationTokenRegistration registration = ct.Register(() =>
             {
                 lock (_queueSyncLock)
                 {
@@ -44,14 +44,21 @@ namespace libHH20ObjModel
                 }
             });
 
-            _waitingQueue.Enqueue(tcs);
-            ProcessQueues();
+            try
+            {
+                _waitingQueue.Enqueue(tcs);
+                ProcessQueues();
 
-            // Returns synchronously when an item was already waiting.
-            if (tcs.Task.IsCompleted)
-                return tcs.Task.Result;
-            else
-                return await tcs.Task;
+                // Returns synchronously when an item was already waiting.
+                if (tcs.Task.IsCompleted)
+                    return tcs.Task.GetAwaiter().GetResult();
+                else
+                    return await tcs.Task;
+            }
+            finally
+            {
+                registration.Dispose();
+            }
         }
 
         private void ProcessQueues()
