@@ -92,8 +92,7 @@ namespace Utils
                 return;
 
             // The host is stored even when a probe is already running, but that probe keeps its
-            // old host. The new host is only probed on the next call that finds the state not
-            // Resolving.
+            // old host. The new host is probed as soon as that probe completes.
             lock (_lock)
             {
                 _host = host;
@@ -106,6 +105,7 @@ namespace Utils
             var probeResult = await ResolveAsync(host).ConfigureAwait(continueOnCapturedContext: false);
 
             // Update cache when done
+            string pendingHost = null;
             lock (_lock)
             {
                 // A probe always yields a URI, reachable or not, so after the first completed
@@ -115,7 +115,16 @@ namespace Utils
                 // Failed keeps the fallback URI usable, and the next GetBaseUri or
                 // GetBaseUriAsString call starts another probe.
                 _state = probeResult.TcpReachable ? ResolutionState.Resolved : ResolutionState.Failed;
+                if (_host != host)
+                {
+                    // The host changed while this probe ran, so probe the stored host next.
+                    _state = ResolutionState.Unresolved;
+                    pendingHost = _host;
+                }
             }
+
+            if (pendingHost != null)
+                await SetHostAsync(pendingHost).ConfigureAwait(continueOnCapturedContext: false);
         }
 
         /// <summary>
