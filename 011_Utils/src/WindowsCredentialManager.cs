@@ -101,7 +101,8 @@ namespace Utils
                     username = cred.UserName;
 
                     byte[] passwordBytes = new byte[cred.CredentialBlobSize];
-                    Marshal.Copy(cred.CredentialBlob, passwordBytes, 0, (int)cred.CredentialBlobSize);
+                    if (cred.CredentialBlob != IntPtr.Zero && cred.CredentialBlobSize > 0)
+                        Marshal.Copy(cred.CredentialBlob, passwordBytes, 0, (int)cred.CredentialBlobSize);
                     password = Encoding.Unicode.GetString(passwordBytes);
 
                     return true;

@@ -405,7 +405,8 @@ namespace CalnoVio.Auth
                     CREDENTIAL cred = (CREDENTIAL)System.Runtime.InteropServices.Marshal.PtrToStructure(credPtr, typeof(CREDENTIAL));
                     username = cred.UserName;
                     byte[] passwordBytes = new byte[cred.CredentialBlobSize];
-                    System.Runtime.InteropServices.Marshal.Copy(cred.CredentialBlob, passwordBytes, 0, (int)cred.CredentialBlobSize);
+                    if (cred.CredentialBlob != IntPtr.Zero && cred.CredentialBlobSize > 0)
+                        System.Runtime.InteropServices.Marshal.Copy(cred.CredentialBlob, passwordBytes, 0, (int)cred.CredentialBlobSize);
                     password = Encoding.Unicode.GetString(passwordBytes);
                     return true;
                 }
