@@ -53,6 +53,11 @@ public abstract class BrokerAsyncService: IRabbitAsyncService
     protected Dictionary<string, CommandBatch?> _commandBatch = new();
 
     /// <summary>
+    /// Guards access to _commandBatch
+    /// </summary>
+    private readonly object _commandBatchLock = new();
+
+    /// <summary>
     /// call the Lower CallAsync and Call
     /// </summary>
     /// <param name="subSystem"></param>
@@ -73,10 +78,13 @@ public abstract class BrokerAsyncService: IRabbitAsyncService
     /// <returns></returns>
     public Task Buffer(string hubIdentifier)
     {
-        if (_commandBatch.ContainsKey(hubIdentifier))
-            _commandBatch[hubIdentifier] = new();
-        else
-            _commandBatch.Add(hubIdentifier, new());
+        lock (_commandBatchLock)
+        {
+            if (_commandBatch.ContainsKey(hubIdentifier))
+                _commandBatch[hubIdentifier] = new();
+            else
+                _commandBatch.Add(hubIdentifier, new());
+        }
         return Task.CompletedTask;
     }
 
@@ -89,7 +97,13 @@ public abstract class BrokerAsyncService: IRabbitAsyncService
     /// <returns></returns>
     public async Task Flush(string subSystem, string hubIdentifier, bool qos1, int bid)
     {
-        if (_commandBatch.TryGetValue(hubIdentifier, out CommandBatch? c))
+        CommandBatch? c;
+        bool found;
+        lock (_commandBatchLock)
+        {
+            found = _commandBatch.TryGetValue(hubIdentifier, out c);
+        }
+        if (found)
         {
             bool first = true;
             int counter = 256 + bid;
@@ -116,7 +130,10 @@ public abstract class BrokerAsyncService: IRabbitAsyncService
                     batchMessage.WriteTo(cos);
                     await LowCallAsync(subSystem, counter++, hubIdentifier, "ZE.CommandBatchWriteRequest", content, qos1);
                 }
-                _commandBatch[hubIdentifier] = null;
+                lock (_commandBatchLock)
+                {
+                    _commandBatch[hubIdentifier] = null;
+                }
             }
             catch (Exception e) when(e is NullReferenceException || e is IndexOutOfRangeException)
             {
