@@ -62,7 +62,9 @@ namespace Zenbeto.Common.Services
                     return;
                 }
 
+                var previousConnection = _connectionMultiplexer;
                 _connectionMultiplexer = await ConnectionMultiplexer.ConnectAsync(_configuration.ConnectionStrings.Redis);
+                previousConnection?.Dispose();
             }
             finally
             {
