@@ -29,6 +29,7 @@ namespace Zenbeto.Common.Services
         private readonly ConcurrentDictionary<int, PendingCall> _pendingCalls = new();
         private readonly string _subSystem;
         private int _initialized;
+        private readonly SemaphoreSlim _initLock = new(1, 1);
         private readonly string _ptpClientId;
 
         public RabbitSyncService(IRabbitAsyncService rabbitAsyncService, IRabbitConnector rabbitConnector)
@@ -45,11 +46,24 @@ namespace Zenbeto.Common.Services
 
         private async Task<int> Init(string funcName)
         {
-            // Only the first caller sets up the reply link; later callers skip it.
-            if (Interlocked.Increment(ref _initialized) == 1)
-
-                await _rabbitConnector.LinkTemporary("amq.topic", _subSystem, _ptpClientId, _ptpClientId + ".#",
-                    ConsumerOnReceived, () => { _initialized = 1; });
+            // The first caller sets up the reply link; later callers wait until it is up, then skip it.
+            if (Volatile.Read(ref _initialized) == 0)
+            {
+                await _initLock.WaitAsync();
+                try
+                {
+                    if (Volatile.Read(ref _initialized) == 0)
+                    {
+                        await _rabbitConnector.LinkTemporary("amq.topic", _subSystem, _ptpClientId, _ptpClientId + ".#",
+                            ConsumerOnReceived, () => { _initialized = 1; });
+                        Volatile.Write(ref _initialized, 1);
+                    }
+                }
+                finally
+                {
+                    _initLock.Release();
+                }
+            }
             // Rids come from one counter shared by every call in the process, starting at 1.
             int rid = Interlocked.Increment(ref _cnt);
             // The call is pending before its request goes out, so a quick reply is not dropped.
