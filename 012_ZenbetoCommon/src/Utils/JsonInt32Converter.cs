@@ -24,14 +24,19 @@ namespace Zenbeto.Common.Utils
         {
             if (reader.TokenType == JsonToken.Integer)
             {
+                if (objectType == typeof(long))
+                    return Convert.ToInt64(reader.Value);
+
                 try
                 {
                     // Values past int range, such as 3000000000, fall back to ulong; a negative
-                    // value that overflows int then throws from ToUInt64.
+                    // value that overflows int falls back to long.
                     return Convert.ToInt32(reader.Value);
                 }
                 catch (OverflowException)
                 {
+                    if (reader.Value is long negative && negative < 0)
+                        return negative;
                     return Convert.ToUInt64(reader.Value);
                 }
             }
