@@ -26,9 +26,8 @@ namespace Zenbeto.Common.Utils
                     switch (member.MemberType)
                     {
                         case System.Reflection.MemberTypes.Field:
-                            // Looks the member up again by name on the runtime type of the object
-                            // being serialized.
-                            collection = obj.GetType().GetField(member.Name).GetValue(obj) as System.Collections.IEnumerable;
+                            // Reads the value through the field the property was created from.
+                            collection = ((System.Reflection.FieldInfo)member).GetValue(obj) as System.Collections.IEnumerable;
                             break;
                         case System.Reflection.MemberTypes.Property:
                             collection = obj.GetType().GetProperty(member.Name)?.GetValue(obj, null) as System.Collections.IEnumerable;
