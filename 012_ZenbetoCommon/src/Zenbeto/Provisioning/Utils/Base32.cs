@@ -22,6 +22,12 @@ namespace Zenbeto.Provisioning.Utils
         {
             var symbolSet = Base32.SYMBOL_SET;
 
+            if (data.Length % 5 != 0)
+            {
+                var padded = new byte[(data.Length + 4) / 5 * 5];
+                Array.Copy(data, padded, data.Length);
+                data = padded;
+            }
             var res = new System.Text.StringBuilder(data.Length / 5 * 8);
             res.Append(' ', res.Capacity);
             for (var y = 0; y < data.Length; y += 5)
