@@ -265,6 +265,41 @@ namespace ServerMgr
                     }
                 }
 
+                // Download client bundles for this server
+                if (entry.HasClient)
+                {
+                    foreach (FwClientDownloadUnit cu in entry.ClientDownloadUnits)
+                    {
+                        if (token.IsCancellationRequested) break;
+                        long fileBytes = 0L;
+                        total++;
+
+                        long baseBytes = totalDownloadedBytes;
+                        string error;
+                        string localClient = DownloadClient(id, cu.Url, destDir, out error, token, (received) =>
+                        {
+                            if (progress != null)
+                            {
+                                progress(baseBytes + received, grandTotalBytes);
+                            }
+                        }, out fileBytes);
+                        if (localClient != null)
+                        {
+                            downloaded++;
+                        }
+                        else if (log != null && error != "cancelled")
+                        {
+                            log("Failed to download client for " + id + ": " + error);
+                        }
+                        totalDownloadedBytes += fileBytes;
+
+                        if (progress != null)
+                        {
+                            progress(totalDownloadedBytes, grandTotalBytes);
+                        }
+                    }
+                }
+
                 // Download optional runtime upgrade (Mono 6) in line with server firmwares
                 if (entry.HasUpgrade)
                 {
