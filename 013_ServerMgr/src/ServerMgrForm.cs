@@ -211,8 +211,8 @@ namespace ServerMgr
 
         /// <summary>
         /// Worker that parses queued search replies into server_table. error_count grows on every
-        /// pass, whether or not a message arrived, so the worker always ends after three passes of
-        /// up to about 1 s each. HandleDiscoveryDatagram restarts it whenever it is idle and a new
+        /// pass and is cleared when a message is dequeued, so the worker ends after three passes
+        /// without a message of up to about 1 s each. HandleDiscoveryDatagram restarts it whenever it is idle and a new
         /// reply is queued. Each pass dequeues at most one message.
         /// </summary>
         private void ElaborateAnswers(object sender, System.ComponentModel.DoWorkEventArgs e)
@@ -233,7 +233,6 @@ namespace ServerMgr
                     bool entered = received_event.WaitOne(1000);
                     if (entered == true)
                     {
-                        received_event.Reset();
                         string recv_message = null;
                         bool lockTaken = Monitor.TryEnter(received_msg.SyncRoot, 1000);
                         try
@@ -248,6 +247,8 @@ namespace ServerMgr
                                 {
                                     recv_message = null;
                                 }
+                                if (received_msg.Count == 0)
+                                    received_event.Reset();
                             }
                             else
                             {
@@ -265,6 +266,7 @@ namespace ServerMgr
 
                         if (recv_message != null)
                         {
+                            error_count = 0;
                             // Reply fields are separated by "&&": 1 transaction id, 2 serial, 3
                             // ip, 4 mask, 5 gateway, 6 and 7 DNS, 8 DHCP flag. Fewer than nine
                             // fields drops the reply. A flag that Boolean.Parse rejects throws,
@@ -605,7 +607,7 @@ namespace ServerMgr
                                 received_msg.Enqueue(recv_message);
                                 received_event.Set();
                                 // Start the elaboration worker if it exists and is not already running.
-                                if (elaborationThreadBack != null && !elaborationThreadBack.IsBusy)
+                                if (elaborationThreadBack != null && !elaborationThreadBack.IsBusy && !_receiversStopping)
                                 {
                                     elaborationThreadBack.RunWorkerAsync();
                                 }
@@ -1059,6 +1061,7 @@ namespace ServerMgr
             {
                 // Cancel the elaboration worker and wait until it has truly finished
                 // before showing server_table, so the worker can no longer write into it.
+                StopReceivers();
                 if (elaborationThreadBack != null)
                 {
                     elaborationThreadBack.CancelAsync();
@@ -1067,7 +1070,6 @@ namespace ServerMgr
                 }
                 enableSearchBtn(true);
                 if (wait_form != null) wait_form.CloseForm();
-                StopReceivers();
 
                 SincronizeTreeview();
                 if (serversTreeView.InvokeRequired)

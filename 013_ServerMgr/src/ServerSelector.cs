@@ -580,7 +580,7 @@ namespace ServerMgr
                                 // queued for the running worker.
                                 if ((elaborationThreadBack != null))
                                 {
-                                    if (elaborationThreadBack.IsBusy != true)
+                                    if (elaborationThreadBack.IsBusy != true && !_receiversStopping)
                                     {
                                         elaborationThreadBack.RunWorkerAsync();
                                     }
@@ -967,6 +967,7 @@ namespace ServerMgr
             }
             finally
             {
+                StopReceivers();
                 if ((elaborationThreadBack != null))
                 {
                     elaborationThreadBack.CancelAsync();
@@ -986,8 +987,6 @@ namespace ServerMgr
                 {
                     wait_form.CloseForm();
                 }
-
-                StopReceivers();
 
                 SincronizeTreeview();
                 if (serversTreeView.InvokeRequired)
