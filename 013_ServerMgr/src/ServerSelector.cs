@@ -187,10 +187,10 @@ namespace ServerMgr
                     else
                     {
                         i++;
-                        // Each pass waits up to one second and takes at most one message, and i
-                        // counts passes, not messages. So a run handles at most three answers and
-                        // lasts about three seconds plus lock waits. Later answers start the
-                        // worker again from HandleDiscoveryDatagram once it is idle.
+                        // Each pass waits up to one second and takes at most one message. A pass
+                        // that takes a message restarts the count, so a run ends after three
+                        // passes without answers. Later answers start the worker again from
+                        // HandleDiscoveryDatagram once it is idle.
                         if (received_event.WaitOne(1000, false))
                         {
                             received_event.Reset();
@@ -203,6 +203,11 @@ namespace ServerMgr
                                     if (received_msg.Count > 0)
                                     {
                                         data = (string)received_msg.Dequeue();
+                                        if (received_msg.Count > 0)
+                                        {
+                                            received_event.Set();
+                                        }
+                                        i = 0;
                                     }
                                     else
                                     {
