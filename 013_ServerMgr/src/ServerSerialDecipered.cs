@@ -38,6 +38,7 @@ namespace ServerMgr
                     // and "517" gives w = 5 and year 17.
                     int w = ssd.manufacturing_year / 100;
                     ssd.manufacturing_year = ssd.manufacturing_year - (w * 100);
+                    ssd.manufacturing_week = w;
                     if (ssd.manufacturing_year <= 14)
                     {
                         if (w < 23)
