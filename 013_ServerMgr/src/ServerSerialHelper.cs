@@ -87,12 +87,12 @@ namespace ServerMgr
                         ManufacturingYear = yearWeek;
                         return;
                     }
-                    // Works on ManufacturingYear as it stands at this point, and yearWeek is not
-                    // read here.
+                    ManufacturingYear = yearWeek;
+                    // As in ServerSerialDecipered, the hundreds and up give the week and the last
+                    // two digits the year: "2317" is week 23 of year 17.
                     int year = ManufacturingYear / 100;
                     ManufacturingYear = ManufacturingYear - (year * 100);
-                    // The week is derived only when the two-digit remainder is 14 or less.
-                    // Otherwise it stays 0.
+                    ManufacturingWeek = year;
                     if (ManufacturingYear <= 14)
                     {
                         if (year < 23)
