@@ -60,6 +60,25 @@ namespace NetworkModel.Tests
         }
 
         [Fact]
+        public void SchemeWithoutConnectionsLoadsAndSavesItsNewLinks()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"utf-8\" ?><Document><Nodes /></Document>");
+            var network = new NetworkViewModel();
+            Form owner = null;
+            network.initFromXml(path, ref owner);
+            network.createNewNode("Logic.NotNode", 10, 20, ref owner);
+            network.createNewNode("Logic.NotNode", 200, 20, ref owner);
+            Link(network, network.Nodes[0], network.Nodes[1]);
+            network.commitChanges(path, true);
+
+            var reloaded = new NetworkViewModel();
+            reloaded.initFromXml(path, ref owner);
+            Assert.Equal(2, reloaded.Nodes.Count);
+            Assert.Single(reloaded.Connections);
+        }
+
+        [Fact]
         public void CommandBlockCreatedInTheEditorIsListed()
         {
             NetworkViewModel network = NewScheme(out _);
