@@ -65,6 +65,28 @@ namespace ServerMgr.Tests
         }
 
         [Fact]
+        public void Discovery_RepliesQueuedTogether_AreAllParsed()
+        {
+            ServerMgrForm form = new ServerMgrForm("1.0");
+            try
+            {
+                ServerMgrForm.SharedServerTable.Clear();
+                System.Reflection.MethodInfo handle = typeof(ServerMgrForm).GetMethod("HandleDiscoveryDatagram", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                for (int i = 1; i <= 3; i++)
+                    handle.Invoke(form, new object[] { Reply("&&" + i + "&&00000" + i + "-1720-11&&10.0.0." + i + "&&255.0.0.0&&10.0.0.254&&&&&&False&&"), null });
+                BackgroundWorker worker = new BackgroundWorker();
+                typeof(ServerMgrForm).GetMethod("ElaborateAnswers", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { worker, new DoWorkEventArgs(null) });
+
+                for (int i = 1; i <= 3; i++)
+                    Assert.Equal("10.0.0." + i, ((ServerData)ServerMgrForm.SharedServerTable["00000" + i + "-1720-11"])?.ip);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
         public void IpChange_Validate_NamesTheWrongField()
         {
             Assert.Null(IPChangeDlg.Validate(false, "192.168.1.20", "255.255.255.0", "192.168.1.1", "", "8.8.8.8"));

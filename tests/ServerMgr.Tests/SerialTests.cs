@@ -52,6 +52,19 @@ namespace ServerMgr.Tests
         }
 
         [Fact]
+        public void BothDecoders_ReadWeekAndYearOfALaterSerial()
+        {
+            ServerSerialHelper helper = new ServerSerialHelper("123456-2317-08");
+            Assert.Equal(17, helper.ManufacturingYear);
+            Assert.Equal(23, helper.ManufacturingWeek);
+            Assert.True(helper.IsZwave);
+
+            ServerSerialDecipered d = ServerSerialDecipered.createServerSerialDeciper("123456-2317-08");
+            Assert.Equal(23, d.manufacturing_week);
+            Assert.True(d.isZwave);
+        }
+
+        [Fact]
         public void WizardModelNames_CompareEqualToTheDecodedType()
         {
             Assert.Equal(new ServerSerialHelper("1-1720-08").DeciperServerType, ServerSerialHelper.ServerType.TripleLo120);
