@@ -320,6 +320,19 @@ namespace sysComponents.Tests
             var id = GenericCommandDesc.generateID(multi.getHtmlName() + "@1|Site", 0);
             Assert.Equal("site_commands", commonDefs.commandDescs[id][1400].name);
         }
+
+        [Fact]
+        public void MultiSite_SitesOfIndexOneEdited_KeepTheSiteCommandOfIndexTen()
+        {
+            commonDefs.curr_project_dir = System.IO.Path.GetTempPath();
+            var doc = new XmlDocument();
+            var first = Create<SysElrivexMultiSite>(doc, 1);
+            var tenth = Create<SysElrivexMultiSite>(doc, 10);
+            Edit(tenth, "sites", new List<ElrivexMultiSite> { new ElrivexMultiSite { index = 0, res_index = 4 } });
+            Edit(first, "sites", new List<ElrivexMultiSite> { new ElrivexMultiSite { index = 0, res_index = 5 } });
+
+            Assert.True(commonDefs.commandDescs.ContainsKey(GenericCommandDesc.generateID(tenth.getHtmlName() + "@10|Site", 0)));
+        }
             [Fact]
         public void IrTransmitter_RemoteFolderEditedThroughItsProperties_ReloadsItsRemotesCommandsAndTimings()
         {
@@ -599,6 +612,43 @@ namespace sysComponents.Tests
             Assert.Equal("Lab", loaded.areas[0].remote_area.name);
             Assert.Same(loaded.remotes[2], loaded.areas[0].remote_domain);
             Assert.Equal("Gate", loaded.checkers[3].name);
+        }
+
+        [Fact]
+        public void AccessControl_WrongCodeLimitAndVariableValueServiceGroup_SurviveReload()
+        {
+            var doc = new XmlDocument();
+            var ac = Create<SysAccessControl>(doc, 1);
+            Edit(ac, "guard_wrong_codes", true);
+            Edit(ac, "num_of_wrong_codes", 8);
+            var service = new SysAccessControlWalletService { parent = ac, index = 0, name = "Bar" };
+            service.technology = SysAccessControlWalletService.SysAccessControlWalletServiceType.one_shot_variable_value;
+            service.measure_knx_group = new KnxReadGroup(true, "4/0/1");
+            Edit(ac, "wlt_services", new Dictionary<int, SysAccessControlWalletService> { { 0, service } });
+
+            var loaded = Reload(doc, ac);
+            Assert.Equal(8, loaded.num_of_wrong_codes);
+            Assert.Equal("4/0/1", loaded.wlt_services[0].measure_knx_group.ToString());
+        }
+
+        [Fact]
+        public void LinearComb_WeightSavedUnderACommaCulture_ReloadsUnderADotCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("it-IT");
+                var doc = new XmlDocument();
+                var comb = Create<SysLinearComb>(doc, 1);
+                Edit(comb, "addends", new List<SysAddend> { new SysAddend { name = "Kitchen", weight = 1.5 } });
+
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                Assert.Equal(1.5, Reload(doc, comb).addends[0].weight);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
