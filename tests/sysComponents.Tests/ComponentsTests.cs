@@ -383,6 +383,39 @@ namespace sysComponents.Tests
             context = new GridContext(manager, property);
             Assert.Same(meter, Assert.Single(property.Converter.GetStandardValues(context).Cast<SysGWSmartHomeAnalog>()));
         }
+        [Fact]
+        public void EnergyManager_StorageStatusDataPoint_IsFoundAgainAfterSaveAndReload()
+        {
+            var doc = new XmlDocument();
+            var modbus = Create<SysGatewayModbus>(doc, 0);
+            var status = new SysGatewayModbusDataPoint { name = "Battery status", slave_address = 1, data_address = 11, index = 1 };
+            Edit(modbus, "data", new Dictionary<int, SysGatewayModbusDataPoint> { { 1, status } });
+            var manager = Create<SysEnergyManager>(doc, 1);
+            Edit(manager, "EnergyStorage_Enabled", true);
+            Edit(manager, "EnergyStorage_Type", EnergyStorage_BusType_Enum.MODBUS);
+            manager.EnergyStorage_Modbus_Gateway = modbus;
+            manager.EnergyStorage_Modbus_Status = status;
+
+            var loaded = Reload(doc, manager);
+            loaded.searchObjByType = (type, sys) => type == typeof(SysGatewayModbus) ? new List<object> { modbus } : new List<object>();
+            loaded.updateAfterSystemLoadFinished();
+            Assert.Same(status, loaded.EnergyStorage_Modbus_Status);
+        }
+
+        [Fact]
+        public void BacnetGateway_ThermostatTypeAndShutterFourBitMove_SurviveSaveAndReload()
+        {
+            var doc = new XmlDocument();
+            var gateway = Create<SysGatewayBACNet>(doc, 1);
+            var thermostat = new SysGatewayBACNetElementThermostat { index = 0, value_type = SysGatewayBACNetElementThermostat.SysGatewayBACNetElementThermostatType.Advanced };
+            var shutter = new SysGatewayBACNetElementShutter { index = 0, use_4bit_move = true };
+            Edit(gateway, "thermostat_values", new Dictionary<int, SysGatewayBACNetElementThermostat> { { 0, thermostat } });
+            Edit(gateway, "shutter_values", new Dictionary<int, SysGatewayBACNetElementShutter> { { 0, shutter } });
+
+            var loaded = Reload(doc, gateway);
+            Assert.Equal(SysGatewayBACNetElementThermostat.SysGatewayBACNetElementThermostatType.Advanced, loaded.thermostat_values[0].value_type);
+            Assert.True(loaded.shutter_values[0].use_4bit_move);
+        }
             [Fact]
         public void Irrigation_ZonesAndRainSensorEditedThroughItsProperties_ReloadAndPublishTheChronoCommand()
         {
