@@ -59,4 +59,14 @@ public class HubModelTests
         Assert.Equal(360, packed.H, 6);
         Assert.Equal(0.5f, new HSV(120, 1, 1).SetY(0.5f).GetY(), 1);
     }
+
+    [Fact]
+    public void PackedHsvKeepsEachComponentInItsOwnByte()
+    {
+        var packed = HSV.FromDouble((double)new HSV(180, 0.5, 1));
+
+        Assert.InRange(packed.H, 179, 181);
+        Assert.InRange(packed.S, 0.49, 0.51);
+        Assert.Equal(1, packed.V, 6);
+    }
 }
