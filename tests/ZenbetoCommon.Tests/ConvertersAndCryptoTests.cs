@@ -31,6 +31,17 @@ public class ConvertersAndCryptoTests
     }
 
     [Fact]
+    public void JsonInt32Converter_FillsLongProperties_AndReadsLargeNegativesAsLong()
+    {
+        var settings = new JsonSerializerSettings { Converters = { new JsonInt32Converter() } };
+
+        Assert.Equal(5L, JsonConvert.DeserializeObject<LongHolder>("{\"Value\":5}", settings).Value);
+        Assert.Equal(-3000000000L, JsonConvert.DeserializeObject<Dictionary<string, object>>("{\"a\":-3000000000}", settings)["a"]);
+    }
+
+    public class LongHolder { public long Value { get; set; } }
+
+    [Fact]
     public void JsonElementToTypedValue_GivesTheClrValueOfEachKind()
     {
         var guid = Guid.NewGuid();
