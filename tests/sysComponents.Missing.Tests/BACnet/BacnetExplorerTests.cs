@@ -76,6 +76,12 @@ namespace sysComponents.Missing.Tests
         }
 
         [Fact]
+        public void UdpLineOnAnIpv6Interface_KeepsInterfaceAndPort_ThroughItsSavedHash()
+        {
+            Assert.Equal("UDP:fe80::1:47809", BACNetElrivexTransportDescriptor.ParseHash("UDP:fe80::1:47809").FullHashString());
+        }
+
+        [Fact]
         public void DeviceRefusingTheObjectList_LeavesItsObjectsUnread()
         {
             using (Device device = new Device("127.0.0.1", 0, 10))
