@@ -409,5 +409,81 @@ namespace UIComponents.Tests
             Assert.True(group.SubstituteKeyWithValues("{line}/0/1", out string address));
             Assert.Equal("7/0/1", address);
         }
+
+        [Fact]
+        public void Widget_WithAFractionalPosition_ReloadsWhereItWas()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try
+            {
+                var doc = new XmlDocument();
+                var text = Place<UIScritta>(doc);
+                ((XmlElement)text.my_node).SetAttribute("posX", "12.5");
+                ((XmlElement)text.my_node).SetAttribute("posY", "40.75");
+
+                var loaded = Reload(doc, text);
+                Assert.Equal(new System.Drawing.Point(12, 40), loaded._position);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void Widgets_WithAClearedGroup_StillAnswerAGroupSearch()
+        {
+            var doc = new XmlDocument();
+            var blinds = Place<UIBlinds>(doc);
+            Edit(blinds, "value_set_group", null);
+            Edit(blinds, "value_fb_group", null);
+            Assert.False(blinds.HasKNXGroup("1/1/1"));
+
+            var value = Place<UIAnalogVal>(new XmlDocument());
+            Edit(value, "use_pop_up", false);
+            Edit(value, "use_pop_up", true);
+            Assert.False(value.HasKNXGroup("1/1/1"));
+        }
+
+        [Fact]
+        public void Page_WithACustomBackground_KeepsItsOwnIcon()
+        {
+            var doc = new XmlDocument();
+            doc.LoadXml("<Function index='0'><Page index='0' label='Hall' useCustomBg='1' bg_image='hall.png' bg_image_custom='1'/></Function>");
+            var page = new Pagina_class();
+            Wire(page);
+            page.init(doc.SelectSingleNode("//Page"), 0);
+
+            Assert.Equal("commands_20_0", page.icon[0].imgRef);
+            Assert.Equal("hall.png", page.CustomBackGroud[0].imgRef);
+            Assert.Contains("hall.png", page.getUsedResources().Cast<string>());
+        }
+
+        [Fact]
+        public void GroupParametersDialog_NewRowWithItsValueTypedFirst_IsSaved()
+        {
+            var doc = new XmlDocument();
+            UIGroup group = GroupWithParameter(doc, "line", "4");
+            GroupParameters parameters = group.CurrentGroupParameters;
+
+            using (var form = new GroupParamitersForm(ref parameters))
+            {
+                form.Show();
+                var grid = form.Controls.OfType<DataGridView>().Single();
+                int row = grid.Rows.Add();
+                foreach (int column in new[] { 2, 1 })
+                {
+                    grid.CurrentCell = grid.Rows[row].Cells[column];
+                    Assert.True(grid.BeginEdit(true));
+                    grid.EditingControl.Text = column == 1 ? "floor" : "2";
+                    Assert.True(grid.EndEdit());
+                }
+                form.Close();
+            }
+
+            Assert.True(group.SubstituteKeyWithValues("{line}/{floor}/1", out string address));
+            Assert.Equal("4/2/1", address);
+        }
     }
 }
