@@ -545,7 +545,7 @@ namespace UIComponents
             {
                 clone.FontSelected = new commComponents.FontSelected(FontSelected.FontName, FontSelected.FontStyle, FontSelected.FontFile, FontSelected.IsBold, FontSelected.IsItalic, FontSelected.IsUnderline, FontSelected.IsStrikeout);
             }
-            if (commonDefs.HasAppliedLanguage && clone.ExtraText.TryGetComponentTranslation(commonDefs.AppliedLanguageKey, out var translatedValue))
+            if (commonDefs.HasAppliedLanguage && clone.ExtraText != null && clone.ExtraText.TryGetComponentTranslation(commonDefs.AppliedLanguageKey, out var translatedValue))
             {
                 clone.ExtraTextWorkingAreaLabelField = translatedValue;
             }
