@@ -718,6 +718,49 @@ namespace sysComponents.Tests
         }
 
         [Fact]
+        public void MatrixAudio_ModelChosenThroughItsProperties_ReloadsWithThatModelsPort()
+        {
+            var doc = new XmlDocument();
+            var matrix = Create<SysMatrixAudio>(doc, 4);
+            Edit(matrix, "device", SysMatrixAudioDevice.AudacM2);
+
+            Assert.Equal(5001, Reload(doc, matrix).tcp_port);
+        }
+
+        [Fact]
+        public void HotelManager_ServerPassOverTwoRooms_WritesTheLightsOfBothWithTheirSwitchAndDimmerGroups()
+        {
+            var doc = new XmlDocument();
+            var hotel = Create<SysHotelManager>(doc, 1);
+            SysHotelManagerLight Light(int index) => new SysHotelManagerLight { index = index, on_off_group = new KnxWriteGroup(true, "1/1/" + index), value_set_group = new KnxWriteGroup(true, "1/2/" + index) };
+            hotel.Rooms = new List<SysHotelManagerRoom>
+            {
+                new SysHotelManagerRoom { index = 101, lights = new List<SysHotelManagerLight> { Light(1) } },
+                new SysHotelManagerRoom { index = 102, lights = new List<SysHotelManagerLight> { Light(2) } },
+            };
+
+            hotel.generateCommunicationObjPost(hotel.my_node, new System.Collections.ArrayList(), new System.Collections.Hashtable());
+
+            XmlNodeList written = hotel.my_node["Lights"].ChildNodes;
+            Assert.Equal(2, written.Count);
+            var loaded = new SysHotelManagerLight();
+            loaded.init(written[1]);
+            Assert.Equal("1/1/2", loaded.on_off_group.ToString());
+            Assert.Equal("1/2/2", loaded.value_set_group.ToString());
+        }
+
+        [Fact]
+        public void IrTransmitter_CommandOf177Entries_IsPackedTwoEntriesPerByte()
+        {
+            string source = "TIMING|0|0|38|0|||0&&COMMAND|" + string.Join("|", Enumerable.Repeat("49", 177));
+
+            var command = new SysIRTrans.IRTrans_Command_Data(source);
+
+            Assert.Equal(90, command.data.Length);
+            Assert.Equal(1, command.data[88]);
+        }
+
+        [Fact]
         public void SunTimes_MuslimCalendarChosenThroughItsProperties_ReloadsWithActionsOnThatCalendarsEvents()
         {
             var doc = new XmlDocument();
