@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Xml;
 using commComponents;
 using Xunit;
@@ -35,6 +36,22 @@ namespace sysComponents.Missing.Tests
             Assert.True(group.IsRefObjectAlreadyUsed("page1/obj", new SysGroupLight { index = 1 }));
             Assert.False(group.IsRefObjectAlreadyUsed("page1/obj", new SysGroupShutter { index = 1 }));
             Assert.False(group.IsRefObjectAlreadyUsed("page1/other", new SysGroupLight { index = 1 }));
+        }
+
+        [Fact]
+        public void ElementRenamedInThePropertyGrid_KeepsItsNameWhenAPageObjectIsLinked()
+        {
+            var light = new SysGroupLight();
+            TypeDescriptor.GetProperties(light)["name"].SetValue(light, "Hall");
+
+            light.ref_object = new PageObject();
+
+            Assert.Equal("Hall", light.name);
+        }
+
+        class PageObject
+        {
+            public string _name = "Lamp 3";
         }
     }
 }
