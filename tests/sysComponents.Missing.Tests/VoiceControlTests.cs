@@ -45,5 +45,34 @@ namespace sysComponents.Missing.Tests
             Assert.Null(controller["properties"]);
             Assert.Equal("Alexa", (string)endpoint["capabilities"][1]["interface"]);
         }
+
+        [Fact]
+        public void SceneWithoutAMainObject_IsStillDiscoveredByAlexa_WithTheOtherScenes()
+        {
+            Components.ResetDescriptors();
+            XmlDocument doc = new XmlDocument();
+            SysVoiceControl voice = Components.Create<SysVoiceControl>(doc, 1);
+            voice._scenes = new Dictionary<int, SysVoiceCScene>();
+            foreach (int index in new[] { 1, 2 })
+            {
+                SysVoiceCScene scene = new SysVoiceCScene { name = "Scene" + index, index = index, main_obj = index == 2 ? new CommunicationObject { _index = 7 } : null };
+                typeof(SysVoiceCElement).GetField("_ref_object", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(scene, new object());
+                typeof(SysVoiceCElement).GetField("_ref_obj_path", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(scene, "page1/scene" + index);
+                voice._scenes.Add(index, scene);
+            }
+
+            voice.generateCommunicationObjPost(voice.my_node, new ArrayList(), new Hashtable());
+
+            byte[] packed = System.Convert.FromBase64String(((XmlElement)voice.my_node).GetAttribute("alexaSH"));
+            string text;
+            using (ZlibStream z = new ZlibStream(new MemoryStream(packed), CompressionMode.Decompress))
+            using (StreamReader r = new StreamReader(z, Encoding.UTF8))
+                text = r.ReadToEnd();
+            Assert.StartsWith("|||", text);
+            JArray endpoints = (JArray)JObject.Parse(text.Substring(3))["endpoints"];
+            Assert.Equal(2, endpoints.Count);
+            Assert.Null(endpoints[0]["cookie"]["comobj"]);
+            Assert.Equal("7", (string)endpoints[1]["cookie"]["comobj"]);
+        }
     }
 }

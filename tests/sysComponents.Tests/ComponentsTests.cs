@@ -916,5 +916,56 @@ namespace sysComponents.Tests
             Assert.Equal("KeypadButtonPress", commands[(int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_KEYPADBUTTONPRESS].name);
             Assert.Equal("KeypadButtonRelease", commands[(int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_KEYPADBUTTONRELEASE].name);
         }
+
+        [Fact]
+        public void SecurityPanel_TransportChosenForItsModel_IsKeptOnReloadAndFollowsAModelChange()
+        {
+            var doc = new XmlDocument();
+            var panel = Create<SysSecDevice>(doc, 4);
+            // Elmo takes either transport and defaults to TCP/IP.
+            Edit(panel, "dev_type", SysSecDevType.Elmo);
+            Edit(panel, "comm", SysSecCommType.RS232);
+
+            var loaded = Reload(doc, panel);
+            Assert.Equal(SysSecCommType.RS232, loaded.comm);
+
+            // A serial-only model saves the RS232 it forces, so a TCP/IP choice does not come back.
+            Edit(loaded, "comm", SysSecCommType.TCP_IP);
+            Edit(loaded, "dev_type", SysSecDevType.BentelKyo8);
+            Assert.Equal(((int)SysSecCommType.RS232).ToString(), ((XmlElement)loaded.my_node).GetAttribute("comm"));
+        }
+
+        [Fact]
+        public void DeployDevicesAndReportValues_SavedAndReloaded_KeepTheirTypeAndFactor()
+        {
+            var doc = new XmlDocument();
+            doc.LoadXml("<System label=\"x\" index=\"0\"/>");
+            var sys = new SysComp();
+            sys.init(doc.DocumentElement, "");
+            Edit(sys, "deploy_devices", new List<SysProvisioningDevice> { new SysProvisioningDevice("Server", SysProvisioningType.SERVERCLIENT, "S-1", "10.0.0.2", null) });
+            var copy = new XmlDocument();
+            copy.LoadXml(doc.OuterXml);
+            var loaded = new SysComp();
+            loaded.init(copy.DocumentElement, "");
+            Assert.Equal(SysProvisioningType.SERVERCLIENT, Assert.Single(loaded.deploy_devices).device_type);
+
+            // A factor saved under a decimal-comma culture reads back the same under a decimal-point one.
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                var value = new SysReportValue { name = "Meter", conversion_factor = 0.5, unit_of_measure = "kWh" };
+                var element = doc.CreateElement("LogValue");
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("it-IT");
+                value.updateNode(ref element);
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                var read = new SysReportValue();
+                read.init(element);
+                Assert.Equal(0.5, read.conversion_factor);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
     }
 }
