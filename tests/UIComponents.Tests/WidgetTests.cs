@@ -461,6 +461,16 @@ namespace UIComponents.Tests
         }
 
         [Fact]
+        public void Popup_HidingItsWebAndRestrictionRows_LeavesThePagesRowsShown()
+        {
+            new PopupItem().updatePropertyEditorWhenSelected();
+            var page = new Pagina_class();
+            Assert.True(TypeDescriptor.GetProperties(page)["index"].IsBrowsable);
+            page.updatePropertyEditorWhenSelected();
+            Assert.True(TypeDescriptor.GetProperties(page)["web"].IsBrowsable);
+        }
+
+        [Fact]
         public void GroupParametersDialog_NewRowWithItsValueTypedFirst_IsSaved()
         {
             var doc = new XmlDocument();
