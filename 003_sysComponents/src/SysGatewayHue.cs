@@ -61,6 +61,15 @@ namespace sysComponents
             bridge = new HueBridge();
             bridge.modelName = "Philips hue bridge";
             bridge.ipAddress = _ip_address;
+            // An address saved as "host:port" gives the bridge its host and port apart, as the IP
+            // editor does.
+            string[] ipAndPort = (_ip_address ?? "").Split(':');
+            int port;
+            if (ipAndPort.Length == 2 && int.TryParse(ipAndPort[1], out port))
+            {
+                bridge.ipAddress = ipAndPort[0];
+                bridge.webPort = port;
+            }
             bridge.MACaddress = _MAC_address;
             bridge.username = _username;
 
@@ -208,6 +217,8 @@ namespace sysComponents
                     if (element.knx_on_off_group != null && element.knx_on_off_group.hasKNXGroup(knxGroup))
                         return true;
                     if (element.knx_on_off_fb_group != null && element.knx_on_off_fb_group.hasKNXGroup(knxGroup))
+                        return true;
+                    if (element.knx_temperature_group != null && element.knx_temperature_group.hasKNXGroup(knxGroup))
                         return true;
                 }
 
@@ -534,6 +545,7 @@ namespace sysComponents
 
             set
             {
+                removeCommandDescs();
                 elements = value;
 
                 // XML is rebuilt only when the object has a node, but commands are regenerated in
@@ -558,8 +570,8 @@ namespace sysComponents
                         variables.AppendChild(child);
                     }
                 }
-                // Commands of the previous elements were not removed before the swap, so only
-                // those whose key the new elements share are replaced.
+                // Commands of the previous elements were removed before the swap, so the new
+                // elements' commands are generated fresh.
                 generateCommandDescs();
             }
         }

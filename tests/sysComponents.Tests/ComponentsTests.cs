@@ -320,6 +320,19 @@ namespace sysComponents.Tests
             var id = GenericCommandDesc.generateID(multi.getHtmlName() + "@1|Site", 0);
             Assert.Equal("site_commands", commonDefs.commandDescs[id][1400].name);
         }
+
+        [Fact]
+        public void MultiSite_SitesOfIndexOneEdited_KeepTheSiteCommandOfIndexTen()
+        {
+            commonDefs.curr_project_dir = System.IO.Path.GetTempPath();
+            var doc = new XmlDocument();
+            var first = Create<SysElrivexMultiSite>(doc, 1);
+            var tenth = Create<SysElrivexMultiSite>(doc, 10);
+            Edit(tenth, "sites", new List<ElrivexMultiSite> { new ElrivexMultiSite { index = 0, res_index = 4 } });
+            Edit(first, "sites", new List<ElrivexMultiSite> { new ElrivexMultiSite { index = 0, res_index = 5 } });
+
+            Assert.True(commonDefs.commandDescs.ContainsKey(GenericCommandDesc.generateID(tenth.getHtmlName() + "@10|Site", 0)));
+        }
             [Fact]
         public void IrTransmitter_RemoteFolderEditedThroughItsProperties_ReloadsItsRemotesCommandsAndTimings()
         {
@@ -369,6 +382,39 @@ namespace sysComponents.Tests
             property = TypeDescriptor.GetProperties(manager)["GridMeter_GW_Control"];
             context = new GridContext(manager, property);
             Assert.Same(meter, Assert.Single(property.Converter.GetStandardValues(context).Cast<SysGWSmartHomeAnalog>()));
+        }
+        [Fact]
+        public void EnergyManager_StorageStatusDataPoint_IsFoundAgainAfterSaveAndReload()
+        {
+            var doc = new XmlDocument();
+            var modbus = Create<SysGatewayModbus>(doc, 0);
+            var status = new SysGatewayModbusDataPoint { name = "Battery status", slave_address = 1, data_address = 11, index = 1 };
+            Edit(modbus, "data", new Dictionary<int, SysGatewayModbusDataPoint> { { 1, status } });
+            var manager = Create<SysEnergyManager>(doc, 1);
+            Edit(manager, "EnergyStorage_Enabled", true);
+            Edit(manager, "EnergyStorage_Type", EnergyStorage_BusType_Enum.MODBUS);
+            manager.EnergyStorage_Modbus_Gateway = modbus;
+            manager.EnergyStorage_Modbus_Status = status;
+
+            var loaded = Reload(doc, manager);
+            loaded.searchObjByType = (type, sys) => type == typeof(SysGatewayModbus) ? new List<object> { modbus } : new List<object>();
+            loaded.updateAfterSystemLoadFinished();
+            Assert.Same(status, loaded.EnergyStorage_Modbus_Status);
+        }
+
+        [Fact]
+        public void BacnetGateway_ThermostatTypeAndShutterFourBitMove_SurviveSaveAndReload()
+        {
+            var doc = new XmlDocument();
+            var gateway = Create<SysGatewayBACNet>(doc, 1);
+            var thermostat = new SysGatewayBACNetElementThermostat { index = 0, value_type = SysGatewayBACNetElementThermostat.SysGatewayBACNetElementThermostatType.Advanced };
+            var shutter = new SysGatewayBACNetElementShutter { index = 0, use_4bit_move = true };
+            Edit(gateway, "thermostat_values", new Dictionary<int, SysGatewayBACNetElementThermostat> { { 0, thermostat } });
+            Edit(gateway, "shutter_values", new Dictionary<int, SysGatewayBACNetElementShutter> { { 0, shutter } });
+
+            var loaded = Reload(doc, gateway);
+            Assert.Equal(SysGatewayBACNetElementThermostat.SysGatewayBACNetElementThermostatType.Advanced, loaded.thermostat_values[0].value_type);
+            Assert.True(loaded.shutter_values[0].use_4bit_move);
         }
             [Fact]
         public void Irrigation_ZonesAndRainSensorEditedThroughItsProperties_ReloadAndPublishTheChronoCommand()
@@ -602,6 +648,43 @@ namespace sysComponents.Tests
         }
 
         [Fact]
+        public void AccessControl_WrongCodeLimitAndVariableValueServiceGroup_SurviveReload()
+        {
+            var doc = new XmlDocument();
+            var ac = Create<SysAccessControl>(doc, 1);
+            Edit(ac, "guard_wrong_codes", true);
+            Edit(ac, "num_of_wrong_codes", 8);
+            var service = new SysAccessControlWalletService { parent = ac, index = 0, name = "Bar" };
+            service.technology = SysAccessControlWalletService.SysAccessControlWalletServiceType.one_shot_variable_value;
+            service.measure_knx_group = new KnxReadGroup(true, "4/0/1");
+            Edit(ac, "wlt_services", new Dictionary<int, SysAccessControlWalletService> { { 0, service } });
+
+            var loaded = Reload(doc, ac);
+            Assert.Equal(8, loaded.num_of_wrong_codes);
+            Assert.Equal("4/0/1", loaded.wlt_services[0].measure_knx_group.ToString());
+        }
+
+        [Fact]
+        public void LinearComb_WeightSavedUnderACommaCulture_ReloadsUnderADotCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("it-IT");
+                var doc = new XmlDocument();
+                var comb = Create<SysLinearComb>(doc, 1);
+                Edit(comb, "addends", new List<SysAddend> { new SysAddend { name = "Kitchen", weight = 1.5 } });
+
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                Assert.Equal(1.5, Reload(doc, comb).addends[0].weight);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void IpVideoServer_EditedThroughItsProperties_ReloadsAndPublishesItsFourNumericCommands()
         {
             var doc = new XmlDocument();
@@ -632,6 +715,49 @@ namespace sysComponents.Tests
             Edit(matrix, "device", SysMatrixAudioDevice.KramerVS);
             Assert.Equal(SysMatrixAudioDevice.KramerVS, Reload(doc, matrix).device);
             Assert.False(commonDefs.commandDescs.ContainsKey(id) && commonDefs.commandDescs[id].ContainsKey(710));
+        }
+
+        [Fact]
+        public void MatrixAudio_ModelChosenThroughItsProperties_ReloadsWithThatModelsPort()
+        {
+            var doc = new XmlDocument();
+            var matrix = Create<SysMatrixAudio>(doc, 4);
+            Edit(matrix, "device", SysMatrixAudioDevice.AudacM2);
+
+            Assert.Equal(5001, Reload(doc, matrix).tcp_port);
+        }
+
+        [Fact]
+        public void HotelManager_ServerPassOverTwoRooms_WritesTheLightsOfBothWithTheirSwitchAndDimmerGroups()
+        {
+            var doc = new XmlDocument();
+            var hotel = Create<SysHotelManager>(doc, 1);
+            SysHotelManagerLight Light(int index) => new SysHotelManagerLight { index = index, on_off_group = new KnxWriteGroup(true, "1/1/" + index), value_set_group = new KnxWriteGroup(true, "1/2/" + index) };
+            hotel.Rooms = new List<SysHotelManagerRoom>
+            {
+                new SysHotelManagerRoom { index = 101, lights = new List<SysHotelManagerLight> { Light(1) } },
+                new SysHotelManagerRoom { index = 102, lights = new List<SysHotelManagerLight> { Light(2) } },
+            };
+
+            hotel.generateCommunicationObjPost(hotel.my_node, new System.Collections.ArrayList(), new System.Collections.Hashtable());
+
+            XmlNodeList written = hotel.my_node["Lights"].ChildNodes;
+            Assert.Equal(2, written.Count);
+            var loaded = new SysHotelManagerLight();
+            loaded.init(written[1]);
+            Assert.Equal("1/1/2", loaded.on_off_group.ToString());
+            Assert.Equal("1/2/2", loaded.value_set_group.ToString());
+        }
+
+        [Fact]
+        public void IrTransmitter_CommandOf177Entries_IsPackedTwoEntriesPerByte()
+        {
+            string source = "TIMING|0|0|38|0|||0&&COMMAND|" + string.Join("|", Enumerable.Repeat("49", 177));
+
+            var command = new SysIRTrans.IRTrans_Command_Data(source);
+
+            Assert.Equal(90, command.data.Length);
+            Assert.Equal(1, command.data[88]);
         }
 
         [Fact]
@@ -789,6 +915,57 @@ namespace sysComponents.Tests
             var commands = commonDefs.commandDescs[GenericCommandDesc.generateID(belridor.getHtmlName(), 9)];
             Assert.Equal("KeypadButtonPress", commands[(int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_KEYPADBUTTONPRESS].name);
             Assert.Equal("KeypadButtonRelease", commands[(int)SysBelridorCompEvents.SLUTRONCOMP_EVENT_KEYPADBUTTONRELEASE].name);
+        }
+
+        [Fact]
+        public void SecurityPanel_TransportChosenForItsModel_IsKeptOnReloadAndFollowsAModelChange()
+        {
+            var doc = new XmlDocument();
+            var panel = Create<SysSecDevice>(doc, 4);
+            // Elmo takes either transport and defaults to TCP/IP.
+            Edit(panel, "dev_type", SysSecDevType.Elmo);
+            Edit(panel, "comm", SysSecCommType.RS232);
+
+            var loaded = Reload(doc, panel);
+            Assert.Equal(SysSecCommType.RS232, loaded.comm);
+
+            // A serial-only model saves the RS232 it forces, so a TCP/IP choice does not come back.
+            Edit(loaded, "comm", SysSecCommType.TCP_IP);
+            Edit(loaded, "dev_type", SysSecDevType.BentelKyo8);
+            Assert.Equal(((int)SysSecCommType.RS232).ToString(), ((XmlElement)loaded.my_node).GetAttribute("comm"));
+        }
+
+        [Fact]
+        public void DeployDevicesAndReportValues_SavedAndReloaded_KeepTheirTypeAndFactor()
+        {
+            var doc = new XmlDocument();
+            doc.LoadXml("<System label=\"x\" index=\"0\"/>");
+            var sys = new SysComp();
+            sys.init(doc.DocumentElement, "");
+            Edit(sys, "deploy_devices", new List<SysProvisioningDevice> { new SysProvisioningDevice("Server", SysProvisioningType.SERVERCLIENT, "S-1", "10.0.0.2", null) });
+            var copy = new XmlDocument();
+            copy.LoadXml(doc.OuterXml);
+            var loaded = new SysComp();
+            loaded.init(copy.DocumentElement, "");
+            Assert.Equal(SysProvisioningType.SERVERCLIENT, Assert.Single(loaded.deploy_devices).device_type);
+
+            // A factor saved under a decimal-comma culture reads back the same under a decimal-point one.
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                var value = new SysReportValue { name = "Meter", conversion_factor = 0.5, unit_of_measure = "kWh" };
+                var element = doc.CreateElement("LogValue");
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("it-IT");
+                value.updateNode(ref element);
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                var read = new SysReportValue();
+                read.init(element);
+                Assert.Equal(0.5, read.conversion_factor);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 }
