@@ -364,52 +364,29 @@ namespace sysComponents
             {
                 foreach (var actu in actions)
                 {
-                    if (actu._start_command_code == 1011 || actu._start_command_code== 1013)
+                    foreach (var cmd in new[] { Tuple.Create(actu._start_command_code, actu._start_command_parameters), Tuple.Create(actu._final_command_code, actu._final_command_parameters) })
                     {
-                        if (!string.IsNullOrEmpty(actu._start_command_parameters))
+                        if (cmd.Item1 == 1011 || cmd.Item1 == 1013)
                         {
-                            var args = actu._start_command_parameters.Split(new string[] { "|" }, StringSplitOptions.None);
-
-                            if (args.Length >= 2)
+                            if (!string.IsNullOrEmpty(cmd.Item2))
                             {
-                                int ThermostatObj = -1;
-                                int OtherObj = -1;
-                                int.TryParse(args[0], out ThermostatObj);
-                                int.TryParse(args[1], out OtherObj);
-                                if (ThermostatObj != -1)
+                                var args = cmd.Item2.Split(new string[] { "|" }, StringSplitOptions.None);
+
+                                if (args.Length >= 2)
                                 {
-                                    Tuple<int, int> tt = Tuple.Create(ThermostatObj, OtherObj);
-
-                                    string key = actu._start_command_code.ToString() + "|" + actu._start_command_parameters;
-                                    if (!toReplace.ContainsKey(key))
+                                    int ThermostatObj = -1;
+                                    int OtherObj = -1;
+                                    int.TryParse(args[0], out ThermostatObj);
+                                    int.TryParse(args[1], out OtherObj);
+                                    if (ThermostatObj != -1)
                                     {
-                                        toReplace.Add(key, tt);
-                                    }
-                                }
-                            }
-                        }
-                    }
+                                        Tuple<int, int> tt = Tuple.Create(ThermostatObj, OtherObj);
 
-                    if (actu._final_command_code == 1011 || actu._final_command_code == 1013)
-                    {
-                        if (!string.IsNullOrEmpty(actu._final_command_parameters))
-                        {
-                            var args = actu._final_command_parameters.Split(new string[] { "|" }, StringSplitOptions.None);
-
-                            if (args.Length >= 2)
-                            {
-                                int ThermostatObj = -1;
-                                int OtherObj = -1;
-                                int.TryParse(args[0], out ThermostatObj);
-                                int.TryParse(args[1], out OtherObj);
-                                if (ThermostatObj != -1)
-                                {
-                                    Tuple<int, int> tt = Tuple.Create(ThermostatObj, OtherObj);
-
-                                    string key = actu._final_command_code.ToString() + "|" + actu._final_command_parameters;
-                                    if (!toReplace.ContainsKey(key))
-                                    {
-                                        toReplace.Add(key, tt);
+                                        string key = cmd.Item1.ToString() + "|" + cmd.Item2;
+                                        if (!toReplace.ContainsKey(key))
+                                        {
+                                            toReplace.Add(key, tt);
+                                        }
                                     }
                                 }
                             }
