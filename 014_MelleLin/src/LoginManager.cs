@@ -275,23 +275,28 @@ namespace MelleLin
                 Token.refresh_token = ExtractResponse(source, "refresh_token");
 
                 LoginWithToken();
-                login_success = true;
+                login_success = Plant != null;
             }
         }
 
         /// <summary>
-        /// Each failed gateway listing triggers one token refresh. The loop exits on the first
-        /// successful listing or the first failed refresh.
+        /// A failed gateway listing triggers one token refresh. The loop exits on the first
+        /// successful listing, the first failed refresh, or a failed listing after a refresh.
         /// </summary>
         public void LoginWithToken()
         {
             //Re-Attempt login
             bool res;
+            bool refreshed = false;
             do
             {
                 res = GetUserPlants();
                 if (!res)
                 {
+                    if (refreshed)
+                    {
+                        return;
+                    }
                     Console.WriteLine("REFRESHING TOKEN - REQUIRED");
                     if (!RefreshToken())
                     {
@@ -299,6 +304,7 @@ namespace MelleLin
                         return;
                     }
                     Console.WriteLine("REFRESHING TOKEN - SUCCESS");
+                    refreshed = true;
                 }
             } while (!res);
         }
