@@ -189,6 +189,10 @@ namespace MelleLin
         private void wbInstance_CoreWebView2InitializationCompleted(object sender, CoreWebView2InitializationCompletedEventArgs e)
         {
             navigationEnabled = true;
+            if (HeaderType != "")
+            {
+                this.wbInstance.CoreWebView2.AddWebResourceRequestedFilter("*", CoreWebView2WebResourceContext.All);
+            }
             this.wbInstance.CoreWebView2.Navigate(_url);
             this.wbInstance.CoreWebView2.WebResourceRequested += wbInstance_WebResourceRequested;
         }
