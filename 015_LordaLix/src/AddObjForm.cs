@@ -200,10 +200,13 @@ namespace LordaLix
             var searchArg = searchTextBox.Text;
             if(String.IsNullOrWhiteSpace(searchArg))
             {
-                // An empty or whitespace search reloads the full cache, and the hint text is then
-                // put back.
-                loadObjects(_tabType, false, _objsBackup);
-                ResetSearchTextBox();
+                // An empty or whitespace search reloads the full cache. The hint text is put back
+                // only when the box doesn't have focus; otherwise the Leave handler restores it.
+                loadObjects(_tabType, searchTextBox.Focused, _objsBackup);
+                if(!searchTextBox.Focused)
+                {
+                    ResetSearchTextBox();
+                }
             }
             else
             {
