@@ -1406,12 +1406,15 @@ namespace LordaLix
                     XmlElement node = (XmlElement)resources.ChildNodes[i];
                     int to_search_for = 0;
                     int.TryParse(node.Attributes["index"].Value, out to_search_for);
-                    // The lookup uses the resource's integer index. Entries collected from
-                    // getUsedResources are int keys with the value false and are resized to 90x90.
-                    // Entries with the value true are resized to 60x60.
-                    if (h.Contains(to_search_for))
+                    // The lookup uses the resource's integer index, then its file name.
+                    // Entries collected from getUsedResources are int keys with the value false
+                    // and are resized to 90x90.
+                    // Entries with the value true, file names from getImagesForWeb, are resized
+                    // to 60x60.
+                    object key = h.Contains(to_search_for) ? (object)to_search_for : node.Attributes["file"].Value;
+                    if (h.Contains(key))
                     {
-                        bool isLargeSmall = (bool)h[to_search_for];
+                        bool isLargeSmall = (bool)h[key];
                         string elem_to_decorate = node.Attributes["file"].Value;
                         string full_elem_to_decorate = ResPath + elem_to_decorate;
                         string full_elem_decorated = WebResPath + elem_to_decorate;
