@@ -201,9 +201,11 @@ namespace LordaLix.Clipboard
                     }
                     catch { }
 
+                    bool copied = false;
                     try
                     {
                         File.Copy(this.ImagePath, fullImageName);
+                        copied = true;
                     }
                     catch { }
 
@@ -211,17 +213,20 @@ namespace LordaLix.Clipboard
                     {
                         // With delete_old the original picture is removed after copying; restoring
                         // from archive passes false so the archived capture stays.
-                        if (delete_old)
+                        if (delete_old && copied)
                         {
                             File.Delete(this.ImagePath);
                         }
                     }
                     catch { }
 
-                    // ImagePath is updated before Image is set, so the setter checks the new file,
-                    // finds it present and does not save over it.
-                    this.ImagePath = fullImageName;
-                    this.Image = Utilities.ReadImage(fullImageName);
+                    // ImagePath is updated to the copy, when it succeeded, before Image is set, so
+                    // the setter checks that file, finds it present and does not save over it.
+                    if (copied)
+                    {
+                        this.ImagePath = fullImageName;
+                    }
+                    this.Image = Utilities.ReadImage(this.ImagePath);
                 }
                 else
                 {
