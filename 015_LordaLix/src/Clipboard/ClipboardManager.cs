@@ -194,7 +194,7 @@ namespace LordaLix.Clipboard
 
                 string file = Path.Combine(_ArchivedClipboardsDirectory.FullName, obj_to_delete.Id);
 
-                foreach (string directory in Directory.GetDirectories(file, "*", SearchOption.AllDirectories))
+                foreach (string directory in Directory.GetDirectories(file, "*", SearchOption.TopDirectoryOnly))
                     Directory.Delete(directory, true);
 
                 foreach (string directory in Directory.GetFiles(file))
