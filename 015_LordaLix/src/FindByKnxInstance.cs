@@ -113,10 +113,9 @@ namespace LordaLix
                 // The dictionary case must come first, because a dictionary is also enumerable.
                 // Only its values are searched. A null value matches neither case and is skipped.
                 case System.Collections.IDictionary dictionary:
-                  foreach (object obj1 in (System.Collections.IEnumerable) dictionary)
+                  foreach (object obj1 in dictionary.Values)
                   {
-                    System.Collections.DictionaryEntry entry = (System.Collections.DictionaryEntry) obj1;
-                    this.PerformFindThrowEntriesRecursive((IKNXObj) tag, property, entry.Value, ref matchCollection);
+                    this.PerformFindThrowEntriesRecursive((IKNXObj) tag, property, obj1, ref matchCollection);
                   }
                   break;
                 case System.Collections.IEnumerable enumerable:
