@@ -83,7 +83,9 @@ namespace LordaLix
                 }
                 else
                 {
-                    if (!searchTextBox.Focused)
+                    // Text fields, including native editors such as a tree label editor, keep the key.
+                    Control keyTarget = Control.FromHandle(msg.HWnd);
+                    if (!searchTextBox.Focused && keyTarget != null && !(keyTarget is TextBoxBase))
                     {
                         searchTextBox.Focus();
                         return true;
