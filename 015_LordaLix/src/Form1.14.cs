@@ -975,7 +975,7 @@ namespace LordaLix
                     if (p.index == page)
                     {
                         List<object> list = new List<object>();
-                        this.searchObjectsInProjectIteration(ref list, new Type[] { t }, p.tr_node);
+                        if (t != null) this.searchObjectsInProjectIteration(ref list, new Type[] { t }, p.tr_node);
                         foreach (UIflashObj obj in list)
                         {
                             if (obj.my_node.Attributes["index"].Value == paths[2])
