@@ -575,13 +575,15 @@ System.IO.Path.GetFileName(fontPath)});
         /// </summary>
         public static void RemoveFont(string fontFileName)
         {
-            PrivateFontCollection pfc = new PrivateFontCollection();
-            pfc.AddFontFile(fontFileName);
-
-            // The registry value is deleted by family name, while RegisterFont wrote it under the
-            // name from CustomFontHelper.GetFontName, plus " (TrueType)" for .ttf/.otf;
+            // The registry value is deleted under the name RegisterFont wrote it with: the name
+            // from CustomFontHelper.GetFontName, plus " (TrueType)" for .ttf/.otf;
             // DeleteValue throws if no value of that name exists.
-            string family_name = pfc.Families[0].Name;
+            string extension;
+            string family_name = CustomFontHelper.GetFontName(fontFileName, out extension);
+            if (new[] { ".ttf", ".otf" }.Contains(extension))
+            {
+                family_name += " (TrueType)";
+            }
 
             // The resource is removed before the file is deleted, because a loaded font file can
             // stay locked.
