@@ -71,7 +71,7 @@ namespace LordaLix
             else
             {
                 myTreeView = (TreeView)sender;
-                currentSelectedNode = myTreeView.SelectedNode;
+                currentSelectedNode = e != null ? e.Node : myTreeView.SelectedNode;
             }
 
             if (currentSelectedNode == null)
@@ -888,9 +888,10 @@ namespace LordaLix
         /// </summary>
         public void setObjBack(object sender, EventArgs e)
         {
-            // Selection sync is off for the whole move; the method must reach the final line for
-            // it to be turned back on.
+            // Selection sync is off for the whole move; it is turned back on however the method
+            // exits.
             EnableTreeViewSelectionEvent = false;
+            try {
             if (TryGetFocusedTreeNode(out TreeNode selectedNode, out TreeView srcTV))
             {
                 if (selectedNode != null)
@@ -998,7 +999,7 @@ namespace LordaLix
                     }
                 }
             }
-            EnableTreeViewSelectionEvent = true;
+            } finally { EnableTreeViewSelectionEvent = true; }
         }
 
         /// <summary>
@@ -1007,6 +1008,7 @@ namespace LordaLix
         public void setObjBackward(object sender, EventArgs e)
         {
             EnableTreeViewSelectionEvent = false;
+            try {
             if (TryGetFocusedTreeNode(out TreeNode selectedNode, out TreeView srcTV))
             {
                 if (selectedNode != null)
@@ -1100,7 +1102,7 @@ namespace LordaLix
                     }
                 }
             }
-            EnableTreeViewSelectionEvent = true;
+            } finally { EnableTreeViewSelectionEvent = true; }
         }
 
         #endregion
