@@ -27,8 +27,8 @@ namespace LordaLix
         /// <summary>
         /// Deletes whatever the focused tree node stands for, after a Yes from the user. Interface
         /// and trend tabs go through the first branch; any other tab falls through to the
-        /// system-tree deletion below. Any exception is swallowed by the empty catch, so a failure
-        /// part-way can leave the XML, the trees and the preview out of step.
+        /// system-tree deletion below. Any exception is reported to the user, but a failure
+        /// part-way can still leave the XML, the trees and the preview out of step.
         /// </summary>
         private void CancelObjects()
         {
@@ -518,7 +518,7 @@ namespace LordaLix
 				                        }
 
 		                                // Selection can still be null here, and that ends in the
-		                                // swallowed catch.
+		                                // catch.
 		                                propertyGrid1.SelectedObject = systemTreeView.SelectedNode.Tag;
 			                        }
 		                        }
@@ -697,9 +697,9 @@ namespace LordaLix
 	                        }
                 }
             }
-			catch
+			catch (Exception ex)
             {
-
+				MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 		}
 
