@@ -405,7 +405,7 @@ namespace LordaLix
                     new UndoMethods.UndoRedoOperation<SysGenObjBackup>((a) =>
                     {
                         systemTreeView.SelectedNode = objectBackup.object_node; // mark node as current or fire events
-                        if (mainTabControl.SelectedTab != interfaceProLineTabPage)
+                        if (mainTabControl.SelectedTab != systemTabPage)
                         {
                             mainTabControl.SelectedTab = systemTabPage;
                         }
