@@ -729,7 +729,7 @@ namespace LordaLix
                     ResetSearchTextBoxToDefaultStatus(true);
                 }
                 // The level check reads proLineTreeView, not the focused tree found above.
-                if (proLineTreeView.SelectedNode.Level > 2)
+                if (proLineTreeView.SelectedNode != null && proLineTreeView.SelectedNode.Level > 2)
                 {
                     if (selected_objs.Count > 0)
                     {
@@ -883,11 +883,12 @@ namespace LordaLix
         private void FilterObjectsInTreeViewAfterTextChanged(TreeNode selectednode, TreeView activeTreeView, string valueToSearch)
         {
             // The expand handler is detached while nodes are swapped so that clearing and
-            // re-adding the tree does not fire it; every path that returns early before the
-            // reattach below leaves it detached.
+            // re-adding the tree does not fire it; every path that returns early reattaches it
+            // first.
             proLineTreeView.BeforeExpand -= proLineTreeView_BeforeExpand;
             if (RuntimeCurrentLoadedProjectInfo.CurrentLoadedProject == null)
             {
+                proLineTreeView.BeforeExpand += proLineTreeView_BeforeExpand;
                 return;
             }
             // The first non-empty search stores the unfiltered root; it stays until the search
@@ -934,6 +935,7 @@ namespace LordaLix
                 // it is.
                 if (valueToSearch == LordaLix.Properties.MyResources.SearchHint)
                 {
+                    proLineTreeView.BeforeExpand += proLineTreeView_BeforeExpand;
                     return;
                 }
 
