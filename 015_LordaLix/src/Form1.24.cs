@@ -25,6 +25,9 @@ namespace LordaLix
 {
 	public partial class Form1 : Form
 	{
+		// Site whose tree filled the current hierarchy; null while no complete build exists.
+		private ElrivexMultiSite hierarchySite;
+
 		public void siteClick(object sender, EventArgs e)
 		{
 			wait = new WaitDialog();
@@ -56,7 +59,7 @@ namespace LordaLix
 				// a different project document than the one the tree was built from.
 				if (objectList.TryGetValue(site, out var objectInCache)
 					// If the populated sites was changed
-					&& !ReferenceEquals(objectInCache.Item2, site.project_doc))
+					&& (!ReferenceEquals(objectInCache.Item2, site.project_doc) || !ReferenceEquals(hierarchySite, site)))
 				{
 					objectList.Remove(site);
 				}
@@ -91,6 +94,7 @@ namespace LordaLix
 					// The hierarchy is rebuilt only together with the tree; a cached tree reuses
 					// the hierarchy left from the last build.
 					hierarchy = new Dictionary<int, Dictionary<int, string>>();
+					hierarchySite = null;
 					try
 					{
 						// Translation propagation stays off while the site tree is built and is
@@ -108,6 +112,7 @@ namespace LordaLix
 						commonDefs.SuppressTranslationAutoPropagation = false;
 					}
 					objectList.Add(site, (TN, site.project_doc));
+					hierarchySite = site;
 				}
 				else
 				{
@@ -158,8 +163,10 @@ namespace LordaLix
 					wait.Close();
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				wait.Close();
+				MessageBox.Show(this, ex.Message);
 			}
 			// The handler is detached after each click, so the menu item has to be wired again
 			// before it fires this method once more.
