@@ -436,9 +436,10 @@ namespace LordaLix
 
                 // processiamo
                 SysVoiceCLight light = new SysVoiceCLight();
-                // When vc.lights is null, the duplicate check above is skipped, and this line and
-                // the dictionary copy below then receive null. Index allocation and the copy
+                // When vc.lights is null, the duplicate check above is skipped and an empty
+                // dictionary is created first. Index allocation and the copy
                 // follow the same rules as in AddGroupObject.
+                if (vc.lights == null) vc.lights = new Dictionary<int, SysVoiceCLight>();
                 int value = GetNextAvailableCollectionIndex(vc.lights.Values);
                 light.name = selectedObj.GetName();
                 light.index = value;
@@ -460,6 +461,7 @@ namespace LordaLix
 
                 // processiamo
                 SysVoiceCShutter shutter = new SysVoiceCShutter();
+                if (vc.shutters == null) vc.shutters = new Dictionary<int, SysVoiceCShutter>();
                 int value = GetNextAvailableCollectionIndex(vc.shutters.Values);
                 shutter.name = selectedObj.GetName();
                 shutter.index = value;
@@ -480,6 +482,7 @@ namespace LordaLix
 
                 // processiamo
                 SysVoiceCThermo thermo = new SysVoiceCThermo();
+                if (vc.thermos == null) vc.thermos = new Dictionary<int, SysVoiceCThermo>();
                 int value = GetNextAvailableCollectionIndex(vc.thermos.Values);
                 thermo.name = selectedObj.GetName();
                 thermo.index = value;
@@ -500,6 +503,7 @@ namespace LordaLix
 
                 // processiamo
                 SysVoiceCScene scene = new SysVoiceCScene();
+                if (vc.scenes == null) vc.scenes = new Dictionary<int, SysVoiceCScene>();
                 int value = GetNextAvailableCollectionIndex(vc.scenes.Values);
                 scene.name = selectedObj.GetName();
                 scene.index = value;
