@@ -623,6 +623,7 @@ namespace LordaLix
                     else
                     {
                         this.mainTabControl.SelectedTab = interfaceProLineTabPage;
+                        this.ResumeLayout();
                         return;
                     }
                 }
