@@ -60,7 +60,6 @@ namespace LordaLix
             // copied, so the paste keeps only the project's own languages.
             this.RemoveTranslationNodes(ref deviceToPaste.my_node);
             TrendLineProductTypes prodType = deviceToPaste.ProductType;
-            XmlNode configNode = this._primaryFlashCfgFile.TrendLineConfiguration;
             // An index of 0 is treated as "nothing allocated yet", and numbering then starts at
             // 21.
             int index = this._primaryFlashCfgFile.getNextAvailableIndexForDevices();
@@ -79,7 +78,7 @@ namespace LordaLix
 
             newDevice.my_node = newNode;
 
-            XmlElement importedNode = configNode.OwnerDocument.ImportNode(deviceToPaste.my_node, true) as XmlElement;
+            XmlElement importedNode = newNode.OwnerDocument.ImportNode(deviceToPaste.my_node, true) as XmlElement;
             newDevice.initWithDelegate(m_set_qt_page_property,
                                     m_set_qt_page_property_by_guid,
                                     m_refresh_delegate,
