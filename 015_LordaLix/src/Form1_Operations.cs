@@ -85,9 +85,9 @@ namespace LordaLix
 						foreach (SysProvisioningDevice provDev in sameUserDevices)
 						{
 							string ipaddr = provDev.server_ip;
-							// Stops adding devices for the whole group at the first device without
-							// a serial or user, not just that device.
-							if (provDev.server_serial == null) break;
+							// A device without a serial is skipped; the first device without a user
+							// stops adding devices for the whole group.
+							if (provDev.server_serial == null) continue;
 							if (provDev.user == null) break;
 
 							ClientConnection updateClient = new ClientConnection(provDev.name, provDev.server_serial, provDev.user.name);
