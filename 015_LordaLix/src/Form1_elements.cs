@@ -313,10 +313,11 @@ namespace LordaLix {
 						UIGroup new_group_g = createdGroup as UIGroup;
 						UIGroupManager.PopulateGroup(ref new_group_g, createdUIobjs, false);
 						new_group_g.Name = UIComponents.UIGroups.UIGroupManager.GetNameForPastedGroup(new_group_g, pageOrPopup.my_node);
-						// Inserts the group node before the page's last child node, not at the
-						// end.
-						int index = selected_page.tr_node.Nodes.Count - 1;
-						selected_page.tr_node.Nodes.Insert(index, new_group_g.GroupTreeNode);
+						// Inserts the group node before the page's or popup's last child node, not
+						// at the end.
+						TreeNode groupParentNode = isPastingInPopup ? ((Pagina_class)selected_popup).tr_node : selected_page.tr_node;
+						int index = groupParentNode.Nodes.Count - 1;
+						groupParentNode.Nodes.Insert(index, new_group_g.GroupTreeNode);
 
                         // With no selected function, the group is registered under function index
                         // 0.
@@ -326,12 +327,16 @@ namespace LordaLix {
                             funct_index = selected_function.index;
                         }
 
-						m_AddObjectToPageInFuntion(funct_index, selected_page.index, new_group_g.GetXmlString(), new_group_g);
+						if (isPastingInPopup)
+							m_AddObjectToPageInFuntion(Form1.QT_POPUPS_FUNCTION, selected_popup.index, new_group_g.GetXmlString(), new_group_g);
+						else
+							m_AddObjectToPageInFuntion(funct_index, selected_page.index, new_group_g.GetXmlString(), new_group_g);
 
 						// The group's undo step selects the group node and calls CancelObjects,
 						// which removes the pasted group.
 						this.PushUndo(new UndoRedoOperation<UIGroup>((g) => {
-							SelectedNode = new_group_g.GroupTreeNode;
+							activTreeView.SelectedNode = new_group_g.GroupTreeNode;
+							selected_groups.Add(new_group_g);
 							CancelObjects();
 						}), new_group_g, string.Empty);
 						
@@ -554,10 +559,10 @@ namespace LordaLix {
 							// marshalled through Invoke in that case.
 							if (this.InvokeRequired)
 								this.Invoke((Action)(() => {
-									SelectedNode = new_group_g.GroupTreeNode;
+									activTreeView.SelectedNode = new_group_g.GroupTreeNode;
 								}));
 							else
-							SelectedNode = new_group_g.GroupTreeNode;
+							activTreeView.SelectedNode = new_group_g.GroupTreeNode;
 							// The group is added to selected_groups, so CancelObjects acts on this
 							// group.
 							selected_groups.Add(new_group_g);
