@@ -17,6 +17,7 @@ namespace LordaLix
         private delegate void ErrorDelegate();
         private delegate void ShowConnectionDialogDelegate(String client_ip);
         private string last_ip = "";
+        private bool has_error = false;
         public double perc_value;
         public bool has_to_show;
         public Thread workerThread = null;
@@ -74,6 +75,7 @@ namespace LordaLix
             // Resetting to 0 and waking the worker clears the bar left over from the previous
             // client.
             perc_value = 0;
+            has_error = false;
             label1.Text = MyResources.Download_clientip + " " + ip + " " + MyResources.Download_ing;
             last_ip = ip;
             this.pictureBox1.Image = MyResources.downloading;
@@ -167,6 +169,7 @@ namespace LordaLix
 
             label1.Text = MyResources.Download_error + " " + last_ip;
             this.pictureBox1.Image = MyResources.downloadError;
+            has_error = true;
             perc_value = 100;
             downloadBar.Value = 100;
             checkVisibility();
@@ -243,9 +246,12 @@ namespace LordaLix
                 {
                     new_value = 100;
                     // The success text and picture are set each time a tick sees a value of 100 or
-                    // more, which includes the 100 that SetError stores.
-                    this.label1.Text = MyResources.Download_client + " " + last_ip + " " + MyResources.Download_success;
-                    this.pictureBox1.Image = MyResources.downloaded;
+                    // more, unless SetError has marked the transfer as failed.
+                    if (!has_error)
+                    {
+                        this.label1.Text = MyResources.Download_client + " " + last_ip + " " + MyResources.Download_success;
+                        this.pictureBox1.Image = MyResources.downloaded;
+                    }
 
                 }
             }
