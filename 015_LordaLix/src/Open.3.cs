@@ -114,6 +114,7 @@ namespace LordaLix
                   dsc.sz = im_sz;
                   dsc.filename = file_name;
                   res_list_d[res_ind] = dsc;
+                  res_list_d_str[Path.GetFileName(file_name)] = dsc;
                   // This skips the failure marking below. Only resources whose file exists and
                   // decodes reach this point.
                   continue; // all ok
