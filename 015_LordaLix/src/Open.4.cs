@@ -27,9 +27,9 @@ namespace LordaLix
             // The wait dialog is closed first so it never stays open behind the message boxes
             // below.
             wait.Close();
-            // A non-null result string picks the outcome, and e.Error is looked at only when the
-            // result is null. A result that matches none of the strings below shows nothing.
-            if (e.Result != null)
+            // A non-null result string from a run without error picks the outcome; otherwise e.Error
+            // is looked at. A result that matches none of the strings below shows nothing.
+            if (e.Error == null && e.Result != null)
             {
                 // This is an exact match, while the two success tags below only need to be
                 // contained in the result.
@@ -211,7 +211,7 @@ namespace LordaLix
                     // (char)e.KeyValue is the key code, which equals the upper-case character only
                     // for the A-Z and digit keys. Names in column 0 must be non-empty, since their
                     // first character is read.
-                    if (char.ToUpper(tmpCell.Value.ToString().ToCharArray()[0]) == Char.ToUpper((char)e.KeyValue))
+                    if (tmpCell.Visible && char.ToUpper(tmpCell.Value.ToString().ToCharArray()[0]) == Char.ToUpper((char)e.KeyValue))
                     {
                         if (!ReferenceEquals(orow, tmpCell.OwningRow) && tmpCell.OwningRow.Index > orow.Index)
                         {
@@ -226,7 +226,7 @@ namespace LordaLix
                 {
                     // The first match from the top may be the row that was selected before.
                     string keyCharAsString = ((char)e.KeyValue).ToString();
-                    DataGridViewCell nextCell = Cells.FirstOrDefault(c => c.Value.ToString().StartsWith(keyCharAsString, StringComparison.CurrentCultureIgnoreCase));
+                    DataGridViewCell nextCell = Cells.FirstOrDefault(c => c.Visible && c.Value.ToString().StartsWith(keyCharAsString, StringComparison.CurrentCultureIgnoreCase));
 
                     if (nextCell == null)
                     {
