@@ -10,7 +10,7 @@ namespace LordaLix
   {
     public string Format(string format, object arg, IFormatProvider formatProvider)
     {
-      if (arg != null)
+      if (arg != null && format != null)
       {
         string[] strArray = format.Split(':');
         if (strArray[0] == "P")
@@ -19,7 +19,10 @@ namespace LordaLix
           return string.Format("{0} {1}", arg, strArray.Length <= num ? (object) "" : (object) strArray[num]);
         }
       }
-      return string.Format(format, arg);
+      IFormattable formattable = arg as IFormattable;
+      if (formattable != null)
+        return formattable.ToString(format, System.Globalization.CultureInfo.CurrentCulture);
+      return arg != null ? arg.ToString() : string.Empty;
     }
 
     public object GetFormat(Type formatType)
