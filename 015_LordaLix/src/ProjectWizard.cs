@@ -1164,10 +1164,12 @@ namespace LordaLix
         {
             TextBox num = (TextBox)sender;
             string text = num.Text;
-            // The box is emptied on any text that does not parse with only a decimal point
-            // allowed. A minus sign is not allowed, so a negative value, or one typed starting
-            // with '-', is wiped.
-            if (!string.IsNullOrEmpty(text) && !double.TryParse(text, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.CurrentUICulture, out _))
+            // The box is emptied on any text that does not parse with a leading sign and a
+            // decimal point allowed, in the current or invariant culture. A lone '-' is kept so
+            // a negative value can be typed.
+            if (!string.IsNullOrEmpty(text) && text != "-"
+                && !double.TryParse(text, System.Globalization.NumberStyles.AllowLeadingSign | System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.CurrentCulture, out _)
+                && !double.TryParse(text, System.Globalization.NumberStyles.AllowLeadingSign | System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out _))
             {
                 num.Text = "";
             }
