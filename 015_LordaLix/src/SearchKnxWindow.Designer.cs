@@ -417,6 +417,7 @@ namespace LordaLix
             if (this.InvokeRequired)
             {
                 this.Invoke(this.SearchKnxOnTextChangedDelegate);
+                return;
             }
 
             this.knxGroup.Text = commonDefs.KnxEditorETSInstance.InstanceGroupAddress.ToString();
