@@ -64,9 +64,9 @@ namespace LordaLix.TranslatorTool.DataGridManager
             if (selectedDataGridViewCellsCount == 0) { return; }
             // default result to replace without asking
             DialogResult dialogResult = DialogResult.Ignore;
-            // A confirmation message is shown only when more than one cell is selected. Its return
-            // value is not used: dialogResult stays Yes, so every cell is set without a per-row
-            // prompt.
+            // A confirmation message is shown only when more than one cell is selected. Cancel
+            // stops the replacement. On OK, dialogResult stays Yes, so every cell is set without
+            // a per-row prompt.
             if (selectedDataGridViewCellsCount > 1)
             {
                 ResourceManager resManager = new ResourceManager(typeof(Strings.Strings));
@@ -87,7 +87,7 @@ namespace LordaLix.TranslatorTool.DataGridManager
                             "Warning",
                             Thread.CurrentThread.CurrentUICulture
                         );
-                    MessageBox.Show(commonDefs.main_form, culturedMsg, culturedCaption, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
+                    if (MessageBox.Show(commonDefs.main_form, culturedMsg, culturedCaption, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.Cancel) { return; }
                 }
                 else if (onCellSelectionReplaceAction == OnCellSelectionReplaceAction.ReplaceValues)
                 {
@@ -103,12 +103,15 @@ namespace LordaLix.TranslatorTool.DataGridManager
                             "Warning",
                             Thread.CurrentThread.CurrentUICulture
                         );
-                    MessageBox.Show(commonDefs.main_form, culturedMsg, culturedCaption, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
+                    DialogResult confirmResult = MessageBox.Show(commonDefs.main_form, culturedMsg, culturedCaption, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
                     resManager.ReleaseAllResources();
+                    if (confirmResult == DialogResult.Cancel) { return; }
                 }
             }
             for (int i = 0; i < selectedDataGridViewCellsCount; i++)
             {
+                // Read-only rows have no component and are skipped.
+                if (selectedDataGridViewCells[i].OwningRow.ReadOnly) { continue; }
                 // The cell value is written before Set, because SetKey and SetValue read the new
                 // text back from the grid cell.
                 selectedDataGridViewCells[i].Value = (object)text;
@@ -989,7 +992,7 @@ namespace LordaLix.TranslatorTool.DataGridManager
                 for (int availableLanguageCounter = 0; availableLanguageCounter < availableLanguage.Length; availableLanguageCounter++)
                 {
                     // Fields that are not integers leave a null slot. LCIDs that cannot be created
-                    // are added to resume. Both are dropped below.
+                    // are added to resume. Both are skipped when data fields are mapped.
                     if (int.TryParse(importParameters[availableLanguageCounter + 2], out int languageLCID))
                     {
                         try
@@ -1005,10 +1008,9 @@ namespace LordaLix.TranslatorTool.DataGridManager
                     }
                 }
             }
-            // Dropping null slots shifts the remaining languages left. Data fields are mapped by
-            // position, so a skipped header field misaligns later columns.
-            availableLanguage = availableLanguage.Where(l => l != null).ToArray();
-            return availableLanguage.Length > 0;
+            // Null slots are kept so that data fields, mapped by position, stay aligned with the
+            // header fields.
+            return availableLanguage.Any(l => l != null);
         }
         string[] GetImportParameters(string currentLine)
         {
@@ -1030,14 +1032,16 @@ namespace LordaLix.TranslatorTool.DataGridManager
         Dictionary<AvailableLanguage, string> GetImportSoruceData(AvailableLanguage[] inputLanguages, string[] inputParams)
         {
             Dictionary<AvailableLanguage, string> sourceData = new Dictionary<AvailableLanguage, string>();
-            // Field i maps to language i-2. A row with more fields than valid languages would
-            // index past the array. A duplicate language makes Dictionary.Add throw.
+            // Field i maps to language i-2. Fields past the header or under an unusable language
+            // are skipped. A duplicate language makes Dictionary.Add throw.
             for (int i = 2; i < inputParams.Length; i++)
             {
                 string sourceDataItem = inputParams[i];
                 int inputLanguagesIndex = i - 2;
 
+                if (inputLanguagesIndex >= inputLanguages.Length) { break; }
                 AvailableLanguage availableLanguage = inputLanguages[inputLanguagesIndex];
+                if (availableLanguage == null) { continue; }
                 sourceData.Add(availableLanguage, sourceDataItem);
             }
             return sourceData;
@@ -1142,6 +1146,7 @@ namespace LordaLix.TranslatorTool.DataGridManager
             // INSERT NEW COLUMNS FOR ".csv" LANGUAGES
             foreach (AvailableLanguage availableLanguage in availableLanguages)
             {
+                if (availableLanguage == null) { continue; }
                 // Any language found in the file gets a grid column if it does not already have
                 // one.
                 this.TryCreateOrGetDataGridViewColumn(availableLanguage.ToString(), false, out var dataGridViewColumn, availableLanguage);
