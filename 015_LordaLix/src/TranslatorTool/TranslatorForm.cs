@@ -576,6 +576,7 @@ namespace LordaLix.TranslatorTool
                 {
                     watchAllButton.PerformClick();
                     searchButton.PerformClick();
+                    return;
                 }
 
                 // searchTextBox.Tag holds the last text that found a match. The same text
