@@ -94,7 +94,7 @@ namespace LordaLix.Updater
             if (File.Exists(fileName))
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(Report));
-                using (Stream reader = new FileStream(fileName, FileMode.Open))
+                using (Stream reader = new FileStream(fileName, FileMode.Open, FileAccess.Read))
                 {
                     try
                     {
