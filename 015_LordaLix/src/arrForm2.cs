@@ -162,7 +162,7 @@ namespace LordaLix {
             Control childControl = this.GetChildAtPoint(point);
 
             // A click outside a ToolStrip, or between its items, runs nothing.
-            if (childControl != null && childControl is ToolStrip) {
+            if ((Control.MouseButtons & MouseButtons.Left) == MouseButtons.Left && childControl != null && childControl is ToolStrip) {
                 // get Mouse Position relative to the Childcontrol
                 System.Drawing.Point pointInControl = childControl.PointToClient(Control.MousePosition);
                 System.Windows.Forms.ToolStripItem result = ((ToolStrip)childControl).GetItemAt(pointInControl);
