@@ -210,13 +210,13 @@ namespace LordaLix
             else
             {
                 // The sibling is looked up at the saved child index before the append. After the
-                // append, InsertAfter(node, newNode) puts that sibling right after the restored
-                // page, so the page ends up where it was.
+                // append, InsertBefore(newNode, node) moves the restored page right before that
+                // sibling, so the page ends up where it was.
                 var node = functionNodeAdd.ChildNodes[xmlNodeBackup.Item1];
                 functionNodeAdd.AppendChild(newContainer.my_node);
                 if (node != null)
                 {
-                    functionNodeAdd.InsertAfter(node, newContainer.my_node);
+                    functionNodeAdd.InsertBefore(newContainer.my_node, node);
                 }
             }
 
@@ -239,6 +239,7 @@ namespace LordaLix
                 }
                 else
                 {
+                    activeNode = currentSelectredFunction.tr_node;
                     activeNode.Nodes.Insert(xmlNodeBackup.Item1, pageTreeNode);
                     this.AddUINode(newContainer.my_node, pageTreeNode, null);
                 }
@@ -495,7 +496,7 @@ namespace LordaLix
                     // Otherwise the first child's page is used.
                     while (_tnActiveNode.Level < 2)
                     {
-                        if (activeTreeNode.FirstNode == null)
+                        if (_tnActiveNode.FirstNode == null)
                         {
                             //is popup level
                             actual_page = AddContainer(clickedItemName) as Pagina_class;
@@ -504,14 +505,14 @@ namespace LordaLix
                         else
                         {
                             //trendline first page
-                            _tnActiveNode = activeTreeNode.FirstNode;
+                            _tnActiveNode = _tnActiveNode.FirstNode;
                             // Only a function or popup-manager node with children supplies a page
                             // here. The loop ends because _tnActiveNode becomes a child one level
                             // deeper on each pass.
-                            if (activeTreeNode.Tag is FunctionBaseClass || activeTreeNode.Tag is PopupItemManager)
+                            if (_tnActiveNode.Parent.Tag is FunctionBaseClass || _tnActiveNode.Parent.Tag is PopupItemManager)
                             {
                                 //add box or module
-                                if (activeTreeNode.Nodes.Count > 0)
+                                if (_tnActiveNode.Parent.Nodes.Count > 0)
                                 {
                                     actual_page = _tnActiveNode.Tag as Pagina_class;
                                 }
