@@ -304,7 +304,7 @@ namespace LordaLix
                                             {
                                                 if (o.restrictions.users.IndexOf(selectedUser) >= 0)
                                                     ((XmlElement)newNode).SetAttribute("toRemove", "1");
-                                                if (o.restrictions.groups.IndexOf(selectedUser.memberOf) >= 0)
+                                                if (o.restrictions.groups.IndexOf(selectedUser?.memberOf) >= 0)
                                                     ((XmlElement)newNode).SetAttribute("toRemove", "1");
                                             }
                                             // The control is appended even when marked, so removal
@@ -359,7 +359,7 @@ namespace LordaLix
                                                     {
                                                         if (oo.restrictions.users.IndexOf(selectedUser) >= 0)
                                                             ((XmlElement)newNode).SetAttribute("toRemove", "1");
-                                                        if (oo.restrictions.groups.IndexOf(selectedUser.memberOf) >= 0)
+                                                        if (oo.restrictions.groups.IndexOf(selectedUser?.memberOf) >= 0)
                                                             ((XmlElement)newNode).SetAttribute("toRemove", "1");
                                                     }
 
@@ -391,7 +391,7 @@ namespace LordaLix
                                 {
                                     if (((Pagina_class)a.Tag).restrictions.users.IndexOf(selectedUser) >= 0)
                                         ((XmlElement)pagina).SetAttribute("toRemove", "1");
-                                    if (((Pagina_class)a.Tag).restrictions.groups.IndexOf(selectedUser.memberOf) >= 0)
+                                    if (((Pagina_class)a.Tag).restrictions.groups.IndexOf(selectedUser?.memberOf) >= 0)
                                         ((XmlElement)pagina).SetAttribute("toRemove", "1");
                                 }
 
@@ -417,7 +417,7 @@ namespace LordaLix
                             {
                                 if (((Function_class)n.Tag).restrictions.users.IndexOf(selectedUser) >= 0)
                                     ((XmlElement)functionOrTrend).SetAttribute("toRemove", "1");
-                                if (((Function_class)n.Tag).restrictions.groups.IndexOf(selectedUser.memberOf) >= 0)
+                                if (((Function_class)n.Tag).restrictions.groups.IndexOf(selectedUser?.memberOf) >= 0)
                                     ((XmlElement)functionOrTrend).SetAttribute("toRemove", "1");
                             }
 
@@ -1446,9 +1446,10 @@ namespace LordaLix
             // match stops at the first closing brace. The braces are added back to build the key.
             Regex r = new Regex(@"(?<=\{).+?(?=\})");
             string value = null;
+            int start = 0;
             while (true)
             {
-                Match m = r.Match(labelVal);
+                Match m = r.Match(labelVal, start);
                 if (m.Success)
                 {
                     Capture c = m.Captures[0];
@@ -1461,6 +1462,7 @@ namespace LordaLix
                         // finds the next different placeholder.
                         labelVal = labelVal.Replace(key, value);
                     }
+                    else start = c.Index + c.Length;
                 }
                 else break;
             }
