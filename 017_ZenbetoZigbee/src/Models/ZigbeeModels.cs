@@ -367,7 +367,7 @@ namespace Zenbeto.Zigbee.Models
 				case 0x2D:
 				case 0x2E:
 				case 0x2F:
-					return (v.Value as System.Collections.IEnumerable).Cast<byte>().Take(v.Type - 0x2A + 3);
+					return (v.Value is System.Collections.IEnumerable ? (v.Value as System.Collections.IEnumerable).Cast<byte>() : BitConverter.GetBytes(Convert.ToInt64(v.Value))).Take(v.Type - 0x2A + 3);
 				case 0x41:
 					{
 						var data = (byte[])v.Value;
@@ -598,7 +598,7 @@ namespace Zenbeto.Zigbee.Models
 						}
 						else
 						{
-							v = data.Skip(j + 2 + 4).Take(l).ToArray();
+							v = data.Skip(j + 2).Take(l).ToArray();
 							j += 2 + l;
 						}
 					}
