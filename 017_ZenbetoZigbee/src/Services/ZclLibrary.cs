@@ -85,9 +85,9 @@ namespace Zenbeto.Zigbee.Services
         public byte[] TranslationTableUpsertRequest(TranslationTableUpsertRequestParams request)
         {
             // BigInteger.ToByteArray is little-endian. For "01020304" it yields 04 03 02 01, and
-            // indexes 3..0 then emit 01 02 03 04. The parsed value must give at least 4 bytes, or
-            // the indexing below throws.
-            var address = BigInteger.Parse(request.GpdDevice, System.Globalization.NumberStyles.HexNumber).ToByteArray();
+            // indexes 3..0 then emit 01 02 03 04. The bytes are padded with the sign byte to at
+            // least 4 bytes before the indexing below.
+            var address = ToGpdAddressBytes(request.GpdDevice);
 
             // The entry count goes in the top three bits (count << 5), so it must be 0..7. The
             // cast to byte drops any higher bits; for example, 9 << 5 becomes 0x20.
@@ -135,8 +135,8 @@ namespace Zenbeto.Zigbee.Services
         /// </summary>
         public byte[] TranslationTableDeleteRequest(TranslationTableDeleteRequestParams request)
         {
-            // Needs at least 4 bytes from ToByteArray, the same as in the upsert request.
-            var address = BigInteger.Parse(request.GpdDevice, System.Globalization.NumberStyles.HexNumber).ToByteArray();
+            // Padded to at least 4 bytes, the same as in the upsert request.
+            var address = ToGpdAddressBytes(request.GpdDevice);
 
             var result = new byte[] {
                 0x30,
@@ -621,7 +621,7 @@ namespace Zenbeto.Zigbee.Services
 
                 value = payload[offset];
                 offset += 1;
-                item.PermitJoining = (value >> 1) & 0b11;
+                item.PermitJoining = value & 0b11;
 
                 item.Depth = payload[offset];
                 offset += 1;
@@ -941,6 +941,13 @@ namespace Zenbeto.Zigbee.Services
         private static bool HasBytes(byte[] payload, int offset, int count)
         {
             return offset >= 0 && payload.Length - offset >= count;
+        }
+
+        private static byte[] ToGpdAddressBytes(string gpdDevice)
+        {
+            var value = BigInteger.Parse(gpdDevice, System.Globalization.NumberStyles.HexNumber);
+            var pad = value.Sign < 0 ? (byte)0xFF : (byte)0x00;
+            return value.ToByteArray().Concat(Enumerable.Repeat(pad, 4)).ToArray();
         }
     }
 }
