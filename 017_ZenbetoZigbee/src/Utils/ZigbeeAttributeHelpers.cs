@@ -86,7 +86,7 @@ namespace Zenbeto.Zigbee.Utils
                 case 45: // Signed 48 bit integer
                 case 46: // Signed 56 bit integer
                 case 47: // Signed 64 bit integer
-                    return (v.Value as System.Collections.IEnumerable).Cast<byte>().Take(v.Type - 42 + 3);
+                    return v.Value is System.Collections.IEnumerable ? (v.Value as System.Collections.IEnumerable).Cast<byte>().Take(v.Type - 42 + 3) : BitConverter.GetBytes(Convert.ToInt64(v.Value)).Take(v.Type - 42 + 3);
                 case 65: // Octet String
                     var byteArr = (byte[])v.Value;
                     if (byteArr.Length >= 255)
@@ -310,7 +310,7 @@ namespace Zenbeto.Zigbee.Utils
                     }
                     else
                     {
-                        val = data.Skip(j + 6).Take(setLen).ToArray();
+                        val = data.Skip(j + 2).Take(setLen).ToArray();
                         j += 2 + setLen;
                     }
                     break;
