@@ -200,6 +200,10 @@ namespace AlvoNo
         /// </summary>
         private void SheetEditorForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (e.Cancel)
+            {
+                return;
+            }
             if (commonDefs.IsEtsEditorVisible)
             {
                 ETSStopLight.CloseETS();
