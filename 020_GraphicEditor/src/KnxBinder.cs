@@ -66,9 +66,11 @@ namespace GraphicEditor
             {
                 bool esend = resp.Checked;
 
-                // This turns the host text box on and off without checking the interface box, so
-                // the other branch is what keeps both conditions together.
-                Parent.OnChangeEvent(esend, new[] { "knxNetDifferentIpHostTextBox" });
+                // This turns the host text box on and off only when the interface box is also
+                // checked, so both branches keep both conditions together.
+                Parent.OnChangeEvent(
+                    esend && ((CheckBox) Parent.Controls["knxNetStateCheckBox"]).Checked,
+                    new[] { "knxNetDifferentIpHostTextBox" });
             }
         }
 
