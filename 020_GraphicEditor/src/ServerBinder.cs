@@ -156,11 +156,12 @@ namespace GraphicEditor
             propertyDescriptor.SetValue(RefInstance, valueSelected);
             if (resp.Name == "serverTypeComboBox")
             {
-                // Setting SelectedItem raises this handler again; if the item is found at a new
-                // index, that second call draws the picture instead of this one.
+                // Setting SelectedItem raises this handler again only if the item is found at a
+                // new index, so the picture is also drawn here.
                 if (resp.SelectedIndex == 0)
                 {
                     resp.SelectedItem = propertyDescriptor.Converter.ConvertTo(propertyDescriptor.GetValue(RefInstance), typeof(string)).ToString();
+                    SetServerPicture(propertyDescriptor);
                 }
                 else
                 {
