@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Globalization;
 using LogicCalculator.Nodes;
 
 namespace LogicCalculator.Nodes.Analog
@@ -56,9 +57,9 @@ namespace LogicCalculator.Nodes.Analog
             xmlouttrigmode = XmlCfg.Attributes["hysteresis"];
             if (xmlouttrigmode != null)
             {
-                // Parsed with the current culture, while saving below also uses the current
-                // culture. Files therefore move between machines only if the locales match.
-                hysteresis = Double.Parse(xmlouttrigmode.Value);
+                // Parsed with the invariant culture, as saving below also uses it. A decimal comma
+                // from files written with a comma locale is read as a decimal point.
+                hysteresis = Double.Parse(xmlouttrigmode.Value.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture);
             }
             else
             {
@@ -83,7 +84,7 @@ namespace LogicCalculator.Nodes.Analog
 
             XmlCfg.SetAttribute("output_trigger_mode", ((int)this.outputTriggerMode).ToString());
             XmlCfg.SetAttribute("direction", ((int)this.direction).ToString());
-            XmlCfg.SetAttribute("hysteresis", this.hysteresis.ToString());
+            XmlCfg.SetAttribute("hysteresis", this.hysteresis.ToString(CultureInfo.InvariantCulture));
             XmlCfg.SetAttribute("sym_hysteresis", this.sym_hysteresis? "1" : "0");
         }
 
