@@ -124,6 +124,7 @@ namespace LogicCalculator.Nodes.Analog {
 
 			if(dbl_val > 1) dbl_val = 1;
 			if(dbl_val < 0) dbl_val = 0;
+			if(Double.IsNaN(dbl_val)) dbl_val = 0;
 
 			this.current_perc = dbl_val;
 
