@@ -113,9 +113,9 @@ namespace LogicCalculator.Nodes.Analog {
 				return;
 			}
 
-			if(trigger == inputConnectors[0]) {
+			if(trigger == inputConnectors[0] || (recalculate_node && inputConnectors[0].data != null)) {
 				//condition
-				AnalogInputConnector conn = (AnalogInputConnector)trigger;
+				AnalogInputConnector conn = (AnalogInputConnector)inputConnectors[0];
 
 				// Clearing the stored output makes the next assignment a change even if the value
 				// is the same, so it is sent again.
