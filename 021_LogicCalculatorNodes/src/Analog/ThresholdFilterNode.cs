@@ -115,7 +115,7 @@ namespace LogicCalculator.Nodes.Analog
             //si preocede solo se il gate è enabled
             if (!do_recalc) return;
 
-            if (trigger == _inputConnectors[0])
+            if (trigger == _inputConnectors[0] || trigger == gateConnector)
             {
                 // Clearing the stored output data before assigning appears to make the next
                 // assignment count as a new value even if it equals the old one.
