@@ -379,10 +379,7 @@ namespace LogicCalculator.Nodes.Analog
 
 							if (_item.Value.value == running_val)
 							{
-								if (new_sample.value > running_val)
-								{
-									running_val = new_sample.value;
-								}
+								running_val = new_sample.value;
 
 								for (var item = data_value.First; item != null; item = item.Next)
 								{ 
@@ -407,10 +404,7 @@ namespace LogicCalculator.Nodes.Analog
 							
 							if (_item.Value.value == running_val)
 							{
-								if (new_sample.value < running_val)
-								{
-									running_val = new_sample.value;
-								}
+								running_val = new_sample.value;
 
 								for (var item = data_value.First; item != null; item = item.Next)
 								{ 
