@@ -150,15 +150,12 @@ namespace LogicCalculator.Nodes.Analog
                 case AnalogFilterComputation.avg:
                     if (this.data_value.Count <= 1) break;
 
-                    double accumulator = 0;
-
                     int old_count = data_value.Count;
                     LinkedListNode<TimeFilterSample> curr = this.data_value.First;
                     while (curr != null)
                     {
                         if (curr.Value.timestamp < this.window_start_time)
                         {
-                            accumulator += curr.Value.value;
                             curr = curr.Next;
                             this.data_value.Remove(curr.Previous);
                             // Keeps the newest sample even if it is stale, so the output keeps its
@@ -171,10 +168,10 @@ namespace LogicCalculator.Nodes.Analog
                     int num_elem_to_remove = old_count - data_value.Count;
                     if (num_elem_to_remove <= 0) break;
 
-                    // Removes the dropped samples from the mean. For example, with mean 4 over 5
-                    // samples, dropping 2 and 3 gives (20 - 5) / 3 = 5. This is exact only if
-                    // running_val was the mean of all old_count samples.
-                    running_val = ((running_val * old_count) - accumulator) / data_value.Count;
+                    // Recomputes the mean over the samples that remain, including any stored
+                    // without a recalculation. For example, samples 2, 3, 4, 5, 6 after dropping
+                    // 2 and 3 give (4 + 5 + 6) / 3 = 5.
+                    running_val = this.data_value.Average(s => s.value);
                     ((AnalogOutputConnector)this.outputConnectors[0]).data = running_val;
                     break;
 
