@@ -242,6 +242,7 @@ namespace LogicCalculator.Nodes.Counter
                 if (running)
                 {
                     _last_value = valCon.convertedValue;
+                    if (initializing) ResetCounter();
                     initializing = false;
                 }
             }
@@ -315,7 +316,7 @@ namespace LogicCalculator.Nodes.Counter
         public override void prepareNodeForExecution(int timestamp, DateTime now)
         {
             // Starts as initializing; the stored state read by loadDataFromStorage clears it, or
-            // ResetCounter does when there is none.
+            // the first meter value does when there is none.
             initializing = true;
             running = false;
 
@@ -426,6 +427,7 @@ namespace LogicCalculator.Nodes.Counter
                     }
                     // Saved on every hour change, even without a rollover.
                     save = true;
+                    last_statistic_update = now;
                 }
 
                 // calculating statistics per minutes as well ...
@@ -532,7 +534,7 @@ namespace LogicCalculator.Nodes.Counter
                                             }
                                             _stat_day = _last_value;
 
-                                            if ((int)now.DayOfWeek == (int)DayOfWeek.Sunday || elapsedTime.TotalDays >= 7)
+                                            if ((int)now.DayOfWeek <= (int)curr_time.DayOfWeek || elapsedTime.TotalDays >= 7)
                                             {
                                                 if (elapsedTime.TotalDays < 7)
                                                 {
@@ -545,7 +547,7 @@ namespace LogicCalculator.Nodes.Counter
                                                 _stat_week = _last_value;
 
                                             }
-                                            if (now.Day == 1 || elapsedTime.TotalDays >= 30)
+                                            if (now.Month != curr_time.Month || elapsedTime.TotalDays >= 30)
                                             {
                                                 if (elapsedTime.TotalDays < 30)
                                                 {
@@ -561,7 +563,7 @@ namespace LogicCalculator.Nodes.Counter
                                                 // gap of more than 365 days only reaches it because
                                                 // 30 or more days also passed; exactly 365 days
                                                 // moves the baseline and sets last year to 0.
-                                                if (now.Month == 1 || elapsedTime.TotalDays > 365)
+                                                if (now.Year != curr_time.Year || elapsedTime.TotalDays > 365)
                                                 {
                                                     if (elapsedTime.TotalDays < 365)
                                                     {
@@ -596,6 +598,7 @@ namespace LogicCalculator.Nodes.Counter
             // Reached whenever there is no usable stored state, including any parse exception: it
             // starts a new period and overwrites the stored entry.
             ResetCounter();
+            initializing = true;
         }
 
         private void saveDataToStorage()
