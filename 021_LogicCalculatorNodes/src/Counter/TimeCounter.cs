@@ -322,7 +322,8 @@ namespace LogicCalculator.Nodes.Counter
             counting_start_date = now;
             // Load happens after the defaults are set, so stored values override them. A
             // successful load also marks the counter as running.
-            this.loadDataFromStorage();
+            if (reboot_survive)
+                this.loadDataFromStorage();
             
             // due_time starts at now, then gets one interval added when auto_update is on.
             due_time = now;
