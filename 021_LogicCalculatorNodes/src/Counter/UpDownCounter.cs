@@ -216,6 +216,10 @@ namespace LogicCalculator.Nodes.Counter
                 {
                     ds = Int32.MaxValue + ds;
                 }
+                if (ds == 0)
+                {
+                    return;
+                }
                 last_impulse_timestamp = timestamp;
 
                 double time_sec = ((double)ds) / 1000;
