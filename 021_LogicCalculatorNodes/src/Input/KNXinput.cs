@@ -172,13 +172,13 @@ namespace LogicCalculator.Nodes.Input
             switch (value_at_startup)
             {
                 case LogicStartValue.Val0:
-                    // Every non-bit type is cast to AnalogOutputConnector here. For date, time and
+                    // Only an AnalogOutputConnector gets a numeric start value here. For date, time and
                     // setpoint the output is a GenericOutputConnector.
                     if (val_type == LogicKNXValueType.bit)
                     {
                         ((LogicOutputConnector)_outputConnectors[0]).data = false;
                     }
-                    else
+                    else if (_outputConnectors[0] is AnalogOutputConnector)
                     {
                         ((AnalogOutputConnector)_outputConnectors[0]).data = (double)0;
                     }
@@ -188,7 +188,7 @@ namespace LogicCalculator.Nodes.Input
                     {
                         ((LogicOutputConnector)_outputConnectors[0]).data = true;
                     }
-                    else
+                    else if (_outputConnectors[0] is AnalogOutputConnector)
                     {
                         ((AnalogOutputConnector)_outputConnectors[0]).data = (double)1;
                     }
