@@ -64,6 +64,8 @@ namespace LogicCalculator.Nodes.Logic {
             System.Type out_type = getOutTypeForValType(this._data_type);
             XmlNode ioc = XmlCfg["Inputs"];
             XmlAttribute in_is_selector;
+            bool selectorInputRead = false;
+            bool selectorOutputRead = false;
             if(ioc != null) {
                 foreach(XmlNode ios in ioc) {
                     InputConnector io;
@@ -76,12 +78,14 @@ namespace LogicCalculator.Nodes.Logic {
                         io.InitWithXml(ios);
                         io.parentNode = this;
                         _inputConnectors[io.index] = io;
-                    } else if(selectorInput == null) {
+                    } else if(!selectorInputRead) {
+                        selectorInputRead = true;
                         selectorInput = new AnalogInputConnectorSelector();
                         selectorInput.InitWithXml(ios);
                         selectorInput.parentNode = this;
                         _inputConnectors[selectorInput.index] = selectorInput;
-                    } else if(selectorOutput == null) {
+                    } else if(!selectorOutputRead) {
+                        selectorOutputRead = true;
                         selectorOutput = new AnalogInputConnectorSelector();
                         selectorOutput.InitWithXml(ios);
                         selectorOutput.parentNode = this;
