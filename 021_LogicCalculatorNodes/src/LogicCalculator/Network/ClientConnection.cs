@@ -113,8 +113,8 @@ namespace LogicCalculator.Network
                     state.mark_for_remove = true;
                 }
 
-                // A zero-byte read means the peer closed the stream. No BeginRead is reissued, so
-                // receiving stops for this client.
+                // A zero-byte read means the peer closed the stream. No BeginRead is reissued, and
+                // the client is closed.
                 if (read > 0)
                 {
                     try
@@ -140,6 +140,10 @@ namespace LogicCalculator.Network
                     {
                         Console.WriteLine("StreamReceiver| Problemi ad ottenere lo stream (2): "+ex2.Message);
                     }    
+                }
+                else
+                {
+                    state.KillClient();
                 }
             }
             catch (Exception)
@@ -274,7 +278,8 @@ namespace LogicCalculator.Network
         {
             try
             {
-                
+                this.signal_send_enable = false;
+                if (OnSomethingToSend != null) OnSomethingToSend.Set();
                 if (this.client != null)
                 {
                     // Clears LineReceived so no further data is dispatched after the kill.
