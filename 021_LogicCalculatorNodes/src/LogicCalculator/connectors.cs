@@ -626,19 +626,11 @@ namespace LogicCalculator
                     }
                 case LogicInputTriggerType.OnChange:
                     {
-                        // With inversion, equality between the stored value and the inverted new
-                        // value means the raw input changed. Example: stored true, raw true,
-                        // inverted false: they differ, so this branch does not fire.
-                        if (inverted)
-                        {
-                            if (this._convertedValue == new_val)
-                                return true;
-                        }
-                        else
-                        {
-                            if (this._convertedValue != new_val)
-                                return true;
-                        }
+                        // With inversion, the stored value is inverted as well, so a difference
+                        // between the stored value and the inverted new value means the raw input
+                        // changed.
+                        if (this._convertedValue != new_val)
+                            return true;
                         break;
                     }
                 case LogicInputTriggerType.Only0:
@@ -973,13 +965,13 @@ namespace LogicCalculator
                     base.data = newdata_arr;
                     return;
                 }
-                else if (value.ToString().Contains(":"))
+                else if (value.ToString().Contains(":") && !(value is DateTime) && !value.ToString().Contains("/"))
                 {
                     TimeSpan newdata_timespan = (TimeSpan)DataContainer.convertDataToType(value, typeof(TimeSpan));
                     base.data = newdata_timespan;
                     return;
                 }
-                else if (value.ToString().Contains("/"))
+                else if (value is DateTime || value.ToString().Contains("/"))
                 {
                     DateTime newdata_datetime = (DateTime)DataContainer.convertDataToType(value, typeof(DateTime));
                     base.data = newdata_datetime;
@@ -987,11 +979,12 @@ namespace LogicCalculator
                 }
                 else
                 {
-                    // A double[] is forwarded here and then also converted to double below, so the
-                    // code after this block still runs for arrays.
+                    // A double[] is forwarded here as it is, and the numeric handling below is
+                    // skipped for arrays.
                     if (value.GetType() == typeof(double[]))
                     {
                         base.data = value;
+                        return;
                     }
 
                     var _newdata = (double)DataContainer.convertDataToType(value, typeof(double));
