@@ -10,7 +10,7 @@ namespace LogicCalculator.Nodes.Math
 
         public AddNode()
         {
-            num_of_inputs = (int)1;
+            num_of_inputs = (int)2;
         }
 
 
