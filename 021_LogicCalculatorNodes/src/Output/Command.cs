@@ -191,6 +191,7 @@ namespace LogicCalculator.Nodes.Output
                 // assigned indices that don't collide with the trigger's.
                 _inputConnectors.Add(triggerConnector.index, triggerConnector);
             }
+            getCommandString();
         }
 
         public void clearCommand()
