@@ -215,9 +215,18 @@ namespace LogicCalculator.Nodes.Scripting
             }
 
             Type scriptClass = null;
-            foreach (Type type in assembly.GetTypes())
+            Type[] loadedTypes;
+            try
             {
-                if (type.IsClass &&
+                loadedTypes = assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException ex)
+            {
+                loadedTypes = ex.Types;
+            }
+            foreach (Type type in loadedTypes)
+            {
+                if (type != null && type.IsClass &&
                    type.Name == _entryClass &&
                    type.Namespace == _entryNamespace)
                 {
