@@ -190,7 +190,7 @@ namespace LogicCalculator.Nodes.Timer
                 // at 07:59:45 a schedule of 08:00:00 fires tomorrow.
                 DateTime as_of_now = now.AddSeconds(30);
 
-                if (as_of_now.TimeOfDay < due_time.TimeOfDay)
+                if (as_of_now < now.Date.Add(due_time.TimeOfDay))
                 {
                     due_time = now.Date.Add(due_time.TimeOfDay);
                 }
