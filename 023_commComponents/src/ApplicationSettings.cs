@@ -163,8 +163,7 @@ namespace commComponents
 
         /// <summary>
         /// Adds each known attribute with its default when absent; existing values are kept even if
-        /// they do not parse. OrderBy is not among them, so an old file without order_by makes
-        /// GetCustomOrderBy throw on the null attribute.
+        /// they do not parse.
         /// </summary>
         private static XmlDocument AlignAttributes(XmlDocument xDocument)
         {
@@ -188,6 +187,10 @@ namespace commComponents
             if (xDocument.FirstChild.Attributes[AmountOfLoadingProjectsXmlAttributeName] == null)
             {
                 xDocument.FirstChild.Attributes.Append(AlignAttribute(xDocument, AmountOfLoadingProjectsXmlAttributeName, "15"));
+            }
+            if (xDocument.FirstChild.Attributes[OrderByXmlAttributeName] == null)
+            {
+                xDocument.FirstChild.Attributes.Append(AlignAttribute(xDocument, OrderByXmlAttributeName, "2"));
             }
             if (xDocument.FirstChild.Attributes[SortingOrderXmlAttributeName] == null)
             {
@@ -551,8 +554,8 @@ namespace commComponents
                 return (OrderBy)customOrderBy;
             }
 
-            // order_by is not restored by AlignAttributes, so this fallback covers only an
-            // unparsable value; a missing attribute throws before reaching it.
+            // order_by is restored by AlignAttributes, so this fallback covers an unparsable
+            // value.
             return OrderBy.LastUpdate;
         }
 
