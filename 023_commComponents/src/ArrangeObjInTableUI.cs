@@ -159,8 +159,8 @@ namespace commComponents
             int cellH = itemH + spacing;
 
             // Calcola massimo consentito per riga e colonna in base ai limiti pagina
-            int maxCols = FillPage ? Math.Max(1, _containerW / itemW) : Math.Max(1, (_containerW - itemW) / cellW + 1);
-            int maxRows = FillPage ? Math.Max(1, _containerH / itemH) : Math.Max(1, (_containerH - itemH) / cellH + 1);
+            int maxCols = FillPage ? Math.Max(1, _containerW / Math.Max(1, itemW)) : Math.Max(1, (_containerW - itemW) / cellW + 1);
+            int maxRows = FillPage ? Math.Max(1, _containerH / Math.Max(1, itemH)) : Math.Max(1, (_containerH - itemH) / cellH + 1);
 
             // Calcola cols ideale dalla formula (cols proporzionale ai limiti pagina)
             int cols = (int)Math.Max(1, Math.Round(Math.Sqrt((double)_count * _containerW / _containerH)));
