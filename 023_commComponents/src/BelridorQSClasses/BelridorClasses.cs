@@ -522,10 +522,10 @@ namespace BelridorQSClasses {
                     _program_model = xatt.Value;
                 }
                 for (var child = buttonled.FirstChild; child != null; child = child.NextSibling) {
-                    if (child.Name == "Actions" && child.NextSibling != null) {
+                    if (child.Name == "Actions") {
                         BelridorAction action = new BelridorAction(child);
                         _actions.Add(action);
-                        child = child.NextSibling;
+                        child = child.NextSibling ?? child;
                     }
                 }
             }
@@ -560,6 +560,7 @@ namespace BelridorQSClasses {
                         for (var subchild = child.FirstChild; subchild != null; subchild = subchild.NextSibling) {
                             BelridorAction action = new BelridorAction(child);
                             _actions.Add(action);
+                            break;
                         }
                     }
                 }
