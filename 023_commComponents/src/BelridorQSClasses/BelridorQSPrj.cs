@@ -102,20 +102,19 @@ namespace BelridorQSClasses
                         {
                             switch (pnode.Name)
                             {
-                                // The Areas case advances pnode itself and keeps advancing until
-                                // it runs out of siblings. Once this case finishes, the outer loop
-                                // has no further siblings left to visit, so elements after Areas
-                                // are not read by the switch.
+                                // The Areas case walks the children of this Areas node with its
+                                // own cursor and leaves pnode on the Areas node, so the outer loop
+                                // goes on to the elements after Areas.
                                 case "Areas":
                                     // BelridorMainArea collects the Area children of this Areas
                                     // node. That list is what the tree view and
                                     // populateDictionaries use later.
                                     BelridorMainArea main = new BelridorMainArea(pnode);
                                     _main_areas.Add(main);
-                                    pnode = pnode.NextSibling;
-                                    while (pnode != null)
+                                    XmlNode arnode = pnode.FirstChild;
+                                    while (arnode != null)
                                     {
-                                        XmlNode archild = pnode.FirstChild;
+                                        XmlNode archild = arnode;
                                         if (archild != null)
                                         {
                                             if (archild.Name == "Area")
@@ -130,16 +129,15 @@ namespace BelridorQSClasses
                                                     if (subarea != null && subarea.Name == "Area")
                                                     {
                                                         BelridorArea sub_arc = new BelridorArea(subarea);
-                                                        // This adds archive again and not sub_arc, so _areas
-                                                        // can hold the same area twice.
-                                                        _areas.Add(archive);
+                                                        // The sub-area is added after its parent area.
+                                                        _areas.Add(sub_arc);
                                                     }
                                                 }
                                             }
                                         }
                                         else
                                         {
-                                            if (pnode.Name == "Areas")
+                                            if (arnode.Name == "Areas")
                                             {
                                                 // This restarts from the first child of the document
                                                 // element, not from pnode, so it only matches when
@@ -152,13 +150,13 @@ namespace BelridorQSClasses
                                                 }
                                             }
                                             // Together with the advance at the end of the loop,
-                                            // this branch moves pnode forward by two siblings. One
-                                            // sibling is skipped and pnode may already be null
+                                            // this branch moves arnode forward by two siblings. One
+                                            // sibling is skipped and arnode may already be null
                                             // when it reaches the advance below.
-                                            pnode = pnode.NextSibling;
+                                            arnode = arnode.NextSibling;
                                         }
 
-                                        pnode = pnode.NextSibling;
+                                        arnode = arnode.NextSibling;
                                     }
                                     break;
 
@@ -177,8 +175,7 @@ namespace BelridorQSClasses
                                 default:
                                     break;
                             }
-                            // The Areas case can leave pnode null, so the outer loop only advances
-                            // when a node is still present.
+                            // The outer loop only advances when a node is still present.
                             if (pnode != null)
                                 pnode = pnode.NextSibling;
                         }
@@ -364,8 +361,8 @@ namespace BelridorQSClasses
         public void populateAreaOutput(BelridorArea mainarea, Dictionary<String, BelridorOutput> outputs_by_id)
         {
             // Devices and device groups are indexed only inside this block. An area with no
-            // outputs contributes no components even when it has devices.
-            if (mainarea.outputs.Count > 0)
+            // outputs still contributes the components of its devices.
+            if (mainarea.outputs.Count > 0 || mainarea.devices.Count > 0 || mainarea.devicegroups.Count > 0)
             {
                 foreach (BelridorOutput output in mainarea.outputs)
                 {
