@@ -445,7 +445,7 @@ namespace commComponents
                             }
                         }
                     }
-                    else if (treeView1.ContainsFocus)
+                    else if (treeView1.ContainsFocus && treeView1.SelectedNode != null)
                     {
                         TreeNode nuovoNodo = null;
                         nuovoNodo = treeView1.SelectedNode.NextVisibleNode;
@@ -483,7 +483,7 @@ namespace commComponents
                         }
                     }
                 }
-                else if (treeView1.ContainsFocus)
+                else if (treeView1.ContainsFocus && treeView1.SelectedNode != null)
                 {
                     TreeNode nuovoNodo = null;
                     nuovoNodo = treeView1.SelectedNode.PrevVisibleNode;
@@ -734,17 +734,16 @@ namespace commComponents
 
         private bool ThereAreNameEquals()
         {
-            foreach (TreeNode tn in this.treeView1.Nodes)
+            foreach (object tn in this.my_list)
             {
-                // This strips the position prefix so only getText output is compared. Example:
-                // "3-Foo" becomes "Foo".
-                var nText = Regex.Replace(tn.Text, @"[\d-]-", string.Empty);
+                // Only getText output is compared, without any position prefix, in either view.
+                var nText = this.getText(tn);
 
-                foreach (TreeNode tnAux in this.treeView1.Nodes)
+                foreach (object tnAux in this.my_list)
                 {
                     if (tn != tnAux)
                     {
-                        var nnText = Regex.Replace(tnAux.Text, @"[\d-]-", string.Empty);
+                        var nnText = this.getText(tnAux);
 
                         if (nText == nnText)
                             return true;
@@ -851,6 +850,8 @@ namespace commComponents
                 // Needs a cell clicked in grid view; last_clicked_cell is set only in
                 // DataGridView_CellClick. The value is read back from the item, so the cell shows
                 // what the item's own code stored.
+                if (last_clicked_cell == null)
+                    return;
                 object filterObj = last_clicked_cell.OwningRow.Tag;
                 object val2 = ((ConverterHelper)(last_clicked_cell.OwningColumn.Tag)).PropertyDescriptor.GetValue(filterObj);
                 last_clicked_cell.Value = val2;
@@ -967,7 +968,7 @@ namespace commComponents
         /// </summary>
         private void importBtn_Click(object sender, EventArgs e)
         {
-            if (max_elements != -1 && treeView1.Nodes.Count >= max_elements)
+            if (max_elements != -1 && my_list.Count >= max_elements)
             {
                 MessageBox.Show(this, commComponents.Resources.strings.CollectionMaxNumberReached, commComponents.Resources.strings.CollectionMaxNumberReachedCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -985,7 +986,14 @@ namespace commComponents
                     // With no resolver, external DTDs and entities in the chosen file are not
                     // fetched.
                     doc.XmlResolver = null;
-                    doc.Load(openFileDialog1.FileName);
+                    try
+                    {
+                        doc.Load(openFileDialog1.FileName);
+                    }
+                    catch (XmlException)
+                    {
+                        return;
+                    }
                     // Only a root named "Elements" whose Type attribute equals ObjectType's full
                     // name is accepted, which matches what exportBtn_Click writes. Any other file
                     // is ignored without a message.
@@ -1001,7 +1009,14 @@ namespace commComponents
                                 // container node under Elements.
                                 foreach (XmlNode nd in doc.DocumentElement.FirstChild.ChildNodes)
                                 {
+                                    if (max_elements != -1 && my_list.Count >= max_elements)
+                                    {
+                                        MessageBox.Show(this, commComponents.Resources.strings.CollectionMaxNumberReached, commComponents.Resources.strings.CollectionMaxNumberReachedCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                        break;
+                                    }
                                     object obj = GetNewObject(this._collectibleItemsFactory.ObjectType, true);
+                                    if (obj is null)
+                                        break;
                                     this.setObjRefreshDelegate(obj, this.propEditorRefresh);
                                     this.setObjParent(obj, this._collectibleItemsFactory.ObjectParent);
                                     // The refresh delegate and parent are set before init, so init
@@ -1115,7 +1130,7 @@ namespace commComponents
 
         private void cloneButton_Click(object sender, EventArgs e)
         {
-            if (max_elements != -1 && treeView1.Nodes.Count >= max_elements)
+            if (max_elements != -1 && my_list.Count >= max_elements)
             {
                 MessageBox.Show(this, commComponents.Resources.strings.CollectionMaxNumberReached, commComponents.Resources.strings.CollectionMaxNumberReachedCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
