@@ -836,6 +836,7 @@ namespace commComponents
                 case CommunicationObject.ObjFunctionType.scenery_recall_byte:
                 case CommunicationObject.ObjFunctionType.rgb_W:
                 case CommunicationObject.ObjFunctionType.rgb_W_fb:
+                case CommunicationObject.ObjFunctionType.rgb_L:
                 case CommunicationObject.ObjFunctionType.rgb_L_fb:
                 case CommunicationObject.ObjFunctionType.lamp_value_internal:
 				case CommunicationObject.ObjFunctionType.mot_value_internal:
