@@ -81,9 +81,13 @@ namespace commComponents
                         _instance.Owner = resolvedOwner;
                 }
 
-                // A window hidden by OnFormClosing is reused here with its text and filter intact.
+                // A window hidden by OnFormClosing is reused here with its filter intact, and its
+                // text is rebuilt from history.
                 if (!_instance.Visible)
+                {
                     _instance.Show();
+                    _instance.RebuildView();
+                }
 
                 _instance.WindowState = FormWindowState.Normal;
                 _instance.BringToFront();
