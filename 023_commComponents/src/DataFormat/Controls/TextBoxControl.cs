@@ -28,7 +28,7 @@ namespace commComponents.DataFormat.Controls
             InitializeComponent();
             AutoSize = false;
             Dock = dockStyle;
-            TextBox.ReadOnly = false;
+            TextBox.ReadOnly = readOnly;
             headerLabel.Text = description;
             this.iVirtualDevice = iVirtualDevice;
             this.forRequest = ForRequest;
