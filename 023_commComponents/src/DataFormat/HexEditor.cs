@@ -171,7 +171,7 @@ namespace commComponents.DataFormat {
                 }
 
                 // Beautify the type name for XML.
-                requ.SetAttribute("Type", DataFormatHelper.GetMeta(df.GetType())?.XmlName);
+                requ.SetAttribute("Type", DataFormatHelper.GetMeta(df.GetType())?.XmlName ?? df.GetType().Name);
                 df.Encode(requ);
 
                 // The conversion type is written as its integer value, so reordering or
@@ -205,7 +205,7 @@ namespace commComponents.DataFormat {
                     xmlWithChilds.AppendChild(resp);
                 }
 
-                resp.SetAttribute("Type", DataFormatHelper.GetMeta(df.GetType())?.XmlName);
+                resp.SetAttribute("Type", DataFormatHelper.GetMeta(df.GetType())?.XmlName ?? df.GetType().Name);
                 df.Encode(resp);
 
                 resp.SetAttribute("ConversionType", ((int) df.DataFormatConversionType).ToString());
