@@ -275,12 +275,12 @@ namespace commComponents
                     // branch order decides keys that contain several candidates.
                     if (IsRole(role, "on_off", "switch"))
                         action("on_off_group", addrString, true);
+                    else if (IsRole(role, "brightness_state", "value_feedback", "dimming_feedback"))
+                        action("value_fb_group", addrString, false);
                     else if (IsRole(role, "state_feedback", "status", "feedback"))
                         action("on_off_fb_group", addrString, false);
                     else if (IsRole(role, "brightness_command", "dimming_value", "value", "absolute_dimming"))
                         action("value_set_group", addrString, true);
-                    else if (IsRole(role, "brightness_state", "value_feedback", "dimming_feedback"))
-                        action("value_fb_group", addrString, false);
                 }
             }
         }
@@ -328,11 +328,11 @@ namespace commComponents
 
                     // The setpoint branch skips keys containing "feedback" or "state"
                     // (case-sensitive), so those fall through to setpoint_temp_fb_group.
-                    if (IsRole(role, "temperature", "actual_temperature", "room_temperature")) action("actual_temp_group", addrString, false);
-                    else if (IsRole(role, "setpoint", "set_temperature") && !role.Contains("feedback") && !role.Contains("state"))
+                    if (IsRole(role, "setpoint", "set_temperature") && !role.Contains("feedback") && !role.Contains("state"))
                         action("setpoint_temp_group", addrString, true);
                     else if (IsRole(role, "setpoint_feedback", "setpoint_state"))
                         action("setpoint_temp_fb_group", addrString, false);
+                    else if (IsRole(role, "temperature", "actual_temperature", "room_temperature")) action("actual_temp_group", addrString, false);
                     else if (IsRole(role, "hvac_mode", "mode") && !role.Contains("status"))
                     {
                         // Addresses under one mode key are split by group name. Names containing
