@@ -61,7 +61,7 @@ namespace commComponents
 
             // A non-empty value must contain the three-space separator. The key is the text after
             // its first occurrence and is used to preselect the matching entry.
-            if (value.ToString() != "")
+            if (value != null && value.ToString() != "")
             {
                 foreach (var item in FunctionsDictionary)
                 {
