@@ -124,6 +124,10 @@ namespace commComponents
 				else
 				{
 					myCommandParamEditorForm.Text = "[Multiple objects selected]";
+					if (pd.Name.LastIndexOf("_") > 0)
+					{
+						text = pd.Name.Substring(0, pd.Name.LastIndexOf("_") + 1) + "parameters";
+					}
 					GenericCommandDesc genericCommandDesc = null;
 					string text2 = null;
 					bool flag = true;
