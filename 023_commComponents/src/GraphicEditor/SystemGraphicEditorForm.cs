@@ -167,7 +167,7 @@ namespace GraphicEditor
                     {
                         cloudConnectionPolicyComboBox.SelectedItem = property.Converter.ConvertTo
                             (property.GetValue(_refInstance), typeof(string)).ToString();
-                        serverTypeComboBox.Tag = property;
+                        cloudConnectionPolicyComboBox.Tag = property;
                         break;
                     }
 
