@@ -312,7 +312,11 @@ namespace commComponents
                 }
                 return _sch_pin_code;
             }
-            set { _sch_pin_code = value; }
+            set
+            {
+                _sch_pin_code = value;
+                _sch_pin_id = value != null ? value.Key : -1;
+            }
         }
 
         [Browsable(false)]
@@ -337,7 +341,7 @@ namespace commComponents
                 List<pin> pinList = commonDefs.GetPins();
                 if(pinList != null && pinList.Count > 0)
                 {
-                    sch_pin_code = pinList[value];
+                    _sch_pin_code = pinList[value];
                 }
             }
         }
