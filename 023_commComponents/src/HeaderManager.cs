@@ -201,7 +201,7 @@ namespace commComponents
                 // Compares against the key cell of every other row with an ordinal, case-sensitive
                 // match, so "Accept" and "accept" can both be present. Skipping the edited row
                 // keeps an unchanged key from matching itself.
-                for (int i = 0; i < this.dataGridView.Rows.Count; i++)
+                for (int i = 0; e.ColumnIndex == 0 && i < this.dataGridView.Rows.Count; i++)
                 {
                     if (i == e.RowIndex)
                     {
