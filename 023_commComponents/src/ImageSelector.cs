@@ -223,6 +223,8 @@ namespace commComponents
 				{
 
 					BetterListViewGroup gr;
+					lock (groupNames)
+					{
 					if (!groupNames.ContainsKey(gr_name_ext))
 					{
 						gr = new BetterListViewGroup(Resources.IconSetDesc.ResourceManager.GetString("group_" + gr_name_ext));
@@ -240,6 +242,7 @@ namespace commComponents
 					else
 					{
 						gr = groupNames[gr_name_ext];
+					}
 					}
 
 					// Same formula as IndexFromImgRef, so a stored imgRef can be mapped back to
