@@ -141,6 +141,9 @@ namespace commComponents
             bool HasSecondaryInterfaces = commonDefs.SecondaryInterfaces?.Count > 0;
             AddSecondaryInterfaces(secondaryInterfacesEnabled, HasSecondaryInterfaces, commonDefs.SecondaryInterfaces);
 
+            // The flag is set by the caller after construction, so site buttons are built on Load.
+            this.Load += (sender, args) =>
+            {
             if (isMultisite)
             {
                 if (commonDefs.site_ets_node != null)
@@ -172,6 +175,7 @@ namespace commComponents
                     }
                 flpProjects.Visible = true;
             }
+            };
         }
 
         private void Draw()
@@ -586,8 +590,8 @@ namespace commComponents
 
                 TabPage tabPage = knxEditorTreeView.Parent as TabPage;
 
-                // Index 0 is treated as the primary tab, whose addresses get no interface suffix.
-                if ((tabPage.Parent as TabControl).TabPages.IndexOf(tabPage) != 0)
+                // tabPage1 is the primary tab, whose addresses get no interface suffix.
+                if (tabPage != tabPage1)
                 {
                     string tabInterface = tabPage.Name;
                     // The tab Name is the secondary interface's Tag string. It is appended
@@ -667,7 +671,7 @@ namespace commComponents
 
                 TabPage tabPage = knxEditorTreeView.Parent as TabPage;
 
-                if ((tabPage.Parent as TabControl).TabPages.IndexOf(tabPage) != 0)
+                if (tabPage != tabPage1)
                 {
                     string tabInterface = tabPage.Name;
                     test += tabInterface;
