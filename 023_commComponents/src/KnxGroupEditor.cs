@@ -20,9 +20,9 @@ namespace commComponents
 
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
-            // type is captured before the null check, so when value is null neither replacement
-            // branch matches and value stays null.
-            var type = value?.GetType();
+            // type falls back to the property's declared type, so a null value is replaced
+            // with a new group of that type.
+            var type = value?.GetType() ?? context.PropertyDescriptor?.PropertyType;
             if (value == null)
             {
                 if (Debugger.IsAttached)
