@@ -154,7 +154,7 @@ namespace commComponents
         /// </summary>
         public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
         {
-            if (context.Instance != null)
+            if (context.Instance != null && !(context.Instance is object[]))
             {
                 object contextInstance = context.Instance;
                 if (ReflectionHelper.TryGetOwnGroup(ref contextInstance, out object ownerGroup))
