@@ -626,7 +626,14 @@ namespace commComponents
 						// With no resolver, external DTDs and entities referenced by the file are
 						// not fetched.
 						doc.XmlResolver=null;
-						doc.Load(openFileDialog1.FileName);
+						try
+						{
+							doc.Load(openFileDialog1.FileName);
+						}
+						catch(XmlException)
+						{
+							return;
+						}
 						if(doc.DocumentElement.Name=="Elements")
 						{
 							XmlAttribute attr=doc.DocumentElement.Attributes["Type"];
