@@ -272,7 +272,7 @@ namespace commComponents
 
                                 // subgruppo
                                 // stiamo assumendo che priority sia un id valido all'interno di un UiComponent (livello linkedRuleTreeNode), vedi CommandParamEditorForm
-                                if (desc.priority.ToString() == CategoryKey) {
+                                if (desc.priority.ToString() == CategoryKey && CategoryNode.Parent == group_subNode) {
                                     new_subGroup_node = CategoryNode;
                                 }
                                 else {
@@ -334,8 +334,8 @@ namespace commComponents
                                 if (desc.base_object != null) {
                                     TreeNode base_subNode = null;
                                     // Consecutive commands on the same base object reuse the node
-                                    // found last time.
-                                    if (desc.base_object == parentKey) {
+                                    // found last time when it sits under the same subgroup.
+                                    if (desc.base_object == parentKey && parentNode.Parent == new_subGroup_node) {
                                         base_subNode = parentNode;
                                     }
                                     else {
@@ -364,7 +364,7 @@ namespace commComponents
                                         string CategoryKeys = desc.CategoryCode.ToString() + '-' + desc.Category;
                                         // The category node from the previous command is reused
                                         // when its key matches.
-                                        if (baseKey == CategoryKeys) {
+                                        if (baseKey == CategoryKeys && baseNode.Parent == base_subNode) {
                                             subCategoryNode = baseNode;
                                         }
                                         else {
@@ -421,7 +421,7 @@ namespace commComponents
                                     // Without a base object the parent node sits directly under
                                     // the subgroup, and the category, if any, sits below it.
                                     TreeNode grandParent_node = null;
-                                    if (grandParentKey == desc.parent) {
+                                    if (grandParentKey == desc.parent && grandParentNode.Parent == new_subGroup_node) {
                                         grandParent_node = grandParentNode;
                                     }
                                     else {
@@ -770,7 +770,9 @@ namespace commComponents
                                     this.param_res += "%P" + o.ToString().Split(new char[] { '|' })[1];
                                 }
                                 else {
-                                    this.param_res += o.ToString().Replace("All", "0");
+                                    string item = o.ToString();
+                                    int exitSep = item.LastIndexOf('|');
+                                    this.param_res += (exitSep == -1 || item.Substring(exitSep + 1) != "All") ? item : item.Substring(0, exitSep + 1) + "0";
                                 }
                             }
                         }
@@ -1117,6 +1119,9 @@ namespace commComponents
                 // After a dependent list has been refilled with plain names (below), its items are
                 // no longer ComponentInfo, so the choice is resolved by position in the values
                 // dictionary.
+                if (obj.SelectedIndex < 0) {
+                    return;
+                }
                 tag.SetSelectedConstrainedValue(values.ElementAt(obj.SelectedIndex));
             }
             // Only the first other ComboBox in the panel is considered; if its parameter depends
@@ -1637,7 +1642,7 @@ namespace commComponents
             if (this.splitContainer1.Panel2.Controls["alias_list"] != null) {
                 // A pause carries no exit, so choosing it blanks the interval, unchecks the exit
                 // option and disables it.
-                if (((ListBox)this.splitContainer1.Panel2.Controls["alias_list"]).SelectedItem.ToString() == "Make Pause") {
+                if (((ListBox)this.splitContainer1.Panel2.Controls["alias_list"]).SelectedItem?.ToString() == "Make Pause") {
                     ((Label)this.splitContainer1.Panel2.Controls["l_interval"]).Visible = true;
                     ((TextBox)this.splitContainer1.Panel2.Controls["interval"]).Text = "";
                     ((TextBox)this.splitContainer1.Panel2.Controls["interval"]).Visible = true;
@@ -1672,6 +1677,9 @@ namespace commComponents
                         // With the exit option checked the entry becomes "alias|exit".
                         if (exit_opt.Checked) {
                             ComboBox exit_list = (ComboBox)this.splitContainer1.Panel2.Controls["exit_list"];
+                            if (exit_list.SelectedItem == null) {
+                                return;
+                            }
                             toadd += '|' + exit_list.SelectedItem.ToString();
                         }
                         selection_list.Items.Add(toadd);
@@ -1751,6 +1759,9 @@ namespace commComponents
                     }
                     if (sel_item.param_description != null) {
                         foreach (GenericCommandParam p in sel_item.param_description) {
+                            if (p == null) {
+                                continue;
+                            }
                             Label l;
                             if (splitContainer1.Panel2.Controls.ContainsKey("l_" + p.description))
                                 l = (Label)splitContainer1.Panel2.Controls["l_" + p.description];
