@@ -292,7 +292,7 @@ namespace commComponents
                             }
                         }
 
-                        if (status.priority.ToString() == pp)
+                        if (status.priority.ToString() == pp && pRoot.Parent == gNode)
                             pNode = pRoot;
                         else
                         {
@@ -359,7 +359,7 @@ namespace commComponents
                             TreeNode base_object_root = null;
                             // Base objects are compared by reference. A new base-object node is
                             // tagged with its base object so later statuses find it by Tag.
-                            if (status.base_object == lastBaseObject)
+                            if (status.base_object == lastBaseObject && bo_root.Parent == pNode)
                                 base_object_root = bo_root;
                             else
                             {
@@ -395,7 +395,7 @@ namespace commComponents
                             {
                                 TreeNode categoryNode;
                                 string cName = status.CategoryCode.ToString() + "-" + status.Category;
-                                if (cc == cName)
+                                if (cc == cName && category_root.Parent == base_object_root)
                                     categoryNode = category_root;
                                 else
                                 {
@@ -467,7 +467,7 @@ namespace commComponents
                         else
                         {
                             TreeNode sid_node = null;
-                            if (lastParent == status.parent)
+                            if (lastParent == status.parent && sid_root.Parent == pNode)
                                 sid_node = sid_root;
                             else
                             {
@@ -1000,7 +1000,8 @@ namespace commComponents
                         if (exit_opt.Checked)
                         {
                             ComboBox exit_list = ((ComboBox)this.splitContainer1.Panel2.Controls["exit_list"]);
-                            item += ("|" + exit_list.SelectedItem.ToString());
+                            if (exit_list.SelectedItem != null)
+                                item += ("|" + exit_list.SelectedItem.ToString());
                         }
                         dest.Items.Add(item);
                     }
