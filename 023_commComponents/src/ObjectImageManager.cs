@@ -339,7 +339,7 @@ namespace commComponents
                     // edit i objects nelle liste
                     value = mgr.GetEditedList();
                 }
-                else return null;
+                else return value;
 
                 ICollection selectedObjects = propertyGrid.SelectedObjects;
 
