@@ -132,6 +132,10 @@ namespace commComponents
 			{
 				guid = stringval.Substring(index + 1).Trim();
 			}
+			if (context == null)
+			{
+				return base.ConvertFrom(context, culture, value);
+			}
 			InitializePagesDictionary(GetSelectedFunction(context.Instance));
 			if (PagesDictionary.ContainsKey(guid))
 			{
