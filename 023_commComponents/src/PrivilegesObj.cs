@@ -576,11 +576,7 @@ namespace commComponents
         }
         public override Boolean GetStandardValuesSupported(ITypeDescriptorContext context)
         {
-            if (context.Instance.GetType() == typeof(UserObj) || context.Instance.GetType() == typeof(GroupObj))
-            {
-                if (commonDefs.privileges.searchObjByType != null)
-                    m_list = commonDefs.privileges.searchObjByType(typeof(SysIntercomAccount), true);
-            }
+            m_list = new List<object>(commonDefs.privileges.users);
             return true;
         }
 
