@@ -218,6 +218,7 @@ namespace commComponents
                     throw new ArgumentOutOfRangeException("value", "Percentage must be a positive integer between 0 and 100.");
                 }
                 _percentage = value;
+                Invalidate();
             }
         }
 
@@ -289,6 +290,10 @@ namespace commComponents
         public void Start()
         {
             _stopped = false;
+            if (_animationThread != null && _animationThread.IsAlive)
+            {
+                _animationThread.Abort();
+            }
             InitializeAnimationThread();
             _animationThread.Start();
         }
