@@ -190,17 +190,17 @@ namespace commComponents
 
 		public void RenameSnapshotsMainButtonClick()
 		{
-			_newTitle = titleTextBox.Text;
-			_newComment = commentTextBox.Text;
+			string newTitle = titleTextBox.Text;
+			string newComment = commentTextBox.Text;
 
-			if (string.IsNullOrWhiteSpace(_newTitle))
+			if (string.IsNullOrWhiteSpace(newTitle))
 			{
 				string content = _resourceManager.GetString("NameEmpty", System.Threading.Thread.CurrentThread.CurrentUICulture);
 				string title = _resourceManager.GetString("RenameException", System.Threading.Thread.CurrentThread.CurrentUICulture);
 				MessageBox.Show(this, content, title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return;
 			}
-			else if (_newTitle.Length > 2 && _newTitle.Substring(0, 3).ToLower() == "xml")
+			else if (newTitle.Length > 2 && newTitle.Substring(0, 3).ToLower() == "xml")
 			{
 				string content = _resourceManager.GetString("XmlInName", System.Threading.Thread.CurrentThread.CurrentUICulture);
 				string title = _resourceManager.GetString("RenameException", System.Threading.Thread.CurrentThread.CurrentUICulture);
@@ -209,15 +209,17 @@ namespace commComponents
 			}
 
 			// check if already a project with new name exist
-			if (Directory.Exists(_currentProjectDirectoryPath + Path.DirectorySeparatorChar + _newTitle))
+			if (newTitle != _newTitle && Directory.Exists(_currentProjectDirectoryPath + Path.DirectorySeparatorChar + newTitle))
 			{
 				string content = _resourceManager.GetString("ProjectNameAlreadyExist", System.Threading.Thread.CurrentThread.CurrentUICulture);
-				content = string.Format(content, _newTitle);
+				content = string.Format(content, newTitle);
 				string title = _resourceManager.GetString("RenameException", System.Threading.Thread.CurrentThread.CurrentUICulture);
 				MessageBox.Show(this, content, title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return;
 			}
 
+			_newTitle = newTitle;
+			_newComment = newComment;
 			// Only sets the result; mainButton_Click closes the form when it sees OK.
 			DialogResult = DialogResult.OK;
 		}
@@ -375,8 +377,9 @@ namespace commComponents
 					// Revisar accesibilidad del folder, si alguien lo esta usando en este momento.
 					try
 					{
-						// Fails if the folder is in use or the target exists. The dialog then
-						// stays open with the folder unmoved.
+						// Fails if the title is not a valid XML name, the folder is in use or the
+						// target exists. The dialog then stays open with the folder unmoved.
+						XmlConvert.VerifyName(_newTitle);
 						Directory.Move(_currentProjectDirectoryPath, newProjectDirectoryPath);
 					}
 					catch (Exception renameEx)
@@ -391,6 +394,14 @@ namespace commComponents
 					// From here ProjectDirectoryPath reports the moved folder.
 					_currentProjectDirectoryPath = newProjectDirectoryPath;
 
+					// Without a config file there is nothing to rewrite.
+					if (!File.Exists(newProjectDirectoryPath + Path.DirectorySeparatorChar + PROJECT_FILE))
+					{
+						DialogResult = DialogResult.Yes;
+						Close();
+						return;
+					}
+
 					// The root element is named after the project. An element's name cannot be
 					// changed in place, so a new document is built with the new root, carrying
 					// over attributes and children.
@@ -400,8 +411,6 @@ namespace commComponents
 
 					XmlDocument newProject = new XmlDocument();
 					newProject.Schemas = oldProject.Schemas;
-					// CreateElement throws for a title that is not a valid XML name. The key
-					// filter and the "xml" prefix check exclude some of those.
 					XmlElement newElement = newProject.CreateElement(_newTitle);
 
 					foreach (XmlAttribute attribute in oldProject.DocumentElement.Attributes)
