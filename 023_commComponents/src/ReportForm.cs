@@ -194,8 +194,21 @@ namespace commComponents
             // responsive.
             exportThread = new Thread(new ThreadStart(() =>
             {
-                reportManager.Export(customPath);
-                Invoke(OnExportCompleted());
+                try
+                {
+                    reportManager.Export(customPath);
+                    Invoke(OnExportCompleted());
+                }
+                catch (Exception ex)
+                {
+                    Invoke(new Action(() =>
+                    {
+                        processLabel.Text = ex.Message;
+                        processPictureBox.Image = Properties.Resources.Ko_16px;
+                        processPictureBox.Visible = true;
+                        exportPdfButton.Enabled = true;
+                    }));
+                }
             }));
             exportThread.Start();
         }
@@ -211,7 +224,15 @@ namespace commComponents
             }));
             // Exporting to the cache path itself skips the copy, so the PDF attached to the mail
             // is the cached one.
-            reportManager.Export(reportManager.ExportedFilePath);
+            try
+            {
+                reportManager.Export(reportManager.ExportedFilePath);
+            }
+            catch (Exception ex)
+            {
+                Invoke(OnSendMailCompletedAction(ex.Message));
+                return;
+            }
             string manufacturedRecipients = (string)Invoke(new Func<string>(() => recipientsTextBox.Text));
             Utils.Postman postman = new Utils.Postman(User.name, reportManager.serverSerial, reportManager.plantName, reportManager.FormattedLocation, manufacturedRecipients, reportManager.user.cloud_password,
                 (reportManager.user.memberOf == null ? string.Empty : reportManager.user.memberOf.name), reportManager.ExportedFilePath);
