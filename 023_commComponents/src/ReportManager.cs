@@ -111,6 +111,7 @@ namespace commComponents
                 File.Delete(OutputReportPath);
             }
 
+            Directory.CreateDirectory(System.IO.Path.GetDirectoryName(OutputReportPath));
             File.WriteAllText(OutputReportPath, template);
         }
 
