@@ -169,9 +169,9 @@ namespace commComponents
             onStartUpOpenComboBox.SelectedValueChanged += onStartUpOpenComboBox_SelectedValueChanged;
 
             int splitterDistancePercentage;
+            rightPanelSplitterDistanceNumericUpDown.Value = (decimal)ApplicationSettings.GetRightPanelSplitterDistancePercentage(out splitterDistancePercentage);
             if (!IsBrickBox)
             {
-                rightPanelSplitterDistanceNumericUpDown.Value = (decimal)ApplicationSettings.GetRightPanelSplitterDistancePercentage(out splitterDistancePercentage);
                 rightPanelSplitterDistanceNumericUpDown.Enabled = !string.IsNullOrEmpty(CurrentLoadedProjectFilePath);
                 rightPanelSplitterDistanceNumericUpDown.ValueChanged += rightPanelSplitterDistanceNumericUpDown_ValueChanged;
             }
@@ -232,8 +232,7 @@ namespace commComponents
 
             if (IsBrickBox)
                 translatorCheckBox.Enabled = false;
-            else
-                translatorCheckBox.Checked = ApplicationSettings.GetPromptStatusForRenameTranslatedLabel();
+            translatorCheckBox.Checked = ApplicationSettings.GetPromptStatusForRenameTranslatedLabel();
 
             checkBoxAutosave.Checked = ApplicationSettings.GetAutoSaveStatus();
             comboBoxAutosaveTarget.SelectedIndex = (int)ApplicationSettings.GetAutoSaveTarget();
