@@ -13,7 +13,8 @@ namespace commComponents
             // InvalidCastException here.
             HttpWebRequest req = (HttpWebRequest)base.GetWebRequest(address);
             req.KeepAlive = false;
-            req.Timeout = Timeout;
+            if (Timeout != 0)
+                req.Timeout = Timeout;
             // Redirects arrive as 3xx responses, so ValidateResponse can check the scheme before
             // anything follows them.
             req.AllowAutoRedirect = false;
