@@ -272,7 +272,13 @@ namespace commComponents {
                     SplitContainer splitContainer = (SplitContainer)rightSplitter;
                     decimal height = splitContainer.Height;
                     decimal splitter = splitContainer.SplitterDistance;
-                    // A zero height would throw a DivideByZeroException here.
+                    // A zero height, as when the window is minimized, gives no percentage and is
+                    // reported as -1 with an empty string.
+                    if (height == 0) {
+                        rightPanelSplitterDistancePercentageString = string.Empty;
+                        splitterDistance = decimal.ToInt32(splitter);
+                        return -1;
+                    }
                     decimal rightPanelSplitterDistance = (splitter / height) * 100;
                     // Parsing works because the decimal comes from an int SplitterDistance and so
                     // has no fractional part.
