@@ -7,22 +7,20 @@ namespace CyvoDex
     public class AllScenes : Dictionary<byte, Scene>
     {
         /// <summary>
-        /// Reads scene entries from a reply whose scene count sits at byte 4; each name field is 65
-        /// bytes wide, starting at offset 8.
+        /// Reads scene entries from a reply whose scene count sits at byte 4; each entry is 65
+        /// bytes wide, a one-byte ID and a 64-byte name, starting at offset 5.
         /// </summary>
         public void AddByteArray(byte[] DataArrived)
         {
             var SceneCount = DataArrived[5 - 1];
-            // Loops count minus one times, so a count of 0 or 1 adds nothing.
-            for (var i = 0; i < SceneCount - 1; i++)
+            // Loops once per reported scene.
+            for (var i = 0; i < SceneCount; i++)
             {
                 var Scene = new Scene();
-                // Every entry takes its ID from the same byte 5, so a second pass adds a duplicate
-                // key and Dictionary.Add throws.
-                Scene.SceneID = DataArrived[5];
-                // Name i spans bytes 8 + 65*i up to 72 + 65*i; trailing NULs padding the field are
+                Scene.SceneID = DataArrived[(i * 65) + 5];
+                // Name i spans bytes 6 + 65*i up to 69 + 65*i; trailing NULs padding the field are
                 // removed.
-                Scene.Name = Encoding.UTF8.GetString(DataArrived, (i * 65) + 8, 65).TrimEnd('\0');
+                Scene.Name = Encoding.UTF8.GetString(DataArrived, (i * 65) + 6, 64).TrimEnd('\0');
                 this.Add(Scene.SceneID, Scene);
             }
         }
