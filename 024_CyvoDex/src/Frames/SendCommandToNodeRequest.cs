@@ -47,7 +47,7 @@ namespace CyvoDex.Frames
             if (FunctionalParameterValueArray.Count > 0)
             {
                 var variables_avaliable = new BitArray(8);
-                for (int i = 0; i < 15; i++)
+                for (int i = 0; i < 16; i++)
                 {
                     // setting the activ parameter bit
                     if (i < 8)
@@ -66,10 +66,10 @@ namespace CyvoDex.Frames
                             variables_avaliable.CopyTo(output, 5);
                             variables_avaliable = new BitArray(8);
                         }
-                        var time = (NodeParameter)Enum.Parse(typeof(NodeParameter), $"FP{16 - i}");
+                        var time = (NodeParameter)Enum.Parse(typeof(NodeParameter), $"FP{24 - i}");
                         if (FunctionalParameterValueArray.ContainsKey(time))
                         {
-                            variables_avaliable[i - 9] = true;
+                            variables_avaliable[i - 8] = true;
                         }
                     }
                 }
