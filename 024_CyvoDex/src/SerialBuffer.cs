@@ -60,7 +60,7 @@ namespace CyvoDex
                 bool lock_taken = Monitor.TryEnter( buffer.SyncRoot, 300 );
                 try
                 {
-                    if( lock_taken )
+                    if( lock_taken && ( ( pos_to_write - pos_to_read + capacity ) % capacity ) != n_bytes )
                     {
                         pos_to_write = 0;
                         pos_to_read = 0;
