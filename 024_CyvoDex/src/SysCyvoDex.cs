@@ -275,7 +275,7 @@ namespace CyvoDex
         {
             // CommandFrame drops the leading and trailing 0xC0. Its bytes 2 and 3 hold the command
             // code high byte first, so 0x01 0x02 gives 0x0102 = 258.
-            byte[] CommandFrame = new byte[DataArrivedToDecode.Length - 2];
+            byte[] CommandFrame;
             byte[] tempBytes = new byte[DataArrivedToDecode.Length];
 
             //De-escape the bytes
@@ -286,6 +286,7 @@ namespace CyvoDex
             tempBytes = ReplaceBytes(tempBytes, new byte[] { 0xDB, 0xDD }, new byte[] { 0xDB });
 
             //Slice the byte stream to extract only the command frame
+            CommandFrame = new byte[tempBytes.Length - 2];
             Array.Copy(tempBytes, 1, CommandFrame, 0, tempBytes.Length - 2);
 
             //Switch through the bytes in frame (extract the Command and the data payload)
@@ -752,13 +753,14 @@ namespace CyvoDex
                     while (serialCommunicationBuffer.bytes > 0)
                     {
                         byte[] byteBuff = serialCommunicationBuffer.BytesFromBufferWithoutConsumption(0, serialCommunicationBuffer.bytes);
-                        // Decoding happens only when the buffered bytes both start and end with
-                        // 0xC0, and the whole buffer is then taken as that frame. Otherwise the
-                        // bytes stay buffered for later reads to complete.
-                        if (byteBuff[0] == 0xC0 && byteBuff[byteBuff.Length - 1] == 0xC0)
+                        // Decoding happens only when the buffered bytes start with 0xC0 and hold a
+                        // closing 0xC0, and only the bytes up to that closing 0xC0 are taken as the
+                        // frame. Otherwise the bytes stay buffered for later reads to complete.
+                        int frameEnd = Array.IndexOf(byteBuff, (byte)SlipEND, 1);
+                        if (byteBuff[0] == 0xC0 && frameEnd > 0)
                         {
                             // Extract the frame from communication buffer and send it to DecodeAndElaborateResponse.
-                            DecodeAndElaborateResponse(serialCommunicationBuffer.BytesFromBuffer(0, serialCommunicationBuffer.bytes));
+                            DecodeAndElaborateResponse(serialCommunicationBuffer.BytesFromBuffer(0, frameEnd + 1));
                         }
                         else
                         {
@@ -892,7 +894,7 @@ namespace CyvoDex
                         {
                             if (protocol.Stream.CanRead)
                             {
-                                protocol.Stream.BeginRead(ReadBuffer, 0, ReadBufferSize, CB, 0);
+                                protocol.Stream.BeginRead(ReadBuffer, 0, ReadBufferSize, CB, protocol);
                             }
                         }
                         catch (Exception exc3)
@@ -903,6 +905,12 @@ namespace CyvoDex
                             Monitor.Exit(protocol.Stream);
                         }
                     }
+                }
+                else if (ReferenceEquals(ar.AsyncState, protocol))
+                {
+                    // A read of the current link that ended without data leaves no read queued,
+                    // so InError is set and the heartbeat restarts the link.
+                    InError = true;
                 }
             }
             catch (Exception exc4)
@@ -1086,7 +1094,7 @@ namespace CyvoDex
                     if (!use_receive_thread)
                     {
                         this.CB = new AsyncCallback(this.DataArrived);
-                        protocol.Stream.BeginRead(ReadBuffer, 0, this.ReadBufferSize, this.CB, 0);
+                        protocol.Stream.BeginRead(ReadBuffer, 0, this.ReadBufferSize, this.CB, protocol);
                         this.WriteCallBack("Async read started", null);
                     }
 
@@ -1533,15 +1541,17 @@ namespace CyvoDex
         }
 
         /// <summary>
-        /// Replaces the first occurrence of search with repl. When search is not found, src itself
-        /// is returned, not a copy.
+        /// Replaces every occurrence of search with repl, left to right, without rescanning
+        /// replaced bytes. When search is not found, src itself is returned, not a copy.
         /// </summary>
         private byte[] ReplaceBytes(byte[] src, byte[] search, byte[] repl)
         {
             byte[] dst = src;
+            int offset = 0;
             int index = FindBytes(src, search);
-            if (index >= 0)
+            while (index >= 0)
             {
+                index += offset;
                 // New length is src minus search plus repl, so a 10-byte array holding one DB DC
                 // becomes 9 bytes.
                 dst = new byte[src.Length - search.Length + repl.Length];
@@ -1551,6 +1561,9 @@ namespace CyvoDex
                 Buffer.BlockCopy(repl, 0, dst, index, repl.Length);
                 // rest of src array
                 Buffer.BlockCopy(src, index + search.Length, dst, index + repl.Length, (src.Length - (index + search.Length)));
+                offset = index + repl.Length;
+                src = dst;
+                index = FindBytes(src.Skip(offset).ToArray(), search);
             }
             return dst;
         }
