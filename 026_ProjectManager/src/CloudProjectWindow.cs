@@ -185,7 +185,8 @@ namespace ProjectManager
                     try
                     {
                         // Disable UI
-                        this.Enabled = false;
+                        dgvServers.Enabled = false;
+                        panel1.Enabled = false;
                         progressBar.Visible = true;
                         progressBar.Value = 0;
                         progressBar.Style = ProgressBarStyle.Marquee; // Default until total is known
@@ -294,6 +295,8 @@ namespace ProjectManager
                         if (!IsDisposed && !Disposing && IsHandleCreated)
                         {
                             this.Enabled = true;
+                            dgvServers.Enabled = true;
+                            panel1.Enabled = true;
                             progressBar.Visible = false;
                             btnCancelDownload.Visible = false; // Hide cancel button
                             lblStatus.Text = CloudProjectLanguages.statusReady;
