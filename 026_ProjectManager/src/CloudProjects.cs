@@ -95,7 +95,8 @@ namespace ProjectManager
                     // Use the serial as key, assuming it's unique. 
                     // If duplicates exist, this will overwrite. 
                     // Timestamp is the value.
-                    result[server.ServerSerial] = server.ProjectTimestamp;
+                    if (server.ServerSerial != null)
+                        result[server.ServerSerial] = server.ProjectTimestamp;
                 }
             }
             return result;
