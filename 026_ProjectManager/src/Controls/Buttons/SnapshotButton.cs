@@ -83,7 +83,7 @@ namespace ProjectManager.Controls.Buttons
         {
             // The format is the current UI culture's short date and short time, e.g. "21/02/2021
             // 21:34" under en-GB, so seconds are dropped.
-            this.InfoTextBox = Tag.SnapshotDate.ToString(Thread.CurrentThread.CurrentUICulture.DateTimeFormat.ShortDatePattern + " " + Thread.CurrentThread.CurrentUICulture.DateTimeFormat.ShortTimePattern);
+            this.infoTextBox.Text = Tag.SnapshotDate.ToString(Thread.CurrentThread.CurrentUICulture.DateTimeFormat.ShortDatePattern + " " + Thread.CurrentThread.CurrentUICulture.DateTimeFormat.ShortTimePattern);
         }
         
         public string InfoTextBox
