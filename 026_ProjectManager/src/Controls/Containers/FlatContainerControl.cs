@@ -31,8 +31,12 @@ namespace ProjectManager.Controls.Containers
             if (m.Msg == WM_MOUSEWHEEL && ContainerPanel != null && ContainerPanel.IsHandleCreated && !ContainerPanel.IsDisposed && ContainerPanel.Visible)
             {
                 Point cursorPos = Cursor.Position;
-                // The panel scrolls whenever the cursor is over it, whichever control has focus.
-                if (ContainerPanel.RectangleToScreen(ContainerPanel.ClientRectangle).Contains(cursorPos))
+                // The panel scrolls whenever the cursor is over it, whichever control of its form
+                // has focus. A wheel message meant for another window, such as a dialog or dropdown
+                // over the panel, is left to it.
+                Control target = Control.FromChildHandle(m.HWnd);
+                if (ContainerPanel.RectangleToScreen(ContainerPanel.ClientRectangle).Contains(cursorPos)
+                    && target != null && target.FindForm() == ContainerPanel.FindForm())
                 {
                     // The wheel delta is the signed high word of WParam, so it goes through long,
                     // shifts right by 16 and casts to short to keep its sign. One notch away from
@@ -464,6 +468,8 @@ namespace ProjectManager.Controls.Containers
             // created on scroll by EnsureVisibleItemsLoaded. With 100 unpinned projects and no
             // buttons yet, 15 are built.
             int startAllocCount = notPinnedProjects.All(p => p.ViewModel != null && !p.ViewModel.IsDisposed) ? notPinnedProjects.Count : Math.Min(notPinnedProjects.Count, MAX_START_ITEMS);
+            if (startFromIndex >= 0 && startFromIndex < allProjects.Count)
+                startAllocCount = Math.Max(startAllocCount, notPinnedProjects.IndexOf(allProjects[startFromIndex]) + 1);
             for (int i = 0; i < startAllocCount; i++)
             {
                 Project currentProject = notPinnedProjects[i];
@@ -539,7 +545,7 @@ namespace ProjectManager.Controls.Containers
             // a 300 px lookahead and 5 spare items. With scrollY 0 and a height of 600: 900 / 85 +
             // 5 = 15. With scrollY 1000: 1900 / 85 + 5 = 27.
             int maxVisible = Math.Min(notPinned.Count, (bottomY + 300) / 85 + 5);
-            int loaded = HostContainer.Controls.OfType<ProjectButton>().Count(pb => pb.Tag != null && !pb.Tag.IsPinned);
+            int loaded = notPinned.TakeWhile(p => p.ViewModel != null && HostContainer.Controls.Contains(p.ViewModel)).Count();
 
             if (maxVisible > loaded)
             {
@@ -547,8 +553,8 @@ namespace ProjectManager.Controls.Containers
                 var itemsToAdd = new List<Control>();
                 for (int i = 0; i < count; i++)
                 {
-                    // Built unpinned buttons are assumed to be a prefix of notPinned in Tag order.
-                    // Loading always in that order keeps this true.
+                    // Loading continues after the built prefix of notPinned in Tag order.
+                    // Buttons that already exist further on are not added again.
                     int idx = loaded + i;
                     var proj = notPinned[idx];
                     proj = CreateViewModel(proj);
@@ -637,7 +643,7 @@ namespace ProjectManager.Controls.Containers
             var tag = HostContainer.Tag as IEnumerable<object>;
             if (tag != null)
             {
-                int total = tag.Count();
+                int total = tag.OfType<Project>().Count();
                 int loaded = HostContainer.Controls.OfType<ProjectButton>().Count();
                 if (total > loaded)
                     finalHeight += (total - loaded) * 85;
