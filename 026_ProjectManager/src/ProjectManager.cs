@@ -564,9 +564,10 @@ namespace ProjectManager
                     var context = await _listener.GetContextAsync();
                     var responseUrl = context.Request.Url.ToString();
 
-                    // Only /callback completes the login; any other path, such as a favicon
-                    // request, gets a 404 and leaves the wait pending.
-                    if (context.Request.Url.LocalPath.Equals("/callback", StringComparison.OrdinalIgnoreCase))
+                    // Only /callback or the root path completes the login; any other path, such as
+                    // a favicon request, gets a 404 and leaves the wait pending.
+                    if (context.Request.Url.LocalPath.Equals("/callback", StringComparison.OrdinalIgnoreCase) ||
+                        context.Request.Url.LocalPath.Equals("/", StringComparison.Ordinal))
                     {
                         byte[] buffer = System.Text.Encoding.UTF8.GetBytes("<html><body style='font-family:sans-serif; text-align:center; padding-top:50px;'><h1>Login terminato</h1><p>Puoi chiudere questa finestra e tornare all'applicazione.</p></body></html>");
                         context.Response.ContentLength64 = buffer.Length;
