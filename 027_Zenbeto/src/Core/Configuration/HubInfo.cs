@@ -33,9 +33,9 @@ namespace Zenbeto.Core.Configuration
         /// [JSON -> C#] Inizializza una nuova istanza della classe HubInfo utilizzata per la deserializzazione dal formato Json a C#.
         /// </summary>
         /// <param name="partitionKey">L'identificativo dell'Hub.</param>
-        /// <param name="_">Placeholder.</param>
+        /// <param name="rowKey">Placeholder.</param>
         [JsonConstructor]
-        public HubInfo(string partitionKey, string _) : base(partitionKey, ROWKEY) { }
+        public HubInfo(string partitionKey, string rowKey) : base(partitionKey, ROWKEY) { }
 
         /// <summary>
         /// Ottiene o imposta il certificato dell'Hub.
