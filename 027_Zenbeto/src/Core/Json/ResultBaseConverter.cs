@@ -34,6 +34,9 @@ namespace Zenbeto.Core.Json
 
             foreach (System.Reflection.PropertyInfo p in resultBase.GetType().GetProperties().Where(p => !Ignore.Contains(p.Name)))
             {
+                // Value is not readable on a failed result.
+                if (resultBase.IsFailed && p.Name.Equals("Value")) { continue; }
+
                 object value = p.GetValue(resultBase);
                 // Null properties are left out of the output entirely.
                 if (value is null) { continue; }
@@ -77,8 +80,8 @@ namespace Zenbeto.Core.Json
     }
 
     /// <summary>
-    /// Writes the result with camelCase names and leaves out default values. Everything is
-    /// delegated to one serializer call.
+    /// Writes the result with camelCase names and leaves out default values. Each property is
+    /// delegated to its own serializer call.
     /// </summary>
     public class ResultBaseConverterCamelCase : JsonConverter<ResultBase>
     {
@@ -98,11 +101,22 @@ namespace Zenbeto.Core.Json
                 NumberHandling = JsonNumberHandling.Strict
             };
 
-            // The new options have no converter for ResultBase, so this call does not come back
+            // The new options have no converter for ResultBase, so these calls do not come back
             // into this converter.
-            JsonSerializer.Serialize(writer, resultBase, resultBase.GetType(), newOptions);
+            IEnumerable<System.Reflection.PropertyInfo> props = resultBase.GetType().GetProperties().Where(p => !Ignore.Contains(p.Name) && !(resultBase.IsFailed && p.Name.Equals("Value")));
 
-            IEnumerable<System.Reflection.PropertyInfo> props = resultBase.GetType().GetProperties().Where(p => !Ignore.Contains(p.Name));
+            writer.WriteStartObject();
+
+            foreach (System.Reflection.PropertyInfo p in props)
+            {
+                object value = p.GetValue(resultBase);
+                if (value is null || (p.PropertyType.IsValueType && value.Equals(Activator.CreateInstance(p.PropertyType)))) { continue; }
+
+                writer.WritePropertyName(newOptions.PropertyNamingPolicy.ConvertName(p.Name));
+                JsonSerializer.Serialize(writer, value, p.PropertyType, newOptions);
+            }
+
+            writer.WriteEndObject();
         }
     }
 
