@@ -113,6 +113,7 @@ namespace Zenbeto.Core.Services
                 foreach (var zigbeeProperty in zigbeeProperties)
                 {
                     Dictionary<string, object> result = new();
+                    attrValue = attrValueObj;
                     // The triggering attribute is removed from the requirement list because its
                     // value arrives with this report, not from stored status. If any other
                     // requirement has no stored reading, this property is skipped and the loop
@@ -134,10 +135,8 @@ namespace Zenbeto.Core.Services
                         var calculation = Calculations.UpstreamProperties[zigbeeProperty.PropertyName];
                         try
                         {
-                            // attrValue is overwritten here and is not reset between iterations. A
-                            // later property with no calculation will therefore publish the
-                            // previous property's computed value, not the raw report. attrValueObj
-                            // keeps the original value.
+                            // attrValue is overwritten here and is reset from attrValueObj at the
+                            // start of each iteration. attrValueObj keeps the original value.
                             attrValue = calculation.Invoke(result);
                         }
                         catch (Exception e1)
