@@ -517,9 +517,7 @@ namespace Zenbeto.Core.Services
             // throws.
             AddCommand("StartWarning", ActuationModes.LightBlink, "0000/0502.00", pars => new byte[] { 0x17, (byte)(((ushort)pars["duration"]) & 0xFF), (byte)(((ushort)pars["duration"]) >> 8) },
                 new Dictionary<string, Type>() { { "duration", typeof(ushort) } });
-            // The step size is Math.Round(25.4) = 25. This row sends three bytes, while the other
-            // StepDown row sends four with a 50 between.
-            AddCommand("StepDown", ActuationModes.LevelControl, "0000/0008.06", pars => new byte[] { 0x01, (byte)Math.Round(10 * 2.54), 0x00 });
+            // The step size is Math.Round(25.4) = 25.
             AddCommand("StepDown", ActuationModes.LevelControl, "0000/0008.06", pars => new byte[] { 0x01, (byte)Math.Round(10 * 2.54), 50, 0x00 });
             AddCommand("StepUp", ActuationModes.LevelControl, "0000/0008.06", pars => new byte[] { 0x00, (byte)Math.Round(10 * 2.54), 50, 0x00 });
             AddCommand("Stop", ActuationModes.LevelControl, "0000/0008.07");
