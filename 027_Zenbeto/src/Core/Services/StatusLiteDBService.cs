@@ -70,11 +70,11 @@ public class StatusLiteDBService : IStatusServiceExtended
     }
     public async Task PurgeStatus(string hubIdentifier)
     {
-        await DeleteConfigurationAndStatus(hubIdentifier, (int)ContainerInfoStatus.DeviceStatus);
+        await DeleteConfigurationAndStatus(hubIdentifier, 1);
     }
     public async Task PurgeWarmup(string hubIdentifier)
     {
-        await DeleteConfigurationAndStatus(hubIdentifier, (int)ContainerInfoWarmup.DeviceWarmupOperation);
+        await DeleteConfigurationAndStatus(hubIdentifier, 2);
     }
     public async Task PurgeDeviceConfig(string hubIdentifier)
     {
