@@ -248,7 +248,9 @@ public class StatusRedisService : IStatusService
                 return;
             }
 
+            ConnectionMultiplexer previousMultiplexer = _connectionMultiplexer;
             _connectionMultiplexer = await ConnectionMultiplexer.ConnectAsync(_configuration.ConnectionStrings.Redis);
+            previousMultiplexer?.Dispose();
         }
         finally
         {
