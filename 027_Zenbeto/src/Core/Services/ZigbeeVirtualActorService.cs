@@ -148,9 +148,10 @@ namespace Zenbeto.Core.Services
                     payload) =
                 WriteProperty(channelInfo, propertyName, parameter);
 
+            if (null == payload)
+                return false;
 
-            // The write is sent even when WriteProperty found no attribute; in that case every
-            // field is zero and the payload is empty. The method always returns false.
+            // The method always returns false.
             await _rabbitAsyncService.ZclAsync(AsyncSubSystem,
                                                id,
                                                hubIdentifier,
@@ -159,7 +160,7 @@ namespace Zenbeto.Core.Services
                                                0x0104,
                                                cluster,
                                                0x02,
-                                               payload ?? Enumerable.Empty<byte>(),
+                                               payload,
                                                manufacturerCode,
                                                false, false, true, false);
             return false;
@@ -178,6 +179,9 @@ namespace Zenbeto.Core.Services
                     commandValue,
                     bytes) =
                 DeviceCommand(channelInfo, commandName, parameters);
+
+            if (null == bytes)
+                return false;
 
             // A channel with no MAC address is addressed as a group through channelInfo.Group, and
             // the method returns true. A channel with a MAC is addressed as a single device, and
