@@ -28,6 +28,8 @@ namespace Zenbeto.Core.Utils
 					return Evaluate(x, hubInfo);
 				// Returns on the first true member; an empty set gives false.
 				case Or o:
+					if (o.Set == null)
+						return false;
 					foreach (var m in o.Set)
 						if (await Evaluate(statusService, hubIdentifier, m))
 							return true;
