@@ -180,7 +180,7 @@ namespace CalnoVio.Auth
                 string user = queryParams["user"];
                 string token = queryParams["token"];
 
-                if (!string.IsNullOrEmpty(user) && !string.IsNullOrEmpty(token))
+                if (!string.IsNullOrEmpty(user) && !string.IsNullOrEmpty(token) && IsTokenValid(token))
                 {
                     _currentUser = new CloudUser { UserName = user, Token = token };
                     // Off Windows there is no credential store: the token is kept for this session only.
