@@ -47,10 +47,13 @@ namespace CalnoVio.Core
         static readonly string LegacyStorePath = Path.Combine(StoreDir, "RemoteSupportFavorites.json");
 
         static VpnFavoritesContainer _container;
+        static bool _loadFailed;
 
         static void EnsureLoadedLocked()
         {
-            if (_container != null) return;
+            if (_container != null && !_loadFailed) return;
+            _container = null;
+            _loadFailed = false;
 
             try
             {
@@ -66,6 +69,7 @@ namespace CalnoVio.Core
             }
             catch (Exception)
             {
+                _loadFailed = true;
             }
 
             if (_container == null)
@@ -87,6 +91,10 @@ namespace CalnoVio.Core
                 {
                     Directory.CreateDirectory(StoreDir);
                 }
+
+                // A store that could not be read is kept aside before it is replaced.
+                if (_loadFailed && File.Exists(StorePath))
+                    File.Copy(StorePath, StorePath + ".bak", true);
 
                 string tempPath = StorePath + ".tmp";
                 string json = JsonConvert.SerializeObject(_container, Formatting.Indented);
