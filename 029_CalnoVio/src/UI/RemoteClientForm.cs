@@ -39,6 +39,8 @@ namespace CalnoVio.UI
         private bool _suppressComboEvents = false;
         private bool _directConnectActive = false;
         private bool _hideUserInfo = false;
+        private string _activeSerial = string.Empty;
+        private int _connectAttempt = 0;
 
         public bool HideUserInfo 
         { 
@@ -1250,6 +1252,10 @@ namespace CalnoVio.UI
             // The mode is remembered here so that disconnect knows whether a lease has to be
             // released, even if the checkbox changes later.
             _directConnectActive = direct;
+            _activeSerial = serial;
+            var connectAttempt = ++_connectAttempt;
+            bool leaseGranted = false;
+            bool tunnelStarted = false;
 
             SetState(VpnUiState.Connecting);
 
@@ -1329,6 +1335,7 @@ namespace CalnoVio.UI
                             Strings.EdgeOfflineErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
+                    leaseGranted = true;
 
                     Log(Strings.LogCheckingServerStatus);
                     // The edge status is polled up to 6 times with a 1 second pause, about 6
@@ -1385,6 +1392,9 @@ namespace CalnoVio.UI
 
                 Log(Strings.LogEstablishingConnection);
 
+                // An attempt that a disconnect has overtaken goes no further; the catch undoes it.
+                if (connectAttempt != _connectAttempt) throw new OperationCanceledException();
+                tunnelStarted = true;
                 await Task.Run(() =>
                 {
                     Elrivex.RemoteAPI.Core.VpnManager.ConnectToHub(serial, certBytes, edgeServer, edgePort);
@@ -1433,6 +1443,7 @@ namespace CalnoVio.UI
                     // Aumentamos el tiempo de espera de Edge a 90 segundos para cubrir el establecimiento de las sesiones SSL de SoftEther
                     for (var attempt = 0; attempt < 90;)
                     {
+                        if (connectAttempt != _connectAttempt) throw new OperationCanceledException();
                         srvIp = await _apiClient.WaitForServerIpAsync(serial, 5, 1000);
                         attempt += 5; // Incrementamos en 5 pasos del intervalo de 1 segundo para llevar la cuenta de los 90s totales
                         if (!string.IsNullOrEmpty(srvIp))
@@ -1483,6 +1494,21 @@ namespace CalnoVio.UI
                         Log(Strings.LogDirectMode);
                 }
 
+                // A disconnect requested while this attempt ran wins; what the attempt started is
+                // undone unless a newer attempt now uses the same hub.
+                if (connectAttempt != _connectAttempt)
+                {
+                    if (!IsOwnedByNewerAttempt(connectAttempt, serial))
+                    {
+                        try { await Task.Run(() => Elrivex.RemoteAPI.Core.VpnManager.Disconnect(serial)); } catch { }
+                        if (leaseGranted)
+                        {
+                            try { await _apiClient.RenewLeaseAsync(serial, 0); } catch { }
+                        }
+                    }
+                    return;
+                }
+
                 // Only maintain lease heartbeat for cloud-leased sessions. Direct mode has no lease to maintain.
                 if (direct)
                 {
@@ -1499,8 +1525,22 @@ namespace CalnoVio.UI
             catch (Exception ex)
             {
                 Log(Strings.Format("LogErrorGeneric", ex.Message));
-                _directConnectActive = false;
-                SetState(VpnUiState.Error);
+                if (!IsOwnedByNewerAttempt(connectAttempt, serial))
+                {
+                    if (tunnelStarted)
+                    {
+                        try { await Task.Run(() => Elrivex.RemoteAPI.Core.VpnManager.Disconnect(serial)); } catch { }
+                    }
+                    if (leaseGranted)
+                    {
+                        try { await _apiClient.RenewLeaseAsync(serial, 0); } catch { }
+                    }
+                }
+                if (connectAttempt == _connectAttempt)
+                {
+                    _directConnectActive = false;
+                    SetState(VpnUiState.Error);
+                }
                 await Task.Run(() => Elrivex.RemoteAPI.Core.VpnManager.RefreshConnectionStatus());
             }
         }
@@ -1510,9 +1550,15 @@ namespace CalnoVio.UI
             await DoDisconnectAsync();
         }
 
+        private bool IsOwnedByNewerAttempt(int attempt, string serial)
+        {
+            return attempt != _connectAttempt && string.Equals(_activeSerial, serial, StringComparison.OrdinalIgnoreCase);
+        }
+
         private async Task DoDisconnectAsync()
         {
-            var serial = GetCurrentSerial();
+            var serial = !string.IsNullOrEmpty(_activeSerial) ? _activeSerial : GetCurrentSerial();
+            _connectAttempt++;
             // Lease mode is assumed unless direct mode was used either for the active session or
             // is set on the checkbox.
             bool isDirect = _directConnectActive || chkDirectConnect.Checked;
@@ -1546,6 +1592,7 @@ namespace CalnoVio.UI
             }
 
             _directConnectActive = false;
+            _activeSerial = string.Empty;
             // The status refresh runs off the UI thread before the final state is shown.
             await Task.Run(() => VpnManager.RefreshConnectionStatus());
             SetState(VpnUiState.Disconnected);
