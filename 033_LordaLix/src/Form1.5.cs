@@ -520,6 +520,10 @@ namespace LordaLix
             // The wait dialog closes whether or not the load succeeded.
             if (wait != null) wait.Close();
             Cursor.Current = Cursors.Default;
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void cancAllObj()
