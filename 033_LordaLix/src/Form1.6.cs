@@ -219,7 +219,15 @@ namespace LordaLix
             // sub-grouping from it.
             UndoRedoManager.Instance().Push<SysGenObjBackup>(a => restoreSysObj(a), obj_red_bak, "Remove " + sgc_tmp._name);
             flashCfgFile.SysConfiguration.RemoveChild(sgc_tmp.my_node);
-            // Only this tree node is removed. Its group and sub-group nodes are left as they are.
+            // Only this tree node is removed. Its group and sub-group nodes stay in the tree.
+            if (available_sysNode_subgroups.ContainsKey(sgc_tmp.my_node.Name))
+            {
+                TreeNode sub_group_tmp = (TreeNode)available_sysNode_subgroups[sgc_tmp.my_node.Name];
+                if (sub_group_tmp != null && sub_group_tmp.Tag == (object)sgc_tmp.tr_node)
+                {
+                    sub_group_tmp.Tag = null;
+                }
+            }
             sgc_tmp.tr_node.Remove();
         }
 
@@ -298,7 +306,10 @@ namespace LordaLix
 
             if (withoutPassword)
             {
-                prepareDataForAndroidTouch();
+                if (!prepareDataForAndroidTouch())
+                {
+                    return false;
+                }
             }
             else
             {
