@@ -583,6 +583,8 @@ namespace LordaLix
 
                 flashCfgFile.SysConfiguration.RemoveChild(node.my_node);
                 treeViewSystem.SelectedNode.Remove();
+                if (available_sysNode_subgroups.ContainsKey(node.getHtmlName()) && ((TreeNode)available_sysNode_subgroups[node.getHtmlName()]).Tag == (object)node.tr_node)
+                    ((TreeNode)available_sysNode_subgroups[node.getHtmlName()]).Tag = null;
             }
         }
 
