@@ -773,7 +773,7 @@ namespace LordaLix
                     return true;
                 }
             }
-            return base.IsInputKey(keyData);
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         private void Form1_KeyDown(object sender, KeyEventArgs e)
