@@ -206,7 +206,6 @@ namespace LordaLix
             {
                 if (File.Exists(projects[listBox1.SelectedItem].ToString() + Path.DirectorySeparatorChar + "cfg.xml"))
                 {
-                    Form1.currentDir = projects[listBox1.SelectedItem].ToString();
                     XmlDocument doc = new XmlDocument();
                     // With a null resolver, external DTDs and entities referenced by the file are
                     // not fetched while loading.
@@ -219,6 +218,7 @@ namespace LordaLix
 
                     if (!mainForm.cancClosing)   // verifies that the form is not closed (if closed chancelClosing would be true)
                     {
+                        Form1.currentDir = projects[listBox1.SelectedItem].ToString();
                         Form1.currentCfg = projectName;
                         mainForm.setFormText(projectName);
                         cfgPath = Form1.currentDir;
@@ -308,7 +308,7 @@ namespace LordaLix
         {
             if (listBox1.SelectedIndex > -1)
             {
-                if (Form1.currentCfg == listBox1.SelectedItem.ToString()) // does not allow to rename the active project  
+                if (Form1.currentDir == projects[listBox1.SelectedItem].ToString()) // does not allow to rename the active project  
                     return;
                 // Rename reports success with DialogResult.Yes, not OK, and only then is the list
                 // rebuilt.
@@ -493,7 +493,6 @@ namespace LordaLix
             {
                 if (File.Exists(projects[listBox1.SelectedItem].ToString() + Path.DirectorySeparatorChar + "cfg.xml"))
                 {
-                    Form1.currentDir = projects[listBox1.SelectedItem].ToString();
                     XmlDocument doc = new XmlDocument();
                     doc.XmlResolver = null;
                     doc.Load(projects[listBox1.SelectedItem].ToString() + Path.DirectorySeparatorChar + "cfg.xml");
@@ -504,6 +503,7 @@ namespace LordaLix
 
                     if (!mainForm.cancClosing)   // verifica che il form non sia stato chiuso (se chiuso chancelClosing sarebbe a true)
                     {
+                        Form1.currentDir = projects[listBox1.SelectedItem].ToString();
                         Form1.currentCfg = projectName;
                         mainForm.setFormText(projectName);
                         cfgPath = Form1.currentDir;
