@@ -42,15 +42,15 @@ namespace LordaLix {
         }
 
         /// <summary>
-        /// On activation, clicks the ToolStrip item under the cursor. Any other child under the
-        /// cursor, or none, is ignored.
+        /// On activation by a left click, clicks the ToolStrip item under the cursor. Any other
+        /// child under the cursor, or none, is ignored.
         /// </summary>
         private void ArrFormPortrait_Activated(object sender, EventArgs e) {
             //get a toolstrip
             System.Drawing.Point point = this.PointToClient(Control.MousePosition);
             Control childControl = this.GetChildAtPoint(point);
 
-            if (childControl != null && childControl is ToolStrip) {
+            if ((Control.MouseButtons & MouseButtons.Left) == MouseButtons.Left && childControl != null && childControl is ToolStrip) {
                 // get Mouse Position relative to the Childcontrol
                 System.Drawing.Point pointInControl = childControl.PointToClient(Control.MousePosition);
                 ToolStripItem result = ((ToolStrip)childControl).GetItemAt(pointInControl);
