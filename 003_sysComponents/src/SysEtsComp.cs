@@ -892,7 +892,7 @@ namespace sysComponents
 										if (_use_encoding_auto)
 										{
 												_detectedEncoding = Encoding.GetEncoding(1252);
-												using (var fileStream = File.Open(file_name, FileMode.Open))
+												using (var fileStream = File.Open(file_name, FileMode.Open, FileAccess.Read))
 												{
 														if (fileStream == null)
 														{
@@ -1305,7 +1305,7 @@ namespace sysComponents
 								_detectedEncoding = Encoding.GetEncoding(1252);
 								detectedEncoding = _detectedEncoding;
 							
-								using (var fileStream = File.Open(path, FileMode.Open))
+								using (var fileStream = File.Open(path, FileMode.Open, FileAccess.Read))
 								{
 										if (fileStream == null)
 										{
