@@ -2079,6 +2079,7 @@ namespace ProjectManager.Business
                                 rd.sz = sz;
                                 rd.filename = filename;
                                 resource_dictionary[index] = rd;
+                                resource_dictionary_file[Path.GetFileName(filename)] = rd;
 
                                 continue;
                             }
