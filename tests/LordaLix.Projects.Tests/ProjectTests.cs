@@ -138,6 +138,23 @@ namespace LordaLix.Projects.Tests
         }
 
         [Fact]
+        public void The_wizard_keeps_a_southern_latitude_and_a_western_longitude()
+        {
+            string[] typed = _main.On(() =>
+            {
+                using (ProjectWizard wizard = new ProjectWizard(_main.Form))
+                {
+                    wizard.DrawStep4();
+                    Control latitude = wizard.Controls.Find("latitude", true).Single(), longitude = wizard.Controls.Find("longitude", true).Single();
+                    latitude.Text = "-33.45";
+                    longitude.Text = "-70.66";
+                    return new[] { latitude.Text, longitude.Text };
+                }
+            });
+            Assert.Equal(new[] { "-33.45", "-70.66" }, typed);
+        }
+
+        [Fact]
         public void The_wizard_refuses_an_empty_project_name()
         {
             _main.NewProject(NewName("Before"));
