@@ -96,6 +96,24 @@ namespace LordaLix.Projects.Tests
         }
     
         [Fact]
+        public void A_deleted_page_comes_back_by_undo_at_its_place_in_the_tree_and_the_project()
+        {
+            _main.NewProject("Order" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            TreeNode function = _main.On(() => _main.Control<TreeView>("proLineTreeView").Nodes[0].Nodes[0]);
+            TreeNode first = _main.AddTo(function, t => t == typeof(Pagina_class));
+            _main.AddTo(function, t => t == typeof(Pagina_class));
+            _main.AddTo(function, t => t == typeof(Pagina_class));
+            Select(first);
+            _main.Later(_main.Form, () => _main.Call("CancelObjects"));
+            _main.Answer("Yes");
+            _main.Until(() => function.Nodes.Count == 2, "the page was not deleted");
+            _main.On(() => MainWindow.Field<ToolStripItem>(_main.Form, "undoToolStripButton").PerformClick());
+            Assert.Equal(3, _main.On(() => function.Nodes.Count));
+            Assert.Equal(_main.On(() => function.Nodes.Cast<TreeNode>().Select(n => n.Name).ToArray()),
+                _main.On(() => ((FunctionBaseClass)function.Tag).my_node.SelectNodes("Page").OfType<System.Xml.XmlElement>().Select(e => e.GetAttribute("guid")).ToArray()));
+        }
+
+        [Fact]
         public void A_label_changed_in_the_property_grid_renames_the_node_and_undo_restores_it()
         {
             TreeNode page = PageWithTwoObjects("Grid");
