@@ -39,5 +39,30 @@ namespace LordaLix.Editing.Tests
             Assert.Equal("Intestazione", italian);
             Assert.Contains("Intestazione", ((UIComponents.UIflashObj)titleObject).my_node.OuterXml);
         }
+
+        [Fact]
+        public void Import_skips_a_language_it_cannot_read_and_fills_the_ones_after_it()
+        {
+            session.Select(session.Run(() => session.Tree("proLineTreeView").Nodes[0].Nodes[0].Nodes[0]));
+            session.Form.BeginInvoke(new Action(() => session.ClickToolbar("translatorToolStripButton")));
+            TranslatorForm window = null;
+            EditorSession.WaitFor(() => (window = session.Run(() => Application.OpenForms.OfType<TranslatorForm>().FirstOrDefault())) != null, "the translation window did not open", 30);
+            string file = System.IO.Path.Combine(session.Work, "import.csv");
+            string error = session.Run(() =>
+            {
+                TreeView tree = window.TreeViewMigrate.ClonedTreeViewControl;
+                tree.SelectedNode = tree.Nodes.Find(session.ObjectNode("Title").Name, true)[0];
+                DataGridViewRow titleRow = window.DataGridController.DataGridViewControl.Rows.Cast<DataGridViewRow>().Single(r => (r.Tag as TreeNodeBind)?.TreeNode.Text.EndsWith(" - Title") == true);
+                string type = ((TreeNodeBind)titleRow.Tag).ITranslatableComponent.GetInvariantTypeLabel();
+                // The header's first language is no number: its column is skipped, the Italian one after it is read.
+                System.IO.File.WriteAllText(file, "TYPE;LABEL;xx;16;\n" + type + ";" + titleRow.Cells[1].Value + ";-;Didascalia;\n");
+                window.DataGridController.TryImport(file, out string message);
+                window.Close();
+                return message;
+            });
+            Assert.Equal("", error);
+            Assert.True(((ITranslatableComponent)session.ObjectNode("Title").Tag).TryGetComponentTranslation("16", out string italian));
+            Assert.Equal("Didascalia", italian);
+        }
     }
 }
