@@ -46,6 +46,16 @@ namespace LordaLix.Editing.Tests
         }
 
         [Fact]
+        public void Send_back_on_the_only_page_leaves_the_next_selection_shown_in_the_grid()
+        {
+            session.Select(session.Run(() => session.Tree("proLineTreeView").Nodes[0].Nodes[0].Nodes[0]));
+            session.Call("setObjBack", null, EventArgs.Empty);
+            TreeNode title = session.ObjectNode("Title");
+            session.Select(title);
+            Assert.Same(title.Tag, session.Run(() => EditorSession.Part<PropertyGrid>(session.Form, "propertyGrid1").SelectedObject));
+        }
+
+        [Fact]
         public void Page_ratio_and_zoom_menus_change_the_project_and_the_view()
         {
             session.Select(session.Run(() => session.Tree("proLineTreeView").Nodes[0].Nodes[0].Nodes[0]));
