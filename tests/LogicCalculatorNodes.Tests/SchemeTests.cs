@@ -168,6 +168,40 @@ namespace LogicCalculatorNodes.Tests
         }
 
         [Fact]
+        public void InvertedOnChangeInputFollowsEachChange()
+        {
+            LogicNetwork network = Load("<Document><Nodes><Input.KNXinput GUID='k' val_type='0'/>"
+                + "<Logic.NotNode GUID='not'><Inputs><Input index='0' inverted='1' trigger_type='3'/></Inputs><Outputs><Output index='0'/></Outputs></Logic.NotNode>"
+                + "</Nodes><Connections>" + Link("k", 0, "not", 0) + "</Connections></Document>");
+            var input = network.NodeCollection["k"].outputConnectors[0];
+            input.forceDataFromSym(false);
+            Assert.Equal(false, Out(network, "not"));
+            input.forceDataFromSym(true);
+            Assert.Equal(true, Out(network, "not"));
+        }
+
+        [Fact]
+        public void DateInputWithAStartValueLetsTheSchemeStart()
+        {
+            LogicNetwork network = Load("<Document><Nodes><Input.KNXinput GUID='d' val_type='12' startup_val='2'/>"
+                + "<Input.KNXinput GUID='k' val_type='0' startup_val='3'/></Nodes><Connections/></Document>");
+            network.engine.Prepare(DateTime.Now);
+            Assert.Equal(true, Out(network, "k"));
+        }
+
+        [Fact]
+        public void MeterStatisticsCountFromTheFirstReading()
+        {
+            LogicNetwork network = Load("<Document><Nodes><Input.KNXinput GUID='m' val_type='7'/><Input.KNXinput GUID='u' val_type='0'/>"
+                + "<Counter.StatCounter GUID='stat'/></Nodes><Connections>" + Link("m", 0, "stat", 0) + Link("u", 0, "stat", 2) + "</Connections></Document>");
+            network.engine.Prepare(DateTime.Now);
+            network.NodeCollection["m"].outputConnectors[0].forceDataFromSym(1000.0);
+            network.NodeCollection["m"].outputConnectors[0].forceDataFromSym(1012.5);
+            network.NodeCollection["u"].outputConnectors[0].forceDataFromSym(true);
+            Assert.Equal(12.5, Out(network, "stat"));
+        }
+
+        [Fact]
         public void SheetBlockRunsItsEmbeddedScheme()
         {
             string xml = "<Document><SheetContent><SheetXml key='7'><Nodes>"
