@@ -135,7 +135,7 @@ namespace GraphicEditor
             }
             else if (content.Name == "knxNetDifferentIpCheckBox")
             {
-                bool host = content.Checked;
+                bool host = content.Checked & ((CheckBox)Parent.Controls["knxNetStateCheckBox"]).Checked;
                 Parent.OnChangeEvent(host, new[] { "knxNetDifferentIpHostTextBox" });
             }
 
