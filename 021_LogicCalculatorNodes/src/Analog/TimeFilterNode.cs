@@ -293,8 +293,7 @@ namespace LogicCalculator.Nodes.Analog
             {
                 if (trigger == gateConnector)
                 {
-                    // A gate change only recalculates with force_out set. Even then, the
-                    // calculation below runs only when the trigger is the data input.
+                    // A gate change only recalculates with force_out set.
                     if (gateConnector.convertedValue && gateConnector.force_out)
                         do_recalc = true;
                 }else
@@ -308,7 +307,7 @@ namespace LogicCalculator.Nodes.Analog
             //si preocede solo se il gate è enabled
             if (!do_recalc) return;
 
-            if (trigger == _inputConnectors[0])
+            if (trigger == _inputConnectors[0] || trigger == gateConnector)
             {
                 AnalogInputConnector _input = (AnalogInputConnector)_inputConnectors[0];
 
