@@ -751,6 +751,7 @@ namespace commComponents
             set
             {
                 _sch_pin_code = value;
+                _sch_pin_id = value != null ? value.Key : -1;
             }
         }
 
@@ -774,7 +775,7 @@ namespace commComponents
                 List<pin> pinList = commonDefs.GetPins();
                 if (pinList != null && pinList.Count > 0)
                 {
-                    this.sch_pin_code = pinList[value];
+                    _sch_pin_code = pinList[value];
                 }
             }
         }
