@@ -193,7 +193,7 @@ namespace commComponents
                 // The current row is skipped so an unchanged key does not count as its own
                 // duplicate. The == comparison is ordinal and case-sensitive, and the null key of
                 // the new-row placeholder never equals non-empty text.
-                for (int i = 0; i < this.dataGridView.Rows.Count; i++)
+                for (int i = 0; e.ColumnIndex == 0 && i < this.dataGridView.Rows.Count; i++)
                 {
                     if (i == e.RowIndex)
                     {
