@@ -1365,13 +1365,13 @@ namespace commComponents
                 {
                     { "on_off", "on_off_group" },
                     { "switch", "on_off_group" },
+                    { "brightness_state", "value_fb_group" },
+                    { "dimming_feedback", "value_fb_group" },
                     { "state_feedback", "on_off_fb_group" },
                     { "status", "on_off_fb_group" },
                     { "feedback", "on_off_fb_group" },
                     { "brightness_command", "value_set_group" },
-                    { "dimming_value", "value_set_group" },
-                    { "brightness_state", "value_fb_group" },
-                    { "dimming_feedback", "value_fb_group" }
+                    { "dimming_value", "value_set_group" }
                 };
             }
             else if (typeName.Contains("UIRoller"))
