@@ -37,6 +37,22 @@ namespace commComponents.Tests
         }
 
         [Fact]
+        public void OlderFileWithoutProjectOrderGivesTheDefaultOrder()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, "<Settings startup=\"0\" right_panel_splitter_distance=\"50\" />");
+            try
+            {
+                Assert.False(ApplicationSettings.SetApplicationSettingsXmlDocument(path));
+                Assert.Equal(ApplicationSettings.OrderBy.LastUpdate, ApplicationSettings.GetCustomOrderBy());
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void UnreadableFileAsksForANewOne()
         {
             string path = Path.GetTempFileName();
