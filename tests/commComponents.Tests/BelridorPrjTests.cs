@@ -57,6 +57,27 @@ namespace commComponents.Tests
         }
 
         [Fact]
+        public void QsProjectReadsWhatFollowsAreas_AndIndexesKeypadsOfAreasWithoutOutputs()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, @"<Project><Areas><Area Name=""Hall"" IntegrationID=""1""><DeviceGroups>
+  <Device Name=""Keypad"" IntegrationID=""5""><Components><Component ComponentNumber=""1"" ComponentType=""BUTTON"" /></Components></Device>
+</DeviceGroups></Area></Areas><ProjectName>Villa</ProjectName></Project>");
+            try
+            {
+                BelridorQSClasses.BelridorQSPrj project = new BelridorQSClasses.BelridorQSPrj();
+                project.Load(path);
+
+                Assert.Equal("Villa", project.project_name);
+                Assert.NotNull(project.GetComponentForID("5-1"));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void DoubleClickingAnOutputEndsThePicker_ReturnsIt_AndGivesTheOwnerBack()
         {
             string path = Path.GetTempFileName();
