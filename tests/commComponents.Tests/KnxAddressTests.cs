@@ -81,5 +81,11 @@ namespace commComponents.Tests
             Assert.False(middleWildcard.Match(KnxGroupBase.GetRawAddress("5/5/6")));
             Assert.True(new ReplaceLowLevelPattern("4/5/6-*", "4/5/6").Match(KnxGroupBase.GetRawAddress("4/5/6-2")));
         }
+
+        [Fact]
+        public void LightLevelPointsUseOneByteTelegrams()
+        {
+            Assert.Equal(KNXTelegramType.ByteUnsigned, KNXObject.fromFunctType(CommunicationObject.ObjFunctionType.rgb_L));
+        }
     }
 }
