@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using commComponents;
 using Xunit;
 
@@ -86,6 +90,52 @@ namespace commComponents.Tests
         public void LightLevelPointsUseOneByteTelegrams()
         {
             Assert.Equal(KNXTelegramType.ByteUnsigned, KNXObject.fromFunctType(CommunicationObject.ObjFunctionType.rgb_L));
+        }
+
+        [Fact]
+        public void WithoutAPrimaryTreeAnAddressPickedOnAnInterfaceTabKeepsItsInterface()
+        {
+            TreeNode iface = new TreeNode("Interface 2") { Tag = "-2" };
+            iface.Nodes.Add("1 Lights").Nodes.Add("2 Floor").Nodes.Add("3 Switch");
+            commonDefs.ets_node = null;
+            commonDefs.SecondaryInterfacesEnabled = true;
+            commonDefs.SecondaryInterfaces = new List<TreeNode> { iface };
+            try
+            {
+                using (KnxEditorETS editor = new KnxEditorETS(new KnxWriteGroup(), null))
+                {
+                    editor.Show();
+                    TreeView tree = editor.Controls.Find("Interface 2", true).OfType<TreeView>().Single();
+                    tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[0].Nodes[0];
+
+                    string address = (string)typeof(KnxEditorETS).GetMethod("GetCurrentAddressFromAddressTextBox", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, null);
+                    Assert.Equal("1/2/3-2", address);
+                }
+            }
+            finally
+            {
+                commonDefs.SecondaryInterfacesEnabled = false;
+                commonDefs.SecondaryInterfaces = null;
+            }
+        }
+
+        [Fact]
+        public void AMultisiteEditorShowsAButtonForEachSite()
+        {
+            commonDefs.site_ets_node = new Dictionary<int, (string name, TreeNode node)> { { 1, ("Annex", new TreeNode("Annex")) } };
+            try
+            {
+                using (KnxEditorETS editor = new KnxEditorETS(new KnxWriteGroup(), null) { isMultisite = true })
+                {
+                    editor.Show();
+
+                    Assert.Equal("Annex", editor.Controls.Find("buttonEtsProject1", true).Single().Text);
+                }
+            }
+            finally
+            {
+                commonDefs.site_ets_node = null;
+            }
         }
     }
 }
