@@ -101,6 +101,20 @@ namespace CyvoDex.Tests
         }
 
         [Fact]
+        public void NodePositionWithEscapedBytesIsReadBack()
+        {
+            Assert.True(Connect("velux123", out AllNodes nodes, out _, out string message), message);
+            var kitchen = (RollerShutter)nodes[0];
+
+            // both bytes of 0xC0C0 are frame ends, so the reply carries four escapes
+            kitchen.TargetPosition = 0xC0C0;
+            Assert.True(lib.EnqueueForSending(kitchen.GetSendCommandRequest()));
+
+            Assert.True(WaitFor(() => kitchen.current_position == 0xC0C0), kitchen.current_position.ToString("X4"));
+            Assert.Equal(0xC0C0, kitchen.target);
+        }
+
+        [Fact]
         public void WrongPasswordFailsTheLogin()
         {
             Assert.False(Connect("wrong", out AllNodes nodes, out AllGroups groups, out string message));
