@@ -37,6 +37,22 @@ public class ZclLibraryTests
     }
 
     [Fact]
+    public void ReadAttributesResponse_Signed40BitAndArrayValues_ParseBack()
+    {
+        byte[] payload = Record(0x0000, 0x2C, -5L)
+            .Concat(Record(0x0001, 0x48, new byte[] { 1, 2, 3 }))
+            .Concat(Record(0x0002, 0x20, (byte)7))
+            .ToArray();
+        var result = new Dictionary<ushort, object>();
+
+        new ZclLibrary().ReadAttributesResponseParser(payload, result);
+
+        Assert.Equal(-5L, result[0x0000]);
+        Assert.Equal(new byte[] { 1, 2, 3 }, result[0x0001]);
+        Assert.Equal((byte)7, result[0x0002]);
+    }
+
+    [Fact]
     public void WriteAndReportingResponses_MarkOnlyTheFailedAttributes()
     {
         var library = new ZclLibrary();
