@@ -82,6 +82,9 @@ namespace ProjectManager
                     Console.WriteLine($"{key}: {value}");
                 }
 
+                // As for a stored token, one whose exp claim is not in the future is not taken.
+                if (!(ulong.TryParse(LoginUtility.ExtractTagFromToken(parameters["token"], "exp"), out ulong exp) && exp > (ulong)DateTimeOffset.Now.ToUnixTimeSeconds()))
+                    return false;
                 _user.user_name = parameters["user"];
                 _user.user_token = parameters["token"];
 
