@@ -57,6 +57,19 @@ public class StatusAndActorTests : IDisposable
     }
 
     [Fact]
+    public async Task PurgingStatusOrWarmupKeepsTheTopology()
+    {
+        await _store.Set(Lamp("ch1"));
+        await _store.Set(new DeviceStatus(Hub, "0011223344556677", "01/0000/0006.0000") { Value = true });
+
+        await _store.PurgeStatus(Hub);
+        await _store.PurgeWarmup(Hub);
+
+        Assert.Empty(await _store.Get<DeviceStatus>(DeviceStatus.GetPartitionKey(Hub, "0011223344556677")));
+        Assert.NotNull(await _store.Get<ChannelInfo>(ChannelInfo.GetPartitionKey(Hub), "ch1"));
+    }
+
+    [Fact]
     public async Task CommandIsSentToTheStoredChannel()
     {
         await _store.Set(Lamp("ch1"));
