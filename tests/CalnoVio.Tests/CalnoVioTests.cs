@@ -129,6 +129,16 @@ namespace CalnoVio.Tests
                     Thread.Sleep(100);
                 Assert.Equal(0, cloud.EdgeConnections);
 
+                // Disconnect pressed while a connect is still running: the attempt brings neither tunnel nor lease back.
+                var connecting = run("DoConnectAsync");
+                await run("DoDisconnectAsync");
+                await connecting;
+                Assert.Equal("Disconnected", state());
+                Assert.Equal("{\"minutes\":0}", cloud.To("/hubs/SN7/lease").Last().Body);
+                for (var deadline = DateTime.UtcNow.AddSeconds(5); cloud.EdgeConnections > 0 && DateTime.UtcNow < deadline;)
+                    Thread.Sleep(100);
+                Assert.Equal(0, cloud.EdgeConnections);
+
                 form.Invoke(new Action(form.Close));
                 ui.Join(10000);
             }
