@@ -965,16 +965,16 @@ namespace LogicCalculator
                     base.data = newdata_arr;
                     return;
                 }
-                else if (value.ToString().Contains(":") && !(value is DateTime) && !value.ToString().Contains("/"))
-                {
-                    TimeSpan newdata_timespan = (TimeSpan)DataContainer.convertDataToType(value, typeof(TimeSpan));
-                    base.data = newdata_timespan;
-                    return;
-                }
                 else if (value is DateTime || value.ToString().Contains("/"))
                 {
                     DateTime newdata_datetime = (DateTime)DataContainer.convertDataToType(value, typeof(DateTime));
                     base.data = newdata_datetime;
+                    return;
+                }
+                else if (value.ToString().Contains(":"))
+                {
+                    TimeSpan newdata_timespan = (TimeSpan)DataContainer.convertDataToType(value, typeof(TimeSpan));
+                    base.data = newdata_timespan;
                     return;
                 }
                 else
