@@ -1494,20 +1494,9 @@ namespace CalnoVio.UI
                         Log(Strings.LogDirectMode);
                 }
 
-                // A disconnect requested while this attempt ran wins; what the attempt started is
-                // undone unless a newer attempt now uses the same hub.
-                if (connectAttempt != _connectAttempt)
-                {
-                    if (!IsOwnedByNewerAttempt(connectAttempt, serial))
-                    {
-                        try { await Task.Run(() => Elrivex.RemoteAPI.Core.VpnManager.Disconnect(serial)); } catch { }
-                        if (leaseGranted)
-                        {
-                            try { await _apiClient.RenewLeaseAsync(serial, 0); } catch { }
-                        }
-                    }
-                    return;
-                }
+                // A disconnect requested while this attempt ran wins; the catch undoes what the
+                // attempt started unless a newer attempt now uses the same hub.
+                if (connectAttempt != _connectAttempt) throw new OperationCanceledException();
 
                 // Only maintain lease heartbeat for cloud-leased sessions. Direct mode has no lease to maintain.
                 if (direct)
