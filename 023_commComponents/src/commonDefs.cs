@@ -880,7 +880,7 @@ namespace commComponents {
         public const string FUNCTION_TYPE_TO_STRING = "UIComponents.Function_class";
 
         /// <summary>
-        /// Type.Name della prinope UIGroups
+        /// Type.Name della classe UIGroup
         /// </summary>
         public const string UIGROUPS_TO_STRING = "UIComponents.UIGroups.UIGroup";
 
