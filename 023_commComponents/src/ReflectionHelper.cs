@@ -13,10 +13,7 @@ namespace commComponents
         /// </summary>
         private static MethodInfo GetMethod(string method, Type type)
         {
-            var methodInfo =
-                type.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-
-            return methodInfo;
+            return type.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
         }
 
         /// <summary>
@@ -24,8 +21,7 @@ namespace commComponents
         /// </summary>
         public static PropertyInfo GetProperty(string property, Type type)
         {
-            var manageRefreshInfo = type.GetProperty(property);
-            return manageRefreshInfo;
+            return type.GetProperty(property);
         }
 
         /// <summary>
@@ -81,8 +77,8 @@ namespace commComponents
         /// </summary>
         public static bool GetRuntimeView(ref object instance)
         {
-            PropertyInfo methodInfo = GetProperty("RuntimeView", instance.GetType());
-            return (bool) methodInfo.GetValue(instance);
+            PropertyInfo propertyInfo = GetProperty("RuntimeView", instance.GetType());
+            return (bool) propertyInfo.GetValue(instance);
         }
 
 
