@@ -660,9 +660,9 @@ namespace commComponents
         /// </summary>
         private void setObjRefreshDelegate(object obj, d_Refresh del)
         {
-            FieldInfo method = this._collectibleItemsFactory.ObjectType.GetField("propEditorRefresh");
-            if (method != null)
-                method.SetValue(obj, del);
+            FieldInfo refreshField = this._collectibleItemsFactory.ObjectType.GetField("propEditorRefresh");
+            if (refreshField != null)
+                refreshField.SetValue(obj, del);
         }
 
         /// <summary>
@@ -1202,11 +1202,11 @@ namespace commComponents
                     {
                         FileInfo origFi = new FileInfo(path);
                         var fileNameWithOutExtension = Path.GetFileNameWithoutExtension(origFi.Name);
-                        var originalXighExtension = Path.GetExtension(origFi.Name);
+                        var originalExtension = Path.GetExtension(origFi.Name);
                         // Every digit and dash is stripped from the old name before the new index
                         // is appended. Example: "scheme-2.xml" with newIndex 7 becomes
                         // "scheme7.xml" in the same folder.
-                        var fileName = Regex.Replace(fileNameWithOutExtension, @"[\d-]", string.Empty) + newIndex + originalXighExtension;
+                        var fileName = Regex.Replace(fileNameWithOutExtension, @"[\d-]", string.Empty) + newIndex + originalExtension;
                         FileInfo newFi = new FileInfo(Path.Combine(origFi.DirectoryName, fileName));
                         // The copy overwrites a file of that name. If the source file is gone, the
                         // clone still gets the new path but no file is created.

@@ -797,7 +797,7 @@ namespace commComponents
             {
                 Tuple<object, PropertyDescriptor> tag = this.Tag;
                 object objectValue = tag.Item1;
-                PropertyDescriptor control = tag.Item2;
+                PropertyDescriptor propertyDescriptor = tag.Item2;
 
                 if (KnxEditorView == KnxUtils.KnxProperty.Read)
                 {
@@ -826,7 +826,7 @@ namespace commComponents
 
                     // This write happens even when a single address was invalid; the groups are
                     // then left as they were.
-                    control.SetValue(objectValue, knxReadGroup);
+                    propertyDescriptor.SetValue(objectValue, knxReadGroup);
                     commonDefs.RefreshPropertyGridOfOwner(this.Owner);
                 }
                 else
@@ -849,7 +849,7 @@ namespace commComponents
                         else
                             knxWriteGroup.groups.Add(KnxGroupBase.GetInstance(validAddress));
 
-                        control.SetValue(objectValue, knxWriteGroup);
+                        propertyDescriptor.SetValue(objectValue, knxWriteGroup);
                         commonDefs.RefreshPropertyGridOfOwner(this.Owner);
                     }
                 }

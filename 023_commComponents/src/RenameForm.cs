@@ -327,15 +327,15 @@ namespace commComponents
 			// anywhere.
 			if (isCommentsModified && !String.IsNullOrEmpty(_currentProjectDirectoryPath))
 			{
-				string pxrojPath = Path.Combine(_currentProjectDirectoryPath, PROJECT_FILE);
-				if (File.Exists(pxrojPath))
+				string projectFilePath = Path.Combine(_currentProjectDirectoryPath, PROJECT_FILE);
+				if (File.Exists(projectFilePath))
 				{
 					XmlDocument doc = new XmlDocument();
 					// With no resolver, Load does not fetch external DTDs or entities.
 					doc.XmlResolver = null;
-					doc.Load(pxrojPath);
+					doc.Load(projectFilePath);
 					doc.DocumentElement.SetAttribute("comments", _newComment);
-					doc.Save(pxrojPath);
+					doc.Save(projectFilePath);
 					// No marks a comments-only change; a successful rename later overwrites it
 					// with Yes.
 					DialogResult = DialogResult.No;
