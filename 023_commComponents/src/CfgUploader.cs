@@ -438,11 +438,11 @@ namespace commComponents
                 if (UploadStatusChanged != null)
                 {
                     object[] status = new object[5];
-                    status[0] = (int)phase;
-                    status[1] = (int)perc;
-                    status[2] = (bool)result;
-                    status[3] = (string)message;
-                    status[4] = (TimeSpan)remaining_timespan;
+                    status[0] = phase;
+                    status[1] = perc;
+                    status[2] = result;
+                    status[3] = message;
+                    status[4] = remaining_timespan;
                     UploadStatusChanged(this, status);
                 }
             }

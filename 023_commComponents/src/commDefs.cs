@@ -37,8 +37,7 @@ namespace commComponents
         }
         public override TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
-            TypeConverter.StandardValuesCollection col = new TypeConverter.StandardValuesCollection(m_list);
-            return col;
+            return new TypeConverter.StandardValuesCollection(m_list);
         }
         public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
         {
