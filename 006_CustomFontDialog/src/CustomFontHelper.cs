@@ -311,14 +311,14 @@ namespace CustomFontDialog
             {
                
 
-                string executableName = System.IO.Path.GetFileName(font_path);
+                string fontFileName = System.IO.Path.GetFileName(font_path);
                 string[] names = Key.GetValueNames();
                 if (names != null && names.Length > 0)
                 {
   
                     foreach (string valueName in names)
                     {
-                        if (string.Compare((string)Key.GetValue(valueName), executableName, StringComparison.OrdinalIgnoreCase) == 0)
+                        if (string.Compare((string)Key.GetValue(valueName), fontFileName, StringComparison.OrdinalIgnoreCase) == 0)
                         {
                             
                            font_name =valueName.TrimEnd("(TrueType)").TrimEnd(" ");

@@ -85,14 +85,14 @@ namespace CustomFontDialog
         /// <summary>
         /// The argument order is family, style, file, then bold, italic, underline and strike.
         /// </summary>
-        public CustomFontSelected(string f_family, string f_style,string f_file, bool f_bold,bool f_italic,bool f_uder,bool f_strike)
+        public CustomFontSelected(string f_family, string f_style,string f_file, bool f_bold,bool f_italic,bool f_underline,bool f_strike)
             : this(f_family)
         {
             this._font_style = f_style;
             this._font_file = f_file;
             this._is_bold = f_bold;
             this._is_italic = f_italic;
-            this._is_underline = f_uder;
+            this._is_underline = f_underline;
             this._is_strike = f_strike;
         }
 

@@ -139,11 +139,9 @@ namespace CustomFontDialog {
             int descent = fam.GetCellDescent(style);
             float dpi = g.DpiY;
 
-            float unitsPerProPixel = (float)emHeight / (ascent + descent);
-            float wpfPixels = targetPx;
-            float emPx = wpfPixels * unitsPerProPixel * 0.95f;
-            float pt = emPx * 72f / dpi;
-            return pt;
+            float emPerCellUnit = (float)emHeight / (ascent + descent);
+            float emPx = targetPx * emPerCellUnit * 0.95f;
+            return emPx * 72f / dpi;
         }
 
         private void lstFamily_DrawItem(object sender, System.Windows.Forms.DrawItemEventArgs e) {

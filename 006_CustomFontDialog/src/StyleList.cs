@@ -110,7 +110,7 @@ namespace CustomFontDialog
             if (e.Index < 0)
                 return;
             CustomFontStyle s = (CustomFontStyle)lstStyle.Items[e.Index];
-            Font FontName = new Font("Arial", (float)8);
+            Font itemFont = new Font("Arial", 8);
 
             string strName = s.Name;
             if (strName=="")
@@ -132,7 +132,7 @@ namespace CustomFontDialog
 
                 }
             }
-            e.Graphics.DrawString(strName, FontName, Brushes.Black, e.Bounds,
+            e.Graphics.DrawString(strName, itemFont, Brushes.Black, e.Bounds,
                 StringFormat.GenericDefault);
             e.DrawFocusRectangle();
         }
