@@ -61,7 +61,7 @@ namespace NetworkModel {
         /// </summary>
         private ImpObservableCollection<ConnectionViewModel> connections;
 
-        private bool isGridEnalbed;
+        private bool isGridEnabled;
         private string gridState;
         private double snapGridUnit;
         private Rect viewPortStyle;
@@ -130,9 +130,9 @@ namespace NetworkModel {
         }
 
         public bool IsGridEnabled {
-            get { return isGridEnalbed; }
+            get { return isGridEnabled; }
             set {
-                isGridEnalbed = value;
+                isGridEnabled = value;
                 GridState = value.ToString();
 
                 try {
@@ -560,7 +560,7 @@ namespace NetworkModel {
             generateModelFromXml(newXmlNode, ref owner);
         }
 
-        private NodeViewModel GetIstance(XmlNode xmlNodeToCopy, ResourceManager rm, ref Form owner) {
+        private NodeViewModel GetInstance(XmlNode xmlNodeToCopy, ResourceManager rm, ref Form owner) {
             NodeViewModel item;
             // The element name decides the view model type. An unknown name within a known prefix
             // gets that family's generic model, and any other name gets a plain NodeViewModel.
@@ -697,7 +697,7 @@ namespace NetworkModel {
 
         private NodeViewModel generateModelFromXml(XmlNode xmlNodeToCopy, ref Form owner) {
             ResourceManager rm = new ResourceManager("NetworkModel.Resources.NodesInfo", Assembly.GetExecutingAssembly());
-            NodeViewModel item = GetIstance(xmlNodeToCopy, rm, ref owner);
+            NodeViewModel item = GetInstance(xmlNodeToCopy, rm, ref owner);
 
             item.m_network = this;
             item.m_property_grid_refresh = property_grid_refresh;
@@ -1001,8 +1001,8 @@ namespace NetworkModel {
                         // written beside it under the same name plus .dll.
                         var finalAssemblyPath = Path.GetTempFileName() + ".dll";
 
-                        var referencesMocode = new List<string>();
-                        var mergedScripts = MergeScriptsContent(finalAssemblyPath, 0, ref referencesMocode, true);
+                        var usedReferences = new List<string>();
+                        var mergedScripts = MergeScriptsContent(finalAssemblyPath, 0, ref usedReferences, true);
                         TryBuildScriptForServer(mergedScripts, finalAssemblyPath, false);
                     }
                 }

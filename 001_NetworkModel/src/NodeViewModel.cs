@@ -782,7 +782,7 @@ namespace NetworkModel
             var label = predefinedInputLabels();
             var types = predefinedInputTypes();
 
-            List<ConnectorViewModel> keyExistNews = new List<ConnectorViewModel>();
+            List<ConnectorViewModel> keptInputs = new List<ConnectorViewModel>();
 
             foreach (var particularInputPair in this.refCoreNode.inputConnectors)
             {
@@ -791,7 +791,7 @@ namespace NetworkModel
 
                 if (particularInput.viewModelRef != null)
                 {
-                    keyExistNews.Add((NetworkModel.ConnectorViewModel)particularInput.viewModelRef);
+                    keptInputs.Add((NetworkModel.ConnectorViewModel)particularInput.viewModelRef);
                     ((NetworkModel.ConnectorViewModel)particularInput.viewModelRef).Name = particularInput.label;
 
 
@@ -845,7 +845,7 @@ namespace NetworkModel
 
 
                     trvConnectorsIn.Nodes.Add(trv_in);
-                    keyExistNews.Add((NetworkModel.ConnectorViewModel)particularInput.viewModelRef);
+                    keptInputs.Add((NetworkModel.ConnectorViewModel)particularInput.viewModelRef);
                 }
 
             }
@@ -853,7 +853,7 @@ namespace NetworkModel
             List<ConnectorViewModel> toDel = new List<ConnectorViewModel>();
             foreach (var input in this.InputConnectors)
             {
-                if (!keyExistNews.Contains(input))
+                if (!keptInputs.Contains(input))
                     toDel.Add(input);
 
             }

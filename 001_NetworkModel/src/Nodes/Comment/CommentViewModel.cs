@@ -58,8 +58,8 @@ namespace NetworkModel.Nodes.Comment
             var o = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["output_number"].Attributes[typeof(BrowsableAttribute)];
             o.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, false);
 
-            var aalltrue = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["AwaitAllInputs"].Attributes[typeof(BrowsableAttribute)];
-            aalltrue.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(aalltrue, false);
+            var awaitAllBrowsable = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["AwaitAllInputs"].Attributes[typeof(BrowsableAttribute)];
+            awaitAllBrowsable.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(awaitAllBrowsable, false);
 
             // The grid only picks up the changed visibility after a refresh.
             property_grid_refresh();

@@ -188,7 +188,7 @@ namespace NetworkModel.Nodes.Scripting
 
         private void CompileButton_OnClick(object sender, RoutedEventArgs e)
         {
-            string cappion = "Build Manager";
+            string caption = "Build Manager";
             FormIcon buildResultIcon;
             string resultMsg;
             bool buildIsSuccess = Ide.TryBuildScript(out resultMsg);
@@ -201,7 +201,7 @@ namespace NetworkModel.Nodes.Scripting
             {
                 buildResultIcon = FormIcon.Error;
             }
-            FormMessageBox.Show(resultMsg, cappion, FormButtons.OK, buildResultIcon);
+            FormMessageBox.Show(resultMsg, caption, FormButtons.OK, buildResultIcon);
         }
 
         private void Window_Closing(object sender, CancelEventArgs e)

@@ -100,8 +100,8 @@ namespace NetworkModel.Nodes.Scripting
             gateEnabledBrowsableAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(gateEnabledBrowsableAttribute, true);
 
             //Browsable(false) dynamic settings
-            BrowsableAttribute outpuNumberBrowsableAttribute = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["output_number"].Attributes[typeof(BrowsableAttribute)];
-            outpuNumberBrowsableAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(outpuNumberBrowsableAttribute, false);
+            BrowsableAttribute outputNumberBrowsableAttribute = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["output_number"].Attributes[typeof(BrowsableAttribute)];
+            outputNumberBrowsableAttribute.GetType().GetField("browsable", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(outputNumberBrowsableAttribute, false);
 
             //Browsable(false) dynamic settings
             gateEnabledBrowsableAttribute = (BrowsableAttribute)TypeDescriptor.GetProperties(this)["AwaitAllInputs"].Attributes[typeof(BrowsableAttribute)];
