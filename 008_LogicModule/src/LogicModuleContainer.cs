@@ -50,7 +50,7 @@ namespace LogicModule
 
             networkControl.SetBinding(ItemsControl.ItemsSourceProperty, "Network.Nodes");
             networkControl.ConnectionDragStarted += ViewModel.ConnectionDragStarted;
-            networkControl.QueryConnectionFeedback += ViewModel.QueryConnnectionFeedback;
+            networkControl.QueryConnectionFeedback += ViewModel.QueryConnectionFeedback;
             networkControl.ConnectionDragging += ViewModel.ConnectionDragging;
             networkControl.ConnectionDragCompleted += ViewModel.ConnectionDragCompleted;
             // The block selected first is the one the align commands line the others up with.
@@ -144,7 +144,7 @@ namespace LogicModule
         {
             return CommandButton(text, () =>
             {
-                if (ViewModel.CanExecuteAign(equidistant, out var selectedNodes, out var mainNode))
+                if (ViewModel.CanExecuteAlign(equidistant, out var selectedNodes, out var mainNode))
                 {
                     align(selectedNodes, mainNode);
                 }

@@ -144,7 +144,7 @@ namespace LogicModule
         /// and the input end must not already be linked. An input takes at most one link, while an
         /// output may feed several.
         /// </summary>
-        public void QueryConnnectionFeedback(NetworkModel.ConnectorViewModel draggedOutConnector, NetworkModel.ConnectorViewModel draggedOverConnector, out object feedbackIndicator, out bool connectionOk)
+        public void QueryConnectionFeedback(NetworkModel.ConnectorViewModel draggedOutConnector, NetworkModel.ConnectorViewModel draggedOverConnector, out object feedbackIndicator, out bool connectionOk)
         {
             if (draggedOutConnector == draggedOverConnector)
             {
@@ -199,7 +199,7 @@ namespace LogicModule
         }
 
         /// <summary>
-        /// Validates the drop with the same rules as QueryConnnectionFeedback and removes the
+        /// Validates the drop with the same rules as QueryConnectionFeedback and removes the
         /// temporary connection when there is no target or the link is refused. A DestConnector of
         /// null means the drag began at an output.
         /// </summary>
@@ -273,9 +273,9 @@ namespace LogicModule
             e.Connection = ConnectionDragStarted((NetworkModel.ConnectorViewModel)e.ConnectorDraggedOut, e.DragPoint);
         }
 
-        public void QueryConnnectionFeedback(object sender, NetworkUI.QueryConnectionFeedbackEventArgs e)
+        public void QueryConnectionFeedback(object sender, NetworkUI.QueryConnectionFeedbackEventArgs e)
         {
-            QueryConnnectionFeedback((NetworkModel.ConnectorViewModel)e.ConnectorDraggedOut, (NetworkModel.ConnectorViewModel)e.DraggedOverConnector, out object feedbackIndicator, out bool connectionOk);
+            QueryConnectionFeedback((NetworkModel.ConnectorViewModel)e.ConnectorDraggedOut, (NetworkModel.ConnectorViewModel)e.DraggedOverConnector, out object feedbackIndicator, out bool connectionOk);
             e.FeedbackIndicator = feedbackIndicator;
             e.ConnectionOk = connectionOk;
         }
@@ -364,7 +364,7 @@ namespace LogicModule
         /// selectedNodes is a deferred query, reevaluated on each enumeration. Returns true for two
         /// or more selected nodes, or three or more when equidistant.
         /// </summary>
-        internal bool CanExecuteAign(bool equidistant, out IEnumerable<NetworkModel.NodeViewModel> selectedNodes, out NetworkModel.NodeViewModel mainNode)
+        internal bool CanExecuteAlign(bool equidistant, out IEnumerable<NetworkModel.NodeViewModel> selectedNodes, out NetworkModel.NodeViewModel mainNode)
         {
             selectedNodes = Network.Nodes.Where(n => n.IsSelected == true);
 
@@ -469,7 +469,7 @@ namespace LogicModule
         }
 
         /// <summary>
-        /// Needs at least two nodes, or the divisor is zero; CanExecuteAign(true, ...) requires
+        /// Needs at least two nodes, or the divisor is zero; CanExecuteAlign(true, ...) requires
         /// three. For centers at 0, 30 and 100 the step is 50, so the middle node moves to 50 and
         /// the outer ones stay put.
         /// </summary>
@@ -479,13 +479,13 @@ namespace LogicModule
             double distance = nodes.Last().MiddleX - nodes.First().MiddleX;
 
             int numNodes = nodes.Count();
-            double disiredDistance = distance / (numNodes - 1);
+            double desiredDistance = distance / (numNodes - 1);
 
             double desiredLeft = nodes.First().MiddleX;
 
             for (int i = 1; i < numNodes; i++)
             {
-                desiredLeft += disiredDistance;
+                desiredLeft += desiredDistance;
                 nodes.ElementAt(i).MiddleX = desiredLeft;
             }
         }

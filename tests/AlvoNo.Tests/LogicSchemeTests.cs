@@ -89,7 +89,7 @@ namespace AlvoNo.Tests
             var drag = new NetworkUI.ConnectionDragEventArgs { ConnectorDraggedOut = output, DragPoint = new System.Windows.Point(60, 30) };
             editor.ConnectionDragStarted(null, drag);
             var over = new NetworkUI.QueryConnectionFeedbackEventArgs { ConnectorDraggedOut = output, Connection = drag.Connection, DraggedOverConnector = input };
-            editor.QueryConnnectionFeedback(null, over);
+            editor.QueryConnectionFeedback(null, over);
             Assert.True(over.ConnectionOk);
             editor.ConnectionDragging(null, new NetworkUI.ConnectionDragEventArgs { ConnectorDraggedOut = output, Connection = drag.Connection, DragPoint = new System.Windows.Point(190, 30) });
             editor.ConnectionDragCompleted(null, new NetworkUI.ConnectionDragCompletedEventArgs { ConnectorDraggedOut = output, Connection = drag.Connection, ConnectorDraggedOver = input });
@@ -98,7 +98,7 @@ namespace AlvoNo.Tests
             var second = new NetworkUI.ConnectionDragEventArgs { ConnectorDraggedOut = output };
             editor.ConnectionDragStarted(null, second);
             over = new NetworkUI.QueryConnectionFeedbackEventArgs { ConnectorDraggedOut = output, Connection = second.Connection, DraggedOverConnector = input };
-            editor.QueryConnnectionFeedback(null, over);
+            editor.QueryConnectionFeedback(null, over);
             Assert.False(over.ConnectionOk);
             editor.ConnectionDragCompleted(null, new NetworkUI.ConnectionDragCompletedEventArgs { ConnectorDraggedOut = output, Connection = second.Connection, ConnectorDraggedOver = input });
             Assert.Same(drag.Connection, Assert.Single(editor.Network.Connections));
