@@ -96,7 +96,7 @@ namespace LogicCalculator.Nodes.Analog {
 			// republishes the output.
 			if(conn.convertedValue != current_val) {
 				this.target = conn.convertedValue;
-				this.computeRampParamatersAndStart();
+				this.computeRampParametersAndStart();
 			} else {
 				this._outputConnectors[0].data = this.current_val;
 			}
@@ -194,7 +194,7 @@ namespace LogicCalculator.Nodes.Analog {
 			}
 		}
 
-		private void computeRampParamatersAndStart() {
+		private void computeRampParametersAndStart() {
 			DateTime now = TimeConf.NowExt();
 
 			if(this.target > this.current_val) {
