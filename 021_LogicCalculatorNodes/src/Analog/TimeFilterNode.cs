@@ -93,7 +93,7 @@ namespace LogicCalculator.Nodes.Analog
             {
                 // The value is the integer of TimeUomType. A unit not handled in
                 // prepareNodeForExecution leaves time_to_add at its previous value.
-                time_uom = (TimeUomType)int.Parse((string)XmlCfg.Attributes["time_uom"].Value);
+                time_uom = (TimeUomType)int.Parse(XmlCfg.Attributes["time_uom"].Value);
             }
             else
             {

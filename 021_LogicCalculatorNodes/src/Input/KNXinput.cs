@@ -146,7 +146,7 @@ namespace LogicCalculator.Nodes.Input
             base.saveXmlNode(ref XmlCfg);
             XmlCfg.SetAttribute("val_type", ((int)(val_type)).ToString());
             // Stores the enum's integer value.
-            XmlCfg.SetAttribute("startup_val", ((int)(((int)value_at_startup))).ToString());
+            XmlCfg.SetAttribute("startup_val", ((int)value_at_startup).ToString());
 
             if (comm_obj_id != -1) XmlCfg.SetAttribute("comm_obj_id", comm_obj_id.ToString());
         }

@@ -139,8 +139,8 @@ namespace LogicCalculator.Nodes.Math
                             continue;
                         }
                         string name_string = it.Attributes["name"].Value;
-                        TokenType type_string = (TokenType)Enum.Parse(typeof(TokenType), it.Attributes["type"].Value.ToString());
-                        TokenDataType data_type_string = (TokenDataType)Enum.Parse(typeof(TokenDataType), it.Attributes["datatype"].Value.ToString());
+                        TokenType type_string = (TokenType)Enum.Parse(typeof(TokenType), it.Attributes["type"].Value);
+                        TokenDataType data_type_string = (TokenDataType)Enum.Parse(typeof(TokenDataType), it.Attributes["datatype"].Value);
                         bool inOpFunction = false;
                         bool.TryParse(it.Attributes["in_op_function"].Value, out inOpFunction);
                         bool IIF = false;
@@ -211,9 +211,9 @@ namespace LogicCalculator.Nodes.Math
                                     {
                                         continue;
                                     }
-                                    string name_string_i = condIt.Attributes["name"].Value.ToString();
-                                    TokenType type_string_i = (TokenType)Enum.Parse(typeof(TokenType), condIt.Attributes["type"].Value.ToString());
-                                    TokenDataType data_type_string_i = (TokenDataType)Enum.Parse(typeof(TokenDataType), condIt.Attributes["datatype"].Value.ToString());
+                                    string name_string_i = condIt.Attributes["name"].Value;
+                                    TokenType type_string_i = (TokenType)Enum.Parse(typeof(TokenType), condIt.Attributes["type"].Value);
+                                    TokenDataType data_type_string_i = (TokenDataType)Enum.Parse(typeof(TokenDataType), condIt.Attributes["datatype"].Value);
                                     bool inOpFunction_i = false;
                                     bool.TryParse(condIt.Attributes["in_op_function"].Value, out inOpFunction_i);
                                     bool assigned_i = false;
@@ -276,9 +276,9 @@ namespace LogicCalculator.Nodes.Math
                                     {
                                         continue;
                                     }
-                                    string name_string_i = trueIt.Attributes["name"].Value.ToString();
-                                    TokenType type_string_i = (TokenType)Enum.Parse(typeof(TokenType), trueIt.Attributes["type"].Value.ToString());
-                                    TokenDataType data_type_string_i = (TokenDataType)Enum.Parse(typeof(TokenDataType), trueIt.Attributes["datatype"].Value.ToString());
+                                    string name_string_i = trueIt.Attributes["name"].Value;
+                                    TokenType type_string_i = (TokenType)Enum.Parse(typeof(TokenType), trueIt.Attributes["type"].Value);
+                                    TokenDataType data_type_string_i = (TokenDataType)Enum.Parse(typeof(TokenDataType), trueIt.Attributes["datatype"].Value);
                                     bool inOpFunction_i = false;
                                     bool.TryParse(trueIt.Attributes["in_op_function"].Value, out inOpFunction_i);
                                     bool assigned_i = false;
@@ -336,9 +336,9 @@ namespace LogicCalculator.Nodes.Math
                                     {
                                         continue;
                                     }
-                                    string name_string_i = falseIt.Attributes["name"].Value.ToString();
-                                    TokenType type_string_i = (TokenType)Enum.Parse(typeof(TokenType), falseIt.Attributes["type"].Value.ToString());
-                                    TokenDataType data_type_string_i = (TokenDataType)Enum.Parse(typeof(TokenDataType), falseIt.Attributes["datatype"].Value.ToString());
+                                    string name_string_i = falseIt.Attributes["name"].Value;
+                                    TokenType type_string_i = (TokenType)Enum.Parse(typeof(TokenType), falseIt.Attributes["type"].Value);
+                                    TokenDataType data_type_string_i = (TokenDataType)Enum.Parse(typeof(TokenDataType), falseIt.Attributes["datatype"].Value);
                                     bool inOpFunction_i = false;
                                     bool.TryParse(falseIt.Attributes["in_op_function"].Value, out inOpFunction_i);
                                     bool assigned_i = false;
