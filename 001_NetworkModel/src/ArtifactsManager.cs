@@ -38,8 +38,7 @@ namespace NetworkModel
             }
             var fileContent = lines.Skip(mainClassLine).Select(r => r).ToArray();
 
-            var s = String.Join(Environment.NewLine, fileContent) + Environment.NewLine;
-            return s;
+            return String.Join(Environment.NewLine, fileContent) + Environment.NewLine;
         }
     }
 }
