@@ -288,8 +288,7 @@ namespace AlvoNo
         /// </summary>
         public string GetInfoVersions()
         {
-            string infoVer = String.Format("ElriVex - Logic Module {0} - Logic Calculator {1} - ", Assembly.GetExecutingAssembly().GetName().Version, Assembly.GetAssembly(typeof(LogicCalculator.AnalogFilterComputation)).GetName().Version);
-            return infoVer;
+            return String.Format("ElriVex - Logic Module {0} - Logic Calculator {1} - ", Assembly.GetExecutingAssembly().GetName().Version, Assembly.GetAssembly(typeof(LogicCalculator.AnalogFilterComputation)).GetName().Version);
         }
 
         /// <summary>

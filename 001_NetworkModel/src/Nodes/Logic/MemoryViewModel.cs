@@ -22,9 +22,7 @@ namespace NetworkModel.Nodes.Logic
 
         public override bool initWithXml(System.Xml.XmlNode xmlNode)
         {
-            bool tempValue= base.initWithXml( xmlNode);
-            
-            return tempValue;
+            return base.initWithXml( xmlNode);
 
         }
         #endregion IXmlExchanger Members
