@@ -118,13 +118,13 @@ namespace NetworkModel.Nodes.Output
                             tempTN.SelectedImageKey = "Input";
                             refTreeNode.Nodes.Insert(0, tempTN);
                         }
-                        TreeNode testTN = new TreeNode();
-                        testTN.Text = triggerConnector.Name;
-                        testTN.Tag = triggerConnector;
-                        testTN.ImageKey = "Input";
-                        testTN.SelectedImageKey = "Input";
-                        triggerConnector.refTreeNode = testTN;
-                        this.refTreeNode.Nodes["inputs"].Nodes.Add(testTN);
+                        TreeNode inputTreeNode = new TreeNode();
+                        inputTreeNode.Text = triggerConnector.Name;
+                        inputTreeNode.Tag = triggerConnector;
+                        inputTreeNode.ImageKey = "Input";
+                        inputTreeNode.SelectedImageKey = "Input";
+                        triggerConnector.refTreeNode = inputTreeNode;
+                        this.refTreeNode.Nodes["inputs"].Nodes.Add(inputTreeNode);
 
                         // The trigger connector is shown on the node only when the send type is
                         // Trigger_on_all_inputs.
@@ -556,13 +556,13 @@ namespace NetworkModel.Nodes.Output
                         temp.SelectedImageKey = "Input";
                         refTreeNode.Nodes.Insert(0, temp);
                     }
-                    TreeNode testTN = new TreeNode();
-                    testTN.Text = triggerConnector.Name;
-                    testTN.Tag = triggerConnector;
-                    testTN.ImageKey = "Input";
-                    testTN.SelectedImageKey = "Input";
-                    temp.Nodes.Add(testTN);
-                    this.triggerConnector.refTreeNode = testTN;
+                    TreeNode inputTreeNode = new TreeNode();
+                    inputTreeNode.Text = triggerConnector.Name;
+                    inputTreeNode.Tag = triggerConnector;
+                    inputTreeNode.ImageKey = "Input";
+                    inputTreeNode.SelectedImageKey = "Input";
+                    temp.Nodes.Add(inputTreeNode);
+                    this.triggerConnector.refTreeNode = inputTreeNode;
                     InputConnectors.Add(this.triggerConnector);
                 }
             }
@@ -621,13 +621,13 @@ namespace NetworkModel.Nodes.Output
                             temp.SelectedImageKey = "Input";
                             refTreeNode.Nodes.Insert(0, temp);
                         }
-                        TreeNode testTN = new TreeNode();
-                        testTN.Text = cpc.inputViewModel.Name;
-                        testTN.Tag = cpc.inputViewModel;
-                        testTN.ImageKey = "Input";
-                        testTN.SelectedImageKey = "Input";
-                        temp.Nodes.Add(testTN);
-                        cpc.inputViewModel.refTreeNode = testTN;
+                        TreeNode inputTreeNode = new TreeNode();
+                        inputTreeNode.Text = cpc.inputViewModel.Name;
+                        inputTreeNode.Tag = cpc.inputViewModel;
+                        inputTreeNode.ImageKey = "Input";
+                        inputTreeNode.SelectedImageKey = "Input";
+                        temp.Nodes.Add(inputTreeNode);
+                        cpc.inputViewModel.refTreeNode = inputTreeNode;
                         InputConnectors.Add(cpc.inputViewModel);
                     }
                 }
