@@ -40,19 +40,19 @@ namespace calnoRel
 			}
 		}
 
-		public void fromUICurrentSelectedFunctionChanged(string functionName)
+		public void fromUICurrentSelectedFunctionChanged(string functionId)
 		{
 			if (this.m_fromUICurrentSelectedFunctionChangedDelegate != null)
 			{
-				this.m_fromUICurrentSelectedFunctionChangedDelegate(functionName);
+				this.m_fromUICurrentSelectedFunctionChangedDelegate(functionId);
 			}
 		}
 
-		public void fromUICurrentSelectedPageChanged(string functionName, string pageName)
+		public void fromUICurrentSelectedPageChanged(string functionId, string pageGuid)
 		{
 			if (this.m_fromUICurrentSelectedPageChangedDelegate != null)
 			{
-				this.m_fromUICurrentSelectedPageChangedDelegate(functionName, pageName);
+				this.m_fromUICurrentSelectedPageChangedDelegate(functionId, pageGuid);
 			}
 		}
 
@@ -60,41 +60,41 @@ namespace calnoRel
 		/// addToSelection is forwarded unchanged, so the handler decides whether to extend the
 		/// current selection or replace it.
 		/// </summary>
-		public void fromUISelectedObjectChanged(string pageName, int objectIndex, string objectName, bool addToSelection)
+		public void fromUISelectedObjectChanged(string functionId, int pageIndex, string objectId, bool addToSelection)
 		{
 			if (this.m_fromUISelectedObjectChangedDelegate != null)
 			{
-				this.m_fromUISelectedObjectChangedDelegate(pageName, objectIndex, objectName, addToSelection);
+				this.m_fromUISelectedObjectChangedDelegate(functionId, pageIndex, objectId, addToSelection);
 			}
 		}
 
-		public void fromUIObjectDeselected(string pageName, int objectIndex, string objectName)
+		public void fromUIObjectDeselected(string functionId, int pageIndex, string objectId)
 		{
 			if (this.m_fromUIObjectDeselectedDelegate != null)
 			{
-				this.m_fromUIObjectDeselectedDelegate(pageName, objectIndex, objectName);
+				this.m_fromUIObjectDeselectedDelegate(functionId, pageIndex, objectId);
 			}
 		}
 
 		/// <summary>
-		/// Position values and zOrder go to the handler untouched, with no range check.
+		/// Position values, index and item count go to the handler untouched, with no range check.
 		/// </summary>
-		public void fromUIObjectPositionChanged(string pageName, int objectIndex, int left, int top, int zOrder)
+		public void fromUIObjectPositionChanged(string objectId, int x, int y, int index, int totalItems)
 		{
 			if (this.m_fromUIObjectPositionChangedDelegate != null)
 			{
-				this.m_fromUIObjectPositionChangedDelegate(pageName, objectIndex, left, top, zOrder);
+				this.m_fromUIObjectPositionChangedDelegate(objectId, x, y, index, totalItems);
 			}
 		}
 
 		/// <summary>
-		/// Only the page name and the new size arrive here; this callback carries no object index.
+		/// Only the object id and the new size arrive here; this callback carries no object index.
 		/// </summary>
-		public void fromUIObjectSizeChanged(string pageName, int width, int height)
+		public void fromUIObjectSizeChanged(string objectId, int width, int height)
 		{
 			if (this.m_fromUIObjectSizeChangedDelegate != null)
 			{
-				this.m_fromUIObjectSizeChangedDelegate(pageName, width, height);
+				this.m_fromUIObjectSizeChangedDelegate(objectId, width, height);
 			}
 		}
 
@@ -130,11 +130,11 @@ namespace calnoRel
 		/// pageIndex and ready are forwarded without checks, so a handler must allow for a
 		/// not-ready page.
 		/// </summary>
-		public void fromUIAdvicePageReady(bool ready, string pageName, int pageIndex)
+		public void fromUIAdvicePageReady(bool ready, string functionId, int pageIndex)
 		{
 			if (this.m_fromUIAdvicePageReadyDelegate != null)
 			{
-				this.m_fromUIAdvicePageReadyDelegate(ready, pageName, pageIndex);
+				this.m_fromUIAdvicePageReadyDelegate(ready, functionId, pageIndex);
 			}
 		}
 
@@ -150,19 +150,19 @@ namespace calnoRel
 		/// The success flag comes with the name, so a handler can tell a failed delete from a
 		/// completed one.
 		/// </summary>
-		public void fromUIfuncDeleted(bool success, string functionName)
+		public void fromUIfuncDeleted(bool success, string functionId)
 		{
 			if (this.m_fromUIfuncDeletedDelegate != null)
 			{
-				this.m_fromUIfuncDeletedDelegate(success, functionName);
+				this.m_fromUIfuncDeletedDelegate(success, functionId);
 			}
 		}
 
-		public void fromUIfuncCreated(string functionName)
+		public void fromUIfuncCreated(string functionId)
 		{
 			if (this.m_fromUIfuncCreatedDelegate != null)
 			{
-				this.m_fromUIfuncCreatedDelegate(functionName);
+				this.m_fromUIfuncCreatedDelegate(functionId);
 			}
 		}
 
