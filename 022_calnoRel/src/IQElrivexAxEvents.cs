@@ -74,8 +74,6 @@ namespace calnoRel
 
     public delegate void IQElrivexAxEvents_fromUIfuncCreatedEventHandler([In, MarshalAs(UnmanagedType.BStr)] string p_functId);
 
-    // Moved from 015_LordaLix/src/calnoRel (garvaVio.cs and IQElrivexAxEvents.cs).
-
     /// <summary>
     /// Event handler delegates: their parameter lists and BSTR marshalling must mirror the
     /// control's event interface, or the sink will receive mismatched arguments.
