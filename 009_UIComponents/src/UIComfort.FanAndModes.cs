@@ -582,8 +582,7 @@ namespace UIComponents
         {
             // Offers only the two booleans as standard values, while ConvertTo and ConvertFrom
             // work on whole bool arrays.
-            StandardValuesCollection svc = new StandardValuesCollection(new bool[] { false, true });
-            return svc;
+            return new StandardValuesCollection(new bool[] { false, true });
         }
 
         public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)

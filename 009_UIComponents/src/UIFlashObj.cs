@@ -2329,8 +2329,7 @@ namespace UIComponents
 
         public string GetTreeNodeText()
         {
-            string result = this.tr_node.Text;
-            return result;
+            return this.tr_node.Text;
         }
 
         /// <summary>
