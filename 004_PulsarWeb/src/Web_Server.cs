@@ -612,26 +612,26 @@ namespace PulsarWeb
                 }
             }
             // extract filename, filepath and string to be parsed from url
-            int ivar;
+            int query_pos;
             string str_to_parse = "";
             string[] cmd_code = new string[10];
             int cmd_id = 0;
             string[] cmd_val = new string[10];
-            int first_comma = 0;
-            int last_comma;
+            int separator_pos = 0;
+            int next_separator_pos;
             int equal;
 
-            ivar = sRequestedFile.IndexOf("?");
+            query_pos = sRequestedFile.IndexOf("?");
 
-            if (ivar >= 0)
+            if (query_pos >= 0)
             {
                 //command present in requested file
-                str_to_parse = sRequestedFile.Substring(ivar + 1, sRequestedFile.Length - ivar - 1);
+                str_to_parse = sRequestedFile.Substring(query_pos + 1, sRequestedFile.Length - query_pos - 1);
 
                 // verifica quanti comandi sono stati inviati
-                first_comma = str_to_parse.IndexOf("&", 0);
+                separator_pos = str_to_parse.IndexOf("&", 0);
 
-                if (first_comma < 0)
+                if (separator_pos < 0)
                 {
                     cmd_code[0] = str_to_parse;
                     equal = cmd_code[0].IndexOf("=");
@@ -644,7 +644,7 @@ namespace PulsarWeb
                 }
                 else
                 {
-                    cmd_code[0] = str_to_parse.Substring(0, first_comma);
+                    cmd_code[0] = str_to_parse.Substring(0, separator_pos);
                     equal = cmd_code[0].IndexOf("=");
                     if (equal >= 0)
                     {
@@ -654,17 +654,17 @@ namespace PulsarWeb
 
                     cmd_id = 1;
                     // verifica quanti comandi sono stati inviati
-                    first_comma = str_to_parse.IndexOf("&", 0);
-                    while (first_comma >= 0 && cmd_id < 10)
+                    separator_pos = str_to_parse.IndexOf("&", 0);
+                    while (separator_pos >= 0 && cmd_id < 10)
                     {
-                        last_comma = str_to_parse.IndexOf("&", first_comma + 1);
-                        if (last_comma >= 0)
+                        next_separator_pos = str_to_parse.IndexOf("&", separator_pos + 1);
+                        if (next_separator_pos >= 0)
                         {
-                            cmd_code[cmd_id] = str_to_parse.Substring(first_comma + 1, last_comma - first_comma - 1);
+                            cmd_code[cmd_id] = str_to_parse.Substring(separator_pos + 1, next_separator_pos - separator_pos - 1);
                         }
                         else
                         {
-                            cmd_code[cmd_id] = str_to_parse.Substring(first_comma + 1, str_to_parse.Length - first_comma - 1);
+                            cmd_code[cmd_id] = str_to_parse.Substring(separator_pos + 1, str_to_parse.Length - separator_pos - 1);
                         }
 
                         equal = cmd_code[cmd_id].IndexOf("=");
@@ -674,10 +674,10 @@ namespace PulsarWeb
                             cmd_code[cmd_id] = cmd_code[cmd_id].Substring(0, equal);
                         }
                         cmd_id++;
-                        first_comma = last_comma;
+                        separator_pos = next_separator_pos;
                     }
                 }
-                sRequestedFile = sRequestedFile.Substring(0, ivar);
+                sRequestedFile = sRequestedFile.Substring(0, query_pos);
             }
 
             //Identify File Request Type and act accordingly
