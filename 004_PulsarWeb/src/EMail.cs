@@ -23,14 +23,14 @@ namespace PulsarWeb
         }
 
         public EMail( string dest, string from, string subject, string body,
-            string[] textArray1)
+            string[] attachmentPaths)
         {
             last_sending_time = DateTime.MinValue;
             _dest = dest;
             _from = from;
             _subject = subject;
             _body = body;
-            _textArray = textArray1;
+            _textArray = attachmentPaths;
         }
 
         public bool send()
@@ -47,7 +47,7 @@ namespace PulsarWeb
 
         public bool i_send_email(string dest, string from,
             string subject, string body,
-            string[] textArray1)
+            string[] attachmentPaths)
         {
             try
             {
@@ -74,9 +74,9 @@ namespace PulsarWeb
                 //setup the Body field
                 objMessage.Body = body;
                 //add each given file as an attachment to the MailMessage instance
-                if (textArray1 != null)
+                if (attachmentPaths != null)
                 {
-                    foreach (string path in textArray1)
+                    foreach (string path in attachmentPaths)
                     {
                         MailAttachment objAttachment = new
                         MailAttachment(path);
