@@ -203,8 +203,8 @@ namespace UIComponents
             {
                 // New-style files: the "_r" attribute is passed even when absent, so
                 // GetKnxWriteGroup receives null in that case.
-                XmlAttribute em6 = XmlCfg.Attributes["ETS_move_group_r"];
-                _move_group_roller = GetKnxWriteGroup(true, em6);
+                XmlAttribute move_group_attr = XmlCfg.Attributes["ETS_move_group_r"];
+                _move_group_roller = GetKnxWriteGroup(true, move_group_attr);
             }
 
             // Same migration from the old attribute name as for the move group.
@@ -220,8 +220,8 @@ namespace UIComponents
             }
             else
             {
-                XmlAttribute em7 = XmlCfg.Attributes["ETS_stop_group_r"];
-                _stop_group_roller = GetKnxWriteGroup(true, em7);
+                XmlAttribute stop_group_attr = XmlCfg.Attributes["ETS_stop_group_r"];
+                _stop_group_roller = GetKnxWriteGroup(true, stop_group_attr);
             }
 
             // Same migration from the old attribute name as for the move group.
@@ -237,8 +237,8 @@ namespace UIComponents
             }
             else
             {
-                XmlAttribute em8 = XmlCfg.Attributes["ETS_value_set_group_r"];
-                _value_set_group_roller = GetKnxWriteGroup(true, em8);
+                XmlAttribute value_set_group_attr = XmlCfg.Attributes["ETS_value_set_group_r"];
+                _value_set_group_roller = GetKnxWriteGroup(true, value_set_group_attr);
             }
 
             // Same migration, but the feedback group is read as a KnxReadGroup.
@@ -254,8 +254,8 @@ namespace UIComponents
             }
             else
             {
-                XmlAttribute em9 = XmlCfg.Attributes["ETS_value_fb_group_r"];
-                _value_fb_group_roller = GetKnxReadGroup(true, em9);
+                XmlAttribute value_fb_group_attr = XmlCfg.Attributes["ETS_value_fb_group_r"];
+                _value_fb_group_roller = GetKnxReadGroup(true, value_fb_group_attr);
             }
 
             // The blind (slat) groups never had an old name, so they are read directly from the
