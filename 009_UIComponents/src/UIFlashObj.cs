@@ -343,7 +343,7 @@ namespace UIComponents
             // The label, posX, posY and scale attributes are required. A missing attribute throws
             // a NullReferenceException here.
             _name = XmlCfg.Attributes["label"].Value;
-            _isHidden = XmlCfg.Attributes["isHidden"]?.Value == "1";
+            _isHidden = XmlCfg.Attributes[VISIBLE_XML_ATTRIBUTE]?.Value == "1";
 
             if (XmlCfg.Attributes["label_already_set"] != null)
             {
