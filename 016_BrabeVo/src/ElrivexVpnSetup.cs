@@ -221,7 +221,7 @@ namespace BrabeVo
             if (!Platform.IsSupported(out explanation))
             {
                 Log.Line("UNSUPPORTED PLATFORM: " + explanation);
-                return Fail(10, explanation);
+                return Fail(ExitCodes.UnsupportedPlatform, explanation);
             }
 
             string dest = Config.ResolveDest(o.Dest);
@@ -241,7 +241,7 @@ namespace BrabeVo
             if (!File.Exists(Path.Combine(src, "vpnclient.exe")) ||
                 !File.Exists(Path.Combine(src, "vpncmd.exe"))    ||
                 !File.Exists(Path.Combine(src, "hamcore.se2")))
-                return Fail(11, "Required VPN payload (vpnclient.exe, vpncmd.exe, hamcore.se2) not found in " + src);
+                return Fail(ExitCodes.PayloadMissing, "Required VPN payload (vpnclient.exe, vpncmd.exe, hamcore.se2) not found in " + src);
 
             /* ------- relocation: when a staging folder is given, re-run from there ------- */
             if (!o.Staged && !string.IsNullOrEmpty(o.Staging))
@@ -261,7 +261,7 @@ namespace BrabeVo
             }
 
             if (!Platform.ValidateDestination(dest, out explanation))
-                return Fail(12, explanation);
+                return Fail(ExitCodes.BadDestination, explanation);
 
             SoftEther se = new SoftEther(dest);
 
@@ -278,7 +278,7 @@ namespace BrabeVo
                 // until the service reports STOPPED; giving up here returns 14 before anything is
                 // overwritten.
                 if (!Poll.Until("service STOPPED", se.ServiceStopped, ServiceStopTimeout, 1000))
-                    return Fail(14, "Service " + Config.ServiceName + " did not stop within " + ServiceStopTimeout + "s.");
+                    return Fail(ExitCodes.ServiceStuck, "Service " + Config.ServiceName + " did not stop within " + ServiceStopTimeout + "s.");
                 se.ServiceDelete();
                 // The result is ignored: deletion can lag until handles close, and creating the
                 // service later fails with code 14 if it is still registered.
@@ -293,29 +293,29 @@ namespace BrabeVo
             }
             catch (Exception ex)
             {
-                return Fail(12, "Copy to " + dest + " failed: " + ex.Message);
+                return Fail(ExitCodes.BadDestination, "Copy to " + dest + " failed: " + ex.Message);
             }
 
             // Checked after the copy because the test needs the copied binaries in place at the
             // destination.
             if (!Platform.CanExecuteFrom(dest, out explanation))
-                return Fail(13, explanation);
+                return Fail(ExitCodes.DestinationBlocked, explanation);
 
             // create + start our service from the new location
             Log.Line("Creating service");
-            if (!se.ServiceCreate())                    return Fail(14, "Could not create service " + Config.ServiceName + ".");
-            if (!se.ServiceStart())                     return Fail(14, "Could not start service " + Config.ServiceName + ".");
+            if (!se.ServiceCreate())                    return Fail(ExitCodes.ServiceStuck, "Could not create service " + Config.ServiceName + ".");
+            if (!se.ServiceStart())                     return Fail(ExitCodes.ServiceStuck, "Could not start service " + Config.ServiceName + ".");
 
             // the virtual adapter driver cannot be installed until vpnclient /uihelp serves its local port
             if (!se.EnsureUiHelperRunning(UiHelperTimeout))
-                return Fail(15,
-                    "vpnclient /uihelp did not start serving port " + 9983 +
+                return Fail(ExitCodes.UiHelperUnavailable,
+                    "vpnclient /uihelp did not start serving port " + SoftEther.ClientNotifyPort +
                     " within " + UiHelperTimeout + "s; the virtual adapter driver cannot be installed without it.");
 
             // NicList working is taken as proof that vpncmd can reach the running service; NIC
             // queries before this would give false "does not exist" answers.
             if (!Poll.Until("vpncmd NicList responding", se.NicListWorks, NicListTimeout, 1000))
-                return Fail(14, "vpncmd did not respond within " + NicListTimeout + "s.");
+                return Fail(ExitCodes.ServiceStuck, "vpncmd did not respond within " + NicListTimeout + "s.");
 
             /* never remove+recreate the shared "VPN" adapter on reinstall/upgrade;
              * if it already exists, leave it alone and just make sure it is enabled. */
@@ -333,7 +333,7 @@ namespace BrabeVo
                     // so never trust the return value alone.
                     if (!se.NicExists("VPN"))
                     {
-                        return Fail(16, "NicCreate VPN failed. If this reports error 31, the driver installer helper was unreachable.");
+                        return Fail(ExitCodes.NicCreateFailed, "NicCreate VPN failed. If this reports error 31, the driver installer helper was unreachable.");
                     }
                 }
             }
@@ -346,7 +346,7 @@ namespace BrabeVo
             // prove the virtual adapter is actually present with our hardware ID
             if (!Poll.Until("virtual adapter present", () => NetDevices.FindElrivexAdapters(Config.HardwareId).Count > 0,
                             AdapterAppearTimeout, 1000))
-                return Fail(16, "No adapter with hardware id " + Config.HardwareId + " appeared after NicCreate. If vpncmd reported error 31, the driver installer helper was unreachable.");
+                return Fail(ExitCodes.NicCreateFailed, "No adapter with hardware id " + Config.HardwareId + " appeared after NicCreate. If vpncmd reported error 31, the driver installer helper was unreachable.");
 
             // A failed rename is only a warning and never changes the exit code.
             if (!RenameConnection())
@@ -360,7 +360,7 @@ namespace BrabeVo
 
             Log.Line("NIC_RESULT=ok");
             Log.Line("Install completed successfully");
-            return 0;
+            return ExitCodes.Ok;
         }
 
         /* ------------------------------------------------------------------ */
@@ -396,7 +396,7 @@ namespace BrabeVo
                 if (!Poll.Until("service STOPPED", se.ServiceStopped, ServiceStopTimeout, 1000))
                 {
                     Log.Line("SERVICE_STUCK: " + Config.ServiceName + " did not stop in time");
-                    exit = 14;
+                    exit = ExitCodes.ServiceStuck;
                 }
                 se.ServiceDelete();
                 Poll.Until("service deleted", () => !se.ServiceExists(), ServiceDeleteTimeout, 1000);
@@ -424,7 +424,7 @@ namespace BrabeVo
                     if (!ok)
                     {
                         Log.Line("NIC_REMOVE_FAILED: " + d.InstanceId);
-                        exit = 17;
+                        exit = ExitCodes.NicRemoveFailed;
                     }
                 }
             }
@@ -450,7 +450,7 @@ namespace BrabeVo
                         Log.Line("FOLDER_LOCKED: " + dest + " still present (likely a pending-reboot file lock)");
                         // Exit 18 only when nothing worse was recorded, so 14 or 17 is not hidden
                         // by a locked folder.
-                        if (exit == 0) exit = 18;
+                        if (exit == 0) exit = ExitCodes.FolderLocked;
                     }
                 }
             }

@@ -40,7 +40,7 @@ namespace BrabeVo
                     Log.Line("  staging folder refuses to run programs: " + stageDir);
                     // 13 means the staging folder cannot run programs; null is kept for staging
                     // failures of other kinds.
-                    return 13;
+                    return ExitCodes.DestinationBlocked;
                 }
 
                 // /staged stops the child from staging again; /src is not passed because the

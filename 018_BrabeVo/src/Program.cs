@@ -34,7 +34,7 @@ namespace BrabeVo
                 Usage();
                 // 20 means a usage error, the same code as an unknown verb; 21 means an unexpected
                 // exception.
-                return 20;
+                return ExitCodes.BadUsage;
             }
 
             int exit;
@@ -61,7 +61,7 @@ namespace BrabeVo
                     {
                         Log.Line("Unknown verb: " + opts.Verb);
                         Usage();
-                        exit = 20;
+                        exit = ExitCodes.BadUsage;
                         break;
                     }
                 }
@@ -69,7 +69,7 @@ namespace BrabeVo
             catch (Exception ex)
             {
                 Log.Line("UNEXPECTED: " + ex);
-                exit = 21;
+                exit = ExitCodes.Unexpected;
             }
 
             // Runs after the catch too, so /nofail hides exceptions as well; opts is not null here
