@@ -1263,12 +1263,12 @@ namespace CalnoVio.UI
             {
                 var endpoint = await _apiClient.GetVpnEndpointAsync();
                 // When the API gives no endpoint, the default host and port 443 are used for the
-                // reachability probe and the connection; the 3500 passed below is the probe's time limit.
+                // reachability probe and the connection; the probe gets its default time limit.
                 var edgeServer = !string.IsNullOrEmpty(endpoint?.Server) ? endpoint.Server : "vpn-edge.example";
-                var edgePort = endpoint != null && endpoint.Port > 0 ? endpoint.Port : 443;
+                var edgePort = endpoint != null && endpoint.Port > 0 ? endpoint.Port : VpnReachabilityProbe.DEFAULT_VPN_PORT;
 
                 Log(Strings.LogTestingReachability);
-                var reachability = await VpnReachabilityProbe.CheckReachabilityAsync(edgeServer, edgePort, 3500);
+                var reachability = await VpnReachabilityProbe.CheckReachabilityAsync(edgeServer, edgePort, VpnReachabilityProbe.DEFAULT_TIMEOUT_MS);
 
                 // A restricted result moves to Restricted, which keeps Connect disabled until the
                 // next state change.
