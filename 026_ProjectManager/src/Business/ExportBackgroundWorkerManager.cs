@@ -121,10 +121,10 @@ namespace ProjectManager.Business
 					}
 
 
-                    var appSchemsDirectoryPath = ToExportDirectoryPath + System.IO.Path.DirectorySeparatorChar + "schemes";
-					if (System.IO.Directory.Exists(appSchemsDirectoryPath))
+                    var appSchemesDirectoryPath = ToExportDirectoryPath + System.IO.Path.DirectorySeparatorChar + "schemes";
+					if (System.IO.Directory.Exists(appSchemesDirectoryPath))
 					{
-						foreach (string item in System.IO.Directory.GetFiles(appSchemsDirectoryPath))
+						foreach (string item in System.IO.Directory.GetFiles(appSchemesDirectoryPath))
 						{
 							zip.AddFile(item, "schemes");
 						}

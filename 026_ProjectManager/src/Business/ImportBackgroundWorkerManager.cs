@@ -4639,11 +4639,11 @@ namespace ProjectManager.Business
         {
             // The argument is unused by DoWork. Result starts as null, which the completion
             // handler treats as a plain success.
-            DoWorkEventArgs doWrokEventArgs = new DoWorkEventArgs(string.Empty);
-            WorkerInstance_DoWork(WorkerInstance, doWrokEventArgs);
+            DoWorkEventArgs doWorkEventArgs = new DoWorkEventArgs(string.Empty);
+            WorkerInstance_DoWork(WorkerInstance, doWorkEventArgs);
 
             // The cancelled flag is always false here, even if DoWork called CancelAsync.
-            RunWorkerCompletedEventArgs runWorkerCompEventArgs = new RunWorkerCompletedEventArgs(doWrokEventArgs.Result, null, false);
+            RunWorkerCompletedEventArgs runWorkerCompEventArgs = new RunWorkerCompletedEventArgs(doWorkEventArgs.Result, null, false);
             WorkerInstance_RunWorkerCompleted(WorkerInstance, runWorkerCompEventArgs);
         }
 

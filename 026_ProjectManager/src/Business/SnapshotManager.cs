@@ -13,7 +13,7 @@ namespace ProjectManager.Business
     /// </summary>
     public class SnapshotManager
     {
-        private Func<bool> _tySaveCurrentLoadedProjectFunction;
+        private Func<bool> _trySaveCurrentLoadedProjectFunction;
 
         public Snapshot SelectedTargetSnapshot { get; set; }
 
@@ -22,7 +22,7 @@ namespace ProjectManager.Business
         /// </summary>
         private SnapshotManager(Func<bool> trySaveCurrentLoadedProject)
         {
-            _tySaveCurrentLoadedProjectFunction = trySaveCurrentLoadedProject;
+            _trySaveCurrentLoadedProjectFunction = trySaveCurrentLoadedProject;
         }
 
         #region Methods
@@ -33,7 +33,7 @@ namespace ProjectManager.Business
         /// </summary>
         internal bool TrySaveCurrentLoadProjectFunction()
         {
-            return _tySaveCurrentLoadedProjectFunction != null && _tySaveCurrentLoadedProjectFunction();
+            return _trySaveCurrentLoadedProjectFunction != null && _trySaveCurrentLoadedProjectFunction();
         }
 
         /// <summary>

@@ -27,7 +27,7 @@ namespace ProjectManager.ContextMenu
             var newToolStripMenuItem = this.MenuItemFactory.GetMenuItem(null, "New", null);
 
             var openRecentToolStripMenuItem = this.MenuItemFactory.GetMenuItem(null, "Open Recent...", null);
-            openRecentToolStripMenuItem.DropDownItems.AddRange(GetRecentOpenDrowDownItems());
+            openRecentToolStripMenuItem.DropDownItems.AddRange(GetRecentOpenDropDownItems());
 
             return new[] 
             { 
@@ -44,12 +44,12 @@ namespace ProjectManager.ContextMenu
         {
             var openRecentToolStripMenuItem = (ToolStripMenuItem)openRecentInstance;
             openRecentToolStripMenuItem.DropDownItems.Clear();
-            openRecentToolStripMenuItem.DropDownItems.AddRange(this.GetRecentOpenDrowDownItems());
+            openRecentToolStripMenuItem.DropDownItems.AddRange(this.GetRecentOpenDropDownItems());
 
             return openRecentToolStripMenuItem;
         }
 
-        private ToolStripItem[] GetRecentOpenDrowDownItems()
+        private ToolStripItem[] GetRecentOpenDropDownItems()
         {
             // Take repeats the limit, so the menu never exceeds five items whatever the sort
             // returns. With no stored projects the submenu is empty.
