@@ -860,7 +860,7 @@ namespace ServerMgr
 
         }
 
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void ServerSelector_FormClosing(object sender, FormClosingEventArgs e)
         {
             try
             {
@@ -1090,7 +1090,7 @@ namespace ServerMgr
             SendDGramThread.Start();
         }
 
-        private void Form1_Shown(object sender, EventArgs e)
+        private void ServerSelector_Shown(object sender, EventArgs e)
         {
             LoadManualServers();
             SincronizeTreeview();
@@ -1228,8 +1228,8 @@ namespace ServerMgr
             MinimizeBox = false;
             Name = "ServerSelector";
             ShowInTaskbar = false;
-            FormClosing += new FormClosingEventHandler(Form1_FormClosing);
-            Shown += new EventHandler(Form1_Shown);
+            FormClosing += new FormClosingEventHandler(ServerSelector_FormClosing);
+            Shown += new EventHandler(ServerSelector_Shown);
             panel1.ResumeLayout(false);
             ResumeLayout(false);
         }
