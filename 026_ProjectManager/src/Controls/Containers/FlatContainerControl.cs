@@ -993,8 +993,8 @@ namespace ProjectManager.Controls.Containers
             int controlsCount = HostContainer.Controls.Count;
             if (controlsCount > 1)
             {
-                int num = this.NextHostedChildLocation.Y + toHostChild.Height + 5;
-                this.NextHostedChildLocation = new Point(this.NextHostedChildLocation.X, num);
+                int nextY = this.NextHostedChildLocation.Y + toHostChild.Height + DEFAULT_Y_BETWEEN_EACH_OTHER;
+                this.NextHostedChildLocation = new Point(this.NextHostedChildLocation.X, nextY);
 
                 for (int i = insertIndex + 1; i < controlsCount; i++)
                 {
