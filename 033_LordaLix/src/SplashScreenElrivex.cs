@@ -32,7 +32,7 @@ namespace LordaLix
 			InitializeComponent();
 
 			Opacity = 0;
-            version_label.Text = "Version : " + Application.ProductVersion.ToString();
+            version_label.Text = "Version : " + Application.ProductVersion;
 			timer1.Interval = TIMER_INTERVAL;
 			timer1.Start();
             // Reparenting the label onto the picture makes Transparent show the image behind it,
@@ -52,16 +52,14 @@ namespace LordaLix
                     ++m_iActualTicks;
                     if (Opacity < 1)
                     {
-                        double d = Math.Min(1, Opacity + m_dblOpacityIncrement);
-                        Opacity = d;
+                        Opacity = Math.Min(1, Opacity + m_dblOpacityIncrement);
                     }
                 }
                 else
                 {
                     if (Opacity > 0)
                     {
-                        double d = Math.Max(0, Opacity + m_dblOpacityIncrement);
-                        Opacity = d;
+                        Opacity = Math.Max(0, Opacity + m_dblOpacityIncrement);
                     }
                     else
                     {
