@@ -155,11 +155,11 @@ namespace Zenbeto.Zigbee.Utils
                 case 24: // 8 Bit Bitmap
                 case 32: // Unsigned 8-bit integer
                 case 48: // Unsigned 8-bit enumeration
-                    val = (byte)data[j];
+                    val = data[j];
                     j += 1;
                     break;
                 case 16: // Boolean
-                    val = (bool)(data[j] != 0);
+                    val = data[j] != 0;
                     j += 1;
                     break;
                 case 40: // Signed 8-bit integer
@@ -172,11 +172,11 @@ namespace Zenbeto.Zigbee.Utils
                 case 49: // Unsigned 16-bit enumeration
                 case 232: // Cluster ID
                 case 233: // Attribute ID
-                    val = (ushort)BitConverter.ToUInt16(data, j);
+                    val = BitConverter.ToUInt16(data, j);
                     j += 2;
                     break;
                 case 41: // Signed 16-bit integer
-                    val = (short)(BitConverter.ToInt16(data, j));
+                    val = BitConverter.ToInt16(data, j);
                     j += 2;
                     break;
                 case 11: // 32-bit data
@@ -186,11 +186,11 @@ namespace Zenbeto.Zigbee.Utils
                 case 225: // Date
                 case 226: // UTC time
                 case 234: // BACnet OID
-                    val = (uint)BitConverter.ToUInt32(data, j);
+                    val = BitConverter.ToUInt32(data, j);
                     j += 4;
                     break;
                 case 34: // Unsigned 24 bit integer
-                    val = (uint)((uint)data[j] + ((uint)data[j + 1] << 8) + ((uint)data[j + 2] << 16));
+                    val = (uint)data[j] + ((uint)data[j + 1] << 8) + ((uint)data[j + 2] << 16);
                     j += 3;
                     break;
                 case 42: // Signed 24-bit integer
@@ -198,19 +198,19 @@ namespace Zenbeto.Zigbee.Utils
                     j += 3;
                     break;
                 case 43: // Signed 32-bit integer
-                    val = (int)BitConverter.ToInt32(data, j);
+                    val = BitConverter.ToInt32(data, j);
                     j += 4;
                     break;
                 case 56: // Half precision float (FP16)
-                    val = (float)FloatUtils.Float16ToFloat(BitConverter.ToUInt16(data, j));
+                    val = FloatUtils.Float16ToFloat(BitConverter.ToUInt16(data, j));
                     j += 2;
                     break;
                 case 57: // Single precicion float (FP32)
-                    val = (float)BitConverter.ToSingle(data, j);
+                    val = BitConverter.ToSingle(data, j);
                     j += 4;
                     break;
                 case 58: // Double precision float (FP64)
-                    val = (double)BitConverter.ToDouble(data, j);
+                    val = BitConverter.ToDouble(data, j);
                     j += 8;
                     break;
                 case 10: // 24-bit data
@@ -218,7 +218,7 @@ namespace Zenbeto.Zigbee.Utils
                 case 13: // 48-bit data
                 case 14: // 56-bit data
                 case 15: // 64-bit data
-                    val = (ulong)BitConverter.ToUInt64(data.Skip(j).Take(zigbeeType - 10 + 3).Concat(Enumerable.Repeat((byte)0, 8 - (zigbeeType - 10 + 3))).ToArray(), 0);
+                    val = BitConverter.ToUInt64(data.Skip(j).Take(zigbeeType - 10 + 3).Concat(Enumerable.Repeat((byte)0, 8 - (zigbeeType - 10 + 3))).ToArray(), 0);
                     j += zigbeeType - 10 + 3;
                     break;
                 case 26: // 24 bit bitmap
@@ -226,21 +226,21 @@ namespace Zenbeto.Zigbee.Utils
                 case 29: // 48 bit bitmap
                 case 30: // 56 bit bitmap
                 case 31: // 64 bit bitmap
-                    val = (ulong)BitConverter.ToUInt64(data.Skip(j).Take(zigbeeType - 26 + 3).Concat(Enumerable.Repeat((byte)0, 8 - (zigbeeType - 26 + 3))).ToArray(), 0);
+                    val = BitConverter.ToUInt64(data.Skip(j).Take(zigbeeType - 26 + 3).Concat(Enumerable.Repeat((byte)0, 8 - (zigbeeType - 26 + 3))).ToArray(), 0);
                     j += zigbeeType - 26 + 3;
                     break;
                 case 36: // Unsigned 40 bit integer
                 case 37: // Unsigned 48 bit integer
                 case 38: // Unsigned 56 bit integer
                 case 39: // Unsigned 64 bit integer
-                    val = (ulong)BitConverter.ToUInt64(data.Skip(j).Take(zigbeeType - 34 + 3).Concat(Enumerable.Repeat((byte)0, 8 - (zigbeeType - 34 + 3))).ToArray(), 0);
+                    val = BitConverter.ToUInt64(data.Skip(j).Take(zigbeeType - 34 + 3).Concat(Enumerable.Repeat((byte)0, 8 - (zigbeeType - 34 + 3))).ToArray(), 0);
                     j += zigbeeType - 34 + 3;
                     break;
                 case 44: // Signed 40 bit integer
                 case 45: // Signed 48 bit integer
                 case 46: // Signed 56 bit integer
                 case 47: // Signed 64 bit integer
-                    val = (long)BitConverter.ToInt64(data.Skip(j).Take(zigbeeType - 42 + 3).Concat(Enumerable.Repeat((byte)((data[j + (zigbeeType - 42 + 3) - 1] & 0x80) == 0x80 ? 255 : 0), 8 - (zigbeeType - 42 + 3))).ToArray(), 0);
+                    val = BitConverter.ToInt64(data.Skip(j).Take(zigbeeType - 42 + 3).Concat(Enumerable.Repeat((byte)((data[j + (zigbeeType - 42 + 3) - 1] & 0x80) == 0x80 ? 255 : 0), 8 - (zigbeeType - 42 + 3))).ToArray(), 0);
                     j += zigbeeType - 42 + 3;
                     break;
                 case 65: // Octet String
