@@ -63,8 +63,7 @@ namespace Zenbeto.HappyHome20.ObjModel
         {
             byte numSize = (byte)this.Size;
             byte roleNum = (byte)this.Role;
-            byte finalValue = (byte)(roleNum | (numSize << 4));
-            return finalValue;
+            return (byte)(roleNum | (numSize << 4));
         }
 
         public override bool Equals(object obj)

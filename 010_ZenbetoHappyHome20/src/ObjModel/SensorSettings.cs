@@ -22,8 +22,7 @@ namespace Zenbeto.HappyHome20.ObjModel
                 sensorConfigString += "\n}\n";
             }
             // SensorConfigurations must be non-null, or both the loop and Count throw.
-            var resultString = "Sensor id: " + Id +"\n" + $"Channel settings: {SensorConfigurations.Count} \n{sensorConfigString}\n";
-            return resultString;
+            return "Sensor id: " + Id +"\n" + $"Channel settings: {SensorConfigurations.Count} \n{sensorConfigString}\n";
         }
 
         #endregion

@@ -22,8 +22,7 @@ namespace CyvoDex.Frames
 
             validate_payload_len(payload);
 
-            var frame = build_frameWStuffing(command, payload);
-            return frame;
+            return build_frameWStuffing(command, payload);
         }
 
         public virtual bool validate_payload_len(byte[] payload)

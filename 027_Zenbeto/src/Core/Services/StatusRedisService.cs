@@ -224,8 +224,7 @@ public class StatusRedisService : IStatusService
     private async Task<IDatabase> GetDatabase(int n)
     {
         await OpenConnection();
-        IDatabase redisDatabase = _connectionMultiplexer.GetDatabase(n);
-        return redisDatabase;
+        return _connectionMultiplexer.GetDatabase(n);
     }
 
     public async Task OpenConnection()
