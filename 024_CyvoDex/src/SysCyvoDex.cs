@@ -712,20 +712,20 @@ namespace CyvoDex
             WriteCallBack("EXCEPTION:" + e.Message, null);
         }
 
-        private void WriteCallBack(string v, object p)
+        private void WriteCallBack(string message, object sender)
         {
             // Every logged line is appended here as well. Only the constructor and the direct
             // assignments elsewhere replace the text.
-            this.ErrorMessage += v;
+            this.ErrorMessage += message;
             if (this.ExtWriteCallBack != null)
             {
-                ExtWriteCallBack(v, p);
+                ExtWriteCallBack(message, sender);
             }
         }
 
-        private void Write(string v)
+        private void Write(string message)
         {
-            WriteCallBack(v, null);
+            WriteCallBack(message, null);
         }
 
         #region SBCOM

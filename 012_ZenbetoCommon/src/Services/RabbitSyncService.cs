@@ -22,7 +22,7 @@ namespace Zenbeto.Common.Services
     public class RabbitSyncService : IRabbitSyncService
     {
         private readonly IRabbitAsyncService _rabbitAsyncService;
-        private int _cnt;
+        private int _lastRid;
 
         const int DEFAULT_TIMEOUT_MS = 2500;
         private readonly IRabbitConnector _rabbitConnector;
@@ -65,7 +65,7 @@ namespace Zenbeto.Common.Services
                 }
             }
             // Rids come from one counter shared by every call in the process, starting at 1.
-            int rid = Interlocked.Increment(ref _cnt);
+            int rid = Interlocked.Increment(ref _lastRid);
             // The call is pending before its request goes out, so a quick reply is not dropped.
             if (funcName != null)
                 _pendingCalls[rid] = new PendingCall(funcName);
@@ -193,13 +193,13 @@ namespace Zenbeto.Common.Services
         /// Replies whose topic has no integer rid, or whose rid is not pending, are silently
         /// dropped.
         /// </summary>
-        private Task ConsumerOnReceived(string routingKey, IDictionary<string, string> bde, byte[] body)
+        private Task ConsumerOnReceived(string routingKey, IDictionary<string, string> headers, byte[] body)
         {
             SplitTopic(routingKey, out var extras);
-            if (!extras.TryGetValue("rid", out var sIdx) || !int.TryParse(sIdx, out var ridx))
+            if (!extras.TryGetValue("rid", out var ridText) || !int.TryParse(ridText, out var rid))
                 return Task.CompletedTask;
 
-            if (!_pendingCalls.TryGetValue(ridx, out var pending))
+            if (!_pendingCalls.TryGetValue(rid, out var pending))
             {
                 return Task.CompletedTask;
             }
