@@ -757,7 +757,7 @@ namespace CyvoDex
                         // closing 0xC0, and only the bytes up to that closing 0xC0 are taken as the
                         // frame. Otherwise the bytes stay buffered for later reads to complete.
                         int frameEnd = Array.IndexOf(byteBuff, (byte)SlipEND, 1);
-                        if (byteBuff[0] == 0xC0 && frameEnd > 0)
+                        if (byteBuff[0] == SlipEND && frameEnd > 0)
                         {
                             // Extract the frame from communication buffer and send it to DecodeAndElaborateResponse.
                             DecodeAndElaborateResponse(serialCommunicationBuffer.BytesFromBuffer(0, frameEnd + 1));

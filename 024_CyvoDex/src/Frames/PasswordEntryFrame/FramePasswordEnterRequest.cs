@@ -103,8 +103,8 @@ namespace CyvoDex.Frames.PasswordEntryFrame
 
             var out_buf_with_slip = new byte[out_buf.Length + 2];
             out_buf.CopyTo(out_buf_with_slip, 1);
-            out_buf_with_slip[0] = 0xC0;
-            out_buf_with_slip[out_buf_with_slip.Length - 1] = 0xC0;
+            out_buf_with_slip[0] = SlipEND;
+            out_buf_with_slip[out_buf_with_slip.Length - 1] = SlipEND;
 
             return out_buf_with_slip;
 
