@@ -31,12 +31,12 @@ namespace CyvoDex.Frames.PasswordEntryFrame
         {
             byte[] new_payload = new byte[32]; // no variable payload length
 
-            var lenght = 2 + new_payload.Length + 1;
+            var length = 2 + new_payload.Length + 1;
 
-            var out_buf = new byte[lenght + 2];
+            var out_buf = new byte[length + 2];
 
             out_buf[0] = (byte)(0);
-            out_buf[1] = (byte)(lenght);
+            out_buf[1] = (byte)(length);
 
             out_buf[2] = (byte)(((ushort)command & 0xff00) >> 8);
             out_buf[3] = (byte)((ushort)command & 0x00ff);
@@ -92,10 +92,10 @@ namespace CyvoDex.Frames.PasswordEntryFrame
             {
                 // the first element is taken over unchanged
                 out_buf_woutESC[0] = out_buf[0];
-                out_buf = new byte[lenght + 2 + offset];
+                out_buf = new byte[length + 2 + offset];
 
                 // write the stuffed frame
-                for (int i = 0; i < lenght + 2 + offset; i++)
+                for (int i = 0; i < length + 2 + offset; i++)
                 {
                     out_buf[i] = out_buf_woutESC[i];
                 }
