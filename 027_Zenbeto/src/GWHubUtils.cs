@@ -72,15 +72,15 @@ public static class GWHubUtils
 
         // When no Zigbee channel has sourceChannelId, the next line dereferences null and throws
         // NullReferenceException.
-        var zigbeSourceChannel = gwHub.Channels.OfType<ZigbeeGenericChannel>().Where(a => a.Id.Equals(sourceChannelId)).FirstOrDefault();
+        var zigbeeSourceChannel = gwHub.Channels.OfType<ZigbeeGenericChannel>().Where(a => a.Id.Equals(sourceChannelId)).FirstOrDefault();
         // The cast means any target that is not a ZigbeeSensorActuatorAssociation throws once the
         // query is enumerated.
-        var association = zigbeSourceChannel.Targets.Where(a => ((ZigbeeSensorActuatorAssociation)a).Destination.Get(gwHub).RelatedFunctionChannel.Get(gwHub).Id.Equals(targetChannelId));
-        var targets = zigbeSourceChannel.Targets.ToList();
+        var association = zigbeeSourceChannel.Targets.Where(a => ((ZigbeeSensorActuatorAssociation)a).Destination.Get(gwHub).RelatedFunctionChannel.Get(gwHub).Id.Equals(targetChannelId));
+        var targets = zigbeeSourceChannel.Targets.ToList();
 
         // When no association matches, Remove is passed null and the list is left as it was.
         targets.Remove(association.FirstOrDefault());
-        zigbeSourceChannel.Targets = targets;
+        zigbeeSourceChannel.Targets = targets;
     }
 
     /// <summary>

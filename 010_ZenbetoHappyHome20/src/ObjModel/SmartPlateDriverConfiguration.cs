@@ -190,7 +190,7 @@ namespace Zenbeto.HappyHome20.ObjModel
                 var currentGangIEEE = (GangXDev[i] != SmartPlateConstants.SELF_IEEE_REFERENCE ? GangXDev[i] : DriverDevice.Address.IEEE);
                 if (currentGangIEEE is not null && currentGangIEEE != SmartPlateConstants.EMPTY_ADDRESS)
                 {
-                    var curentDevice = gwHub.Devices.OfType<ZigbeeHADevice>().Where(d => d.Address.IEEE == currentGangIEEE).FirstOrDefault();
+                    var currentDevice = gwHub.Devices.OfType<ZigbeeHADevice>().Where(d => d.Address.IEEE == currentGangIEEE).FirstOrDefault();
                     var currentChannel = gwHub.Channels
                                               .OfType<ZigbeeGenericChannel>()
                                               .Where(d =>
@@ -207,8 +207,8 @@ namespace Zenbeto.HappyHome20.ObjModel
                                               }).FirstOrDefault();
                     // A gang that points at a device missing from the hub stops the whole read,
                     // rather than leaving a partial configuration.
-                    if (curentDevice == null) { throw new Exception("READ_SMARTPLATE_CONFIG: device IEEE " + currentGangIEEE + " not found"); }
-                    var currentDeviceConfig = new SmartPlateDeviceConfiguration(curentDevice, actualGangIEEE, GangXSizeRole[i]);
+                    if (currentDevice == null) { throw new Exception("READ_SMARTPLATE_CONFIG: device IEEE " + currentGangIEEE + " not found"); }
+                    var currentDeviceConfig = new SmartPlateDeviceConfiguration(currentDevice, actualGangIEEE, GangXSizeRole[i]);
                     PlateDevices[i] = currentDeviceConfig;
                     PlateDevices[i].ChannelId = currentChannel.Id;
                     PlateDevices[i].ChannelDescription = currentChannel.Description;
@@ -224,7 +224,7 @@ namespace Zenbeto.HappyHome20.ObjModel
                      if (GangXSizeRole[i].Role == GangRole.AUX1
                         || GangXSizeRole[i].Role == GangRole.AUX2)
                     {
-                        var shape = curentDevice.GlobalSettings.Where(s => s.Name == SmartPlateConstants.AUX_MODULE_SETTING).FirstOrDefault().Value;
+                        var shape = currentDevice.GlobalSettings.Where(s => s.Name == SmartPlateConstants.AUX_MODULE_SETTING).FirstOrDefault().Value;
                         PlateDevices[i].Shape = (SmartPlateDeviceShape)Enum.Parse(typeof(SmartPlateDeviceShape), (string)shape);
                     }
                 }
