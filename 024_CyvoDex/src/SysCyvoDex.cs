@@ -1299,11 +1299,11 @@ namespace CyvoDex
                             System.Threading.Thread.Sleep(100);
                         }
 
-                        bool lockis = false;
+                        bool lockTaken = false;
                         try
                         {
-                            lockis = Monitor.TryEnter(CommandsQueueLocker,300);
-                            if (lockis == true)
+                            lockTaken = Monitor.TryEnter(CommandsQueueLocker,300);
+                            if (lockTaken == true)
                             {
                                 if (this.CommandsQueue.Count > 0)
                                 {
@@ -1331,7 +1331,7 @@ namespace CyvoDex
                         }
                         finally
                         {
-                            if (lockis == true)
+                            if (lockTaken == true)
                             {
                                 Monitor.Exit(CommandsQueueLocker);
                             }
@@ -1382,12 +1382,12 @@ namespace CyvoDex
                     }
                     if (interlock == true)
                     {
-                        bool okk = false;
+                        bool written = false;
                         try
                         {
                             this.protocol.Stream.Write(data, 0, data.Length);
                             this.protocol.Stream.Flush();
-                            okk = true;
+                            written = true;
                         }
                         catch (Exception exc1)
                         {
@@ -1401,7 +1401,7 @@ namespace CyvoDex
                             Monitor.Exit(this.protocol.Stream);
                             interlock = false;
                         }
-                        return okk;
+                        return written;
                     }
                     else
                     {

@@ -61,13 +61,13 @@ namespace Zenbeto.Core.Configuration
             // These options fix the exact text that is hashed, so changing them changes every row
             // key produced.
             var json = System.Text.Json.JsonSerializer.Serialize(Info, options);
-            var sl = Encoding.UTF8.GetBytes(json);
+            var jsonBytes = Encoding.UTF8.GetBytes(json);
             using (var sha = SHA512.Create())
             {
                 // Reads the first four SHA-512 bytes as an int in machine byte order, then makes
                 // it non-negative; for example, bytes 01 00 00 00 on little-endian give row key
                 // "1".
-                var r = BitConverter.ToInt32(sha.ComputeHash(sl).Take(4).ToArray(), 0);
+                var r = BitConverter.ToInt32(sha.ComputeHash(jsonBytes).Take(4).ToArray(), 0);
                 r = Math.Abs(r);
                 this.RowKey = r.ToString();
                 this.RxOnWhenIdle = rxOnWhenIdle;
