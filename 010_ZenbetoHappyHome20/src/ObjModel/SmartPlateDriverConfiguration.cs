@@ -120,10 +120,10 @@ namespace Zenbeto.HappyHome20.ObjModel
 
 
             }
-            var e = smartPlateMainModule.Parameters.Where(p => p.Id == "NightStartingTime").FirstOrDefault();
-            if (e is not null)
+            var nightStartParameter = smartPlateMainModule.Parameters.Where(p => p.Id == "NightStartingTime").FirstOrDefault();
+            if (nightStartParameter is not null)
             {
-                var  nightStartSettingParam = e.ExtractWriteSetting(driverChannel);
+                var  nightStartSettingParam = nightStartParameter.ExtractWriteSetting(driverChannel);
                 if (nightStartSettingParam is not null )
                 {
                     // Night times are stored as integers on the plate and only an Int32 value is
@@ -132,31 +132,31 @@ namespace Zenbeto.HappyHome20.ObjModel
                         NightStartingTime = nightt.ToDateTime();
                 }
             }
-            var f = smartPlateMainModule.Parameters.Where(p => p.Id == "NightEndingTime").FirstOrDefault();
-            if (f is not null)
+            var nightEndParameter = smartPlateMainModule.Parameters.Where(p => p.Id == "NightEndingTime").FirstOrDefault();
+            if (nightEndParameter is not null)
             {
-                var nightEndSettingParam = f.ExtractWriteSetting(driverChannel);
+                var nightEndSettingParam = nightEndParameter.ExtractWriteSetting(driverChannel);
                 if (nightEndSettingParam is not null)
                 {
                     if (nightEndSettingParam.Value is Int32 nightt)
                         NightEndingTime = nightt.ToDateTime();
                 }
             }
-            var t = smartPlateMainModule.Parameters.Where(p => p.Id == "DefLanguage").FirstOrDefault();
+            var languageParameter = smartPlateMainModule.Parameters.Where(p => p.Id == "DefLanguage").FirstOrDefault();
             // Language starts from the model default and is overwritten below when the plate holds
-            // an Int32. t is dereferenced here before the null check that follows.
+            // an Int32. languageParameter is dereferenced here before the null check that follows.
             Language = new ExtendedParameterElement
             {
-                ParameterElement = t,
-                ActualValue = t.Default
+                ParameterElement = languageParameter,
+                ActualValue = languageParameter.Default
             };
-            if (t is not null)
+            if (languageParameter is not null)
             {
-                var nightEndSettingParam = t.ExtractWriteSetting(driverChannel);
-                if (nightEndSettingParam is not null)
+                var languageSetting = languageParameter.ExtractWriteSetting(driverChannel);
+                if (languageSetting is not null)
                 {
-                    if (nightEndSettingParam.Value is Int32 nightt)
-                        Language.ActualValue = nightt;
+                    if (languageSetting.Value is Int32 languageValue)
+                        Language.ActualValue = languageValue;
                 } 
             }
             // The gang parameter arrays are indexed by gang position, so the model must define at
@@ -229,11 +229,11 @@ namespace Zenbeto.HappyHome20.ObjModel
                     }
                 }
             }
-            var p = smartPlateMainModule.Parameters.Where(p => p.ClusterId == SmartPlateConstants.SMARTPLATE_MAIN_CLUSTER_ID &&
+            var standbyDisplayParameter = smartPlateMainModule.Parameters.Where(p => p.ClusterId == SmartPlateConstants.SMARTPLATE_MAIN_CLUSTER_ID &&
             p.AttributeId == SmartPlateConstants.STANDBY_DISPLAY_INFO_ATTRIBUTE_ID).FirstOrDefault();
-            if (p is not null)
+            if (standbyDisplayParameter is not null)
             {
-                var displayValue = p.ExtractWriteSetting(driverChannel);
+                var displayValue = standbyDisplayParameter.ExtractWriteSetting(driverChannel);
                 if (displayValue is not null)
                 {
                     if (displayValue.Value is Int32 displayInt)
@@ -277,11 +277,11 @@ namespace Zenbeto.HappyHome20.ObjModel
                     ActualValue = defaultValue
                 });
             }
-            var d = defaultModuleParameters.Parameters.Where(p => p.Id == "DefLanguage").FirstOrDefault();
+            var languageParameter = defaultModuleParameters.Parameters.Where(p => p.Id == "DefLanguage").FirstOrDefault();
             Language = new ExtendedParameterElement
             {
-                ParameterElement = d,
-                ActualValue = d.Default
+                ParameterElement = languageParameter,
+                ActualValue = languageParameter.Default
             };
 
         }
