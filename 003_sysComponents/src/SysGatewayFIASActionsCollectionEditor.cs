@@ -85,9 +85,9 @@ namespace sysComponents
         /// </summary>
         public string getTextForObject(object obj)
         {
-            SysFIASAction comm_obj = (SysFIASAction)obj;
-            if (comm_obj.name != null && comm_obj.name != String.Empty)
-                return comm_obj.name;
+            SysFIASAction action = (SysFIASAction)obj;
+            if (action.name != null && action.name != String.Empty)
+                return action.name;
             return Resources.SysFIASAction.default_label;
 
         }

@@ -68,8 +68,8 @@ namespace sysComponents {
 
 
         public string getTextForObject(Object obj) {
-            SysGatewayHueElement tgdc = (SysGatewayHueElement)obj;
-            return tgdc.name;
+            SysGatewayHueElement hueElement = (SysGatewayHueElement)obj;
+            return hueElement.name;
         }
 
     }

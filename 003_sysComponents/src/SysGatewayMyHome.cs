@@ -1876,10 +1876,10 @@ namespace sysComponents
             /// </summary>
             public string getTextForObject(object obj)
             {
-                SysGatewayMyHome.SysGatewayMyHomeLight olab = (SysGatewayMyHome.SysGatewayMyHomeLight)obj;
-                if (olab.name != null && olab.name != string.Empty)
+                SysGatewayMyHome.SysGatewayMyHomeLight light = (SysGatewayMyHome.SysGatewayMyHomeLight)obj;
+                if (light.name != null && light.name != string.Empty)
                 {
-                    return olab.name;
+                    return light.name;
                 }
                 else
                 {
@@ -1941,10 +1941,10 @@ namespace sysComponents
 
             public string getTextForObject(object obj)
             {
-                SysGatewayMyHome.SysGatewayMyHomeAutomation olab = (SysGatewayMyHome.SysGatewayMyHomeAutomation)obj;
-                if (olab.name != null && olab.name != string.Empty)
+                SysGatewayMyHome.SysGatewayMyHomeAutomation automation = (SysGatewayMyHome.SysGatewayMyHomeAutomation)obj;
+                if (automation.name != null && automation.name != string.Empty)
                 {
-                    return olab.name;
+                    return automation.name;
                 }
                 else
                 {
@@ -2008,10 +2008,10 @@ namespace sysComponents
 
             public string getTextForObject(object obj)
             {
-                SysGatewayMyHome.SysGatewayMyHomeHeating olab = (SysGatewayMyHome.SysGatewayMyHomeHeating)obj;
-                if (olab.name != null && olab.name != string.Empty)
+                SysGatewayMyHome.SysGatewayMyHomeHeating heating = (SysGatewayMyHome.SysGatewayMyHomeHeating)obj;
+                if (heating.name != null && heating.name != string.Empty)
                 {
-                    return olab.name;
+                    return heating.name;
                 }
                 else
                 {

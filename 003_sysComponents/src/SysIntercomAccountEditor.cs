@@ -78,9 +78,9 @@ namespace sysComponents
 
         public String getTextForObject(Object obj)
         {
-            SysIntercomAccount customer = (SysIntercomAccount)obj;
+            SysIntercomAccount account = (SysIntercomAccount)obj;
             // Accounts with no name are listed under the generic account title.
-            if (customer.name != null && customer.name != String.Empty) return customer.name;
+            if (account.name != null && account.name != String.Empty) return account.name;
 
             return Resources.SysPBX.AccountName;
         }

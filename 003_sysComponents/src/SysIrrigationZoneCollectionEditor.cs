@@ -29,7 +29,7 @@ namespace sysComponents
             ep.SetObjType(typeof(SysIrrigationZone));
             ep.SetObjParent((object)thisCommand);
 
-            List<SysIrrigationZone> dginst = (List<SysIrrigationZone>)value;
+            List<SysIrrigationZone> zones = (List<SysIrrigationZone>)value;
 
             ep.getTextDel = new CollectionEditorPlus.getTextDelegate(this.getTextForObject);
 
@@ -41,7 +41,7 @@ namespace sysComponents
             // stack state is saved and restored around the cloning so it is not recorded as an
             // edit.
             ep.my_list = new List<SysIrrigationZone>();
-            foreach (SysIrrigationZone data in dginst)
+            foreach (SysIrrigationZone data in zones)
             {
                 SysIrrigationZone new_data = data.Clone();
 

@@ -313,25 +313,25 @@ namespace sysComponents
 			// shown and com_port_num is hidden.
 			if (_use_comm_port)
 			{
-				BrowsableAttribute bla = (BrowsableAttribute)pdcollection["com_port_num"].Attributes[typeof(BrowsableAttribute)];
-				bla.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(bla, true);
+				BrowsableAttribute browsable = (BrowsableAttribute)pdcollection["com_port_num"].Attributes[typeof(BrowsableAttribute)];
+				browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(browsable, true);
 
-				bla = (BrowsableAttribute)pdcollection["host"].Attributes[typeof(BrowsableAttribute)];
-				bla.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(bla, false);
+				browsable = (BrowsableAttribute)pdcollection["host"].Attributes[typeof(BrowsableAttribute)];
+				browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(browsable, false);
 
-				bla = (BrowsableAttribute)pdcollection["tcp_port"].Attributes[typeof(BrowsableAttribute)];
-				bla.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(bla, false);
+				browsable = (BrowsableAttribute)pdcollection["tcp_port"].Attributes[typeof(BrowsableAttribute)];
+				browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(browsable, false);
 			}
 			else
 			{
-				BrowsableAttribute bla = (BrowsableAttribute)pdcollection["com_port_num"].Attributes[typeof(BrowsableAttribute)];
-				bla.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(bla, false);
+				BrowsableAttribute browsable = (BrowsableAttribute)pdcollection["com_port_num"].Attributes[typeof(BrowsableAttribute)];
+				browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(browsable, false);
 
-				bla = (BrowsableAttribute)pdcollection["host"].Attributes[typeof(BrowsableAttribute)];
-				bla.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(bla, true);
+				browsable = (BrowsableAttribute)pdcollection["host"].Attributes[typeof(BrowsableAttribute)];
+				browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(browsable, true);
 
-				bla = (BrowsableAttribute)pdcollection["tcp_port"].Attributes[typeof(BrowsableAttribute)];
-				bla.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(bla, true);
+				browsable = (BrowsableAttribute)pdcollection["tcp_port"].Attributes[typeof(BrowsableAttribute)];
+				browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(browsable, true);
 			}
 
 			// The grid has to be refreshed, otherwise the changed visibility does not show until

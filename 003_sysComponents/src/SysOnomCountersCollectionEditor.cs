@@ -50,9 +50,9 @@ namespace sysComponents
             // records no undo steps.
             UndoRedoManager.Instance().saveStackCondition();
             form.my_list = new List<SysIrisCounter>();
-            foreach (SysIrisCounter dbv in counterList.Values)
+            foreach (SysIrisCounter counter in counterList.Values)
             {
-                SysIrisCounter cloned = (SysIrisCounter)dbv.Clone();
+                SysIrisCounter cloned = (SysIrisCounter)counter.Clone();
                 form.my_list.Add(cloned);
             }
             UndoRedoManager.Instance().restoreStackCondition();
@@ -80,11 +80,11 @@ namespace sysComponents
 
                 // Old meters are taken off Modbus before the dictionary is cleared; once cleared,
                 // the previous instances can no longer be reached to remove them.
-                foreach (SysIrisCounter dbv in counterList.Values)
+                foreach (SysIrisCounter counter in counterList.Values)
                 {
-                    if (dbv.counter_bus == SysIrisBox.SysIrisAvailableBuses.Modbus)
+                    if (counter.counter_bus == SysIrisBox.SysIrisAvailableBuses.Modbus)
                     {
-                        dbv.removeMeterFromModbus();
+                        counter.removeMeterFromModbus();
                     }
                 }
                 counterList.Clear();

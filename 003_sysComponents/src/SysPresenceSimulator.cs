@@ -258,15 +258,15 @@ namespace sysComponents
                 
             }
 
-            XmlNode prigioniero = oggetto["actions"];
-            if (prigioniero == null)
+            XmlNode actions_node = oggetto["actions"];
+            if (actions_node == null)
             {
-                prigioniero = doc.CreateElement("actions");
-                oggetto.AppendChild(prigioniero);
+                actions_node = doc.CreateElement("actions");
+                oggetto.AppendChild(actions_node);
             }
             // The exported actions element is rebuilt from scratch on every export, so actions
             // removed in the editor do not survive in the server node.
-            prigioniero.RemoveAll();
+            actions_node.RemoveAll();
             foreach (SysPresenceSimulatorAction action in _actions)
             {
 
@@ -300,7 +300,7 @@ namespace sysComponents
 
                 XmlElement tmp = doc.CreateElement("action");
                 action.updateNodeForServer(ref tmp);
-                prigioniero.AppendChild(tmp);
+                actions_node.AppendChild(tmp);
             }
             
         }
@@ -967,11 +967,11 @@ namespace sysComponents
 
         public string getTextForObject(object obj)
         {
-            SysPresenceSimulatorAction sob = (SysPresenceSimulatorAction)obj;
+            SysPresenceSimulatorAction action = (SysPresenceSimulatorAction)obj;
             // An empty or null name shows the default name in the list.
-            if (sob.name != null && sob.name != string.Empty)
+            if (action.name != null && action.name != string.Empty)
             {
-                return sob.name;
+                return action.name;
             }
             else
             {

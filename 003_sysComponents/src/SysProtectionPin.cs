@@ -102,8 +102,8 @@ namespace sysComponents
         /// </summary>
         public void updateProperties()
         {
-            PropertyDescriptor isCributSizeProp = TypeDescriptor.GetProperties(this)["grace_period"];
-            var attrs = (BrowsableAttribute)isCributSizeProp.Attributes[typeof(BrowsableAttribute)];
+            PropertyDescriptor gracePeriodProp = TypeDescriptor.GetProperties(this)["grace_period"];
+            var attrs = (BrowsableAttribute)gracePeriodProp.Attributes[typeof(BrowsableAttribute)];
 
             FieldInfo attribField = attrs.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
 
@@ -111,8 +111,8 @@ namespace sysComponents
             // Browsable(true), also hides when use_grace_time is off.
             attribField.SetValue(attrs, _use_grace_time);
 
-            PropertyDescriptor isfdp = TypeDescriptor.GetProperties(this)["retrigger"];
-            var attrs2 = (BrowsableAttribute)isfdp.Attributes[typeof(BrowsableAttribute)];
+            PropertyDescriptor retriggerProp = TypeDescriptor.GetProperties(this)["retrigger"];
+            var attrs2 = (BrowsableAttribute)retriggerProp.Attributes[typeof(BrowsableAttribute)];
             attrs2.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(attrs2, _use_grace_time);
         }
 

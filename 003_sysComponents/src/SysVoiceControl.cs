@@ -798,14 +798,14 @@ namespace sysComponents
                             showChrono =  (bool)GetValueFromObject("use_chrono", th.ref_object, thinkProperties);
                         }
                         
-                        bool isenancion = th.enable_dis_obj != null;
+                        bool hasEnableDisableObj = th.enable_dis_obj != null;
                         // The power option for setpoint control depends on the interface type.
                         // With the extended interface it requires an enable/disable object.
                         // Otherwise it follows showPowerButton.
-                        bool showpowBtnSetpoint = useextInterface ? isenancion : showpowbutt;
+                        bool showpowBtnSetpoint = useextInterface ? hasEnableDisableObj : showpowbutt;
                         // The extended interface with showPowerButtonExtended set and no
                         // enable/disable object gets the power option on the mode list instead.
-                        bool showpowBtnBigDomus = useextInterface && checkpowbuttExt && !isenancion;
+                        bool showpowBtnBigDomus = useextInterface && checkpowbuttExt && !hasEnableDisableObj;
                         // When a setpoint exists and either power option applies, OFF goes into
                         // the thermostat modes and the separate Mode.OFF entries below are
                         // suppressed. This keeps OFF from being offered twice.

@@ -119,7 +119,7 @@ namespace sysComponents
 
         public bool generateCommunicationObj(XmlNode oggetto, ArrayList comm_objects, Hashtable ets_coll)
         {
-            XmlElement elont = (XmlElement)oggetto;
+            XmlElement element = (XmlElement)oggetto;
             XmlDocument odoc = oggetto.OwnerDocument;
 
             // The feedback fields are cleared before each generation pass so the status requests
@@ -137,29 +137,29 @@ namespace sysComponents
 
             // The index is saved on the node so init can rebuild the reference when loading
             // outside the main project.
-            elont.SetAttribute("main_comm_object", _main_comm_object._index.ToString());
+            element.SetAttribute("main_comm_object", _main_comm_object._index.ToString());
 
             return true;
         }
 
         public bool generateCommunicationObjPost(XmlNode oggetto, ArrayList comm_objects, Hashtable ets_coll)
         {
-            XmlElement elont = (XmlElement)oggetto;
+            XmlElement element = (XmlElement)oggetto;
             XmlDocument odoc = oggetto.OwnerDocument;
 
             // Only the feedback objects actually requested during this pass are persisted. Missing
             // attributes mean no status used that object.
             if (_start_stop_fb_comm_obj != null)
             {
-                elont.SetAttribute("start_stop_fb_comm_obj", _start_stop_fb_comm_obj._index.ToString());
+                element.SetAttribute("start_stop_fb_comm_obj", _start_stop_fb_comm_obj._index.ToString());
             }
             if (_repeat_fb_comm_obj != null)
             {
-                elont.SetAttribute("repeat_fb_comm_obj", _repeat_fb_comm_obj._index.ToString());
+                element.SetAttribute("repeat_fb_comm_obj", _repeat_fb_comm_obj._index.ToString());
             }
             if (_shuffle_fb_comm_obj != null)
             {
-                elont.SetAttribute("shuffle_fb_comm_obj", _shuffle_fb_comm_obj._index.ToString());
+                element.SetAttribute("shuffle_fb_comm_obj", _shuffle_fb_comm_obj._index.ToString());
             }
             return true;
         }
