@@ -341,8 +341,7 @@ namespace sysComponents
         {
             // Returns whatever base.Clone produces cast to this type; the group fields and
             // communication objects get no extra copying here.
-            var result = (SysHotelManagerShutter)base.Clone();
-            return result;
+            return (SysHotelManagerShutter)base.Clone();
         }
     }
 }

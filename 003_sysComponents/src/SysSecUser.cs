@@ -171,8 +171,7 @@ namespace sysComponents
             // the system's current command set.
             get
             {
-                GenericCommandDesc tmp = commComponents.GenericCommandDesc.getCommandFromSystem(_command_id, _command_code);
-                return tmp;
+                return commComponents.GenericCommandDesc.getCommandFromSystem(_command_id, _command_code);
             }
             set
             {

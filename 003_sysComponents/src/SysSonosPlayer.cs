@@ -352,8 +352,7 @@ namespace sysComponents
         /// </summary>
         private List<GenericStatusDesc> generateStatusForSonos()
         {
-            List<GenericStatusDesc> list = new List<GenericStatusDesc>();
-            return list;
+            return new List<GenericStatusDesc>();
         }
 
         /// <summary>

@@ -111,8 +111,7 @@ namespace sysComponents
 
         private string GetCallURI(string cmd)
         {
-            string url = EndpointResolver.GetBaseUriAsString(true) + "action.cgi?cmd=" + cmd + "&no_redirect=1&";
-            return url;
+            return EndpointResolver.GetBaseUriAsString(true) + "action.cgi?cmd=" + cmd + "&no_redirect=1&";
         }
 
         #endregion
