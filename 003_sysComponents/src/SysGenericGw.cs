@@ -291,7 +291,7 @@ namespace sysComponents {
           // The field is found by its name as a string through reflection. GetField with no
           // binding flags finds only public fields. If the parent has no such field, or the field
           // holds null, _cond_1_comm_obj keeps whatever value it already had.
-          FieldInfo field = ((object)v.cond_1_command.parent).GetType().GetField("_main_comm_object");
+          FieldInfo field = v.cond_1_command.parent.GetType().GetField("_main_comm_object");
           if (field != null) {
             CommunicationObject commObj = (CommunicationObject)field.GetValue(v.cond_1_command.parent);
             if (commObj != null) {
@@ -300,7 +300,7 @@ namespace sysComponents {
           }
         }
         if (v.cond_2_command != null && v.cond_2_command.parent != null) {
-          FieldInfo field = ((object)v.cond_2_command.parent).GetType().GetField("_main_comm_object");
+          FieldInfo field = v.cond_2_command.parent.GetType().GetField("_main_comm_object");
           if (field != null) {
             CommunicationObject commObj = (CommunicationObject)field.GetValue(v.cond_2_command.parent);
             if (commObj != null) {
@@ -309,7 +309,7 @@ namespace sysComponents {
           }
         }
         if (v.cond_3_command != null && v.cond_3_command.parent != null) {
-          FieldInfo field = ((object)v.cond_3_command.parent).GetType().GetField("_main_comm_object");
+          FieldInfo field = v.cond_3_command.parent.GetType().GetField("_main_comm_object");
           if (field != null) {
             CommunicationObject commObj = (CommunicationObject)field.GetValue(v.cond_3_command.parent);
             if (commObj != null) {
@@ -337,7 +337,7 @@ namespace sysComponents {
         if (v.status_desc != null) {
           // Here the field name is not fixed. It comes from status_desc.comm_obj, so each status
           // can point to a different object field on its parent.
-          FieldInfo field = ((object)v.status_desc.parent).GetType().GetField(v.status_desc.comm_obj);
+          FieldInfo field = v.status_desc.parent.GetType().GetField(v.status_desc.comm_obj);
           if (field != null) {
             CommunicationObject commObj = (CommunicationObject)field.GetValue(v.status_desc.parent);
             if (commObj != null) {
@@ -346,7 +346,7 @@ namespace sysComponents {
           }
 
           if (v.cond_1_command != null && v.cond_1_command.parent != null) {
-            field = ((object)v.cond_1_command.parent).GetType().GetField("_main_comm_object");
+            field = v.cond_1_command.parent.GetType().GetField("_main_comm_object");
             if (field != null) {
               CommunicationObject commObj = (CommunicationObject)field.GetValue(v.cond_1_command.parent);
               if (commObj != null) {
@@ -355,7 +355,7 @@ namespace sysComponents {
             }
           }
           if (v.cond_2_command != null && v.cond_2_command.parent != null) {
-            field = ((object)v.cond_2_command.parent).GetType().GetField("_main_comm_object");
+            field = v.cond_2_command.parent.GetType().GetField("_main_comm_object");
             if (field != null) {
               CommunicationObject commObj = (CommunicationObject)field.GetValue(v.cond_2_command.parent);
               if (commObj != null) {
@@ -364,7 +364,7 @@ namespace sysComponents {
             }
           }
           if (v.cond_3_command != null && v.cond_3_command.parent != null) {
-            field = ((object)v.cond_3_command.parent).GetType().GetField("_main_comm_object");
+            field = v.cond_3_command.parent.GetType().GetField("_main_comm_object");
             if (field != null) {
               CommunicationObject commObj = (CommunicationObject)field.GetValue(v.cond_3_command.parent);
               if (commObj != null) {

@@ -27,7 +27,7 @@ namespace sysComponents
             CollectionEditorPlus ep = new CollectionEditorPlus();
 
             ep.SetObjType(typeof(SysIrrigationZone));
-            ep.SetObjParent((object)thisCommand);
+            ep.SetObjParent(thisCommand);
 
             List<SysIrrigationZone> zones = (List<SysIrrigationZone>)value;
 

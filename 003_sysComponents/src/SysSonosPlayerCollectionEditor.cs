@@ -23,7 +23,7 @@ namespace sysComponents
       SysSonosManager obj = (SysSonosManager)context.Instance;
       CollectionEditorPlus collectionEditorPlus = new CollectionEditorPlus();
       collectionEditorPlus.SetObjType(typeof(SysSonosPlayerExt));
-      collectionEditorPlus.SetObjParent((object)obj);
+      collectionEditorPlus.SetObjParent(obj);
       List<SysSonosPlayerExt> sonosPlayerExtList = (List<SysSonosPlayerExt>)value;
       collectionEditorPlus.getTextDel = new CollectionEditorPlus.getTextDelegate(this.getTextForObject);
       // The cloning below sits between a save and a restore of the undo stack state, so that state
@@ -34,7 +34,7 @@ namespace sysComponents
       {
         // The dialog edits clones, so cancelling leaves the manager's players untouched.
         SysSonosPlayerExt sysSonosPlayerExt = sonosPlayerExt.Clone();
-        collectionEditorPlus.my_list.Add((object)sysSonosPlayerExt);
+        collectionEditorPlus.my_list.Add(sysSonosPlayerExt);
       }
       UndoRedoManager.Instance().restoreStackCondition();
       // A second save brackets the dialog; the restore at the end runs whether it was confirmed or
@@ -49,7 +49,7 @@ namespace sysComponents
         foreach (SysSonosPlayerExt myList in collectionEditorPlus.my_list)
           obj._players_by_index.Add(myList.index.ToString(), myList);
         // Only a confirmed dialog replaces the value; on cancel the original list is returned.
-        value = (object)collectionEditorPlus.my_list;
+        value = collectionEditorPlus.my_list;
         foreach (SysSonosTopology topology in obj.topologies)
         {
           bool flag;

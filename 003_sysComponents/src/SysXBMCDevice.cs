@@ -133,7 +133,7 @@ namespace sysComponents
             _main_comm_object._type = CommunicationObject.ObjType._1byte;
             // The main object is added to the list before any feedback object, so it takes the
             // first index this component claims in this pass.
-            _main_comm_object._index = comm_objects.Add((object)_main_comm_object);
+            _main_comm_object._index = comm_objects.Add(_main_comm_object);
 
             // The index is saved on the node so init can rebuild the reference when loading
             // outside the main project.
@@ -185,7 +185,7 @@ namespace sysComponents
                     // ArrayList.Add returns the position of the new item, so the index equals the
                     // object's slot in comm_objects. For example, with 5 objects already in the
                     // list the new one gets index 5.
-                    comm_object._index = comm_objects.Add((object)comm_object);
+                    comm_object._index = comm_objects.Add(comm_object);
                     field_info.SetValue(this, comm_object);
                 }
                 return comm_object;

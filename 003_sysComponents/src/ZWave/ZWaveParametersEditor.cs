@@ -240,8 +240,8 @@ namespace sysComponents.ZWave
                 {
                     if (ctrl.GetType() == typeof(CheckBox))
                     {
-                        CheckBox chk2 = (CheckBox)(object)ctrl;
-                        if ((object)chk2!= (object)chk)
+                        CheckBox chk2 = (CheckBox)ctrl;
+                        if (chk2 != chk)
                         {
                             // The handler is detached while other boxes are changed, so changing
                             // them does not re-enter this method.
@@ -259,8 +259,8 @@ namespace sysComponents.ZWave
                 {
                     if (ctrl.GetType() == typeof(CheckBox))
                     {
-                        CheckBox chk2 = (CheckBox)(object)ctrl;
-                        if ((object)chk2 != (object)chk)
+                        CheckBox chk2 = (CheckBox)ctrl;
+                        if (chk2 != chk)
                         {
                             chk2.CheckedChanged -= new EventHandler(option_check_CheckedChanged);
                             chk2.Checked = true;
