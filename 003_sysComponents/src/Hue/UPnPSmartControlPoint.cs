@@ -37,7 +37,7 @@ namespace sysComponents.Hue
             if (OnSearchFinishedSink != null) {
                 ssdp.OnSearchFinished += OnSearchFinishedSink.Invoke;
             }
-            ssdp.FindDeviceAsync(matchFilter, new IPEndPoint(IPAddress.Parse("239.255.255.250"), 1900));
+            ssdp.FindDeviceAsync(matchFilter, new IPEndPoint(IPAddress.Parse(SSDP.MulticastLocalAdminAddressIPv4), SSDP.MulticastPort));
         }
 
         public void EndSearch()
