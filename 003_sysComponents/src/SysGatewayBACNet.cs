@@ -330,8 +330,8 @@ namespace sysComponents {
                                                             // A BACObject is added only when tag, type and
                                                             // instance are all present; incomplete entries are
                                                             // skipped without an error.
-                                                            if (bacObjEl.GetAttributeAsInt("tag", out tag, (int)(-1))) {
-                                                                if (bacObjEl.GetAttributeAsInt("type", out type, (int)(-1))) {
+                                                            if (bacObjEl.GetAttributeAsInt("tag", out tag, -1)) {
+                                                                if (bacObjEl.GetAttributeAsInt("type", out type, -1)) {
                                                                     if (bacObjEl.GetAttributeAsUInt("instance", ref instance)) {
                                                                         BacnetObjectId valueId = new BacnetObjectId();
                                                                         BacnetValue value = new BacnetValue();
@@ -540,7 +540,7 @@ namespace sysComponents {
             string groupName = new System.Resources.ResourceManager("sysComponents.Resources.SysComp", this.GetType().Assembly).GetString("group_" + _componentGroup.ToString() + "_description");
             string componentName = this.getDescription();
 
-            GenericCommandDesc restartCmd = new GenericCommandDesc("restart_gw", name + "-" + Resources.SysGatewayBACNet.Restart_Bacnet_Engine, (int)0, new string[] { }, new string[] { }, html_name, index, this, 1100, (int)this._componentGroup, 13, (int)0, null, null, groupName, componentName);
+            GenericCommandDesc restartCmd = new GenericCommandDesc("restart_gw", name + "-" + Resources.SysGatewayBACNet.Restart_Bacnet_Engine, 0, new string[] { }, new string[] { }, html_name, index, this, 1100, this._componentGroup, 13, 0, null, null, groupName, componentName);
             restartCmd.SetCategory(0, Resources.SysGatewayBACNet.Bacnet_Commands);
             restartCmd.addCommandToSystem();
 
@@ -549,44 +549,44 @@ namespace sysComponents {
             html_name = this.getHtmlName() + '@' + this.index.ToString();
 
             foreach (SysGatewayBACNetElementShutter element in this._shutter_values.Values) {
-                GenericCommandDesc startCmd = new GenericCommandDesc("start_movement", this.name + " - " + element.name + "-" + Resources.SysGatewayBACNet.Start_moving_the_element, (int)1, new string[] { Resources.SysGatewayVelux.direction }, new string[] { "direction" }, html_name, element.index, element, 1110, (int)this._componentGroup, 13, (int)0, this, this.name, groupName, componentName);
+                GenericCommandDesc startCmd = new GenericCommandDesc("start_movement", this.name + " - " + element.name + "-" + Resources.SysGatewayBACNet.Start_moving_the_element, 1, new string[] { Resources.SysGatewayVelux.direction }, new string[] { "direction" }, html_name, element.index, element, 1110, this._componentGroup, 13, 0, this, this.name, groupName, componentName);
                 startCmd.SetCategory(0, Resources.SysGatewayBACNet.Bacnet_Shutters_Commands);
                 startCmd.addCommandToSystem();
 
-                GenericCommandDesc stopCmd = new GenericCommandDesc("stop_movement", this.name + " - " + element.name + "-" + Resources.SysGatewayBACNet.Stop_moving_the_element, (int)0, new string[] { }, new string[] { }, html_name, element.index, element, 1111, (int)this._componentGroup, 13, (int)1, this, this.name, groupName, componentName);
+                GenericCommandDesc stopCmd = new GenericCommandDesc("stop_movement", this.name + " - " + element.name + "-" + Resources.SysGatewayBACNet.Stop_moving_the_element, 0, new string[] { }, new string[] { }, html_name, element.index, element, 1111, this._componentGroup, 13, 1, this, this.name, groupName, componentName);
                 stopCmd.SetCategory(0, Resources.SysGatewayBACNet.Bacnet_Shutters_Commands);
                 stopCmd.addCommandToSystem();
 
-                GenericCommandDesc positionCmd = new GenericCommandDesc("set_position", this.name + " - " + element.name + "-" + Resources.SysGatewayBACNet.Set_position_for_the_current_element, (int)1, new string[] { Resources.SysGatewayVelux.position }, new string[] { "position" }, html_name, element.index, element, 1112, (int)this._componentGroup, 13, (int)2, this, this.name, groupName, componentName);
+                GenericCommandDesc positionCmd = new GenericCommandDesc("set_position", this.name + " - " + element.name + "-" + Resources.SysGatewayBACNet.Set_position_for_the_current_element, 1, new string[] { Resources.SysGatewayVelux.position }, new string[] { "position" }, html_name, element.index, element, 1112, this._componentGroup, 13, 2, this, this.name, groupName, componentName);
                 positionCmd.SetCategory(0, Resources.SysGatewayBACNet.Bacnet_Shutters_Commands);
                 positionCmd.addCommandToSystem();
 
-                GenericCommandDesc clearCmd = new GenericCommandDesc("clear_values", this.name + " - " + element.name + "-" + Resources.SysGatewayBACNet.Clear_values_at_current_priority, (int)0, new string[] { }, new string[] { }, html_name, element.index, element, 1113, (int)this._componentGroup, 13, (int)3, this, this.name, groupName, componentName);
+                GenericCommandDesc clearCmd = new GenericCommandDesc("clear_values", this.name + " - " + element.name + "-" + Resources.SysGatewayBACNet.Clear_values_at_current_priority, 0, new string[] { }, new string[] { }, html_name, element.index, element, 1113, this._componentGroup, 13, 3, this, this.name, groupName, componentName);
                 clearCmd.SetCategory(0, Resources.SysGatewayBACNet.Bacnet_Shutters_Commands);
                 clearCmd.addCommandToSystem();
             }
 
             foreach (SysGatewayBACNetElementLamp element in this._lamp_values.Values) {
-                GenericCommandDesc onOffCmd = new GenericCommandDesc("on_off", this.name + " - " + element.name + "-" + Resources.SysGatewayBACNet.Turn_On_Off_the_current_element, (int)1, new string[] { Resources.SysGatewayBACNet.Set_1_for_ON_or_0_for_OFF }, new string[] { "on_off_value" }, html_name, element.index, element, 1115, (int)this._componentGroup, 13, (int)5, this, this.name, groupName, componentName);
+                GenericCommandDesc onOffCmd = new GenericCommandDesc("on_off", this.name + " - " + element.name + "-" + Resources.SysGatewayBACNet.Turn_On_Off_the_current_element, 1, new string[] { Resources.SysGatewayBACNet.Set_1_for_ON_or_0_for_OFF }, new string[] { "on_off_value" }, html_name, element.index, element, 1115, this._componentGroup, 13, 5, this, this.name, groupName, componentName);
                 onOffCmd.SetCategory(1, Resources.SysGatewayBACNet.Bacnet_Lights_Commands);
                 onOffCmd.addCommandToSystem();
 
-                GenericCommandDesc dimmCmd = new GenericCommandDesc("set_value", this.name + " - " + element.name + "-" + Resources.SysGatewayBACNet.Set_dimming_value_for_the_current_element, (int)1, new string[] { Resources.SysGatewayHue.value }, new string[] { "dimm_value" }, html_name, element.index, element, 1116, (int)this._componentGroup, 13, (int)6, this, this.name, groupName, componentName);
+                GenericCommandDesc dimmCmd = new GenericCommandDesc("set_value", this.name + " - " + element.name + "-" + Resources.SysGatewayBACNet.Set_dimming_value_for_the_current_element, 1, new string[] { Resources.SysGatewayHue.value }, new string[] { "dimm_value" }, html_name, element.index, element, 1116, this._componentGroup, 13, 6, this, this.name, groupName, componentName);
                 dimmCmd.SetCategory(1, Resources.SysGatewayBACNet.Bacnet_Lights_Commands);
                 dimmCmd.addCommandToSystem();
 
-                GenericCommandDesc clearCmd = new GenericCommandDesc("clear_values", this.name + " - " + element.name + "-" + Resources.SysGatewayBACNet.Clear_values_at_current_priority, (int)0, new string[] { }, new string[] { }, html_name, element.index, element, 1117, (int)this._componentGroup, 13, (int)7, this, this.name, groupName, componentName);
+                GenericCommandDesc clearCmd = new GenericCommandDesc("clear_values", this.name + " - " + element.name + "-" + Resources.SysGatewayBACNet.Clear_values_at_current_priority, 0, new string[] { }, new string[] { }, html_name, element.index, element, 1117, this._componentGroup, 13, 7, this, this.name, groupName, componentName);
                 clearCmd.SetCategory(1, Resources.SysGatewayBACNet.Bacnet_Lights_Commands);
                 clearCmd.addCommandToSystem();
             }
 
             foreach (SysGatewayBACNetElementValue element in this._values.Values) {
-                GenericCommandDesc valueCmd = new GenericCommandDesc("set_value", this.name + " - " + element.name + "-" + Resources.SysGatewayBACNet.Set_value_for_the_current_element, (int)1, new string[] { Resources.SysGatewayBACNet.Value_to_set_for_the_element }, new string[] { "analog_value" }, html_name, element.index, element, 1118, (int)this._componentGroup, 13, (int)8, this, this.name, groupName, componentName);
+                GenericCommandDesc valueCmd = new GenericCommandDesc("set_value", this.name + " - " + element.name + "-" + Resources.SysGatewayBACNet.Set_value_for_the_current_element, 1, new string[] { Resources.SysGatewayBACNet.Value_to_set_for_the_element }, new string[] { "analog_value" }, html_name, element.index, element, 1118, this._componentGroup, 13, 8, this, this.name, groupName, componentName);
                 valueCmd.SetCategory(2, Resources.SysGatewayBACNet.Bacnet_Generic_Value);
                 valueCmd.addCommandToSystem();
 
                 // This clear command reuses order 8, the same value as the set command above it.
-                GenericCommandDesc clearCmd = new GenericCommandDesc("clear_values", this.name + " - " + element.name + "-" + Resources.SysGatewayBACNet.Clear_values_at_current_priority, (int)0, new string[] { }, new string[] { }, html_name, element.index, element, 1119, (int)this._componentGroup, 13, (int)8, this, this.name, groupName, componentName);
+                GenericCommandDesc clearCmd = new GenericCommandDesc("clear_values", this.name + " - " + element.name + "-" + Resources.SysGatewayBACNet.Clear_values_at_current_priority, 0, new string[] { }, new string[] { }, html_name, element.index, element, 1119, this._componentGroup, 13, 8, this, this.name, groupName, componentName);
                 clearCmd.SetCategory(2, Resources.SysGatewayBACNet.Bacnet_Generic_Value);
                 clearCmd.addCommandToSystem();
             }

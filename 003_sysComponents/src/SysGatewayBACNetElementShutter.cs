@@ -376,19 +376,19 @@ namespace sysComponents
                     {
                         bAttribute = (BrowsableAttribute)properties["bacnet_shutter_in"].Attributes[typeof(BrowsableAttribute)];
                         bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .SetValue(bAttribute, (bool)true);
+                        .SetValue(bAttribute, true);
 
                         bAttribute = (BrowsableAttribute)properties["bacnet_shutter_out"].Attributes[typeof(BrowsableAttribute)];
                         bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .SetValue(bAttribute, (bool)true);
+                        .SetValue(bAttribute, true);
 
                         bAttribute = (BrowsableAttribute)properties["bacnet_shutter_lam_in"].Attributes[typeof(BrowsableAttribute)];
                         bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .SetValue(bAttribute, (bool)false);
+                        .SetValue(bAttribute, false);
 
                         bAttribute = (BrowsableAttribute)properties["bacnet_shutter_lam_out"].Attributes[typeof(BrowsableAttribute)];
                         bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .SetValue(bAttribute, (bool)false);
+                        .SetValue(bAttribute, false);
 
                         // KNX fields are shown again only when the element is used as a gateway,
                         // undoing any hiding left from an earlier call.
@@ -396,27 +396,27 @@ namespace sysComponents
                         {
                             bAttribute = (BrowsableAttribute)properties["knx_move_group"].Attributes[typeof(BrowsableAttribute)];
                             bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                            .SetValue(bAttribute, (bool)true);
+                            .SetValue(bAttribute, true);
 
                             bAttribute = (BrowsableAttribute)properties["knx_stop_step_group"].Attributes[typeof(BrowsableAttribute)];
                             bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                            .SetValue(bAttribute, (bool)true);
+                            .SetValue(bAttribute, true);
 
                             bAttribute = (BrowsableAttribute)properties["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
                             bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                            .SetValue(bAttribute, (bool)true);
+                            .SetValue(bAttribute, true);
 
                             bAttribute = (BrowsableAttribute)properties["knx_pos_lam_group"].Attributes[typeof(BrowsableAttribute)];
                             bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                            .SetValue(bAttribute, (bool)true);
+                            .SetValue(bAttribute, true);
 
                             bAttribute = (BrowsableAttribute)properties["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
                             bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                            .SetValue(bAttribute, (bool)true);
+                            .SetValue(bAttribute, true);
 
                             bAttribute = (BrowsableAttribute)properties["knx_pos_lam_fb_group"].Attributes[typeof(BrowsableAttribute)];
                             bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                            .SetValue(bAttribute, (bool)true);
+                            .SetValue(bAttribute, true);
                         }
 
                     }
@@ -427,20 +427,20 @@ namespace sysComponents
                     {
                         bAttribute = (BrowsableAttribute)properties["bacnet_shutter_in"].Attributes[typeof(BrowsableAttribute)];
                         bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .SetValue(bAttribute, (bool)true);
+                        .SetValue(bAttribute, true);
 
                         bAttribute = (BrowsableAttribute)properties["bacnet_shutter_out"].Attributes[typeof(BrowsableAttribute)];
                         bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .SetValue(bAttribute, (bool)true);
+                        .SetValue(bAttribute, true);
 
 
                         bAttribute = (BrowsableAttribute)properties["bacnet_shutter_lam_in"].Attributes[typeof(BrowsableAttribute)];
                         bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .SetValue(bAttribute, (bool)false);
+                        .SetValue(bAttribute, false);
 
                         bAttribute = (BrowsableAttribute)properties["bacnet_shutter_lam_out"].Attributes[typeof(BrowsableAttribute)];
                         bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .SetValue(bAttribute, (bool)false);
+                        .SetValue(bAttribute, false);
 
                         // Move, stop/step, value and value feedback are shown, while the lamella
                         // position and its feedback stay hidden.
@@ -448,27 +448,27 @@ namespace sysComponents
                         {
                             bAttribute = (BrowsableAttribute)properties["knx_move_group"].Attributes[typeof(BrowsableAttribute)];
                             bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                            .SetValue(bAttribute, (bool)true);
+                            .SetValue(bAttribute, true);
 
                             bAttribute = (BrowsableAttribute)properties["knx_stop_step_group"].Attributes[typeof(BrowsableAttribute)];
                             bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                            .SetValue(bAttribute, (bool)true);
+                            .SetValue(bAttribute, true);
 
                             bAttribute = (BrowsableAttribute)properties["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
                             bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                            .SetValue(bAttribute, (bool)true);
+                            .SetValue(bAttribute, true);
 
                             bAttribute = (BrowsableAttribute)properties["knx_pos_lam_group"].Attributes[typeof(BrowsableAttribute)];
                             bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                            .SetValue(bAttribute, (bool)false);
+                            .SetValue(bAttribute, false);
 
                             bAttribute = (BrowsableAttribute)properties["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
                             bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                            .SetValue(bAttribute, (bool)true);
+                            .SetValue(bAttribute, true);
 
                             bAttribute = (BrowsableAttribute)properties["knx_pos_lam_fb_group"].Attributes[typeof(BrowsableAttribute)];
                             bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                            .SetValue(bAttribute, (bool)false);
+                            .SetValue(bAttribute, false);
                         }
                     }
                     break;
@@ -478,47 +478,47 @@ namespace sysComponents
                     {
                         bAttribute = (BrowsableAttribute)properties["bacnet_shutter_in"].Attributes[typeof(BrowsableAttribute)];
                         bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .SetValue(bAttribute, (bool)true);
+                        .SetValue(bAttribute, true);
 
                         bAttribute = (BrowsableAttribute)properties["bacnet_shutter_out"].Attributes[typeof(BrowsableAttribute)];
                         bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .SetValue(bAttribute, (bool)true);
+                        .SetValue(bAttribute, true);
 
 
                         bAttribute = (BrowsableAttribute)properties["bacnet_shutter_lam_in"].Attributes[typeof(BrowsableAttribute)];
                         bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .SetValue(bAttribute, (bool)true);
+                        .SetValue(bAttribute, true);
 
                         bAttribute = (BrowsableAttribute)properties["bacnet_shutter_lam_out"].Attributes[typeof(BrowsableAttribute)];
                         bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .SetValue(bAttribute, (bool)true);
+                        .SetValue(bAttribute, true);
 
 
                         if (use_gateway)
                         {
                             bAttribute = (BrowsableAttribute)properties["knx_move_group"].Attributes[typeof(BrowsableAttribute)];
                             bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                            .SetValue(bAttribute, (bool)true);
+                            .SetValue(bAttribute, true);
 
                             bAttribute = (BrowsableAttribute)properties["knx_stop_step_group"].Attributes[typeof(BrowsableAttribute)];
                             bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                            .SetValue(bAttribute, (bool)true);
+                            .SetValue(bAttribute, true);
 
                             bAttribute = (BrowsableAttribute)properties["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
                             bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                            .SetValue(bAttribute, (bool)true);
+                            .SetValue(bAttribute, true);
 
                             bAttribute = (BrowsableAttribute)properties["knx_pos_lam_group"].Attributes[typeof(BrowsableAttribute)];
                             bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                            .SetValue(bAttribute, (bool)true);
+                            .SetValue(bAttribute, true);
 
                             bAttribute = (BrowsableAttribute)properties["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
                             bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                            .SetValue(bAttribute, (bool)true);
+                            .SetValue(bAttribute, true);
 
                             bAttribute = (BrowsableAttribute)properties["knx_pos_lam_fb_group"].Attributes[typeof(BrowsableAttribute)];
                             bAttribute.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                            .SetValue(bAttribute, (bool)true);
+                            .SetValue(bAttribute, true);
                         }
 
                     }

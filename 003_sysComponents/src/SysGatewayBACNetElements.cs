@@ -15,7 +15,7 @@ namespace sysComponents
     {
 
         private bool _useCOV = true;
-        private int _pollPeriod = (int)60;
+        private int _pollPeriod = 60;
         public SysGatewayBACNetObjectDescriptorInput()
         {
             // Runs in the constructor so the grid starts with pollPeriod hidden, since _useCOV
@@ -270,10 +270,10 @@ namespace sysComponents
         [Browsable(true)]
         [Editor(typeof(KnxGroupEditor), typeof(UITypeEditor))]
         [global::System.ComponentModel.TypeConverter(typeof(KnxGroupAddressConverter))]
-        [PropertyOrder((int)120)]
+        [PropertyOrder(120)]
         public KnxReadGroup KNX_group { get{ return _KNX_group; } set{ _KNX_group = value; } }
         [Browsable(true)]
-        [PropertyOrder((int)121)]
+        [PropertyOrder(121)]
         [global::System.ComponentModel.TypeConverter(typeof(MyEnumExpandableConverter))]
         public SysLogValueType teleType { get{ return _teleType; } set{ _teleType = value; } }
 

@@ -156,7 +156,7 @@ namespace sysComponents
                 // comando per attivare la ricarica
                 GenericCommandDesc cmd_start = new GenericCommandDesc(
                     "start_charge", name + " - " + st.name + "-" + Resources.SysGatewayBACNet.Start_the_charging_process,
-                    (int)0, null, null, c_obj_html_name, st.index, st, 1110, (int)10, (int)13, (int)0, this,
+                    0, null, null, c_obj_html_name, st.index, st, 1110, 10, 13, 0, this,
                     name, "Charging station");
                 // Both commands go in the same category so they appear together in the command
                 // picker.
@@ -166,7 +166,7 @@ namespace sysComponents
                 // comando per fermare la ricarica
                 GenericCommandDesc cmd_stop = new GenericCommandDesc(
                     "stop_charge", name + " - " + st.name + "-" + Resources.SysGatewayBACNet.Stop_the_charging_process,
-                    (int)0, null, null, c_obj_html_name, st.index, st, 1111, (int)10, (int)13, (int)0, this,
+                    0, null, null, c_obj_html_name, st.index, st, 1111, 10, 13, 0, this,
                     name, "Charging station");
                 cmd_stop.SetCategory(0, Resources.SysGatewayBACNet.Charging_Station_commands);
                 cmd_stop.addCommandToSystem();
@@ -180,7 +180,7 @@ namespace sysComponents
         public bool generateCommunicationObj(XmlNode oggetto, ArrayList comm_objects, Hashtable ets_coll)
         {
             XmlElement SwitchElement = (XmlElement)oggetto;
-            XmlDocument doc = (XmlDocument)(oggetto.OwnerDocument);
+            XmlDocument doc = oggetto.OwnerDocument;
             _main_comm_object = new CommunicationObject();
             _main_comm_object._type = CommunicationObject.ObjType.ChgStation;
             // The position returned by ArrayList.Add becomes the index, e.g. a list holding 5
@@ -203,7 +203,7 @@ namespace sysComponents
         public void generateCommunicationObjPost(XmlNode oggetto, ArrayList comm_objects, Hashtable ets_coll)
         {
             XmlElement SwitchElement = (XmlElement)oggetto;
-            XmlDocument doc = (XmlDocument)(oggetto.OwnerDocument);
+            XmlDocument doc = oggetto.OwnerDocument;
             XmlNode Stations = oggetto["Values"];
             if (Stations == null)
             {

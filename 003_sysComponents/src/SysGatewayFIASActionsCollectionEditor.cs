@@ -56,7 +56,7 @@ namespace sysComponents
             my_ce.my_list = new List<SysFIASAction>();
             foreach (SysFIASAction fias in ls)
             {
-                SysFIASAction fias2 = (SysFIASAction)fias.Clone();
+                SysFIASAction fias2 = fias.Clone();
                 my_ce.my_list.Add(fias2);
             }
 

@@ -30,7 +30,7 @@ namespace sysComponents
             list.my_list = new List<SysGatewayFIASRoom>();
             foreach (SysGatewayFIASRoom val2 in val.Values)
             {
-                SysGatewayFIASRoom clone = (SysGatewayFIASRoom)val2.Clone();
+                SysGatewayFIASRoom clone = val2.Clone();
                 list.my_list.Add(clone);
             }
             UndoRedoManager.Instance().restoreStackCondition();

@@ -210,7 +210,7 @@ namespace sysComponents
             foreach (SysGatewayGotCourtField tempField in values.Values)
             {
                 SysGatewayGotCourtField rp = tempField.Clone();
-                editor.my_list.Add(rp as object);
+                editor.my_list.Add(rp);
             }
             UndoRedoManager.Instance().restoreStackCondition();
 

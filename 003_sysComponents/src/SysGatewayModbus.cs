@@ -466,7 +466,7 @@ namespace sysComponents
                         {
                             if (dataPoint.knx_group != null && dataPoint.knx_group.groups.Count > 0)
                             {
-                                if ((dataPoint._bus_comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, dataPoint.knx_group.groups[0].RawAddress, dataPoint.knx_group.groups[0].ToString(), true, comm_obj_function, comm_objects, ets_coll)) != null)
+                                if ((dataPoint._bus_comm_obj = GenericComponent.KnxGroupIntoCommObjExt(this, dataPoint.knx_group.groups[0].RawAddress, dataPoint.knx_group.groups[0].ToString(), true, comm_obj_function, comm_objects, ets_coll)) != null)
                                 {
 
                                 }
@@ -483,7 +483,7 @@ namespace sysComponents
                         {
                             if (dataPoint.knx_group_recv != null && dataPoint.knx_group_recv.groups.Count > 0)
                             {
-                                if ((dataPoint._bus_comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, dataPoint.knx_group_recv.groups[0].RawAddress, dataPoint.knx_group_recv.groups[0].ToString(), true, comm_obj_function, comm_objects, ets_coll)) != null)
+                                if ((dataPoint._bus_comm_obj = GenericComponent.KnxGroupIntoCommObjExt(this, dataPoint.knx_group_recv.groups[0].RawAddress, dataPoint.knx_group_recv.groups[0].ToString(), true, comm_obj_function, comm_objects, ets_coll)) != null)
                                 {
 
                                 }

@@ -275,7 +275,7 @@ namespace sysComponents
             {
                 foreach (SysGatewayModbusDataPointSlave dp in data.Values)
                 {
-                    if (dp.knx_group != null && ((KnxGroupAddress)dp.knx_group).hasKNXGroup(knxGroup)) return true;
+                    if (dp.knx_group != null && dp.knx_group.hasKNXGroup(knxGroup)) return true;
                 }
             }
             return base.HasKNXGroup(knxGroup);
@@ -346,7 +346,7 @@ namespace sysComponents
             {
                 // A bus object is made only when the group has at least one address, and only
                 // groups[0] is used; further addresses in the group are ignored.
-                if (dp.knx_group != null && ((KnxGroupAddress)dp.knx_group).groups.Count > 0)
+                if (dp.knx_group != null && dp.knx_group.groups.Count > 0)
                 {
                     CommunicationObject.ObjFunctionType function;
                     switch (dp.knx_data_type)
@@ -369,7 +369,7 @@ namespace sysComponents
                     }
 
                     
-                    CommunicationObject tmp_in_comm_obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)dp.knx_group).groups[0].RawAddress, ((KnxGroupAddress)dp.knx_group).groups[0].ToString(), true, function, comm_objects, ets_coll);
+                    CommunicationObject tmp_in_comm_obj = KnxGroupIntoCommObjExt(this, dp.knx_group.groups[0].RawAddress, dp.knx_group.groups[0].ToString(), true, function, comm_objects, ets_coll);
 
                     if (tmp_in_comm_obj != null)
                     {

@@ -103,7 +103,7 @@ namespace sysComponents {
     public override bool HasKNXGroup(string knxGroup) {
       if (this.fromKnx != null) {
         foreach (SysGenericGwFromKnx v in this.fromKnx) {
-          if (v.KNX_group != null && ((KnxGroupAddress)v.KNX_group).hasKNXGroup(knxGroup)) {
+          if (v.KNX_group != null && v.KNX_group.hasKNXGroup(knxGroup)) {
             // La condizione su riceve telegramma è presente
             return true;
           }
@@ -191,7 +191,7 @@ namespace sysComponents {
       foreach (SysGenericGwFromKnx v in this._fromKnx) {
         // Rules with no group address, or with an empty group list, get no communication object.
         // _knx_group_comm_obj stays as it was for them.
-        if (v.KNX_group != null && ((KnxGroupAddress)v.KNX_group).groups.Count > 0) {
+        if (v.KNX_group != null && v.KNX_group.groups.Count > 0) {
 
           CommunicationObject.ObjFunctionType dpt;
           // The telegram type picks the datapoint kind of the object. Any value not listed falls
@@ -244,7 +244,7 @@ namespace sysComponents {
           // The first group address creates the rule's communication object. The last argument is
           // true only when the rule lists more than one group, so the object is marked as shared
           // before the extra groups are added below.
-          CommunicationObject comm_obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)v.KNX_group).groups[0].RawAddress, ((KnxGroupAddress)v.KNX_group).groups[0].ToString(), true, dpt, comm_objects, ets_coll, null, ((KnxGroupAddress)v.KNX_group).groups.Count > 1);
+          CommunicationObject comm_obj = KnxGroupIntoCommObjExt(this, v.KNX_group.groups[0].RawAddress, v.KNX_group.groups[0].ToString(), true, dpt, comm_objects, ets_coll, null, v.KNX_group.groups.Count > 1);
           if (comm_obj != null) {
             v._knx_group_comm_obj = comm_obj;
 
@@ -258,10 +258,10 @@ namespace sysComponents {
           // Every group after the first is attached to the communication object made for
           // groups[0], which is passed in as the object to link to. If the helper hands back any
           // other object, the whole generation returns false.
-          for (int i = 1; i < ((KnxGroupAddress)v.KNX_group).groups.Count; i++) {
+          for (int i = 1; i < v.KNX_group.groups.Count; i++) {
             //Creazione dell' indirizzo di gruppo esclusivamente per il telegramma.
             //Non vengono collegati gruppi di indirizzi a nessun oggetto di comunicazione.
-            if (KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)v.KNX_group).groups[i].RawAddress, ((KnxGroupAddress)v.KNX_group).groups[i].ToString(), true, dpt, comm_objects, ets_coll, comm_obj, true) != comm_obj) return false;
+            if (KnxGroupIntoCommObjExt(this, v.KNX_group.groups[i].RawAddress, v.KNX_group.groups[i].ToString(), true, dpt, comm_objects, ets_coll, comm_obj, true) != comm_obj) return false;
           }
         }
       }

@@ -228,7 +228,7 @@ namespace sysComponents
             // never triggers the automatic rename.
             if (myNode.Attributes["ref_id_object"] != null)
             {
-                this._ref_obj_path = (string)myNode.Attributes["ref_id_object"].Value;
+                this._ref_obj_path = myNode.Attributes["ref_id_object"].Value;
                 // The lookup is found by name via reflection; if main_form has no such method, the
                 // reference stays unresolved.
                 MethodInfo mi = commComponents.commonDefs.main_form.GetType().GetMethod("getUIObjectByPathIndex");

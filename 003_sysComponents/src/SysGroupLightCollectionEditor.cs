@@ -31,7 +31,7 @@ namespace sysComponents
             list.my_list = new List<SysGroupLight>();
             foreach (SysGroupLight val2 in val.Values)
             {
-                SysGroupLight clone = (SysGroupLight)val2.Clone();
+                SysGroupLight clone = val2.Clone();
                 list.my_list.Add(clone);
             }
             UndoRedoManager.Instance().restoreStackCondition();

@@ -31,7 +31,7 @@ namespace sysComponents
             list.my_list = new List<SysGroupShutter>();
             foreach (SysGroupShutter val2 in val.Values)
             {
-                SysGroupShutter clone = (SysGroupShutter)val2.Clone();
+                SysGroupShutter clone = val2.Clone();
                 list.my_list.Add(clone);
             }
             UndoRedoManager.Instance().restoreStackCondition();

@@ -31,7 +31,7 @@ namespace sysComponents
             list.my_list = new List<SysGroupThermo>();
             foreach (SysGroupThermo val2 in val.Values)
             {
-                SysGroupThermo clone = (SysGroupThermo)val2.Clone();
+                SysGroupThermo clone = val2.Clone();
                 list.my_list.Add(clone);
             }
             UndoRedoManager.Instance().restoreStackCondition();

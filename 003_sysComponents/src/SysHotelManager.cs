@@ -555,7 +555,7 @@ namespace sysComponents
                     {
                         // The container node is created on first use so the set works on a
                         // configuration that never held prototypes.
-                        oggetti_xml = doc.CreateElement("RoomsPrototype") as XmlNode;
+                        oggetti_xml = doc.CreateElement("RoomsPrototype");
                         my_node.AppendChild(oggetti_xml);
                     }
 
@@ -565,7 +565,7 @@ namespace sysComponents
                     // RoomsPrototype node.
                     foreach (SysHotelManagerRoomPrototype prototype in value)
                     {
-                        XmlElement group_node = doc.CreateElement("RoomPrototype") as XmlElement;
+                        XmlElement group_node = doc.CreateElement("RoomPrototype");
                         prototype.updateNodeForServer(ref group_node);
                         oggetti_xml.AppendChild(group_node);
                     }
@@ -597,7 +597,7 @@ namespace sysComponents
                     XmlNode oggetti_xml = my_node["Rooms"];
                     if (oggetti_xml == null)
                     {
-                        oggetti_xml = doc.CreateElement("Rooms") as XmlNode;
+                        oggetti_xml = doc.CreateElement("Rooms");
                         my_node.AppendChild(oggetti_xml);
                     }
 
@@ -607,7 +607,7 @@ namespace sysComponents
                     // empty list leaves an empty Rooms node.
                     foreach (SysHotelManagerRoom room in value)
                     {
-                        XmlElement group_node = doc.CreateElement("Room") as XmlElement;
+                        XmlElement group_node = doc.CreateElement("Room");
                         room.updateNodeForServer(ref group_node);
                         oggetti_xml.AppendChild(group_node);
                     }

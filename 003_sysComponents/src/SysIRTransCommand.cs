@@ -503,8 +503,8 @@ namespace sysComponents
 			manager.saveStackCondition();
 			ce1.Populate();
 			
-			((Form)ce1).Text = Resources.SysIRTransCommand.editor_title;
-			if (((Form)ce1).ShowDialog() == DialogResult.OK) {
+			ce1.Text = Resources.SysIRTransCommand.editor_title;
+			if (ce1.ShowDialog() == DialogResult.OK) {
 				value = ce1.my_list;
 				
 				List<SysIRTransCommand> returnedList = (List<SysIRTransCommand>)value;

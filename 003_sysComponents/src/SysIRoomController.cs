@@ -174,57 +174,57 @@ namespace sysComponents
                 // An empty or missing address gives an empty read group rather than null, so the
                 // later null checks don't trip over unset addresses.
                 if (!String.IsNullOrEmpty(elem.GetAttribute("knx_group_dock")))
-                    _knx_group_dock = new KnxReadGroup(true, (string)elem.GetAttribute("knx_group_dock"),
+                    _knx_group_dock = new KnxReadGroup(true, elem.GetAttribute("knx_group_dock"),
                         (string)null, null);
                 else
                     _knx_group_dock = new KnxReadGroup(true);
                 if (!String.IsNullOrEmpty(elem.GetAttribute("knx_group_relay")))
-                    _knx_group_relay = new KnxReadGroup(true, (string)elem.GetAttribute("knx_group_relay"),
+                    _knx_group_relay = new KnxReadGroup(true, elem.GetAttribute("knx_group_relay"),
                         (string)null, null);
                 else
                     _knx_group_relay = new KnxReadGroup(true);
                 if (!String.IsNullOrEmpty(elem.GetAttribute("knx_group_home_butt_feed")))
-                    _knx_group_home_butt_feed = new KnxReadGroup(true, (string)elem.GetAttribute("knx_group_home_butt_feed"),
+                    _knx_group_home_butt_feed = new KnxReadGroup(true, elem.GetAttribute("knx_group_home_butt_feed"),
                         (string)null, null);
                 else
                     _knx_group_home_butt_feed = new KnxReadGroup(true);
                 if (!String.IsNullOrEmpty(elem.GetAttribute("knx_group_LED1")))
-                    _knx_group_LED1 = new KnxReadGroup(true, (string)elem.GetAttribute("knx_group_LED1"),
+                    _knx_group_LED1 = new KnxReadGroup(true, elem.GetAttribute("knx_group_LED1"),
                         (string)null, null);
                 else
                     _knx_group_LED1 = new KnxReadGroup(true);
                 if (!String.IsNullOrEmpty(elem.GetAttribute("knx_group_LED2")))
-                    _knx_group_LED2 = new KnxReadGroup(true, (string)elem.GetAttribute("knx_group_LED2"),
+                    _knx_group_LED2 = new KnxReadGroup(true, elem.GetAttribute("knx_group_LED2"),
                         (string)null, null);
                 else
                     _knx_group_LED2 = new KnxReadGroup(true);
                 if (!String.IsNullOrEmpty(elem.GetAttribute("knx_group_LED3")))
-                    _knx_group_LED3 = new KnxReadGroup(true, (string)elem.GetAttribute("knx_group_LED3"),
+                    _knx_group_LED3 = new KnxReadGroup(true, elem.GetAttribute("knx_group_LED3"),
                         (string)null, null);
                 else
                     _knx_group_LED3 = new KnxReadGroup(true);
                 if (!String.IsNullOrEmpty(elem.GetAttribute("knx_group_LED4")))
-                    _knx_group_LED4 = new KnxReadGroup(true, (string)elem.GetAttribute("knx_group_LED4"),
+                    _knx_group_LED4 = new KnxReadGroup(true, elem.GetAttribute("knx_group_LED4"),
                         (string)null, null);
                 else
                     _knx_group_LED4 = new KnxReadGroup(true);
                 if (!String.IsNullOrEmpty(elem.GetAttribute("knx_group_LED5")))
-                    _knx_group_LED5 = new KnxReadGroup(true, (string)elem.GetAttribute("knx_group_LED5"),
+                    _knx_group_LED5 = new KnxReadGroup(true, elem.GetAttribute("knx_group_LED5"),
                         (string)null, null);
                 else
                     _knx_group_LED5 = new KnxReadGroup(true);
                 if (!String.IsNullOrEmpty(elem.GetAttribute("knx_group_LED6")))
-                    _knx_group_LED6 = new KnxReadGroup(true, (string)elem.GetAttribute("knx_group_LED6"),
+                    _knx_group_LED6 = new KnxReadGroup(true, elem.GetAttribute("knx_group_LED6"),
                         (string)null, null);
                 else
                     _knx_group_LED6 = new KnxReadGroup(true);
                 if (!String.IsNullOrEmpty(elem.GetAttribute("knx_group_LED7")))
-                    _knx_group_LED7 = new KnxReadGroup(true, (string)elem.GetAttribute("knx_group_LED7"),
+                    _knx_group_LED7 = new KnxReadGroup(true, elem.GetAttribute("knx_group_LED7"),
                         (string)null, null);
                 else
                     _knx_group_LED7 = new KnxReadGroup(true);
                 if (!String.IsNullOrEmpty(elem.GetAttribute("knx_group_LED8")))
-                    _knx_group_LED8 = new KnxReadGroup(true, (string)elem.GetAttribute("knx_group_LED8"),
+                    _knx_group_LED8 = new KnxReadGroup(true, elem.GetAttribute("knx_group_LED8"),
                         (string)null, null);
                 else
                     _knx_group_LED8 = new KnxReadGroup(true);
@@ -232,57 +232,57 @@ namespace sysComponents
                 // The feedback write groups follow the same rule: an empty attribute gives an
                 // empty group.
                 if (!String.IsNullOrEmpty(elem.GetAttribute("knx_group_dock_fb")))
-                    _knx_group_dock_fb = new KnxWriteGroup(true, (string)elem.GetAttribute("knx_group_dock_fb"),
+                    _knx_group_dock_fb = new KnxWriteGroup(true, elem.GetAttribute("knx_group_dock_fb"),
                         null);
                 else
                     _knx_group_dock_fb = new KnxWriteGroup(true);
                 if (!String.IsNullOrEmpty(elem.GetAttribute("knx_group_relay_fb")))
-                    _knx_group_relay_fb = new KnxWriteGroup(true, (string)elem.GetAttribute("knx_group_relay_fb"),
+                    _knx_group_relay_fb = new KnxWriteGroup(true, elem.GetAttribute("knx_group_relay_fb"),
                         null);
                 else
                     _knx_group_relay_fb = new KnxWriteGroup(true);
                 if (!String.IsNullOrEmpty(elem.GetAttribute("knx_group_LED1_fb")))
-                    _knx_group_LED1_fb = new KnxWriteGroup(true, (string)elem.GetAttribute("knx_group_LED1_fb"),
+                    _knx_group_LED1_fb = new KnxWriteGroup(true, elem.GetAttribute("knx_group_LED1_fb"),
                         null);
                 else
                     _knx_group_LED1_fb = new KnxWriteGroup(true);
                 if (!String.IsNullOrEmpty(elem.GetAttribute("knx_group_LED2_fb")))
-                    _knx_group_LED2_fb = new KnxWriteGroup(true, (string)elem.GetAttribute("knx_group_LED2_fb"),
+                    _knx_group_LED2_fb = new KnxWriteGroup(true, elem.GetAttribute("knx_group_LED2_fb"),
                         null);
                 else
                     _knx_group_LED2_fb = new KnxWriteGroup(true);
                 if (!String.IsNullOrEmpty(elem.GetAttribute("knx_group_LED3_fb")))
-                    _knx_group_LED3_fb = new KnxWriteGroup(true, (string)elem.GetAttribute("knx_group_LED3_fb"),
+                    _knx_group_LED3_fb = new KnxWriteGroup(true, elem.GetAttribute("knx_group_LED3_fb"),
                         null);
                 else
                     _knx_group_LED3_fb = new KnxWriteGroup(true);
                 if (!String.IsNullOrEmpty(elem.GetAttribute("knx_group_LED4_fb")))
-                    _knx_group_LED4_fb = new KnxWriteGroup(true, (string)elem.GetAttribute("knx_group_LED4_fb"),
+                    _knx_group_LED4_fb = new KnxWriteGroup(true, elem.GetAttribute("knx_group_LED4_fb"),
                         null);
                 else
                     _knx_group_LED4_fb = new KnxWriteGroup(true);
                 if (!String.IsNullOrEmpty(elem.GetAttribute("knx_group_LED5_fb")))
-                    _knx_group_LED5_fb = new KnxWriteGroup(true, (string)elem.GetAttribute("knx_group_LED5_fb"),
+                    _knx_group_LED5_fb = new KnxWriteGroup(true, elem.GetAttribute("knx_group_LED5_fb"),
                         null);
                 else
                     _knx_group_LED5_fb = new KnxWriteGroup(true);
                 if (!String.IsNullOrEmpty(elem.GetAttribute("knx_group_LED6_fb")))
-                    _knx_group_LED6_fb = new KnxWriteGroup(true, (string)elem.GetAttribute("knx_group_LED6_fb"),
+                    _knx_group_LED6_fb = new KnxWriteGroup(true, elem.GetAttribute("knx_group_LED6_fb"),
                         null);
                 else
                     _knx_group_LED6_fb = new KnxWriteGroup(true);
                 if (!String.IsNullOrEmpty(elem.GetAttribute("knx_group_LED7_fb")))
-                    _knx_group_LED7_fb = new KnxWriteGroup(true, (string)elem.GetAttribute("knx_group_LED7_fb"),
+                    _knx_group_LED7_fb = new KnxWriteGroup(true, elem.GetAttribute("knx_group_LED7_fb"),
                         null);
                 else
                     _knx_group_LED7_fb = new KnxWriteGroup(true);
                 if (!String.IsNullOrEmpty(elem.GetAttribute("knx_group_LED8_fb")))
-                    _knx_group_LED8_fb = new KnxWriteGroup(true, (string)elem.GetAttribute("knx_group_LED8_fb"),
+                    _knx_group_LED8_fb = new KnxWriteGroup(true, elem.GetAttribute("knx_group_LED8_fb"),
                         null);
                 else
                     _knx_group_LED8_fb = new KnxWriteGroup(true);
                 if (!String.IsNullOrEmpty(elem.GetAttribute("knx_group_home_fb")))
-                    _knx_group_home_fb = new KnxWriteGroup(true, (string)elem.GetAttribute("knx_group_home_fb"),
+                    _knx_group_home_fb = new KnxWriteGroup(true, elem.GetAttribute("knx_group_home_fb"),
                         null);
                 else
                     _knx_group_home_fb = new KnxWriteGroup(true);

@@ -46,7 +46,7 @@ namespace sysComponents
 			// undo entries; edits in the dialog then work on copies, and the original list stays
 			// untouched if the dialog is cancelled.
 			UndoRedoManager.Instance().saveStackCondition();
-			editor.my_list = (System.Collections.IList) new List<SysLoadModuleLoad>();
+			editor.my_list = new List<SysLoadModuleLoad>();
 			foreach(SysLoadModuleLoad load in collLoads)
 			{
 

@@ -305,7 +305,7 @@ namespace sysComponents
         {
             if (_emailAccount_index!=-1)
             {
-                var email_accs = (List<object>)_parent.searchObjByType.Invoke(typeof(SysEmailAccount), true);
+                var email_accs = _parent.searchObjByType.Invoke(typeof(SysEmailAccount), true);
                 foreach (SysEmailAccount pemail in email_accs)
                 {
                     if (pemail.index == _emailAccount_index)
@@ -319,7 +319,7 @@ namespace sysComponents
             if (_emailRecipients_index != -1)
             {
                 // Assumes at least one SysComp exists; an empty result throws on [0].
-                var comp = ((SysComp)((List<object>)_parent.searchObjByType.Invoke(typeof(SysComp), true))[0]);
+                var comp = ((SysComp)_parent.searchObjByType.Invoke(typeof(SysComp), true)[0]);
                 foreach (SysAddressBook contact in comp.address_book)
                 {
                     if(contact.index==_emailRecipients_index)
@@ -333,7 +333,7 @@ namespace sysComponents
 
             if(_val_source==SysLogEventValueSource.Modbus)
             {
-                List<object> gwCompNode = (List<object>)_parent.searchObjByType.Invoke(typeof(SysGatewayModbus), true);
+                List<object> gwCompNode = _parent.searchObjByType.Invoke(typeof(SysGatewayModbus), true);
                 foreach (SysGatewayModbus gw in gwCompNode)
                 {
                     if (gw.index == _modbusGW_index)

@@ -40,7 +40,7 @@ namespace sysComponents
             m.my_list = new List<SysLogicInput>();
             foreach (SysLogicInput v1 in v)
             {
-                SysLogicInput input1 = (SysLogicInput)v1.Clone();
+                SysLogicInput input1 = v1.Clone();
                 m.my_list.Add(input1);
             }
             UndoMethods.UndoRedoManager.Instance().restoreStackCondition();

@@ -510,7 +510,7 @@ namespace sysComponents
                 _inputs = value;
                 if (my_node != null)
                 {
-                    XmlDocument xmlDoc = ((XmlDocument)my_node.OwnerDocument);
+                    XmlDocument xmlDoc = my_node.OwnerDocument;
                     XmlNode myselected = my_node["Inputs"];
                     if (myselected == null)
                     {
@@ -549,7 +549,7 @@ namespace sysComponents
                 _outputs = value;
                 if (my_node != null)
                 {
-                    XmlDocument xmlDoc = ((XmlDocument)my_node.OwnerDocument);
+                    XmlDocument xmlDoc = my_node.OwnerDocument;
                     XmlNode myselected = my_node["Outputs"];
                     if (myselected == null)
                     {

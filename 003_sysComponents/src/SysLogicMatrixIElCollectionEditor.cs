@@ -40,7 +40,7 @@ namespace sysComponents
             m.my_list = new List<SysLogicMatrixInput>();
             foreach (SysLogicMatrixInput e1 in e)
             {
-                SysLogicMatrixInput input1 = (SysLogicMatrixInput)e1.Clone();
+                SysLogicMatrixInput input1 = e1.Clone();
                 m.my_list.Add(input1);
             }
             UndoMethods.UndoRedoManager.Instance().restoreStackCondition();

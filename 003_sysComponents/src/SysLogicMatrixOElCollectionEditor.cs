@@ -40,7 +40,7 @@ namespace sysComponents
             m.my_list = new List<SysLogicMatrixElement>();
             foreach (SysLogicMatrixElement e1 in e)
             {
-                SysLogicMatrixElement input1 = (SysLogicMatrixElement)e1.Clone();
+                SysLogicMatrixElement input1 = e1.Clone();
                 m.my_list.Add(input1);
             }
             UndoMethods.UndoRedoManager.Instance().restoreStackCondition();

@@ -529,7 +529,7 @@ namespace sysComponents
             set
             {
                 _KNX_group_a = value;
-                ((XmlElement)my_node).SetAttribute("KNX_group_a", ((String)value.ToString()));
+                ((XmlElement)my_node).SetAttribute("KNX_group_a", value.ToString());
             }
             get
             {
@@ -546,7 +546,7 @@ namespace sysComponents
             set
             {
                 _KNX_group_b = value;
-                ((XmlElement)my_node).SetAttribute("KNX_group_b", ((String)value.ToString()));
+                ((XmlElement)my_node).SetAttribute("KNX_group_b", value.ToString());
             }
             get
             {
@@ -647,7 +647,7 @@ namespace sysComponents
             set
             {
                 _gate_mode_inverted = value;
-                ((XmlElement)my_node).SetAttribute("gate_mode_inverted", ((Boolean)value).ToString());
+                ((XmlElement)my_node).SetAttribute("gate_mode_inverted", value.ToString());
             }
             get
             {

@@ -52,7 +52,7 @@ namespace sysComponents
             form.my_list = new List<SysIrisCounter>();
             foreach (SysIrisCounter counter in counterList.Values)
             {
-                SysIrisCounter cloned = (SysIrisCounter)counter.Clone();
+                SysIrisCounter cloned = counter.Clone();
                 form.my_list.Add(cloned);
             }
             UndoRedoManager.Instance().restoreStackCondition();
@@ -95,7 +95,7 @@ namespace sysComponents
                     // last one in the dictionary, though both are still written as meter nodes.
                     counterList[c._index] = c;
 
-                    XmlElement child = (XmlElement)doc.CreateElement("meter");
+                    XmlElement child = doc.CreateElement("meter");
                     c.updateNode(ref child);
 
                     if (c.counter_bus == SysIrisBox.SysIrisAvailableBuses.Modbus)

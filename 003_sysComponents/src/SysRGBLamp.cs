@@ -1326,7 +1326,7 @@ namespace sysComponents
 
         [Browsable(true)]
         [Editor(typeof(KnxGroupEditor), typeof(UITypeEditor))]
-        [PropertyOrder((int)0x3C)]
+        [PropertyOrder(0x3C)]
         [TypeConverter(typeof(KnxGroupAddressConverter))]
         public KnxWriteGroup HueGroup
         {
@@ -1343,7 +1343,7 @@ namespace sysComponents
 
         [Browsable(true)]
         [Editor(typeof(KnxGroupEditor), typeof(UITypeEditor))]
-        [PropertyOrder((int)0x3D)]
+        [PropertyOrder(0x3D)]
         [TypeConverter(typeof(KnxGroupAddressConverter))]
         public KnxReadGroup HueFeedbackGroup
         {
@@ -1360,7 +1360,7 @@ namespace sysComponents
 
         [Browsable(true)]
         [Editor(typeof(KnxGroupEditor), typeof(UITypeEditor))]
-        [PropertyOrder((int)0x3E)]
+        [PropertyOrder(0x3E)]
         [TypeConverter(typeof(KnxGroupAddressConverter))]
         public KnxWriteGroup SaturationGroup
         {
@@ -1377,7 +1377,7 @@ namespace sysComponents
 
         [Browsable(true)]
         [Editor(typeof(KnxGroupEditor), typeof(UITypeEditor))]
-        [PropertyOrder((int)0x3F)]
+        [PropertyOrder(0x3F)]
         [TypeConverter(typeof(KnxGroupAddressConverter))]
         public KnxReadGroup SaturationFeedbackGroup
         {
@@ -1394,7 +1394,7 @@ namespace sysComponents
 
         [Browsable(true)]
         [Editor(typeof(KnxGroupEditor), typeof(UITypeEditor))]
-        [PropertyOrder((int)0x40)]
+        [PropertyOrder(0x40)]
         [TypeConverter(typeof(KnxGroupAddressConverter))]
         public KnxWriteGroup BrightnessGroup
         {
@@ -1411,7 +1411,7 @@ namespace sysComponents
 
         [Browsable(true)]
         [Editor(typeof(KnxGroupEditor), typeof(UITypeEditor))]
-        [PropertyOrder((int)0x41)]
+        [PropertyOrder(0x41)]
         [TypeConverter(typeof(KnxGroupAddressConverter))]
         public KnxReadGroup BrightnessFeedbackGroup
         {
@@ -1427,7 +1427,7 @@ namespace sysComponents
         }
 
         [Browsable(true)]
-        [PropertyOrder((int)0x0064)]
+        [PropertyOrder(0x0064)]
         [TypeConverter(typeof(SysGatewayHueConverter))]
         public SysGatewayHue gatewayHue
         {
@@ -1445,7 +1445,7 @@ namespace sysComponents
 
         [Browsable(true)]
         [TypeConverter(typeof(SysHueElementEditor))]
-        [PropertyOrder((int)0x0065)]
+        [PropertyOrder(0x0065)]
         public SysGatewayHueElement hue_element
         {
             get { return _hue_element; }
@@ -1470,7 +1470,7 @@ namespace sysComponents
 
         [Browsable(true)]
         [TypeConverter(typeof(SysZWaveCtrlConverter))]
-        [PropertyOrder((int)0x0096)]
+        [PropertyOrder(0x0096)]
         public SysZWaveController zwaveCtrl
         {
             get { return this._zwaveCtrl; }
@@ -1486,7 +1486,7 @@ namespace sysComponents
         }
         [Browsable(true)]
         [TypeConverter(typeof(SysZWaveNodeConverter))]
-        [PropertyOrder((int)0x0097)]
+        [PropertyOrder(0x0097)]
         public SysZWaveNode zwave_node
         {
             get { return this._zwave_node; }
@@ -1509,7 +1509,7 @@ namespace sysComponents
 
         [Browsable(true)]
         [TypeConverter(typeof(SysZWaveCommandInstanceConverter))]
-        [PropertyOrder((int)0x0098)]
+        [PropertyOrder(0x0098)]
         public SysZWaveCommandInstance zwave_instance
         {
             get { return this._zwave_instance; }

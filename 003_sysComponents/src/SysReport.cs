@@ -234,9 +234,9 @@ namespace sysComponents
                     CommunicationObject result = null;
                     // Only the first group address creates the main communication object. The last
                     // argument tells the helper whether more addresses will be attached to it.
-                    if (v.KNX_group != null && ((KnxGroupAddress)v.KNX_group).groups.Count > 0)
+                    if (v.KNX_group != null && v.KNX_group.groups.Count > 0)
                     {
-                        result = GenericComponent.KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)v.KNX_group).groups[0].RawAddress, ((KnxGroupAddress)v.KNX_group).groups[0].ToString(), true, type, comm_objects, ets_coll, null, ((KnxGroupAddress)v.KNX_group).groups.Count > 1);
+                        result = GenericComponent.KnxGroupIntoCommObjExt(this, v.KNX_group.groups[0].RawAddress, v.KNX_group.groups[0].ToString(), true, type, comm_objects, ets_coll, null, v.KNX_group.groups.Count > 1);
                         if (result != null)
                             v._main_comm_obj = result;
                         else
@@ -245,9 +245,9 @@ namespace sysComponents
                         // Each further address is passed the first object and should come back as
                         // that same object. If a different object is returned, the addresses could
                         // not be merged, and the whole generation fails with false.
-                        for (int i = 1; i < ((KnxGroupAddress)v.KNX_group).groups.Count; i++)
+                        for (int i = 1; i < v.KNX_group.groups.Count; i++)
                         {
-                            CommunicationObject co_tmp = GenericComponent.KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)v.KNX_group).groups[i].RawAddress, ((KnxGroupAddress)v.KNX_group).groups[i].ToString(), true, type, comm_objects, ets_coll, result, true);
+                            CommunicationObject co_tmp = GenericComponent.KnxGroupIntoCommObjExt(this, v.KNX_group.groups[i].RawAddress, v.KNX_group.groups[i].ToString(), true, type, comm_objects, ets_coll, result, true);
                             if (co_tmp != result)
                                 return false;
                         }

@@ -577,7 +577,7 @@ namespace sysComponents
             // The clones are made between a save and a restore of the undo stack, so that cloning
             // leaves no undo entries.
             UndoRedoManager.Instance().saveStackCondition();
-            collEditor.my_list = (IList)new List<SysReportReceiver>();
+            collEditor.my_list = new List<SysReportReceiver>();
             foreach (SysReportReceiver lv in l)
             {
                 SysReportReceiver clone_lv = lv.Clone();
@@ -631,7 +631,7 @@ namespace sysComponents
             List<SysReportValue> l = (List<SysReportValue>)value;
             collEditor.getTextDel = getTextForObject;
             UndoRedoManager.Instance().saveStackCondition();
-            collEditor.my_list = (IList)new List<SysReportValue>();
+            collEditor.my_list = new List<SysReportValue>();
             foreach (SysReportValue lv in l)
             {
                 SysReportValue clone_lv = lv.Clone();

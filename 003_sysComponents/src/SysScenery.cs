@@ -146,7 +146,7 @@ namespace sysComponents
                 if (((XmlElement)XmlCfg).GetAttributeAsInt("main_comm_object", out main_comm_object))
                 {
                     _main_comm_object = new CommunicationObject();
-                    _main_comm_object._index = (int)main_comm_object;
+                    _main_comm_object._index = main_comm_object;
                 }
             }
 
@@ -286,7 +286,7 @@ namespace sysComponents
 
                 foreach (SysSceneryAction obj in _actions)
                 {
-                    XmlElement elem_obj = (XmlElement)my_xml.CreateElement("SceneAction");
+                    XmlElement elem_obj = my_xml.CreateElement("SceneAction");
 
                     // The server form adds comm_object, taken from the command owner's
                     // _main_comm_object index, which updateNode does not write.
@@ -794,7 +794,7 @@ namespace sysComponents
 
                 foreach (SysSceneryAction obj in new_val)
                 {
-                    XmlElement elem_obj = (XmlElement)my_xml.CreateElement("SceneAction");
+                    XmlElement elem_obj = my_xml.CreateElement("SceneAction");
 
                     obj.updateNode(ref elem_obj);
                     my_list.AppendChild(elem_obj);
@@ -835,7 +835,7 @@ namespace sysComponents
 
             foreach (SysSceneryAction obj in ls)
             {
-                XmlElement elem_obj = (XmlElement)my_xml.CreateElement("SceneAction");
+                XmlElement elem_obj = my_xml.CreateElement("SceneAction");
 
                 obj.updateNode(ref elem_obj);
                 my_list.AppendChild(elem_obj);
@@ -904,7 +904,7 @@ namespace sysComponents
                 foreach (SysSecPartition obj in editor.my_list)
                 {
                     val[obj.index] = obj;
-                    XmlElement elem_obj = (XmlElement)my_xml.CreateElement("SecPartition");
+                    XmlElement elem_obj = my_xml.CreateElement("SecPartition");
 
                     obj.updateNode(ref elem_obj);
                     my_list.AppendChild(elem_obj);

@@ -613,10 +613,10 @@ namespace sysComponents
 			{
 				// A cast to KnxGroupAddress is needed to reach the address list, which suggests
 				// KnxWriteGroup derives from it.
-				if ((this._wago_sensor_group != null) && (((KnxGroupAddress)this._wago_sensor_group).groups.Count > 0))
+				if ((this._wago_sensor_group != null) && (this._wago_sensor_group.groups.Count > 0))
 				{
-					CommunicationObject wago_senso_comm_obj = GenericComponent.KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)this._wago_sensor_group).groups[0].RawAddress, ((KnxGroupAddress)this._wago_sensor_group).groups[0].ToString(), true,
-							CommunicationObject.ObjFunctionType.OFT_GENERIC_STATUS, comm_objects, ets_coll, null, ((KnxGroupAddress)this._wago_sensor_group).groups.Count > 1);
+					CommunicationObject wago_senso_comm_obj = GenericComponent.KnxGroupIntoCommObjExt(this, this._wago_sensor_group.groups[0].RawAddress, this._wago_sensor_group.groups[0].ToString(), true,
+							CommunicationObject.ObjFunctionType.OFT_GENERIC_STATUS, comm_objects, ets_coll, null, this._wago_sensor_group.groups.Count > 1);
 
 					if (wago_senso_comm_obj != null)
 					{
@@ -628,9 +628,9 @@ namespace sysComponents
 						return false;
 					}
 
-					for (int i = 1; i < ((KnxGroupAddress)_wago_sensor_group).groups.Count; ++i)
+					for (int i = 1; i < _wago_sensor_group.groups.Count; ++i)
 					{
-						if (GenericComponent.KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)_wago_sensor_group).groups[i].RawAddress, ((KnxGroupAddress)_wago_sensor_group).groups[i].ToString(), true, CommunicationObject.ObjFunctionType.OFT_GENERIC_STATUS, comm_objects, ets_coll, wago_senso_comm_obj, true) != wago_senso_comm_obj)
+						if (GenericComponent.KnxGroupIntoCommObjExt(this, _wago_sensor_group.groups[i].RawAddress, _wago_sensor_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.OFT_GENERIC_STATUS, comm_objects, ets_coll, wago_senso_comm_obj, true) != wago_senso_comm_obj)
 						{
 							return false;
 						}
@@ -638,10 +638,10 @@ namespace sysComponents
 
 				}
 
-				if ((this._wago_partition_group != null) && (((KnxGroupAddress)this._wago_partition_group).groups.Count > 0))
+				if ((this._wago_partition_group != null) && (this._wago_partition_group.groups.Count > 0))
 				{
-					CommunicationObject wago_partition_comm_object_comm_obj = GenericComponent.KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)this._wago_partition_group).groups[0].RawAddress, ((KnxGroupAddress)this._wago_partition_group).groups[0].ToString(), true,
-							CommunicationObject.ObjFunctionType.OFT_ALARM_GENERAL, comm_objects, ets_coll, null, ((KnxGroupAddress)this._wago_partition_group).groups.Count > 1);
+					CommunicationObject wago_partition_comm_object_comm_obj = GenericComponent.KnxGroupIntoCommObjExt(this, this._wago_partition_group.groups[0].RawAddress, this._wago_partition_group.groups[0].ToString(), true,
+							CommunicationObject.ObjFunctionType.OFT_ALARM_GENERAL, comm_objects, ets_coll, null, this._wago_partition_group.groups.Count > 1);
 
 					// The index of the Wago object is saved so the server can find it, as is done
 					// for the main objects.
@@ -655,9 +655,9 @@ namespace sysComponents
 						return false;
 					}
 
-					for (int i = 1; i < ((KnxGroupAddress)_wago_partition_group).groups.Count; ++i)
+					for (int i = 1; i < _wago_partition_group.groups.Count; ++i)
 					{
-						if (GenericComponent.KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)_wago_partition_group).groups[i].RawAddress, ((KnxGroupAddress)_wago_partition_group).groups[i].ToString(), true, CommunicationObject.ObjFunctionType.OFT_ALARM_GENERAL, comm_objects, ets_coll, wago_partition_comm_object_comm_obj, true) != wago_partition_comm_object_comm_obj)
+						if (GenericComponent.KnxGroupIntoCommObjExt(this, _wago_partition_group.groups[i].RawAddress, _wago_partition_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.OFT_ALARM_GENERAL, comm_objects, ets_coll, wago_partition_comm_object_comm_obj, true) != wago_partition_comm_object_comm_obj)
 						{
 							return false;
 						}

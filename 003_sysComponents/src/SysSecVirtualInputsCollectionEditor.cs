@@ -52,7 +52,7 @@ namespace sysComponents
             // the undo history and Cancel leaves the device's dictionary untouched.
             foreach (SysSecVirtualInput item in my_list.Values)
             {
-                SysSecVirtualInput my_item = ((SysSecVirtualInput)item).Clone();
+                SysSecVirtualInput my_item = item.Clone();
                 Editor.my_list.Add(my_item);
             }
             UndoRedoManager.Instance().restoreStackCondition();

@@ -90,7 +90,7 @@ namespace sysComponents
                         // The dialog edits clones, so cancelling or changing entries never touches
                         // the live password objects until the list is written back to the
                         // component.
-                        SysSecurityPassword usr_clone = pwd.Clone() as SysSecurityPassword;
+                        SysSecurityPassword usr_clone = pwd.Clone();
                         // Reference comparison against the value being edited; the matching
                         // position is remembered so the dialog opens with that password already
                         // selected.

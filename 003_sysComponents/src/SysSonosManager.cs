@@ -257,7 +257,7 @@ namespace sysComponents
             if (_stop_all_group != null && _stop_all_group.groups.Count > 0)
             {
 
-                CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, _stop_all_group.groups[0].RawAddress, _stop_all_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, null, _stop_all_group.groups.Count > 1);
+                CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt(this, _stop_all_group.groups[0].RawAddress, _stop_all_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, null, _stop_all_group.groups.Count > 1);
 
                 if (ret_comm_obj != null)
                 {
@@ -273,7 +273,7 @@ namespace sysComponents
                 {
                     // For the manager-wide groups, an extra address must come back attached to the
                     // same object; any other result aborts the whole generation.
-                    if (GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, _stop_all_group.groups[i].RawAddress, _stop_all_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, _stop_all_comm_object, true) != _stop_all_comm_object)
+                    if (GenericComponent.KnxGroupIntoCommObjExt(this, _stop_all_group.groups[i].RawAddress, _stop_all_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, _stop_all_comm_object, true) != _stop_all_comm_object)
                     {
                         return false;
                     }
@@ -283,7 +283,7 @@ namespace sysComponents
             if (_mute_all_group != null && _mute_all_group.groups.Count > 0)
             {
 
-                CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, _mute_all_group.groups[0].RawAddress, _mute_all_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, null, _mute_all_group.groups.Count > 1);
+                CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt(this, _mute_all_group.groups[0].RawAddress, _mute_all_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, null, _mute_all_group.groups.Count > 1);
 
                 if (ret_comm_obj != null)
                 {
@@ -297,7 +297,7 @@ namespace sysComponents
 
                 for (int i = 1; i < _mute_all_group.groups.Count; i++)
                 {
-                    if (GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, _mute_all_group.groups[i].RawAddress, _mute_all_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, _mute_all_comm_object, true) != _mute_all_comm_object)
+                    if (GenericComponent.KnxGroupIntoCommObjExt(this, _mute_all_group.groups[i].RawAddress, _mute_all_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, _mute_all_comm_object, true) != _mute_all_comm_object)
                     {
                         return false;
                     }
@@ -308,7 +308,7 @@ namespace sysComponents
             // A PA address without a coordinator produces no communication object.
             if (_PA_coordinator != null && _PA_group.groups.Count > 0)
             {
-                CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, _PA_group.groups[0].RawAddress, _PA_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, null, _PA_group.groups.Count > 1);
+                CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt(this, _PA_group.groups[0].RawAddress, _PA_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, null, _PA_group.groups.Count > 1);
 
                 if (ret_comm_obj != null)
                 {
@@ -322,7 +322,7 @@ namespace sysComponents
 
                 for (int i = 1; i < _PA_group.groups.Count; i++)
                 {
-                    if (GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, _PA_group.groups[i].RawAddress, _PA_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, _PA_comm_object, true) != _PA_comm_object)
+                    if (GenericComponent.KnxGroupIntoCommObjExt(this, _PA_group.groups[i].RawAddress, _PA_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, _PA_comm_object, true) != _PA_comm_object)
                     {
                         return false;
                     }
@@ -360,7 +360,7 @@ namespace sysComponents
                 if (player._start_stop_group != null && player._start_stop_group.groups.Count > 0)
                 {
 
-                    CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, player._start_stop_group.groups[0].RawAddress, player._start_stop_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, null, player._start_stop_group.groups.Count > 1);
+                    CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt(this, player._start_stop_group.groups[0].RawAddress, player._start_stop_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, null, player._start_stop_group.groups.Count > 1);
 
                     if (ret_comm_obj != null)
                     {
@@ -372,7 +372,7 @@ namespace sysComponents
                     // fails the method.
                     for (int i = 1; i < player._start_stop_group.groups.Count; i++)
                     {
-                        GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, player._start_stop_group.groups[i].RawAddress, player._start_stop_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, ret_comm_obj, true);
+                        GenericComponent.KnxGroupIntoCommObjExt(this, player._start_stop_group.groups[i].RawAddress, player._start_stop_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, ret_comm_obj, true);
                     }
                 }
                 // Separate next and previous groups and the combined skip group are mutually
@@ -382,7 +382,7 @@ namespace sysComponents
                 {
                     if (player._next_group != null && player._next_group.groups.Count > 0)
                     {
-                        CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, player._next_group.groups[0].RawAddress, player._next_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, null, player._next_group.groups.Count > 1);
+                        CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt(this, player._next_group.groups[0].RawAddress, player._next_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, null, player._next_group.groups.Count > 1);
 
                         if (ret_comm_obj != null)
                         {
@@ -391,13 +391,13 @@ namespace sysComponents
 
                         for (int i = 1; i < player._next_group.groups.Count; i++)
                         {
-                            GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, player._next_group.groups[i].RawAddress, player._next_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, ret_comm_obj, true);
+                            GenericComponent.KnxGroupIntoCommObjExt(this, player._next_group.groups[i].RawAddress, player._next_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, ret_comm_obj, true);
                         }
                     }
 
                     if (player._previous_group != null && player._previous_group.groups.Count > 0)
                     {
-                        CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, player._previous_group.groups[0].RawAddress, player._previous_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, null, player._previous_group.groups.Count > 1);
+                        CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt(this, player._previous_group.groups[0].RawAddress, player._previous_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, null, player._previous_group.groups.Count > 1);
 
                         if (ret_comm_obj != null)
                         {
@@ -406,7 +406,7 @@ namespace sysComponents
 
                         for (int i = 1; i < player._previous_group.groups.Count; i++)
                         {
-                            GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, player._previous_group.groups[i].RawAddress, player._previous_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, ret_comm_obj, true);
+                            GenericComponent.KnxGroupIntoCommObjExt(this, player._previous_group.groups[i].RawAddress, player._previous_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, ret_comm_obj, true);
                         }
                     }
                 }
@@ -414,7 +414,7 @@ namespace sysComponents
                 {
                     if (player._skip_group != null && player._skip_group.groups.Count > 0)
                     {
-                        CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, player._skip_group.groups[0].RawAddress, player._skip_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, null, player._skip_group.groups.Count > 1);
+                        CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt(this, player._skip_group.groups[0].RawAddress, player._skip_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, null, player._skip_group.groups.Count > 1);
 
                         if (ret_comm_obj != null)
                         {
@@ -423,7 +423,7 @@ namespace sysComponents
 
                         for (int i = 1; i < player._skip_group.groups.Count; i++)
                         {
-                            GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, player._skip_group.groups[i].RawAddress, player._skip_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, ret_comm_obj, true);
+                            GenericComponent.KnxGroupIntoCommObjExt(this, player._skip_group.groups[i].RawAddress, player._skip_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, ret_comm_obj, true);
                         }
                     }
                     
@@ -431,7 +431,7 @@ namespace sysComponents
                 if (player._line_in_group != null && player._line_in_group.groups.Count > 0)
                 {
 
-                    CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, player._line_in_group.groups[0].RawAddress, player._line_in_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, null, player._line_in_group.groups.Count > 1);
+                    CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt(this, player._line_in_group.groups[0].RawAddress, player._line_in_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, null, player._line_in_group.groups.Count > 1);
 
                     if (ret_comm_obj != null)
                     {
@@ -440,7 +440,7 @@ namespace sysComponents
 
                     for (int i = 1; i < player._line_in_group.groups.Count; i++)
                     {
-                        GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, player._line_in_group.groups[i].RawAddress, player._line_in_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, ret_comm_obj, true);
+                        GenericComponent.KnxGroupIntoCommObjExt(this, player._line_in_group.groups[i].RawAddress, player._line_in_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, ret_comm_obj, true);
                     }
                 }
 
@@ -449,7 +449,7 @@ namespace sysComponents
 
                     // Absolute volume, playlist and favourite selection carry a byte value. Volume
                     // move uses up/down variable coding. All other commands use GetStatus.
-                    CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, player._volume_abs_group.groups[0].RawAddress, player._volume_abs_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.SetByteValue, comm_objects, ets_coll, null, player._volume_abs_group.groups.Count > 1);
+                    CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt(this, player._volume_abs_group.groups[0].RawAddress, player._volume_abs_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.SetByteValue, comm_objects, ets_coll, null, player._volume_abs_group.groups.Count > 1);
 
                     if (ret_comm_obj != null)
                     {
@@ -458,14 +458,14 @@ namespace sysComponents
 
                     for (int i = 1; i < player._volume_abs_group.groups.Count; i++)
                     {
-                        GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, player._volume_abs_group.groups[i].RawAddress, player._volume_abs_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.SetByteValue, comm_objects, ets_coll, ret_comm_obj, true);
+                        GenericComponent.KnxGroupIntoCommObjExt(this, player._volume_abs_group.groups[i].RawAddress, player._volume_abs_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.SetByteValue, comm_objects, ets_coll, ret_comm_obj, true);
                     }
                 }
 
                 if (player._volume_move_group != null && player._volume_move_group.groups.Count > 0)
                 {
 
-                    CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, player._volume_move_group.groups[0].RawAddress, player._volume_move_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.SetUpDownVariableCoded, comm_objects, ets_coll, null, player._volume_move_group.groups.Count > 1);
+                    CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt(this, player._volume_move_group.groups[0].RawAddress, player._volume_move_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.SetUpDownVariableCoded, comm_objects, ets_coll, null, player._volume_move_group.groups.Count > 1);
 
                     if (ret_comm_obj != null)
                     {
@@ -474,14 +474,14 @@ namespace sysComponents
 
                     for (int i = 1; i < player._volume_move_group.groups.Count; i++)
                     {
-                        GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, player._volume_move_group.groups[i].RawAddress, player._volume_move_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.SetUpDownVariableCoded, comm_objects, ets_coll, ret_comm_obj, true);
+                        GenericComponent.KnxGroupIntoCommObjExt(this, player._volume_move_group.groups[i].RawAddress, player._volume_move_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.SetUpDownVariableCoded, comm_objects, ets_coll, ret_comm_obj, true);
                     }
                 }
 
                 if (player._volume_step_group != null && player._volume_step_group.groups.Count > 0)
                 {
 
-                    CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, player._volume_step_group.groups[0].RawAddress, player._volume_step_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, null, player._volume_step_group.groups.Count > 1);
+                    CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt(this, player._volume_step_group.groups[0].RawAddress, player._volume_step_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, null, player._volume_step_group.groups.Count > 1);
 
                     if (ret_comm_obj != null)
                     {
@@ -490,14 +490,14 @@ namespace sysComponents
 
                     for (int i = 1; i < player._volume_step_group.groups.Count; i++)
                     {
-                        GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, player._volume_step_group.groups[i].RawAddress, player._volume_step_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, ret_comm_obj, true);
+                        GenericComponent.KnxGroupIntoCommObjExt(this, player._volume_step_group.groups[i].RawAddress, player._volume_step_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, ret_comm_obj, true);
                     }
                 }
 
                 if (player._mute_group != null && player._mute_group.groups.Count > 0)
                 {
 
-                    CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, player._mute_group.groups[0].RawAddress, player._mute_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, null, player._mute_group.groups.Count > 1);
+                    CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt(this, player._mute_group.groups[0].RawAddress, player._mute_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, null, player._mute_group.groups.Count > 1);
 
                     if (ret_comm_obj != null)
                     {
@@ -506,14 +506,14 @@ namespace sysComponents
 
                     for (int i = 1; i < player._mute_group.groups.Count; i++)
                     {
-                        GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, player._mute_group.groups[i].RawAddress, player._mute_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, ret_comm_obj, true);
+                        GenericComponent.KnxGroupIntoCommObjExt(this, player._mute_group.groups[i].RawAddress, player._mute_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, ret_comm_obj, true);
                     }
                 }
 
                 if (player._shuffle_play_group != null && player._shuffle_play_group.groups.Count > 0)
                 {
 
-                    CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, player._shuffle_play_group.groups[0].RawAddress, player._shuffle_play_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, null, player._shuffle_play_group.groups.Count > 1);
+                    CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt(this, player._shuffle_play_group.groups[0].RawAddress, player._shuffle_play_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, null, player._shuffle_play_group.groups.Count > 1);
 
                     if (ret_comm_obj != null)
                     {
@@ -522,14 +522,14 @@ namespace sysComponents
 
                     for (int i = 1; i < player._shuffle_play_group.groups.Count; i++)
                     {
-                        GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, player._shuffle_play_group.groups[i].RawAddress, player._shuffle_play_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, ret_comm_obj, true);
+                        GenericComponent.KnxGroupIntoCommObjExt(this, player._shuffle_play_group.groups[i].RawAddress, player._shuffle_play_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, ret_comm_obj, true);
                     }
                 }
 
                 if (player._repeat_play_group != null && player._repeat_play_group.groups.Count > 0)
                 {
 
-                    CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, player._repeat_play_group.groups[0].RawAddress, player._repeat_play_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, null, player._repeat_play_group.groups.Count > 1);
+                    CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt(this, player._repeat_play_group.groups[0].RawAddress, player._repeat_play_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, null, player._repeat_play_group.groups.Count > 1);
 
                     if (ret_comm_obj != null)
                     {
@@ -538,14 +538,14 @@ namespace sysComponents
 
                     for (int i = 1; i < player._repeat_play_group.groups.Count; i++)
                     {
-                        GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, player._repeat_play_group.groups[i].RawAddress, player._repeat_play_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, ret_comm_obj, true);
+                        GenericComponent.KnxGroupIntoCommObjExt(this, player._repeat_play_group.groups[i].RawAddress, player._repeat_play_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, ret_comm_obj, true);
                     }
                 }
 
                 if (player._playlist_select_group != null && player._playlist_select_group.groups.Count > 0)
                 {
 
-                    CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, player._playlist_select_group.groups[0].RawAddress, player._playlist_select_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.SetByteValue, comm_objects, ets_coll, null, player._playlist_select_group.groups.Count > 1);
+                    CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt(this, player._playlist_select_group.groups[0].RawAddress, player._playlist_select_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.SetByteValue, comm_objects, ets_coll, null, player._playlist_select_group.groups.Count > 1);
 
                     if (ret_comm_obj != null)
                     {
@@ -554,14 +554,14 @@ namespace sysComponents
 
                     for (int i = 1; i < player._playlist_select_group.groups.Count; i++)
                     {
-                        GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, player._playlist_select_group.groups[i].RawAddress, player._playlist_select_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.SetByteValue, comm_objects, ets_coll, ret_comm_obj, true);
+                        GenericComponent.KnxGroupIntoCommObjExt(this, player._playlist_select_group.groups[i].RawAddress, player._playlist_select_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.SetByteValue, comm_objects, ets_coll, ret_comm_obj, true);
                     }
                 }
 
                 if (player._favorite_select_group != null && player._favorite_select_group.groups.Count > 0)
                 {
 
-                    CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, player._favorite_select_group.groups[0].RawAddress, player._favorite_select_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.SetByteValue, comm_objects, ets_coll, null, player._favorite_select_group.groups.Count > 1);
+                    CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt(this, player._favorite_select_group.groups[0].RawAddress, player._favorite_select_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.SetByteValue, comm_objects, ets_coll, null, player._favorite_select_group.groups.Count > 1);
 
                     if (ret_comm_obj != null)
                     {
@@ -570,7 +570,7 @@ namespace sysComponents
 
                     for (int i = 1; i < player._favorite_select_group.groups.Count; i++)
                     {
-                        GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, player._favorite_select_group.groups[i].RawAddress, player._favorite_select_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.SetByteValue, comm_objects, ets_coll, ret_comm_obj, true);
+                        GenericComponent.KnxGroupIntoCommObjExt(this, player._favorite_select_group.groups[i].RawAddress, player._favorite_select_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.SetByteValue, comm_objects, ets_coll, ret_comm_obj, true);
                     }
                 }
             }
@@ -588,7 +588,7 @@ namespace sysComponents
                 if (topology.knx_recall_group != null && topology.knx_recall_group.groups.Count > 0)
                 {
 
-                    CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, topology.knx_recall_group.groups[0].RawAddress, topology.knx_recall_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, null, topology.knx_recall_group.groups.Count > 1);
+                    CommunicationObject ret_comm_obj = GenericComponent.KnxGroupIntoCommObjExt(this, topology.knx_recall_group.groups[0].RawAddress, topology.knx_recall_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, null, topology.knx_recall_group.groups.Count > 1);
 
                     if (ret_comm_obj != null)
                     {
@@ -597,7 +597,7 @@ namespace sysComponents
 
                     for (int i = 1; i < topology.knx_recall_group.groups.Count; i++)
                     {
-                        GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this, topology.knx_recall_group.groups[i].RawAddress, topology.knx_recall_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, ret_comm_obj, true);
+                        GenericComponent.KnxGroupIntoCommObjExt(this, topology.knx_recall_group.groups[i].RawAddress, topology.knx_recall_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.GetStatus, comm_objects, ets_coll, ret_comm_obj, true);
                     }
                 }
             }

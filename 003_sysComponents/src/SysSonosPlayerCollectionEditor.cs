@@ -29,7 +29,7 @@ namespace sysComponents
       // The cloning below sits between a save and a restore of the undo stack state, so that state
       // is put back after the copies are made.
       UndoRedoManager.Instance().saveStackCondition();
-      collectionEditorPlus.my_list = (System.Collections.IList)new List<SysSonosPlayerExt>();
+      collectionEditorPlus.my_list = new List<SysSonosPlayerExt>();
       foreach (SysSonosPlayerExt sonosPlayerExt in sonosPlayerExtList)
       {
         // The dialog edits clones, so cancelling leaves the manager's players untouched.
@@ -41,8 +41,8 @@ namespace sysComponents
       // cancelled.
       UndoRedoManager.Instance().saveStackCondition();
       collectionEditorPlus.Populate();
-      ((Control)collectionEditorPlus).Text = "Sonos Players";
-      if (((Form)collectionEditorPlus).ShowDialog() == DialogResult.OK)
+      collectionEditorPlus.Text = "Sonos Players";
+      if (collectionEditorPlus.ShowDialog() == DialogResult.OK)
       {
         // The index is rebuilt from scratch, keyed by each player's index as a string.
         obj._players_by_index.Clear();

@@ -225,7 +225,7 @@ namespace sysComponents
             if (tests == null)
             {
                 tests = doc.CreateElement("tests");
-                oggetto.AppendChild((XmlNode)tests);
+                oggetto.AppendChild(tests);
             }
             // Clearing before appending keeps repeated calls from duplicating test nodes.
             tests.RemoveAll();

@@ -618,7 +618,7 @@ namespace sysComponents
                             };
                         slatsLiftInterface.configuration = new Configuration
                         {
-                            supportedRange = new SupportedRange { minimumValue = 0, maximumValue = 100, precision = (decimal)1 },
+                            supportedRange = new SupportedRange { minimumValue = 0, maximumValue = 100, precision = 1 },
                             unitOfMeasure = "Alexa.Unit.Percent"
                         };
                         // BuildRangeSemantics returns null when neither flag is set. The
@@ -642,7 +642,7 @@ namespace sysComponents
                     };
                         newInterface.configuration = new Configuration
                         {
-                            supportedRange = new SupportedRange { minimumValue = 0, maximumValue = 100, precision = (decimal)1 },
+                            supportedRange = new SupportedRange { minimumValue = 0, maximumValue = 100, precision = 1 },
                             unitOfMeasure = "Alexa.Unit.Percent"
                         };
                         // With move also present, sw1 is "move", so only the raise and lower pair

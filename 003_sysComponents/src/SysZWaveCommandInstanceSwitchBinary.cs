@@ -132,7 +132,7 @@ namespace sysComponents
           {
             // The first address creates the object. The last argument says more addresses follow,
             // which is true when Count is 2 or more.
-            _temp = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this._parent, _knx_on_off_group.groups[0].RawAddress, _knx_on_off_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.ZW_btn_on_off_fn_11, comm_objects, ets_coll, null, _knx_on_off_group.groups.Count > 1);
+            _temp = GenericComponent.KnxGroupIntoCommObjExt(this._parent, _knx_on_off_group.groups[0].RawAddress, _knx_on_off_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.ZW_btn_on_off_fn_11, comm_objects, ets_coll, null, _knx_on_off_group.groups.Count > 1);
 
               // A null result stops generation at once, before the base class adds its own
               // objects.
@@ -145,7 +145,7 @@ namespace sysComponents
               // returns any other object, generation fails. For example, with three addresses,
               // calls for index 1 and 2 must both return _temp.
               for (int i = 1; i < _knx_on_off_group.groups.Count; i++)
-                  if (_temp != GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)this._parent, _knx_on_off_group.groups[i].RawAddress, _knx_on_off_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.ZW_btn_on_off_fn_11, comm_objects, ets_coll, _temp, true))
+                  if (_temp != GenericComponent.KnxGroupIntoCommObjExt(this._parent, _knx_on_off_group.groups[i].RawAddress, _knx_on_off_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.ZW_btn_on_off_fn_11, comm_objects, ets_coll, _temp, true))
                           return false;
          }
       }

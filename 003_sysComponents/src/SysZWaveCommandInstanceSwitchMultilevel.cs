@@ -231,7 +231,7 @@ namespace sysComponents
                         // The first address creates the communication object. The last argument is
                         // true only when more addresses follow, so a single address yields a plain
                         // object. A null result stops generation and returns false.
-                        CommunicationObject comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)_parent, this._knx_on_off_group.groups[0].RawAddress, this._knx_on_off_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.LightStatus, comm_objects, ets_coll, null, this._knx_on_off_group.groups.Count > 1);
+                        CommunicationObject comm_obj = GenericComponent.KnxGroupIntoCommObjExt(_parent, this._knx_on_off_group.groups[0].RawAddress, this._knx_on_off_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.LightStatus, comm_objects, ets_coll, null, this._knx_on_off_group.groups.Count > 1);
                         if (comm_obj != null)
                             this._on_off_comm_obj = comm_obj;
                         else
@@ -244,7 +244,7 @@ namespace sysComponents
                             // Each further address must fold into the object built from the first
                             // address. Any other result, including null, aborts the whole
                             // generation with false.
-                            if (GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)_parent, this._knx_on_off_group.groups[i].RawAddress, this._knx_on_off_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.LightStatus, comm_objects, ets_coll, this._on_off_comm_obj, true) != this._on_off_comm_obj)
+                            if (GenericComponent.KnxGroupIntoCommObjExt(_parent, this._knx_on_off_group.groups[i].RawAddress, this._knx_on_off_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.LightStatus, comm_objects, ets_coll, this._on_off_comm_obj, true) != this._on_off_comm_obj)
                                 return false;
                         }
                     }
@@ -253,7 +253,7 @@ namespace sysComponents
                     // knx_value_group.
                     if (this._knx_value_group != null && this._knx_value_group.groups.Count > 0)
                     {
-                        CommunicationObject comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)_parent, this._knx_value_group.groups[0].RawAddress, this._knx_value_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.ValueStatus, comm_objects, ets_coll, null, this._knx_value_group.groups.Count > 1);
+                        CommunicationObject comm_obj = GenericComponent.KnxGroupIntoCommObjExt(_parent, this._knx_value_group.groups[0].RawAddress, this._knx_value_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.ValueStatus, comm_objects, ets_coll, null, this._knx_value_group.groups.Count > 1);
                         if (comm_obj != null)
                             this._value_comm_obj = comm_obj;
                         else
@@ -261,14 +261,14 @@ namespace sysComponents
 
                         for (int i = 1; i < this._knx_value_group.groups.Count; ++i)
                         {
-                            if (GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)_parent, this._knx_value_group.groups[i].RawAddress, this._knx_value_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.ValueStatus, comm_objects, ets_coll, this._value_comm_obj, true) != this._value_comm_obj)
+                            if (GenericComponent.KnxGroupIntoCommObjExt(_parent, this._knx_value_group.groups[i].RawAddress, this._knx_value_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.ValueStatus, comm_objects, ets_coll, this._value_comm_obj, true) != this._value_comm_obj)
                                 return false;
                         }
                     }
 
                     if (this._knx_dimm_group != null && this._knx_dimm_group.groups.Count > 0)
                     {
-                        CommunicationObject comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)_parent, this._knx_dimm_group.groups[0].RawAddress, this._knx_dimm_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.DimmStatus, comm_objects, ets_coll, null, this._knx_dimm_group.groups.Count > 1);
+                        CommunicationObject comm_obj = GenericComponent.KnxGroupIntoCommObjExt(_parent, this._knx_dimm_group.groups[0].RawAddress, this._knx_dimm_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.DimmStatus, comm_objects, ets_coll, null, this._knx_dimm_group.groups.Count > 1);
                         if (comm_obj != null)
                             this._dimm_comm_obj = comm_obj;
                         else
@@ -276,7 +276,7 @@ namespace sysComponents
 
                         for (int i = 1; i < this._knx_dimm_group.groups.Count; ++i)
                         {
-                            if (GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)_parent, this._knx_dimm_group.groups[i].RawAddress, this._knx_dimm_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.DimmStatus, comm_objects, ets_coll, this._dimm_comm_obj, true) != this._dimm_comm_obj)
+                            if (GenericComponent.KnxGroupIntoCommObjExt(_parent, this._knx_dimm_group.groups[i].RawAddress, this._knx_dimm_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.DimmStatus, comm_objects, ets_coll, this._dimm_comm_obj, true) != this._dimm_comm_obj)
                                 return false;
                         }
                     }
@@ -285,7 +285,7 @@ namespace sysComponents
                 {
                     if (this._knx_value_group != null && this._knx_value_group.groups.Count > 0)
                     {
-                        CommunicationObject comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)_parent, this._knx_value_group.groups[0].RawAddress, this._knx_value_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.ValueStatus, comm_objects, ets_coll, null, this._knx_value_group.groups.Count > 1);
+                        CommunicationObject comm_obj = GenericComponent.KnxGroupIntoCommObjExt(_parent, this._knx_value_group.groups[0].RawAddress, this._knx_value_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.ValueStatus, comm_objects, ets_coll, null, this._knx_value_group.groups.Count > 1);
                         if (comm_obj != null)
                             this._value_comm_obj = comm_obj;
                         else
@@ -293,7 +293,7 @@ namespace sysComponents
 
                         for (int i = 1; i < this._knx_value_group.groups.Count; ++i)
                         {
-                            if (GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)_parent, this._knx_value_group.groups[i].RawAddress, this._knx_value_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.ValueStatus, comm_objects, ets_coll, this._value_comm_obj, true) != this._value_comm_obj)
+                            if (GenericComponent.KnxGroupIntoCommObjExt(_parent, this._knx_value_group.groups[i].RawAddress, this._knx_value_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.ValueStatus, comm_objects, ets_coll, this._value_comm_obj, true) != this._value_comm_obj)
                                 return false;
                         }
                     }
@@ -301,7 +301,7 @@ namespace sysComponents
                     // Stop and move use the LightStatus function type.
                     if (this._knx_stop_group != null && this._knx_stop_group.groups.Count > 0)
                     {
-                        CommunicationObject comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)_parent, this._knx_stop_group.groups[0].RawAddress, this._knx_stop_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.LightStatus, comm_objects, ets_coll, null, this._knx_stop_group.groups.Count > 1);
+                        CommunicationObject comm_obj = GenericComponent.KnxGroupIntoCommObjExt(_parent, this._knx_stop_group.groups[0].RawAddress, this._knx_stop_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.LightStatus, comm_objects, ets_coll, null, this._knx_stop_group.groups.Count > 1);
                         if (comm_obj != null)
                             this._stop_comm_obj = comm_obj;
                         else
@@ -309,14 +309,14 @@ namespace sysComponents
 
                         for (int i = 1; i < this._knx_stop_group.groups.Count; ++i)
                         {
-                            if (GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)_parent, this._knx_stop_group.groups[i].RawAddress, this._knx_stop_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.LightStatus, comm_objects, ets_coll, this._stop_comm_obj, true) != this._stop_comm_obj)
+                            if (GenericComponent.KnxGroupIntoCommObjExt(_parent, this._knx_stop_group.groups[i].RawAddress, this._knx_stop_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.LightStatus, comm_objects, ets_coll, this._stop_comm_obj, true) != this._stop_comm_obj)
                                 return false;
                         }
                     }
 
                     if (this._knx_move_group != null && this._knx_move_group.groups.Count > 0)
                     {
-                        CommunicationObject comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)_parent, this._knx_move_group.groups[0].RawAddress, this._knx_move_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.LightStatus, comm_objects, ets_coll, null, this._knx_move_group.groups.Count > 1);
+                        CommunicationObject comm_obj = GenericComponent.KnxGroupIntoCommObjExt(_parent, this._knx_move_group.groups[0].RawAddress, this._knx_move_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.LightStatus, comm_objects, ets_coll, null, this._knx_move_group.groups.Count > 1);
                         if (comm_obj != null)
                             this._move_comm_obj = comm_obj;
                         else
@@ -324,7 +324,7 @@ namespace sysComponents
 
                         for (int i = 1; i < this._knx_move_group.groups.Count; ++i)
                         {
-                            if (GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)_parent, this._knx_move_group.groups[i].RawAddress, this._knx_move_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.LightStatus, comm_objects, ets_coll, this._move_comm_obj, true) != this._move_comm_obj)
+                            if (GenericComponent.KnxGroupIntoCommObjExt(_parent, this._knx_move_group.groups[i].RawAddress, this._knx_move_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.LightStatus, comm_objects, ets_coll, this._move_comm_obj, true) != this._move_comm_obj)
                                 return false;
                         }
                     }

@@ -115,7 +115,7 @@ namespace sysComponents
             {
                 // The last argument tells the helper that more addresses will be attached to this
                 // object when the group lists more than one.
-                CommunicationObject temp1 = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)_parent, _knx_mode_group.groups[0].RawAddress, _knx_mode_group.groups[0].ToString(),
+                CommunicationObject temp1 = GenericComponent.KnxGroupIntoCommObjExt(_parent, _knx_mode_group.groups[0].RawAddress, _knx_mode_group.groups[0].ToString(),
                 true, CommunicationObject.ObjFunctionType.DPT_HVAC_MODE, comm_objects, ets_coll, 
                 null, (_knx_mode_group.groups.Count>1));
                 if (temp1 != null)
@@ -130,7 +130,7 @@ namespace sysComponents
                 // resolve to that same object (temp1), otherwise generation is reported as failed.
                 for (int i = 1; i < _knx_mode_group.groups.Count; i++)
                 {
-                    if (GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)_parent, _knx_mode_group.groups[i].RawAddress, _knx_mode_group.groups[i].ToString(),
+                    if (GenericComponent.KnxGroupIntoCommObjExt(_parent, _knx_mode_group.groups[i].RawAddress, _knx_mode_group.groups[i].ToString(),
                         true, CommunicationObject.ObjFunctionType.DPT_HVAC_MODE, comm_objects, ets_coll,
                         temp1, true) != temp1)
                     {

@@ -62,11 +62,11 @@ namespace sysComponents
         {
             comm_obj = null;
             if (!_use_gateway || group.groups.Count == 0) return true;
-            comm_obj = GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)_parent, group.groups[0].RawAddress, group.groups[0].ToString(),
+            comm_obj = GenericComponent.KnxGroupIntoCommObjExt(_parent, group.groups[0].RawAddress, group.groups[0].ToString(),
                 true, CommunicationObject.ObjFunctionType.TemperatureSetpoint_command, comm_objects, ets_coll, null, group.groups.Count > 1);
             if (comm_obj == null) return false;
             for (int i = 1; i < group.groups.Count; i++)
-                if (GenericComponent.KnxGroupIntoCommObjExt((GenericComponent)_parent, group.groups[i].RawAddress, group.groups[i].ToString(),
+                if (GenericComponent.KnxGroupIntoCommObjExt(_parent, group.groups[i].RawAddress, group.groups[i].ToString(),
                     true, CommunicationObject.ObjFunctionType.TemperatureSetpoint_command, comm_objects, ets_coll, comm_obj, true) != comm_obj)
                     return false;
             return true;

@@ -193,7 +193,7 @@ namespace sysComponents.Hue
                     if (json_lights[i.ToString()] != null)
                     {
                         HueLight _new_light;
-                        _new_light = (HueLight)json_lights[i.ToString()].ToObject<HueLight>();
+                        _new_light = json_lights[i.ToString()].ToObject<HueLight>();
                         // Each light and its state object get back-references so that later
                         // changes can reach this bridge.
                         _new_light.bridge = this;
@@ -221,7 +221,7 @@ namespace sysComponents.Hue
                     if (json_groups[i.ToString()] != null)
                     {
                         HueGroup _new_group;
-                        _new_group = (HueGroup)json_groups[i.ToString()].ToObject<HueGroup>();
+                        _new_group = json_groups[i.ToString()].ToObject<HueGroup>();
                         _new_group.bridge = this;
                         _new_group.ID = i;
                         // The group's action object points back to its group, in the same way a
