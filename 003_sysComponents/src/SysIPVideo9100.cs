@@ -198,9 +198,8 @@ namespace sysComponents
 
         private List<GenericStatusDesc> generateStatusForIP9100()
         {
-            List<GenericStatusDesc> list_status = new List<GenericStatusDesc>();
             //nothing so far
-            return list_status;
+            return new List<GenericStatusDesc>();
         }
 
         #endregion

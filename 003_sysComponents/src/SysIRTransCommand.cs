@@ -273,9 +273,7 @@ namespace sysComponents
 					commandPayload += cmd.data[i] + "|";
 				}
 				
-				string command = str1 + "&&" + commandPayload;
-				
-				return command;
+				return str1 + "&&" + commandPayload;
 			} else if (cmd_pam.GetType() == typeof(SysIRTrans.GC_Command_Data)) {
 				SysIRTrans.GC_Command_Data cmd = (SysIRTrans.GC_Command_Data)cmd_pam;
 				

@@ -67,10 +67,7 @@ namespace sysComponents
 
         public string getTextForObject(object obj)
         {
-            // The variable is named light but it holds one word of the list, which is a string.
-            var light = obj as string;
-
-            return light;
+            return obj as string;
         }
     }
 }
