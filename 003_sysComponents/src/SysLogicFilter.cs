@@ -223,39 +223,39 @@ namespace sysComponents
                 // BrowsableAttribute, which holds because each of these properties is declared
                 // with [Browsable(true)]; removing that attribute from a property would make this
                 // lookup fail.
-                System.ComponentModel.BrowsableAttribute myAttry2 = (System.ComponentModel.BrowsableAttribute)props["delay_timebase"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
+                System.ComponentModel.BrowsableAttribute browsable = (System.ComponentModel.BrowsableAttribute)props["delay_timebase"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
                 // BrowsableAttribute instances are shared by TypeDescriptor across every object of
                 // this type, so flipping the private "browsable" field changes visibility for all
                 // filters, not just this one; that is why every branch sets the value explicitly
                 // rather than only switching it on.
-                myAttry2.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, true);
-                myAttry2 = (System.ComponentModel.BrowsableAttribute)props["delay_factor"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                myAttry2.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, true);
+                browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(browsable, true);
+                browsable = (System.ComponentModel.BrowsableAttribute)props["delay_factor"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
+                browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(browsable, true);
             }
             else
             {
-                System.ComponentModel.BrowsableAttribute myAttry2 = (System.ComponentModel.BrowsableAttribute)props["delay_timebase"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                myAttry2.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, false);
-                myAttry2 = (System.ComponentModel.BrowsableAttribute)props["delay_factor"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                myAttry2.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, false);
+                System.ComponentModel.BrowsableAttribute browsable = (System.ComponentModel.BrowsableAttribute)props["delay_timebase"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
+                browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(browsable, false);
+                browsable = (System.ComponentModel.BrowsableAttribute)props["delay_factor"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
+                browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(browsable, false);
             }
             if (_use_gate_function)
             {
-                System.ComponentModel.BrowsableAttribute myAttry2 = (System.ComponentModel.BrowsableAttribute)props["gate_mode_inverted"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                myAttry2.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, true);
-                myAttry2 = (System.ComponentModel.BrowsableAttribute)props["gate_status_at_startup"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                myAttry2.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, true);
-                myAttry2 = (System.ComponentModel.BrowsableAttribute)props["KNX_gate_group"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                myAttry2.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, true);
+                System.ComponentModel.BrowsableAttribute browsable = (System.ComponentModel.BrowsableAttribute)props["gate_mode_inverted"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
+                browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(browsable, true);
+                browsable = (System.ComponentModel.BrowsableAttribute)props["gate_status_at_startup"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
+                browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(browsable, true);
+                browsable = (System.ComponentModel.BrowsableAttribute)props["KNX_gate_group"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
+                browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(browsable, true);
             }
             else
             {
-                System.ComponentModel.BrowsableAttribute myAttry2 = (System.ComponentModel.BrowsableAttribute)props["gate_mode_inverted"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                myAttry2.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, false);
-                myAttry2 = (System.ComponentModel.BrowsableAttribute)props["gate_status_at_startup"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                myAttry2.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, false);
-                myAttry2 = (System.ComponentModel.BrowsableAttribute)props["KNX_gate_group"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
-                myAttry2.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(myAttry2, false);
+                System.ComponentModel.BrowsableAttribute browsable = (System.ComponentModel.BrowsableAttribute)props["gate_mode_inverted"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
+                browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(browsable, false);
+                browsable = (System.ComponentModel.BrowsableAttribute)props["gate_status_at_startup"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
+                browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(browsable, false);
+                browsable = (System.ComponentModel.BrowsableAttribute)props["KNX_gate_group"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)];
+                browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(browsable, false);
             }
             // Forces the grid to re-query the changed Browsable values; without it the old rows
             // stay visible until reselection.
