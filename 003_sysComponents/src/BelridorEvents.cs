@@ -86,7 +86,7 @@ namespace sysComponents
 
             // Default is output when the attribute is missing or not an integer; an integer
             // outside the enum range is still cast through unchanged.
-            _gateway_type = (SysBelridorComp.SysBelridorCompGwType) SysBelridorComp.SysBelridorCompGwType.output;
+            _gateway_type = SysBelridorComp.SysBelridorCompGwType.output;
             if (XmlElement.Attributes["gateway_type"] != null)
             {
                 int ii = 0;

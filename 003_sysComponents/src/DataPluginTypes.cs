@@ -231,7 +231,7 @@ namespace sysComponents
                 XmlElement root = ((SysComp)obj).my_node.OwnerDocument.DocumentElement;
                 // The context instance must be both a SysComp and a GenericComponent, or these
                 // casts throw.
-                System.ComponentModel.PropertyDescriptorCollection des = ((commComponents.GlobalizedPropertyGrid.GlobalizedObject)(GenericComponent)context.Instance).GetProperties();
+                System.ComponentModel.PropertyDescriptorCollection des = ((GenericComponent)context.Instance).GetProperties();
                 // show the editor
                  GraphicEditor.SystemGraphicEditorForm frm = new GraphicEditor.SystemGraphicEditorForm(ref obj,des);
                 frm.TopLevel = true;

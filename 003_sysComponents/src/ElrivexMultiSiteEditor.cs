@@ -152,7 +152,7 @@ namespace sysComponents
                             Directory.Delete(destination_dir, true);
                         }
                     }
-                    value = (object) open_file_dialog.FileName;
+                    value = open_file_dialog.FileName;
                 }
             }
 

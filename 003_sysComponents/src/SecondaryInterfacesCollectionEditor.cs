@@ -34,7 +34,7 @@ namespace sysComponents {
 			UndoRedoManager.Instance().saveStackCondition();
 			editor.my_list = new List<Interface>();
 			foreach (Interface interfaceObj in list) {
-				var item = (Interface)interfaceObj.Clone();
+				var item = interfaceObj.Clone();
 				item.parent = par;
 				item.CachedDataReference = interfaceObj.CachedDataReference;
 				editor.my_list.Add(item);

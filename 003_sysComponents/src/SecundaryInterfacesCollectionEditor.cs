@@ -17,7 +17,7 @@ namespace sysComponents
             SysEtsComp _theComp = (SysEtsComp)context.Instance;
             CollectionEditorPlus ed = new CollectionEditorPlus();
             ed.SetObjType(typeof(Interface));
-            ed.SetObjParent((object)_theComp);
+            ed.SetObjParent(_theComp);
             ed.max_elements = 254;
             ed.CachedDataRequired = true;
             if (value == null)
@@ -36,7 +36,7 @@ namespace sysComponents
             {
                 // Items are cloned so edits in the dialog leave the caller's list untouched until
                 // OK; the cached-data reference is carried over separately from the clone.
-                Interface _new = (Interface)i.Clone();
+                Interface _new = i.Clone();
                 _new.CachedDataReference = i.CachedDataReference;
                 // Physical number and exported ETS are read from each item's XML attributes; a
                 // missing attribute throws here.

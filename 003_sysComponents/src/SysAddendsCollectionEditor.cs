@@ -41,7 +41,7 @@ namespace sysComponents
             m.my_list = new List<SysAddend>();
             foreach (SysAddend v1 in v)
             {
-                SysAddend input1 = (SysAddend)v1.Clone();
+                SysAddend input1 = v1.Clone();
                 m.my_list.Add(input1);
             }
             UndoMethods.UndoRedoManager.Instance().restoreStackCondition();

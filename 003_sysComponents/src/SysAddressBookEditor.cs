@@ -21,7 +21,7 @@ namespace sysComponents
         {
             SysComp _comp = (SysComp)context.Instance;
             CollectionEditorPlus _editor = new CollectionEditorPlus();
-            _editor.SetObjParent((object)_comp);
+            _editor.SetObjParent(_comp);
             _editor.SetObjType(typeof(SysAddressBook));
             
             List<SysAddressBook> book = (List<SysAddressBook>)value;

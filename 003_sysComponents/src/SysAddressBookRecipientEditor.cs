@@ -22,7 +22,7 @@ namespace sysComponents
         {
             SysAddressBook _comp = (SysAddressBook)context.Instance;
             CollectionEditorPlus _editor = new CollectionEditorPlus();
-            _editor.SetObjParent((object)_comp);
+            _editor.SetObjParent(_comp);
             _editor.SetObjType(typeof(SysAddressBookRecipient));
 
             List<SysAddressBookRecipient> recip = (List<SysAddressBookRecipient>)value;

@@ -1265,7 +1265,7 @@ namespace sysComponents
                                     // "12|50" gives the key "1011|12|50" and the value (12, 50).
                                     // MigrateOldCommands rebuilds the same key to find the
                                     // replacement, so the two formats must stay identical.
-                                    string key = ((int)evt._cond_1_command_code).ToString() + "|" + evt.cond_1_parameters;
+                                    string key = evt._cond_1_command_code.ToString() + "|" + evt.cond_1_parameters;
                                     // The same old command with the same parameters can appear in
                                     // several conditions or events. Only the first occurrence is
                                     // added, because Dictionary.Add throws on a duplicate key.
@@ -1291,7 +1291,7 @@ namespace sysComponents
                                 if (value1 != -1)
                                 {
                                     Tuple<Int32, Int32> val = Tuple.Create<Int32, Int32>(value1, value2);
-                                    string key = ((int)evt._cond_2_command_code).ToString() + "|" + evt.cond_2_parameters;
+                                    string key = evt._cond_2_command_code.ToString() + "|" + evt.cond_2_parameters;
                                     if (!ret.ContainsKey(key))
                                     {
                                         ret.Add(key, val);
@@ -1314,7 +1314,7 @@ namespace sysComponents
                                 if (value1 != -1)
                                 {
                                     Tuple<Int32, Int32> val = Tuple.Create<Int32, Int32>(value1, value2);
-                                    string key = ((int)evt._cond_3_command_code).ToString() + "|" + evt.cond_3_parameters;
+                                    string key = evt._cond_3_command_code.ToString() + "|" + evt.cond_3_parameters;
                                     if (!ret.ContainsKey(key))
                                     {
                                         ret.Add(key, val);
@@ -1343,7 +1343,7 @@ namespace sysComponents
                                 if (value1 != -1)
                                 {
                                     Tuple<Int32, Int32> val = Tuple.Create<Int32, Int32>(value1, value2);
-                                    string key = ((int)evt._cond_1_command_code).ToString() + "|" + evt.cond_1_parameters;
+                                    string key = evt._cond_1_command_code.ToString() + "|" + evt.cond_1_parameters;
                                     if (!ret.ContainsKey(key))
                                     {
                                         ret.Add(key, val);
@@ -1366,7 +1366,7 @@ namespace sysComponents
                                 if (value1 != -1)
                                 {
                                     Tuple<Int32, Int32> val = Tuple.Create<Int32, Int32>(value1, value2);
-                                    string key = ((int)evt._cond_2_command_code).ToString() + "|" + evt.cond_2_parameters;
+                                    string key = evt._cond_2_command_code.ToString() + "|" + evt.cond_2_parameters;
                                     if (!ret.ContainsKey(key))
                                     {
                                         ret.Add(key, val);
@@ -1391,7 +1391,7 @@ namespace sysComponents
                                 if (value1 != -1 || value2 != -1)
                                 {
                                     Tuple<Int32, Int32> val = Tuple.Create<Int32, Int32>(value1, value2);
-                                    string key = ((int)evt._cond_3_command_code).ToString() + "|" + evt.cond_3_parameters;
+                                    string key = evt._cond_3_command_code.ToString() + "|" + evt.cond_3_parameters;
                                     if (!ret.ContainsKey(key))
                                     {
                                         ret.Add(key, val);
@@ -1420,7 +1420,7 @@ namespace sysComponents
                     {
                         // This key must be built exactly as in ContainsOldCommand, or the lookup
                         // in new_parameters misses and the condition is left unchanged.
-                        string key = ((int)evt._cond_1_command_code).ToString() + "|" + evt.cond_1_parameters;
+                        string key = evt._cond_1_command_code.ToString() + "|" + evt.cond_1_parameters;
                         if (new_parameters.ContainsKey(key))
                         {
                             Tuple<string, string> new_value = new_parameters[key];
@@ -1435,7 +1435,7 @@ namespace sysComponents
                     }
                     else if(evt._cond_1_command_code == OLD_CMD_SET_TILT)
                     {
-                        string key = ((int)evt._cond_1_command_code).ToString() + "|" + evt.cond_1_parameters;
+                        string key = evt._cond_1_command_code.ToString() + "|" + evt.cond_1_parameters;
                         if (new_parameters.ContainsKey(key))
                         {
                             Tuple<string, string> new_value = new_parameters[key];
@@ -1446,7 +1446,7 @@ namespace sysComponents
                     }
                     if (evt._cond_2_command_code == OLD_CMD_SET_SHADE)
                     {
-                        string key = ((int)evt._cond_2_command_code).ToString() + "|" + evt.cond_2_parameters;
+                        string key = evt._cond_2_command_code.ToString() + "|" + evt.cond_2_parameters;
                         if (new_parameters.ContainsKey(key))
                         {
                             Tuple<string, string> new_value = new_parameters[key];
@@ -1457,7 +1457,7 @@ namespace sysComponents
                     }
                     else if (evt._cond_2_command_code == OLD_CMD_SET_TILT)
                     {
-                        string key = ((int)evt._cond_2_command_code).ToString() + "|" + evt.cond_2_parameters;
+                        string key = evt._cond_2_command_code.ToString() + "|" + evt.cond_2_parameters;
                         if (new_parameters.ContainsKey(key))
                         {
                             Tuple<string, string> new_value = new_parameters[key];
@@ -1468,7 +1468,7 @@ namespace sysComponents
                     }
                     if (evt._cond_3_command_code == OLD_CMD_SET_SHADE)
                     {
-                        string key = ((int)evt._cond_3_command_code).ToString() + "|" + evt.cond_3_parameters;
+                        string key = evt._cond_3_command_code.ToString() + "|" + evt.cond_3_parameters;
                         if (new_parameters.ContainsKey(key))
                         {
                             Tuple<string, string> new_value = new_parameters[key];
@@ -1479,7 +1479,7 @@ namespace sysComponents
                     }
                     else if (evt._cond_3_command_code == OLD_CMD_SET_TILT)
                     {
-                        string key = ((int)evt._cond_3_command_code).ToString() + "|" + evt.cond_3_parameters;
+                        string key = evt._cond_3_command_code.ToString() + "|" + evt.cond_3_parameters;
                         if (new_parameters.ContainsKey(key))
                         {
                             Tuple<string, string> new_value = new_parameters[key];
@@ -1496,7 +1496,7 @@ namespace sysComponents
                 {
                     if (evt._cond_1_command_code == OLD_CMD_SET_SHADE)
                     {
-                        string key = ((int)evt._cond_1_command_code).ToString() + "|" + evt.cond_1_parameters;
+                        string key = evt._cond_1_command_code.ToString() + "|" + evt.cond_1_parameters;
                         if (new_parameters.ContainsKey(key))
                         {
                             Tuple<string, string> new_value = new_parameters[key];
@@ -1507,7 +1507,7 @@ namespace sysComponents
                     }
                     else if (evt._cond_1_command_code == OLD_CMD_SET_TILT)
                     {
-                        string key = ((int)evt._cond_1_command_code).ToString() + "|" + evt.cond_1_parameters;
+                        string key = evt._cond_1_command_code.ToString() + "|" + evt.cond_1_parameters;
                         if (new_parameters.ContainsKey(key))
                         {
                             Tuple<string, string> new_value = new_parameters[key];
@@ -1518,7 +1518,7 @@ namespace sysComponents
                     }
                     if (evt._cond_2_command_code == OLD_CMD_SET_SHADE)
                     {
-                        string key = ((int)evt._cond_2_command_code).ToString() + "|" + evt.cond_2_parameters;
+                        string key = evt._cond_2_command_code.ToString() + "|" + evt.cond_2_parameters;
                         if (new_parameters.ContainsKey(key))
                         {
                             Tuple<string, string> new_value = new_parameters[key];
@@ -1529,7 +1529,7 @@ namespace sysComponents
                     }
                     else if (evt._cond_2_command_code == OLD_CMD_SET_TILT)
                     {
-                        string key = ((int)evt._cond_2_command_code).ToString() + "|" + evt.cond_2_parameters;
+                        string key = evt._cond_2_command_code.ToString() + "|" + evt.cond_2_parameters;
                         if (new_parameters.ContainsKey(key))
                         {
                             Tuple<string, string> new_value = new_parameters[key];
@@ -1540,7 +1540,7 @@ namespace sysComponents
                     }
                     if (evt._cond_3_command_code == OLD_CMD_SET_SHADE)
                     {
-                        string key = ((int)evt._cond_3_command_code).ToString() + "|" + evt.cond_3_parameters;
+                        string key = evt._cond_3_command_code.ToString() + "|" + evt.cond_3_parameters;
                         if (new_parameters.ContainsKey(key))
                         {
                             Tuple<string, string> new_value = new_parameters[key];
@@ -1551,7 +1551,7 @@ namespace sysComponents
                     }
                     else if (evt._cond_3_command_code == OLD_CMD_SET_TILT)
                     {
-                        string key = ((int)evt._cond_3_command_code).ToString() + "|" + evt.cond_3_parameters;
+                        string key = evt._cond_3_command_code.ToString() + "|" + evt.cond_3_parameters;
                         if (new_parameters.ContainsKey(key))
                         {
                             Tuple<string, string> new_value = new_parameters[key];

@@ -96,7 +96,7 @@ namespace sysComponents
                     {
                         // Resolves the stored id through the Belridor project. The cast assumes the
                         // returned object is a BelridorOutput.
-                        _output_group = (BelridorOutput)this._parent.getBelridorQSPrj().GetOutputForID(groupid);
+                        _output_group = this._parent.getBelridorQSPrj().GetOutputForID(groupid);
                     }
                 }
             }

@@ -39,7 +39,7 @@ namespace sysComponents
             foreach (var v in objs.Values)
             {
                 // Edits work on clones, so Cancel leaves the original units untouched.
-                SysCDZDevice obj = (SysCDZDevice)v.Clone();
+                SysCDZDevice obj = v.Clone();
                 form.my_list.Add(obj);
             }
 

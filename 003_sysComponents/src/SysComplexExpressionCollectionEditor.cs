@@ -39,7 +39,7 @@ namespace sysComponents
             foreach (SysComplexExpression tmp_obj in my_list)
             {
                 //not hooked in the UndoRedoMngr
-                SysComplexExpression clone_obj = (SysComplexExpression)tmp_obj.Clone();
+                SysComplexExpression clone_obj = tmp_obj.Clone();
                 editor.my_list.Add(clone_obj);
             }
             UndoMethods.UndoRedoManager.Instance().restoreStackCondition();

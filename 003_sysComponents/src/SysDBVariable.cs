@@ -380,7 +380,7 @@ namespace sysComponents
         {
             XmlElement temp_element = (XmlElement)node;
             _index = Int32.Parse(temp_element.GetAttribute("index"));
-            _name = (string)temp_element.GetAttribute("label");
+            _name = temp_element.GetAttribute("label");
             // Older files may have no db_id. A new one is generated and written back onto the
             // node, so the same id is kept the next time the document is saved.
             if (temp_element.Attributes["db_id"] != null)
@@ -397,7 +397,7 @@ namespace sysComponents
             // culture before parsing. For example, "2.5" becomes "2,5" under a culture that uses a
             // comma, and parses to 2.5.
             _conversion_factor = Double.Parse(temp_element.GetAttribute("conversion_factor").Replace(".", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
-            _unit_of_measure = (string)temp_element.GetAttribute("unit_of_measure");
+            _unit_of_measure = temp_element.GetAttribute("unit_of_measure");
             _val_type = (SysLogValueType)Int32.Parse(temp_element.GetAttribute("val_type"));
             // A missing val_source is read as KNX.
             if (!String.IsNullOrEmpty(temp_element.GetAttribute("val_source")))

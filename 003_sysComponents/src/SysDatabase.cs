@@ -97,7 +97,7 @@ namespace sysComponents
             {
                 foreach (SysDBVariable curr_var in this._variables.Values)
                 {
-                    if (curr_var.KNX_group != null && ((KnxGroupAddress)curr_var.KNX_group).hasKNXGroup(knxGroup))
+                    if (curr_var.KNX_group != null && curr_var.KNX_group.hasKNXGroup(knxGroup))
                     { 
                         ptr.PointersCollection.Add(new PointerItem(curr_var.name));
                     }
@@ -170,7 +170,7 @@ namespace sysComponents
                 CommunicationObject main_co = null;
                 // Only bus-sourced variables with at least one group get a communication object;
                 // others are left for the post pass or skipped.
-                if (curr_var.val_source == SysLogValueSource.KNX && curr_var.KNX_group != null && ((KnxGroupAddress)curr_var.KNX_group).groups.Count > 0)
+                if (curr_var.val_source == SysLogValueSource.KNX && curr_var.KNX_group != null && curr_var.KNX_group.groups.Count > 0)
                 {
                     // Send is the fallback for any value type the switch does not list.
                     CommunicationObject.ObjFunctionType obj_type = CommunicationObject.ObjFunctionType.Send;
@@ -226,14 +226,14 @@ namespace sysComponents
                     // The first group becomes the main object; the last argument flags it as
                     // shared when more groups follow.
                     main_co = GenericComponent.KnxGroupIntoCommObjExt(this,
-                                                                      ((KnxGroupAddress)curr_var.KNX_group).groups[0].RawAddress,
-                                                                      ((KnxGroupAddress)curr_var.KNX_group).groups[0].ToString(),
+                                                                      curr_var.KNX_group.groups[0].RawAddress,
+                                                                      curr_var.KNX_group.groups[0].ToString(),
                                                                       true,
                                                                       obj_type,
                                                                       comm_objects,
                                                                       ets_coll,
                                                                       null,
-                                                                      ((KnxGroupAddress)curr_var.KNX_group).groups.Count > 1);
+                                                                      curr_var.KNX_group.groups.Count > 1);
 
                     if (main_co != null)
                         curr_var._main_comm_obj = main_co;
@@ -242,11 +242,11 @@ namespace sysComponents
 
                     // Extra groups start at index 1 and are passed main_co so they attach to it;
                     // any result other than main_co aborts generation.
-                    for (int i = 1; i < ((KnxGroupAddress)curr_var.KNX_group).groups.Count; i++)
+                    for (int i = 1; i < curr_var.KNX_group.groups.Count; i++)
                     {
                         CommunicationObject sec_co = GenericComponent.KnxGroupIntoCommObjExt(this,
-                                                                                             ((KnxGroupAddress)curr_var.KNX_group).groups[i].RawAddress,
-                                                                                             ((KnxGroupAddress)curr_var.KNX_group).groups[i].ToString(),
+                                                                                             curr_var.KNX_group.groups[i].RawAddress,
+                                                                                             curr_var.KNX_group.groups[i].ToString(),
                                                                                              true,
                                                                                              obj_type,
                                                                                              comm_objects,

@@ -49,7 +49,7 @@ namespace sysComponents
             {
                 // Editing works on clones, so cancelling the dialog leaves the original list
                 // unchanged.
-                SysTesterTest copy_obj = (SysTesterTest)et.Clone();
+                SysTesterTest copy_obj = et.Clone();
 
                 newEditor.my_list.Add(copy_obj);
             }

@@ -1425,7 +1425,7 @@ namespace sysComponents
 						{
 								if (commonDefs.LastAnalyzedFunctions != null)
 								{
-										((List<object>)commonDefs.LastAnalyzedFunctions).Clear();
+										commonDefs.LastAnalyzedFunctions.Clear();
 										commonDefs.LastAnalyzedFunctions = null;
 								}
 								

@@ -238,9 +238,9 @@ namespace sysComponents
                     {
                         // Only the first address of a group creates the object. The last argument
                         // is true when more addresses follow, so the object is marked as shared.
-                        if (light.knx_on_off_group != null && ((KnxGroupAddress)light.knx_on_off_group).groups.Count > 0)
+                        if (light.knx_on_off_group != null && light.knx_on_off_group.groups.Count > 0)
                         {
-                            var newCommObject = KnxGroupIntoCommObjExt((GenericComponent)this, ((KnxGroupAddress)light.knx_on_off_group).groups[0].RawAddress, ((KnxGroupAddress)light.knx_on_off_group).groups[0].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN, comm_objects, ets_coll, null, ((KnxGroupAddress)light.knx_on_off_group).groups.Count > 1);
+                            var newCommObject = KnxGroupIntoCommObjExt(this, light.knx_on_off_group.groups[0].RawAddress, light.knx_on_off_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN, comm_objects, ets_coll, null, light.knx_on_off_group.groups.Count > 1);
                             if (newCommObject != null)
                             {
                                 light._knx_on_off_comm_obj = newCommObject;
@@ -253,9 +253,9 @@ namespace sysComponents
                             // Each further address in the same group is passed the first object
                             // and has to return that same instance. Any other result means the
                             // addresses could not be merged onto one object, and generation fails.
-                            for (var i = 1; i < ((KnxGroupAddress)light.knx_on_off_group).groups.Count; i++)
+                            for (var i = 1; i < light.knx_on_off_group.groups.Count; i++)
                             {
-                                var communicationObject = KnxGroupIntoCommObjExt((GenericComponent)this, ((KnxGroupAddress)light.knx_on_off_group).groups[i].RawAddress, ((KnxGroupAddress)light.knx_on_off_group).groups[i].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN, comm_objects, ets_coll, newCommObject, true);
+                                var communicationObject = KnxGroupIntoCommObjExt(this, light.knx_on_off_group.groups[i].RawAddress, light.knx_on_off_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN, comm_objects, ets_coll, newCommObject, true);
                                 if (communicationObject != newCommObject)
                                 {
                                     return false;
@@ -267,11 +267,11 @@ namespace sysComponents
                         // never gets byte or percent objects.
                         if (light.isDimmer())
                         {
-                            if (light.knx_value_group != null && ((KnxGroupAddress)light.knx_value_group).groups.Count > 0)
+                            if (light.knx_value_group != null && light.knx_value_group.groups.Count > 0)
                             {
                                 // Value is linked as a byte and dimming as a percent, the same
                                 // scheme that is used for on/off.
-                                var newCommObject = KnxGroupIntoCommObjExt((GenericComponent)this, ((KnxGroupAddress)light.knx_value_group).groups[0].RawAddress, ((KnxGroupAddress)light.knx_value_group).groups[0].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN_BYTE, comm_objects, ets_coll, null, ((KnxGroupAddress)light.knx_value_group).groups.Count > 1);
+                                var newCommObject = KnxGroupIntoCommObjExt(this, light.knx_value_group.groups[0].RawAddress, light.knx_value_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN_BYTE, comm_objects, ets_coll, null, light.knx_value_group.groups.Count > 1);
                                 if (newCommObject != null)
                                 {
                                     light._knx_value_comm_obj = newCommObject;
@@ -281,9 +281,9 @@ namespace sysComponents
                                     return false;
                                 }
 
-                                for (var i = 1; i < ((KnxGroupAddress)light.knx_value_group).groups.Count; i++)
+                                for (var i = 1; i < light.knx_value_group.groups.Count; i++)
                                 {
-                                    var communicationObject = KnxGroupIntoCommObjExt((GenericComponent)this, ((KnxGroupAddress)light.knx_value_group).groups[i].RawAddress, ((KnxGroupAddress)light.knx_value_group).groups[i].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN_BYTE, comm_objects, ets_coll, newCommObject, true);
+                                    var communicationObject = KnxGroupIntoCommObjExt(this, light.knx_value_group.groups[i].RawAddress, light.knx_value_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN_BYTE, comm_objects, ets_coll, newCommObject, true);
                                     if (communicationObject != newCommObject)
                                     {
                                         return false;
@@ -291,9 +291,9 @@ namespace sysComponents
                                 }
                             }
 
-                            if (light.knx_dimm_group != null && ((KnxGroupAddress)light.knx_dimm_group).groups.Count > 0)
+                            if (light.knx_dimm_group != null && light.knx_dimm_group.groups.Count > 0)
                             {
-                                var newCommObject = KnxGroupIntoCommObjExt((GenericComponent)this, ((KnxGroupAddress)light.knx_dimm_group).groups[0].RawAddress, ((KnxGroupAddress)light.knx_dimm_group).groups[0].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN_PERCENT, comm_objects, ets_coll, null, ((KnxGroupAddress)light.knx_dimm_group).groups.Count > 1);
+                                var newCommObject = KnxGroupIntoCommObjExt(this, light.knx_dimm_group.groups[0].RawAddress, light.knx_dimm_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN_PERCENT, comm_objects, ets_coll, null, light.knx_dimm_group.groups.Count > 1);
                                 if (newCommObject != null)
                                 {
                                     light._knx_dimm_comm_obj = newCommObject;
@@ -303,9 +303,9 @@ namespace sysComponents
                                     return false;
                                 }
 
-                                for (var i = 1; i < ((KnxGroupAddress)light.knx_dimm_group).groups.Count; i++)
+                                for (var i = 1; i < light.knx_dimm_group.groups.Count; i++)
                                 {
-                                    var communicationObject = KnxGroupIntoCommObjExt((GenericComponent)this, ((KnxGroupAddress)light.knx_dimm_group).groups[i].RawAddress, ((KnxGroupAddress)light.knx_dimm_group).groups[i].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN_PERCENT, comm_objects, ets_coll, newCommObject, true);
+                                    var communicationObject = KnxGroupIntoCommObjExt(this, light.knx_dimm_group.groups[i].RawAddress, light.knx_dimm_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN_PERCENT, comm_objects, ets_coll, newCommObject, true);
                                     if (communicationObject != newCommObject)
                                     {
                                         return false;
@@ -365,12 +365,12 @@ namespace sysComponents
 
                     if (thermostat.use_gateway)
                     {
-                        if (thermostat.knx_mode_group != null && ((KnxGroupAddress)thermostat.knx_mode_group).groups.Count > 0)
+                        if (thermostat.knx_mode_group != null && thermostat.knx_mode_group.groups.Count > 0)
                         {
                             // Mode is linked as a byte and the setpoint as a float. Only these two
                             // thermostat groups are bound here. The feedback groups are only
                             // checked in HasKNXGroup.
-                            var newCommObject = KnxGroupIntoCommObjExt((GenericComponent)this, ((KnxGroupAddress)thermostat.knx_mode_group).groups[0].RawAddress, ((KnxGroupAddress)thermostat.knx_mode_group).groups[0].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN_BYTE, comm_objects, ets_coll, null, ((KnxGroupAddress)thermostat.knx_mode_group).groups.Count > 1);
+                            var newCommObject = KnxGroupIntoCommObjExt(this, thermostat.knx_mode_group.groups[0].RawAddress, thermostat.knx_mode_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN_BYTE, comm_objects, ets_coll, null, thermostat.knx_mode_group.groups.Count > 1);
                             if (newCommObject != null)
                             {
                                 thermostat._knx_mode_comm_obj = newCommObject;
@@ -380,18 +380,18 @@ namespace sysComponents
                                 return false;
                             }
 
-                            for (var i = 1; i < ((KnxGroupAddress)thermostat.knx_mode_group).groups.Count; i++)
+                            for (var i = 1; i < thermostat.knx_mode_group.groups.Count; i++)
                             {
-                                var communicationObject = KnxGroupIntoCommObjExt((GenericComponent)this, ((KnxGroupAddress)thermostat.knx_mode_group).groups[i].RawAddress, ((KnxGroupAddress)thermostat.knx_mode_group).groups[i].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN_BYTE, comm_objects, ets_coll, newCommObject, true);
+                                var communicationObject = KnxGroupIntoCommObjExt(this, thermostat.knx_mode_group.groups[i].RawAddress, thermostat.knx_mode_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN_BYTE, comm_objects, ets_coll, newCommObject, true);
                                 if (communicationObject != newCommObject)
                                 {
                                     return false;
                                 }
                             }
                         }
-                        if (thermostat.knx_setpoint_temp_group != null && ((KnxGroupAddress)thermostat.knx_setpoint_temp_group).groups.Count > 0)
+                        if (thermostat.knx_setpoint_temp_group != null && thermostat.knx_setpoint_temp_group.groups.Count > 0)
                         {
-                            var newCommObject = KnxGroupIntoCommObjExt((GenericComponent)this, ((KnxGroupAddress)thermostat.knx_setpoint_temp_group).groups[0].RawAddress, ((KnxGroupAddress)thermostat.knx_setpoint_temp_group).groups[0].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN_FLOAT, comm_objects, ets_coll, null, ((KnxGroupAddress)thermostat.knx_setpoint_temp_group).groups.Count > 1);
+                            var newCommObject = KnxGroupIntoCommObjExt(this, thermostat.knx_setpoint_temp_group.groups[0].RawAddress, thermostat.knx_setpoint_temp_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN_FLOAT, comm_objects, ets_coll, null, thermostat.knx_setpoint_temp_group.groups.Count > 1);
                             if (newCommObject != null)
                             {
                                 thermostat._knx_setpoint_comm_obj = newCommObject;
@@ -401,9 +401,9 @@ namespace sysComponents
                                 return false;
                             }
 
-                            for (var i = 1; i < ((KnxGroupAddress)thermostat.knx_setpoint_temp_group).groups.Count; i++)
+                            for (var i = 1; i < thermostat.knx_setpoint_temp_group.groups.Count; i++)
                             {
-                                var communicationObject = KnxGroupIntoCommObjExt((GenericComponent)this, ((KnxGroupAddress)thermostat.knx_setpoint_temp_group).groups[i].RawAddress, ((KnxGroupAddress)thermostat.knx_setpoint_temp_group).groups[i].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN_FLOAT, comm_objects, ets_coll, newCommObject, true);
+                                var communicationObject = KnxGroupIntoCommObjExt(this, thermostat.knx_setpoint_temp_group.groups[i].RawAddress, thermostat.knx_setpoint_temp_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN_FLOAT, comm_objects, ets_coll, newCommObject, true);
                                 if (communicationObject != newCommObject)
                                 {
                                     return false;
@@ -440,12 +440,12 @@ namespace sysComponents
 
                     if (shutter.use_gateway)
                     {
-                        if (shutter.knx_move_group != null && ((KnxGroupAddress)shutter.knx_move_group).groups.Count > 0)
+                        if (shutter.knx_move_group != null && shutter.knx_move_group.groups.Count > 0)
                         {
                             // Move and stop are plain link-in objects, while position and angle
                             // are percent objects. Each follows the same
                             // first-address/shared-object rule.
-                            var newCommObject = KnxGroupIntoCommObjExt((GenericComponent)this, ((KnxGroupAddress)shutter.knx_move_group).groups[0].RawAddress, ((KnxGroupAddress)shutter.knx_move_group).groups[0].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN, comm_objects, ets_coll, null, ((KnxGroupAddress)shutter.knx_move_group).groups.Count > 1);
+                            var newCommObject = KnxGroupIntoCommObjExt(this, shutter.knx_move_group.groups[0].RawAddress, shutter.knx_move_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN, comm_objects, ets_coll, null, shutter.knx_move_group.groups.Count > 1);
                             if (newCommObject != null)
                             {
                                 shutter._knx_move_comm_obj = newCommObject;
@@ -455,9 +455,9 @@ namespace sysComponents
                                 return false;
                             }
 
-                            for (var i = 1; i < ((KnxGroupAddress)shutter.knx_move_group).groups.Count; i++)
+                            for (var i = 1; i < shutter.knx_move_group.groups.Count; i++)
                             {
-                                var communicationObject = KnxGroupIntoCommObjExt((GenericComponent)this, ((KnxGroupAddress)shutter.knx_move_group).groups[i].RawAddress, ((KnxGroupAddress)shutter.knx_move_group).groups[i].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN, comm_objects, ets_coll, newCommObject, true);
+                                var communicationObject = KnxGroupIntoCommObjExt(this, shutter.knx_move_group.groups[i].RawAddress, shutter.knx_move_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN, comm_objects, ets_coll, newCommObject, true);
                                 if (communicationObject != newCommObject)
                                 {
                                     return false;
@@ -465,9 +465,9 @@ namespace sysComponents
                             }
                         }
 
-                        if (shutter.knx_stop_group != null && ((KnxGroupAddress)shutter.knx_stop_group).groups.Count > 0)
+                        if (shutter.knx_stop_group != null && shutter.knx_stop_group.groups.Count > 0)
                         {
-                            var newCommObject = KnxGroupIntoCommObjExt((GenericComponent)this, ((KnxGroupAddress)shutter.knx_stop_group).groups[0].RawAddress, ((KnxGroupAddress)shutter.knx_stop_group).groups[0].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN, comm_objects, ets_coll, null, ((KnxGroupAddress)shutter.knx_stop_group).groups.Count > 1);
+                            var newCommObject = KnxGroupIntoCommObjExt(this, shutter.knx_stop_group.groups[0].RawAddress, shutter.knx_stop_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN, comm_objects, ets_coll, null, shutter.knx_stop_group.groups.Count > 1);
                             if (newCommObject != null)
                             {
                                 shutter._knx_stop_comm_obj = newCommObject;
@@ -477,9 +477,9 @@ namespace sysComponents
                                 return false;
                             }
 
-                            for (var i = 1; i < ((KnxGroupAddress)shutter.knx_stop_group).groups.Count; i++)
+                            for (var i = 1; i < shutter.knx_stop_group.groups.Count; i++)
                             {
-                                var communicationObject = KnxGroupIntoCommObjExt((GenericComponent)this, ((KnxGroupAddress)shutter.knx_stop_group).groups[i].RawAddress, ((KnxGroupAddress)shutter.knx_stop_group).groups[i].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN, comm_objects, ets_coll, newCommObject, true);
+                                var communicationObject = KnxGroupIntoCommObjExt(this, shutter.knx_stop_group.groups[i].RawAddress, shutter.knx_stop_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN, comm_objects, ets_coll, newCommObject, true);
                                 if (communicationObject != newCommObject)
                                 {
                                     return false;
@@ -487,9 +487,9 @@ namespace sysComponents
                             }
                         }
 
-                        if (shutter.knx_position_group != null && ((KnxGroupAddress)shutter.knx_position_group).groups.Count > 0)
+                        if (shutter.knx_position_group != null && shutter.knx_position_group.groups.Count > 0)
                         {
-                            var newCommObject = KnxGroupIntoCommObjExt((GenericComponent)this, ((KnxGroupAddress)shutter.knx_position_group).groups[0].RawAddress, ((KnxGroupAddress)shutter.knx_position_group).groups[0].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN_PERCENT, comm_objects, ets_coll, null, ((KnxGroupAddress)shutter.knx_position_group).groups.Count > 1);
+                            var newCommObject = KnxGroupIntoCommObjExt(this, shutter.knx_position_group.groups[0].RawAddress, shutter.knx_position_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN_PERCENT, comm_objects, ets_coll, null, shutter.knx_position_group.groups.Count > 1);
                             if (newCommObject != null)
                             {
                                 shutter._knx_position_comm_obj = newCommObject;
@@ -499,9 +499,9 @@ namespace sysComponents
                                 return false;
                             }
 
-                            for (var i = 1; i < ((KnxGroupAddress)shutter.knx_position_group).groups.Count; i++)
+                            for (var i = 1; i < shutter.knx_position_group.groups.Count; i++)
                             {
-                                var communicationObject = KnxGroupIntoCommObjExt((GenericComponent)this, ((KnxGroupAddress)shutter.knx_position_group).groups[i].RawAddress, ((KnxGroupAddress)shutter.knx_position_group).groups[i].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN_PERCENT, comm_objects, ets_coll, newCommObject, true);
+                                var communicationObject = KnxGroupIntoCommObjExt(this, shutter.knx_position_group.groups[i].RawAddress, shutter.knx_position_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN_PERCENT, comm_objects, ets_coll, newCommObject, true);
                                 if (communicationObject != newCommObject)
                                 {
                                     return false;
@@ -509,9 +509,9 @@ namespace sysComponents
                             }
                         }
 
-                        if (shutter.knx_angle_group != null && ((KnxGroupAddress)shutter.knx_angle_group).groups.Count > 0)
+                        if (shutter.knx_angle_group != null && shutter.knx_angle_group.groups.Count > 0)
                         {
-                            var newCommObject = KnxGroupIntoCommObjExt((GenericComponent)this, ((KnxGroupAddress)shutter.knx_angle_group).groups[0].RawAddress, ((KnxGroupAddress)shutter.knx_angle_group).groups[0].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN_PERCENT, comm_objects, ets_coll, null, ((KnxGroupAddress)shutter.knx_angle_group).groups.Count > 1);
+                            var newCommObject = KnxGroupIntoCommObjExt(this, shutter.knx_angle_group.groups[0].RawAddress, shutter.knx_angle_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN_PERCENT, comm_objects, ets_coll, null, shutter.knx_angle_group.groups.Count > 1);
                             if (newCommObject != null)
                             {
                                 shutter._knx_angle_comm_obj = newCommObject;
@@ -521,9 +521,9 @@ namespace sysComponents
                                 return false;
                             }
 
-                            for (var i = 1; i < ((KnxGroupAddress)shutter.knx_angle_group).groups.Count; i++)
+                            for (var i = 1; i < shutter.knx_angle_group.groups.Count; i++)
                             {
-                                var communicationObject = KnxGroupIntoCommObjExt((GenericComponent)this, ((KnxGroupAddress)shutter.knx_angle_group).groups[i].RawAddress, ((KnxGroupAddress)shutter.knx_angle_group).groups[i].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN_PERCENT, comm_objects, ets_coll, newCommObject, true);
+                                var communicationObject = KnxGroupIntoCommObjExt(this, shutter.knx_angle_group.groups[i].RawAddress, shutter.knx_angle_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN_PERCENT, comm_objects, ets_coll, newCommObject, true);
                                 if (communicationObject != newCommObject)
                                 {
                                     return false;
@@ -551,9 +551,9 @@ namespace sysComponents
 
                     // An analog only links when the gateway is enabled and its value group has at
                     // least one address. Its value is treated as a float.
-                    if (analog.use_gateway && analog.knx_value_group != null && ((KnxGroupAddress)analog.knx_value_group).groups.Count > 0)
+                    if (analog.use_gateway && analog.knx_value_group != null && analog.knx_value_group.groups.Count > 0)
                     {
-                        var newCommObject = KnxGroupIntoCommObjExt((GenericComponent)this, ((KnxGroupAddress)analog.knx_value_group).groups[0].RawAddress, ((KnxGroupAddress)analog.knx_value_group).groups[0].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN_FLOAT, comm_objects, ets_coll, null, ((KnxGroupAddress)analog.knx_value_group).groups.Count > 1);
+                        var newCommObject = KnxGroupIntoCommObjExt(this, analog.knx_value_group.groups[0].RawAddress, analog.knx_value_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN_FLOAT, comm_objects, ets_coll, null, analog.knx_value_group.groups.Count > 1);
                         if (newCommObject != null)
                         {
                             analog._knx_value_comm_obj = newCommObject;
@@ -563,9 +563,9 @@ namespace sysComponents
                             return false;
                         }
 
-                        for (var i = 1; i < ((KnxGroupAddress)analog.knx_value_group).groups.Count; i++)
+                        for (var i = 1; i < analog.knx_value_group.groups.Count; i++)
                         {
-                            var communicationObject = KnxGroupIntoCommObjExt((GenericComponent)this, ((KnxGroupAddress)analog.knx_value_group).groups[i].RawAddress, ((KnxGroupAddress)analog.knx_value_group).groups[i].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN_FLOAT, comm_objects, ets_coll, newCommObject, true);
+                            var communicationObject = KnxGroupIntoCommObjExt(this, analog.knx_value_group.groups[i].RawAddress, analog.knx_value_group.groups[i].ToString(), true, CommunicationObject.ObjFunctionType.OFT_LINK_IN_FLOAT, comm_objects, ets_coll, newCommObject, true);
                             if (communicationObject != newCommObject)
                             {
                                 return false;
@@ -614,23 +614,23 @@ namespace sysComponents
                 {
                     foreach (var light in hub.light.Values)
                     {
-                        if (light.knx_dimm_group != null && ((KnxGroupAddress)light.knx_dimm_group).hasKNXGroup(knxGroup))
+                        if (light.knx_dimm_group != null && light.knx_dimm_group.hasKNXGroup(knxGroup))
                         {
                             return true;
                         }
-                        if (light.knx_on_off_fb_group != null && ((KnxGroupAddress)light.knx_on_off_fb_group).hasKNXGroup(knxGroup))
+                        if (light.knx_on_off_fb_group != null && light.knx_on_off_fb_group.hasKNXGroup(knxGroup))
                         {
                             return true;
                         }
-                        if (light.knx_on_off_group != null && ((KnxGroupAddress)light.knx_on_off_group).hasKNXGroup(knxGroup))
+                        if (light.knx_on_off_group != null && light.knx_on_off_group.hasKNXGroup(knxGroup))
                         {
                             return true;
                         }
-                        if (light.knx_value_fb_group != null && ((KnxGroupAddress)light.knx_value_fb_group).hasKNXGroup(knxGroup))
+                        if (light.knx_value_fb_group != null && light.knx_value_fb_group.hasKNXGroup(knxGroup))
                         {
                             return true;
                         }
-                        if (light.knx_value_group != null && ((KnxGroupAddress)light.knx_value_group).hasKNXGroup(knxGroup))
+                        if (light.knx_value_group != null && light.knx_value_group.hasKNXGroup(knxGroup))
                         {
                             return true;
                         }
@@ -640,23 +640,23 @@ namespace sysComponents
                 {
                     foreach (var thermostat in hub.thermostat.Values)
                     {
-                        if (thermostat.knx_setpoint_temp_group != null && ((KnxGroupAddress)thermostat.knx_setpoint_temp_group).hasKNXGroup(knxGroup))
+                        if (thermostat.knx_setpoint_temp_group != null && thermostat.knx_setpoint_temp_group.hasKNXGroup(knxGroup))
                         {
                             return true;
                         }
-                        if (thermostat.knx_mode_group != null && ((KnxGroupAddress)thermostat.knx_mode_group).hasKNXGroup(knxGroup))
+                        if (thermostat.knx_mode_group != null && thermostat.knx_mode_group.hasKNXGroup(knxGroup))
                         {
                             return true;
                         }
-                        if (thermostat.knx_actual_temp_fb_group != null && ((KnxGroupAddress)thermostat.knx_actual_temp_fb_group).hasKNXGroup(knxGroup))
+                        if (thermostat.knx_actual_temp_fb_group != null && thermostat.knx_actual_temp_fb_group.hasKNXGroup(knxGroup))
                         {
                             return true;
                         }
-                        if (thermostat.knx_setpoint_temp_fb_group != null && ((KnxGroupAddress)thermostat.knx_setpoint_temp_fb_group).hasKNXGroup(knxGroup))
+                        if (thermostat.knx_setpoint_temp_fb_group != null && thermostat.knx_setpoint_temp_fb_group.hasKNXGroup(knxGroup))
                         {
                             return true;
                         }
-                        if (thermostat.knx_modality_fb_group != null && ((KnxGroupAddress)thermostat.knx_modality_fb_group).hasKNXGroup(knxGroup))
+                        if (thermostat.knx_modality_fb_group != null && thermostat.knx_modality_fb_group.hasKNXGroup(knxGroup))
                         {
                             return true;
                         }
@@ -666,27 +666,27 @@ namespace sysComponents
                 {
                     foreach (var shutter in hub.shutter.Values)
                     {
-                        if (shutter.knx_move_group != null && ((KnxGroupAddress)shutter.knx_move_group).hasKNXGroup(knxGroup))
+                        if (shutter.knx_move_group != null && shutter.knx_move_group.hasKNXGroup(knxGroup))
                         {
                             return true;
                         }
-                        if (shutter.knx_position_group != null && ((KnxGroupAddress)shutter.knx_position_group).hasKNXGroup(knxGroup))
+                        if (shutter.knx_position_group != null && shutter.knx_position_group.hasKNXGroup(knxGroup))
                         {
                             return true;
                         }
-                        if (shutter.knx_angle_group != null && ((KnxGroupAddress)shutter.knx_angle_group).hasKNXGroup(knxGroup))
+                        if (shutter.knx_angle_group != null && shutter.knx_angle_group.hasKNXGroup(knxGroup))
                         {
                             return true;
                         }
-                        if (shutter.knx_stop_group != null && ((KnxGroupAddress)shutter.knx_stop_group).hasKNXGroup(knxGroup))
+                        if (shutter.knx_stop_group != null && shutter.knx_stop_group.hasKNXGroup(knxGroup))
                         {
                             return true;
                         }
-                        if (shutter.knx_position_fb_group != null && ((KnxGroupAddress)shutter.knx_position_fb_group).hasKNXGroup(knxGroup))
+                        if (shutter.knx_position_fb_group != null && shutter.knx_position_fb_group.hasKNXGroup(knxGroup))
                         {
                             return true;
                         }
-                        if (shutter.knx_angle_fb_group != null && ((KnxGroupAddress)shutter.knx_angle_fb_group).hasKNXGroup(knxGroup))
+                        if (shutter.knx_angle_fb_group != null && shutter.knx_angle_fb_group.hasKNXGroup(knxGroup))
                         {
                             return true;
                         }
@@ -696,11 +696,11 @@ namespace sysComponents
                 {
                     foreach (var analog in hub.analog.Values)
                     {
-                        if (analog.knx_value_group != null && ((KnxGroupAddress)analog.knx_value_group).hasKNXGroup(knxGroup))
+                        if (analog.knx_value_group != null && analog.knx_value_group.hasKNXGroup(knxGroup))
                         {
                             return true;
                         }
-                        if (analog.knx_value_fb_group != null && ((KnxGroupAddress)analog.knx_value_fb_group).hasKNXGroup(knxGroup))
+                        if (analog.knx_value_fb_group != null && analog.knx_value_fb_group.hasKNXGroup(knxGroup))
                         {
                             return true;
                         }

@@ -474,7 +474,7 @@ namespace sysComponents
                 {
                     // Dictionary.Add throws on a repeated key, so every element's index must be
                     // unique.
-                    analogCollection.Add(ld.index, (SysGWSmartHomeAnalog)ld);
+                    analogCollection.Add(ld.index, ld);
                 }
                 value = analogCollection; //return the collection
             }

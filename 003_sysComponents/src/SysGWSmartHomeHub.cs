@@ -494,7 +494,7 @@ namespace sysComponents
 				
 				var gw_json_encoded = SysGWSmartHomeUtility.CryptPayload(_json);
 
-				((XmlElement)plantConf).SetAttribute("HubJson", gw_json_encoded);
+				plantConf.SetAttribute("HubJson", gw_json_encoded);
 			}
 
 			var repNode = node["ReportedProperties"];
@@ -715,7 +715,7 @@ namespace sysComponents
 								
 				var gw_json_encoded = SysGWSmartHomeUtility.CryptPayload(_json);
 
-				((XmlElement)plantConf).SetAttribute("HubJson", gw_json_encoded);
+				plantConf.SetAttribute("HubJson", gw_json_encoded);
 			}
 			
 			

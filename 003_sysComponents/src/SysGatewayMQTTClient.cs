@@ -592,9 +592,9 @@ namespace sysComponents
                 // A field-bus object is created only when the gateway is used and the first group
                 // address exists and prints as non-empty text. Only groups[0] is used and any
                 // further groups are ignored.
-                if ((virtual_output.use_gateway) && ((KnxGroupAddress)virtual_output.knx_value_group != null) &&
+                if ((virtual_output.use_gateway) && (virtual_output.knx_value_group != null) &&
 
-                    ((KnxGroupAddress)virtual_output.knx_value_group).groups.Count > 0 && (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + "").Length > 0)
+                    virtual_output.knx_value_group.groups.Count > 0 && (virtual_output.knx_value_group.groups[0] + "").Length > 0)
                 {
 
                     CommunicationObject obj = null;
@@ -604,62 +604,62 @@ namespace sysComponents
                     {
                         case SysLogValueType.NotExistent:
                         default:
-                            obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.GetState, comm_objects, ets_coll, null);
+                            obj = KnxGroupIntoCommObjExt(this, virtual_output.knx_value_group.groups[0].RawAddress,
+                            (virtual_output.knx_value_group.groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.GetState, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.String:
-                            obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Send_value_string, comm_objects, ets_coll, null);
+                            obj = KnxGroupIntoCommObjExt(this, virtual_output.knx_value_group.groups[0].RawAddress,
+                            (virtual_output.knx_value_group.groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Send_value_string, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.bit:
-                            obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, null);
+                            obj = KnxGroupIntoCommObjExt(this, virtual_output.knx_value_group.groups[0].RawAddress,
+                            (virtual_output.knx_value_group.groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.on_off, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.UBit3:
-                            obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.dimm, comm_objects, ets_coll, null);
+                            obj = KnxGroupIntoCommObjExt(this, virtual_output.knx_value_group.groups[0].RawAddress,
+                            (virtual_output.knx_value_group.groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.dimm, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.UInt4:
-                            obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Unsigned_value_DPT_5_4, comm_objects, ets_coll, null);
+                            obj = KnxGroupIntoCommObjExt(this, virtual_output.knx_value_group.groups[0].RawAddress,
+                            (virtual_output.knx_value_group.groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Unsigned_value_DPT_5_4, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.Dec3:
-                            obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Dec3, comm_objects, ets_coll, null);
+                            obj = KnxGroupIntoCommObjExt(this, virtual_output.knx_value_group.groups[0].RawAddress,
+                            (virtual_output.knx_value_group.groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Dec3, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.Dec6:
-                            obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Dec6, comm_objects, ets_coll, null);
+                            obj = KnxGroupIntoCommObjExt(this, virtual_output.knx_value_group.groups[0].RawAddress,
+                            (virtual_output.knx_value_group.groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Dec6, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.Float:
-                            obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.value4byte, comm_objects, ets_coll, null);
+                            obj = KnxGroupIntoCommObjExt(this, virtual_output.knx_value_group.groups[0].RawAddress,
+                            (virtual_output.knx_value_group.groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.value4byte, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.Byte:
-                            obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                            (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.value1byte, comm_objects, ets_coll, null);
+                            obj = KnxGroupIntoCommObjExt(this, virtual_output.knx_value_group.groups[0].RawAddress,
+                            (virtual_output.knx_value_group.groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.value1byte, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.SignedInt:
-                            obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                           (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Scaling, comm_objects, ets_coll, null);
+                            obj = KnxGroupIntoCommObjExt(this, virtual_output.knx_value_group.groups[0].RawAddress,
+                           (virtual_output.knx_value_group.groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Scaling, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.UInt_1byte:
-                            obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                          (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Brightness_value_0_255, comm_objects, ets_coll, null);
+                            obj = KnxGroupIntoCommObjExt(this, virtual_output.knx_value_group.groups[0].RawAddress,
+                          (virtual_output.knx_value_group.groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Brightness_value_0_255, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.Int_1byte:
-                            obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                             (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Value_DPT_SIGNED_VALUE_3_BYTE, comm_objects, ets_coll, null);
+                            obj = KnxGroupIntoCommObjExt(this, virtual_output.knx_value_group.groups[0].RawAddress,
+                             (virtual_output.knx_value_group.groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Value_DPT_SIGNED_VALUE_3_BYTE, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.UInt_2byte:
                             // 2 byte unsigned
-                            obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                          (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.value2byteunsigned, comm_objects, ets_coll, null);
+                            obj = KnxGroupIntoCommObjExt(this, virtual_output.knx_value_group.groups[0].RawAddress,
+                          (virtual_output.knx_value_group.groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.value2byteunsigned, comm_objects, ets_coll, null);
                             break;
                         case SysLogValueType.Int_2byte:
                             // 2 byte signed
-                            obj = KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)virtual_output.knx_value_group).groups[0].RawAddress,
-                             (((KnxGroupAddress)virtual_output.knx_value_group).groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Value_DPT_SIGNED_VALUE, comm_objects, ets_coll, null);
+                            obj = KnxGroupIntoCommObjExt(this, virtual_output.knx_value_group.groups[0].RawAddress,
+                             (virtual_output.knx_value_group.groups[0] + ""), virtual_output._read_at_startup, CommunicationObject.ObjFunctionType.Value_DPT_SIGNED_VALUE, comm_objects, ets_coll, null);
                             break;
                     }
 

@@ -466,7 +466,7 @@ namespace sysComponents
             // Existing commands are removed first, so regenerating does not register duplicates.
             this.removeCommandDescs();
 
-            string html_name = (string)this.getHtmlName();
+            string html_name = this.getHtmlName();
             new GenericCommandDesc("resetAllCounters", Resources.SysIrisBox.IrisBox_Reset_all_counters, 0, null, html_name, index, this, 1701, 7, 10, 0x0, null).addCommandToSystem();
             new GenericCommandDesc("setPersonalCunsumptionYearBundle", Resources.SysIrisBox.IrisBox_Personal_consumption_set_year_bundle, 1, new string[] { Resources.SysIrisBox.year_bundle_kwh }, new string[] { "year_bundle_kwh" }, html_name, index, this, 1702, 7, 10, 0x0, null).addCommandToSystem();
             // From here on, commands use the "Meter"-suffixed name together with each counter's
@@ -480,7 +480,7 @@ namespace sysComponents
             }
             // One offset command is added per enabled temperature probe. Disabled probes get none,
             // so the number of commands follows the probe configuration.
-            html_name = (string)this.getHtmlName();
+            html_name = this.getHtmlName();
             for (int i = 0; i < 6; i++)
             {
                 if (_temperature_Probes[i]._probe_enable)
@@ -524,7 +524,7 @@ namespace sysComponents
         /// </summary>
         public void recreateStatusDesc()
         {
-            string html_name = (string)this.getHtmlName();
+            string html_name = this.getHtmlName();
             bool heatpump_available = false;
             bool heat_meter_available = false;
             // Status IDs for counters are built from the "Meter"-suffixed name and the counter
@@ -579,7 +579,7 @@ namespace sysComponents
                 }
             }
             // The plain name is restored, so the box-level status is linked to the box's own ID.
-            html_name = (string)this.getHtmlName();
+            html_name = this.getHtmlName();
             // Controller mode is linked only when at least one heat pump counter and at least one
             // heat meter counter are present.
             if (heatpump_available && heat_meter_available)

@@ -17,7 +17,7 @@ namespace sysComponents
 		[Browsable(false)]
 		[Editor(typeof(KnxGroupEditor), typeof(UITypeEditor))]
 		[TypeConverter(typeof(KnxGroupAddressConverter))]
-		[PropertyOrder((int)234)]
+		[PropertyOrder(234)]
 		public KnxWriteGroup knx_WindD2Value_fb_group
 		{
 			get
@@ -37,7 +37,7 @@ namespace sysComponents
 		}
 
 		[Browsable(false)]
-		[PropertyOrder((int)235)]
+		[PropertyOrder(235)]
 		[TypeConverter(typeof(MyEnumExpandableConverter))]
 		public SysLogValueStoreTrigger WindD2ValueStoreTrigger
 		{
@@ -60,7 +60,7 @@ namespace sysComponents
 		}
 
 		[Browsable(false)]
-		[PropertyOrder((int)236)]
+		[PropertyOrder(236)]
 		public double WindD2ValueChangePercentage
 		{
 			get
@@ -84,7 +84,7 @@ namespace sysComponents
 		}
 
 		[Browsable(false)]
-		[PropertyOrder((int)237)]
+		[PropertyOrder(237)]
 		[Editor(typeof(MyTimeSpanEditor), typeof(UITypeEditor))]
 		public TimeSpan WindD2ValueInterval
 		{
@@ -105,7 +105,7 @@ namespace sysComponents
 		[Browsable(false)]
 		[Editor(typeof(KnxGroupEditor), typeof(UITypeEditor))]
 		[TypeConverter(typeof(KnxGroupAddressConverter))]
-		[PropertyOrder((int)238)]
+		[PropertyOrder(238)]
 		public KnxWriteGroup knx_WindDirectionD2Value_fb_group
 		{
 			get
@@ -122,7 +122,7 @@ namespace sysComponents
 		}
 
 		[Browsable(false)]
-		[PropertyOrder((int)239)]
+		[PropertyOrder(239)]
 		[TypeConverter(typeof(MyEnumExpandableConverter))]
 		public SysLogValueStoreTrigger WindDirectionD2ValueStoreTrigger
 		{
@@ -141,7 +141,7 @@ namespace sysComponents
 		}
 
 		[Browsable(false)]
-		[PropertyOrder((int)240)]
+		[PropertyOrder(240)]
 		public double WindDirectionD2ValueChangePercentage
 		{
 			get
@@ -161,7 +161,7 @@ namespace sysComponents
 		}
 
 		[Browsable(false)]
-		[PropertyOrder((int)241)]
+		[PropertyOrder(241)]
 		[Editor(typeof(MyTimeSpanEditor), typeof(UITypeEditor))]
 		public TimeSpan WindDirectionD2ValueInterval
 		{
@@ -180,7 +180,7 @@ namespace sysComponents
 		[Browsable(false)]
 		[Editor(typeof(KnxGroupEditor), typeof(UITypeEditor))]
 		[TypeConverter(typeof(KnxGroupAddressConverter))]
-		[PropertyOrder((int)242)]
+		[PropertyOrder(242)]
 		public KnxWriteGroup knx_dew_pointD2Value_fb_group
 		{
 			get
@@ -195,7 +195,7 @@ namespace sysComponents
 		}
 
 		[Browsable(false)]
-		[PropertyOrder((int)243)]
+		[PropertyOrder(243)]
 		[TypeConverter(typeof(MyEnumExpandableConverter))]
 		public SysLogValueStoreTrigger dew_pointD2ValueStoreTrigger
 		{
@@ -214,7 +214,7 @@ namespace sysComponents
 		}
 
 		[Browsable(false)]
-		[PropertyOrder((int)244)]
+		[PropertyOrder(244)]
 		public double dew_pointD2ValueChangePercentage
 		{
 			get
@@ -235,7 +235,7 @@ namespace sysComponents
 
 		[Browsable(false)]
 		[Editor(typeof(MyTimeSpanEditor), typeof(UITypeEditor))]
-		[PropertyOrder((int)245)]
+		[PropertyOrder(245)]
 		public TimeSpan dew_pointD2ValueInterval
 		{
 			get
@@ -252,7 +252,7 @@ namespace sysComponents
 		}
 
 		[Browsable(false)]
-		[PropertyOrder((int)246)]
+		[PropertyOrder(246)]
 		[Editor(typeof(KnxGroupEditor), typeof(UITypeEditor))]
 		[TypeConverter(typeof(KnxGroupAddressConverter))]
 		public KnxWriteGroup knx_WeatherIDD2Value_fb_group
@@ -272,7 +272,7 @@ namespace sysComponents
 
 		[Browsable(false)]
 		[TypeConverter(typeof(MyEnumExpandableConverter))]
-		[PropertyOrder((int)247)]
+		[PropertyOrder(247)]
 		public SysLogValueStoreTrigger WeatherIDD2ValueStoreTrigger
 		{
 			get
@@ -289,7 +289,7 @@ namespace sysComponents
 		}
 
 		[Browsable(false)]
-		[PropertyOrder((int)248)]
+		[PropertyOrder(248)]
 		public double WeatherIDD2ValueChangePercentage
 		{
 			get
@@ -309,7 +309,7 @@ namespace sysComponents
 
 		[Browsable(false)]
 		[Editor(typeof(MyTimeSpanEditor), typeof(UITypeEditor))]
-		[PropertyOrder((int)249)]
+		[PropertyOrder(249)]
 		public TimeSpan WeatherIDD2ValueInterval
 		{
 			get
@@ -326,7 +326,7 @@ namespace sysComponents
 		[Browsable(false)]
 		[Editor(typeof(KnxGroupEditor), typeof(UITypeEditor))]
 		[TypeConverter(typeof(KnxGroupAddressConverter))]
-		[PropertyOrder((int)250)]
+		[PropertyOrder(250)]
 		public KnxWriteGroup knx_WeatherDescD2Value_fb_group
 		{
 			get
@@ -343,7 +343,7 @@ namespace sysComponents
 		}
 
 		[TypeConverter(typeof(MyEnumExpandableConverter))]
-		[PropertyOrder((int)251)]
+		[PropertyOrder(251)]
 		[Browsable(false)]
 		public SysLogValueStoreTrigger WeatherDescD2ValueStoreTrigger
 		{
@@ -360,7 +360,7 @@ namespace sysComponents
 		}
 
 		[Browsable(false)]
-		[PropertyOrder((int)252)]
+		[PropertyOrder(252)]
 		public double WeatherDescD2ValueChangePercentage
 		{
 			get
@@ -380,7 +380,7 @@ namespace sysComponents
 
 		[Browsable(false)]
 		[Editor(typeof(MyTimeSpanEditor), typeof(UITypeEditor))]
-		[PropertyOrder((int)253)]
+		[PropertyOrder(253)]
 		public TimeSpan WeatherDescD2ValueInterval
 		{
 			get
@@ -401,7 +401,7 @@ namespace sysComponents
 		/// </summary>
 		[TypeConverter(typeof(MyBoolConverter))]
 		[Browsable(false)]
-		[PropertyOrder((int)263)]
+		[PropertyOrder(263)]
 		public bool show_todayplus3
 		{
 			get
@@ -423,7 +423,7 @@ namespace sysComponents
 		[Browsable(false)]
 		[Editor(typeof(KnxGroupEditor), typeof(UITypeEditor))]
 		[TypeConverter(typeof(KnxGroupAddressConverter))]
-		[PropertyOrder((int)264)]
+		[PropertyOrder(264)]
 		public KnxWriteGroup knx_tempD3Value_fb_group
 		{
 			get
@@ -439,7 +439,7 @@ namespace sysComponents
 			}
 		}
 
-		[PropertyOrder((int)265)]
+		[PropertyOrder(265)]
 		[Browsable(false)]
 		[TypeConverter(typeof(MyEnumExpandableConverter))]
 		public SysLogValueStoreTrigger tempD3ValueStoreTrigger
@@ -459,7 +459,7 @@ namespace sysComponents
 		}
 
 		[Browsable(false)]
-		[PropertyOrder((int)266)]
+		[PropertyOrder(266)]
 		public double tempD3ValueChangePercentage
 		{
 			get
@@ -480,7 +480,7 @@ namespace sysComponents
 
 		[Editor(typeof(MyTimeSpanEditor), typeof(UITypeEditor))]
 		[Browsable(false)]
-		[PropertyOrder((int)267)]
+		[PropertyOrder(267)]
 		public TimeSpan tempD3ValueInterval
 		{
 			get
@@ -498,7 +498,7 @@ namespace sysComponents
 		[Browsable(false)]
 		[Editor(typeof(KnxGroupEditor), typeof(UITypeEditor))]
 		[TypeConverter(typeof(KnxGroupAddressConverter))]
-		[PropertyOrder((int)268)]
+		[PropertyOrder(268)]
 		public KnxWriteGroup knx_tempFLD3Value_fb_group
 		{
 			get
@@ -513,7 +513,7 @@ namespace sysComponents
 		}
 
 		[Browsable(false)]
-		[PropertyOrder((int)269)]
+		[PropertyOrder(269)]
 		[TypeConverter(typeof(MyEnumExpandableConverter))]
 		public SysLogValueStoreTrigger tempFLD3ValueStoreTrigger
 		{
@@ -530,7 +530,7 @@ namespace sysComponents
 			}
 		}
 
-		[PropertyOrder((int)270)]
+		[PropertyOrder(270)]
 		[Browsable(false)]
 		public double tempFLD3ValueChangePercentage
 		{
@@ -549,7 +549,7 @@ namespace sysComponents
 			}
 		}
 
-		[PropertyOrder((int)271)]
+		[PropertyOrder(271)]
 		[Browsable(false)]
 		[Editor(typeof(MyTimeSpanEditor), typeof(UITypeEditor))]
 		public TimeSpan tempFLD3ValueInterval
@@ -566,7 +566,7 @@ namespace sysComponents
 		}
 
 		[Editor(typeof(KnxGroupEditor), typeof(UITypeEditor))]
-		[PropertyOrder((int)272)]
+		[PropertyOrder(272)]
 		[Browsable(false)]
 		[TypeConverter(typeof(KnxGroupAddressConverter))]
 		public KnxWriteGroup knx_tempMaxD3Value_fb_group
@@ -584,7 +584,7 @@ namespace sysComponents
 			}
 		}
 
-		[PropertyOrder((int)273)]
+		[PropertyOrder(273)]
 		[Browsable(false)]
 		[TypeConverter(typeof(MyEnumExpandableConverter))]
 		public SysLogValueStoreTrigger tempMaxD3ValueStoreTrigger
@@ -603,7 +603,7 @@ namespace sysComponents
 		}
 
 		[Browsable(false)]
-		[PropertyOrder((int)274)]
+		[PropertyOrder(274)]
 		public double tempMaxD3ValueChangePercentage
 		{
 			get
@@ -623,7 +623,7 @@ namespace sysComponents
 
 		[Editor(typeof(MyTimeSpanEditor), typeof(UITypeEditor))]
 		[Browsable(false)]
-		[PropertyOrder((int)275)]
+		[PropertyOrder(275)]
 		public TimeSpan tempMaxD3ValueInterval
 		{
 			get
@@ -640,7 +640,7 @@ namespace sysComponents
 
 		[TypeConverter(typeof(KnxGroupAddressConverter))]
 		[Editor(typeof(KnxGroupEditor), typeof(UITypeEditor))]
-		[PropertyOrder((int)276)]
+		[PropertyOrder(276)]
 		[Browsable(false)]
 		public KnxWriteGroup knx_tempMinD3Value_fb_group
 		{
@@ -656,7 +656,7 @@ namespace sysComponents
 		}
 
 		[Browsable(false)]
-		[PropertyOrder((int)277)]
+		[PropertyOrder(277)]
 		[TypeConverter(typeof(MyEnumExpandableConverter))]
 		public SysLogValueStoreTrigger tempMinD3ValueStoreTrigger
 		{
@@ -673,7 +673,7 @@ namespace sysComponents
 			}
 		}
 
-		[PropertyOrder((int)278)]
+		[PropertyOrder(278)]
 		[Browsable(false)]
 		public double tempMinD3ValueChangePercentage
 		{
@@ -693,7 +693,7 @@ namespace sysComponents
 		}
 
 		[Editor(typeof(MyTimeSpanEditor), typeof(UITypeEditor))]
-		[PropertyOrder((int)279)]
+		[PropertyOrder(279)]
 		[Browsable(false)]
 		public TimeSpan tempMinD3ValueInterval
 		{
@@ -711,7 +711,7 @@ namespace sysComponents
 
 		[TypeConverter(typeof(KnxGroupAddressConverter))]
 		[Editor(typeof(KnxGroupEditor), typeof(UITypeEditor))]
-		[PropertyOrder((int)280)]
+		[PropertyOrder(280)]
 		[Browsable(false)]
 		public KnxWriteGroup knx_PressureD3Value_fb_group
 		{
@@ -727,7 +727,7 @@ namespace sysComponents
 		}
 
 		[TypeConverter(typeof(MyEnumExpandableConverter))]
-		[PropertyOrder((int)281)]
+		[PropertyOrder(281)]
 		[Browsable(false)]
 		public SysLogValueStoreTrigger PressureD3ValueStoreTrigger
 		{
@@ -745,7 +745,7 @@ namespace sysComponents
 		}
 
 		[Browsable(false)]
-		[PropertyOrder((int)282)]
+		[PropertyOrder(282)]
 		public double PressureD3ValueChangePercentage
 		{
 			get
@@ -764,7 +764,7 @@ namespace sysComponents
 			}
 		}
 
-		[PropertyOrder((int)283)]
+		[PropertyOrder(283)]
 		[Browsable(false)]
 		[Editor(typeof(MyTimeSpanEditor), typeof(UITypeEditor))]
 		public TimeSpan PressureD3ValueInterval
@@ -783,7 +783,7 @@ namespace sysComponents
 
 		[TypeConverter(typeof(KnxGroupAddressConverter))]
 		[Editor(typeof(KnxGroupEditor), typeof(UITypeEditor))]
-		[PropertyOrder((int)284)]
+		[PropertyOrder(284)]
 		[Browsable(false)]
 		public KnxWriteGroup knx_CloudsD3Value_fb_group
 		{
@@ -798,7 +798,7 @@ namespace sysComponents
 			}
 		}
 
-		[PropertyOrder((int)285)]
+		[PropertyOrder(285)]
 		[Browsable(false)]
 		[TypeConverter(typeof(MyEnumExpandableConverter))]
 		public SysLogValueStoreTrigger CloudsD3ValueStoreTrigger
@@ -816,7 +816,7 @@ namespace sysComponents
 			}
 		}
 
-		[PropertyOrder((int)286)]
+		[PropertyOrder(286)]
 		[Browsable(false)]
 		public double CloudsD3ValueChangePercentage
 		{
@@ -835,7 +835,7 @@ namespace sysComponents
 			}
 		}
 
-		[PropertyOrder((int)287)]
+		[PropertyOrder(287)]
 		[Browsable(false)]
 		[Editor(typeof(MyTimeSpanEditor), typeof(UITypeEditor))]
 		public TimeSpan CloudsD3ValueInterval
@@ -855,7 +855,7 @@ namespace sysComponents
 		[TypeConverter(typeof(KnxGroupAddressConverter))]
 		[Browsable(false)]
 		[Editor(typeof(KnxGroupEditor), typeof(UITypeEditor))]
-		[PropertyOrder((int)288)]
+		[PropertyOrder(288)]
 		public KnxWriteGroup knx_HumidityD3Value_fb_group
 		{
 			get
@@ -870,7 +870,7 @@ namespace sysComponents
 		}
 
 		[Browsable(false)]
-		[PropertyOrder((int)289)]
+		[PropertyOrder(289)]
 		[TypeConverter(typeof(MyEnumExpandableConverter))]
 		public SysLogValueStoreTrigger HumidityD3ValueStoreTrigger
 		{
@@ -887,7 +887,7 @@ namespace sysComponents
 			}
 		}
 
-		[PropertyOrder((int)290)]
+		[PropertyOrder(290)]
 		[Browsable(false)]
 		public double HumidityD3ValueChangePercentage
 		{
