@@ -23,7 +23,7 @@ namespace sysComponents
             editor.SetObjType(typeof(SysGWSmartHomeLight));
             editor.SetObjParent(obj);
 
-            Dictionary<int, SysGWSmartHomeLight> controlFiles = (Dictionary<int, SysGWSmartHomeLight>)value;
+            Dictionary<int, SysGWSmartHomeLight> lights = (Dictionary<int, SysGWSmartHomeLight>)value;
             editor.getTextDel = new CollectionEditorPlus.getTextDelegate(getTextForObject);
             editor.max_elements = 1000;
             // Stack state is saved around cloning and restored, so the clones do not leave entries
@@ -31,11 +31,11 @@ namespace sysComponents
             UndoRedoManager.Instance().saveStackCondition();
             editor.my_list = new List<SysGWSmartHomeLight>();
 
-            foreach (SysGWSmartHomeLight svca in controlFiles.Values)
+            foreach (SysGWSmartHomeLight light in lights.Values)
             {
                 // The dialog edits clones, so Cancel leaves the original lights untouched.
-                SysGWSmartHomeLight new_svca = svca.Clone();
-                editor.my_list.Add(new_svca);
+                SysGWSmartHomeLight new_light = light.Clone();
+                editor.my_list.Add(new_light);
             }
 
             UndoRedoManager.Instance().restoreStackCondition();
@@ -47,12 +47,12 @@ namespace sysComponents
             {
                 // On OK a new dictionary keyed by index is built; Dictionary.Add throws if two
                 // lights share an index.
-                controlFiles = new Dictionary<int, SysGWSmartHomeLight>();
-                foreach (SysGWSmartHomeLight svca in editor.my_list)
+                lights = new Dictionary<int, SysGWSmartHomeLight>();
+                foreach (SysGWSmartHomeLight light in editor.my_list)
                 {
-                    controlFiles.Add(svca.index, svca);
+                    lights.Add(light.index, light);
                 }
-                value = controlFiles;
+                value = lights;
             }
 
             UndoRedoManager.Instance().restoreStackCondition();
