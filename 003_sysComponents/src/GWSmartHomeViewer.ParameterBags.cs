@@ -531,8 +531,7 @@ namespace sysComponents
         {
             string yes = strings.t_true;
             string no = strings.t_false;
-            List<ValuesParameter> lOnOff = new List<ValuesParameter>() { new ValuesParameter(false, no, true), new ValuesParameter(true, yes, true) };
-            return lOnOff;
+            return new List<ValuesParameter>() { new ValuesParameter(false, no, true), new ValuesParameter(true, yes, true) };
         }
         public ValuesParameter GetBooleanValue(bool enabled)
         {

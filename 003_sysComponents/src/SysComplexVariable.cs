@@ -109,8 +109,7 @@ namespace sysComponents
         /// </summary>
         public new SysComplexVariable Clone()
         {
-            SysComplexVariable clone = (SysComplexVariable)base.Clone();
-            return clone;
+            return (SysComplexVariable)base.Clone();
         }
 
         #region Proprietà

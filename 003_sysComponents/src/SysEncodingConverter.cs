@@ -116,8 +116,7 @@ public class SysEncodingConverter : ExpandableObjectConverter {
 			// Numeric value (code page ID)?
 			if (value is int id) {
 				try {
-					Encoding encodingFromId = Encoding.GetEncoding(id);
-					return encodingFromId;
+					return Encoding.GetEncoding(id);
 				} catch {
 					// If conversion fails, return Default
 					return Encoding.Default;
@@ -125,8 +124,7 @@ public class SysEncodingConverter : ExpandableObjectConverter {
 			}
 
 			// Convert from string name
-			Encoding resultEncoding = GetEncodingByName(value.ToString());
-			return resultEncoding;
+			return GetEncodingByName(value.ToString());
 		}
 
 		/// <summary>
