@@ -606,7 +606,7 @@ namespace sysComponents
         /// The default timeout is 30000 ms. Callers that pass a longer one, such as AddDevices,
         /// cover operations that take longer on the controller.
         /// </summary>
-        private bool HttpCallPost(string cmd, Dictionary<string, string> param, object contentObj, ref string response, int timeout = 30 * 1000)
+        private bool HttpCallPost(string cmd, Dictionary<string, string> param, object contentObj, ref string response, int timeout = SysGWSmartHomeUtility.TIMEOUT_30)
         {
             if (!CheckConnection())
             {
@@ -706,7 +706,7 @@ namespace sysComponents
             return HttpCall(cmd, param, ref s);
         }
 
-        private bool HttpCall(string cmd, Dictionary<string, string> param, ref string response, int timeout = 30*1000)
+        private bool HttpCall(string cmd, Dictionary<string, string> param, ref string response, int timeout = SysGWSmartHomeUtility.TIMEOUT_30)
         {
             // The response is cleared before the connection check, so on every path it holds
             // either a reply, a message or "".
@@ -928,7 +928,7 @@ namespace sysComponents
         {
             // These probes use 5000 ms instead of the default 30000 ms, so an unreachable or busy
             // controller is detected quickly.
-            return HttpCall(CALL_IsEnabled, null, ref response, 5*1000);
+            return HttpCall(CALL_IsEnabled, null, ref response, SysGWSmartHomeUtility.TIMEOUT_5);
         }
 
         public bool CheckStatus(ICallback callback,
@@ -948,12 +948,12 @@ namespace sysComponents
 
         public bool GetServer(ref string response)
         {
-            return HttpCall(CALL_GetServer, null, ref response, 5 * 1000);
+            return HttpCall(CALL_GetServer, null, ref response, SysGWSmartHomeUtility.TIMEOUT_5);
         }
 
         public bool GetInfo(ref string response)
         {
-            return HttpCall(CALL_GetInfo, null, ref response, 5 * 1000);
+            return HttpCall(CALL_GetInfo, null, ref response, SysGWSmartHomeUtility.TIMEOUT_5);
         }
 
         public bool GetTranslations(ref string response)
@@ -985,7 +985,7 @@ namespace sysComponents
 
         public bool CheckSysObject(ref string response)
         {
-            return HttpCall(CALL_CheckSysObject, null, ref response, 5 * 1000);
+            return HttpCall(CALL_CheckSysObject, null, ref response, SysGWSmartHomeUtility.TIMEOUT_5);
         }
 
         public bool InitConfiguration(string hubIdentifier, string actualConfig, ref string response)
@@ -1004,7 +1004,7 @@ namespace sysComponents
             param.Add("hubIdentifier", hubIdentifier);
             // A 5-second limit keeps the connectivity ping short. The answer text is returned
             // through isConnected.
-            return HttpCall(CALL_PingPlant, param, ref isConnected, 5*1000);
+            return HttpCall(CALL_PingPlant, param, ref isConnected, SysGWSmartHomeUtility.TIMEOUT_5);
         }
 
         public bool CheckConnection()
