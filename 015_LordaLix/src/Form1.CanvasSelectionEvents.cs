@@ -624,7 +624,7 @@ namespace LordaLix
                 }
                 else if (sel3.Length == 1)
                 {
-                    this.propertyGrid1.SelectedObject = (object)sel3[0];
+                    this.propertyGrid1.SelectedObject = sel3[0];
                 }
                 else
                 {

@@ -66,7 +66,7 @@ namespace LordaLix
 					if (availableUITypes.ContainsKey(xmlNode.Name) || availableUIWidgetTypes.ContainsKey(xmlNode.Name))
 					{
 						uIflashObj = AddUiFlashObjectFromXml(null, inProLineTreeNode, exchange_indexes, xmlNode, treeNode, null);
-						if (uIflashObj != null && ((object)uIflashObj).GetType() == typeof(UIWebBrowser))
+						if (uIflashObj != null && uIflashObj.GetType() == typeof(UIWebBrowser))
 						{
 							webBrowserObjectsCount++;
 						}
@@ -268,7 +268,7 @@ namespace LordaLix
 			// webBrowserObjectsCount goes up here for every web browser built. The caller in
 			// AddUINode also counts the returned object, so one web browser loaded through that
 			// path is counted twice.
-			if (((object)uIflashObj).GetType() == typeof(UIComponents.UIWebBrowser))
+			if (uIflashObj.GetType() == typeof(UIComponents.UIWebBrowser))
 			{
 				webBrowserObjectsCount++;
 			}

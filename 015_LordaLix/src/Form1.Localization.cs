@@ -191,7 +191,7 @@ namespace LordaLix
         {
             if (this.InvokeRequired)
             {
-                this.Invoke((Delegate)new Action(this.SetLanguageToolStripDropDownButtonControl));
+                this.Invoke(new Action(this.SetLanguageToolStripDropDownButtonControl));
             }
             else
             {
@@ -256,22 +256,22 @@ namespace LordaLix
             this._availableProSysTypes = new Hashtable();
             // Both tables start with the generic SysComp entry. Every entry is a five-slot array:
             // type, description, group name, group description and group key.
-            this._availableProSysTypes.Add((object)resourceManager.GetString("object_name_in_html"), (object)new object[5]
+            this._availableProSysTypes.Add(resourceManager.GetString("object_name_in_html"), new object[5]
               {
-            (object) typeof (SysComp),
-            (object) resourceManager.GetString("object_description"),
-            (object) "",
-            (object) "",
-            (object) ""
+            typeof (SysComp),
+            resourceManager.GetString("object_description"),
+            "",
+            "",
+            ""
               });
             this._availableTrendSysTypes = new Hashtable();
-            this._availableTrendSysTypes.Add((object)resourceManager.GetString("object_name_in_html"), (object)new object[5]
+            this._availableTrendSysTypes.Add(resourceManager.GetString("object_name_in_html"), new object[5]
               {
-                (object) typeof (SysComp),
-                (object) resourceManager.GetString("object_description"),
-                (object) "",
-                (object) "",
-                (object) ""
+                typeof (SysComp),
+                resourceManager.GetString("object_description"),
+                "",
+                "",
+                ""
               });
             foreach (Type type in assembly1.GetExportedTypes())
             {
@@ -297,7 +297,7 @@ namespace LordaLix
                                     ResourceManager resources = new ResourceManager(type.Namespace + ".Resources." + type.Name, assembly1);
                                     toolStripMenuItem.Text = resources.GetString("object_description");
                                     toolStripMenuItem.Image = (Image)resources.GetObject("default_img", CultureInfo.InvariantCulture);
-                                    toolStripMenuItem.Tag = (object)customAttributes[0];
+                                    toolStripMenuItem.Tag = customAttributes[0];
                                     key1 = type.FullName;
                                     if (!this.treeViewIcons.Images.ContainsKey(key1))
                                         this.treeViewIcons.Images.Add(key1, (Image)resources.GetObject("default_img", CultureInfo.InvariantCulture));
@@ -305,24 +305,24 @@ namespace LordaLix
                                     string key2 = "group_" + tagObj.group.ToString();
                                     // Hashtable.Add throws if two types share the same
                                     // object_name_in_html.
-                                    this._availableProSysTypes.Add((object)resources.GetString("object_name_in_html"), (object)new object[5]
+                                    this._availableProSysTypes.Add(resources.GetString("object_name_in_html"), new object[5]
                                       {
-                    (object) type,
-                    (object) toolStripMenuItem.Text,
-                    (object) resourceManager.GetString(key2 + "_name"),
-                    (object) resourceManager.GetString(key2 + "_description"),
-                    (object) key2
+                    type,
+                    toolStripMenuItem.Text,
+                    resourceManager.GetString(key2 + "_name"),
+                    resourceManager.GetString(key2 + "_description"),
+                    key2
                                       });
                                     // Types listed in systemTypeTrendDisabled go into the pro
                                     // table only.
                                     if (!this.systemTypeTrendDisabled.Contains((object)type))
-                                        this._availableTrendSysTypes.Add((object)resources.GetString("object_name_in_html"), (object)new object[5]
+                                        this._availableTrendSysTypes.Add(resources.GetString("object_name_in_html"), new object[5]
                                           {
-                    (object) type,
-                    (object) toolStripMenuItem.Text,
-                    (object) resourceManager.GetString(key2 + "_name"),
-                    (object) resourceManager.GetString(key2 + "_description"),
-                    (object) key2
+                    type,
+                    toolStripMenuItem.Text,
+                    resourceManager.GetString(key2 + "_name"),
+                    resourceManager.GetString(key2 + "_description"),
+                    key2
                                           });
                                 }
                             }
@@ -543,7 +543,7 @@ namespace LordaLix
             // that owns the controls.
             if (this.InvokeRequired)
             {
-                this.Invoke((Delegate)new Action(() => this.SetResources()));
+                this.Invoke(new Action(() => this.SetResources()));
                 return;
             }
             // Re-applies the designer resources under the now-current UI culture. For controls the

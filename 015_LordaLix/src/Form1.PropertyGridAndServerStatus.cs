@@ -193,7 +193,7 @@ namespace LordaLix
             // object and PropertyInfo so the old value goes back to the same instance.
             if (propertyGrid1.SelectedObjects.Length == 1)
             {
-                object itemChanged = (object)propertyGrid1.SelectedObject;
+                object itemChanged = propertyGrid1.SelectedObject;
                 // Looked up by descriptor name on the runtime type; for a property added by a
                 // custom type descriptor this can be null.
                 PropertyInfo proyerty_changed = propertyGrid1.SelectedObject.GetType().GetProperty(changedRow.PropertyDescriptor.Name);
