@@ -572,9 +572,9 @@ namespace LordaLix {
         }
         private void flashRightButtonNotification(Message m) {
             // LParam holds the click point, with x masked from it and y in its upper 16 bits.
-            uint wp = (uint)(int)m.LParam;
-            int x_point = HWND_BROADCAST_INT & (int)wp;
-            int y_point = (int)((0xffff0000 & wp) >> 0x10);
+            uint lParam = (uint)(int)m.LParam;
+            int x_point = LOW_WORD_MASK & (int)lParam;
+            int y_point = (int)((0xffff0000 & lParam) >> 0x10);
             Point p2 = new Point(x_point, y_point);
             rightButtonEventForFlashAndTreeView(p2, m_axCtrl);
         }

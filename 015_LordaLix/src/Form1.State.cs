@@ -63,7 +63,7 @@ namespace LordaLix
         private const int UPDATE_PORT = 6060;
 
         /// <summary>Masks the low word of a message parameter (the x of a click point).</summary>
-        private const int HWND_BROADCAST_INT = 0xFFFF;
+        private const int LOW_WORD_MASK = 0xFFFF;
 
         #endregion
 

@@ -612,8 +612,8 @@ namespace LordaLix
                 {
                     TrendLineProductTypes elrivex_device = default;
 
-                    DialogResult samochod = commComponents.TrendLineDevicePickerForm.ShowPicker(this, out elrivex_device);
-                    if (samochod != DialogResult.OK)
+                    DialogResult pickerResult = commComponents.TrendLineDevicePickerForm.ShowPicker(this, out elrivex_device);
+                    if (pickerResult != DialogResult.OK)
                     {
                         return;
                     }
