@@ -63,9 +63,9 @@ namespace LordaLix
                 if (localDistributionAutoShutdownTimer == null)
                 {
                     localDistributionAutoShutdownTimer = new System.Windows.Forms.Timer();
-                    // The interval comes from that constant, 1000 ms, so the status is refreshed
+                    // The interval of 1000 ms means the status is refreshed
                     // and the expiry checked about once a second.
-                    localDistributionAutoShutdownTimer.Interval = QT_POPUPS_FUNCTION;
+                    localDistributionAutoShutdownTimer.Interval = 1000;
                     // The handler is attached only when the timer is first created. Later calls
                     // just restart the timer, so repeated resets never stack up extra Tick
                     // handlers.

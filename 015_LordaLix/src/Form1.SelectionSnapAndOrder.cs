@@ -532,7 +532,7 @@ namespace LordaLix
             if (ApplicationSettings.GetAutoSaveStatus())
             {
                 //Settiamo il timer in base a quello che dice l'intervallo della configurazione
-                autoSave.Interval = ApplicationSettings.GetAutoSaveTime() * QT_POPUPS_FUNCTION;
+                autoSave.Interval = ApplicationSettings.GetAutoSaveTime() * 1000;
 
                 // The save button being enabled is used as the "unsaved changes" flag, so nothing
                 // is written when the project is already saved.

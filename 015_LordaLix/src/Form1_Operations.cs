@@ -102,12 +102,12 @@ namespace LordaLix
 						if (updateDevices.Count > 0)
 						{
 							// Blocks the calling thread until no connection still reports
-							// Pending; each pass sleeps QT_POPUPS_FUNCTION milliseconds and
+							// Pending; each pass sleeps 1000 milliseconds and
 							// checks _stopping so shutdown can leave the loop early.
 							while (updateDevices.Any(ud => ud.Request == ClientConnection.RequestResult.Pending))
 							{
 								if (_stopping) return;
-								System.Threading.Thread.Sleep(QT_POPUPS_FUNCTION);
+								System.Threading.Thread.Sleep(1000);
 							}
 						}
 					}
@@ -208,7 +208,7 @@ namespace LordaLix
 						while (updateDevices.Any(ud => ud.Request == ClientConnection.RequestResult.Pending))
 						{
 							if (_stopping) return;
-							System.Threading.Thread.Sleep(QT_POPUPS_FUNCTION);
+							System.Threading.Thread.Sleep(1000);
 						}
 					}
 				}
@@ -723,7 +723,7 @@ namespace LordaLix
 				try
 				{
 					if (progressThread.IsAlive)
-						progressThread.Join(QT_POPUPS_FUNCTION);
+						progressThread.Join(1000);
 				}
 				catch { }
 				progressThread = null;
