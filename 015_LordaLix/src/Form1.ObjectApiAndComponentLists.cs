@@ -86,7 +86,7 @@ namespace LordaLix
             // Popups have no function index of their own, so they use the QT_POPUPS_FUNCTION value
             // of 1000. Because 1000 is at least 20, popups also take the trend-line subtype
             // branch.
-            int funcIndex = page != null ? ((int)(page.m_funct_index)) : QT_POPUPS_FUNCTION;
+            int funcIndex = page != null ? page.m_funct_index : QT_POPUPS_FUNCTION;
 
             var flashObjTmp = (UIflashObj)GetNewObject(objType);
             if (flashObjTmp == null)

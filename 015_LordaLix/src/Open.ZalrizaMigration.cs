@@ -21,8 +21,7 @@ namespace LordaLix
         MessageBox.Show(this, "You are going to import a project created for theServa device." + Environment.NewLine +
           "You will need to check the graphics elements because some slights manual adjustments may be needed.", "Importing Zalriza theServa project", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
-        DialogResult res = MessageBox.Show(this, "Do you want to add a white text rectangle on the background of each page to better mimic old theServa colours?", "Create background elements?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
-        return res;
+        return MessageBox.Show(this, "Do you want to add a white text rectangle on the background of each page to better mimic old theServa colours?", "Create background elements?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
       });
       // MessageBox needs the UI thread, so when this runs on a worker thread the prompts are
       // marshalled through Invoke and the answer is brought back.

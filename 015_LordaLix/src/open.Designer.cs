@@ -184,7 +184,7 @@ namespace LordaLix
 
 			DataGridViewRow row = dataGridView1.Rows[index];
 
-			string name = row.Cells["dgv_name"].Value == null ? String.Empty : (string)row.Cells["dgv_name"].Value.ToString();
+			string name = row.Cells["dgv_name"].Value == null ? String.Empty : row.Cells["dgv_name"].Value.ToString();
 
 			String dir = projects[name].ToString() + Path.DirectorySeparatorChar + "cfg.xml";
 
