@@ -662,7 +662,7 @@ namespace LordaLix
             return serverMqttNodeSysComp.UsernameAndPasswordDictionary;
         }
 
-        private Dictionary<string, SysGatewayMQTTClient> GetMQTTClientSubscribeowWedDictionary()
+        private Dictionary<string, SysGatewayMQTTClient> GetMQTTClientsDictionary()
         {
             //Controlli sui cicli (ad esempio viene invocata prima del caricamento comopleto della struttura in systree
             if (this.sysNode == null)
