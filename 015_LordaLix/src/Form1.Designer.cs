@@ -2033,7 +2033,7 @@ namespace LordaLix {
             this.ShowIcon = false;
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
             this.ResizeEnd += new System.EventHandler(this.Form1_ResizeEnd);
-            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.Form2_MouseMove);
+            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.Form1_MouseMove);
             this.workingAreaMainSplitContainer.Panel1.ResumeLayout(false);
             this.workingAreaMainSplitContainer.Panel1.PerformLayout();
             this.workingAreaMainSplitContainer.Panel2.ResumeLayout(false);

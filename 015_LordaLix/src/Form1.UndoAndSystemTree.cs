@@ -535,7 +535,7 @@ namespace LordaLix
         /// <summary>
         /// Evento mouse move sulla proper grid
         /// </summary>
-        private void Form2_MouseMove(object sender, MouseEventArgs e)
+        private void Form1_MouseMove(object sender, MouseEventArgs e)
         {
             if (propertyGrid1.SelectedObject is object)
             {
