@@ -1,4 +1,4 @@
-// Stand-in for href.Utils.EncodingTools: only the members the ETS import calls (003's SysEtsComp,
+// Stand-in for href.Utils.EncodingTools: only the members the ETS import calls (sysComponents' SysEtsComp,
 // SysEncodingConverter). Detection is done by the served package UTF.Unknown.
 using System.Linq;
 using System.Text;
