@@ -6,7 +6,7 @@ using Xunit;
 
 namespace UIComponents.Tests
 {
-    // The widget families whose files 009 still leaves out of its build (see UIComponents.csproj).
+    // Widgets of the gateway families: lights, shutters and thermostats.
     public partial class WidgetTests
     {
         [Fact]
