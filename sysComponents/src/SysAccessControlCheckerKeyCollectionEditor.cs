@@ -19,10 +19,10 @@ namespace sysComponents
         }
         public override object EditValue(System.ComponentModel.ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
-            SysAccessControlCheckerPrototype my_izovan = (SysAccessControlCheckerPrototype)context.Instance;
+            SysAccessControlCheckerPrototype my_parent = (SysAccessControlCheckerPrototype)context.Instance;
             commComponents.CollectionEditorPlus my_editor = new commComponents.CollectionEditorPlus();
             my_editor.SetObjType(typeof(SysAccessControlCheckerKey));
-            my_editor.SetObjParent(my_izovan);
+            my_editor.SetObjParent(my_parent);
             Dictionary<int, SysAccessControlCheckerKey> keys_to_edit = (Dictionary<int, SysAccessControlCheckerKey>)value;
             my_editor.getTextDel = new commComponents.CollectionEditorPlus.getTextDelegate(getTextForObject);
             my_editor.max_elements = 100;

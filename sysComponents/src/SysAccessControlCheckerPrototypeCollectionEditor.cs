@@ -19,10 +19,10 @@ namespace sysComponents
         }
         public override object EditValue(System.ComponentModel.ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
-            SysAccessControl my_izovan = (SysAccessControl)context.Instance;
+            SysAccessControl my_parent = (SysAccessControl)context.Instance;
             commComponents.CollectionEditorPlus my_editor = new commComponents.CollectionEditorPlus();
             my_editor.SetObjType(typeof(SysAccessControlCheckerPrototype));
-            my_editor.SetObjParent(my_izovan);
+            my_editor.SetObjParent(my_parent);
             Dictionary<int, SysAccessControlCheckerPrototype> proto_to_edit = (Dictionary<int,SysAccessControlCheckerPrototype>)value;
             my_editor.getTextDel = new commComponents.CollectionEditorPlus.getTextDelegate(getTextForObject);
             my_editor.max_elements = 100;

@@ -20,10 +20,10 @@ namespace sysComponents
         }
         public override object EditValue(System.ComponentModel.ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
-            SysAccessControl my_izovan = (SysAccessControl)context.Instance;
+            SysAccessControl my_parent = (SysAccessControl)context.Instance;
             commComponents.CollectionEditorPlus my_editor = new commComponents.CollectionEditorPlus();
             my_editor.SetObjType(typeof(SysAccessControlRole));
-            my_editor.SetObjParent(my_izovan);
+            my_editor.SetObjParent(my_parent);
             Dictionary<int, SysAccessControlRole> roles_to_edit = (Dictionary<int, SysAccessControlRole>)value;
             my_editor.getTextDel = new commComponents.CollectionEditorPlus.getTextDelegate(getTextForObject);
             my_editor.max_elements = 100;
@@ -44,14 +44,14 @@ namespace sysComponents
 
             if (my_editor.ShowDialog() == DialogResult.OK)
             {
-                XmlDocument document = my_izovan.my_node.OwnerDocument;
-                XmlNode roles_node = my_izovan.my_node["Roles"];
+                XmlDocument document = my_parent.my_node.OwnerDocument;
+                XmlNode roles_node = my_parent.my_node["Roles"];
                 // The "Roles" element is created on first use so a project without roles still
                 // gets one.
                 if (roles_node == null)
                 {
                     roles_node = document.CreateElement("Roles");
-                    my_izovan.my_node.AppendChild(roles_node);
+                    my_parent.my_node.AppendChild(roles_node);
                 }
                 // All existing Role children are dropped and rebuilt from the list, so the XML
                 // always mirrors the dialog order and content.
