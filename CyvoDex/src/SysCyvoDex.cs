@@ -83,12 +83,12 @@ namespace CyvoDex
         /// use_thread chooses a blocking receive thread over BeginRead callbacks, and the choice
         /// holds for every later connect.
         /// </summary>
-        public SysCyvoDex(LogWriter bd, NotificationHandler notificationHandler, bool use_thread=false)
+        public SysCyvoDex(LogWriter logWriter, NotificationHandler notificationHandler, bool use_thread=false)
         {
             this.use_receive_thread = use_thread;
             this.Scenes = new AllScenes();
             this.NotificationHandler = notificationHandler;
-            this.ExtWriteCallBack = bd;
+            this.ExtWriteCallBack = logWriter;
             this.ReadBuffer = new byte[ReadBufferSize];
             if (this.serialCommunicationBuffer == null)
             {
