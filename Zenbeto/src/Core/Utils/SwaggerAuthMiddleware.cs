@@ -25,7 +25,7 @@ namespace Zenbeto.Core.Utils
 
 		public async Task Invoke(HttpContext context)
 		{
-			var x = _configuration.ApplicationConfiguration();
+			var appConfig = _configuration.ApplicationConfiguration();
 			// On local machine don't require auth
 			var remoteIp = context.Connection.RemoteIpAddress;
 			// Auth is skipped only when the host header contains "localhost" and the connection
@@ -34,7 +34,7 @@ namespace Zenbeto.Core.Utils
 			bool isLocal = context.Request.Host.ToString().Contains("localhost") && remoteIp != null && IPAddress.IsLoopback(remoteIp);
 			// Only paths containing "/swagger" are protected, and only when both username and
 			// password are configured; otherwise every request passes straight through.
-			if (!isLocal && context.Request.Path.ToString().Contains("/swagger") && !string.IsNullOrWhiteSpace(x.Swagger?.Username) && !string.IsNullOrWhiteSpace(x.Swagger?.Password))
+			if (!isLocal && context.Request.Path.ToString().Contains("/swagger") && !string.IsNullOrWhiteSpace(appConfig.Swagger?.Username) && !string.IsNullOrWhiteSpace(appConfig.Swagger?.Password))
 			{
 				string authHeader = context.Request.Headers["Authorization"];
 				if (authHeader != null && authHeader.StartsWith("Basic "))
@@ -50,7 +50,7 @@ namespace Zenbeto.Core.Utils
 					var password = Encoding.UTF8.GetString(decodedUsernamePassword).Split(':')[1];
 
 					// Check if login is correct
-					if (username.Equals(x.Swagger.Username) && password.Equals(x.Swagger.Password))
+					if (username.Equals(appConfig.Swagger.Username) && password.Equals(appConfig.Swagger.Password))
 					{
 						// Correct credentials continue the pipeline and return before the 401
 						// below is written.
