@@ -150,11 +150,11 @@ public class StatusLiteDBService : IStatusServiceExtended
         {
             List<T> results = new();
 
-            foreach (var pta in db.GetCollection<ContainerInfoExtension>(typeof(T).Name, BsonAutoId.ObjectId).Find(x => x.PartitionKey == partitionKey).ToList().Select(x => (T)System.Text.Json.JsonSerializer.Deserialize(x.Value, typeof(T))!).ToList())
+            foreach (var item in db.GetCollection<ContainerInfoExtension>(typeof(T).Name, BsonAutoId.ObjectId).Find(x => x.PartitionKey == partitionKey).ToList().Select(x => (T)System.Text.Json.JsonSerializer.Deserialize(x.Value, typeof(T))!).ToList())
             {
-                if (keys.Where(key => key == pta.RowKey).Count() > 0)
+                if (keys.Where(key => key == item.RowKey).Count() > 0)
                 {
-                    results.Add(pta);
+                    results.Add(item);
                 }
             }
             return results;
