@@ -99,12 +99,12 @@ public class StatusLiteDBService : IStatusServiceExtended
         });
     }
 
-    public async Task Set<T>(IEnumerable<T> containerInfos1) where T : ContainerInfo
+    public async Task Set<T>(IEnumerable<T> containerInfos) where T : ContainerInfo
     {
         await ExecuteDbOperationAsync(db =>
         {
             // Raggruppa ContainerInfos per tipo
-            var groupedByType = containerInfos1.GroupBy(x => x.GetType().Name).ToDictionary(g => g.Key, g => g.AsEnumerable());
+            var groupedByType = containerInfos.GroupBy(x => x.GetType().Name).ToDictionary(g => g.Key, g => g.AsEnumerable());
 
             foreach (var group in groupedByType)
             {
@@ -243,7 +243,7 @@ public class StatusLiteDBService : IStatusServiceExtended
         });
     }
 
-    public async Task Del<T>(IEnumerable<T> containerInfos1) where T : ContainerInfo
+    public async Task Del<T>(IEnumerable<T> containerInfos) where T : ContainerInfo
     {
         await ExecuteDbOperationAsync(db =>
         {
@@ -251,17 +251,17 @@ public class StatusLiteDBService : IStatusServiceExtended
             {
                 var coll = db.GetCollection<ContainerInfoExtension>(typeof(T).Name, BsonAutoId.ObjectId);
 
-                foreach (var currentElement in containerInfos1)
+                foreach (var currentElement in containerInfos)
                 {
                     coll.DeleteMany(x => x.RowKey == currentElement.RowKey);
                 }
 
-                _logger.LogDebug($"Cancellato tag: {System.Text.Json.JsonSerializer.Serialize(containerInfos1)}");
+                _logger.LogDebug($"Cancellato tag: {System.Text.Json.JsonSerializer.Serialize(containerInfos)}");
                 return true;
             }
             catch (Exception ex)
             {
-                _logger.LogWarning($"Fail to delete {System.Text.Json.JsonSerializer.Serialize(containerInfos1)}: {ex.Message}");
+                _logger.LogWarning($"Fail to delete {System.Text.Json.JsonSerializer.Serialize(containerInfos)}: {ex.Message}");
                 throw ex;
             }
         });
