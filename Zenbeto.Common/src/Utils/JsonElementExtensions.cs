@@ -9,16 +9,16 @@ namespace Zenbeto.Common.Utils
         /// <summary>
         /// Turns a JsonElement into a plain CLR value; anything else is returned unchanged.
         /// </summary>
-        public static object? JsonElementToTypedValue(this object jsonElement1)
+        public static object? JsonElementToTypedValue(this object value)
         {
             JsonElement jsonElement;
-            if (jsonElement1 is JsonElement)
+            if (value is JsonElement)
             {
-                jsonElement = (JsonElement)jsonElement1;
+                jsonElement = (JsonElement)value;
             }
             else
             {
-                return jsonElement1;
+                return value;
             }
 
             switch (jsonElement.ValueKind)
