@@ -405,9 +405,9 @@ namespace Zenbeto.Zigbee.Models
 				case 0x50:
 				case 0x51:
 					{
-						var data = (v.Value as System.Collections.IEnumerable).Cast<byte>().Count();
+						var byteCount = (v.Value as System.Collections.IEnumerable).Cast<byte>().Count();
 
-						return BitConverter.GetBytes((ushort)data).Concat((v.Value as System.Collections.IEnumerable).Cast<byte>());
+						return BitConverter.GetBytes((ushort)byteCount).Concat((v.Value as System.Collections.IEnumerable).Cast<byte>());
 					}
 				case 0xF0:
 					return BitConverter.GetBytes(ulong.Parse(v.Value.ToString(), System.Globalization.NumberStyles.HexNumber));
