@@ -52,8 +52,8 @@ namespace CyvoDex.Frames
                     // setting the activ parameter bit
                     if (i < 8)
                     {
-                        var time = (NodeParameter)Enum.Parse(typeof(NodeParameter), $"FP{8 - i}");
-                        if (FunctionalParameterValueArray.ContainsKey(time))
+                        var functionalParameter = (NodeParameter)Enum.Parse(typeof(NodeParameter), $"FP{8 - i}");
+                        if (FunctionalParameterValueArray.ContainsKey(functionalParameter))
                         {
                             variables_avaliable[i] = true;
                         }
@@ -66,8 +66,8 @@ namespace CyvoDex.Frames
                             variables_avaliable.CopyTo(output, 5);
                             variables_avaliable = new BitArray(8);
                         }
-                        var time = (NodeParameter)Enum.Parse(typeof(NodeParameter), $"FP{24 - i}");
-                        if (FunctionalParameterValueArray.ContainsKey(time))
+                        var functionalParameter = (NodeParameter)Enum.Parse(typeof(NodeParameter), $"FP{24 - i}");
+                        if (FunctionalParameterValueArray.ContainsKey(functionalParameter))
                         {
                             variables_avaliable[i - 8] = true;
                         }
