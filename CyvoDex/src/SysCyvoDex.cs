@@ -250,8 +250,8 @@ namespace CyvoDex
 
         public void LoadUpdateNodes()
         {
-            GetAllNodeInformationRequest gains = new GetAllNodeInformationRequest();
-            byte[] cmd = gains.GetRequets();
+            GetAllNodeInformationRequest nodesRequest = new GetAllNodeInformationRequest();
+            byte[] cmd = nodesRequest.GetRequets();
             EnqueueForSending(cmd);
         }
 
@@ -264,8 +264,8 @@ namespace CyvoDex
 
         public void LoadUpdateScenes()
         {
-            GetAllScenesRequest gai_requests = new GetAllScenesRequest();
-            byte[] cmd = gai_requests.GetRequets();
+            GetAllScenesRequest scenesRequest = new GetAllScenesRequest();
+            byte[] cmd = scenesRequest.GetRequets();
             EnqueueForSending(cmd);
         }
 
