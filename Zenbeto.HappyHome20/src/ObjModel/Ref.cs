@@ -41,11 +41,11 @@ namespace Zenbeto.HappyHome20.ObjModel
                     resourcesPath = parts[2];
                     var devObj = coll[objId];
                     objId = int.Parse(parts[3]);
-                    var dev = typeof(ZigbeeHADevice).GetProperty(resourcesPath,
+                    var deviceColl = typeof(ZigbeeHADevice).GetProperty(resourcesPath,
                         System.Reflection.BindingFlags.IgnoreCase | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public)
                         .GetValue(devObj) as IList;
-                    if (dev != null)
-                        return (T)dev[objId];
+                    if (deviceColl != null)
+                        return (T)deviceColl[objId];
                 }
             }
             // Reached when the named member is not an IList or is null.
