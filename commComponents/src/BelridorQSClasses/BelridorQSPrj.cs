@@ -460,9 +460,9 @@ namespace BelridorQSClasses
             main.ImageKey = "home";
             main.SelectedImageKey = "home";
 
-            foreach (BelridorMainArea stepson in project.main_areas)
+            foreach (BelridorMainArea mainArea in project.main_areas)
             {
-                foreach (BelridorArea parent in stepson._area)
+                foreach (BelridorArea parent in mainArea._area)
                 {
                     TreeNode parentnode = new TreeNode(parent.name);
                     parentnode.ImageKey = "zone";
