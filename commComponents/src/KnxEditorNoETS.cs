@@ -91,7 +91,7 @@ namespace commComponents
         /// </summary>
         private void Draw()
         {
-            Control contorl;
+            Control hostedControl;
             var onSetClick = new Action(() => { setButton_Click(null, null); });
             var onAddClick = new Action(() => { addButton_Click(null, null); });
             var onEditClick = new Action(() => { editButton_Click(null, null); });
@@ -104,14 +104,14 @@ namespace commComponents
                 {
                     // The control receives a copy of groups as List<object>. The groups list
                     // itself changes only when Set writes the data source back.
-                    contorl = new KnxMultiGroupUserControl(
+                    hostedControl = new KnxMultiGroupUserControl(
                         ((List<KnxGroupBase>) this.InstanceGroupAddress.groups).OfType<object>().ToList(), onSetClick,
                         onAddClick, onEditClick,
                         onRemoveClick, onQuickSelection);
                 }
                 else
                 {
-                    contorl = new KnxSingleGroupUserControl(this.InstanceGroupAddress.ToString(), setButtonAction: onSetClick);
+                    hostedControl = new KnxSingleGroupUserControl(this.InstanceGroupAddress.ToString(), setButtonAction: onSetClick);
                 }
             }
             else // KnxUtils.KNXProperty.Write
@@ -120,16 +120,16 @@ namespace commComponents
                 Size = DefaultSizeOfWriteKnxView;
                 // The checkbox state is passed only when internal use is enabled, and null
                 // otherwise.
-                contorl = new KnxSingleGroupUserControl(this.InstanceGroupAddress.ToString(),
+                hostedControl = new KnxSingleGroupUserControl(this.InstanceGroupAddress.ToString(),
                     ((KnxWriteGroup) this.InstanceGroupAddress).internal_enabled
                         ? ((KnxWriteGroup) this.InstanceGroupAddress).internal_use
                         : (bool?) null, setButtonAction: onSetClick);
             }
 
-            contorl.Name = HOSTED_CONTROL_NAME;
-            contorl.Dock = DockStyle.Fill;
+            hostedControl.Name = HOSTED_CONTROL_NAME;
+            hostedControl.Dock = DockStyle.Fill;
             SuspendLayout();
-            Controls.Add(contorl);
+            Controls.Add(hostedControl);
             ResumeLayout();
         }
 
