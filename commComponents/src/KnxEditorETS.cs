@@ -586,7 +586,7 @@ namespace commComponents
                 // and level-3 node texts, joined by '/'. For nodes "1 Lights", "2 Floor" and "3
                 // Switch" it gives "1/2/3". Level 3 is the leaf because the project root sits at
                 // level 0.
-                string test = knxEditorTreeView.SelectedNode.Parent.Parent.Text.Split(' ')[0] + "/" + knxEditorTreeView.SelectedNode.Parent.Text.Split(' ')[0] + "/" + knxEditorTreeView.SelectedNode.Text.Split(' ')[0];
+                string address = knxEditorTreeView.SelectedNode.Parent.Parent.Text.Split(' ')[0] + "/" + knxEditorTreeView.SelectedNode.Parent.Text.Split(' ')[0] + "/" + knxEditorTreeView.SelectedNode.Text.Split(' ')[0];
 
                 TabPage tabPage = knxEditorTreeView.Parent as TabPage;
 
@@ -596,8 +596,8 @@ namespace commComponents
                     string tabInterface = tabPage.Name;
                     // The tab Name is the secondary interface's Tag string. It is appended
                     // directly, so "1/2/3" on a tab named "-2" becomes "1/2/3-2".
-                    test += tabInterface;
-                    SetCurrentAddressInAddressTextBox(test);
+                    address += tabInterface;
+                    SetCurrentAddressInAddressTextBox(address);
                     if (KnxEditorView == KnxUtils.KnxProperty.Write)
                     {
                         setButton_Click(sender, null);
@@ -630,7 +630,7 @@ namespace commComponents
                 }
                 else
                 {
-                    SetCurrentAddressInAddressTextBox(test);
+                    SetCurrentAddressInAddressTextBox(address);
                     if (KnxEditorView == KnxUtils.KnxProperty.Write)
                     {
                         setButton_Click(sender, null);
@@ -667,18 +667,18 @@ namespace commComponents
             // Selecting a non-leaf node leaves the text box unchanged.
             if (knxEditorTreeView.SelectedNode?.Level == 3)
             {
-                string test = knxEditorTreeView.SelectedNode.Parent.Parent.Text.Split(' ')[0] + "/" + knxEditorTreeView.SelectedNode.Parent.Text.Split(' ')[0] + "/" + knxEditorTreeView.SelectedNode.Text.Split(' ')[0];
+                string address = knxEditorTreeView.SelectedNode.Parent.Parent.Text.Split(' ')[0] + "/" + knxEditorTreeView.SelectedNode.Parent.Text.Split(' ')[0] + "/" + knxEditorTreeView.SelectedNode.Text.Split(' ')[0];
 
                 TabPage tabPage = knxEditorTreeView.Parent as TabPage;
 
                 if (tabPage != tabPage1)
                 {
                     string tabInterface = tabPage.Name;
-                    test += tabInterface;
-                    SetCurrentAddressInAddressTextBox(test);
+                    address += tabInterface;
+                    SetCurrentAddressInAddressTextBox(address);
                 }
                 else
-                    SetCurrentAddressInAddressTextBox(test);
+                    SetCurrentAddressInAddressTextBox(address);
             }
         }
 
