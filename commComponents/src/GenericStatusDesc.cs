@@ -130,9 +130,9 @@ namespace commComponents
                 waitDialog = new LordaLix.WaitDialog();
                 waitDialog.Show();
 
-                MyStatusEditorForm myListbox = new MyStatusEditorForm();
-                myListbox.SetObjType(typeof(GenericStatusDesc));
-                myListbox.SetObjParent(context.Instance);
+                MyStatusEditorForm myStatusEditorForm = new MyStatusEditorForm();
+                myStatusEditorForm.SetObjType(typeof(GenericStatusDesc));
+                myStatusEditorForm.SetObjParent(context.Instance);
 
                 // scheduler and alarm
                 object sch = null;
@@ -144,7 +144,7 @@ namespace commComponents
                 if (context.Instance.GetType().BaseType.GetMember("_name").Length != 0)
                 {
                     System.Reflection.FieldInfo name_info = (System.Reflection.FieldInfo)context.Instance.GetType().BaseType.GetMember("_name").GetValue(0);
-                    myListbox.Text = (string)name_info.GetValue(context.Instance);
+                    myStatusEditorForm.Text = (string)name_info.GetValue(context.Instance);
                 }
                 else if (context.Instance.GetType().GetMember("_parent").Length != 0)
                 {
@@ -154,7 +154,7 @@ namespace commComponents
                     if (sch != null && sch.GetType().GetMember("_name").Length != 0)
                     {
                         System.Reflection.FieldInfo name_info = (System.Reflection.FieldInfo)sch.GetType().GetMember("_name").GetValue(0);
-                        myListbox.Text = (string)name_info.GetValue(sch);
+                        myStatusEditorForm.Text = (string)name_info.GetValue(sch);
                     }
                 }
 
@@ -164,15 +164,15 @@ namespace commComponents
                     // This cast throws if the edited property holds anything other than a
                     // GenericStatusDesc; a null value is passed on to the picker as is.
                     GenericStatusDesc obj_selected = (GenericStatusDesc)pd_obj_type.GetValue(context.Instance, null);
-                    myListbox.SetItemsInList(obj_selected);
+                    myStatusEditorForm.SetItemsInList(obj_selected);
 
                     // load thread to avoid CrossThread access error
-                    myListbox.loadThread.IsBackground = true;
-                    myListbox.loadThread.Start();
+                    myStatusEditorForm.loadThread.IsBackground = true;
+                    myStatusEditorForm.loadThread.Start();
                     // Join blocks the UI thread until loading ends, so the picker is never shown
                     // with a half-filled list; the thread is marked background so it cannot keep
                     // the process alive.
-                    myListbox.loadThread.Join();  // block user actions until wait_load thread ends
+                    myStatusEditorForm.loadThread.Join();  // block user actions until wait_load thread ends
 
                     // The parameters property is derived from the edited property name:
                     // "alarm_status" gives "alarm_parameters". With no underscore after the first
@@ -185,38 +185,38 @@ namespace commComponents
                     System.Reflection.PropertyInfo pd_param_sel = context.Instance.GetType().GetProperty(param_prop_name);
                     if (pd_param_sel != null)
                     {
-                        myListbox.SetParametersValue((string)pd_param_sel.GetValue(context.Instance, null));
+                        myStatusEditorForm.SetParametersValue((string)pd_param_sel.GetValue(context.Instance, null));
                     }
                 }
 
                 // cambio la location e le dimensioni del form affinchè vengano mostrati al centro dello schermo
-                myListbox.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+                myStatusEditorForm.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 
                 // istruzioni per impedire che il form venga reso visibile prima che wait_dialog sia chiusa
-                myListbox.Visible = false;
+                myStatusEditorForm.Visible = false;
                 // Show followed by Visible = false creates the form's handle while keeping it
                 // hidden, so it does not appear before the wait dialog closes.
-                myListbox.Show();
-                myListbox.Visible = false;
+                myStatusEditorForm.Show();
+                myStatusEditorForm.Visible = false;
                 waitDialog.Close();
-                myListbox.Focus();
+                myStatusEditorForm.Focus();
 
 
-                if (myListbox.ShowDialog(commonDefs.main_form) == System.Windows.Forms.DialogResult.OK)
+                if (myStatusEditorForm.ShowDialog(commonDefs.main_form) == System.Windows.Forms.DialogResult.OK)
                 {
                     if (pd_obj_type != null)
                     {
-                        if (myListbox.my_sel_item != null)
+                        if (myStatusEditorForm.my_sel_item != null)
                         {
                             // The chosen status and the parameter string from the picker are
                             // written together, so the object always holds parameters that match
                             // its status.
-                            pd_obj_type.SetValue(context.Instance, myListbox.my_sel_item, null);
+                            pd_obj_type.SetValue(context.Instance, myStatusEditorForm.my_sel_item, null);
 
                             // definisco i parametri
                             System.Reflection.PropertyInfo pd_param_sel = context.Instance.GetType().GetProperty(param_prop_name);
                             if (pd_param_sel != null)
-                                pd_param_sel.SetValue(context.Instance, myListbox.param_res, null);
+                                pd_param_sel.SetValue(context.Instance, myStatusEditorForm.param_res, null);
                         }
                         else
                         {
