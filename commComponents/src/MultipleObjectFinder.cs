@@ -161,9 +161,9 @@ namespace commComponents
 
             // Keys are joined with no separator, in dictionary enumeration order. An empty
             // dictionary gives an empty string.
-            foreach (var widagetPathItem in SelectedInterfaceObjects)
+            foreach (var widgetPathItem in SelectedInterfaceObjects)
             {
-                path += widagetPathItem.Key;
+                path += widgetPathItem.Key;
             }
             return path;
         }
