@@ -19,7 +19,7 @@ namespace commComponents
         /// True only while the recipients box shows the hint text. Focus clears the box only in
         /// that state, so typed recipients are never wiped.
         /// </summary>
-        private bool hasHynt = false;
+        private bool hasHint = false;
 
         private ReportManager reportManager;
         private Thread mailThread;
@@ -74,7 +74,7 @@ namespace commComponents
             recipientsTextBox.Font = new Font(new FontFamily("Microsoft Sans Serif"), 8.25f, FontStyle.Italic);
             recipientsTextBox.ForeColor = Color.Gray;
             recipientsTextBox.Text = strings.Report_Email_Hint;
-            hasHynt = true;
+            hasHint = true;
         }
 
         private void SetWarningLabel(bool isNetworkAvailable)
@@ -90,12 +90,12 @@ namespace commComponents
             recipientsTextBox.Font = new Font(new FontFamily("Microsoft Sans Serif"), 8.25f, FontStyle.Regular);
             recipientsTextBox.ForeColor = Color.Black;
             recipientsTextBox.Text = string.Empty;
-            hasHynt = false;
+            hasHint = false;
         }
 
         private void RecipientsTextBox_GotFocus(object sender, EventArgs e)
         {
-            if (hasHynt)
+            if (hasHint)
             {
                 SetStandardStyleOnRecipientsTextBox();
             }
