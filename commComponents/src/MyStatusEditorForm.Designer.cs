@@ -101,7 +101,7 @@ namespace commComponents
             this.ShowIcon = false;
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Show;
             this.Shown += new System.EventHandler(this.MyStatusEditorForm_Shown);
-            this.Resize += new System.EventHandler(this.MyCommandParamEditorForm_Resize);
+            this.Resize += new System.EventHandler(this.MyStatusEditorForm_Resize);
             this.splitContainer1.Panel1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.splitContainer1)).EndInit();
             this.splitContainer1.ResumeLayout(false);

@@ -1073,7 +1073,7 @@ namespace commComponents
             treeView1_AfterSelect(treeView1, new TreeViewEventArgs(treeView1.SelectedNode));
         }
 
-        private void MyCommandParamEditorForm_Resize(object sender, EventArgs e)
+        private void MyStatusEditorForm_Resize(object sender, EventArgs e)
         {
             this.DrawProperties(false);
         }
