@@ -1090,7 +1090,7 @@ namespace commComponents
             }
         }
 
-        private void MyCollectionEditorForm_KeyDown(object sender, KeyEventArgs e)
+        private void CollectionEditorPlus_KeyDown(object sender, KeyEventArgs e)
         {
             // check if I need reset edit status
             if (propertyGrid.ContainsFocus)
