@@ -23,7 +23,7 @@ namespace commComponents
 
         public LicenseMessage()
         {
-            // The list must exist before InitializeComponent, because ExportMessage_SizeChanged
+            // The list must exist before InitializeComponent, because LicenseMessage_SizeChanged
             // dereferences it on any resize.
             list = new LicenseMessage.ErrorList();
 
@@ -110,12 +110,12 @@ namespace commComponents
             this.Name = "LicenseMessage";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
-            this.SizeChanged += new System.EventHandler(this.ExportMessage_SizeChanged);
+            this.SizeChanged += new System.EventHandler(this.LicenseMessage_SizeChanged);
             this.ResumeLayout(false);
 
         }
 
-        private void ExportMessage_SizeChanged(object sender, System.EventArgs e)
+        private void LicenseMessage_SizeChanged(object sender, System.EventArgs e)
         {
             // The margins leave room for the border around the list and for the buttons below it.
             list.Width = this.Width - 40;

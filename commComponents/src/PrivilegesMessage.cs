@@ -127,7 +127,7 @@ namespace commComponents
 			this.Name = "PrivilegesMessage";
 			this.ShowIcon = false;
 			this.ShowInTaskbar = false;
-			this.SizeChanged += new System.EventHandler(this.ExportMessage_SizeChanged);
+			this.SizeChanged += new System.EventHandler(this.PrivilegesMessage_SizeChanged);
 			this.ResumeLayout(false);
 
 		}
@@ -137,7 +137,7 @@ namespace commComponents
 		/// Keeps the list tied to the form size; for example, a 520 x 400 form gives a 480 x 270
 		/// list, leaving 130 px below it for the question and buttons.
 		/// </summary>
-		private void ExportMessage_SizeChanged(object sender, EventArgs e)
+		private void PrivilegesMessage_SizeChanged(object sender, EventArgs e)
 		{
             list.Width = this.Width - 40;
             list.Height = this.Height - 130;
