@@ -43,7 +43,7 @@ namespace CustomFontDialog
           _selectedFont = new CustomFontSelected();
           // The handler is subscribed before the list is filled, so a selection made while filling
           // also loads the styles.
-          lstFamily .SelectedFontFamilyChanged += new EventHandler(lstFont_SelectedFontFamilyChanged);
+          lstFamily .SelectedFontFamilyChanged += new EventHandler(lstFamily_SelectedFontFamilyChanged);
 
           lstFamily .InitializeFontFamilies(installedFonts);
          
@@ -65,7 +65,7 @@ namespace CustomFontDialog
         #endregion
         #region Events
 
-        private void lstFont_SelectedFontFamilyChanged(object sender, EventArgs e)
+        private void lstFamily_SelectedFontFamilyChanged(object sender, EventArgs e)
         {
             ListBox list = (ListBox)sender;
             // Only a CustomFontFamily item reloads the styles. The sender must be a ListBox.

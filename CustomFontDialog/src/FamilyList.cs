@@ -21,7 +21,7 @@ namespace CustomFontDialog {
         public FamilyList() {
             InitializeComponent();
 
-            this.lstFamily.SelectedIndexChanged += new System.EventHandler(this.lstFont_SelectedIndexChanged);
+            this.lstFamily.SelectedIndexChanged += new System.EventHandler(this.lstFamily_SelectedIndexChanged);
         }
 
         #region Public Members
@@ -216,7 +216,7 @@ namespace CustomFontDialog {
             e.DrawFocusRectangle();
         }
 
-        private void lstFont_SelectedIndexChanged(object sender, EventArgs e) {
+        private void lstFamily_SelectedIndexChanged(object sender, EventArgs e) {
             if (this.lstFamily.SelectedItem != null) {
                 // While the search box has focus, the selection follows the typed text, so that
                 // text is not overwritten.
@@ -239,7 +239,7 @@ namespace CustomFontDialog {
             }
         }
 
-        private void txtFont_TextChanged(object sender, EventArgs e) {
+        private void txtFamily_TextChanged(object sender, EventArgs e) {
             // Only typing by the user searches. Text set in code arrives while the box is
             // unfocused, so it does not trigger another search.
             if (!this.txtFamily.Focused) {
@@ -260,13 +260,13 @@ namespace CustomFontDialog {
             }
         }
 
-        private void txtFont_MouseClick(object sender, MouseEventArgs e) {
+        private void txtFamily_MouseClick(object sender, MouseEventArgs e) {
             this.txtFamily.SelectAll();
         }
 
-        private void lstFont_KeyDown(object sender, KeyEventArgs e) {
+        private void lstFamily_KeyDown(object sender, KeyEventArgs e) {
             if (Char.IsLetterOrDigit((char)e.KeyValue)) {
-                // Focus must move before Text is set so txtFont_TextChanged sees the box focused
+                // Focus must move before Text is set so txtFamily_TextChanged sees the box focused
                 // and searches.
                 this.txtFamily.Focus();
                 this.txtFamily.Text = ((char)e.KeyValue).ToString();
@@ -275,8 +275,8 @@ namespace CustomFontDialog {
             }
         }
 
-        private void FontList_Load(object sender, EventArgs e) {            
-            // Gives the list initial focus so typed letters reach lstFont_KeyDown.
+        private void FamilyList_Load(object sender, EventArgs e) {            
+            // Gives the list initial focus so typed letters reach lstFamily_KeyDown.
             this.ActiveControl = this.lstFamily;
         }
 
@@ -303,21 +303,21 @@ namespace CustomFontDialog {
             this.lstFamily.TabStop = false;
             this.lstFamily.UseTabStops = false;            
             this.lstFamily.DrawItem += new DrawItemEventHandler(this.lstFamily_DrawItem);            
-            this.lstFamily.KeyDown += new KeyEventHandler(this.lstFont_KeyDown);            
+            this.lstFamily.KeyDown += new KeyEventHandler(this.lstFamily_KeyDown);            
             this.txtFamily.Dock = DockStyle.Top;
             this.txtFamily.Location = new System.Drawing.Point(0, 0);
             this.txtFamily.Name = "txtFamily";
             this.txtFamily.Size = new System.Drawing.Size(220, 20);
             this.txtFamily.TabIndex = 0;
             this.txtFamily.TabStop = false;            
-            this.txtFamily.MouseClick += new MouseEventHandler(this.txtFont_MouseClick);
-            this.txtFamily.TextChanged += new EventHandler(this.txtFont_TextChanged);            
+            this.txtFamily.MouseClick += new MouseEventHandler(this.txtFamily_MouseClick);
+            this.txtFamily.TextChanged += new EventHandler(this.txtFamily_TextChanged);            
             this.AutoScaleMode = AutoScaleMode.Inherit;
             this.Controls.Add(this.lstFamily);
             this.Controls.Add(this.txtFamily);
             this.Name = "FamilyList";            
             this.Size = new Size(220, 307);            
-            this.Load += new EventHandler(this.FontList_Load);            
+            this.Load += new EventHandler(this.FamilyList_Load);            
             this.ResumeLayout(false);
             this.PerformLayout();
             
