@@ -1872,21 +1872,21 @@ namespace commComponents
         /// the original node's children. Proxies that have children get a new placeholder; leaf
         /// proxies take the original's Tag, which is the command descriptor.
         /// </summary>
-        private void Expand(TreeNode e) {
-            if (e.Nodes.Count == 1) {
+        private void Expand(TreeNode branch) {
+            if (branch.Nodes.Count == 1) {
                 // The marker is the placeholder's Name, which must stay equal to the one set in
                 // GetEmptyNode.
-                if (e.Nodes[0].Name == "Loading...") {
-                    TreeNode root = e.Tag as TreeNode;
-                    e.Nodes.Clear();
+                if (branch.Nodes[0].Name == "Loading...") {
+                    TreeNode root = branch.Tag as TreeNode;
+                    branch.Nodes.Clear();
                     foreach (TreeNode t in root.Nodes) {
-                        int index = e.Nodes.Add(GetFakeNode(t));
+                        int index = branch.Nodes.Add(GetFakeNode(t));
                         if (t.Nodes.Count > 0) {
-                            e.Nodes[index].Nodes.Add(GetEmptyNode());
+                            branch.Nodes[index].Nodes.Add(GetEmptyNode());
                         }
                         else {
 
-                            e.Nodes[index].Tag = t.Tag;
+                            branch.Nodes[index].Tag = t.Tag;
                         }
                     }
                 }

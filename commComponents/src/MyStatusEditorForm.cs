@@ -660,23 +660,23 @@ namespace commComponents
         /// <summary>
         /// effettua l'expand del Node passato in ingresso
         /// </summary>
-        private void Expand(TreeNode e)
+        private void Expand(TreeNode branch)
         {
             // A branch is filled only while it holds just the placeholder, so expanding a node
             // that is already filled keeps its children.
-            if (e.Nodes.Count == 1 && e.Nodes[0].Name == "Loading...")
+            if (branch.Nodes.Count == 1 && branch.Nodes[0].Name == "Loading...")
             {
-                TreeNode orig = (TreeNode)e.Tag;
-                e.Nodes.Clear();
+                TreeNode orig = (TreeNode)branch.Tag;
+                branch.Nodes.Clear();
                 foreach (TreeNode node in orig.Nodes)
                 {
-                    int index = e.Nodes.Add(GetFakeNode(node));
+                    int index = branch.Nodes.Add(GetFakeNode(node));
                     // Branch proxies keep the source node in Tag and get a fresh placeholder. Leaf
                     // proxies take the source node's Tag, which is the status, so AfterSelect and
                     // OK can read it.
                     if (node.Nodes.Count > 0)
-                        e.Nodes[index].Nodes.Add(GetEmptyNode());
-                    else e.Nodes[index].Tag = node.Tag;
+                        branch.Nodes[index].Nodes.Add(GetEmptyNode());
+                    else branch.Nodes[index].Tag = node.Tag;
                 }
 
 
