@@ -1276,9 +1276,9 @@ namespace commComponents
             OrderedDictionary<string, Dictionary<int, GenericCommandDesc>> returnValue = null;
             if (site != null) {
                 // GetField without binding flags finds only a public field named commandDescs.
-                FieldInfo obj = site.GetType().GetField("commandDescs");
-                if (obj != null) {
-                    returnValue = (OrderedDictionary<string, Dictionary<int, GenericCommandDesc>>)obj.GetValue(site);
+                FieldInfo commandDescsField = site.GetType().GetField("commandDescs");
+                if (commandDescsField != null) {
+                    returnValue = (OrderedDictionary<string, Dictionary<int, GenericCommandDesc>>)commandDescsField.GetValue(site);
                 }
             }
             return returnValue;
