@@ -184,18 +184,18 @@ namespace AlvoNo
         /// <summary>
         /// Paste is available only while this form is the active window.
         /// </summary>
-        private void Form1_Activated(object sender, EventArgs e)
+        private void SheetEditorForm_Activated(object sender, EventArgs e)
         {
             logicModuleContainer1.PasteButtonStatus(true);
         }
 
-        private void Form1_Deactivated(object sender, EventArgs e)
+        private void SheetEditorForm_Deactivated(object sender, EventArgs e)
         {            
             logicModuleContainer1.PasteButtonStatus(false);
         }
 
         /// <summary>
-        /// This handler is subscribed in the constructor, after the designer's Form1_FormClosing,
+        /// This handler is subscribed in the constructor, after the designer's SheetEditorForm_AskToSaveOnClosing,
         /// so it runs after the unsaved-changes prompt.
         /// </summary>
         private void SheetEditorForm_FormClosing(object sender, FormClosingEventArgs e)
@@ -1406,7 +1406,7 @@ namespace AlvoNo
         /// Simulation is stopped before the prompt, so saving or restoring works on an idle
         /// network.
         /// </summary>
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void SheetEditorForm_AskToSaveOnClosing(object sender, FormClosingEventArgs e)
         {
             if (logicModuleContainer1.ViewModel.IsSimulating)
             {
@@ -1611,9 +1611,9 @@ namespace AlvoNo
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.splitContainer1);
             this.Name = "SheetEditorForm";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
-            this.Activated += new System.EventHandler(this.Form1_Activated);
-            this.Deactivate += new System.EventHandler(this.Form1_Deactivated);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.SheetEditorForm_AskToSaveOnClosing);
+            this.Activated += new System.EventHandler(this.SheetEditorForm_Activated);
+            this.Deactivate += new System.EventHandler(this.SheetEditorForm_Deactivated);
             this.splitContainer1.Panel1.ResumeLayout(false);
             this.splitContainer1.Panel2.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.splitContainer1)).EndInit();
