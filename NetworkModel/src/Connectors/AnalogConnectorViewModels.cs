@@ -163,9 +163,9 @@ namespace NetworkModel.Connectors
                 // Values outside 0 to 255 are dropped without notice, so the stored value and the
                 // edited flag stay unchanged.
                 if (value < 0 || value > 255) return;
-                AnalogInputConnectorSelector tt = (refCoreConnector as AnalogInputConnectorSelector);
-                if (tt.default_value != value) ParentNode.node_edited();
-                tt.default_value = value;
+                AnalogInputConnectorSelector selector = (refCoreConnector as AnalogInputConnectorSelector);
+                if (selector.default_value != value) ParentNode.node_edited();
+                selector.default_value = value;
             }
         }
 
