@@ -648,13 +648,13 @@ namespace NetworkModel
             if (this.Name == null || this.Name == "")
                 this.Name = this.nodeType;
 
-            TreeNode m_pTRV = new TreeNode();
+            TreeNode treeNode = new TreeNode();
 
-            m_pTRV.Text = this.NodeType + " - " + this.Name;
-            m_pTRV.Tag = this;
-            m_pTRV.ImageKey = this.nodeRefKey;
-            m_pTRV.SelectedImageKey = this.nodeRefKey;
-            this.refTreeNode = m_pTRV;
+            treeNode.Text = this.NodeType + " - " + this.Name;
+            treeNode.Tag = this;
+            treeNode.ImageKey = this.nodeRefKey;
+            treeNode.SelectedImageKey = this.nodeRefKey;
+            this.refTreeNode = treeNode;
 
             this.generateInputs();
             this.generateOutputs();
