@@ -50,8 +50,8 @@ namespace GW_Models
                 Console.Write("Path is use for models: " + path);
                 // Every file starting with "phixdescr" is loaded. Any exception, including a
                 // missing folder, is logged and leaves the cache empty.
-                string[] descriptorX = Directory.GetFiles(path, "phixdescr" + "*");
-                foreach (string f in descriptorX)
+                string[] descriptorFiles = Directory.GetFiles(path, "phixdescr" + "*");
+                foreach (string f in descriptorFiles)
                 {
                     ReadModelFromFile(f);
                 }
