@@ -35,10 +35,10 @@ namespace LogicCalculator.Nodes.Analog
             base.InitWithXml(XmlCfg);
 
             t_on = 10;
-            XmlAttribute ton = XmlCfg.Attributes["t_on"];
-            if(ton != null)
+            XmlAttribute xmla = XmlCfg.Attributes["t_on"];
+            if(xmla != null)
             {
-                string val = ton.Value;
+                string val = xmla.Value;
                 if (!String.IsNullOrEmpty(val))
                 {
                     // Accepts a comma as the decimal separator. A value with thousands commas
@@ -50,10 +50,10 @@ namespace LogicCalculator.Nodes.Analog
             }
 
             t_off = 0;
-            ton = XmlCfg.Attributes["t_off"];
-            if (ton != null)
+            xmla = XmlCfg.Attributes["t_off"];
+            if (xmla != null)
             {
-                string val = ton.Value;
+                string val = xmla.Value;
                 if (!String.IsNullOrEmpty(val))
                 {
                     val = val.Replace(",", System.Globalization.CultureInfo.InvariantCulture.NumberFormat.NumberDecimalSeparator);
