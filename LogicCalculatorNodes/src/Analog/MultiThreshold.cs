@@ -165,10 +165,10 @@ namespace LogicCalculator.Nodes.Analog
                 // skipped and their outputs are left unchanged.
                 for (int j = 0; j < this.num_of_inputs - 2; j++)
                 {
-                    InputConnector inpXx = this.getInputAtIndex(j + 1);
-                    if (inpXx.data != null)
+                    InputConnector thresholdInput = this.getInputAtIndex(j + 1);
+                    if (thresholdInput.data != null)
                     {
-                        double thr_value = ((AnalogInputConnector)inpXx).convertedValue;
+                        double thr_value = ((AnalogInputConnector)thresholdInput).convertedValue;
                         bool curr_state = false ;
                         if (this.outputConnectors[j].data != null)
                             curr_state = (bool)this.outputConnectors[j].data;
