@@ -53,9 +53,9 @@ namespace LogicCalculator.Nodes.Logic {
         /// data_type falls back to bit.
         /// </summary>
         public override void InitWithXml(XmlNode XmlCfg) {
-            XmlAttribute idApp = XmlCfg.Attributes["data_type"];
-            if(idApp != null) {
-                this._data_type = (LogicKNXValueType)int.Parse(idApp.Value);
+            XmlAttribute attr = XmlCfg.Attributes["data_type"];
+            if(attr != null) {
+                this._data_type = (LogicKNXValueType)int.Parse(attr.Value);
             } else {
                 this._data_type = LogicKNXValueType.bit;
             }
