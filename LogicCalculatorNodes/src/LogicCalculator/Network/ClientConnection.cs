@@ -125,9 +125,9 @@ namespace LogicCalculator.Network
                         state.bufferCom.Add(state.readBuffer, read);
                         state.LineReceived(state, state.bufferCom);
                     }
-                    catch (System.Exception sex)
+                    catch (System.Exception ex)
                     {
-                        Console.WriteLine("exception elaborating command : " + sex.Message);
+                        Console.WriteLine("exception elaborating command : " + ex.Message);
                     }
                     try
                     {
