@@ -25,7 +25,7 @@ namespace MelleLin
         {
             InitializeComponent();
             this.DataContext = this;
-            this.Loaded += MainWindow_Loaded;
+            this.Loaded += WebViewWindow_Loaded;
             _url = "";
         }
 
@@ -88,7 +88,7 @@ namespace MelleLin
         /// Navigate here is normally ignored because initialization is still pending. The
         /// completion handler loads _url instead.
         /// </summary>
-        private void MainWindow_Loaded(object sender, RoutedEventArgs e)
+        private void WebViewWindow_Loaded(object sender, RoutedEventArgs e)
         {
             this.Icon = Utility.Images.ToImageSource(Properties.Resources.browser_icon);
 
