@@ -38,6 +38,6 @@ namespace ProjectManager.Contracts
 
         void PushControl(int insertIndex, Control toHostChild);
 
-        void QueueControl(Control toHostChild, bool a);
+        void QueueControl(Control toHostChild, bool prepend);
     }
 }
