@@ -59,7 +59,7 @@ namespace ServerMgr
             resources.ApplyResources(this.openBrowserBtn, "openBrowserBtn");
             this.openBrowserBtn.Name = "openBrowserBtn";
             this.openBrowserBtn.UseVisualStyleBackColor = true;
-            this.openBrowserBtn.Click += new System.EventHandler(this.button1_Click);
+            this.openBrowserBtn.Click += new System.EventHandler(this.openBrowserBtn_Click);
             // 
             // fwUpdateBtn
             // 

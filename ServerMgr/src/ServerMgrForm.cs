@@ -1730,7 +1730,7 @@ namespace ServerMgr
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void openBrowserBtn_Click(object sender, EventArgs e)
         {
             if (serversTreeView.SelectedNode != null && serversTreeView.SelectedNode.Tag != null)
             {
