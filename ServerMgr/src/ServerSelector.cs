@@ -354,8 +354,8 @@ namespace ServerMgr
         {
             _receiversStopping = false;
 
-            byte[] bytes_true = new byte[4];
-            byte[] bytes_false = new byte[4];
+            byte[] inBytes = new byte[4];
+            byte[] outBytes = new byte[4];
 
             // _anyListenerHeld keeps SharedDiscoveryListener.Acquire and Release paired. Repeated
             // StartReceivers calls acquire once, and StopReceivers releases once.
@@ -365,20 +365,20 @@ namespace ServerMgr
                 _anyListenerHeld = true;
             }
 
-            foreach (IPAddress srvIP in ServerMgrForm.GetLocalIPv4Addresses())
+            foreach (IPAddress localIp in ServerMgrForm.GetLocalIPv4Addresses())
             {
-                if (srvIP.AddressFamily == AddressFamily.InterNetwork)
+                if (localIp.AddressFamily == AddressFamily.InterNetwork)
                 {
                     UdpClient s = null;
                     try
                     {
                         // A socket left from an earlier call for this address is closed first,
                         // since the new one binds the same address and port.
-                        if (sessions.Contains(srvIP))
+                        if (sessions.Contains(localIp))
                         {
                             try
                             {
-                                s = (UdpClient)sessions[srvIP];
+                                s = (UdpClient)sessions[localIp];
                                 s.Close();
                                 s = null;
                             }
@@ -392,7 +392,7 @@ namespace ServerMgr
                         // with other sockets bound to it.
                         s.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
                         s.ExclusiveAddressUse = false;
-                        s.Client.Bind(new IPEndPoint(srvIP, MulticastPort));
+                        s.Client.Bind(new IPEndPoint(localIp, MulticastPort));
 
                         s.EnableBroadcast = true;
                         try
@@ -401,7 +401,7 @@ namespace ServerMgr
                             // This ioctl governs whether an ICMP port-unreachable surfaces as a
                             // reset on the next receive, which would end this socket's loop in
                             // OnReceiveSink.
-                            s.Client.IOControl(SIO_UDP_CONNRESET, bytes_true, bytes_false);
+                            s.Client.IOControl(SIO_UDP_CONNRESET, inBytes, outBytes);
                         }
                         catch
                         {
@@ -411,7 +411,7 @@ namespace ServerMgr
                         // The state carries the socket, its local endpoint and a flag that is true
                         // for the fixed-port socket and false for the ephemeral one. OnReceiveSink
                         // re-arms with the same array.
-                        s.BeginReceive(new AsyncCallback(OnReceiveSink), new object[] { s, new IPEndPoint(srvIP, ((IPEndPoint)s.Client.LocalEndPoint).Port), true });
+                        s.BeginReceive(new AsyncCallback(OnReceiveSink), new object[] { s, new IPEndPoint(localIp, ((IPEndPoint)s.Client.LocalEndPoint).Port), true });
                     }
                     catch (Exception)
                     {
@@ -421,16 +421,16 @@ namespace ServerMgr
                     }
 
                     if (s != null)
-                        sessions[srvIP] = s;
+                        sessions[localIp] = s;
 
                     UdpClient us = null;
                     try
                     {
-                        if (usessions.Contains(srvIP))
+                        if (usessions.Contains(localIp))
                         {
                             try
                             {
-                                us = (UdpClient)usessions[srvIP];
+                                us = (UdpClient)usessions[localIp];
                                 us.Close();
                                 us = null;
                             }
@@ -442,12 +442,12 @@ namespace ServerMgr
 
                         // Port 0 lets the system pick a free port. This socket sends searches and
                         // IP-change commands and receives what comes back to it.
-                        IPEndPoint unicast_ep = new IPEndPoint(srvIP, 0);
+                        IPEndPoint unicast_ep = new IPEndPoint(localIp, 0);
                         us = new UdpClient(unicast_ep);
 
                         try
                         {
-                            us.Client.IOControl(SIO_UDP_CONNRESET, bytes_true, bytes_false);
+                            us.Client.IOControl(SIO_UDP_CONNRESET, inBytes, outBytes);
                         }
                         catch
                         {
@@ -456,7 +456,7 @@ namespace ServerMgr
                         us.DontFragment = true; // NO fragmentation
                         us.EnableBroadcast = true;
                         us.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
-                        us.BeginReceive(new AsyncCallback(OnReceiveSink), new object[] { us, new IPEndPoint(srvIP, ((IPEndPoint)us.Client.LocalEndPoint).Port), false });
+                        us.BeginReceive(new AsyncCallback(OnReceiveSink), new object[] { us, new IPEndPoint(localIp, ((IPEndPoint)us.Client.LocalEndPoint).Port), false });
 
                         // Multicast sender binding only for same addressing family
                         IPEndPoint remoteEP = new IPEndPoint(IPAddress.Broadcast, 1900);
@@ -468,7 +468,7 @@ namespace ServerMgr
                         us.Client.SetSocketOption(
                             SocketOptionLevel.IP,
                             SocketOptionName.MulticastInterface,
-                            srvIP.GetAddressBytes()
+                            localIp.GetAddressBytes()
                         );
                     }
                     catch (Exception)
@@ -477,7 +477,7 @@ namespace ServerMgr
                     }
 
                     if (us != null)
-                        usessions[srvIP] = us;
+                        usessions[localIp] = us;
                 }
             }
         }
@@ -530,7 +530,7 @@ namespace ServerMgr
             IPEndPoint ep = null;
 
             object[] state = (object[])result.AsyncState;
-            UdpClient srv = (UdpClient)state[0];
+            UdpClient receiveUdpClient = (UdpClient)state[0];
             IPEndPoint local_ep = (IPEndPoint)state[1];
             Console.WriteLine("Received data! local:" + local_ep.Address?.ToString() + " - " + local_ep.Port);
 
@@ -540,13 +540,13 @@ namespace ServerMgr
             }
             try
             {
-                receive_Bytes = srv.EndReceive(result, ref ep);
+                receive_Bytes = receiveUdpClient.EndReceive(result, ref ep);
                 HandleDiscoveryDatagram(receive_Bytes, ep);
                 // Receiving continues only after a clean EndReceive. Any exception here ends the
                 // loop for this socket until StartReceivers makes a new one.
                 // HandleDiscoveryDatagram catches its own errors, so only socket errors get this
                 // far.
-                srv.BeginReceive(new AsyncCallback(OnReceiveSink), state);
+                receiveUdpClient.BeginReceive(new AsyncCallback(OnReceiveSink), state);
             }
             catch
             {
