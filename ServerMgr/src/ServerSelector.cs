@@ -304,8 +304,8 @@ namespace ServerMgr
             // just the serial. The node and its child both carry the ServerData, so either can be
             // confirmed with OK.
             TreeNode node = new TreeNode(string.IsNullOrEmpty(data.name) ? data.serial : data.name + " - " + data.serial) { Tag = data };
-            string defaultName = data.use_dhcp ? Properties.Resources.SrvMgmt_Node_Dhcp_Prefix : Properties.Resources.SrvMgmt_Node_FixedIp_Prefix;
-            TreeNode child = new TreeNode(defaultName + data.ip);
+            string addressPrefix = data.use_dhcp ? Properties.Resources.SrvMgmt_Node_Dhcp_Prefix : Properties.Resources.SrvMgmt_Node_FixedIp_Prefix;
+            TreeNode child = new TreeNode(addressPrefix + data.ip);
             child.Tag = data;
             node.Nodes.Add(child);
             node.Collapse();
@@ -668,8 +668,8 @@ namespace ServerMgr
                 tmpTreeNode = nodes[0];
                 tmpTreeNode.Nodes.Clear();
             }
-            string defaultName = data.use_dhcp ? Properties.Resources.SrvMgmt_Node_Dhcp_Prefix : Properties.Resources.SrvMgmt_Node_FixedIp_Prefix;
-            TreeNode child = new TreeNode(defaultName + data.ip);
+            string addressPrefix = data.use_dhcp ? Properties.Resources.SrvMgmt_Node_Dhcp_Prefix : Properties.Resources.SrvMgmt_Node_FixedIp_Prefix;
+            TreeNode child = new TreeNode(addressPrefix + data.ip);
             child.Tag = data.serial;
             tmpTreeNode.Nodes.Add(child);
             tmpTreeNode.Collapse();
