@@ -955,26 +955,26 @@ namespace ProjectManager.Controls.Containers
 
         internal void SetResources()
         {
-            foreach (Control snapshotButton in HostContainer.Controls)
+            foreach (Control hostedControl in HostContainer.Controls)
             {
-                if (snapshotButton is ProjectButton)
+                if (hostedControl is ProjectButton)
                 {
-                    (snapshotButton as ProjectButton).SetResources();
+                    (hostedControl as ProjectButton).SetResources();
                 }
-                else if (snapshotButton is SnapshotButton)
+                else if (hostedControl is SnapshotButton)
                 {
-                    (snapshotButton as SnapshotButton).SetResources();
+                    (hostedControl as SnapshotButton).SetResources();
                 }
             }
         }
 
         internal void UpdateCloudIcons()
         {
-            foreach (Control snapshotButton in HostContainer.Controls)
+            foreach (Control hostedControl in HostContainer.Controls)
             {
-                if (snapshotButton is ProjectButton)
+                if (hostedControl is ProjectButton)
                 {
-                    (snapshotButton as ProjectButton).UpdateCloudIcon();
+                    (hostedControl as ProjectButton).UpdateCloudIcon();
                 }
             }
         }
