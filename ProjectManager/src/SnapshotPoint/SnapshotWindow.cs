@@ -215,14 +215,14 @@ namespace ProjectManager.SnapshotPoint
                     // view is rebuilt from AvailableSnapshots.
                     Tag.AvailableSnapshots.Add(newSnapshotInstance);
 
-                    var container = new SnapshotButton(flatContainerControl,
+                    var snapshotButton = new SnapshotButton(flatContainerControl,
                                                        newSnapshotInstance.SnapshotName,
                                                        newSnapshotInstance.SnapshotComment,
                                                        newSnapshotInstance.SnapshotDate,
                                                        newSnapshotInstance,
                         this);
-                    container.SetOnDoubleClickAction(TryBackupAndOpenSnapshot);
-                    newSnapshotInstance.ViewModel = container;
+                    snapshotButton.SetOnDoubleClickAction(TryBackupAndOpenSnapshot);
+                    newSnapshotInstance.ViewModel = snapshotButton;
                     // The previous selection is cleared first, so only the new snapshot ends up
                     // marked selected.
                     if (SnapshotManager.SnapshotManagerActivator.SnapshotManagerUniqueInstanceSharedObject.SelectedTargetSnapshot != null)
