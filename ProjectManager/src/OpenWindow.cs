@@ -1427,8 +1427,8 @@ namespace ProjectManager
             // be null here.
             if (fieldInfo != null)
             {
-                var windows = new CloudProjectWindow((CloudManager)fieldInfo.GetValue(commComponents.commonDefs.main_form));
-                windows.ShowDialog(this);
+                var cloudProjectWindow = new CloudProjectWindow((CloudManager)fieldInfo.GetValue(commComponents.commonDefs.main_form));
+                cloudProjectWindow.ShowDialog(this);
             }
         }
 
