@@ -60,10 +60,10 @@ namespace Utils
             try
             {
                 localKey = Registry.CurrentUser.OpenSubKey(REGISTRY_PATH);
-                var value0 = localKey.GetValue(ADDRESS);
-                var value1 = localKey.GetValue(PASSWORD);
+                var addressValue = localKey.GetValue(ADDRESS);
+                var passwordValue = localKey.GetValue(PASSWORD);
                 // Both the address and the password values must exist.
-                result = value0 != null && value1 != null;
+                result = addressValue != null && passwordValue != null;
             }
             catch (Exception)
             {
@@ -225,28 +225,28 @@ namespace Utils
                 try
                 {
                     localKey = Registry.CurrentUser.OpenSubKey(REGISTRY_PATH);
-                    var value0Current = localKey.GetValue(ADDRESS);
-                    var value1Current = localKey.GetValue(PASSWORD);
+                    var addressValue = localKey.GetValue(ADDRESS);
+                    var passwordValue = localKey.GetValue(PASSWORD);
 
                     // A missing value gives an empty string. A decrypt failure sets both outputs
                     // to empty and returns false.
-                    if (value0Current == null)
+                    if (addressValue == null)
                     {
                         emailAddress = string.Empty;
                     }
                     else
                     {
-                        emailAddress = value0Current.ToString();
+                        emailAddress = addressValue.ToString();
                         emailAddress = Rijndael.DecryptString(emailAddress, guid);
                     }
 
-                    if (value1Current == null)
+                    if (passwordValue == null)
                     {
                         password = string.Empty;
                     }
                     else
                     {
-                        password = value1Current.ToString();
+                        password = passwordValue.ToString();
                         password = Rijndael.DecryptString(password, guid);
                     }
                 }
