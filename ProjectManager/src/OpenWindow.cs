@@ -532,10 +532,10 @@ namespace ProjectManager
 
                         int iw = _refreshBaseImage.Width;
                         int ih = _refreshBaseImage.Height;
-                        int i1 = (int)(cx - (iw / 2f));
-                        int i2 = (int)(cy - (ih / 2f));
+                        int x = (int)(cx - (iw / 2f));
+                        int y = (int)(cy - (ih / 2f));
 
-                        gfx.DrawImage(_refreshBaseImage, i1, i2, iw, ih);
+                        gfx.DrawImage(_refreshBaseImage, x, y, iw, ih);
                         gfx.Restore(state);
 
                         try
