@@ -45,10 +45,10 @@ namespace sysComponents
             // the working copies is kept apart from the user's undo history.
             UndoRedoManager.Instance().saveStackCondition();
             ceplus.my_list = new System.Collections.Generic.List<SysDBVariable>();
-            foreach (SysDBVariable mreg in coll.Values)
+            foreach (SysDBVariable variable in coll.Values)
             {
-                SysDBVariable new_mreg = mreg.Clone();
-                ceplus.my_list.Add(new_mreg);
+                SysDBVariable new_variable = variable.Clone();
+                ceplus.my_list.Add(new_variable);
             }
             UndoRedoManager.Instance().restoreStackCondition();
 
@@ -64,12 +64,12 @@ namespace sysComponents
                 // leaves the caller's value untouched.
                 coll = new Dictionary<string, SysDBVariable>();
 
-                foreach (SysDBVariable mreg in ceplus.my_list)
+                foreach (SysDBVariable variable in ceplus.my_list)
                 {
 
                     // Keys come from _db_id; two variables with the same id make Add throw and the
                     // dialog result is lost.
-                    coll.Add(mreg._db_id, mreg);
+                    coll.Add(variable._db_id, variable);
                 }
                 value = coll;
             }
@@ -84,10 +84,10 @@ namespace sysComponents
         /// </summary>
         public string getTextForObject(object obj)
         {
-            SysDBVariable pgpar = (SysDBVariable)obj;
-            if (pgpar.name != null && pgpar.name != string.Empty)
+            SysDBVariable variable = (SysDBVariable)obj;
+            if (variable.name != null && variable.name != string.Empty)
             {
-                return pgpar.name;
+                return variable.name;
             }
             return Resources.SysDBVariable.VariableName;
         }
