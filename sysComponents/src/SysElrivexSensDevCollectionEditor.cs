@@ -29,7 +29,7 @@ namespace sysComponents
 
             CollectionEditorPlus coll_win = new CollectionEditorPlus();
             coll_win.SetObjType(typeof(SysElrivexSensDev));
-            List<SysElrivexSensDev> cav = (List<SysElrivexSensDev>)value;
+            List<SysElrivexSensDev> devices = (List<SysElrivexSensDev>)value;
             coll_win.getTextDel = getTextForObject;
             coll_win.SetObjParent(sys_obj);
             // Cloning runs between a save and a restore of the undo stack state, so the copies
@@ -37,10 +37,10 @@ namespace sysComponents
             UndoMethods.UndoRedoManager.Instance().saveStackCondition();
 
             coll_win.my_list = new List<SysElrivexSensDev>();
-            foreach (SysElrivexSensDev elem in cav)
+            foreach (SysElrivexSensDev elem in devices)
             {
-                SysElrivexSensDev new_srv = elem.Clone();
-                coll_win.my_list.Add(new_srv);
+                SysElrivexSensDev new_device = elem.Clone();
+                coll_win.my_list.Add(new_device);
             }
 
             UndoMethods.UndoRedoManager.Instance().restoreStackCondition();
@@ -57,14 +57,14 @@ namespace sysComponents
                     // The index dictionary is rebuilt from the edited list; two devices with the same
                     // index make check.Add throw an ArgumentException before anything is cleared.
                     Dictionary<string, SysElrivexSensDev> check = new Dictionary<string, SysElrivexSensDev>();
-                    foreach (SysElrivexSensDev srv in coll_win.my_list)
+                    foreach (SysElrivexSensDev device in coll_win.my_list)
                     {
-                        check.Add(srv.index.ToString(), srv);
+                        check.Add(device.index.ToString(), device);
                     }
                     sys_obj._devices_by_index.Clear();
-                    foreach (SysElrivexSensDev srv in coll_win.my_list)
+                    foreach (SysElrivexSensDev device in coll_win.my_list)
                     {
-                        sys_obj._devices_by_index.Add(srv.index.ToString(), srv);
+                        sys_obj._devices_by_index.Add(device.index.ToString(), device);
                     }
                     // On cancel the original list is returned unchanged and the clones are dropped.
                     value = coll_win.my_list;
@@ -83,9 +83,9 @@ namespace sysComponents
         /// </summary>
         public string getTextForObject(Object obj)
         {
-            SysElrivexSensDev srv = (SysElrivexSensDev)obj;
-            if (srv.name != null && srv.name != string.Empty)
-                return srv.name;
+            SysElrivexSensDev device = (SysElrivexSensDev)obj;
+            if (device.name != null && device.name != string.Empty)
+                return device.name;
             return sysComponents.Resources.SysElrivexSensDev.object_default_label;
         }
 
