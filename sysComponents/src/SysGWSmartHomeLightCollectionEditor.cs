@@ -61,11 +61,11 @@ namespace sysComponents
 
         public string getTextForObject(object obj)
         {
-            SysGWSmartHomeLight svc = (SysGWSmartHomeLight)obj;
+            SysGWSmartHomeLight light = (SysGWSmartHomeLight)obj;
             // Falls back to the generic light label when the name is null or empty.
-            if (svc.name != null && svc.name != string.Empty)
+            if (light.name != null && light.name != string.Empty)
             {
-                return svc.name;
+                return light.name;
             }
 
             return Resources.SysGWSmartHomeHub.light;
