@@ -179,22 +179,22 @@ namespace sysComponents
 
             XmlDocument doc = my_node.OwnerDocument;
             // find the node of the virtual outputs
-            XmlNode inputs  = my_node["VirtualOutputs"];
+            XmlNode outputs  = my_node["VirtualOutputs"];
             
-            if(inputs == null)
+            if(outputs == null)
             {
-                inputs = doc.CreateElement("VirtualOutputs");
-                my_node.AppendChild(inputs);
+                outputs = doc.CreateElement("VirtualOutputs");
+                my_node.AppendChild(outputs);
             }
             
-            foreach(SysGatewayVirtualOutput inp in ls)
+            foreach(SysGatewayVirtualOutput output in ls)
             {
                 XmlElement newnode = doc.CreateElement("VirtualOutput");
-                inp.UpdateNode(ref newnode);
+                output.UpdateNode(ref newnode);
                 // The link to a virtual input is dropped from the exported element, so exported
                 // outputs carry no virtualinput_index.
                 newnode.RemoveAttribute("virtualinput_index");
-                inputs.AppendChild(newnode);
+                outputs.AppendChild(newnode);
             }
             return my_node;
         }
@@ -204,15 +204,15 @@ namespace sysComponents
         /// </summary>
         public string getTextForObject(object obj)
         {
-            SysGatewayVirtualOutput my_inp = (SysGatewayVirtualOutput) obj;
-            if (String.IsNullOrWhiteSpace(my_inp.name) && my_inp.parent != null)
+            SysGatewayVirtualOutput my_output = (SysGatewayVirtualOutput) obj;
+            if (String.IsNullOrWhiteSpace(my_output.name) && my_output.parent != null)
             {
-                if (my_inp.parent.GetType() == typeof(SysEthernetGateway))
-                    my_inp.name = Resources.SysGatewayVirtualOutput.name;
+                if (my_output.parent.GetType() == typeof(SysEthernetGateway))
+                    my_output.name = Resources.SysGatewayVirtualOutput.name;
                 else
-                    my_inp.name = Resources.SysGatewayMqtt.VirtualOutputName;
+                    my_output.name = Resources.SysGatewayMqtt.VirtualOutputName;
             }
-            return my_inp.name;
+            return my_output.name;
         }
   }
   public class GraphicEditorProvider:System.Drawing.Design.UITypeEditor {
