@@ -336,29 +336,29 @@ namespace sysComponents
             }
             if (virtualOutputs != null)
             {
-                foreach (SysBelridorVirtualOutput vk in virtualOutputs)
+                foreach (SysBelridorVirtualOutput vo in virtualOutputs)
                 {
-                    if (vk.knx_dimm_group != null && vk.knx_dimm_group.hasKNXGroup(knxGroup))
+                    if (vo.knx_dimm_group != null && vo.knx_dimm_group.hasKNXGroup(knxGroup))
                         return true;
-                    if (vk.knx_move_group != null && vk.knx_move_group.hasKNXGroup(knxGroup))
+                    if (vo.knx_move_group != null && vo.knx_move_group.hasKNXGroup(knxGroup))
                         return true;
-                    if (vk.knx_move_group_r != null && vk.knx_move_group_r.hasKNXGroup(knxGroup))
+                    if (vo.knx_move_group_r != null && vo.knx_move_group_r.hasKNXGroup(knxGroup))
                         return true;
-                    if (vk.knx_stop_group != null && vk.knx_stop_group.hasKNXGroup(knxGroup))
+                    if (vo.knx_stop_group != null && vo.knx_stop_group.hasKNXGroup(knxGroup))
                         return true;
-                    if (vk.knx_stop_group_r != null && vk.knx_stop_group_r.hasKNXGroup(knxGroup))
+                    if (vo.knx_stop_group_r != null && vo.knx_stop_group_r.hasKNXGroup(knxGroup))
                         return true;
-                    if (vk.knx_switch_fb_group != null && vk.knx_switch_fb_group.hasKNXGroup(knxGroup))
+                    if (vo.knx_switch_fb_group != null && vo.knx_switch_fb_group.hasKNXGroup(knxGroup))
                         return true;
-                    if (vk.knx_switch_group != null && vk.knx_switch_group.hasKNXGroup(knxGroup))
+                    if (vo.knx_switch_group != null && vo.knx_switch_group.hasKNXGroup(knxGroup))
                         return true;
-                    if (vk.knx_value_fb_group != null && vk.knx_value_fb_group.hasKNXGroup(knxGroup))
+                    if (vo.knx_value_fb_group != null && vo.knx_value_fb_group.hasKNXGroup(knxGroup))
                         return true;
-                    if (vk.knx_value_fb_group_r != null && vk.knx_value_fb_group_r.hasKNXGroup(knxGroup))
+                    if (vo.knx_value_fb_group_r != null && vo.knx_value_fb_group_r.hasKNXGroup(knxGroup))
                         return true;
-                    if (vk.knx_value_group != null && vk.knx_value_group.hasKNXGroup(knxGroup))
+                    if (vo.knx_value_group != null && vo.knx_value_group.hasKNXGroup(knxGroup))
                         return true;
-                    if (vk.knx_value_group_r != null && vk.knx_value_group_r.hasKNXGroup(knxGroup))
+                    if (vo.knx_value_group_r != null && vo.knx_value_group_r.hasKNXGroup(knxGroup))
                         return true;
 
                 }
