@@ -845,9 +845,9 @@ namespace sysComponents
                         }
                     }
 
-                XmlElement chkNode = doc.CreateElement("Area");
-                area.updateNodeForServer(ref chkNode);
-                areasNode.AppendChild(chkNode);
+                XmlElement areaNode = doc.CreateElement("Area");
+                area.updateNodeForServer(ref areaNode);
+                areasNode.AppendChild(areaNode);
             }
 
             XmlNode wltSvcsNode = oggetto["WltServices"];
@@ -885,9 +885,9 @@ namespace sysComponents
                         }
                     }
 
-                XmlElement chkNode = doc.CreateElement("WltService");
-                wltSvc.updateNodeForServer(ref chkNode);
-                wltSvcsNode.AppendChild(chkNode);
+                XmlElement wltSvcNode = doc.CreateElement("WltService");
+                wltSvc.updateNodeForServer(ref wltSvcNode);
+                wltSvcsNode.AppendChild(wltSvcNode);
             }
 
         }
@@ -1580,9 +1580,9 @@ namespace sysComponents
                     checkersNode.RemoveAll();
                     foreach (SysAccessControlCheckerPrototype cProto in value.Values)
                     {
-                        XmlElement chkNode = doc.CreateElement("CheckerProto");
-                        cProto.updateNode(ref chkNode);
-                        checkersNode.AppendChild(chkNode);
+                        XmlElement cProtoNode = doc.CreateElement("CheckerProto");
+                        cProto.updateNode(ref cProtoNode);
+                        checkersNode.AppendChild(cProtoNode);
                     }
                 }
             }
@@ -1651,11 +1651,11 @@ namespace sysComponents
                         this.my_node.AppendChild(areasNode);
                     }
                     areasNode.RemoveAll();
-                    foreach (SysAccessControlArea chk in value.Values)
+                    foreach (SysAccessControlArea area in value.Values)
                     {
-                        XmlElement chkNode = doc.CreateElement("Area");
-                        chk.updateNode(ref chkNode);
-                        areasNode.AppendChild(chkNode);
+                        XmlElement areaNode = doc.CreateElement("Area");
+                        area.updateNode(ref areaNode);
+                        areasNode.AppendChild(areaNode);
                     }
                 }
             }
@@ -1688,9 +1688,9 @@ namespace sysComponents
                     wltSvcsNode.RemoveAll();
                     foreach (SysAccessControlWalletService wltSvc in value.Values)
                     {
-                        XmlElement chkNode = doc.CreateElement("WltService");
-                        wltSvc.updateNode(ref chkNode);
-                        wltSvcsNode.AppendChild(chkNode);
+                        XmlElement wltSvcNode = doc.CreateElement("WltService");
+                        wltSvc.updateNode(ref wltSvcNode);
+                        wltSvcsNode.AppendChild(wltSvcNode);
                     }
                 }
                 this.removeCommandDescs();
