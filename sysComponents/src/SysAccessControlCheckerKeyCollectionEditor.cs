@@ -46,11 +46,11 @@ namespace sysComponents
                 // A fresh dictionary replaces the old one, so items removed in the dialog are
                 // dropped.
                 keys_to_edit = new Dictionary<int, SysAccessControlCheckerKey>();
-                foreach (SysAccessControlCheckerKey my_lista in my_editor.my_list)
+                foreach (SysAccessControlCheckerKey key in my_editor.my_list)
                 {
                     // Indexer assignment: on a duplicate index the last item in list order wins
                     // instead of throwing.
-                    keys_to_edit[my_lista.index] = my_lista;
+                    keys_to_edit[key.index] = key;
                 }
                 value = keys_to_edit;
             }
@@ -62,10 +62,10 @@ namespace sysComponents
         /// </summary>
         public string getTextForObject(object obj)
         {
-            SysAccessControlCheckerKey my_lista = (SysAccessControlCheckerKey)obj;
-            if (my_lista.name != null && my_lista.name != String.Empty)
+            SysAccessControlCheckerKey key = (SysAccessControlCheckerKey)obj;
+            if (key.name != null && key.name != String.Empty)
             {
-                return my_lista.name;
+                return key.name;
             }
             else
             {

@@ -47,11 +47,11 @@ namespace sysComponents
                 // A fresh dictionary replaces the old one instead of being merged into it, so
                 // items deleted in the dialog disappear.
                 proto_to_edit = new Dictionary<int, SysAccessControlCheckerPrototype>();
-                foreach (SysAccessControlCheckerPrototype my_lista in my_editor.my_list)
+                foreach (SysAccessControlCheckerPrototype proto in my_editor.my_list)
                 {
                     // Add throws on a duplicate index, so every item in the edited list must carry
                     // a distinct index.
-                    proto_to_edit.Add(my_lista.index, my_lista);
+                    proto_to_edit.Add(proto.index, proto);
                 }
                 value = proto_to_edit;
             }
@@ -62,10 +62,10 @@ namespace sysComponents
         /// </summary>
         public string getTextForObject(object obj)
         {
-            SysAccessControlCheckerPrototype my_lista = (SysAccessControlCheckerPrototype)obj;
-            if (my_lista.name != null && my_lista.name != String.Empty)
+            SysAccessControlCheckerPrototype proto = (SysAccessControlCheckerPrototype)obj;
+            if (proto.name != null && proto.name != String.Empty)
             {
-                return my_lista.name;
+                return proto.name;
             }
             else
             {

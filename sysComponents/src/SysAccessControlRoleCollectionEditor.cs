@@ -58,14 +58,14 @@ namespace sysComponents
                 roles_node.RemoveAll();
                 
                 Dictionary<int, SysAccessControlRole> new_roles = new Dictionary<int, SysAccessControlRole>();
-                foreach (SysAccessControlRole my_lista in my_editor.my_list)
+                foreach (SysAccessControlRole role in my_editor.my_list)
                 {
                     // Indexer assignment lets a later item with the same index silently replace an
                     // earlier one in the dictionary, while both still get a Role element written.
-                    new_roles[my_lista.index] = my_lista;
+                    new_roles[role.index] = role;
                     XmlElement my_element = document.CreateElement("Role");
                     // updateNode fills the new element from the role before it is appended.
-                    my_lista.updateNode(ref my_element);
+                    role.updateNode(ref my_element);
                     roles_node.AppendChild(my_element);
 
                 }
@@ -76,10 +76,10 @@ namespace sysComponents
         }
         public string getTextForObject(object obj)
         {
-            SysAccessControlRole my_lista = (SysAccessControlRole)obj;
-            if (my_lista.name != null && my_lista.name != String.Empty)
+            SysAccessControlRole role = (SysAccessControlRole)obj;
+            if (role.name != null && role.name != String.Empty)
             {
-                return my_lista.name;
+                return role.name;
             }
             else
             {

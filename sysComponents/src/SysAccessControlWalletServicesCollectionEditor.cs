@@ -45,11 +45,11 @@ namespace sysComponents
             {
                 // A fresh dictionary replaces the old one, so removed services are dropped.
                 services_to_edit = new Dictionary<int, SysAccessControlWalletService>();
-                foreach (SysAccessControlWalletService my_lista in my_editor.my_list)
+                foreach (SysAccessControlWalletService service in my_editor.my_list)
                 {
                     // Add throws on a duplicate index, so edited services must keep distinct
                     // indexes.
-                    services_to_edit.Add(my_lista.index, my_lista);
+                    services_to_edit.Add(service.index, service);
                 }
                 value = services_to_edit;
             }
@@ -61,10 +61,10 @@ namespace sysComponents
         /// </summary>
         public string getTextForObject(object obj)
         {
-            SysAccessControlWalletService my_lista = (SysAccessControlWalletService)obj;
-            if (my_lista.name != null && my_lista.name != String.Empty)
+            SysAccessControlWalletService service = (SysAccessControlWalletService)obj;
+            if (service.name != null && service.name != String.Empty)
             {
-                return my_lista.name;
+                return service.name;
             }
             else
             {
