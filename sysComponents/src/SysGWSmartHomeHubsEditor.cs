@@ -20,11 +20,11 @@ namespace sysComponents
         {
             // Unlike the other editors, the owner comes straight from context.Instance and must be
             // a SysGWSmartHome.
-            SysGWSmartHome ev = (SysGWSmartHome)context.Instance;
+            SysGWSmartHome smartHome = (SysGWSmartHome)context.Instance;
 
             CollectionEditorPlus ce_plus = new CollectionEditorPlus();
             ce_plus.SetObjType(typeof(SysGWSmartHomeHub));
-            ce_plus.SetObjParent(ev);
+            ce_plus.SetObjParent(smartHome);
 
             Dictionary<int, SysGWSmartHomeHub> l = (Dictionary<int, SysGWSmartHomeHub>)value;
 
@@ -42,7 +42,7 @@ namespace sysComponents
 
             // While the dialog is open, the owner sees the working copy rather than the saved
             // dictionary.
-            ev.EditingList = ce_plus.my_list;
+            smartHome.EditingList = ce_plus.my_list;
 
             ce_plus.Populate();
             ce_plus.Text = Resources.SysGWSmartHome.hub_editor_title;
