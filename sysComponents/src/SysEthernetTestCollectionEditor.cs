@@ -79,9 +79,9 @@ namespace sysComponents
         /// </summary>
         public string getTextForObject(object obj)
         {
-            SysTesterTest obja = (SysTesterTest)obj;
-            if (obja.name != null && obja.name != string.Empty)
-                return obja.name;
+            SysTesterTest test = (SysTesterTest)obj;
+            if (test.name != null && test.name != string.Empty)
+                return test.name;
             else
                 return Resources.SysTesterTest.default_name;
 
