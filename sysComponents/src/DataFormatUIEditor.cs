@@ -23,20 +23,20 @@ namespace sysComponents
             DataFormatHolder df = (DataFormatHolder)value;
             Tuple<DataFormat, DataFormat> format = df.Dataformat;
             IVirtualDevice vd = (IVirtualDevice)context.Instance;
-            DataFormatEditor list = new DataFormatEditor(ref format, ref vd);
-            if (list.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            DataFormatEditor editor = new DataFormatEditor(ref format, ref vd);
+            if (editor.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 object instance = context.Instance;
-                DataFormat dfnew = null;
+                DataFormat requestFormat = null;
                 // A side without its control ends up as a null format in the saved pair.
-                if (list.RequestcommunicationControl != null)
+                if (editor.RequestcommunicationControl != null)
                 {
-                    dfnew = list.RequestcommunicationControl.dataFormat;
+                    requestFormat = editor.RequestcommunicationControl.dataFormat;
                 }
-                DataFormat dfnew2 = null;
-                if (list.ResponsecommunicationControl != null)
+                DataFormat responseFormat = null;
+                if (editor.ResponsecommunicationControl != null)
                 {
-                    dfnew2 = list.ResponsecommunicationControl.dataFormat;
+                    responseFormat = editor.ResponsecommunicationControl.dataFormat;
                 }
                 XmlDocument doc = ((SysGenericObj)vd.parent).my_node.OwnerDocument;
                 bool foundInVirSal = false;
@@ -46,17 +46,17 @@ namespace sysComponents
                     // another name updates no XML node.
                     if (instance.GetType().Name == "SysGatewayVirtualInput" && el2.Name == "VirtualInputs" && (foundInVirSal == false))
                     {
-                        SysGatewayVirtualInput dn = (SysGatewayVirtualInput)context.Instance;
+                        SysGatewayVirtualInput virtualInput = (SysGatewayVirtualInput)context.Instance;
                         foreach (XmlElement el in el2.ChildNodes)
                         {
                             // Children are matched by their "index" attribute against the device
                             // index written as a decimal string.
                             string foundout = el.Attributes["index"].Value;
-                            int index = dn.index;
+                            int index = virtualInput.index;
                             string expected = index.ToString();
                             if (foundout == expected)
                             {
-                                DataFormat.Serialize(el, new Tuple<DataFormat, DataFormat>(dfnew, dfnew2));
+                                DataFormat.Serialize(el, new Tuple<DataFormat, DataFormat>(requestFormat, responseFormat));
                                 foundInVirSal = true;
                                 break;
                             }
@@ -64,15 +64,15 @@ namespace sysComponents
                     }
                     else if (instance.GetType().Name == "SysGatewayVirtualOutput" && el2.Name == "VirtualOutputs" && (foundInVirSal == false))
                     {
-                        SysGatewayVirtualOutput dn = (SysGatewayVirtualOutput)context.Instance;
+                        SysGatewayVirtualOutput virtualOutput = (SysGatewayVirtualOutput)context.Instance;
                         foreach (XmlElement el in el2.ChildNodes)
                         {
                             string foundout = el.Attributes["index"].Value;
-                            int index = dn.index;
+                            int index = virtualOutput.index;
                             string expected = index.ToString();
                             if (foundout == expected)
                             {
-                                DataFormat.Serialize(el, new Tuple<DataFormat, DataFormat>(dfnew, dfnew2));
+                                DataFormat.Serialize(el, new Tuple<DataFormat, DataFormat>(requestFormat, responseFormat));
                                 foundInVirSal = true;
                                 break;
                             }
@@ -84,12 +84,12 @@ namespace sysComponents
                     }
                 }
                 // The holder is updated even when no XML node matched.
-                format = new Tuple<DataFormat, DataFormat>(dfnew,dfnew2);
+                format = new Tuple<DataFormat, DataFormat>(requestFormat,responseFormat);
                 df.Dataformat = format;
 
 
 	        }
-            list.Dispose();
+            editor.Dispose();
 	        return df;
         }
     }
