@@ -881,244 +881,244 @@ namespace sysComponents
         public void updateProperties()
         {
             //Browsable EnergySupply_counter attribute turn on/off
-            PropertyDescriptor readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["EnergySupply_counter"];
-            BrowsableAttribute readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-            FieldInfo isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+            PropertyDescriptor propertyDescriptor = TypeDescriptor.GetProperties(this)["EnergySupply_counter"];
+            BrowsableAttribute browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+            FieldInfo browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
             // The EnergySupply_counter row is shown only while its enable flag is on.
-            isReadOnly.SetValue(readonlyAttribute, _EnergySupply_counter_enable);
+            browsableField.SetValue(browsableAttribute, _EnergySupply_counter_enable);
 
             // visibility per P1
             if (_P1_enable == true)
             {
                 //Browsable P1_serial_port_num attribute turn on/off
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["P1_serial_port_num"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, _P1_enable);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["P1_serial_port_num"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, _P1_enable);
 
                 //Browsable P1_dsrm_version attribute turn on/off
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["P1_dsrm_version"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, _P1_enable);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["P1_dsrm_version"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, _P1_enable);
 
                 //Browsable P1_enable_fault_alert attribute turn on/off
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["P1_enable_fault_alert"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, _P1_enable);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["P1_enable_fault_alert"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, _P1_enable);
 
                 //Browsable P1_alert_message attribute turn on/off
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["P1_alert_message"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["P1_alert_message"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 // Within an enabled P1, the alert message row follows the fault-alert flag and not
                 // the P1 flag itself.
-                isReadOnly.SetValue(readonlyAttribute, _P1_enable_fault_alert);
+                browsableField.SetValue(browsableAttribute, _P1_enable_fault_alert);
             }
             else
             {
                 //Browsable P1_serial_port_num attribute turn on/off
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["P1_serial_port_num"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, false);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["P1_serial_port_num"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, false);
 
                 //Browsable P1_dsrm_version attribute turn on/off
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["P1_dsrm_version"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, false);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["P1_dsrm_version"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, false);
 
                 //Browsable P1_enable_fault_alert attribute turn on/off
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["P1_enable_fault_alert"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, false);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["P1_enable_fault_alert"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, false);
 
                 //Browsable P1_alert_message attribute turn on/off
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["P1_alert_message"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, false);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["P1_alert_message"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, false);
             }
 
             // visibility per T1 probe
             if (_T1_probe_enable == true)
             {
                 //Browsable T1_probe_name attribute turn on/off
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_name"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, true);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_name"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, true);
 
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_correction_factor"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, true);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_correction_factor"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, true);
 
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_bus"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, true);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_bus"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, true);
 
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_group"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_group"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
                 // Only the fields of the selected bus are shown. KNX shows the group address, and
                 // Modbus shows the gateway, slave, address and data type.
-                isReadOnly.SetValue(readonlyAttribute, _T1_probe_bus == OnomAvailableBuses.KNX);
+                browsableField.SetValue(browsableAttribute, _T1_probe_bus == OnomAvailableBuses.KNX);
 
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_modbus_gateway"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, _T1_probe_bus == OnomAvailableBuses.Modbus);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_modbus_gateway"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, _T1_probe_bus == OnomAvailableBuses.Modbus);
 
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_modbus_slave"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, _T1_probe_bus == OnomAvailableBuses.Modbus);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_modbus_slave"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, _T1_probe_bus == OnomAvailableBuses.Modbus);
 
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_modbus_address"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, _T1_probe_bus == OnomAvailableBuses.Modbus);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_modbus_address"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, _T1_probe_bus == OnomAvailableBuses.Modbus);
 
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_modbus_datatype"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, _T1_probe_bus == OnomAvailableBuses.Modbus);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_modbus_datatype"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, _T1_probe_bus == OnomAvailableBuses.Modbus);
             }
             else
             {
                 //Browsable T1_probe_name attribute turn on/off
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_name"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, false);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_name"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, false);
 
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_correction_factor"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, false);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_correction_factor"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, false);
 
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_bus"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, false);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_bus"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, false);
 
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_group"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, false);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_group"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, false);
 
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_modbus_gateway"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, false);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_modbus_gateway"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, false);
 
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_modbus_slave"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, false);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_modbus_slave"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, false);
 
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_modbus_address"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, false);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_modbus_address"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, false);
 
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_modbus_datatype"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, false);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T1_probe_modbus_datatype"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, false);
             }
 
             // visibility per T2 probe
             if (_T2_probe_enable == true)
             {
                 //Browsable T2_probe_name attribute turn on/off
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_name"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, true);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_name"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, true);
 
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_correction_factor"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, true);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_correction_factor"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, true);
 
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_bus"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, true);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_bus"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, true);
 
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_group"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, _T2_probe_bus == OnomAvailableBuses.KNX);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_group"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, _T2_probe_bus == OnomAvailableBuses.KNX);
 
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_modbus_gateway"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, _T2_probe_bus == OnomAvailableBuses.Modbus);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_modbus_gateway"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, _T2_probe_bus == OnomAvailableBuses.Modbus);
 
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_modbus_slave"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, _T2_probe_bus == OnomAvailableBuses.Modbus);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_modbus_slave"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, _T2_probe_bus == OnomAvailableBuses.Modbus);
 
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_modbus_address"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, _T2_probe_bus == OnomAvailableBuses.Modbus);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_modbus_address"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, _T2_probe_bus == OnomAvailableBuses.Modbus);
 
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_modbus_datatype"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, _T2_probe_bus == OnomAvailableBuses.Modbus);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_modbus_datatype"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, _T2_probe_bus == OnomAvailableBuses.Modbus);
             }
             else
             {
                 //Browsable T2_probe_name attribute turn on/off
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_name"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, false);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_name"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, false);
 
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_correction_factor"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, false);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_correction_factor"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, false);
 
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_bus"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, false);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_bus"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, false);
 
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_group"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, false);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_group"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, false);
 
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_modbus_gateway"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, false);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_modbus_gateway"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, false);
 
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_modbus_slave"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, false);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_modbus_slave"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, false);
 
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_modbus_address"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, false);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_modbus_address"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, false);
 
-                readonlyPropertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_modbus_datatype"];
-                readonlyAttribute = (BrowsableAttribute)readonlyPropertyDescriptor.Attributes[typeof(BrowsableAttribute)];
-                isReadOnly = readonlyAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
-                isReadOnly.SetValue(readonlyAttribute, false);
+                propertyDescriptor = TypeDescriptor.GetProperties(this)["T2_probe_modbus_datatype"];
+                browsableAttribute = (BrowsableAttribute)propertyDescriptor.Attributes[typeof(BrowsableAttribute)];
+                browsableField = browsableAttribute.GetType().GetField(commonDefs.BrowsableField, BindingFlags.NonPublic | BindingFlags.Instance);
+                browsableField.SetValue(browsableAttribute, false);
             }
 
             // Asks the grid to redraw so the changed Browsable flags take effect.
