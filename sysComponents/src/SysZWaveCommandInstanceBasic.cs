@@ -182,23 +182,23 @@ namespace sysComponents
             PropertyDescriptorCollection attributes =  TypeDescriptor.GetProperties(this);            
             if (_use_gateway)
             {
-                BrowsableAttribute bla = (BrowsableAttribute)attributes["knx_value_group"].Attributes[typeof(BrowsableAttribute)];                
-                System.Reflection.FieldInfo fi = bla.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-                fi.SetValue(bla, true);
+                BrowsableAttribute browsable = (BrowsableAttribute)attributes["knx_value_group"].Attributes[typeof(BrowsableAttribute)];                
+                System.Reflection.FieldInfo fi = browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                fi.SetValue(browsable, true);
 
-                bla = (BrowsableAttribute)attributes["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];                
-                fi = bla.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-                fi.SetValue(bla, true);
+                browsable = (BrowsableAttribute)attributes["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];                
+                fi = browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                fi.SetValue(browsable, true);
             }
             else
             {
-                BrowsableAttribute bla = (BrowsableAttribute)attributes["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-                System.Reflection.FieldInfo fi = bla.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-                fi.SetValue(bla, false);
+                BrowsableAttribute browsable = (BrowsableAttribute)attributes["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
+                System.Reflection.FieldInfo fi = browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                fi.SetValue(browsable, false);
 
-                bla = (BrowsableAttribute)attributes["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
-                fi = bla.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-                fi.SetValue(bla, false);
+                browsable = (BrowsableAttribute)attributes["knx_value_fb_group"].Attributes[typeof(BrowsableAttribute)];
+                fi = browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                fi.SetValue(browsable, false);
             }
         }
         #region PROPERTIES

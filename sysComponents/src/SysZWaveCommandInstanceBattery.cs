@@ -112,15 +112,15 @@ namespace sysComponents
             PropertyDescriptorCollection attributes = TypeDescriptor.GetProperties(this);
             if (_use_gateway)
             {
-                BrowsableAttribute bla = (BrowsableAttribute)attributes["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-                System.Reflection.FieldInfo fi = bla.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-                fi.SetValue(bla, true);
+                BrowsableAttribute browsable = (BrowsableAttribute)attributes["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
+                System.Reflection.FieldInfo fi = browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                fi.SetValue(browsable, true);
             }
             else
             {
-                BrowsableAttribute bla = (BrowsableAttribute)attributes["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
-                System.Reflection.FieldInfo fi = bla.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-                fi.SetValue(bla, false);
+                BrowsableAttribute browsable = (BrowsableAttribute)attributes["knx_value_group"].Attributes[typeof(BrowsableAttribute)];
+                System.Reflection.FieldInfo fi = browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                fi.SetValue(browsable, false);
             }
         }
 
