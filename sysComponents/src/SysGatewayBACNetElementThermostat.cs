@@ -270,26 +270,26 @@ namespace sysComponents
             // The names looked up here must match the property names exactly; an unknown name
             // makes pdc[...] null and the call throws.
             PropertyDescriptorCollection pdc = TypeDescriptor.GetProperties(this);
-            BrowsableAttribute atClimateLink = null;
-            atClimateLink = (BrowsableAttribute)pdc["knx_actual_group"].Attributes[typeof(BrowsableAttribute)];
-            var field = atClimateLink.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-            field.SetValue(atClimateLink, use_gateway);
+            BrowsableAttribute browsable = null;
+            browsable = (BrowsableAttribute)pdc["knx_actual_group"].Attributes[typeof(BrowsableAttribute)];
+            var field = browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            field.SetValue(browsable, use_gateway);
 
-            atClimateLink = (BrowsableAttribute)pdc["knx_setpoint_group"].Attributes[typeof(BrowsableAttribute)];
-            field = atClimateLink.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-            field.SetValue(atClimateLink, use_gateway);
+            browsable = (BrowsableAttribute)pdc["knx_setpoint_group"].Attributes[typeof(BrowsableAttribute)];
+            field = browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            field.SetValue(browsable, use_gateway);
 
-            atClimateLink = (BrowsableAttribute)pdc["knx_mode_group"].Attributes[typeof(BrowsableAttribute)];
-            field = atClimateLink.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-            field.SetValue(atClimateLink, use_gateway);
+            browsable = (BrowsableAttribute)pdc["knx_mode_group"].Attributes[typeof(BrowsableAttribute)];
+            field = browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            field.SetValue(browsable, use_gateway);
 
-            atClimateLink = (BrowsableAttribute)pdc["knx_setpoint_fb_group"].Attributes[typeof(BrowsableAttribute)];
-            field = atClimateLink.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-            field.SetValue(atClimateLink, use_gateway);
+            browsable = (BrowsableAttribute)pdc["knx_setpoint_fb_group"].Attributes[typeof(BrowsableAttribute)];
+            field = browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            field.SetValue(browsable, use_gateway);
 
-            atClimateLink = (BrowsableAttribute)pdc["knx_mode_fb_group"].Attributes[typeof(BrowsableAttribute)];
-            field = atClimateLink.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-            field.SetValue(atClimateLink, use_gateway); 
+            browsable = (BrowsableAttribute)pdc["knx_mode_fb_group"].Attributes[typeof(BrowsableAttribute)];
+            field = browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            field.SetValue(browsable, use_gateway); 
         }
 
         /// <summary>
