@@ -34,11 +34,11 @@ namespace sysComponents
             {
                 object l_parentComp = context.Instance;
 
-                FieldInfo ListOfObject = l_parentComp.GetType().BaseType.GetField("searchObjByType");
+                FieldInfo searchObjByTypeField = l_parentComp.GetType().BaseType.GetField("searchObjByType");
 
-                if (ListOfObject != null)
+                if (searchObjByTypeField != null)
                 {
-                    d_searchObjByType searchObjByType = (d_searchObjByType)ListOfObject.GetValue(l_parentComp);
+                    d_searchObjByType searchObjByType = (d_searchObjByType)searchObjByTypeField.GetValue(l_parentComp);
 
                     if (searchObjByType != null)
                     {
@@ -50,11 +50,11 @@ namespace sysComponents
             {
                 object l_parentComp = context.Instance;
 
-                FieldInfo ListOfObject = l_parentComp.GetType().BaseType.GetField("searchObjByType");
+                FieldInfo searchObjByTypeField = l_parentComp.GetType().BaseType.GetField("searchObjByType");
 
-                if (ListOfObject != null)
+                if (searchObjByTypeField != null)
                 {
-                    d_searchObjByType searchObjByType = (d_searchObjByType)ListOfObject.GetValue(l_parentComp);
+                    d_searchObjByType searchObjByType = (d_searchObjByType)searchObjByTypeField.GetValue(l_parentComp);
 
                     if (searchObjByType != null)
                     {
@@ -74,7 +74,7 @@ namespace sysComponents
                                 // The field found on the instance's base type is read from the
                                 // parent, so the parent must also be an instance of the type that
                                 // declares searchObjByType.
-                                searchObjByType = (d_searchObjByType)ListOfObject.GetValue(p_value);
+                                searchObjByType = (d_searchObjByType)searchObjByTypeField.GetValue(p_value);
                             }
 
                             if (searchObjByType != null)
@@ -96,11 +96,11 @@ namespace sysComponents
                     if (p_value != null)
                     {
                         //Le funzioni da invocare sono relative ai componenti in ordine di proprieta`
-                        FieldInfo ListOfObject = p_value.GetType().BaseType.GetField("searchObjByType");
+                        FieldInfo searchObjByTypeField = p_value.GetType().BaseType.GetField("searchObjByType");
 
-                        if (ListOfObject != null)
+                        if (searchObjByTypeField != null)
                         {
-                            d_searchObjByType searchObjByType = (d_searchObjByType)ListOfObject.GetValue(p_value);
+                            d_searchObjByType searchObjByType = (d_searchObjByType)searchObjByTypeField.GetValue(p_value);
                             if (searchObjByType != null)
                             {
                                 m_list = searchObjByType(typeof(SysGatewayModbus), true);
