@@ -187,29 +187,29 @@ namespace sysComponents
         {
             PropertyDescriptorCollection attrs = TypeDescriptor.GetProperties(this);
 
-            BrowsableAttribute attrOra;
+            BrowsableAttribute browsable;
             if (this._use_gateway)
             {
-                attrOra = (BrowsableAttribute)attrs["knx_mode_group"].Attributes[typeof(BrowsableAttribute)];
+                browsable = (BrowsableAttribute)attrs["knx_mode_group"].Attributes[typeof(BrowsableAttribute)];
                 // Flips the private "browsable" field of the BrowsableAttribute found on the
                 // property descriptor, so the property grid shows or hides the KNX fields at run
                 // time without a second property.
-                attrOra.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
-                    System.Reflection.BindingFlags.Instance).SetValue(attrOra, true);
+                browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
+                    System.Reflection.BindingFlags.Instance).SetValue(browsable, true);
 
-                attrOra = (BrowsableAttribute)attrs["knx_mode_group_fb"].Attributes[typeof(BrowsableAttribute)];
-                attrOra.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
-                    System.Reflection.BindingFlags.Instance).SetValue(attrOra, true);
+                browsable = (BrowsableAttribute)attrs["knx_mode_group_fb"].Attributes[typeof(BrowsableAttribute)];
+                browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
+                    System.Reflection.BindingFlags.Instance).SetValue(browsable, true);
             }
             else
             {
-                attrOra = (BrowsableAttribute)attrs["knx_mode_group"].Attributes[typeof(BrowsableAttribute)];
-                attrOra.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
-                    System.Reflection.BindingFlags.Instance).SetValue(attrOra, false);
+                browsable = (BrowsableAttribute)attrs["knx_mode_group"].Attributes[typeof(BrowsableAttribute)];
+                browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
+                    System.Reflection.BindingFlags.Instance).SetValue(browsable, false);
 
-                attrOra = (BrowsableAttribute)attrs["knx_mode_group_fb"].Attributes[typeof(BrowsableAttribute)];
-                attrOra.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
-                    System.Reflection.BindingFlags.Instance).SetValue(attrOra, false);
+                browsable = (BrowsableAttribute)attrs["knx_mode_group_fb"].Attributes[typeof(BrowsableAttribute)];
+                browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic |
+                    System.Reflection.BindingFlags.Instance).SetValue(browsable, false);
             }
         }
         [Browsable(true), TypeConverter(typeof(MyBoolConverter))]
