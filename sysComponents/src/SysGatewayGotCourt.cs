@@ -53,21 +53,21 @@ namespace sysComponents
             { _courts = value;
                 //salvo su doc
                 XmlDocument doc = this.my_node.OwnerDocument;
-                XmlNode logicStepsNodes = this.my_node["Courts"];
-                if (logicStepsNodes == null)
+                XmlNode courtsNode = this.my_node["Courts"];
+                if (courtsNode == null)
                 {
-                    logicStepsNodes = doc.CreateElement("Courts");
-                    this.my_node.AppendChild(logicStepsNodes);
+                    courtsNode = doc.CreateElement("Courts");
+                    this.my_node.AppendChild(courtsNode);
                 }
                 else
-                    logicStepsNodes.RemoveAll();
+                    courtsNode.RemoveAll();
 
                 // Element order follows dictionary enumeration.
-                foreach (SysGatewayGotCourtField cord in _courts.Values)
+                foreach (SysGatewayGotCourtField court in _courts.Values)
                 {
                     XmlElement elem = doc.CreateElement("CourtItem");
-                    cord.updateNode(ref elem);
-                    logicStepsNodes.AppendChild(elem);
+                    court.updateNode(ref elem);
+                    courtsNode.AppendChild(elem);
                 }
                 
             } }
