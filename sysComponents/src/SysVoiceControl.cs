@@ -184,62 +184,62 @@ namespace sysComponents
         {
             XmlElement my_node = (XmlElement)oggetto;
             XmlDocument document = oggetto.OwnerDocument;
-            XmlNode all_lights_node = oggetto["Lights"];
-            if (all_lights_node == null)
+            XmlNode list_node = oggetto["Lights"];
+            if (list_node == null)
             {
-                all_lights_node = document.CreateElement("Lights");
-                oggetto.AppendChild(all_lights_node);
+                list_node = document.CreateElement("Lights");
+                oggetto.AppendChild(list_node);
             }
             // RemoveAll clears attributes as well as child elements, so any attributes on the list
             // element are dropped.
-            all_lights_node.RemoveAll();
+            list_node.RemoveAll();
             foreach (SysVoiceCLight light in _lights.Values)
             {
                 XmlElement node = document.CreateElement("Light");
                 light.updateNodeForServer(ref node);
-                all_lights_node.AppendChild(node);
+                list_node.AppendChild(node);
             }
 
-            all_lights_node = oggetto["Scenes"];
-            if (all_lights_node == null)
+            list_node = oggetto["Scenes"];
+            if (list_node == null)
             {
-                all_lights_node = document.CreateElement("Scenes");
-                oggetto.AppendChild(all_lights_node);
+                list_node = document.CreateElement("Scenes");
+                oggetto.AppendChild(list_node);
             }
-            all_lights_node.RemoveAll();
+            list_node.RemoveAll();
             foreach (SysVoiceCScene scene in _scenes.Values)
             {
                 XmlElement node = document.CreateElement("Scene");
                 scene.updateNodeForServer(ref node);
-                all_lights_node.AppendChild(node);
+                list_node.AppendChild(node);
             }
 
-            all_lights_node = oggetto["Shutters"];
-            if (all_lights_node == null)
+            list_node = oggetto["Shutters"];
+            if (list_node == null)
             {
-                all_lights_node = document.CreateElement("Shutters");
-                oggetto.AppendChild(all_lights_node);
+                list_node = document.CreateElement("Shutters");
+                oggetto.AppendChild(list_node);
             }
-            all_lights_node.RemoveAll();
+            list_node.RemoveAll();
             foreach (SysVoiceCShutter shutter in _shutters.Values)
             {
                 XmlElement node = document.CreateElement("Shutter");
                 shutter.updateNodeForServer(ref node);
-                all_lights_node.AppendChild(node);
+                list_node.AppendChild(node);
             }
 
-            all_lights_node = oggetto["Thermos"];
-            if (all_lights_node == null)
+            list_node = oggetto["Thermos"];
+            if (list_node == null)
             {
-                all_lights_node = document.CreateElement("Thermos");
-                oggetto.AppendChild(all_lights_node);
+                list_node = document.CreateElement("Thermos");
+                oggetto.AppendChild(list_node);
             }
-            all_lights_node.RemoveAll();
+            list_node.RemoveAll();
             foreach (SysVoiceCThermo thermo in _thermos.Values)
             {
                 XmlElement node = document.CreateElement("Thermo");
                 thermo.updateNodeForServer(ref node);
-                all_lights_node.AppendChild(node);
+                list_node.AppendChild(node);
             }
 
             // A new conf_id is generated on every run, even when the devices have not changed.
@@ -2014,18 +2014,18 @@ namespace sysComponents
             {
                 _scenes = value;
                 XmlDocument document = this.my_node.OwnerDocument;
-                XmlNode all_lights_node = this.my_node["Scenes"];
-                if (all_lights_node == null)
+                XmlNode all_scenes_node = this.my_node["Scenes"];
+                if (all_scenes_node == null)
                 {
-                    all_lights_node = document.CreateElement("Scenes");
-                    this.my_node.AppendChild(all_lights_node);
+                    all_scenes_node = document.CreateElement("Scenes");
+                    this.my_node.AppendChild(all_scenes_node);
                 }
-                all_lights_node.RemoveAll();
-                foreach (SysVoiceCScene light in value.Values)
+                all_scenes_node.RemoveAll();
+                foreach (SysVoiceCScene scene in value.Values)
                 {
                     XmlElement node = document.CreateElement("Scene");
-                    light.updateNode(ref node);
-                    all_lights_node.AppendChild(node);
+                    scene.updateNode(ref node);
+                    all_scenes_node.AppendChild(node);
                 }
             }
         }
