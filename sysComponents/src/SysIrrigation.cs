@@ -129,10 +129,10 @@ namespace sysComponents
             // accumulate.
             this._available_zones = new List<SysIrrigationZone>();
 
-            XmlNode custom_icons = XmlCfg["Zones"];
-            if (custom_icons != null)
+            XmlNode zones_node = XmlCfg["Zones"];
+            if (zones_node != null)
             {
-                foreach (XmlNode child_node in custom_icons.ChildNodes)
+                foreach (XmlNode child_node in zones_node.ChildNodes)
                 {
                     if (child_node.Name == "Zone")
                     {
