@@ -1472,9 +1472,9 @@ namespace sysComponents
         {
             base.init(XmlCfg, dir);
 
-            XmlNode eventi_node = XmlCfg["Devices"];
-            if (eventi_node != null)
-                foreach (XmlNode elem in eventi_node.ChildNodes)
+            XmlNode devices_node = XmlCfg["Devices"];
+            if (devices_node != null)
+                foreach (XmlNode elem in devices_node.ChildNodes)
                 {
                     if (elem.Name == "iBezel")
                     {
