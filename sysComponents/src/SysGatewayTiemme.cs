@@ -161,18 +161,18 @@ namespace sysComponents {
         public void generateCommunicationObjPost(XmlNode oggetto, ArrayList comm_objects, Hashtable ets_coll) {
             XmlDocument doc = oggetto.OwnerDocument;
 
-            XmlNode captCfg_Node = oggetto["Devices"];
-            if (captCfg_Node == null) {
-                captCfg_Node = doc.CreateElement("Devices");
-                oggetto.AppendChild(captCfg_Node);
+            XmlNode devices_node = oggetto["Devices"];
+            if (devices_node == null) {
+                devices_node = doc.CreateElement("Devices");
+                oggetto.AppendChild(devices_node);
             }
 
             // RemoveAll on an XmlNode also drops the attributes of Devices, not only its children.
-            captCfg_Node.RemoveAll();
+            devices_node.RemoveAll();
             foreach (SysGatewayTiemmeDevice device in this._data.Values) {
                 XmlElement ExportedNode = doc.CreateElement("Device");
                 device.updateNodeForServer(ref ExportedNode);
-                captCfg_Node.AppendChild(ExportedNode);
+                devices_node.AppendChild(ExportedNode);
             }
 
         }
