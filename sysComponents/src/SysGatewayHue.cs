@@ -266,19 +266,19 @@ namespace sysComponents
 
             // The server copy of the elements list is rebuilt from scratch each export, using the
             // server form of each element node.
-            XmlNode variables = oggetto["HueElements"];
-            if (variables == null)
+            XmlNode elements_node = oggetto["HueElements"];
+            if (elements_node == null)
             {
-                variables = doc.CreateElement("HueElements");
-                oggetto.AppendChild(variables);
+                elements_node = doc.CreateElement("HueElements");
+                oggetto.AppendChild(elements_node);
             }
-            variables.RemoveAll();
+            elements_node.RemoveAll();
 
             foreach (var element in elements.Values)
             {
                 XmlElement child = doc.CreateElement("HueElement");
                 element.updateNodeForServer(ref child);
-                variables.AppendChild(child);
+                elements_node.AppendChild(child);
             }
         }
 
@@ -486,24 +486,24 @@ namespace sysComponents
                     ((XmlElement)my_node).SetAttribute("username", bridge.username);
                     _username = bridge.username;
                     XmlDocument doc = my_node.OwnerDocument;
-                    XmlElement variables = my_node["HueBridge"];
-                    if (variables == null)
+                    XmlElement bridge_node = my_node["HueBridge"];
+                    if (bridge_node == null)
                     {
-                        variables = doc.CreateElement("HueBridge");
-                        my_node.AppendChild(variables);
+                        bridge_node = doc.CreateElement("HueBridge");
+                        my_node.AppendChild(bridge_node);
                     }
-                    variables.RemoveAll();
+                    bridge_node.RemoveAll();
                     foreach (HueLight elem in bridge.lights.Values)
                     {
                         XmlElement child = doc.CreateElement("HueLight");
                         elem.updateNodeForServer(ref child);
-                        variables.AppendChild(child);
+                        bridge_node.AppendChild(child);
                     }
                     foreach (HueGroup elem in bridge.groups.Values)
                     {
                         XmlElement child = doc.CreateElement("HueGroup");
                         elem.updateNodeForServer(ref child);
-                        variables.AppendChild(child);
+                        bridge_node.AppendChild(child);
                     }
                 }
             }
@@ -553,21 +553,21 @@ namespace sysComponents
                 if (my_node != null)
                 {
                     XmlDocument doc = my_node.OwnerDocument;
-                    XmlNode variables = my_node["HueElements"];
-                    if (variables == null)
+                    XmlNode elements_node = my_node["HueElements"];
+                    if (elements_node == null)
                     {
-                        variables = doc.CreateElement("HueElements");
-                        my_node.AppendChild(variables);
+                        elements_node = doc.CreateElement("HueElements");
+                        my_node.AppendChild(elements_node);
                     }
                     // Old HueElement children are dropped so the node holds exactly the new
                     // dictionary, in the editor's own node format rather than the server one.
-                    variables.RemoveAll();
+                    elements_node.RemoveAll();
 
                     foreach (var element in value.Values)
                     {
                         XmlElement child = doc.CreateElement("HueElement");
                         element.updateNode(ref child);
-                        variables.AppendChild(child);
+                        elements_node.AppendChild(child);
                     }
                 }
                 // Commands of the previous elements were removed before the swap, so the new
