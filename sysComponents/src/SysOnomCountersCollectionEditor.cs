@@ -68,15 +68,15 @@ namespace sysComponents
                 XmlDocument doc;
 
                 doc = irisBox.my_node.OwnerDocument;
-                XmlNode variables = irisBox.my_node["meters"];
-                if (variables == null)
+                XmlNode meters_node = irisBox.my_node["meters"];
+                if (meters_node == null)
                 {
-                    variables = doc.CreateElement("meters");
-                    irisBox.my_node.AppendChild(variables);
+                    meters_node = doc.CreateElement("meters");
+                    irisBox.my_node.AppendChild(meters_node);
                 }
                 // The meters element is emptied and rebuilt from the edited list, so the XML
                 // always mirrors the dictionary after OK.
-                variables.RemoveAll();
+                meters_node.RemoveAll();
 
                 // Old meters are taken off Modbus before the dictionary is cleared; once cleared,
                 // the previous instances can no longer be reached to remove them.
@@ -103,7 +103,7 @@ namespace sysComponents
                         c.recreateMeterIntoModbus();
                     }
 
-                    variables.AppendChild(child);
+                    meters_node.AppendChild(child);
                 }
 
                 irisBox.recreateStatusDesc();
@@ -179,18 +179,18 @@ namespace sysComponents
             XmlDocument doc;
 
             doc = my_node.OwnerDocument;
-            XmlNode variables = my_node["meters"];
-            if (variables == null)
+            XmlNode meters_node = my_node["meters"];
+            if (meters_node == null)
             {
-                variables = doc.CreateElement("meters");
-                my_node.AppendChild(variables);
+                meters_node = doc.CreateElement("meters");
+                my_node.AppendChild(meters_node);
             }
 
             foreach (SysIrisCounter c in ls)
             {
                 XmlElement child = doc.CreateElement("meter");
                 c.updateNode(ref child);
-                variables.AppendChild(child);
+                meters_node.AppendChild(child);
             }
             return my_node;
         }
