@@ -81,18 +81,18 @@ namespace sysComponents
         public XmlNode exportXmlForObject(System.Collections.IList ls, XmlNode my_node)
         {
             XmlDocument doc = my_node.OwnerDocument;
-            XmlNode variables_node = my_node["eventsources"];
-            if (variables_node == null)
+            XmlNode sources_node = my_node["eventsources"];
+            if (sources_node == null)
             {
-                variables_node = doc.CreateElement("eventsources");
-                my_node.AppendChild(variables_node);
+                sources_node = doc.CreateElement("eventsources");
+                my_node.AppendChild(sources_node);
             }
 
             foreach (SysLogEventSource ctrl_obj in ls)
             {
                 XmlElement xml_child = doc.CreateElement("source");
                 ctrl_obj.updateNode(ref xml_child);
-                variables_node.AppendChild(xml_child);
+                sources_node.AppendChild(xml_child);
             }
             
             return my_node;
