@@ -167,25 +167,25 @@ namespace sysComponents
                 if (my_node != null)
                 {
                     XmlDocument document = my_node.OwnerDocument;
-                    XmlNode se = my_node["Alerts"];
+                    XmlNode alerts_node = my_node["Alerts"];
                     // A single "Alerts" child is reused if present and created only on first
                     // assignment, so repeated sets never add a second container.
-                    if (se == null)
+                    if (alerts_node == null)
                     {
-                        se = document.CreateElement("Alerts");
-                        my_node.AppendChild(se);
+                        alerts_node = document.CreateElement("Alerts");
+                        my_node.AppendChild(alerts_node);
                     }
                     // RemoveAll clears both the old Alert children and any attributes on the
                     // container. Each assignment therefore fully replaces the saved list, with no
                     // duplicates left over.
-                    se.RemoveAll();
+                    alerts_node.RemoveAll();
                     // Alerts are written in the order the dictionary enumerates its values. The
                     // integer keys themselves are not saved by this loop.
-                    foreach (SysOWMAlert i in value.Values)
+                    foreach (SysOWMAlert alert in value.Values)
                     {
                         XmlElement nodo = document.CreateElement("Alert");
-                        i.UpdateNode(ref nodo); // crea nuovo nodo da uno fatto
-                        se.AppendChild(nodo);
+                        alert.UpdateNode(ref nodo); // crea nuovo nodo da uno fatto
+                        alerts_node.AppendChild(nodo);
                     }
                 }
             }
