@@ -74,38 +74,38 @@ namespace sysComponents.ZWave
             
             treeView1.Nodes.Clear();
             Dictionary<int, TreeNode> endpoint_nodes = new Dictionary<int, TreeNode>();
-            foreach (SysZWaveController.SysZWaveAssociation param in associations.Values)
+            foreach (SysZWaveController.SysZWaveAssociation association in associations.Values)
             {
                 // Endpoint 0 groups show their full _Id because no endpoint prefix needs
                 // stripping.
-                if (param._Endpoint != 0)
+                if (association._Endpoint != 0)
                 {
                     TreeNode in_node;
                     // This reuses the header so all groups of one endpoint share a single parent
                     // node.
-                    if (endpoint_nodes.ContainsKey(param._Endpoint))
-                        in_node = endpoint_nodes[param._Endpoint];
+                    if (endpoint_nodes.ContainsKey(association._Endpoint))
+                        in_node = endpoint_nodes[association._Endpoint];
                     else
                     {
-                        in_node = new TreeNode("Endpoint " + param._Endpoint.ToString());
+                        in_node = new TreeNode("Endpoint " + association._Endpoint.ToString());
                         treeView1.Nodes.Add(in_node);
-                        endpoint_nodes[param._Endpoint] = in_node;
+                        endpoint_nodes[association._Endpoint] = in_node;
                     }
-                    int j = param._Id / 1000;
+                    int j = association._Id / 1000;
                     // The thousands part of _Id is dropped for display, so only the remainder
                     // shows under its endpoint. For example, _Id 2003 gives j = 2 and i = 3 and
                     // shows as "3 - description".
-                    int i = param._Id - j*1000;
-                    TreeNode param_node = new TreeNode(i.ToString() + " - " + param._Description);
-                    param_node.Tag = param;
+                    int i = association._Id - j*1000;
+                    TreeNode association_node = new TreeNode(i.ToString() + " - " + association._Description);
+                    association_node.Tag = association;
 
-                    in_node.Nodes.Add(param_node);
+                    in_node.Nodes.Add(association_node);
                 }
                 else
                 {
-                    TreeNode param_node = new TreeNode(param._Id.ToString() + " - " + param._Description);
-                    param_node.Tag = param;
-                    treeView1.Nodes.Add(param_node);
+                    TreeNode association_node = new TreeNode(association._Id.ToString() + " - " + association._Description);
+                    association_node.Tag = association;
+                    treeView1.Nodes.Add(association_node);
                 }
             }
         }
