@@ -108,20 +108,20 @@ namespace sysComponents
             // GetAttribute returns an empty string when "token" is absent.
             _bearer_token = el.GetAttribute("token");
 
-            int user_id = -1;
+            int gateway_index = -1;
             // The gateway is resolved by index among SysAccessControl objects returned by the
             // search. With no match it stays null.
-            if (el.GetAttributeAsInt("accControlGW_index", out user_id, -1)) //search parent object index (must exists yes or yes) AND SET PARENT
+            if (el.GetAttributeAsInt("accControlGW_index", out gateway_index, -1)) //search parent object index (must exists yes or yes) AND SET PARENT
             {
                 // search parent
                 List<object> res = this.searchObjByType(typeof(SysAccessControl), true);
                 if (res != null)
                 {
-                    foreach (SysAccessControl user in res)
+                    foreach (SysAccessControl gateway in res)
                     {
-                        if (user.index == user_id)
+                        if (gateway.index == gateway_index)
                         {
-                            _access_control_gateway = user;
+                            _access_control_gateway = gateway;
                             break;
                         }
                     }
