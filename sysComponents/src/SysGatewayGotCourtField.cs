@@ -599,18 +599,18 @@ namespace sysComponents
                 if (this.my_node != null)
                 {
                     XmlDocument doc = this.my_node.OwnerDocument;
-                    XmlNode keys = this.my_node["categories"];
-                    if (keys == null)
+                    XmlNode categories_node = this.my_node["categories"];
+                    if (categories_node == null)
                     {
-                        keys = doc.CreateElement("categories");
-                        this.my_node.AppendChild(keys);
+                        categories_node = doc.CreateElement("categories");
+                        this.my_node.AppendChild(categories_node);
                     }
-                    keys.RemoveAll();
-                    foreach (SysLogCategory tempField in value.Values)
+                    categories_node.RemoveAll();
+                    foreach (SysLogCategory category in value.Values)
                     {
                         XmlElement el = doc.CreateElement("category");
-                        tempField.updateNode(ref el);
-                        keys.AppendChild(el);
+                        category.updateNode(ref el);
+                        categories_node.AppendChild(el);
                     }
                 }
             }
@@ -630,18 +630,18 @@ namespace sysComponents
                 if (this.my_node != null)
                 {
                     XmlDocument doc = this.my_node.OwnerDocument;
-                    XmlNode keys = my_node["eventsources"];
-                    if (keys == null)
+                    XmlNode sources_node = my_node["eventsources"];
+                    if (sources_node == null)
                     {
-                        keys = doc.CreateElement("eventsources");
-                        this.my_node.AppendChild(keys);
+                        sources_node = doc.CreateElement("eventsources");
+                        this.my_node.AppendChild(sources_node);
                     }
-                    keys.RemoveAll();
-                    foreach (SysLogEventSource tempField in value.Values)
+                    sources_node.RemoveAll();
+                    foreach (SysLogEventSource source in value.Values)
                     {
                         XmlElement el = doc.CreateElement("source");
-                        tempField.updateNode(ref el);
-                        keys.AppendChild(el);
+                        source.updateNode(ref el);
+                        sources_node.AppendChild(el);
                     }
                 }
             }
