@@ -41,29 +41,29 @@ namespace UIComponents
         public override void updatePropertyEditorWhenSelected()
         {
             base.updatePropertyEditorWhenSelected();
-            PropertyDescriptorCollection attributes = TypeDescriptor.GetProperties(this);
+            PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(this);
 
             //Nascondo la scala
-            BrowsableAttribute att = (BrowsableAttribute)attributes["Scala"].Attributes[typeof(BrowsableAttribute)];
+            BrowsableAttribute att = (BrowsableAttribute)properties["Scala"].Attributes[typeof(BrowsableAttribute)];
             // Hides the row by writing the private browsable field of the attribute instance.
             // Every property name used here must exist on this type, and the field must exist, or
             // the call throws.
             att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(att, false);
 
-            att = (BrowsableAttribute)attributes["obj_scale_policy"].Attributes[typeof(BrowsableAttribute)];
+            att = (BrowsableAttribute)properties["obj_scale_policy"].Attributes[typeof(BrowsableAttribute)];
             att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(att, false);
             this.SetPropertyVisibility("obj_size", false);
 
 
-            att = (BrowsableAttribute)attributes["Graphic"].Attributes[typeof(BrowsableAttribute)];
+            att = (BrowsableAttribute)properties["Graphic"].Attributes[typeof(BrowsableAttribute)];
             att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(att, false);
 
             //Nascondo il mirror/flip
-            att = (BrowsableAttribute)attributes["Mirror"].Attributes[typeof(BrowsableAttribute)];
+            att = (BrowsableAttribute)properties["Mirror"].Attributes[typeof(BrowsableAttribute)];
             att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic).SetValue(att, false);
 
             //Nascondo il colore di sfondo
-            att = (BrowsableAttribute)attributes["bg_visible"].Attributes[typeof(BrowsableAttribute)];
+            att = (BrowsableAttribute)properties["bg_visible"].Attributes[typeof(BrowsableAttribute)];
             att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(att, false);
             
         }
