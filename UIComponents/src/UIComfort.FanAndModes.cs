@@ -450,17 +450,17 @@ namespace UIComponents
             {
                 return; // no update if parent not loaded yet,e.g. on delete
             }
-            PropertyDescriptorCollection container = TypeDescriptor.GetProperties(this);
+            PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(this);
             // beállítja, hogy a data_type függvényében melyik változók látszódjanak
-            BrowsableAttribute att = (BrowsableAttribute)(container["byte_value"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)]);
+            BrowsableAttribute att = (BrowsableAttribute)(properties["byte_value"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)]);
             // Flips the private field of the BrowsableAttribute through reflection: byte_value
             // shows only for the 1-byte type, and both group addresses only for the bit type.
             att.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(att, (_parent.fan_data_type == UIComfortFanDataType.UInt_1byte));
 
-            att = (BrowsableAttribute)(container["fan_command_group"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)]);
+            att = (BrowsableAttribute)(properties["fan_command_group"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)]);
             att.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(att, (_parent.fan_data_type == UIComfortFanDataType.bit));
 
-            att = (BrowsableAttribute)(container["fan_fb_group"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)]);
+            att = (BrowsableAttribute)(properties["fan_fb_group"].Attributes[typeof(System.ComponentModel.BrowsableAttribute)]);
             att.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(att, (_parent.fan_data_type == UIComfortFanDataType.bit));
         }
 
