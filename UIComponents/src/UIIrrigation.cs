@@ -51,21 +51,21 @@ namespace UIComponents {
             // by reflection to hide the property from the property editor; this changes the
             // attribute instance the descriptor returns, which may be shared by every object
             // exposing the same property.
-            BrowsableAttribute attributes = (BrowsableAttribute)descriptor["Scala"].Attributes[typeof(BrowsableAttribute)];
-            attributes.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attributes, false);
+            BrowsableAttribute att = (BrowsableAttribute)descriptor["Scala"].Attributes[typeof(BrowsableAttribute)];
+            att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(att, false);
 
-            attributes = (BrowsableAttribute)descriptor["obj_scale_policy"].Attributes[typeof(BrowsableAttribute)];
-            attributes.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attributes, false);
+            att = (BrowsableAttribute)descriptor["obj_scale_policy"].Attributes[typeof(BrowsableAttribute)];
+            att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(att, false);
 
             SetPropertyVisibility("obj_size", false);
 
-            attributes = (BrowsableAttribute)descriptor["Graphic"].Attributes[typeof(BrowsableAttribute)];
-            attributes.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attributes, false);
-            attributes = (BrowsableAttribute)descriptor["Mirror"].Attributes[typeof(BrowsableAttribute)];
+            att = (BrowsableAttribute)descriptor["Graphic"].Attributes[typeof(BrowsableAttribute)];
+            att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(att, false);
+            att = (BrowsableAttribute)descriptor["Mirror"].Attributes[typeof(BrowsableAttribute)];
             // IgnoreCase is added here only; the field name is still matched as "browsable".
-            attributes.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic).SetValue(attributes, false);
-            attributes = (BrowsableAttribute)descriptor["bg_visible"].Attributes[typeof(BrowsableAttribute)];
-            attributes.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(attributes, false);
+            att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.IgnoreCase | BindingFlags.NonPublic).SetValue(att, false);
+            att = (BrowsableAttribute)descriptor["bg_visible"].Attributes[typeof(BrowsableAttribute)];
+            att.GetType().GetField(commonDefs.BrowsableField, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(att, false);
         }
 
         public override bool AdditionalInitToXmlElem(ref XmlElement elem) {
