@@ -1553,10 +1553,10 @@ namespace UIComponents
                 {
                     BrowsableAttribute attribute = (BrowsableAttribute)property.Attributes[typeof(BrowsableAttribute)];
                     BrowsableAttribute attrib = (BrowsableAttribute)attribute;
-                    FieldInfo propInfo = attrib.GetType().GetField(commonDefs.BrowsableField,
+                    FieldInfo isBrowsable = attrib.GetType().GetField(commonDefs.BrowsableField,
                         System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                     UIRollerBusType[] rollerBusTypes = ((BusTypeAttribute)customAttribute).RollerBusType;
-                    propInfo.SetValue(attrib, rollerBusTypes.Contains(_bus_type));
+                    isBrowsable.SetValue(attrib, rollerBusTypes.Contains(_bus_type));
                 }
 
             }
