@@ -983,8 +983,8 @@ namespace UIComponents
                 {
                     if (elem.TypeForTrendLine != null)
                     {
-                        UIflashObj others = (UIflashObj)elem.TypeForTrendLine.GetConstructor(new Type[0]).Invoke(new object[0]);
-                        ret = ret.Rename(others.getHtmlName());
+                        UIflashObj trendLineObj = (UIflashObj)elem.TypeForTrendLine.GetConstructor(new Type[0]).Invoke(new object[0]);
+                        ret = ret.Rename(trendLineObj.getHtmlName());
                     }
                     else
                     {
