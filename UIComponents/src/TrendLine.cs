@@ -257,7 +257,7 @@ namespace UIComponents
         /// </summary>
         public bool initCopy(XmlElement funct, int index, XmlElement node_to_copy, bool add_suffix, ICollection<string> usedLabels = null)
         {
-            XmlDocument m_node = funct.OwnerDocument;
+            XmlDocument doc = funct.OwnerDocument;
 
             XmlElement new_node = (XmlElement)node_to_copy.Clone();
 

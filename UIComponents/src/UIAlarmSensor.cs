@@ -119,7 +119,7 @@ namespace UIComponents
             //Check if for this alarm sensor exists a communication object and associate it to the UIObject
             //if exists... Only if central and sensor are defined
             XmlElement ele = (XmlElement)oggetto;
-            XmlDocument dim = oggetto.OwnerDocument;
+            XmlDocument doc = oggetto.OwnerDocument;
 
             if (_sensor_index != -1 && _central != null)
             {
