@@ -27,8 +27,8 @@ namespace UIComponents
         public bool generateCommunicationObj(XmlNode oggetto, ArrayList comm_objects, Hashtable ets_coll)
         {
             CommunicationObject o = null;
-            CommunicationObject i = null;
-            CommunicationObject d = null;
+            CommunicationObject driven_obj = null;
+            CommunicationObject enable_obj = null;
 
             XmlElement node = (XmlElement)oggetto;
             XmlDocument doc = oggetto.OwnerDocument;
@@ -204,7 +204,7 @@ namespace UIComponents
                                     // takes its place.
                                     if (!_use_extended_interface)
                                     {
-                                        i = o;
+                                        driven_obj = o;
                                     }
                                 }
                                 else
@@ -315,7 +315,7 @@ namespace UIComponents
 
                         if (_use_extended_interface == false)
                         {
-                            i = o;
+                            driven_obj = o;
                         }
                     }
 
@@ -369,7 +369,7 @@ namespace UIComponents
                                     node.SetAttribute("mode_comm_obj", o._index.ToString());
                                     if (_use_extended_interface)
                                     {
-                                        i = o;
+                                        driven_obj = o;
                                     }
                                 }
                                 else
@@ -461,9 +461,9 @@ namespace UIComponents
                                 if (o != null)
                                 {
                                     node.SetAttribute("enable_dis_comm_obj", o._index.ToString());
-                                    // d keeps the enable object so that the chrono can pair it
+                                    // enable_obj keeps the enable object so that the chrono can pair it
                                     // with the mode object.
-                                    d = o;
+                                    enable_obj = o;
                                 }
                                 else
                                 {
@@ -756,7 +756,7 @@ namespace UIComponents
 
                             if (tiemme_dev._ui_comm_obj_set_temp != null)
                             {
-                                i = tiemme_dev._ui_comm_obj_set_temp;
+                                driven_obj = tiemme_dev._ui_comm_obj_set_temp;
                                 node.SetAttribute("setpoint_temp_comm_obj", tiemme_dev._ui_comm_obj_set_temp._index.ToString());
                             }
 
@@ -815,7 +815,7 @@ namespace UIComponents
 
                                     node.SetAttribute("setpoint_temp_comm_obj", _setpoint_temp_DP._ui_comm_obj._index.ToString());
 
-                                    i = _setpoint_temp_DP._ui_comm_obj;
+                                    driven_obj = _setpoint_temp_DP._ui_comm_obj;
 
                                     if (_voiceControlElement != null)
                                     {
@@ -947,7 +947,7 @@ namespace UIComponents
 
                                         if (_use_extended_interface == false)
                                         {
-                                            i = _zwave_instance_setpoint._main_comm_object;
+                                            driven_obj = _zwave_instance_setpoint._main_comm_object;
                                         }
 
                                         if (_voiceControlElement != null)
@@ -1063,7 +1063,7 @@ namespace UIComponents
 
                             if (_myHomeTZone._ui_comm_obj_set_temp != null)
                             {
-                                i = _myHomeTZone._ui_comm_obj_set_temp;
+                                driven_obj = _myHomeTZone._ui_comm_obj_set_temp;
                                 node.SetAttribute("setpoint_temp_comm_obj", _myHomeTZone._ui_comm_obj_set_temp._index.ToString());
 
                                 if (_voiceControlElement != null)
@@ -1132,7 +1132,7 @@ namespace UIComponents
                             {
                                 // For these gateway sources, the mode object is what the chrono
                                 // drives.
-                                i = _duoTecno_heating._ui_comm_obj_mode_set;
+                                driven_obj = _duoTecno_heating._ui_comm_obj_mode_set;
                                 node.SetAttribute("mode_comm_obj", _duoTecno_heating._ui_comm_obj_mode_set._index.ToString());
 
                                 if (_voiceControlElement != null)
@@ -1213,7 +1213,7 @@ namespace UIComponents
 
                             if (_dorvadorHVAC._ui_comm_obj_mode_set != null)
                             {
-                                i = _dorvadorHVAC._ui_comm_obj_mode_set;
+                                driven_obj = _dorvadorHVAC._ui_comm_obj_mode_set;
                                 node.SetAttribute("mode_comm_obj", _dorvadorHVAC._ui_comm_obj_mode_set._index.ToString());
 
                                 if (_voiceControlElement != null)
@@ -1322,7 +1322,7 @@ namespace UIComponents
                             if (_GWSmartHome_thermostat._ui_comm_obj_set_temp != null)
                             {
                                 node.SetAttribute("setpoint_temp_comm_obj", _GWSmartHome_thermostat._ui_comm_obj_set_temp._index.ToString());
-                                i = _GWSmartHome_thermostat._ui_comm_obj_set_temp;
+                                driven_obj = _GWSmartHome_thermostat._ui_comm_obj_set_temp;
 
                                 if (_voiceControlElement != null)
                                 {
@@ -1418,7 +1418,7 @@ namespace UIComponents
                             {
                                 o = _site.getCommObjFromMainToSub(_site_thermo.setpoint_temp_comm_obj, comm_objects);
                                 node.SetAttribute("setpoint_temp_comm_obj", o._index.ToString());
-                                i = o;
+                                driven_obj = o;
 
                                 if (_voiceControlElement != null)
                                 {
@@ -1774,10 +1774,10 @@ namespace UIComponents
 
             if (_use_chrono)
             {
-                // i is the object the chrono will drive. It is the setpoint in the simple
-                // interface and the mode in the extended one. When no source produced an i, no
+                // driven_obj is the object the chrono will drive. It is the setpoint in the simple
+                // interface and the mode in the extended one. When no source produced a driven_obj, no
                 // chrono attributes are written.
-                if (_m_chrono != null && i != null)
+                if (_m_chrono != null && driven_obj != null)
                 {
                     if (_use_extended_interface)
                     {
@@ -1800,21 +1800,21 @@ namespace UIComponents
                             CommunicationObject chrono_enable_comm_obj = null;
 
                             // One chrono can drive several widgets, so its collections are keyed
-                            // by the index of i, the object it drives. The lookup list, the
+                            // by the index of driven_obj, the object it drives. The lookup list, the
                             // enable-bit list and _enable_comm_objects grow together by one entry
-                            // per distinct i. That keeps them aligned by position, and the else
+                            // per distinct driven_obj. That keeps them aligned by position, and the else
                             // branch depends on that alignment.
-                            if (!_m_chrono._termo_mode_comm_objects.Contains(i._index))
+                            if (!_m_chrono._termo_mode_comm_objects.Contains(driven_obj._index))
                             {
-                                _m_chrono._termo_mode_comm_objects.Add(i._index, i);
-                                _m_chrono._termo_mode_comm_objects_list.Add(i);
-                                // d is added even when it is null (no enable group, or the power
+                                _m_chrono._termo_mode_comm_objects.Add(driven_obj._index, driven_obj);
+                                _m_chrono._termo_mode_comm_objects_list.Add(driven_obj);
+                                // enable_obj is added even when it is null (no enable group, or the power
                                 // button is hidden), so this list stays aligned position for
                                 // position with the mode list.
-                                _m_chrono._termo_enable_bit_comm_objects_list.Add(d);
+                                _m_chrono._termo_enable_bit_comm_objects_list.Add(enable_obj);
 
                                 // Each distinct driven object gets its own dummy enable object. A
-                                // second widget that shares the same i reuses that object through
+                                // second widget that shares the same driven_obj reuses that object through
                                 // the else branch instead of creating another one.
                                 chrono_enable_comm_obj = new CommunicationObject();
                                 chrono_enable_comm_obj._type = CommunicationObject.ObjType.Dummy;
@@ -1824,9 +1824,9 @@ namespace UIComponents
                             }
                             else
                             {
-                                // The matching enable object sits at the same position as i in the
+                                // The matching enable object sits at the same position as driven_obj in the
                                 // parallel list.
-                                int mx = _m_chrono._termo_mode_comm_objects_list.IndexOf(i);
+                                int mx = _m_chrono._termo_mode_comm_objects_list.IndexOf(driven_obj);
                                 if (mx >= 0)
                                 {
                                     if (_m_chrono._enable_comm_objects.Count >= mx)
@@ -1934,10 +1934,10 @@ namespace UIComponents
 
                             CommunicationObject chrono_enable_comm_obj = null;
 
-                            if (!_m_chrono._termo_setpoint_comm_objects.Contains(i._index))
+                            if (!_m_chrono._termo_setpoint_comm_objects.Contains(driven_obj._index))
                             {
-                                _m_chrono._termo_setpoint_comm_objects.Add(i._index, i);
-                                _m_chrono._termo_setpoint_comm_objects_list.Add(i);
+                                _m_chrono._termo_setpoint_comm_objects.Add(driven_obj._index, driven_obj);
+                                _m_chrono._termo_setpoint_comm_objects_list.Add(driven_obj);
 
                                 chrono_enable_comm_obj = new CommunicationObject();
                                 chrono_enable_comm_obj._type = CommunicationObject.ObjType.Dummy;
@@ -1947,7 +1947,7 @@ namespace UIComponents
                             }
                             else
                             {
-                                int mx = _m_chrono._termo_setpoint_comm_objects_list.IndexOf(i);
+                                int mx = _m_chrono._termo_setpoint_comm_objects_list.IndexOf(driven_obj);
                                 if (mx >= 0)
                                 {
                                     if (_m_chrono._enable_comm_objects.Count >= mx)
