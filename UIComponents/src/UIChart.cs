@@ -262,10 +262,10 @@ namespace UIComponents
                 this.my_node.AppendChild(node);
             }
             node.RemoveAll();
-            foreach (UIChartSerie axis in this._series)
+            foreach (UIChartSerie serie in this._series)
             {
                 XmlElement elem = doc.CreateElement("Serie");
-                axis.updateNode(ref elem);
+                serie.updateNode(ref elem);
                 node.AppendChild(elem);
             }
         }
