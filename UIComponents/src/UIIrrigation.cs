@@ -27,11 +27,11 @@ namespace UIComponents {
 
             // The first SysIrrigation whose index matches wins; a null result from the search
             // leaves the link unchanged.
-            var scenes = searchObjByType(typeof(SysIrrigation),true);
-            if(scenes!=null)
-                foreach (SysIrrigation scene in scenes) {
-                    if (scene.index == _sys_irrigation_index) {
-                        _sys_irrigation = scene;
+            var irrigations = searchObjByType(typeof(SysIrrigation),true);
+            if(irrigations!=null)
+                foreach (SysIrrigation irrigation in irrigations) {
+                    if (irrigation.index == _sys_irrigation_index) {
+                        _sys_irrigation = irrigation;
                         break;
                     }
                 }
