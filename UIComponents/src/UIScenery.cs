@@ -49,12 +49,12 @@ namespace UIComponents
 			else
 				_scenery_index = -1;
 
-			List<object> icomp = searchObjByType(typeof(SysScenery), true);
-			if (icomp != null) {
+			List<object> sceneries = searchObjByType(typeof(SysScenery), true);
+			if (sceneries != null) {
 				// The first scenery with a matching index wins; later ones with the same index are
 				// ignored. With no match, _scenery keeps its earlier value, which is null on a new
 				// object.
-				foreach (SysScenery sc in icomp) {
+				foreach (SysScenery sc in sceneries) {
 					if (sc.index == _scenery_index) {
 						_scenery = sc;
 						break;
