@@ -176,10 +176,10 @@ namespace UIComponents
         }
         public override bool GetStandardValuesSupported(ITypeDescriptorContext context)
         {
-            UIRoomManager up = (UIRoomManager)context.Instance;
+            UIRoomManager roomManager = (UIRoomManager)context.Instance;
             // The list is refilled here because the grid asks for this before it calls
             // GetStandardValues and ConvertFrom, which both use m_list.
-            m_list = up.searchObjByType.Invoke(typeof(SysHotelManager), true);
+            m_list = roomManager.searchObjByType.Invoke(typeof(SysHotelManager), true);
             return true;
         }
         public override TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
