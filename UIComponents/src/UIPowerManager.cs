@@ -35,10 +35,10 @@ namespace UIComponents
 
             // An index of -1, or one no SysEnergyManager carries, leaves the manager null and
             // subscribes no handlers.
-            List<object> p = searchObjByType(typeof(SysEnergyManager), true);
-            if (p != null)
+            List<object> energyManagers = searchObjByType(typeof(SysEnergyManager), true);
+            if (energyManagers != null)
             {
-                foreach (SysEnergyManager en in p)
+                foreach (SysEnergyManager en in energyManagers)
                 {
                     if (en.index == _sys_powermanagement_index)
                     {
