@@ -482,7 +482,7 @@ namespace UIComponents
         else
         {
           value = my_editor.my_list;
-          var new_ax = (List<UIChartAxis>)value;
+          var new_axes = (List<UIChartAxis>)value;
 
           XmlDocument my_doc = my_obj.my_node.OwnerDocument;
           XmlNode axis_list = my_obj.my_node["X_axis_list"];
@@ -493,7 +493,7 @@ namespace UIComponents
           }
           // The stored list is rebuilt from scratch, so removed axes disappear from the XML.
           axis_list.RemoveAll();
-          foreach (UIChartAxis x in new_ax)
+          foreach (UIChartAxis x in new_axes)
           {
             // Every axis in this list is forced to type x before it is written.
             x.type = UIChartAxisType.x;
@@ -573,7 +573,7 @@ namespace UIComponents
         } else
         {
           value = my_editor.my_list;
-          var new_ax = (List<UIChartAxis>)value;
+          var new_axes = (List<UIChartAxis>)value;
 
           XmlDocument my_doc = my_obj.my_node.OwnerDocument;
           XmlNode axis_list = my_obj.my_node["Y_axis_list"];
@@ -583,7 +583,7 @@ namespace UIComponents
             my_obj.my_node.AppendChild(axis_list);
           }
           axis_list.RemoveAll();
-          foreach (UIChartAxis x in new_ax)
+          foreach (UIChartAxis x in new_axes)
           {
             // Every axis in this list is forced to type y before it is written.
             x.type = UIChartAxisType.y;
