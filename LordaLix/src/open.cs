@@ -84,10 +84,10 @@ namespace LordaLix {
 							child.SetAttribute("img_height", "0");
 							errors.Add("Error converting resource n." + child.GetAttribute("index"));
 						}
-						catch (Exception ijkl) {
+						catch (Exception ex) {
 							child.SetAttribute("img_width", "0");
 							child.SetAttribute("img_height", "0");
-							errors.Add("Error converting resource n." + child.GetAttribute("index") + "-" + ijkl.Message);
+							errors.Add("Error converting resource n." + child.GetAttribute("index") + "-" + ex.Message);
 						}
 				}
 				
@@ -177,9 +177,9 @@ namespace LordaLix {
 					}
 
 					if (function_node.HasChildNodes) {
-						foreach (XmlElement thnx_object in function_node.ChildNodes) {
-							thnx_object.SetAttribute("guid", commComponents.IdentifierManager.GenerateID());
-							if (thnx_object.HasChildNodes) {
+						foreach (XmlElement function_child in function_node.ChildNodes) {
+							function_child.SetAttribute("guid", commComponents.IdentifierManager.GenerateID());
+							if (function_child.HasChildNodes) {
 								// List numbering starts again at 0 for every child of a function,
 								// not once per function or per project.
 								int orderid = 0;
@@ -188,8 +188,8 @@ namespace LordaLix {
 								// child inside the loop would shift later siblings down and skip
 								// one. The cast assumes every child is an element; a comment or
 								// text node throws, and nothing in this branch catches it.
-								for (int i = 0; i < thnx_object.ChildNodes.Count; i++) {
-									XmlElement sub_object = (XmlElement)thnx_object.ChildNodes.Item(i);
+								for (int i = 0; i < function_child.ChildNodes.Count; i++) {
+									XmlElement sub_object = (XmlElement)function_child.ChildNodes.Item(i);
 									sub_object.SetAttribute("guid", commComponents.IdentifierManager.GenerateID());
 									XmlAttribute oldScene = sub_object.GetAttributeNode("command_id");
 									if (oldScene != null) {
@@ -1524,7 +1524,7 @@ namespace LordaLix {
 								// The list is then cleared, so the next child of the function
 								// starts empty.
 								foreach (XmlElement child in functions_to_remove) {
-									thnx_object.RemoveChild(child);
+									function_child.RemoveChild(child);
 								}
 								functions_to_remove.Clear();
 								
