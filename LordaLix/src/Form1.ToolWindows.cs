@@ -553,7 +553,7 @@ namespace LordaLix
         private void OpenOrBringToFrontProjectManager(bool closeWaitDialogFromExternal = false)
         {
             // AfterRename is passed by reflection. It must stay public, or GetMethod returns null.
-            MethodInfo asd = this.GetType().GetMethod("AfterRename");
+            MethodInfo afterRenameMethod = this.GetType().GetMethod("AfterRename");
 
             // Reuses the open OpenWindow when it is alive, and restores it from minimized before
             // bringing it to front.
@@ -563,7 +563,7 @@ namespace LordaLix
                 openWindow = WinFactoryManager.CreateNewWindow<OpenWindow>(this
                     , new Action(() => { StartWizard(); })
                     , new Func<bool, bool>(CloseConfiguratorMainEntryPoint)
-                    , asd);
+                    , afterRenameMethod);
                 openWindow.Show();
                 openWindow.BringToFront();
                 openWindow.Closed += new EventHandler(formOpen_Closed);

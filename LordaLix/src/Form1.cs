@@ -44,8 +44,8 @@ namespace LordaLix
                 foreach (UIGraphicState res in _clipboardManager.LastClipboardItem.UsedResources.Values)
                 {
                     int existingResIndex = -1;
-                    string newResourcePathFullAndUnan = Path.Combine(toPasteLiveItem.ItemResourceDirectoryInfo.FullName, res.imgRef);
-                    if (this._primaryFlashCfgFile.validateNewFile(newResourcePathFullAndUnan, newResourcePathFullAndUnan, ref existingResIndex, true))
+                    string newResourceFullPath = Path.Combine(toPasteLiveItem.ItemResourceDirectoryInfo.FullName, res.imgRef);
+                    if (this._primaryFlashCfgFile.validateNewFile(newResourceFullPath, newResourceFullPath, ref existingResIndex, true))
                     {
                         // The pasted image is renamed to the project's "res" scheme while keeping
                         // its extension. For example, index 7 and "icon.png" give "res7.png".
