@@ -344,29 +344,29 @@ namespace LordaLix
                                                 // group member is silently left out.
                                                 if (nn1.Tag.GetType().IsSubclassOf(typeof(UIflashObj)))
                                                 {
-                                                    UIflashObj oo = (UIflashObj)nn1.Tag;
-                                                    XmlNode newNode = ret.ImportNode(oo.my_node, true);
+                                                    UIflashObj memberObj = (UIflashObj)nn1.Tag;
+                                                    XmlNode newNode = ret.ImportNode(memberObj.my_node, true);
 
-                                                    if (!ElaborateObjectExt(oo, newNode))
+                                                    if (!ElaborateObjectExt(memberObj, newNode))
                                                     {
-                                                        throw new Exception(LordaLix.Properties.MyResources.Operation_interrupted_at_object + oo.GetHierarchicalDescription());
+                                                        throw new Exception(LordaLix.Properties.MyResources.Operation_interrupted_at_object + memberObj.GetHierarchicalDescription());
                                                     }
 
                                                     // Restrictions are checked per member, so one
                                                     // control inside a group can be hidden while the
                                                     // rest of the group stays.
-                                                    if (oo.restrictions != null)
+                                                    if (memberObj.restrictions != null)
                                                     {
-                                                        if (oo.restrictions.users.IndexOf(selectedUser) >= 0)
+                                                        if (memberObj.restrictions.users.IndexOf(selectedUser) >= 0)
                                                             ((XmlElement)newNode).SetAttribute("toRemove", "1");
-                                                        if (oo.restrictions.groups.IndexOf(selectedUser?.memberOf) >= 0)
+                                                        if (memberObj.restrictions.groups.IndexOf(selectedUser?.memberOf) >= 0)
                                                             ((XmlElement)newNode).SetAttribute("toRemove", "1");
                                                     }
 
                                                     myNode.AppendChild(newNode);
 
 
-                                                    SysGenericObj sys = oo.getHiddenSysObj();
+                                                    SysGenericObj sys = memberObj.getHiddenSysObj();
                                                     if (sys != null)
                                                     {
 
@@ -490,18 +490,18 @@ namespace LordaLix
                                             {
                                                 if (groupFileTreeNode.Tag.GetType().IsSubclassOf(typeof(UIflashObj)))
                                                 {
-                                                    UIflashObj oo = (UIflashObj)groupFileTreeNode.Tag;
-                                                    XmlNode newNode = ret.ImportNode(oo.my_node, true);
+                                                    UIflashObj memberObj = (UIflashObj)groupFileTreeNode.Tag;
+                                                    XmlNode newNode = ret.ImportNode(memberObj.my_node, true);
 
-                                                    if (!ElaborateObjectExt(oo, newNode))
+                                                    if (!ElaborateObjectExt(memberObj, newNode))
                                                     {
-                                                        throw new Exception(LordaLix.Properties.MyResources.Operation_interrupted_at_object + oo.GetHierarchicalDescription());
+                                                        throw new Exception(LordaLix.Properties.MyResources.Operation_interrupted_at_object + memberObj.GetHierarchicalDescription());
                                                     }
 
                                                     myNode.AppendChild(newNode);
 
 
-                                                    SysGenericObj sys = oo.getHiddenSysObj();
+                                                    SysGenericObj sys = memberObj.getHiddenSysObj();
                                                     if (sys != null)
                                                     {
 
@@ -1051,12 +1051,12 @@ namespace LordaLix
                                                 {
                                                     if (nn1.Tag.GetType().IsSubclassOf(typeof(UIflashObj)))
                                                     {
-                                                        UIflashObj oo = (UIflashObj)nn1.Tag;
-                                                        XmlNode newNode = ret.ImportNode(oo.my_node, true);
+                                                        UIflashObj memberObj = (UIflashObj)nn1.Tag;
+                                                        XmlNode newNode = ret.ImportNode(memberObj.my_node, true);
 
-                                                        if (!ElaborateObjectExt(oo, newNode))
+                                                        if (!ElaborateObjectExt(memberObj, newNode))
                                                         {
-                                                            throw new Exception(LordaLix.Properties.MyResources.Operation_interrupted_at_object + oo.GetHierarchicalDescription());
+                                                            throw new Exception(LordaLix.Properties.MyResources.Operation_interrupted_at_object + memberObj.GetHierarchicalDescription());
                                                         }
 
                                                         // Only this builder replaces {key} placeholders in
@@ -1067,7 +1067,7 @@ namespace LordaLix
                                                         myNode.AppendChild(newNode);
                                                         
 
-                                                        SysGenericObj sys = oo.getHiddenSysObj();
+                                                        SysGenericObj sys = memberObj.getHiddenSysObj();
                                                         if (sys != null)
                                                         {
 
@@ -1163,18 +1163,18 @@ namespace LordaLix
                                             {
                                                 if (nn1.Tag.GetType().IsSubclassOf(typeof(UIflashObj)))
                                                 {
-                                                    UIflashObj oo = (UIflashObj)nn1.Tag;
-                                                    XmlNode newNode = ret.ImportNode(oo.my_node, true);
+                                                    UIflashObj memberObj = (UIflashObj)nn1.Tag;
+                                                    XmlNode newNode = ret.ImportNode(memberObj.my_node, true);
 
-                                                    if (!ElaborateObjectExt(oo, newNode))
+                                                    if (!ElaborateObjectExt(memberObj, newNode))
                                                     {
-                                                        throw new Exception(LordaLix.Properties.MyResources.Operation_interrupted_at_object + oo.GetHierarchicalDescription());
+                                                        throw new Exception(LordaLix.Properties.MyResources.Operation_interrupted_at_object + memberObj.GetHierarchicalDescription());
                                                     }
 
 
                                                     myNode.AppendChild(newNode);
 
-                                                    SysGenericObj sys = oo.getHiddenSysObj();
+                                                    SysGenericObj sys = memberObj.getHiddenSysObj();
                                                     if (sys != null)
                                                     {
 
@@ -1525,13 +1525,13 @@ namespace LordaLix
                 serverXml.DocumentElement.SetAttribute("custom_l", str);
 
                 string str2 = string.Empty;
-                foreach (string sss in lcids)
+                foreach (string lcid in lcids)
                 {
                     // Empty entries are skipped, for example the empty part left by a trailing
                     // comma in custom_l.
-                    if (!string.IsNullOrEmpty(sss))
+                    if (!string.IsNullOrEmpty(lcid))
                     {
-                        str2 += AvailableLanguage.GetXmlNameFromLCID(sss) + ";";
+                        str2 += AvailableLanguage.GetXmlNameFromLCID(lcid) + ";";
                     }
                 }
                 // Drops the final ';' separator. custom_langF is set only if at least one
