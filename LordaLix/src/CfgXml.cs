@@ -1010,9 +1010,9 @@ namespace LordaLix
 
         private static Size ReadImageSize(Stream stream, out int frameCount)
         {
-            BitmapDecoder bap = BitmapDecoder.Create(stream, BitmapCreateOptions.IgnoreColorProfile, BitmapCacheOption.Default);
-            frameCount = bap.Frames.Count;
-            return new Size(bap.Frames[0].PixelWidth, bap.Frames[0].PixelHeight);
+            BitmapDecoder decoder = BitmapDecoder.Create(stream, BitmapCreateOptions.IgnoreColorProfile, BitmapCacheOption.Default);
+            frameCount = decoder.Frames.Count;
+            return new Size(decoder.Frames[0].PixelWidth, decoder.Frames[0].PixelHeight);
         }
 
         private static Size ReadImageSizeWithDrawing(Stream stream, out int frameCount)
