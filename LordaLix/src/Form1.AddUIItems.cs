@@ -151,7 +151,7 @@ namespace LordaLix
             }
 
             int nextIndexForAdd;
-            int functionallNodeAdd = -1;
+            int functionIndexAdd = -1;
             XmlNode functionNodeAdd = null;
             string pageType = string.Empty;
             bool bAdded;
@@ -186,7 +186,7 @@ namespace LordaLix
             // The page index is taken before the page is appended, so it is the next free slot in
             // this function's XML.
             nextIndexForAdd = _primaryFlashCfgFile.GetNextAvailableIndexForPage((XmlElement)currentSelectredFunction.my_node);
-            functionallNodeAdd = currentSelectredFunction._index;
+            functionIndexAdd = currentSelectredFunction._index;
             functionNodeAdd = currentSelectredFunction.my_node;
 
             // A fresh page builds its XML from the function. A restored page reuses the saved node
@@ -255,14 +255,14 @@ namespace LordaLix
                 {
                     if (xmlNodeBackup == null)
                     {
-                        elrivex.addPageToFunction((int)functionallNodeAdd, newContainer.getDescriptionXml());
+                        elrivex.addPageToFunction((int)functionIndexAdd, newContainer.getDescriptionXml());
                     }
                     else
                     {
                         Pagina_class backupPageInstance = (Pagina_class)newContainer;
                         // A restored page is sent with its full XML and old position, so the
                         // runtime keeps the same page order as the tree.
-                        elrivex.addPageToFunctionAtPos((int)functionallNodeAdd, ((Pagina_class)newContainer).my_node.OuterXml, xmlNodeBackup.Item1.ToString());
+                        elrivex.addPageToFunctionAtPos((int)functionIndexAdd, ((Pagina_class)newContainer).my_node.OuterXml, xmlNodeBackup.Item1.ToString());
                     }
                 }
                 this.PushUndo(
@@ -417,7 +417,7 @@ namespace LordaLix
             {
                 if (isUndoAction)
                 {
-                    PushUndo(new UndoRedoOperation<PopupItem>((xN) =>
+                    PushUndo(new UndoRedoOperation<PopupItem>((popupNodeUndo) =>
                     {
                         var location = (PopupItem)AddPopup(((Pagina_class)instanceBackup).my_node);
                         // AddPopup restores only the popup itself. When the old tree node had
