@@ -496,7 +496,7 @@ namespace UIComponents
                 {
                     // DynamicInvoke on an unset delegate throws, so this relies on the delegate
                     // existing whenever HasAppliedLanguage is true.
-                    commonDefs.SetTranslationValueWhileAppliedLanguageDelegate.DynamicInvoke((this as ITranslatableComponent), _workingAreaLabel);
+                    commonDefs.SetTranslationValueWhileAppliedLanguageDelegate.DynamicInvoke(this, _workingAreaLabel);
                 }
 
                 updatePropertyEditorWhenSelected();

@@ -345,7 +345,7 @@ namespace UIComponents
                 var sysCmp = searchObjByType(typeof(sysComponents.SysComp), true);
                 if (sysCmp != null)
                 {
-                    var sysCmpList = (List<object>)sysCmp;
+                    var sysCmpList = sysCmp;
                     if (sysCmpList.Count > 0)
                     {
                         foreach (sysComponents.SysProtectionPin item in ((sysComponents.SysComp)sysCmpList[0])._protection_pins)

@@ -47,7 +47,7 @@ namespace UIComponents
             { 
                 foreach(SysSecDevice dev in devices_alarm_central)
                 {
-                    if (((SysGenericObj)dev).index == _central_index)
+                    if (dev.index == _central_index)
                     {
                         _central = dev;
                         break;
@@ -211,7 +211,7 @@ namespace UIComponents
             set
             {
                 _central = value;
-                ((XmlElement)my_node).SetAttribute("central_index", ((SysGenericObj)_central).index.ToString());
+                ((XmlElement)my_node).SetAttribute("central_index", _central.index.ToString());
             }
         }
 

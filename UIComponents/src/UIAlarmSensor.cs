@@ -63,7 +63,7 @@ namespace UIComponents
                 _ = bool.TryParse(XmlCfg.Attributes["allow_exclusion"].Value, out this._allow_exclusion);
             }
 
-            List<object> listAlarmCentral = (List<object>) searchObjByType(typeof(SysSecDevice), true);
+            List<object> listAlarmCentral = searchObjByType(typeof(SysSecDevice), true);
             if (listAlarmCentral != null)
             {
                 foreach (SysSecDevice c in listAlarmCentral)

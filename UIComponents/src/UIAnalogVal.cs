@@ -322,7 +322,7 @@ namespace UIComponents
 			else _modbusGW_index = -1;
 			// Finds the Modbus gateway by its stored index. If no gateway matches, for example
 			// when the index is -1, _gateway stays as it was.
-			var gateways = (List<object>)searchObjByType(typeof(SysGatewayModbus), true);
+			var gateways = searchObjByType(typeof(SysGatewayModbus), true);
 			if (gateways != null) {
 				foreach (SysGatewayModbus gw in gateways) {
 					if (gw.index == _modbusGW_index) {
@@ -367,7 +367,7 @@ namespace UIComponents
 			_zwave_node = null;
 
 
-			var zwaveCtrls = (List<object>)searchObjByType(typeof(SysZWaveController), true);
+			var zwaveCtrls = searchObjByType(typeof(SysZWaveController), true);
 			if (zwaveCtrls != null) {
 				foreach (SysZWaveController zc in zwaveCtrls) {
 					if (zc.index == _zwaveGW_index) {
@@ -417,7 +417,7 @@ namespace UIComponents
 			// Bacnet
 			if (XmlCfg.Attributes["bacnetGW_index"] != null) _bacnetGW_index = int.Parse(XmlCfg.Attributes["bacnetGW_index"].Value);
 			else _bacnetGW_index = -1;
-			var bacnetGWs = (List<object>)searchObjByType(typeof(SysGatewayBACNet), true);
+			var bacnetGWs = searchObjByType(typeof(SysGatewayBACNet), true);
 			if (bacnetGWs != null)
 			{
 				foreach (SysGatewayBACNet gw in bacnetGWs)
@@ -440,7 +440,7 @@ namespace UIComponents
 			// SmartHome
 			if (XmlCfg.Attributes["GWSmartHome_index"] != null) _GWSmartHomeHub_index = int.Parse(XmlCfg.Attributes["GWSmartHome_index"].Value);
 			else _GWSmartHomeHub_index = -1;
-			var GWSmartHomes = (List<object>)searchObjByType(typeof(SysGWSmartHome), true);
+			var GWSmartHomes = searchObjByType(typeof(SysGWSmartHome), true);
 			if (GWSmartHomes != null)
 			{
 				// The break below only leaves the inner loop over hubs. If hubs in several
@@ -470,7 +470,7 @@ namespace UIComponents
 			//Zigbee
 			if (XmlCfg.Attributes["Zigbee_index"] != null) _zigbeeGateway_index = int.Parse(XmlCfg.Attributes["Zigbee_index"].Value);
 			else _zigbeeGateway_index = -1;
-			var zigbeeGateways = (List<object>)searchObjByType(typeof(SysZigbeeGateway), true);
+			var zigbeeGateways = searchObjByType(typeof(SysZigbeeGateway), true);
 			if (zigbeeGateways != null)
 			{
 				foreach (SysZigbeeGateway gw in zigbeeGateways)
@@ -795,7 +795,7 @@ namespace UIComponents
                         // Gateways are searched again at export. As on load, the break leaves only
                         // the hub loop, so the last matching hub wins. Only a read object is
                         // linked for this source.
-                        var GWSmartHomes = (List<object>)searchObjByType(typeof(SysGWSmartHome), true);
+                        var GWSmartHomes = searchObjByType(typeof(SysGWSmartHome), true);
                         if (GWSmartHomes != null)
                         {
                             foreach (object obj in GWSmartHomes)
@@ -861,7 +861,7 @@ namespace UIComponents
 				case UIAnalogSource.Zigbee:
                     if (_zigbee_analog_index != -1 && _zigbeeGateway_index != -1)
                     {
-						foreach (SysZigbeeGateway gw in (List<object>)searchObjByType(typeof(SysZigbeeGateway), true))
+						foreach (SysZigbeeGateway gw in searchObjByType(typeof(SysZigbeeGateway), true))
 						{
 							if (gw.index == _zigbeeGateway_index)
 							{

@@ -542,7 +542,7 @@ namespace UIComponents
       my_editor.SetObjType(typeof(UIChartAxis));
       List<UIChartAxis> my_refs = (List<UIChartAxis>)value;
       my_editor.getTextDel = new CollectionEditorPlus.getTextDelegate(getTextForObject);
-      my_editor.SetObjParent((object)my_obj);
+      my_editor.SetObjParent(my_obj);
       my_editor.max_elements = 2;
 
       UndoMethods.UndoRedoManager.Instance().saveStackCondition();
@@ -552,7 +552,7 @@ namespace UIComponents
       {
         UIChartAxis new_ax = UIflashObj.Clone(i);
         new_ax.parent = my_obj;
-        my_editor.my_list.Add((object)new_ax);
+        my_editor.my_list.Add(new_ax);
       }
 
       my_editor.Populate();
@@ -625,7 +625,7 @@ namespace UIComponents
       my_editor.SetObjType(typeof(UIChartSerie));
       List<UIChartSerie> my_refs = (List<UIChartSerie>)value;
       my_editor.getTextDel = new CollectionEditorPlus.getTextDelegate(getTextForObject);
-      my_editor.SetObjParent((object)my_obj);
+      my_editor.SetObjParent(my_obj);
 
 
       UndoMethods.UndoRedoManager.Instance().saveStackCondition();

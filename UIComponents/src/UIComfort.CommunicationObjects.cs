@@ -1286,7 +1286,7 @@ namespace UIComponents
                     {
                         // The break leaves only the hub loop. If a later gateway has a hub with
                         // the same index, it replaces the earlier match.
-                        foreach (SysGWSmartHome mygw in (List<object>)searchObjByType(typeof(SysGWSmartHome), true))
+                        foreach (SysGWSmartHome mygw in searchObjByType(typeof(SysGWSmartHome), true))
                         {
                             foreach (SysGWSmartHomeHub myhub in mygw.hubs.Values)
                             {

@@ -203,10 +203,10 @@ namespace UIComponents
                         if (use_chrono && !setpointrange_override_chrono)
                         {
                             setpointrange_mintemp_winter = _m_chrono.winter_min_temp;
-                            setpointrange_range_winter = (int)_m_chrono.winter_interval;
+                            setpointrange_range_winter = _m_chrono.winter_interval;
                             setpointrange_mintemp_summer = _m_chrono.summer_min_temp;
-                            setpointrange_range_summer = (int)_m_chrono.summer_interval;
-                            setpointrange_seasonable = (bool)_m_chrono.use_stagional_interval;
+                            setpointrange_range_summer = _m_chrono.summer_interval;
+                            setpointrange_seasonable = _m_chrono.use_stagional_interval;
                         }
                         break;
                     }

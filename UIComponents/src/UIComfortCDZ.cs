@@ -54,9 +54,9 @@ namespace UIComponents
         {
             base.init(XmlCfg, page, funct);
 
-            if (XmlCfg.Attributes[(string)("cdz_controller_index")] != null)
+            if (XmlCfg.Attributes["cdz_controller_index"] != null)
             {
-                _cdz_ctrl_index = int.Parse(XmlCfg.Attributes[(string)("cdz_controller_index")].Value);
+                _cdz_ctrl_index = int.Parse(XmlCfg.Attributes["cdz_controller_index"].Value);
             }
             else
             {
@@ -96,7 +96,7 @@ namespace UIComponents
                 Int32.TryParse(max_temp_attr.Value, out _max_temp);
             }
 
-            List<object> ctrls = (List<object>)(searchObjByType(typeof(SysCDZController), true));
+            List<object> ctrls = searchObjByType(typeof(SysCDZController), true);
             if ((ctrls != null))
             {
                 foreach (SysCDZController c in ctrls)
@@ -113,7 +113,7 @@ namespace UIComponents
 
             if (XmlCfg.Attributes["cdz_index"] != null)
             {
-                _cdz_index = int.Parse(XmlCfg.Attributes[(string)("cdz_index")].Value);
+                _cdz_index = int.Parse(XmlCfg.Attributes["cdz_index"].Value);
             }
             else
             {
@@ -177,7 +177,7 @@ namespace UIComponents
         public bool generateCommunicationObj(XmlNode oggetto, ArrayList comm_objects, Hashtable ets_coll)
         {
             XmlElement xml_updating_elem = (XmlElement)oggetto;
-            XmlDocument root = (XmlDocument)oggetto.OwnerDocument;
+            XmlDocument root = oggetto.OwnerDocument;
 
             // The device is looked up again here, so the written indices follow the controller's
             // current device set rather than the one seen at init. Each attribute is written only
@@ -394,7 +394,7 @@ namespace UIComponents
 
         public override TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
-            return new StandardValuesCollection((ICollection)new bool[] { false, true });
+            return new StandardValuesCollection(new bool[] { false, true });
         }
 
         public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)

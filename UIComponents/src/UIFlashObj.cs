@@ -1268,7 +1268,7 @@ namespace UIComponents
 
                 if (commonDefs.HasAppliedLanguage)
                 {
-                    ITranslatableComponent iTranslatableComponent = this as ITranslatableComponent;
+                    ITranslatableComponent iTranslatableComponent = this;
                     commonDefs.SetTranslationValueWhileAppliedLanguageDelegate.DynamicInvoke(iTranslatableComponent, this._workingAreaLabel);
                 }
 

@@ -41,13 +41,13 @@ namespace UIComponents
                 if (Fi_searchObjByType != null)
                 {
                     m_list = new List<SysGWSmartHomeHub>();
-                    // The delegate is called with the wanted type and true, and must return a
-                    // List<object> of gateways. Any other return type makes the cast throw.
+                    // The delegate is called with the wanted type and true, and returns a
+                    // List<object> of gateways.
                     var gateways = (commComponents.d_searchObjByType)Fi_searchObjByType.GetValue(m_obj);
 
                     // Hubs of all gateways are flattened into one list, in gateway order and then
                     // hub order.
-                    foreach (SysGWSmartHome gw in (List<object>)gateways.Invoke(typeof(sysComponents.SysGWSmartHome), true))
+                    foreach (SysGWSmartHome gw in gateways.Invoke(typeof(sysComponents.SysGWSmartHome), true))
                     {
                         foreach (SysGWSmartHomeHub hub in gw.hubs.Values)
                         {
@@ -115,7 +115,7 @@ namespace UIComponents
                             // The name match is exact and case-sensitive, and with duplicate names
                             // the first listed hub wins. A name with no match falls through to the
                             // base converter.
-                            if (((SysGWSmartHomeHub)hw).name == value.ToString()) { return hw; }
+                            if (hw.name == value.ToString()) { return hw; }
                         }
                     }
                     else { return null; }
@@ -267,11 +267,11 @@ namespace UIComponents
                     // Thermostats, shutters and analogs are matched by index against listed
                     // entries of the same type. The name shown is the listed entry's, not the
                     // passed value's.
-                    var selectedDef = m_list.OfType<SysGWSmartHomeThermostat>().FirstOrDefault(item => ((SysGWSmartHomeThermostat)item).index == selectedThermostat.index);
+                    var selectedDef = m_list.OfType<SysGWSmartHomeThermostat>().FirstOrDefault(item => item.index == selectedThermostat.index);
 
-                    if (selectedDef != null && !string.IsNullOrEmpty(((SysGWSmartHomeThermostat)selectedDef).selected_device))
+                    if (selectedDef != null && !string.IsNullOrEmpty(selectedDef.selected_device))
                     {
-                        return ((SysGWSmartHomeThermostat)selectedDef)?.name;
+                        return selectedDef?.name;
                     }
                 }
                 else if (value is SysGWSmartHomeShutter)
@@ -280,11 +280,11 @@ namespace UIComponents
 
                     string selectedShutterID = selectedShutter.selected_device;
 
-                    var selectedDef = m_list.OfType<SysGWSmartHomeShutter>().FirstOrDefault(item => ((SysGWSmartHomeShutter)item).index == selectedShutter.index);
+                    var selectedDef = m_list.OfType<SysGWSmartHomeShutter>().FirstOrDefault(item => item.index == selectedShutter.index);
 
-                    if (selectedDef != null && !string.IsNullOrEmpty(((SysGWSmartHomeShutter)selectedDef).selected_device))
+                    if (selectedDef != null && !string.IsNullOrEmpty(selectedDef.selected_device))
                     {
-                        return ((SysGWSmartHomeShutter)selectedDef)?.name;
+                        return selectedDef?.name;
                     }
                 }
                 else if (value is SysGWSmartHomeAnalog)
@@ -293,11 +293,11 @@ namespace UIComponents
 
                     string selectedAnalogID = selectedAnalog.selected_device;
 
-                    var selectedDef = m_list.OfType<SysGWSmartHomeAnalog>().FirstOrDefault(item => ((SysGWSmartHomeAnalog)item).index == selectedAnalog.index);
+                    var selectedDef = m_list.OfType<SysGWSmartHomeAnalog>().FirstOrDefault(item => item.index == selectedAnalog.index);
 
-                    if (selectedDef != null && !string.IsNullOrEmpty(((SysGWSmartHomeAnalog)selectedDef).selected_device))
+                    if (selectedDef != null && !string.IsNullOrEmpty(selectedDef.selected_device))
                     {
-                        return ((SysGWSmartHomeAnalog)selectedDef)?.name;
+                        return selectedDef?.name;
                     }
                 }
             }

@@ -280,7 +280,7 @@ namespace UIComponents
                 // translation for the current language.
                 if (commonDefs.HasAppliedLanguage)
                 {
-                    ITranslatableComponent iTranslatableComponent = (ITranslatableComponent)this;
+                    ITranslatableComponent iTranslatableComponent = this;
                     commonDefs.SetTranslationValueWhileAppliedLanguageDelegate.DynamicInvoke(iTranslatableComponent, _extraTextWorkingAreaLabel);
                 }
 
@@ -533,9 +533,9 @@ namespace UIComponents
 
             // The wrapping options are shown only for a non-zero text position in landscape.
             // max_width and text_alignment also require multiline.
-            SetVisibility("multiline", ((int)text_position != 0) && (isLandscape));
-            SetVisibility("max_width", ((int)text_position != 0) && multiline && (isLandscape));
-            SetVisibility("text_alignment", ((int)text_position != 0) && multiline && (isLandscape));
+            SetVisibility("multiline", (text_position != 0) && (isLandscape));
+            SetVisibility("max_width", (text_position != 0) && multiline && (isLandscape));
+            SetVisibility("text_alignment", (text_position != 0) && multiline && (isLandscape));
 
             SetVisibility("FontEnabled", true);
             SetVisibility("FontSelected", FontEnabled);

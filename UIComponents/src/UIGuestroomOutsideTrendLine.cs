@@ -106,7 +106,7 @@ namespace UIComponents
                 {
                     _ringbell_group = value;
                     XmlElement elem = (XmlElement)my_node;
-                    elem.SetAttribute("ringbell_group", ((KnxGroupAddress)value).ToString());
+                    elem.SetAttribute("ringbell_group", value.ToString());
                 }
             }
         }
@@ -212,7 +212,7 @@ namespace UIComponents
                 _access_control_gateway = value;
                 XmlElement elem = (XmlElement)my_node;
                 // A null gateway throws here.
-                elem.SetAttribute("accControlGW_index", ((SysGenericObj)value).index.ToString());
+                elem.SetAttribute("accControlGW_index", value.index.ToString());
 
                 updatePropertyEditorWhenSelected();
             }
@@ -368,13 +368,13 @@ namespace UIComponents
 
 
             // Only the first group address of the ring bell is used.
-            if (_hasRingbell && _ringbell_group != null && ((KnxGroupAddress)_ringbell_group).groups.Count > 0)
+            if (_hasRingbell && _ringbell_group != null && _ringbell_group.groups.Count > 0)
             {
                 // Internal groups are given the internal function type, and others get on/off.
                 if (_ringbell_group.internal_use)
-                    ring_comm_obj = GenericComponent.KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)_ringbell_group).groups[0].RawAddress, ((KnxGroupAddress)_ringbell_group).groups[0].ToString(), true, CommunicationObject.ObjFunctionType.OBJFUNCTION_GENERIC_INTERNAL, comm_objects, ets_coll, null, false);
+                    ring_comm_obj = GenericComponent.KnxGroupIntoCommObjExt(this, _ringbell_group.groups[0].RawAddress, _ringbell_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.OBJFUNCTION_GENERIC_INTERNAL, comm_objects, ets_coll, null, false);
                 else
-                    ring_comm_obj = GenericComponent.KnxGroupIntoCommObjExt(this, ((KnxGroupAddress)_ringbell_group).groups[0].RawAddress, ((KnxGroupAddress)_ringbell_group).groups[0].ToString(), true, CommunicationObject.ObjFunctionType.OBJFUNCTION_GENERIC_ONOFF, comm_objects, ets_coll, null, false);
+                    ring_comm_obj = GenericComponent.KnxGroupIntoCommObjExt(this, _ringbell_group.groups[0].RawAddress, _ringbell_group.groups[0].ToString(), true, CommunicationObject.ObjFunctionType.OBJFUNCTION_GENERIC_ONOFF, comm_objects, ets_coll, null, false);
 
                 if (ring_comm_obj != null)
                     elem.SetAttribute("ring_comm_obj", ring_comm_obj._index.ToString());

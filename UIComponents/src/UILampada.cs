@@ -822,7 +822,7 @@ namespace UIComponents
             {
                 _GWSmartHomeHub_index = -1;
             }
-            foreach (object item12 in (List<object>)searchObjByType(typeof(SysGWSmartHome), true))
+            foreach (object item12 in searchObjByType(typeof(SysGWSmartHome), true))
             {
                 foreach (SysGWSmartHomeHub value in ((SysGWSmartHome)item12).hubs.Values)
                 {
@@ -850,7 +850,7 @@ namespace UIComponents
             {
                 _zigbeeGateway_index = -1;
             }
-            foreach (SysZigbeeGateway item13 in (List<object>)searchObjByType(typeof(SysZigbeeGateway), true))
+            foreach (SysZigbeeGateway item13 in searchObjByType(typeof(SysZigbeeGateway), true))
             {
                 if (item13.index == _zigbeeGateway_index)
                 {
@@ -1822,7 +1822,7 @@ namespace UIComponents
                             // The hub is found again by index across every SysGWSmartHome, so a
                             // hub replaced since init is picked up. If no hub matches, the one
                             // found at init stays in use.
-                            foreach (object item16 in (List<object>)searchObjByType(typeof(SysGWSmartHome), true))
+                            foreach (object item16 in searchObjByType(typeof(SysGWSmartHome), true))
                             {
                                 foreach (SysGWSmartHomeHub value2 in ((SysGWSmartHome)item16).hubs.Values)
                                 {
@@ -1875,7 +1875,7 @@ namespace UIComponents
                     {
                         if (_zigbee_light_index != -1 && _zigbeeGateway_index != -1)
                         {
-                            foreach (SysZigbeeGateway item17 in (List<object>)searchObjByType(typeof(SysZigbeeGateway), true))
+                            foreach (SysZigbeeGateway item17 in searchObjByType(typeof(SysZigbeeGateway), true))
                             {
                                 if (item17.index == _zigbeeGateway_index)
                                 {
@@ -2055,7 +2055,7 @@ namespace UIComponents
                 {
                     if (_chrono_switch._switch_comm_objects.Count > 1)
                     {
-                        MessageBox.Show((IWin32Window)commonDefs.main_form, "Error while processing lamp \"" + _name + "\" - The chronoswitch associated with this lamp support Auto OFF but in this modality only one lamp can be associated to the same Chrono Switch. Please use another Chrono Switch if you want to use Auto OFF with multiple lamps.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show(commonDefs.main_form, "Error while processing lamp \"" + _name + "\" - The chronoswitch associated with this lamp support Auto OFF but in this modality only one lamp can be associated to the same Chrono Switch. Please use another Chrono Switch if you want to use Auto OFF with multiple lamps.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         return false;
                     }
                     if (_chrono_switch._switch_comm_objects.Count > 0)
@@ -2064,7 +2064,7 @@ namespace UIComponents
                         enumerator.MoveNext();
                         if ((int)enumerator.Current != communicationObject2._index)
                         {
-                            MessageBox.Show((IWin32Window)commonDefs.main_form, "Error while processing lamp \"" + _name + "\" - The chronoswitch associated with this lamp support Auto OFF but in this modality only one lamp can be associated to the same Chrono Switch. Please use another Chrono Switch if you want to use Auto OFF with multiple lamps.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                            MessageBox.Show(commonDefs.main_form, "Error while processing lamp \"" + _name + "\" - The chronoswitch associated with this lamp support Auto OFF but in this modality only one lamp can be associated to the same Chrono Switch. Please use another Chrono Switch if you want to use Auto OFF with multiple lamps.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             return false;
                         }
                     }
@@ -2080,13 +2080,13 @@ namespace UIComponents
                         {
                             if (_acctype == UILampadaAccType.dimm)
                             {
-                                MessageBox.Show((IWin32Window)commonDefs.main_form, "Error while processing lamp \"" + _name + "\" - The chronoswitch associated with this lamp (dimmed) is already used for another lamp of different type (on/off)", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                MessageBox.Show(commonDefs.main_form, "Error while processing lamp \"" + _name + "\" - The chronoswitch associated with this lamp (dimmed) is already used for another lamp of different type (on/off)", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                 return false;
                             }
                         }
                         else if (_acctype != UILampadaAccType.dimm)
                         {
-                            MessageBox.Show((IWin32Window)commonDefs.main_form, "Error while processing lamp \"" + _name + "\" - The chronoswitch associated with this lamp (on/off) is already used for another lamp of different type (dimmer)", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                            MessageBox.Show(commonDefs.main_form, "Error while processing lamp \"" + _name + "\" - The chronoswitch associated with this lamp (on/off) is already used for another lamp of different type (dimmer)", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             return false;
                         }
                     }

@@ -66,7 +66,7 @@ namespace UIComponents
                 {
                     _brightness = value;
                     XmlElement elem = (XmlElement)my_node;
-                    elem.SetAttribute("brightness", (bool)value == true ? "1" : "0");
+                    elem.SetAttribute("brightness", value == true ? "1" : "0");
                     set_qt_obj_property(_guid, "isBrightnessBg", value.ToString());
                     // Refreshes the grid so brightness_color appears or hides to match the new
                     // flag.
@@ -153,7 +153,7 @@ namespace UIComponents
                 {
                     _TextOnButtons = value;
                     XmlElement elem = (XmlElement)my_node;
-                    elem.SetAttribute("buttons_text", (bool)value == true ? "1" : "0");
+                    elem.SetAttribute("buttons_text", value == true ? "1" : "0");
                     set_qt_obj_property(_guid, "btnWithTxt", value.ToString());
                     updatePropertyEditorWhenSelected();
                 }
@@ -244,8 +244,8 @@ namespace UIComponents
 
             // Index 4 ("ON BUTTON") goes to the left image and index 3 ("OFF BUTTON") to the
             // right. This depends on the fixed order built in init.
-            set_qt_obj_property(_guid, "leftImg", (_graphicStates[4] as UIGraphicState).imgRef);
-            set_qt_obj_property(_guid, "rightImg", (_graphicStates[3] as UIGraphicState).imgRef);
+            set_qt_obj_property(_guid, "leftImg", _graphicStates[4].imgRef);
+            set_qt_obj_property(_guid, "rightImg", _graphicStates[3].imgRef);
         }                
     }
 }

@@ -1552,7 +1552,7 @@ namespace UIComponents
                 if (customAttribute != null)
                 {
                     BrowsableAttribute attribute = (BrowsableAttribute)property.Attributes[typeof(BrowsableAttribute)];
-                    BrowsableAttribute attrib = (BrowsableAttribute)attribute;
+                    BrowsableAttribute attrib = attribute;
                     FieldInfo isBrowsable = attrib.GetType().GetField(commonDefs.BrowsableField,
                         System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                     UIRollerBusType[] rollerBusTypes = ((BusTypeAttribute)customAttribute).RollerBusType;

@@ -41,7 +41,7 @@ namespace UIComponents
             {
                 foreach (SysHotelManager sys in l)
                 {
-                    if (((SysGenericObj)sys).index == this._sys_roomManager_index)
+                    if (sys.index == this._sys_roomManager_index)
                     {
                         _sys_roomManager = sys;
                         break;
@@ -145,7 +145,7 @@ namespace UIComponents
                 {
                     return;
                 }
-                ((XmlElement)my_node).SetAttribute("roomManager_index", ((SysGenericObj)_sys_roomManager).index.ToString());
+                ((XmlElement)my_node).SetAttribute("roomManager_index", _sys_roomManager.index.ToString());
 
                 // Svuoto i nodi legati alle Room
                 XmlElement root = ((XmlElement)my_node);
@@ -195,7 +195,7 @@ namespace UIComponents
         {
             if (value != null && destinationType == typeof(string) && value.GetType() == typeof(SysHotelManager))
             {
-                return ((SysGenericObj)(SysHotelManager)value).name;
+                return ((SysHotelManager)value).name;
             }
             return base.ConvertTo(context, culture, value, destinationType);
         }
@@ -216,7 +216,7 @@ namespace UIComponents
                         // be told apart.
                         foreach (object obj in m_list)
                         {
-                            if (((SysGenericObj)(SysHotelManager)obj).name == value.ToString())
+                            if (((SysHotelManager)obj).name == value.ToString())
                             {
                                 return obj;
                             }

@@ -41,11 +41,11 @@ namespace UIComponents
 			XmlElement xel = (XmlElement)XmlCfg;
 
 	
-			this._text_color = new MyColor((string)XmlCfg.Attributes["color"].Value);
+			this._text_color = new MyColor(XmlCfg.Attributes["color"].Value);
 			// font-size must be an integer string, or int.Parse throws.
-			this._font_size = int.Parse((string)XmlCfg.Attributes["font-size"].Value);
+			this._font_size = int.Parse(XmlCfg.Attributes["font-size"].Value);
 
-			this._bar_color = new MyColor((string)XmlCfg.Attributes["barColor"].Value);
+			this._bar_color = new MyColor(XmlCfg.Attributes["barColor"].Value);
 			
 			// Bar visibility defaults to true when the attribute is missing or empty; "1" or
 			// "true" in any case means visible.

@@ -37,7 +37,7 @@ namespace UIComponents
                     m_list = new List<SysZigbeeGateway>();
                     var gateways = (commComponents.d_searchObjByType)Fi_searchObjByType.GetValue(m_obj);
 
-                    foreach (SysZigbeeGateway gw in (List<object>)gateways.Invoke(typeof(sysComponents.SysZigbeeGateway), true))
+                    foreach (SysZigbeeGateway gw in gateways.Invoke(typeof(sysComponents.SysZigbeeGateway), true))
                     {
                         m_list.Add(gw);
                     }
