@@ -744,7 +744,7 @@ namespace PulsarWeb
                             if (!listen) break;
                             mySocket.Send(buffer, read, System.Net.Sockets.SocketFlags.None);
                             totalBytesSent += read;
-                            percentage = (double)totalBytesSent / (double)total_len * 100;
+                            percentage = (double)totalBytesSent / total_len * 100;
                             if (onClientDownloadProgress != null && !string.IsNullOrEmpty(client_ip_addr))
                             {
                                 onClientDownloadProgress(client_ip_addr, percentage);
