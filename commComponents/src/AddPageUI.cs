@@ -108,7 +108,7 @@ namespace commComponents
             if (commonDefs.CreatePageHandler != null)
             {
                 // Without CreatePageHandler this block is skipped and the dialog stays open.
-                var function = (ComponentReference)selectedFunction;
+                var function = selectedFunction;
                 // A non-null return means the page was created; the returned object is not kept.
                 bool success = commonDefs.CreatePageHandler(function, pageName) != null;
 

@@ -864,7 +864,7 @@ namespace commComponents
         {
             // The grid is rebuilt so properties whose visibility or values changed are shown
             // again.
-            var gl_pg = this.propertyGrid as MyPropertyGrid;
+            var gl_pg = this.propertyGrid;
 
             if (gl_pg != null)
                 gl_pg.RebuildItems();

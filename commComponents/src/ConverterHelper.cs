@@ -67,10 +67,10 @@ namespace commComponents
             object newObject1 = collectibleItemsFactory.GetNewObject(collectibleItemsFactory.ObjectType, treeNodeCollection, false);
             this.PropertyDescriptorContext.SetInstance(newObject1);
             this.PropertyDescriptorContext.SetObjectParent(newObject1.GetType(), newObject1, parent);
-            if (this.Instance.GetStandardValuesSupported((ITypeDescriptorContext)this.PropertyDescriptorContext))
+            if (this.Instance.GetStandardValuesSupported(this.PropertyDescriptorContext))
             {
                 this.PropertyDescriptorContext.SetInstance(newObject1);
-                ICollection standardValues = this.Instance.GetStandardValues((ITypeDescriptorContext)this.PropertyDescriptorContext);
+                ICollection standardValues = this.Instance.GetStandardValues(this.PropertyDescriptorContext);
                 if (standardValues != null && standardValues.Count > 0)
                 {
                     // ConvertTo is found on the descriptor's converter type and invoked with the
@@ -86,10 +86,10 @@ namespace commComponents
                     {
                         object[] parameters = new object[4]
                         {
-              (object) this.PropertyDescriptorContext,
-              (object) Thread.CurrentThread.CurrentUICulture,
+              this.PropertyDescriptorContext,
+              Thread.CurrentThread.CurrentUICulture,
               obj2,
-              (object) typeof (string)
+              typeof (string)
                         };
           object obj3 = method.Invoke(this.Instance, parameters);
                         stringList.Add(obj3.ToString());

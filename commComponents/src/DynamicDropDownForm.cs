@@ -40,10 +40,10 @@ namespace commComponents
             if (this._converterHelper.PropertyDescriptor.PropertyType.Name == "Dictionary`2")
             {
                 isIList = false;
-                return (object)(IDictionary)newObject;
+                return (IDictionary)newObject;
             }
             isIList = true;
-            return (object)(IList)newObject;
+            return (IList)newObject;
         }
 
         public object GetValue()

@@ -179,7 +179,7 @@ namespace commComponents
             indexInCollection = 0;
             foreach (var item in constrainedValuesDictionary)
             {
-                var cinfo = (ComponentInfo)item.Value;
+                var cinfo = item.Value;
                 if (cinfo.IndexProperty == matchIndex)
                 {
                     selectedData = item;

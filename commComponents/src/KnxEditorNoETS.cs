@@ -70,14 +70,14 @@ namespace commComponents
             }
         }
 
-        public KnxEditorNoETS(KnxWriteGroup knxWriteGroup, Tuple<object, PropertyDescriptor> tag) : this((KnxGroupAddress) knxWriteGroup)
+        public KnxEditorNoETS(KnxWriteGroup knxWriteGroup, Tuple<object, PropertyDescriptor> tag) : this(knxWriteGroup)
         {
             KnxEditorView = KnxUtils.KnxProperty.Write;
             Tag = tag;
             Draw();
         }
 
-        public KnxEditorNoETS(KnxReadGroup knxReadGroup, Tuple<object, PropertyDescriptor> tag) : this((KnxGroupAddress) knxReadGroup)
+        public KnxEditorNoETS(KnxReadGroup knxReadGroup, Tuple<object, PropertyDescriptor> tag) : this(knxReadGroup)
         {
             KnxEditorView = KnxUtils.KnxProperty.Read;
             Tag = tag;
@@ -105,7 +105,7 @@ namespace commComponents
                     // The control receives a copy of groups as List<object>. The groups list
                     // itself changes only when Set writes the data source back.
                     hostedControl = new KnxMultiGroupUserControl(
-                        ((List<KnxGroupBase>) this.InstanceGroupAddress.groups).OfType<object>().ToList(), onSetClick,
+                        this.InstanceGroupAddress.groups.OfType<object>().ToList(), onSetClick,
                         onAddClick, onEditClick,
                         onRemoveClick, onQuickSelection);
                 }
@@ -270,7 +270,7 @@ namespace commComponents
         /// </summary>
         private List<KnxGroupBase> GetDataSource()
         {
-            var source = ((List<object>) ((KnxMultiGroupUserControl) Controls[HOSTED_CONTROL_NAME]).DataSource)
+            var source = ((KnxMultiGroupUserControl) Controls[HOSTED_CONTROL_NAME]).DataSource
                 .OfType<KnxGroupBase>().ToList();
             return source;
         }
@@ -299,9 +299,9 @@ namespace commComponents
         {
             var c = Controls[HOSTED_CONTROL_NAME];
             ((KnxMultiGroupUserControl) c).DataSource =
-                ((List<KnxGroupBase>) dataSource).OfType<object>().ToList();
+                dataSource.OfType<object>().ToList();
             ((KnxMultiGroupUserControl) c).DataSourceSelectedItem =
-                ((List<object>) ((KnxMultiGroupUserControl) c).DataSource).LastOrDefault();
+                ((KnxMultiGroupUserControl) c).DataSource.LastOrDefault();
         }
 
         private bool TryGetDataSourceSelectedItem(out KnxGroupBase selectedItem)

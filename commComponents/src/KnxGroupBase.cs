@@ -264,7 +264,7 @@ namespace commComponents
                         if (tArr[2] != "*")
                         {
                             retVal = ushort.Parse(tArr[2]);
-                            addr = (uint) retVal & 0x000000ff;
+                            addr = retVal & 0x000000ff;
                         }
                         else
                         {
@@ -276,7 +276,7 @@ namespace commComponents
                         if (tArr[1] != "*")
                         {
                             retVal = ushort.Parse(tArr[1]);
-                            addr += ((uint) retVal & 0x00000007) << 8;
+                            addr += (retVal & 0x00000007) << 8;
                         }
                         else
                         {
@@ -286,7 +286,7 @@ namespace commComponents
                         if (tArr[0] != "*")
                         {
                             retVal = ushort.Parse(tArr[0]);
-                            addr += ((uint) retVal & 0x0000001f) << 11;
+                            addr += (retVal & 0x0000001f) << 11;
                         }
                         else
                         {

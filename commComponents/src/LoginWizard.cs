@@ -125,7 +125,7 @@ namespace commComponents
       {
         passwordTextBox.ForeColor = System.Drawing.SystemColors.WindowText;
         passwordTextBox.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point,
-                                                       ((byte)(0)));
+                                                       0);
         passwordTextBox.Text = string.Empty;
         if( (bool?)this.togglePasswordVisibilityPictureBox.Tag == true )
           TogglePasswordVisibility();
@@ -136,9 +136,9 @@ namespace commComponents
     {
       if( !PasswordTextBoxHasCustomValue )
       {
-        passwordTextBox.ForeColor = System.Drawing.Color.FromArgb( (int)((byte)91), (int)((byte)92), (int)((byte)94) );
+        passwordTextBox.ForeColor = System.Drawing.Color.FromArgb( 91, 92, 94 );
         passwordTextBox.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Point,
-                                                       ((byte)(0)));
+                                                       0);
         passwordTextBox.Text = _resourceManager.GetString("PasswordHint");
         // Unmasks so the hint reads as text. With a null Tag the comparison is false and the hint
         // stays masked.

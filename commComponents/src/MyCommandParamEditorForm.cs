@@ -682,7 +682,7 @@ namespace commComponents
             // The value is boxed as int, so the property must be an int.
             PropertyInfo p = obj_type.GetProperty("index");
             if (p != null)
-                p.SetValue(obj, (object)val, null);
+                p.SetValue(obj, val, null);
         }
 
         /// <summary>

@@ -247,7 +247,7 @@ namespace commComponents
                 {
                     // Disposed on every path because this runs for each visible row on every
                     // repaint.
-                    if (brush != null) { ((IDisposable)brush).Dispose(); }
+                    if (brush != null) { brush.Dispose(); }
                 }
 
                 base.OnDrawItem(e);

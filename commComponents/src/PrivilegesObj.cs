@@ -549,7 +549,7 @@ namespace commComponents
             }
             else if (context.Instance.GetType().GetProperty("name") != null)
             {
-                PropertyInfo fi = (PropertyInfo)context.Instance.GetType().GetProperty("name");
+                PropertyInfo fi = context.Instance.GetType().GetProperty("name");
                 editor.setTitle((string)fi.GetValue(context.Instance, null));
             }
             editor.Populate();

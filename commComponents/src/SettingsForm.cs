@@ -169,7 +169,7 @@ namespace commComponents
             onStartUpOpenComboBox.SelectedValueChanged += onStartUpOpenComboBox_SelectedValueChanged;
 
             int splitterDistancePercentage;
-            rightPanelSplitterDistanceNumericUpDown.Value = (decimal)ApplicationSettings.GetRightPanelSplitterDistancePercentage(out splitterDistancePercentage);
+            rightPanelSplitterDistanceNumericUpDown.Value = ApplicationSettings.GetRightPanelSplitterDistancePercentage(out splitterDistancePercentage);
             if (!IsBrickBox)
             {
                 rightPanelSplitterDistanceNumericUpDown.Enabled = !string.IsNullOrEmpty(CurrentLoadedProjectFilePath);

@@ -638,7 +638,7 @@ namespace commComponents.GlobalizedPropertyGrid
 
                 // Sort returns a new collection; storing it makes later GetProperties calls return
                 // this order until a rebuild is forced.
-                globalizedProps = (PropertyDescriptorCollection)globalizedProps.Sort((string[])sortedNames.ToArray(typeof(string)));
+                globalizedProps = globalizedProps.Sort((string[])sortedNames.ToArray(typeof(string)));
             }
         }
     }

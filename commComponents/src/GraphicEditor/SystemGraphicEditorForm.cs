@@ -331,7 +331,7 @@ namespace GraphicEditor
                     new object[] { productsUserControl.TrendLineProducts });
 
                 // The ProLine tree is refreshed only when the line type is ProLine.
-                if ((LineTypeEnum)commonDefs.GetLineType.Invoke() == LineTypeEnum.ProLine)
+                if (commonDefs.GetLineType.Invoke() == LineTypeEnum.ProLine)
                 {
                     commonDefs.main_form.GetType().GetMethod("RefreshProLineTreeView").Invoke(commonDefs.main_form, 
                         new object[] { productsUserControl.ProLineProducts });

@@ -60,7 +60,7 @@ namespace Pulsar.Products.Controls
 	        {
 	            productsTreeView.ImageList.Images.Add(name, (Image)commComponents.Resources.TrendLineProductTypes.ResourceManager.GetObject("Products_" + name + "Icon"));
 	        }
-            productsTreeView.ImageList.Images.Add("server", (Image)commComponents.Properties.Resources.tabletserver);
+            productsTreeView.ImageList.Images.Add("server", commComponents.Properties.Resources.tabletserver);
             productsTreeView.Nodes[0].ImageKey = productsTreeView.Nodes[0].SelectedImageKey = "server";
 	        productsTreeView.Nodes[1].ImageKey = productsTreeView.Nodes[1].SelectedImageKey = "trendlineproducts";
 
