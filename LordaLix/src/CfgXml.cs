@@ -1411,7 +1411,7 @@ namespace LordaLix
                     // and are resized to 90x90.
                     // Entries with the value true, file names from getImagesForWeb, are resized
                     // to 60x60.
-                    object key = h.Contains(to_search_for) ? (object)to_search_for : node.Attributes["file"].Value;
+                    object key = h.Contains(to_search_for) ? to_search_for : node.Attributes["file"].Value;
                     if (h.Contains(key))
                     {
                         bool isLargeSmall = (bool)h[key];

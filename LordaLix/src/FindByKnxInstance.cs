@@ -45,7 +45,7 @@ namespace LordaLix
         IKNXObj parent = (IKNXObj) tag;
         parent.From = string.Empty;
         parent.To = string.Empty;
-        parent.CollObjPtr = new CollectionEditorPlusItemPointer((object) parent);
+        parent.CollObjPtr = new CollectionEditorPlusItemPointer(parent);
         if (tag.GetType() == typeof (SysLogicModule))
         {
           SysLogicModule sysLogicModule = (SysLogicModule) tag;
@@ -161,7 +161,7 @@ namespace LordaLix
         parent = matchCollection[index];
       }
       if (parent.CollObjPtr == null)
-        parent.CollObjPtr = new CollectionEditorPlusItemPointer((object) parent);
+        parent.CollObjPtr = new CollectionEditorPlusItemPointer(parent);
       bool flag = false;
       KnxUtils.KnxProperty knxProperty = default (KnxUtils.KnxProperty);
       foreach (PropertyInfo property2 in instance.GetType().GetProperties())
@@ -216,7 +216,7 @@ namespace LordaLix
       {
         if (commandDesc.param_description[index].type == GenericCommandParam.GenericCommandParamType.KNX)
         {
-          string str = ((IEnumerable<string>) strArray).ElementAtOrDefault<string>(index);
+          string str = strArray.ElementAtOrDefault<string>(index);
           if (this.FindKnxGroup == str)
           {
             flag = true;
@@ -278,7 +278,7 @@ namespace LordaLix
       {
         foreach (XmlAttribute attribute in (XmlNamedNodeMap) xNode.Attributes)
         {
-          if (((IEnumerable<string>) attributes).Contains<string>(attribute.Name))
+          if (attributes.Contains<string>(attribute.Name))
           {
             bool hasKnxGroup;
             // Nodes whose name contains "output", in any case, are parsed as write groups, and all

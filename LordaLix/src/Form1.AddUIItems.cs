@@ -180,7 +180,7 @@ namespace LordaLix
             }
             else
             {
-                currentSelectredFunction = GetFunctionByIndex((int)xmlNodeBackup.Item3);
+                currentSelectredFunction = GetFunctionByIndex(xmlNodeBackup.Item3);
             }
 
             // The page index is taken before the page is appended, so it is the next free slot in
@@ -255,14 +255,14 @@ namespace LordaLix
                 {
                     if (xmlNodeBackup == null)
                     {
-                        elrivex.addPageToFunction((int)functionIndexAdd, newContainer.getDescriptionXml());
+                        elrivex.addPageToFunction(functionIndexAdd, newContainer.getDescriptionXml());
                     }
                     else
                     {
                         Pagina_class backupPageInstance = (Pagina_class)newContainer;
                         // A restored page is sent with its full XML and old position, so the
                         // runtime keeps the same page order as the tree.
-                        elrivex.addPageToFunctionAtPos((int)functionIndexAdd, ((Pagina_class)newContainer).my_node.OuterXml, xmlNodeBackup.Item1.ToString());
+                        elrivex.addPageToFunctionAtPos(functionIndexAdd, ((Pagina_class)newContainer).my_node.OuterXml, xmlNodeBackup.Item1.ToString());
                     }
                 }
                 this.PushUndo(
@@ -326,7 +326,7 @@ namespace LordaLix
             string newItemText = newContainer.DefaultLabel + " - " + newContainer.name;
 
             PopupItemManager.AddPopup(newContainer);
-            ((GenericComponent)(systemTreeView.Nodes[0].Tag as SysComp)).generateCommandDescs();
+            (systemTreeView.Nodes[0].Tag as SysComp).generateCommandDescs();
 
             // The popup icon is added to the image list on first use. Otherwise IndexOfKey would
             // return -1 and the node would show no icon.
@@ -345,7 +345,7 @@ namespace LordaLix
                 pageTreeNode.ImageIndex = treeViewIcons.Images.IndexOfKey(newContainer.GetType().FullName);
                 pageTreeNode.SelectedImageIndex = treeViewIcons.Images.IndexOfKey(newContainer.GetType().FullName);
                 pageTreeNode.Tag = newContainer;
-                ((Pagina_class)newContainer).tr_node = pageTreeNode;
+                newContainer.tr_node = pageTreeNode;
                 PopupItemManager.Container.Nodes.Add(pageTreeNode);
                 // The popup's position in the container is recorded, so a later undo can put it
                 // back at the same index through PopupItemManager.Insert.
@@ -353,14 +353,14 @@ namespace LordaLix
             }
             else
             {
-                ((Pagina_class)newContainer).tr_node.ImageIndex = treeViewIcons.Images.IndexOfKey(newContainer.GetType().FullName);
-                ((Pagina_class)newContainer).tr_node.SelectedImageIndex = treeViewIcons.Images.IndexOfKey(newContainer.GetType().FullName);
-                ((Pagina_class)newContainer).tr_node.Tag = newContainer;
-                pageTreeNode = ((Pagina_class)newContainer).tr_node;
-                PopupItemManager.Insert(newContainer.GetCollectionIndex(), pageTreeNode, ((Pagina_class)newContainer).my_node);
+                newContainer.tr_node.ImageIndex = treeViewIcons.Images.IndexOfKey(newContainer.GetType().FullName);
+                newContainer.tr_node.SelectedImageIndex = treeViewIcons.Images.IndexOfKey(newContainer.GetType().FullName);
+                newContainer.tr_node.Tag = newContainer;
+                pageTreeNode = newContainer.tr_node;
+                PopupItemManager.Insert(newContainer.GetCollectionIndex(), pageTreeNode, newContainer.my_node);
             }
 
-            elrivex.createNewPopup(((Pagina_class)newContainer).my_node.OuterXml);
+            elrivex.createNewPopup(newContainer.my_node.OuterXml);
 
             // The undo step for adding a popup deletes it again. It passes false, so CancelPopup
             // pushes the matching redo.
@@ -392,7 +392,7 @@ namespace LordaLix
             // its saved XML node. If so, it is re-added through the stored-popups path; if not, it
             // is rebuilt with AddPopup from the instance.
             var canProcessRedo = PopupItemManager.ErasePopupItem(popupItem, out backupNode);
-            ((GenericComponent)(systemTreeView.Nodes[0].Tag as SysComp)).generateCommandDescs();
+            (systemTreeView.Nodes[0].Tag as SysComp).generateCommandDescs();
 
             // After a successful erase, the inverse step re-adds only the XML node that was saved
             // as backupNode.
@@ -419,12 +419,12 @@ namespace LordaLix
                 {
                     PushUndo(new UndoRedoOperation<PopupItem>((popupNodeUndo) =>
                     {
-                        var location = (PopupItem)AddPopup(((Pagina_class)instanceBackup).my_node);
+                        var location = (PopupItem)AddPopup(instanceBackup.my_node);
                         // AddPopup restores only the popup itself. When the old tree node had
                         // objects under it, AddUINode recreates them under the new location.
-                        if (((Pagina_class)instanceBackup).tr_node.Nodes.Count > 0)
+                        if (instanceBackup.tr_node.Nodes.Count > 0)
                         {
-                            AddUINode(((Pagina_class)instanceBackup).my_node, ((Pagina_class)location).tr_node, new Dictionary<string, string>());
+                            AddUINode(instanceBackup.my_node, location.tr_node, new Dictionary<string, string>());
                         }
                     }), instanceBackup, string.Empty);
                 }
@@ -432,10 +432,10 @@ namespace LordaLix
                 {
                     PushRedo(new UndoRedoOperation<PopupItem>((popupNodeRedo) =>
                     {
-                        var location = (PopupItem)AddPopup(((Pagina_class)popupItem).my_node);
-                        if (((Pagina_class)popupItem).tr_node.Nodes.Count > 0)
+                        var location = (PopupItem)AddPopup(popupItem.my_node);
+                        if (popupItem.tr_node.Nodes.Count > 0)
                         {
-                            AddUINode(((Pagina_class)popupItem).my_node, ((Pagina_class)location).tr_node, new Dictionary<string, string>());
+                            AddUINode(popupItem.my_node, location.tr_node, new Dictionary<string, string>());
                         }
                     }
                     ), popupItem, string.Empty);
@@ -621,7 +621,7 @@ namespace LordaLix
                     {
                         if (actual_page.GetType() == typeof(Pagina_class))
                         {
-                            var page = (Pagina_class)actual_page;
+                            var page = actual_page;
                             if (type == typeof(UIGuestroomOutsideTrendLine) || 
                                 type == typeof(UIMultibuttonTrendLine))
                             {
@@ -700,7 +700,7 @@ namespace LordaLix
                     // Re-assigning Graphic runs the property setter again with the current value,
                     // once the object is fully attached.
                     new_object.Graphic = new_object.Graphic;
-                    m_AddObjectToPageInFuntion((int)new_object.m_funct_index, (int)actual_page.m_index, new_object.getDescriptionXml(), new_object);
+                    m_AddObjectToPageInFuntion(new_object.m_funct_index, actual_page.m_index, new_object.getDescriptionXml(), new_object);
                 }
             }
         }
@@ -759,9 +759,9 @@ namespace LordaLix
                 deviceXmlElement.SetAttribute("label", GenericComponent.GetUniqueNameForCopy(productDefaultName, GenericComponent.GetChildAttributeValues(_primaryFlashCfgFile.TrendLineConfiguration, "label")));
 
                 TrendLine newTrendlineProduct = new TrendLine();
-                ((FunctionBaseClass)newTrendlineProduct).init(deviceXmlElement);
+                newTrendlineProduct.init(deviceXmlElement);
 
-                ((GenericComponent)newTrendlineProduct).initWithDelegate(m_set_qt_function_property_by_guid, m_set_qt_funct_property, m_set_qt_page_property, m_set_qt_page_property_by_guid, m_refresh_delegate, m_validateNewFile_delegate, m_addFont_delegate, m_getFont_delegate, m_fontExists_delegate, m_viewInLandscape_delegate, m_searchObjByType_delegate, m_searchCommandDescs_delegate, m_searchStatusDescs_delegate, RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectDirectory, true);
+                newTrendlineProduct.initWithDelegate(m_set_qt_function_property_by_guid, m_set_qt_funct_property, m_set_qt_page_property, m_set_qt_page_property_by_guid, m_refresh_delegate, m_validateNewFile_delegate, m_addFont_delegate, m_getFont_delegate, m_fontExists_delegate, m_viewInLandscape_delegate, m_searchObjByType_delegate, m_searchCommandDescs_delegate, m_searchStatusDescs_delegate, RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectDirectory, true);
 
                 setDelegatesToUIComp(newTrendlineProduct);
 
@@ -777,27 +777,27 @@ namespace LordaLix
                     _primaryFlashCfgFile.DocumentElement.AppendChild(_primaryFlashCfgFile.TrendLineConfiguration);
                 }
 
-                _primaryFlashCfgFile.TrendLineConfiguration.AppendChild(((FunctionBaseClass)newTrendlineProduct).my_node);
+                _primaryFlashCfgFile.TrendLineConfiguration.AppendChild(newTrendlineProduct.my_node);
                 if (Sender != "WIZARD")
                 {
                     // The graphic editor keeps devices under the second root node, and other
                     // callers use the first.
                     if (Sender == "GraphicEditor")
                     {
-                        treeView.Nodes[1].Nodes.Add(((FunctionBaseClass)newTrendlineProduct).tr_node);
+                        treeView.Nodes[1].Nodes.Add(newTrendlineProduct.tr_node);
                     }
                     else
                     {
-                        treeView.Nodes[0].Nodes.Add(((FunctionBaseClass)newTrendlineProduct).tr_node);
+                        treeView.Nodes[0].Nodes.Add(newTrendlineProduct.tr_node);
                     }
-                    if (!((FunctionBaseClass)newTrendlineProduct).tr_node.Parent.IsExpanded)
+                    if (!newTrendlineProduct.tr_node.Parent.IsExpanded)
                     {
-                        ((FunctionBaseClass)newTrendlineProduct).tr_node.Parent.Expand();
+                        newTrendlineProduct.tr_node.Parent.Expand();
                     }
-                    elrivex.addNewDevice(((FunctionBaseClass)newTrendlineProduct).my_node.OuterXml);
+                    elrivex.addNewDevice(newTrendlineProduct.my_node.OuterXml);
 
-                    TrendLineBackup backupData = new TrendLineBackup(((FunctionBaseClass)newTrendlineProduct).tr_node.Index, ((FunctionBaseClass)newTrendlineProduct).my_node,
-                                                                        ((FunctionBaseClass)newTrendlineProduct).tr_node);
+                    TrendLineBackup backupData = new TrendLineBackup(newTrendlineProduct.tr_node.Index, newTrendlineProduct.my_node,
+                                                                        newTrendlineProduct.tr_node);
 
 
                     this.PushUndo(
@@ -806,7 +806,7 @@ namespace LordaLix
                                        this.ReverseAddDevice(a);
                                    })
                                , backupData
-                               , string.Format(LordaLix.Properties.MyResources.UndoAddObject, ((FunctionBaseClass)newTrendlineProduct).name));
+                               , string.Format(LordaLix.Properties.MyResources.UndoAddObject, newTrendlineProduct.name));
 
                     // Theme 1 is switched back to 0 and its button hidden only when the first root
                     // node of the trend-line tree is empty after the add.
@@ -918,11 +918,11 @@ namespace LordaLix
                 // Function_class.
                 if (searchNode.Tag.GetType() == typeof(TrendLine))
                 {
-                    _clipboardUI.Add((FunctionBaseClass)(TrendLine)searchNode.Tag, selectedPages);
+                    _clipboardUI.Add((TrendLine)searchNode.Tag, selectedPages);
                 }
                 else
                 {
-                    _clipboardUI.Add((FunctionBaseClass)(Function_class)searchNode.Tag, selectedPages);
+                    _clipboardUI.Add((Function_class)searchNode.Tag, selectedPages);
                 }
             }
             else
@@ -930,11 +930,11 @@ namespace LordaLix
                 ClipboardLiveItem result;
                 if (searchNode.Tag.GetType() == typeof(TrendLine))
                 {
-                    _clipboardManager.TryAddLiveItem(out result, (FunctionBaseClass)(TrendLine)searchNode.Tag, selectedPages);
+                    _clipboardManager.TryAddLiveItem(out result, (TrendLine)searchNode.Tag, selectedPages);
                 }
                 else
                 {
-                    _clipboardManager.TryAddLiveItem(out result, (FunctionBaseClass)(Function_class)searchNode.Tag, selectedPages);
+                    _clipboardManager.TryAddLiveItem(out result, (Function_class)searchNode.Tag, selectedPages);
                 }
             }
             

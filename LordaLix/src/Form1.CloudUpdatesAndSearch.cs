@@ -282,7 +282,7 @@ namespace LordaLix
                 if (!exists)
                 {
                     trendLineTreeView.Nodes[0].Nodes.Add((TreeNode)newNode.Clone());
-                    elrivex.addNewDevice(((TrendLine)newObject).my_node.OuterXml);
+                    elrivex.addNewDevice(newObject.my_node.OuterXml);
                 }
             }
             trendLineTreeView.ResumeLayout(true);
@@ -314,8 +314,8 @@ namespace LordaLix
             this.BeginInvoke(new Action(() =>
             {
                 commonDefs.WhileChainginAppliedLanguageFirstItemWaitDialog = new WaitDialog();
-                ((Form)commonDefs.WhileChainginAppliedLanguageFirstItemWaitDialog).Show();
-                ((Form)commonDefs.WhileChainginAppliedLanguageFirstItemWaitDialog).Refresh();
+                commonDefs.WhileChainginAppliedLanguageFirstItemWaitDialog.Show();
+                commonDefs.WhileChainginAppliedLanguageFirstItemWaitDialog.Refresh();
             }));
         }
 
@@ -741,7 +741,7 @@ namespace LordaLix
                 // instead. If there is no PBX, the result is empty.
                 if (type == typeof(SysIntercomAccount))
                 {
-                    this.searchObjectsInProjectIteration(ref list, new Type[] { typeof(SysPBX) }, ((TreeNode)this.sysNode));
+                    this.searchObjectsInProjectIteration(ref list, new Type[] { typeof(SysPBX) }, this.sysNode);
 
                     if (list != null && list.Count > 0)
                     {
@@ -756,7 +756,7 @@ namespace LordaLix
                 }
                 else if (type == typeof(SysIntercomDevice))
                 {
-                    this.searchObjectsInProjectIteration(ref list, new Type[] { typeof(SysPBX) }, ((TreeNode)this.sysNode));
+                    this.searchObjectsInProjectIteration(ref list, new Type[] { typeof(SysPBX) }, this.sysNode);
                     
                     if (list != null && list.Count > 0)
                     {
@@ -771,7 +771,7 @@ namespace LordaLix
                 }
                 else
                 {
-                    this.searchObjectsInProjectIteration(ref list, new Type[] { type }, ((TreeNode)this.sysNode));
+                    this.searchObjectsInProjectIteration(ref list, new Type[] { type }, this.sysNode);
 
                 }
             }

@@ -188,10 +188,10 @@ namespace LordaLix
                     int next_index = _primaryFlashCfgFile.getNextAvailableIndexForObject(new_object.getHtmlName());
 
                     // check for maximum count of instances.
-                    if (((GlobalizedObject)((SysGenericObj)systemTreeView.SelectedNode.Tag)).GetAttributes().Count > 0)
+                    if (((SysGenericObj)systemTreeView.SelectedNode.Tag).GetAttributes().Count > 0)
                     {
                         UIComponentPriority pair =
-                            (UIComponentPriority)((GlobalizedObject)((SysGenericObj)systemTreeView.SelectedNode.Tag))
+                            (UIComponentPriority)((SysGenericObj)systemTreeView.SelectedNode.Tag)
                             .GetAttributes()[0];
                         // A max_instances of 0 or less means no limit. Otherwise, an index equal
                         // to or above the limit stops the duplicate, so a limit of 4 allows

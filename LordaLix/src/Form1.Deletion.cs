@@ -218,7 +218,7 @@ namespace LordaLix
 			                        return;
 
 		                        //prendi nodo xml dall'albero e scollegalo
-		                        xmlContainer = (XmlNode)((TrendLine)focusedTreeNodeInformation.Tag).my_node;
+		                        xmlContainer = ((TrendLine)focusedTreeNodeInformation.Tag).my_node;
 		                        // The order is: XML first, then the preview, then the tree. The
 		                        // tree node is still needed here to reach its tag.
 		                        xmlContainer.ParentNode.RemoveChild(xmlContainer);
@@ -353,7 +353,7 @@ namespace LordaLix
 					                        PushUndo(a => { restoreUIObj(a); }, eraseObj, String.Format(MyResources.UndoObjectRemove, flashObj._name));
 				                        }
 
-				                        xmlContainer = (XmlNode)flashObj.my_node;
+				                        xmlContainer = flashObj.my_node;
 				                        // A node with no parent has already been detached, for
 				                        // example through its group, so it is emptied instead of
 				                        // removed.

@@ -83,7 +83,7 @@ namespace LordaLix
                         {
                             // Each user gets a per-user server XML; a null result from any user
                             // aborts the whole cloud export before any archive is built.
-                            if (serverXml.createServerXmlForUser((SysComp)sysNode.Tag, this, (XmlDocument)_primaryFlashCfgFile, availableUITypes, availableSysTypes, user, true, true) == null)
+                            if (serverXml.createServerXmlForUser((SysComp)sysNode.Tag, this, _primaryFlashCfgFile, availableUITypes, availableSysTypes, user, true, true) == null)
                                 return;
                         }
                         if (sys.server_upload == true)
@@ -119,7 +119,7 @@ namespace LordaLix
                             TrendLine tl_ = (TrendLine)traceline_node.Tag;
                             // The result is ignored here, so a failed trend line XML does not stop
                             // the export, unlike the per-user XMLs above.
-                            serverXml.createServerXmlForUser((SysComp)sysNode.Tag, this, (XmlDocument)_primaryFlashCfgFile, availableUITypes, availableSysTypes, tl_.associated_user, true, true, traceline_node);
+                            serverXml.createServerXmlForUser((SysComp)sysNode.Tag, this, _primaryFlashCfgFile, availableUITypes, availableSysTypes, tl_.associated_user, true, true, traceline_node);
 
                         }
 
@@ -531,7 +531,7 @@ namespace LordaLix
 
         private bool prepareDataByUser(UserObj selected_user) //creates server.xml in mem with pov,settings only on user-group documents , not writing on disk
         {
-            if (serverXml.createServerXmlForUser((SysComp)sysNode.Tag, this, (XmlDocument)_primaryFlashCfgFile, availableUITypes, availableSysTypes, selected_user) == null)
+            if (serverXml.createServerXmlForUser((SysComp)sysNode.Tag, this, _primaryFlashCfgFile, availableUITypes, availableSysTypes, selected_user) == null)
                 return false;
             return true;
         }
@@ -541,7 +541,7 @@ namespace LordaLix
             TrendLine traceline = (TrendLine)node.Tag;
             // Device XML uses the widget type table instead of the UI type table and takes the
             // trend line's associated user.
-            if (serverXml.createServerXmlForUser((SysComp)sysNode.Tag, this, (XmlDocument)_primaryFlashCfgFile, availableUIWidgetTypes, availableSysTypes, traceline.associated_user, false, false, node) == null)
+            if (serverXml.createServerXmlForUser((SysComp)sysNode.Tag, this, _primaryFlashCfgFile, availableUIWidgetTypes, availableSysTypes, traceline.associated_user, false, false, node) == null)
                 return false;
             return true;
         }

@@ -291,7 +291,7 @@ namespace LordaLix
 			else if (containerTreeNode.Tag.GetType() == typeof(global::UIComponents.PopupItem))
 			{
 				global::UIComponents.PopupItem popupItem = (global::UIComponents.PopupItem)containerTreeNode.Tag;
-				uIflashObj.init(xNode, ((UIComponents.Pagina_class)popupItem).m_index, QT_POPUPS_FUNCTION);
+				uIflashObj.init(xNode, popupItem.m_index, QT_POPUPS_FUNCTION);
 			}
 			else if (containerTreeNode.Tag.GetType() == typeof(global::UIComponents.Function_class))
 			{

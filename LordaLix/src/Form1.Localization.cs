@@ -172,8 +172,8 @@ namespace LordaLix
         private void SetAppLanguage(Form1.Language newAppLanguage)
         {
             this.wait = new WaitDialog();
-            this.wait.Owner = (Form)this;
-            this.wait.Show((IWin32Window)this);
+            this.wait.Owner = this;
+            this.wait.Show(this);
             this.wait.Refresh();
             CultureInfo cultureInfo = new CultureInfo(this.GetCultureNameFromLanguage(newAppLanguage));
             CultureInfo.DefaultThreadCurrentCulture = cultureInfo;
@@ -198,27 +198,27 @@ namespace LordaLix
                 switch (this.AppLanguage)
                 {
                     case Form1.Language.English:
-                        this.languageToolStripDropDownButton.Image = (Image)Resources.united_kingdom_flag;
+                        this.languageToolStripDropDownButton.Image = Resources.united_kingdom_flag;
                         this.languageToolStripDropDownButton.Text = Form1.ENGLISH;
                         break;
                     case Form1.Language.French:
-                        this.languageToolStripDropDownButton.Image = (Image)Resources.france_flag;
+                        this.languageToolStripDropDownButton.Image = Resources.france_flag;
                         this.languageToolStripDropDownButton.Text = Form1.FRENCH;
                         break;
                     case Form1.Language.Germany:
-                        this.languageToolStripDropDownButton.Image = (Image)Resources.germany_flag;
+                        this.languageToolStripDropDownButton.Image = Resources.germany_flag;
                         this.languageToolStripDropDownButton.Text = Form1.GERMANY;
                         break;
                     case Form1.Language.Italian:
-                        this.languageToolStripDropDownButton.Image = (Image)Resources.italy_flag;
+                        this.languageToolStripDropDownButton.Image = Resources.italy_flag;
                         this.languageToolStripDropDownButton.Text = Form1.ITALIAN;
                         break;
                     case Form1.Language.Oland:
-                        this.languageToolStripDropDownButton.Image = (Image)Resources.netherlands_flag;
+                        this.languageToolStripDropDownButton.Image = Resources.netherlands_flag;
                         this.languageToolStripDropDownButton.Text = Form1.DUTCH;
                         break;
                     default:
-                        this.languageToolStripDropDownButton.Image = (Image)Resources.russia_flag;
+                        this.languageToolStripDropDownButton.Image = Resources.russia_flag;
                         this.languageToolStripDropDownButton.Text = Form1.RUSSIAN;
                         break;
                 }
@@ -301,7 +301,7 @@ namespace LordaLix
                                     key1 = type.FullName;
                                     if (!this.treeViewIcons.Images.ContainsKey(key1))
                                         this.treeViewIcons.Images.Add(key1, (Image)resources.GetObject("default_img", CultureInfo.InvariantCulture));
-                                    this.addSystemItemsContextMenuStrip.Items.Add((ToolStripItem)toolStripMenuItem);
+                                    this.addSystemItemsContextMenuStrip.Items.Add(toolStripMenuItem);
                                     string key2 = "group_" + tagObj.group.ToString();
                                     // Hashtable.Add throws if two types share the same
                                     // object_name_in_html.
@@ -344,14 +344,14 @@ namespace LordaLix
                     if (rightObj.group < leftObj.group)
                     {
                         ToolStripMenuItem tmpInfo = (ToolStripMenuItem)this.addSystemItemsContextMenuStrip.Items[i + 1];
-                        this.addSystemItemsContextMenuStrip.Items.Insert(i, (ToolStripItem)tmpInfo);
+                        this.addSystemItemsContextMenuStrip.Items.Insert(i, tmpInfo);
                         flag = true;
                         break;
                     }
                     if (rightObj.group == leftObj.group && rightObj.priority < leftObj.priority)
                     {
                         ToolStripMenuItem tmpInfo = (ToolStripMenuItem)this.addSystemItemsContextMenuStrip.Items[i + 1];
-                        this.addSystemItemsContextMenuStrip.Items.Insert(i, (ToolStripItem)tmpInfo);
+                        this.addSystemItemsContextMenuStrip.Items.Insert(i, tmpInfo);
                         flag = true;
                         break;
                     }
@@ -371,7 +371,7 @@ namespace LordaLix
                     if (leftObj != null && rightObj != null && rightObj.group != leftObj.group)
                     {
                         ToolStripSeparator toolStripSeparator = new ToolStripSeparator();
-                        this.addSystemItemsContextMenuStrip.Items.Insert(index + 1, (ToolStripItem)toolStripSeparator);
+                        this.addSystemItemsContextMenuStrip.Items.Insert(index + 1, toolStripSeparator);
                         flag = true;
                         break;
                     }
@@ -381,7 +381,7 @@ namespace LordaLix
             this.addSystemItemsContextMenuStrip.ResumeLayout();
             this.addSystemItemsContextMenuStrip.PerformLayout();
             if (!this.treeViewIcons.Images.ContainsKey("system_icon"))
-                this.treeViewIcons.Images.Add("system_icon", (Image)MyResources.system);
+                this.treeViewIcons.Images.Add("system_icon", MyResources.system);
         }
 
         /// <summary>

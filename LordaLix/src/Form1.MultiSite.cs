@@ -563,7 +563,7 @@ namespace LordaLix
 					}
 					else if (element.GetType() == typeof(PopupItem))
 					{
-						_clipboardManager.TryAddLiveItem(out var liveItem, (Pagina_class)((PopupItem)element), myObjs.ToArray(), uiGroups.ToArray());
+						_clipboardManager.TryAddLiveItem(out var liveItem, (PopupItem)element, myObjs.ToArray(), uiGroups.ToArray());
 					}
 					else
 					{

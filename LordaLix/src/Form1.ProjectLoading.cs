@@ -713,7 +713,7 @@ System.IO.Path.GetFileName(fontPath)});
                                             // KeyNotFoundException. The outer catch then ends
                                             // migration of every remaining interface component,
                                             // not just this one.
-                                            FunctionBaseClass fu = (FunctionBaseClass)index_function[funIndex];
+                                            FunctionBaseClass fu = index_function[funIndex];
                                             string fuGUID = fu.guid;
                                             // If no page has the index, the page GUID stays empty
                                             // here but is null in the system loop below;
@@ -775,7 +775,7 @@ System.IO.Path.GetFileName(fontPath)});
                                             Tuple<string, string> temp;
                                             int funIndex = t.Item1;
                                             int pageIndex = t.Item2;
-                                            FunctionBaseClass fu = (FunctionBaseClass)index_function[funIndex];
+                                            FunctionBaseClass fu = index_function[funIndex];
                                             string fuGUID = fu.guid;
                                             string pageGUID = null;
                                             foreach (TreeNode tmpPageNode in fu.tr_node.Nodes)
@@ -814,7 +814,7 @@ System.IO.Path.GetFileName(fontPath)});
                                     Tuple<string, string> temp;
                                     int funIndex = t.Item1;
                                     int pageIndex = t.Item2;
-                                    FunctionBaseClass fu = (FunctionBaseClass)index_function[funIndex];
+                                    FunctionBaseClass fu = index_function[funIndex];
                                     string fuGUID = fu.guid;
                                     string pageGUID = null;
                                     foreach (TreeNode tmpPageNode in fu.tr_node.Nodes)

@@ -180,7 +180,7 @@ namespace LordaLix
                     this.selected_popup = (PopupItem)currentSelectedNode.Parent.Tag;
                     this.selected_function = null;
                     elrivex.closeAllPopup();
-                    elrivex.selectGroupOfPage(QT_POPUPS_FUNCTION, ((Pagina_class)this.selected_popup).m_index, currentSelectedNode.Name);
+                    elrivex.selectGroupOfPage(QT_POPUPS_FUNCTION, this.selected_popup.m_index, currentSelectedNode.Name);
                 }
 
                 // The selection sets are replaced with new one-item sets, so other holders of the
@@ -227,7 +227,7 @@ namespace LordaLix
                     else if (temp_node1.Tag.GetType() == typeof(PopupItem))
                     {
                         this.selected_popup = (PopupItem)temp_node1.Tag;
-                        elrivex.selectObjectOfPage(QT_POPUPS_FUNCTION, ((Pagina_class)this.selected_popup).m_index, currentSelectedNode.Name, false);
+                        elrivex.selectObjectOfPage(QT_POPUPS_FUNCTION, this.selected_popup.m_index, currentSelectedNode.Name, false);
                     }
                 }
 
@@ -665,8 +665,8 @@ namespace LordaLix
                 return selected_page.tr_node;
             // The popup is cast to PopupItem before the null-conditional check, so a null
             // selected_popup falls through to return null.
-            if (((PopupItem)selected_popup)?.tr_node != null)
-                return ((PopupItem)selected_popup).tr_node;
+            if (selected_popup?.tr_node != null)
+                return selected_popup.tr_node;
 
             return null;
         }

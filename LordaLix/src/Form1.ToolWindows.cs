@@ -443,7 +443,7 @@ namespace LordaLix
             elrivex.setPopupPropertyByGuid(popupItem.guid, "s_close", popupItem.ShowClose ? "1" : "0");
             // Assumes the popup item is a Pagina_class. A cast failure throws
             // InvalidCastException.
-            elrivex.setPopupPropertyByGuid(popupItem.guid, "bg_color", ((Pagina_class)popupItem).BackgroundColor.ToString());
+            elrivex.setPopupPropertyByGuid(popupItem.guid, "bg_color", popupItem.BackgroundColor.ToString());
         }
 
         private void mainToolStrip_ItemClicked(object sender, ToolStripItemClickedEventArgs e)

@@ -184,7 +184,7 @@ namespace LordaLix
                 if (focusedNode.Tag is UIGenericButton)
                 {
                     TranslatorDialog dlgForm = new TranslatorDialog(
-                        (focusedNode.Tag as UIGenericButton).ExtraText as ITranslatableComponent);
+                        (focusedNode.Tag as UIGenericButton).ExtraText);
                     dlgForm.ShowDialog();
                 }
                 else if (focusedNode.Tag is UIGenericFeedback)
@@ -213,7 +213,7 @@ namespace LordaLix
                             foreach (UIGenericFeedbackState state in boundObject.states)
                             {
                                 TranslatorDialog dlgForm =
-                                    new TranslatorDialog(state.ExtraText as ITranslatableComponent);
+                                    new TranslatorDialog(state.ExtraText);
                                 if (!isFirst)
                                 {
                                     // Dialogs after the first are placed manually, each 25 pixels
@@ -244,7 +244,7 @@ namespace LordaLix
                         else
                         {
                             TranslatorDialog dlgForm =
-                                new TranslatorDialog(boundObject.visu_state.ExtraText as ITranslatableComponent);
+                                new TranslatorDialog(boundObject.visu_state.ExtraText);
                             dlgForm.ShowDialog();
                         }
                     }
@@ -770,7 +770,7 @@ namespace LordaLix
             // carries its scheme in Tag.
             logicToolStripButton.DropDownItems.Clear();
             List<object> logicModules =
-                (List<object>)((GenericComponent)(SysComp)systemTreeView.Nodes[0].Tag).searchObjByType(typeof(SysLogicModule),
+                ((SysComp)systemTreeView.Nodes[0].Tag).searchObjByType(typeof(SysLogicModule),
                     true);
             foreach (SysLogicModule logicModule in logicModules)
             {

@@ -563,9 +563,9 @@ namespace LordaLix
                 CreateParams baseParams = base.CreateParams;
                 // Clears the caption bit, adds the sizing-frame bit, and clears the border bit
                 // from the base window style.
-                baseParams.Style &= ~((int)0x00C00000);
-                baseParams.Style |= (int)0x00040000;
-                baseParams.Style &= ~((int)0x00800000);
+                baseParams.Style &= ~0x00C00000;
+                baseParams.Style |= 0x00040000;
+                baseParams.Style &= ~0x00800000;
                 return baseParams;
             }
         }

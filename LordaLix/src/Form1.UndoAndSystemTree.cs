@@ -219,11 +219,11 @@ namespace LordaLix
                     }),
                     objectToRestore, String.Format(LordaLix.Properties.MyResources.UndoAddObject, f_trendLine.name));
 
-                ((TrendLine)f_trendLine).tr_node = objectNode;
+                f_trendLine.tr_node = objectNode;
                 // The XML is appended to the trend configuration before init and before
                 // elrivex.addNewDevice, so both of them see the node already in place.
                 _primaryFlashCfgFile.TrendLineConfiguration.AppendChild(objectToRestore.BackUpXml);
-                ((TrendLine)f_trendLine).init(objectToRestore.BackUpXml);
+                f_trendLine.init(objectToRestore.BackUpXml);
                 objectNode.Tag = f_trendLine;
                 elrivex.addNewDevice(objectToRestore.BackUpXml.OuterXml);
                 // The node goes back to its old position under the first root node. That index

@@ -512,8 +512,8 @@ namespace LordaLix
             if (tn != null && tn.Tag != null && (tn.Tag.GetType()).BaseType == typeof(UIComponents.UIflashObj))
             {
                 UIComponents.UIflashObj flObj = (UIComponents.UIflashObj)tn.Tag;
-                ((UIflashObj)flObj).updatePropertyEditorWhenSelected();
-                ((GenericComponent)flObj).propEditorRefresh();
+                flObj.updatePropertyEditorWhenSelected();
+                flObj.propEditorRefresh();
 
             }
         }

@@ -30,7 +30,7 @@ namespace LordaLix
 					// nothing matches, so a null Value means no link exists.
 					if (element.Value != null)
 					{
-						(element.Value as SysVoiceCElement).ref_object = null;     // imposto il riferimento a null
+						element.Value.ref_object = null;     // imposto il riferimento a null
 
 						// ricreo un nuovo dizionario per eliminare i riferimenti verso il dizionario vecchio dell'elemento eliminato ma non completamente cancellato
 						var lights = new Dictionary<int, SysVoiceCLight>(vc.lights);
@@ -54,7 +54,7 @@ namespace LordaLix
 																								);
 					if (element.Value != null)
 					{
-						(element.Value as SysVoiceCElement).ref_object = null;     // imposto il riferimento a null
+						element.Value.ref_object = null;     // imposto il riferimento a null
 
 						// ricreo un nuovo dizionario per eliminare i riferimenti verso il dizionario vecchio dell'elemento eliminato ma non completamente cancellato
 						var shutters = new Dictionary<int, SysVoiceCShutter>(vc.shutters);
@@ -76,7 +76,7 @@ namespace LordaLix
 																							);
 					if (element.Value != null)
 					{
-						(element.Value as SysVoiceCElement).ref_object = null;     // imposto il riferimento a null
+						element.Value.ref_object = null;     // imposto il riferimento a null
 
 						// ricreo un nuovo dizionario per eliminare i riferimenti verso il dizionario vecchio dell'elemento eliminato ma non completamente cancellato
 						var thermos = new Dictionary<int, SysVoiceCThermo>(vc.thermos);
@@ -98,7 +98,7 @@ namespace LordaLix
 																							);
 					if (element.Value != null)
 					{
-						(element.Value as SysVoiceCElement).ref_object = null;     // imposto il riferimento a null
+						element.Value.ref_object = null;     // imposto il riferimento a null
 
 						// ricreo un nuovo dizionario per eliminare i riferimenti verso il dizionario vecchio dell'elemento eliminato ma non completamente cancellato
 						var scenes = new Dictionary<int, SysVoiceCScene>(vc.scenes);

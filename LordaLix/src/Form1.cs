@@ -67,7 +67,7 @@ namespace LordaLix
                 index = 21;
 
             var newDevice = new TrendLine();
-            var newNode = this._primaryFlashCfgFile.CreateElement("Device") as XmlElement;
+            var newNode = this._primaryFlashCfgFile.CreateElement("Device");
             newNode.SetAttribute("index", index.ToString());
             string guid = IdentifierManager.GenerateID();
             newNode.SetAttribute("guid", guid);

@@ -192,7 +192,7 @@ namespace LordaLix
 					StartWebServerForProvisionig(extSuffix, tl.LocalIp);
 
 					string ipaddr = tl.LocalIp;
-					TrendLine upd = (TrendLine)tl;
+					TrendLine upd = tl;
 
 					ClientConnection updateClient = new ClientConnection(upd.name, upd.Serial, upd.associated_user.name);
 					updateClient.onProvisioningDownloadCompleted += new ClientConnection.ProvisioningDownloadCompleted(this._provisiniongForm.SetCompleted);

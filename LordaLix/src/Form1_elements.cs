@@ -132,7 +132,7 @@ namespace LordaLix {
 					
 					XmlElement functionXmlToInsertTo;
 					if (isPastingInPopup)
-						functionXmlToInsertTo = (XmlElement)((Pagina_class)((PopupItem)SelectedNode.Tag)).my_node;
+						functionXmlToInsertTo = (XmlElement)((PopupItem)SelectedNode.Tag).my_node;
 					else
 						functionXmlToInsertTo = (XmlElement)selected_function.my_node;
 
@@ -315,7 +315,7 @@ namespace LordaLix {
 						new_group_g.Name = UIComponents.UIGroups.UIGroupManager.GetNameForPastedGroup(new_group_g, pageOrPopup.my_node);
 						// Inserts the group node before the page's or popup's last child node, not
 						// at the end.
-						TreeNode groupParentNode = isPastingInPopup ? ((Pagina_class)selected_popup).tr_node : selected_page.tr_node;
+						TreeNode groupParentNode = isPastingInPopup ? selected_popup.tr_node : selected_page.tr_node;
 						int index = groupParentNode.Nodes.Count - 1;
 						groupParentNode.Nodes.Insert(index, new_group_g.GroupTreeNode);
 
@@ -379,11 +379,11 @@ namespace LordaLix {
 
 					XmlElement functionXmlToInsertTo;
 					if (isPastingInPopup)
-						functionXmlToInsertTo = (XmlElement)((Pagina_class)selected_popup).my_node;
+						functionXmlToInsertTo = (XmlElement)selected_popup.my_node;
 					else
 						functionXmlToInsertTo = (XmlElement)selected_function.my_node;
 
-					XmlElement functionInTheClipboard = (XmlNode)objInClipboard.my_node as XmlElement;
+					XmlElement functionInTheClipboard = objInClipboard.my_node as XmlElement;
 					if (activTreeView == trendLineTreeView && !toPasteUIObject.GetType().IsDefined(typeof(IsAWidget), false) )
 					{
 						if(toPasteUIObject.TypeForTrendLine == null)
@@ -482,7 +482,7 @@ namespace LordaLix {
 								newTargetObject.SetGroup(ref createdGroup);
 							XmlElement functionXmlToInsertTo;
 							if (isPastingInPopup)
-								functionXmlToInsertTo = (XmlElement)((Pagina_class)selected_popup).my_node;
+								functionXmlToInsertTo = (XmlElement)selected_popup.my_node;
 							else
 								functionXmlToInsertTo = (XmlElement)selected_function.my_node;
 
@@ -541,7 +541,7 @@ namespace LordaLix {
 
 						if (isPastingInPopup)
 						{
-							((Pagina_class)selected_popup).tr_node.Nodes.Add(new_group_g.GroupTreeNode);
+							selected_popup.tr_node.Nodes.Add(new_group_g.GroupTreeNode);
 							m_AddObjectToPageInFuntion(Form1.QT_POPUPS_FUNCTION, selected_popup.index, new_group_g.GetXmlString(), new_group_g);
 
 
@@ -644,7 +644,7 @@ namespace LordaLix {
 			{
 				Pagina_class newPage = new Pagina_class();
 
-				((GenericComponent)newPage).initWithDelegate(m_set_qt_page_property, m_set_qt_page_property_by_guid, m_refresh_delegate, m_validateNewFile_delegate,
+				newPage.initWithDelegate(m_set_qt_page_property, m_set_qt_page_property_by_guid, m_refresh_delegate, m_validateNewFile_delegate,
 				   m_addFont_delegate, m_getFont_delegate, m_fontExists_delegate, m_viewInLandscape_delegate, m_searchObjByType_delegate, 
 				   m_searchCommandDescs_delegate, m_searchStatusDescs_delegate ,ProjectManager.Business.RuntimeCurrentLoadedProjectInfo.CurrentLoadedProject.FullDirectoryPath, true);
 
@@ -709,7 +709,7 @@ namespace LordaLix {
 			else
 			{
 				PopupItem newPopup = PopupItemManager.GetNewPopupInstance(null);
-				((GenericComponent)newPopup).initWithDelegate(m_set_qt_page_property, m_set_qt_page_property_by_guid, m_refresh_delegate, m_validateNewFile_delegate,
+				newPopup.initWithDelegate(m_set_qt_page_property, m_set_qt_page_property_by_guid, m_refresh_delegate, m_validateNewFile_delegate,
 				   m_addFont_delegate, m_getFont_delegate, m_fontExists_delegate, m_viewInLandscape_delegate, m_searchObjByType_delegate,
 				    m_searchCommandDescs_delegate, m_searchStatusDescs_delegate ,ProjectManager.Business.RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectDirectory, true);
 				newPopup.SetEditUiDelegate(elrivex.setPopupPropertyByGuid);
@@ -718,45 +718,45 @@ namespace LordaLix {
 				int customIndex = _primaryFlashCfgFile.GetNextAvailableIndexForPopup((XmlElement)PopupItemManager.PopupItemManagerNode);
 				PopupItem selectedPopupToCopy = (PopupItem)System.Linq.Enumerable.FirstOrDefault(objectsToCopyFromClipboard);
 				// remove possible translation nodes
-				RemoveTranslationNodes(ref ((Pagina_class)selectedPopupToCopy).my_node);
+				RemoveTranslationNodes(ref selectedPopupToCopy.my_node);
 
-				XmlElement targetPageXml = ((Pagina_class)selectedPopupToCopy).my_node as XmlElement;
-				var NewXmlNode = targetPageXml as XmlElement;
+				XmlElement targetPageXml = selectedPopupToCopy.my_node as XmlElement;
+				var NewXmlNode = targetPageXml;
 				if (newPopup.initWithFunctionCopy((XmlElement)PopupItemManager.PopupItemManagerNode, customIndex, NewXmlNode, addSuffix))
 				{
-					((Pagina_class)newPopup).m_index = customIndex;
+					newPopup.m_index = customIndex;
 					TreeNode new_node = new TreeNode();
 					new_node.Name = newPopup.guid;
 					new_node.Text = newPopup.DefaultLabel + " - " + newPopup.name;
 					new_node.ImageIndex = treeViewIcons.Images.IndexOfKey(typeof(PopupItem).FullName);
 					new_node.SelectedImageIndex = treeViewIcons.Images.IndexOfKey(typeof(PopupItem).FullName);
 					new_node.Tag = newPopup;
-					((Pagina_class)newPopup).tr_node = new_node;
+					newPopup.tr_node = new_node;
 					
 					
 					// The popup is added to the document, the manager and the tree before
 					// AddUINode registers its children, because the children refer to the popup.
-					PopupItemManager.PopupItemManagerNode.AppendChild(((Pagina_class)newPopup).my_node);
+					PopupItemManager.PopupItemManagerNode.AppendChild(newPopup.my_node);
 					PopupItemManager.AddPopup(newPopup);
 					
 					// Nodes.Add returns the position of the new node. The popup keeps it as its
 					// collection index.
-					int index = PopupItemManager.Container.Nodes.Add(((Pagina_class)newPopup).tr_node);
+					int index = PopupItemManager.Container.Nodes.Add(newPopup.tr_node);
 					newPopup.SetCollectionIndex(index);
-					AddUINode(((Pagina_class)newPopup).my_node , new_node, UpdatedImageRefDictionary);
+					AddUINode(newPopup.my_node , new_node, UpdatedImageRefDictionary);
 					
 					// The preview receives the full popup XML, including the children added by
 					// AddUINode.
-					elrivex.createNewPopup(((Pagina_class)newPopup).my_node.OuterXml);
+					elrivex.createNewPopup(newPopup.my_node.OuterXml);
 					this.PushUndo(new UndoRedoOperation<PopupItem>((pastedPopup) =>
 					{
 						if (this.InvokeRequired)
 							this.Invoke((Action)(() =>
 							{
-								activTreeView.SelectedNode = ((Pagina_class)pastedPopup).tr_node;
+								activTreeView.SelectedNode = pastedPopup.tr_node;
 							}));
 						else
-							activTreeView.SelectedNode = ((Pagina_class)pastedPopup).tr_node;
+							activTreeView.SelectedNode = pastedPopup.tr_node;
 						CancelObjects();
 
 					}), newPopup, string.Empty);

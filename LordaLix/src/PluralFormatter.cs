@@ -16,7 +16,7 @@ namespace LordaLix
         if (strArray[0] == "P")
         {
           int num = arg.ToString() == "1" ? 2 : 1;
-          return string.Format("{0} {1}", arg, strArray.Length <= num ? (object) "" : (object) strArray[num]);
+          return string.Format("{0} {1}", arg, strArray.Length <= num ? "" : strArray[num]);
         }
       }
       IFormattable formattable = arg as IFormattable;
@@ -29,7 +29,7 @@ namespace LordaLix
     {
       // Returned only for ICustomFormatter, so string.Format sends each placeholder through
       // Format.
-      return !(formatType == typeof (ICustomFormatter)) ? (object) null : (object) this;
+      return !(formatType == typeof (ICustomFormatter)) ? (object) null : this;
     }
   }
 }

@@ -38,7 +38,7 @@ namespace LordaLix
       InitializeComponent();
       if (Utils.Utilities.IsFontInstalled(this, "Arial Unicode MS"))
         this.Font = new Font("Arial Unicode MS", this.Font.Size);
-      Utilities.UpdateFont((Form) this);
+      Utilities.UpdateFont(this);
       this.sw = new System.Diagnostics.Stopwatch();
     }
 
@@ -50,7 +50,7 @@ namespace LordaLix
     {
       foreach (BetterListViewItem betterListViewItem in (BetterListViewElementCollection<BetterListViewItem>) this.betterListView1.Items)
       {
-        if (((BetterListViewElementBase) betterListViewItem).Tag.Equals((object) connection))
+        if (((BetterListViewElementBase) betterListViewItem).Tag.Equals(connection))
           return betterListViewItem;
       }
       return (BetterListViewItem) null;
@@ -64,9 +64,9 @@ namespace LordaLix
     {
       if (this.InvokeRequired)
       {
-        this.Invoke((Delegate) new ProvisiniongForm.ShowConnectionDialogDelegate(this.ShowConnectionDialog), new object[1]
+        this.Invoke(new ProvisiniongForm.ShowConnectionDialogDelegate(this.ShowConnectionDialog), new object[1]
         {
-          (object) handle
+          handle
         });
       }
       else
@@ -90,9 +90,9 @@ namespace LordaLix
     {
       if (this.InvokeRequired)
       {
-        this.Invoke((Delegate) new ProvisiniongForm.AddEntryDelegate(this.AddEntry), new object[1]
+        this.Invoke(new ProvisiniongForm.AddEntryDelegate(this.AddEntry), new object[1]
         {
-          (object) connection
+          connection
         });
       }
       else
@@ -100,7 +100,7 @@ namespace LordaLix
         // Subitem order fixes the indexes used elsewhere: 0 name, 1 serial, 2 address, 3 user, 4
         // status.
         BetterListViewItem listViewItem = new BetterListViewItem(connection.Name);
-        ((BetterListViewElementBase) listViewItem).Tag = (object) connection;
+        ((BetterListViewElementBase) listViewItem).Tag = connection;
         listViewItem.SubItems.Add(connection.Serial);
         listViewItem.SubItems.Add(connection.Address);
         listViewItem.SubItems.Add(connection.User);
@@ -123,7 +123,7 @@ namespace LordaLix
       // while this one runs.
       BetterListViewSubItem betterListViewSubItem = new BetterListViewSubItem()
       {
-        Image = (Image) MyResources.provisioning_started
+        Image = MyResources.provisioning_started
       };
       ((BetterListViewElementCollection<BetterListViewSubItem>) ((BetterListViewElementCollection<BetterListViewItem>) this.betterListView1.Items)[((BetterListViewElementBase) hitTestInfo.ItemSelection).Index].SubItems)[4] = betterListViewSubItem;
       ClientConnection tag = (ClientConnection) ((BetterListViewElementBase) hitTestInfo.ItemSelection).Tag;
@@ -151,9 +151,9 @@ namespace LordaLix
     {
       if (this.InvokeRequired)
       {
-        this.Invoke((Delegate) new ProvisiniongForm.CompletedDelegate(this.SetCompleted), new object[1]
+        this.Invoke(new ProvisiniongForm.CompletedDelegate(this.SetCompleted), new object[1]
         {
-          (object) connection
+          connection
         });
       }
       else
@@ -161,7 +161,7 @@ namespace LordaLix
         BetterListViewItem itemByClientIp = this.GetItemByClientIP(connection);
         if (itemByClientIp == null)
           return;
-        ((BetterListViewElementBase) ((BetterListViewElementCollection<BetterListViewSubItem>) itemByClientIp.SubItems)[4]).Image = (Image) MyResources.provisioning_completed;
+        ((BetterListViewElementBase) ((BetterListViewElementCollection<BetterListViewSubItem>) itemByClientIp.SubItems)[4]).Image = MyResources.provisioning_completed;
       }
     }
 
@@ -172,9 +172,9 @@ namespace LordaLix
     {
       if (this.InvokeRequired)
       {
-        this.BeginInvoke((Delegate) new ProvisiniongForm.ErrorDelegate(this.SetError), new object[1]
+        this.BeginInvoke(new ProvisiniongForm.ErrorDelegate(this.SetError), new object[1]
         {
-          (object) connection
+          connection
         });
       }
       else
@@ -188,10 +188,10 @@ namespace LordaLix
         {
           Name = "RETRY",
           Text = "Retry",
-          Image = (Image) MyResources.provisioning_error,
+          Image = MyResources.provisioning_error,
           ForeColor = Color.Blue,
           Font = new Font(((BetterListViewElementBase) itemByClientIp).Font, FontStyle.Underline),
-          Tag = (object) "error"
+          Tag = "error"
         };
         ((BetterListViewElementCollection<BetterListViewSubItem>) itemByClientIp.SubItems)[4] = betterListViewSubItem;
       }
@@ -201,7 +201,7 @@ namespace LordaLix
     {
       if (this.InvokeRequired)
       {
-        this.Invoke((Delegate) new ProvisiniongForm.KillDelegate(this.Kill));
+        this.Invoke(new ProvisiniongForm.KillDelegate(this.Kill));
       }
       else
       {
@@ -282,7 +282,7 @@ namespace LordaLix
       // minutes and seconds. 45 s gives -1, then 0: seconds only. Exactly 60 s hits key 60:
       // minutes only.
       int not = index < 0 ? Math.Abs(index) - 1 : index;
-      return string.Format((IFormatProvider) new HMSFormatter(), dictionary[dictionary.Keys[not]], (object) ts.Days, (object) ts.Hours, (object) ts.Minutes, (object) ts.Seconds);
+      return string.Format(new HMSFormatter(), dictionary[dictionary.Keys[not]], ts.Days, ts.Hours, ts.Minutes, ts.Seconds);
     }
 
     protected override void Dispose(bool disposing)

@@ -114,7 +114,7 @@ namespace LordaLix.TranslatorTool.DataGridManager
                 if (selectedDataGridViewCells[i].OwningRow.ReadOnly) { continue; }
                 // The cell value is written before Set, because SetKey and SetValue read the new
                 // text back from the grid cell.
-                selectedDataGridViewCells[i].Value = (object)text;
+                selectedDataGridViewCells[i].Value = text;
                 // When the selection has more than one cell, multipleItems is true and SetKey
                 // skips its own confirmation.
                 Set(selectedDataGridViewCells[i].ColumnIndex, selectedDataGridViewCells[i].RowIndex, selectedDataGridViewCellsCount > 1, dialogResult);
@@ -249,7 +249,7 @@ namespace LordaLix.TranslatorTool.DataGridManager
 
             DataGridViewCell dataGridViewCell = new DataGridViewTextBoxCell
             {
-                Value = (object)cellText
+                Value = cellText
             };
             return dataGridViewCell;
         }
