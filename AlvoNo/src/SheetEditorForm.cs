@@ -963,7 +963,7 @@ namespace AlvoNo
         {
             // Selecting a tree node from the canvas switches to the placed-blocks tab, so the
             // selection is visible.
-            if ((object)tabControl1.SelectedTab != (object)tabPage1)
+            if (tabControl1.SelectedTab != tabPage1)
             {
                 tabControl1.SelectTab(tabPage1);
             }
@@ -993,7 +993,7 @@ namespace AlvoNo
                                     // Moving from a block to one of its own connectors keeps the
                                     // block selected. Moving to a connector of another block
                                     // deselects it.
-                                    if ((object)e.Node.Parent.Parent != (object)lastSelectedTreeNode)
+                                    if (e.Node.Parent.Parent != lastSelectedTreeNode)
                                     {
                                         lastObjSelectedProp.SetValue(lastObj, false, null);
                                     }
@@ -1002,7 +1002,7 @@ namespace AlvoNo
                                 {
                                     lastObjSelectedProp.SetValue(lastObj, false, null);
                                     // the nodes are from different block
-                                    if (lastSelectedTreeNode.Level == 3 && e.Node.Level == 3 && ((object)e.Node.Parent.Parent != (object)lastSelectedTreeNode.Parent.Parent))
+                                    if (lastSelectedTreeNode.Level == 3 && e.Node.Level == 3 && (e.Node.Parent.Parent != lastSelectedTreeNode.Parent.Parent))
                                     {
                                         Object tmpObj = lastSelectedTreeNode.Parent.Parent.Tag;
                                         PropertyInfo tmpProp = tmpObj.GetType().GetProperty("IsSelected");
@@ -1075,7 +1075,7 @@ namespace AlvoNo
             {
                 if (!flag_Multiselect)
                 {
-                    ((MyPropertyGrid)propertyGrid1).SelectedObject = null;                    
+                    propertyGrid1.SelectedObject = null;                    
                 }
                 logicModuleContainer1.deactivateInputValueBar();
             }
@@ -1140,8 +1140,8 @@ namespace AlvoNo
                             wrappers.Add(new CommonPropsTypeDescriptor(o, commonVisible));
                     }
 
-                    ((MyPropertyGrid)propertyGrid1).SelectedObject = null;
-                    ((MyPropertyGrid)propertyGrid1).SelectedObjects = wrappers.ToArray();
+                    propertyGrid1.SelectedObject = null;
+                    propertyGrid1.SelectedObjects = wrappers.ToArray();
                     // Force the grid to rebuild its items
                     try { propertyGrid1.RebuildItems(); } catch { }
                     // The input value bar only serves a single connector, so it is turned off for
@@ -1164,12 +1164,12 @@ namespace AlvoNo
                     }
                     else
                     {
-                        ((MyPropertyGrid)propertyGrid1).SelectedObject = selected;
+                        propertyGrid1.SelectedObject = selected;
                     }
                 }                
                 else
                 {
-                    ((MyPropertyGrid)propertyGrid1).SelectedObject = null;
+                    propertyGrid1.SelectedObject = null;
                     // With nothing selected, the grid is cleared and the value bar hidden.
                     this.logicModuleContainer1.deactivateInputValueBar();
                 }
@@ -1331,7 +1331,7 @@ namespace AlvoNo
 
         private void PropertyGrid1_SelectedGridItemChanged(object sender, SelectedGridItemChangedEventArgs e)
         {
-            object selObj = ((MyPropertyGrid)propertyGrid1).SelectedObject;
+            object selObj = propertyGrid1.SelectedObject;
             var commonWrapper = selObj as CommonPropsTypeDescriptor;
             // With several objects selected, PropertyGrid.SelectedObject returns the first
             // wrapper. The KNX editor refresh must receive the wrapped view model, not the
@@ -1347,21 +1347,21 @@ namespace AlvoNo
         /// </summary>
         private void propertyGrid1_SelectedObjectsChanged(object sender, EventArgs e)
         {
-            if (((MyPropertyGrid)propertyGrid1).SelectedObject is CommonPropsTypeDescriptor)
+            if (propertyGrid1.SelectedObject is CommonPropsTypeDescriptor)
             {
                 return;
             }
-            if (((MyPropertyGrid)propertyGrid1).SelectedObject != null)
+            if (propertyGrid1.SelectedObject != null)
             {
                 // IsSubclassOf matches only types derived from NodeViewModel or
                 // ConnectorViewModel.
-                if (((MyPropertyGrid)propertyGrid1).SelectedObject.GetType().IsSubclassOf(typeof(NodeViewModel)))
+                if (propertyGrid1.SelectedObject.GetType().IsSubclassOf(typeof(NodeViewModel)))
                 {
-                    ((NodeViewModel)((MyPropertyGrid)propertyGrid1).SelectedObject).updatePropertyEditorWhenSelected();
+                    ((NodeViewModel)propertyGrid1.SelectedObject).updatePropertyEditorWhenSelected();
                 }
-                else if (((MyPropertyGrid)propertyGrid1).SelectedObject.GetType().IsSubclassOf(typeof(ConnectorViewModel)))
+                else if (propertyGrid1.SelectedObject.GetType().IsSubclassOf(typeof(ConnectorViewModel)))
                 {
-                    ((ConnectorViewModel)((MyPropertyGrid)propertyGrid1).SelectedObject).updatePropertyEditorWhenSelected();
+                    ((ConnectorViewModel)propertyGrid1.SelectedObject).updatePropertyEditorWhenSelected();
                 }
             }
         }
