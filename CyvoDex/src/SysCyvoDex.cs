@@ -872,7 +872,7 @@ namespace CyvoDex
                     try
                     {
                         serialCommunicationBuffer.CheckIntegrity();
-                        serialCommunicationBuffer.Add((byte[])this.ReadBuffer, n);
+                        serialCommunicationBuffer.Add(this.ReadBuffer, n);
                         //Check If Velux Response is arrived
                         VerifyAndElaborateResponse();
                     }
@@ -1238,7 +1238,7 @@ namespace CyvoDex
                             try
                             {
                                 this.serialCommunicationBuffer.CheckIntegrity();
-                                this.serialCommunicationBuffer.Add((byte[])this.ReadBuffer, n);
+                                this.serialCommunicationBuffer.Add(this.ReadBuffer, n);
                                 //Check If Velux Response is arrived
                                 VerifyAndElaborateResponse();
                             }

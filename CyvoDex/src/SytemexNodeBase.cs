@@ -138,7 +138,7 @@ namespace CyvoDex
             remaining_time = (UInt16)((ushort)(ArrivedData[98] << 8) + ArrivedData[99]);
             // Big-endian seconds since 1970-01-01, shown with no time zone conversion; 86400 gives
             // "1970-01-02 00:00:00".
-            UInt32 TempTime = (UInt32)(((UInt32)ArrivedData[100] << 24) + ((UInt32)ArrivedData[101] << 16) + ((UInt32)ArrivedData[102] << 8) + ArrivedData[103]);
+            UInt32 TempTime = ((UInt32)ArrivedData[100] << 24) + ((UInt32)ArrivedData[101] << 16) + ((UInt32)ArrivedData[102] << 8) + ArrivedData[103];
             timestamp_formatted = new DateTime(1970, 1, 1).AddSeconds(TempTime).ToString("yyyy-MM-dd HH:mm:ss");
             Aliases = new List<Alias>();
             // Each alias takes 4 bytes from offset 104; the loop stops while 4 bytes remain, so

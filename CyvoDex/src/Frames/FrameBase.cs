@@ -41,7 +41,7 @@ namespace CyvoDex.Frames
 
             var out_buf = new byte[length + 2];
 
-            out_buf[0] = (byte)(0);
+            out_buf[0] = 0;
             out_buf[1] = (byte)(length);
             out_buf[2] = (byte)(((ushort)command & 0xff00) >> 8);
             out_buf[3] = (byte)((ushort)command & 0x00ff);
@@ -51,7 +51,7 @@ namespace CyvoDex.Frames
                 out_buf[i] = payload[i - 4];
             }
 
-            out_buf[out_buf.Length - 1] = (byte)(0);
+            out_buf[out_buf.Length - 1] = 0;
             for (int i = 0; i < out_buf.Length - 1; i++)
             {
                 out_buf[out_buf.Length - 1] ^= out_buf[i];

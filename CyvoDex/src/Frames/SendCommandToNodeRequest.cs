@@ -42,7 +42,7 @@ namespace CyvoDex.Frames
             output[1] = (byte)((SessionID & 0x00ff));
             output[2] = (byte)((this.CommandOriginator));
             output[3] = (byte)((this.PriorityLevel));
-            output[4] = (byte)((ParameterActive));
+            output[4] = ParameterActive;
 
             if (FunctionalParameterValueArray.Count > 0)
             {

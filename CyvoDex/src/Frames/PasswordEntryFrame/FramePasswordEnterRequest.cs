@@ -35,7 +35,7 @@ namespace CyvoDex.Frames.PasswordEntryFrame
 
             var out_buf = new byte[length + 2];
 
-            out_buf[0] = (byte)(0);
+            out_buf[0] = 0;
             out_buf[1] = (byte)(length);
 
             out_buf[2] = (byte)(((ushort)command & 0xff00) >> 8);
@@ -54,7 +54,7 @@ namespace CyvoDex.Frames.PasswordEntryFrame
                                
             }
 
-            out_buf[out_buf.Length - 1] = (byte)(0);
+            out_buf[out_buf.Length - 1] = 0;
             for (int i = 0; i < out_buf.Length - 1; i++)
             {
                 out_buf[out_buf.Length - 1] ^= out_buf[i];
