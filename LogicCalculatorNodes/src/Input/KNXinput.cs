@@ -134,7 +134,7 @@ namespace LogicCalculator.Nodes.Input
                     }
                     n.label = prev.label;
                     n.viewModelRef = prev.viewModelRef;
-                    n.parentNode = (GenericNode)this;
+                    n.parentNode = this;
                     _outputConnectors[0] = n;
                 }
                 _val_type = value;

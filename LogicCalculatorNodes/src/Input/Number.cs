@@ -55,7 +55,7 @@ namespace LogicCalculator.Nodes.Input
                     var cTemp = (GenericOutputConnector)Activator.CreateInstance(typeOfOutputs());
                     cTemp.parentNode = this;
                     cTemp.InitWithXml(node);
-                    _outputConnectors[cTemp.index] = (OutputConnector)cTemp;
+                    _outputConnectors[cTemp.index] = cTemp;
                 }
             }
         }

@@ -31,7 +31,7 @@ namespace LogicCalculator.Nodes.Logic
                     inpConn.InitWithXml(inp);
                     // Connectors are stored under the index read from XML, replacing any made by
                     // the constructor with the same index.
-                    this._inputConnectors[inpConn.index] = (InputConnector)inpConn;
+                    this._inputConnectors[inpConn.index] = inpConn;
                 }
             }
             XmlNode outs = XmlCfg["Outputs"];
@@ -42,7 +42,7 @@ namespace LogicCalculator.Nodes.Logic
                     LogicOutputConnector outpConn = (LogicOutputConnector)Activator.CreateInstance(typeOfOutputs());
                     outpConn.parentNode = this;
                     outpConn.InitWithXml(outp);
-                    this._outputConnectors[outpConn.index] = (OutputConnector)outpConn;
+                    this._outputConnectors[outpConn.index] = outpConn;
                 }
             }
         }

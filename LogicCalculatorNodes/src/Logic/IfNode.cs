@@ -16,24 +16,24 @@ namespace LogicCalculator.Nodes.Logic
             AnalogOutputConnector outp = (AnalogOutputConnector)Activator.CreateInstance(typeof(AnalogOutputConnector));
             outp.index = getNextAvailableOutputIndex();
             outp.parentNode = this;
-            _outputConnectors[outp.index] = (OutputConnector)outp;
+            _outputConnectors[outp.index] = outp;
 
             //in -> logic
             LogicInputConnector in1 = (LogicInputConnector)Activator.CreateInstance(typeof(LogicInputConnector));
             in1.index = getNextAvailableInputIndex();
             in1.parentNode = this;
-            _inputConnectors[in1.index] = (InputConnector)in1;
+            _inputConnectors[in1.index] = in1;
 
             //in -> analog
             AnalogInputConnectorWithTrigger in2 = (AnalogInputConnectorWithTrigger)Activator.CreateInstance(typeof(AnalogInputConnectorWithTrigger));
             in2.index = getNextAvailableInputIndex();
             in2.parentNode = this;
-            _inputConnectors[in2.index] = (InputConnector)in2;
+            _inputConnectors[in2.index] = in2;
 
             AnalogInputConnectorWithTrigger in3 = (AnalogInputConnectorWithTrigger)Activator.CreateInstance(typeof(AnalogInputConnectorWithTrigger));
             in3.index = getNextAvailableInputIndex();
             in3.parentNode = this;
-            _inputConnectors[in3.index] = (InputConnector)in3;
+            _inputConnectors[in3.index] = in3;
 
         }
 
@@ -57,21 +57,21 @@ namespace LogicCalculator.Nodes.Logic
                         LogicInputConnector inpConn = (LogicInputConnector)Activator.CreateInstance(typeof(LogicInputConnector));
                         inpConn.parentNode = this;
                         inpConn.InitWithXml(inp);
-                        this._inputConnectors[inpConn.index] = (InputConnector)inpConn;
+                        this._inputConnectors[inpConn.index] = inpConn;
                     }
                     else if (inp.Attributes["index"].Value == "1")
                     {
                         AnalogInputConnectorWithTrigger inpConn = (AnalogInputConnectorWithTrigger)Activator.CreateInstance(typeof(AnalogInputConnectorWithTrigger));
                         inpConn.parentNode = this;
                         inpConn.InitWithXml(inp);
-                        this._inputConnectors[inpConn.index] = (InputConnector)inpConn;
+                        this._inputConnectors[inpConn.index] = inpConn;
                     }
                     else if (inp.Attributes["index"].Value == "2")
                     {
                         AnalogInputConnectorWithTrigger inpConn = (AnalogInputConnectorWithTrigger)Activator.CreateInstance(typeof(AnalogInputConnectorWithTrigger));
                         inpConn.parentNode = this;
                         inpConn.InitWithXml(inp);
-                        this._inputConnectors[inpConn.index] = (InputConnector)inpConn;
+                        this._inputConnectors[inpConn.index] = inpConn;
                     }
                 }
             }
@@ -83,7 +83,7 @@ namespace LogicCalculator.Nodes.Logic
                     AnalogOutputConnector outpConn = (AnalogOutputConnector)Activator.CreateInstance(typeOfOutputs());
                     outpConn.parentNode = this;
                     outpConn.InitWithXml(outp);
-                    this._outputConnectors[outpConn.index] = (OutputConnector)outpConn;
+                    this._outputConnectors[outpConn.index] = outpConn;
                 }
             }
         }

@@ -23,17 +23,17 @@ namespace LogicCalculator.Nodes.Logic
             LogicOutputConnector _out = new LogicOutputConnector();
             _out.index = getNextAvailableOutputIndex();
             _out.parentNode = this;
-            _outputConnectors[_out.index] = (OutputConnector)_out;
+            _outputConnectors[_out.index] = _out;
 
             LogicInputConnector _in = new LogicInputConnector();
             _in.index = getNextAvailableInputIndex();
             _in.parentNode = this;
-            _inputConnectors[_in.index] = (InputConnector)_in;
+            _inputConnectors[_in.index] = _in;
 
             LogicInputConnector _in2 = new LogicInputConnector();
             _in2.index = getNextAvailableInputIndex();
             _in2.parentNode = this;
-            _inputConnectors[_in2.index] = (InputConnector)_in2;
+            _inputConnectors[_in2.index] = _in2;
 
             this.selectorInput = new AnalogInputConnectorSelector();
             this.selectorInput.index = getNextAvailableInputIndex();
@@ -130,7 +130,7 @@ namespace LogicCalculator.Nodes.Logic
                         InputConnector inpConn = (InputConnector)Activator.CreateInstance(inpType);
                         inpConn.InitWithXml(inp);
                         inpConn.parentNode = this;
-                        this._inputConnectors[inpConn.index] = (InputConnector)inpConn;
+                        this._inputConnectors[inpConn.index] = inpConn;
                     }
                     else
                     {
@@ -143,14 +143,14 @@ namespace LogicCalculator.Nodes.Logic
                             this.selectorInput = new AnalogInputConnectorSelector();
                             this.selectorInput.InitWithXml(inp);
                             this.selectorInput.parentNode = this;
-                            this._inputConnectors[this.selectorInput.index] = (InputConnector)this.selectorInput;
+                            this._inputConnectors[this.selectorInput.index] = this.selectorInput;
                         }
                         else
                         {
                             this.selectorOutput = new AnalogInputConnectorSelector();
                             this.selectorOutput.InitWithXml(inp);
                             this.selectorOutput.parentNode = this;
-                            this._inputConnectors[this.selectorOutput.index] = (InputConnector)this.selectorOutput;
+                            this._inputConnectors[this.selectorOutput.index] = this.selectorOutput;
 
                         }
                     }
@@ -164,7 +164,7 @@ namespace LogicCalculator.Nodes.Logic
                     OutputConnector outpConn = (OutputConnector)Activator.CreateInstance(outpType);
                     outpConn.parentNode = this;
                     outpConn.InitWithXml(outp);
-                    this._outputConnectors[outpConn.index] = (OutputConnector)outpConn;
+                    this._outputConnectors[outpConn.index] = outpConn;
                 }
             }
         }
@@ -185,7 +185,7 @@ namespace LogicCalculator.Nodes.Logic
         {
             get
             {
-                return (LogicKNXValueType)this._data_type;
+                return this._data_type;
             }
             set
             {

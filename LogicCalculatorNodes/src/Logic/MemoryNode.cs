@@ -16,17 +16,17 @@ namespace LogicCalculator.Nodes.Logic
             AnalogInputConnector _in1 = new AnalogInputConnector();
             _in1.index = getNextAvailableInputIndex();
             _in1.parentNode = this;
-            _inputConnectors[_in1.index] = (InputConnector)_in1;
+            _inputConnectors[_in1.index] = _in1;
 
             LogicInputConnector _in2 = new LogicInputConnector();
             _in2.index = getNextAvailableInputIndex();
             _in2.parentNode = this;
-            _inputConnectors[_in2.index] = (InputConnector)_in2;
+            _inputConnectors[_in2.index] = _in2;
 
             AnalogOutputConnector _out = new AnalogOutputConnector();
             _out.index = getNextAvailableOutputIndex();
             _out.parentNode = this;
-            _outputConnectors[_out.index] = (OutputConnector)_out;
+            _outputConnectors[_out.index] = _out;
         }
 
         public override void InitWithXml(XmlNode XmlCfg)
@@ -45,14 +45,14 @@ namespace LogicCalculator.Nodes.Logic
                         AnalogInputConnector inpConn = (AnalogInputConnector)Activator.CreateInstance(typeof(AnalogInputConnector));
                         inpConn.parentNode = this;
                         inpConn.InitWithXml(inp);
-                        this._inputConnectors[inpConn.index] = (InputConnector)inpConn;
+                        this._inputConnectors[inpConn.index] = inpConn;
                     }
                     else
                     {
                         LogicInputConnector inpConn = (LogicInputConnector)Activator.CreateInstance(typeof(LogicInputConnector));
                         inpConn.parentNode = this;
                         inpConn.InitWithXml(inp);
-                        this._inputConnectors[inpConn.index] = (InputConnector)inpConn;
+                        this._inputConnectors[inpConn.index] = inpConn;
                     }
                     i += 1;
                 }
@@ -65,7 +65,7 @@ namespace LogicCalculator.Nodes.Logic
                     AnalogOutputConnector outpConn = (AnalogOutputConnector)Activator.CreateInstance(typeof(AnalogOutputConnector));
                     outpConn.parentNode = this;
                     outpConn.InitWithXml(outp);
-                    this._outputConnectors[outpConn.index] = (OutputConnector)outpConn;
+                    this._outputConnectors[outpConn.index] = outpConn;
                 }
             }
         }

@@ -11,7 +11,7 @@ namespace LogicCalculator.Nodes.Math
 
         public AbsNode()
         {
-            num_of_inputs = (int)1;
+            num_of_inputs = 1;
         }
 
 
@@ -67,7 +67,7 @@ namespace LogicCalculator.Nodes.Math
                     _outputConnectors[0]._data = null;
                 }
 
-                _outputConnectors[0].data = (object)(System.Math.Abs( ((AnalogInputConnectorWithTrigger)_inputConnectors[0]).convertedValue));
+                _outputConnectors[0].data = System.Math.Abs( ((AnalogInputConnectorWithTrigger)_inputConnectors[0]).convertedValue);
             }
         }
         #endregion

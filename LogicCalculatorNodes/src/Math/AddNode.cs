@@ -10,7 +10,7 @@ namespace LogicCalculator.Nodes.Math
 
         public AddNode()
         {
-            num_of_inputs = (int)2;
+            num_of_inputs = 2;
         }
 
 
@@ -75,7 +75,7 @@ namespace LogicCalculator.Nodes.Math
                     _outputConnectors[0]._data = null;
                 }
 
-                _outputConnectors[0].data = (object)output;
+                _outputConnectors[0].data = output;
             }
         }
         #endregion

@@ -10,8 +10,8 @@ namespace LogicCalculator.Nodes.Math
     {
         public AvgNode()
         {
-            num_of_inputs = (int)2;
-            num_of_outputs = (int)1;
+            num_of_inputs = 2;
+            num_of_outputs = 1;
         }
 
         #region ABSTRACT METHODS IMPLEMENTATIONS 
@@ -74,7 +74,7 @@ namespace LogicCalculator.Nodes.Math
 
                 // Divides by the number of connectors, not by the number with data. With inputs 4
                 // and 6, the output is 5.
-                _outputConnectors[0].data = (object)(output / _inputConnectors.Count);
+                _outputConnectors[0].data = output / _inputConnectors.Count;
             }
         }
 

@@ -10,7 +10,7 @@ namespace LogicCalculator.Nodes.Math
 
         public DivideNode()
         {
-            num_of_inputs = (int)2;
+            num_of_inputs = 2;
         }
 
 
@@ -66,7 +66,7 @@ namespace LogicCalculator.Nodes.Math
                         _outputConnectors[0]._data = null;
                     }
 
-                    _outputConnectors[0].data = (object)_res;
+                    _outputConnectors[0].data = _res;
                 }
             }
         }

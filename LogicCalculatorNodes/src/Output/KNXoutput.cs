@@ -14,7 +14,7 @@ namespace LogicCalculator.Nodes.Output
 
         public KNXoutput()
         {
-            num_of_inputs = (int)1;
+            num_of_inputs = 1;
             _val_type = LogicKNXValueType.bit;
         } 
 

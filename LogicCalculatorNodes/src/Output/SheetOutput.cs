@@ -12,7 +12,7 @@ namespace LogicCalculator.Nodes.Output
 
         public SheetOutput()
         {
-            num_of_inputs = (int)1;
+            num_of_inputs = 1;
             num_of_outputs = 1;
         }
 

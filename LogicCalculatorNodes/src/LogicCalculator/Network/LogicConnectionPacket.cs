@@ -106,7 +106,7 @@ namespace LogicCalculator.Network
             {
                 // Least significant byte first. For example, bytes 4-7 = 01 02 00 00 give 0x0201 =
                 // 513.
-                return (uint)((uint)content[4] + ((uint)content[5] << 8) + ((uint)content[6] << 16) + ((uint)content[7] << 24));
+                return (uint)content[4] + ((uint)content[5] << 8) + ((uint)content[6] << 16) + ((uint)content[7] << 24);
             }
             set
             {
