@@ -301,7 +301,7 @@ namespace NetworkModel
                 if (_valueUpdated)
                 {
                     ShowValue = true;
-                    updateTimeoutTimer.Interval = TimeSpan.FromSeconds((double)ParentNode.m_network.SimFadeTimeout);
+                    updateTimeoutTimer.Interval = TimeSpan.FromSeconds(ParentNode.m_network.SimFadeTimeout);
                     updateTimeoutTimer.Start();
                 }
                 if (attachedConnections != null)

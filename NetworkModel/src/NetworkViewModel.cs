@@ -755,10 +755,10 @@ namespace NetworkModel {
 
             // MainWindowInstance is looked up by reflection because only some view model types
             // declare that field.
-            FieldInfo instanceOfMainProp = ((object)nodeToCopy).GetType().GetField("MainWindowInstance");
+            FieldInfo instanceOfMainProp = nodeToCopy.GetType().GetField("MainWindowInstance");
             object mainWindow = instanceOfMainProp?.GetValue(nodeToCopy);
             if (mainWindow != null) {
-                ((object)newNodeModel).GetType().GetField("MainWindowInstance").SetValue(newNodeModel, mainWindow);
+                newNodeModel.GetType().GetField("MainWindowInstance").SetValue(newNodeModel, mainWindow);
             }
             // Unsaved property values are copied only when the scheme had pending edits, since
             // otherwise the XML already holds them.
@@ -811,7 +811,7 @@ namespace NetworkModel {
         }
 
         private NodeViewModel CloneUnsaveValues(NodeViewModel nodeToCopy, NodeViewModel targetNode) {
-            foreach (PropertyInfo prop in ((object)nodeToCopy).GetType().GetProperties()) {
+            foreach (PropertyInfo prop in nodeToCopy.GetType().GetProperties()) {
                 //Skip properties that are bound to XML file
                 if (prop.ToString() == "System.Guid Guid" || prop.ToString() == "System.String Name") {
                     continue;
@@ -951,7 +951,7 @@ namespace NetworkModel {
         public void OnConnectionNulled(object sender, EventArgs e) {
             // The check stops a second removal, and a second edit mark, when the event is raised
             // more than once.
-            if (((IEnumerable<object>)Connections).Contains(sender)) {
+            if (Connections.Contains(sender)) {
                 Connections.Remove((ConnectionViewModel)sender);
                 XmlEdited = true;
             }

@@ -604,7 +604,7 @@ namespace NetworkModel
 
             x = 0;
 
-            XmlAttribute attr_x = (XmlAttribute)xmlNode.Attributes["X"];
+            XmlAttribute attr_x = xmlNode.Attributes["X"];
 
             if (attr_x != null)
             {
@@ -621,7 +621,7 @@ namespace NetworkModel
 
             y = 0;
 
-            XmlAttribute attr_y = (XmlAttribute)xmlNode.Attributes["Y"];
+            XmlAttribute attr_y = xmlNode.Attributes["Y"];
 
             if (attr_y != null)
             {

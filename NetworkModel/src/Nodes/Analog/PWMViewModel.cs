@@ -71,7 +71,7 @@ namespace NetworkModel.Nodes.Analog
         [TypeConverter(typeof(commComponents.MyEnumExpandableConverter))]
         public LogicCalculator.TimeUomType period_uom
         {
-            get { return (LogicCalculator.TimeUomType)((PWM)refCoreNode).period_uom; }
+            get { return ((PWM)refCoreNode).period_uom; }
             set
             {
                 // An undefined unit is replaced with seconds, so the stored unit is always
@@ -79,7 +79,7 @@ namespace NetworkModel.Nodes.Analog
                 if (value == LogicCalculator.TimeUomType.undefined)
                     value = LogicCalculator.TimeUomType.seconds;
 
-                var t = (LogicCalculator.TimeUomType)value;
+                var t = value;
 
                 // The comparison uses the converted value, so picking undefined while the stored
                 // unit is already seconds does not mark an edit.

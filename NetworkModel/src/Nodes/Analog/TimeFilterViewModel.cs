@@ -98,7 +98,7 @@ namespace NetworkModel.Nodes.Analog
             }
             set
             {
-                int val = (int)value;
+                int val = value;
                 // Values above 40 are ignored silently: nothing is stored and the diagram is not
                 // flagged as edited. There is no lower bound, so 0 and negative values are
                 // accepted.
@@ -166,7 +166,7 @@ namespace NetworkModel.Nodes.Analog
             }
             set
             {
-                int o = (int)value;
+                int o = value;
                 if (((TimeFilterNode)refCoreNode).time_factor != o)
                     node_edited();
                 ((TimeFilterNode)refCoreNode).time_factor = o;

@@ -64,14 +64,14 @@ namespace NetworkModel.Nodes.Counter
         {
             get
             {
-                return (LogicCalculator.TimeUomType)((LogicCalculator.Nodes.Counter.TimeCounter)refCoreNode).time_uom;
+                return ((LogicCalculator.Nodes.Counter.TimeCounter)refCoreNode).time_uom;
             }
             set
             {
                 // undefined is never stored, and choosing it leaves the current unit unchanged.
                 if (LogicCalculator.TimeUomType.undefined == value)
                     return;
-                LogicCalculator.TimeUomType newUom = (LogicCalculator.TimeUomType)value;
+                LogicCalculator.TimeUomType newUom = value;
                 // If the unit is unchanged, the method returns early so node_edited is not raised.
                 if (((LogicCalculator.Nodes.Counter.TimeCounter)refCoreNode).time_uom == newUom)
                     return;
@@ -132,14 +132,14 @@ namespace NetworkModel.Nodes.Counter
         {
             get
             {
-                return (LogicCalculator.TimeUomType)((LogicCalculator.Nodes.Counter.TimeCounter)refCoreNode).auto_update_uom;
+                return ((LogicCalculator.Nodes.Counter.TimeCounter)refCoreNode).auto_update_uom;
             }
             set
             {
                 // As with time_uom, undefined is ignored and the stored unit is kept.
                 if (LogicCalculator.TimeUomType.undefined == value)
                     return;
-                LogicCalculator.TimeUomType newUom = (LogicCalculator.TimeUomType)value;
+                LogicCalculator.TimeUomType newUom = value;
                 if (((LogicCalculator.Nodes.Counter.TimeCounter)refCoreNode).auto_update_uom == newUom)
                     return;
 

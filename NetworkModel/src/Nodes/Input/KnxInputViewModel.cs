@@ -56,7 +56,7 @@ namespace NetworkModel.Nodes.Input
         {
             if (this.refCoreNode != null)
             {
-                var out_conn_type = (this.refCoreNode as GenericNode).outputConnectors[0].GetType();
+                var out_conn_type = this.refCoreNode.outputConnectors[0].GetType();
                 if (out_conn_type == typeof(LogicOutputConnector))
                     return new Type[] { typeof(LogicOutputViewModel) };
                 if (out_conn_type == typeof(AnalogOutputConnector))
@@ -130,13 +130,13 @@ namespace NetworkModel.Nodes.Input
                 LogicKNXValueType old_val = (this.refCoreNode as KNXinput).val_type;
                 // The connector type is captured before and after the assignment, because setting
                 // val_type on the core node can replace its output connector.
-                var out_conn_type_init = (this.refCoreNode as GenericNode).outputConnectors[0].GetType();
+                var out_conn_type_init = this.refCoreNode.outputConnectors[0].GetType();
                 if (old_val != new_val)
                 {
                     this.node_edited();
                 }
                 (this.refCoreNode as KNXinput).val_type = new_val;
-                var out_conn_type_post = (this.refCoreNode as GenericNode).outputConnectors[0].GetType();
+                var out_conn_type_post = this.refCoreNode.outputConnectors[0].GetType();
 
                     // When the connector type changes, a new view model of the matching type is
                     // built. It keeps the old name and tree node, and the existing connections

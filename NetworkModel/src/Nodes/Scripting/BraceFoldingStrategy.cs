@@ -32,7 +32,7 @@ namespace NetworkModel.Nodes.Scripting
         {
             // No syntax errors are detected, so -1 tells the manager that every folding is valid.
             firstErrorOffset = -1;
-            return CreateNewFoldings((ITextSource)document);
+            return CreateNewFoldings(document);
         }
 
         public IEnumerable<NewFolding> CreateNewFoldings(ITextSource document)

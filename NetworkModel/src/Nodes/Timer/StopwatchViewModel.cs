@@ -57,7 +57,7 @@ namespace NetworkModel.Nodes.Timer
             { 
                 // node_edited runs before the new policy is stored, so anything it reads still
                 // sees the old value. It fires only when the value actually changes.
-                var new_value = (LogicCalculator.StopwatchTriggerPolicy)value;
+                var new_value = value;
                 if ((refCoreNode as Stopwatch).trigger_policy != new_value)
                 {
                     node_edited();
@@ -77,9 +77,9 @@ namespace NetworkModel.Nodes.Timer
             {
                 // undefined is rejected silently, so the node keeps its previous unit and never holds
                 // undefined.
-                if ((LogicCalculator.TimeUomType)value == LogicCalculator.TimeUomType.undefined)
+                if (value == LogicCalculator.TimeUomType.undefined)
                     return;
-                var new_value = (LogicCalculator.TimeUomType)value;
+                var new_value = value;
                 if ((refCoreNode as Stopwatch).time_uom != new_value)
                 {
                     node_edited();

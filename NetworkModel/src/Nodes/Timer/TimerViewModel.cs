@@ -157,9 +157,9 @@ namespace NetworkModel.Nodes.Timer
             set
             {
                 // undefined is ignored, so the unit keeps its previous value.
-                if ((LogicCalculator.TimeUomType)value == LogicCalculator.TimeUomType.undefined)
+                if (value == LogicCalculator.TimeUomType.undefined)
                     return;
-                var new_value = (LogicCalculator.TimeUomType)value;
+                var new_value = value;
                 if ((refCoreNode as WipingRelay).on_uom != new_value)
                 {
                     node_edited();
@@ -197,9 +197,9 @@ namespace NetworkModel.Nodes.Timer
             get { return (refCoreNode as WipingRelay).off_uom; }
             set
             {
-                if ((LogicCalculator.TimeUomType)value == LogicCalculator.TimeUomType.undefined)
+                if (value == LogicCalculator.TimeUomType.undefined)
                     return;
-                var new_value = (LogicCalculator.TimeUomType)value;
+                var new_value = value;
                 if ((refCoreNode as WipingRelay).off_uom != new_value)
                 {
                     node_edited();

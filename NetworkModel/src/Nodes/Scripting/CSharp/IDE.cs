@@ -88,7 +88,7 @@ namespace NetworkModel.Nodes.Scripting.CSharp
         public IDE ShallowCopy()
         {
             IDE ide = (IDE)this.MemberwiseClone();
-            ide.CurrentFile = (ScriptFile)this.CurrentFile.ShallowCopy();
+            ide.CurrentFile = this.CurrentFile.ShallowCopy();
             return ide;
         }
 
