@@ -165,7 +165,7 @@ namespace Utils
         #region IEnumerable Members
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return ((IEnumerable<KeyValuePair<TKey, TValue>>)this).GetEnumerator();
+            return this.GetEnumerator();
         }
         #endregion
 
