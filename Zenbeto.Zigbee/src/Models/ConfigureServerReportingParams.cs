@@ -22,7 +22,7 @@ namespace Zenbeto.Zigbee.Models
         /// <summary>
         /// Defaults to the Home Automation profile.
         /// </summary>
-        public ushort profileId { get; set; } = (ushort)ZigbeeProfiles.HOME_AUTOMATION;
+        public ushort profileId { get; set; } = ZigbeeProfiles.HOME_AUTOMATION;
 
         public Dictionary<ushort, ZigbeeServerAttributeReportingConfig> attributes { get; set; }
 

@@ -670,7 +670,7 @@ namespace Zenbeto.Zigbee.Models
 			}
 
 			payload.Add(seqno);
-			payload.Add((byte)0x01);    // Global Command Read Attribute Reponse ID. This builder is intended to be used on server side
+			payload.Add(0x01);    // Global Command Read Attribute Reponse ID. This builder is intended to be used on server side
 		}
 
 		public void Add(ushort attrId, ZCLStatus status, byte type, object value)

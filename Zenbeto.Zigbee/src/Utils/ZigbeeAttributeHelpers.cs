@@ -194,7 +194,7 @@ namespace Zenbeto.Zigbee.Utils
                     j += 3;
                     break;
                 case 42: // Signed 24-bit integer
-                    val = ((int)data[j] + (int)(data[j + 1] << 8) + (int)(data[j + 2] << 16)) | (((data[j + 2] & 0x80) != 0) ? unchecked((int)0xff000000) : 0);
+                    val = ((int)data[j] + (data[j + 1] << 8) + (data[j + 2] << 16)) | (((data[j + 2] & 0x80) != 0) ? unchecked((int)0xff000000) : 0);
                     j += 3;
                     break;
                 case 43: // Signed 32-bit integer
@@ -325,7 +325,7 @@ namespace Zenbeto.Zigbee.Utils
                 default:
                     throw new InvalidOperationException($"Unrecognized Zigbee Attribute type {zigbeeType}");
             }
-            return (object)val;
+            return val;
         }
     }
 }
