@@ -490,8 +490,8 @@ namespace Zenbeto.Core.Services
             AddCommand("LamellaeStepUp", ActuationModes.Tilt, "1994/0102.00");
             // Fixed two-byte payload: the first byte sets the direction (0x01 here, 0x00 for
             // MoveUp) and the second is the constant 0x0C.
-            AddCommand("MoveDown", ActuationModes.LevelControl, "0000/0008.05", pars => new byte[] { (byte)0x01, 0x0C });
-            AddCommand("MoveUp", ActuationModes.LevelControl, "0000/0008.05", pars => new byte[] { (byte)0x00, 0x0C });
+            AddCommand("MoveDown", ActuationModes.LevelControl, "0000/0008.05", pars => new byte[] { 0x01, 0x0C });
+            AddCommand("MoveUp", ActuationModes.LevelControl, "0000/0008.05", pars => new byte[] { 0x00, 0x0C });
             AddCommand("PriorityDown", ActuationModes.StartupOnOff, "0000/0102.01");
             AddCommand("PriorityDown", ActuationModes.StartupOnOff, "1994/FD70.03");
             AddCommand("PriorityNotSet", ActuationModes.OnOffConfiguration, "1994/FD71.00");
