@@ -124,7 +124,7 @@ namespace LordaLix.Deploy.Tests
             {
                 device.Start();
                 window.SetGateway("127.0.0.1", "secret");
-                window.Form.Invoke(new System.Action(() => { window.System.privileges.users.Add(user); window.System.deploy_devices.Add(panel); }));
+                MainWindow.Call(window.Form, () => { window.System.privileges.users.Add(user); window.System.deploy_devices.Add(panel); });
                 try
                 {
                     window.Click("provisioningMenuItem");
@@ -139,7 +139,7 @@ namespace LordaLix.Deploy.Tests
                 }
                 finally
                 {
-                    window.Form.Invoke(new System.Action(() => { window.System.privileges.users.Remove(user); window.System.deploy_devices.Remove(panel); }));
+                    MainWindow.Call(window.Form, () => { window.System.privileges.users.Remove(user); window.System.deploy_devices.Remove(panel); });
                 }
             }
         }
@@ -203,12 +203,12 @@ namespace LordaLix.Deploy.Tests
             {
                 cloud.Start();
                 CloudStandIn.Cloud.Server server = cloud.Know("S-1");
-                window.Form.Invoke(new System.Action(() =>
+                MainWindow.Call(window.Form, () =>
                 {
                     window.System.use_cloud = true;
                     window.System.cloud_pass = "cloudpw";
                     window.System.server_serial = "S-1";
-                }));
+                });
                 window.SetGateway("127.0.0.1", "secret");
                 try
                 {
@@ -236,7 +236,7 @@ namespace LordaLix.Deploy.Tests
                 }
                 finally
                 {
-                    window.Form.Invoke(new System.Action(() => window.System.use_cloud = false));
+                    MainWindow.Call(window.Form, () => window.System.use_cloud = false);
                 }
             }
         }

@@ -31,15 +31,15 @@ namespace LordaLix.Deploy.Tests
             Assert.Equal("http://127.0.0.2:5051/", WebPage("127.0.0.2"));
 
             ServerMgr.ServerSerialHelper.ServerType type = window.System.server_type;
-            window.Form.Invoke(new Action(() => window.System.server_type = ServerMgr.ServerSerialHelper.ServerType.Nexus));
+            MainWindow.Call(window.Form, () => window.System.server_type = ServerMgr.ServerSerialHelper.ServerType.Nexus);
             window.Click("vncConnectionToolStripMenuItem");
             Form viewer = null;
             for (int i = 0; i < 100 && viewer == null; i++, System.Threading.Thread.Sleep(300))
                 viewer = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != window.Form && f.Text.StartsWith("VNC"));
             Assert.True(viewer != null, window.OpenWindows());
             Assert.Contains("(127.0.0.2)", viewer.Text);
-            viewer.Invoke(new Action(viewer.Close));
-            window.Form.Invoke(new Action(() => window.System.server_type = type));
+            MainWindow.Call(viewer, viewer.Close);
+            MainWindow.Call(window.Form, () => window.System.server_type = type);
             // The gateway of the other tests again.
             Assert.Equal("http://127.0.0.1:5051/", WebPage("127.0.0.1"));
         }
@@ -76,7 +76,7 @@ namespace LordaLix.Deploy.Tests
             using (SmartHomeServerStandIn.HubServer gateway = MainWindow.Gateway())
             {
                 window.SetGateway("127.0.0.1", "secret");
-                window.Form.Invoke(new Action(() => systemTree.Nodes[0].Nodes.Add(sonos)));
+                MainWindow.Call(window.Form, () => systemTree.Nodes[0].Nodes.Add(sonos));
                 try
                 {
                     window.Click("exportPlantServer");
@@ -90,7 +90,7 @@ namespace LordaLix.Deploy.Tests
                 }
                 finally
                 {
-                    window.Form.Invoke(new Action(() => sonos.Remove()));
+                    MainWindow.Call(window.Form, () => sonos.Remove());
                 }
             }
         }

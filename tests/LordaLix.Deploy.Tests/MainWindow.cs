@@ -97,22 +97,22 @@ namespace LordaLix.Deploy.Tests
         /// <summary>Sets the gateway's settings in the window's thread, as the property grid does.</summary>
         public void SetGateway(string address, string servicePassword)
         {
-            Form.Invoke(new Action(() =>
+            Call(Form, () =>
             {
                 System.IP_addr = address;
                 System.local_IP_addr = address;
                 System.service_pass = servicePassword;
                 System.ext_addr_port = 7550;
-            }));
+            });
             // Saved, the deploy jobs ask nothing about unsaved changes.
-            Form.Invoke(new Action(Form.Save));
+            Call(Form, Form.Save);
         }
 
         /// <summary>Clicks a menu item of the main window as a user does; the click returns at once.</summary>
         public void Click(string menuItem)
         {
             ToolStripItem item = (ToolStripItem)typeof(Form1).GetField(menuItem, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Form);
-            Assert.True((bool)Form.Invoke(new Func<bool>(() => item.Enabled)), menuItem + " is disabled");
+            Assert.True(Call(Form, () => item.Enabled), menuItem + " is disabled");
             Form.BeginInvoke(new Action(item.PerformClick));
         }
 
@@ -158,7 +158,7 @@ namespace LordaLix.Deploy.Tests
         private static string Said(Form window)
         {
             return window.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(window) +
-                string.Join(" | ", (List<string>)window.Invoke(new Func<List<string>>(() => Texts(window).ToList())));
+                string.Join(" | ", Call(window, () => Texts(window).ToList(), 5));
         }
 
         /// <summary>Waits for an open window of the given type and gives the texts it shows.</summary>
@@ -169,10 +169,27 @@ namespace LordaLix.Deploy.Tests
             {
                 T shown = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
                 if (shown != null)
-                    return (List<string>)shown.Invoke(new Func<List<string>>(() => Texts(shown).ToList()));
+                    return Call(shown, () => Texts(shown).ToList());
                 Thread.Sleep(300);
             }
             throw new TimeoutException("no " + typeof(T).Name + " opened");
+        }
+
+        /// <summary>
+        /// Runs the call in the thread of the window and gives its result. A thread that does not answer in time fails
+        /// the test, where Invoke would hold it and every test after it.
+        /// </summary>
+        public static T Call<T>(Control window, Func<T> call, int seconds = 60)
+        {
+            IAsyncResult pending = window.BeginInvoke(call);
+            if (!pending.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(seconds)))
+                throw new TimeoutException(window.GetType().Name + "'s thread does not answer");
+            return (T)window.EndInvoke(pending);
+        }
+
+        public static void Call(Control window, Action call, int seconds = 60)
+        {
+            Call(window, () => { call(); return true; }, seconds);
         }
 
         /// <summary>The texts a window shows in its labels and lists, to read what a dialog reports.</summary>
