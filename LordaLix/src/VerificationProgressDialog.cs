@@ -57,6 +57,9 @@ namespace LordaLix
                         _onSuccess?.Invoke();
                 }));
             };
+            // The window is made here, in the dialog's own thread, before the main window is told the dialog exists:
+            // from then on the main window's calls wait for this thread instead of touching a window half made.
+            CreateHandle();
         }
 
         /// <summary>
