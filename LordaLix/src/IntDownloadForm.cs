@@ -39,6 +39,9 @@ namespace LordaLix
 
             terminate_thread = false;
             awake_thread = new AutoResetEvent(false);
+            // The window is made here, in the thread that makes the form, before the worker starts: the worker's
+            // updates then go to this thread instead of making and showing the form in the worker's own thread.
+            CreateHandle();
             workerThread = new Thread(this.CheckRoutine);
             workerThread.IsBackground = true;
             workerThread.Start();
@@ -227,9 +230,10 @@ namespace LordaLix
         private void SetCurrentPercentagePriv(Double perc)
         {
             if (terminate_thread == true || this.Disposing || this.IsDisposed) return;
-            if (this.downloadBar.InvokeRequired)
+            // The form's window, made in the constructor, decides: the bar's is made only once the form is shown.
+            if (this.InvokeRequired)
             {
-                this.downloadBar.Invoke(new SetCurrentPercentageDelegate(SetCurrentPercentagePriv), new object[] { perc });
+                this.Invoke(new SetCurrentPercentageDelegate(SetCurrentPercentagePriv), new object[] { perc });
                 return;
             }
             int new_value = 0;
