@@ -51,7 +51,7 @@ namespace SmartHomeServerStandIn
             public string File;
         }
 
-        /// <summary>Every project upload received, the last one's zip in <see cref="UploadFolder"/>.</summary>
+        /// <summary>Every project upload received, each one's zip in a folder of its own under <see cref="UploadFolder"/>.</summary>
         public readonly List<Upload> Uploads = new List<Upload>();
         public readonly string UploadFolder = Path.Combine(Path.GetTempPath(), "SmartHomeServerStandIn");
 
@@ -119,16 +119,18 @@ namespace SmartHomeServerStandIn
         }
 
         /// <summary>
-        /// Keeps the zip of a project upload, a multipart form with one file, under the file's name in
-        /// <see cref="UploadFolder"/>.
+        /// Keeps the zip of a project upload, a multipart form with one file, under the file's name in a folder of its
+        /// own under <see cref="UploadFolder"/>.
         /// </summary>
         private string Keep(HttpListenerRequest request, byte[] body)
         {
             byte[] boundary = Encoding.ASCII.GetBytes("\r\n--" + request.ContentType.Substring(request.ContentType.IndexOf("boundary=") + 9));
             int start = IndexOf(body, Encoding.ASCII.GetBytes("\r\n\r\n"), 0) + 4;
             var name = Regex.Match(Encoding.UTF8.GetString(body, 0, start), "filename=\"([^\"]+)\"");
-            var upload = new Upload { Query = request.QueryString, File = Path.Combine(UploadFolder, Path.GetFileName(name.Success ? name.Groups[1].Value : "upload.zip")) };
-            Directory.CreateDirectory(UploadFolder);
+            // Each upload is kept in a folder of its own: an earlier upload's zip may still be open in its reader (until
+            // that is collected), and writing over that file would fail and end the listener's thread.
+            var upload = new Upload { Query = request.QueryString, File = Path.Combine(UploadFolder, Guid.NewGuid().ToString("N"), Path.GetFileName(name.Success ? name.Groups[1].Value : "upload.zip")) };
+            Directory.CreateDirectory(Path.GetDirectoryName(upload.File));
             using (var file = File.Create(upload.File))
                 file.Write(body, start, IndexOf(body, boundary, start) - start);
             lock (Uploads)
