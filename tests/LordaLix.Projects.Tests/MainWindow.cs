@@ -136,14 +136,23 @@ namespace LordaLix.Projects.Tests
             return On(() => Handler(Form, method).Invoke(Form, arguments));
         }
 
-        public T On<T>(Func<T> action)
+        /// <summary>
+        /// Runs the action in the main window's thread and gives its result. A thread that does not answer in time
+        /// fails the test, where Invoke would hold it and every test after it.
+        /// </summary>
+        public T On<T>(Func<T> action, int seconds = 60)
         {
-            return (T)Form.Invoke(action);
+            if (!Form.InvokeRequired)
+                return action();
+            IAsyncResult pending = Form.BeginInvoke(action);
+            if (!pending.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(seconds)))
+                throw new TimeoutException("the main window's thread does not answer");
+            return (T)Form.EndInvoke(pending);
         }
 
         public void On(Action action)
         {
-            Form.Invoke(action);
+            On(() => { action(); return true; });
         }
 
         /// <summary>
