@@ -117,7 +117,19 @@ namespace LordaLix.Tests
         private static bool TakesInput(Form1 form)
         {
             MethodInfo isEnabled = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("IsEnabled", BindingFlags.Static | BindingFlags.NonPublic);
-            return (bool)form.Invoke(new Func<bool>(() => form.Enabled && (bool)isEnabled.Invoke(null, new object[] { form.Handle })));
+            return Call(form, () => form.Enabled && (bool)isEnabled.Invoke(null, new object[] { form.Handle }));
+        }
+
+        /// <summary>
+        /// Runs the call in the thread of the window and gives its result. A thread that does not answer in time fails
+        /// the test, where Invoke would hold it and every test after it.
+        /// </summary>
+        private static T Call<T>(Control window, Func<T> call, int seconds = 60)
+        {
+            IAsyncResult pending = window.BeginInvoke(call);
+            if (!pending.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(seconds)))
+                throw new TimeoutException(window.GetType().Name + "'s thread does not answer");
+            return (T)window.EndInvoke(pending);
         }
 
         /// <summary>A project's cfg.xml, with these functions, as the project manager reads it.</summary>
@@ -189,7 +201,8 @@ namespace LordaLix.Tests
             SplashScreenElrivex.ShowSplashScreen();
             Thread splash = (Thread)typeof(SplashScreenElrivex).GetField("ms_oThread", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
             Assert.True(splash.IsAlive);
-            SplashScreenElrivex.CloseForm(null);
+            // The close waits for the splash's thread: on a thread of its own, so a splash that never ends fails this test.
+            Assert.True(System.Threading.Tasks.Task.Run(() => SplashScreenElrivex.CloseForm(null)).Wait(60000), "the splash did not close");
             Assert.False(splash.IsAlive);
             Assert.Null(SplashScreenElrivex.ms_frmSplash);
         }
@@ -215,11 +228,12 @@ namespace LordaLix.Tests
                         return;
                     // Asked while the main window is still dimmed behind it.
                     asked = main != null && main.Opacity < 1;
-                    login.Invoke(new Action(() =>
+                    Call(login, () =>
                     {
                         login.Controls.Find("passwordTextBox", true).Single().Text = Password;
                         ((Button)login.Controls.Find("loginButton", true).Single()).PerformClick();
-                    }));
+                        return true;
+                    });
                 });
 
                 Assert.True(asked, "the start-up login was not asked before the window was usable");
