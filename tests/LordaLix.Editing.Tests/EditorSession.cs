@@ -101,8 +101,21 @@ namespace LordaLix.Editing.Tests
         public void ClickToolbar(string item) =>
             Call("mainToolStrip_ItemClicked", Part<ToolStrip>(Form, "mainToolStrip"), new ToolStripItemClickedEventArgs(Part<ToolStripItem>(Form, item)));
 
-        public T Run<T>(Func<T> action) => (T)Form.Invoke(action);
-        public void Run(Action action) => Form.Invoke(action);
+        /// <summary>
+        /// Runs the action in the main window's thread and gives its result. A thread that does not answer in time
+        /// fails the test, where Invoke would hold it and every test after it.
+        /// </summary>
+        public T Run<T>(Func<T> action, int seconds = 60)
+        {
+            if (!Form.InvokeRequired)
+                return action();
+            IAsyncResult pending = Form.BeginInvoke(action);
+            if (!pending.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(seconds)))
+                throw new TimeoutException("the main window's thread does not answer");
+            return (T)Form.EndInvoke(pending);
+        }
+
+        public void Run(Action action) => Run(() => { action(); return true; });
 
         /// <summary>Calls one of the main window's own handlers, as its menu or toolbar does.</summary>
         public object Call(string method, params object[] arguments) => Run(() =>
