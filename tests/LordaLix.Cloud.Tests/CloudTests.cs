@@ -39,7 +39,7 @@ namespace LordaLix.Cloud.Tests
                 zip.Save(archive);
             }
             _main.Portal.Know(serial);
-            new commComponents.CfgUploader().UploadFileCloud(archive, serial, "secret", null, "0", name, "x", 1700000000).Join();
+            Assert.True(new commComponents.CfgUploader().UploadFileCloud(archive, serial, "secret", null, "0", name, "x", 1700000000).Join(TimeSpan.FromSeconds(60)), "the cloud upload did not end");
             File.Delete(archive);
         }
 

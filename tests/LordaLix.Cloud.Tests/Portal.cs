@@ -105,9 +105,18 @@ namespace LordaLix.Cloud.Tests
             Until(() => !Cloud.User.IsLoggedIn && UserButton.DropDownItems.Count == 0, "the logout did not end", 30);
         }
 
-        public T On<T>(Func<T> action)
+        /// <summary>
+        /// Runs the action in the main window's thread and gives its result. A thread that does not answer in time
+        /// fails the test, where Invoke would hold it and every test after it.
+        /// </summary>
+        public T On<T>(Func<T> action, int seconds = 60)
         {
-            return (T)Form.Invoke(action);
+            if (!Form.InvokeRequired)
+                return action();
+            IAsyncResult pending = Form.BeginInvoke(action);
+            if (!pending.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(seconds)))
+                throw new TimeoutException("the main window's thread does not answer");
+            return (T)Form.EndInvoke(pending);
         }
 
         public void Until(Func<bool> condition, string what, int seconds = 60)
