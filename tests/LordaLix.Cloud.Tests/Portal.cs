@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using ProjectManager.Business;
 using Xunit;
+using LordaLix.Tests;
 
 namespace LordaLix.Cloud.Tests
 {
@@ -105,19 +106,8 @@ namespace LordaLix.Cloud.Tests
             Until(() => !Cloud.User.IsLoggedIn && UserButton.DropDownItems.Count == 0, "the logout did not end", 30);
         }
 
-        /// <summary>
-        /// Runs the action in the main window's thread and gives its result. A thread that does not answer in time
-        /// fails the test, where Invoke would hold it and every test after it.
-        /// </summary>
-        public T On<T>(Func<T> action, int seconds = 60)
-        {
-            if (!Form.InvokeRequired)
-                return action();
-            IAsyncResult pending = Form.BeginInvoke(action);
-            if (!pending.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(seconds)))
-                throw new TimeoutException("the main window's thread does not answer");
-            return (T)Form.EndInvoke(pending);
-        }
+        /// <summary>Runs the action in the main window's thread, within a bounded time, and gives its result.</summary>
+        public T On<T>(Func<T> action, int seconds = 60) => WindowThread.Call(Form, action, seconds);
 
         public void Until(Func<bool> condition, string what, int seconds = 60)
         {

@@ -11,6 +11,7 @@ using ProjectManager.Business;
 using SmartHomeServerStandIn;
 using sysComponents;
 using Xunit;
+using LordaLix.Tests;
 
 namespace LordaLix.Deploy.Tests
 {
@@ -175,22 +176,10 @@ namespace LordaLix.Deploy.Tests
             throw new TimeoutException("no " + typeof(T).Name + " opened");
         }
 
-        /// <summary>
-        /// Runs the call in the thread of the window and gives its result. A thread that does not answer in time fails
-        /// the test, where Invoke would hold it and every test after it.
-        /// </summary>
-        public static T Call<T>(Control window, Func<T> call, int seconds = 60)
-        {
-            IAsyncResult pending = window.BeginInvoke(call);
-            if (!pending.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(seconds)))
-                throw new TimeoutException(window.GetType().Name + "'s thread does not answer");
-            return (T)window.EndInvoke(pending);
-        }
+        /// <summary>Runs the call in the thread of the window, within a bounded time, and gives its result.</summary>
+        public static T Call<T>(Control window, Func<T> call, int seconds = 60) => WindowThread.Call(window, call, seconds);
 
-        public static void Call(Control window, Action call, int seconds = 60)
-        {
-            Call(window, () => { call(); return true; }, seconds);
-        }
+        public static void Call(Control window, Action call, int seconds = 60) => WindowThread.Call(window, () => { call(); return true; }, seconds);
 
         /// <summary>The texts a window shows in its labels and lists, to read what a dialog reports.</summary>
         public static IEnumerable<string> Texts(Control parent)

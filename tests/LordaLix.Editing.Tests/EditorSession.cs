@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using ProjectManager.Business;
 using Xunit;
+using LordaLix.Tests;
 
 namespace LordaLix.Editing.Tests
 {
@@ -101,19 +102,8 @@ namespace LordaLix.Editing.Tests
         public void ClickToolbar(string item) =>
             Call("mainToolStrip_ItemClicked", Part<ToolStrip>(Form, "mainToolStrip"), new ToolStripItemClickedEventArgs(Part<ToolStripItem>(Form, item)));
 
-        /// <summary>
-        /// Runs the action in the main window's thread and gives its result. A thread that does not answer in time
-        /// fails the test, where Invoke would hold it and every test after it.
-        /// </summary>
-        public T Run<T>(Func<T> action, int seconds = 60)
-        {
-            if (!Form.InvokeRequired)
-                return action();
-            IAsyncResult pending = Form.BeginInvoke(action);
-            if (!pending.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(seconds)))
-                throw new TimeoutException("the main window's thread does not answer");
-            return (T)Form.EndInvoke(pending);
-        }
+        /// <summary>Runs the action in the main window's thread, within a bounded time, and gives its result.</summary>
+        public T Run<T>(Func<T> action, int seconds = 60) => WindowThread.Call(Form, action, seconds);
 
         public void Run(Action action) => Run(() => { action(); return true; });
 

@@ -9,6 +9,7 @@ using ProjectManager;
 using ProjectManager.Business;
 using UIComponents;
 using Xunit;
+using LordaLix.Tests;
 
 namespace LordaLix.Projects.Tests
 {
@@ -136,19 +137,8 @@ namespace LordaLix.Projects.Tests
             return On(() => Handler(Form, method).Invoke(Form, arguments));
         }
 
-        /// <summary>
-        /// Runs the action in the main window's thread and gives its result. A thread that does not answer in time
-        /// fails the test, where Invoke would hold it and every test after it.
-        /// </summary>
-        public T On<T>(Func<T> action, int seconds = 60)
-        {
-            if (!Form.InvokeRequired)
-                return action();
-            IAsyncResult pending = Form.BeginInvoke(action);
-            if (!pending.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(seconds)))
-                throw new TimeoutException("the main window's thread does not answer");
-            return (T)Form.EndInvoke(pending);
-        }
+        /// <summary>Runs the action in the main window's thread, within a bounded time, and gives its result.</summary>
+        public T On<T>(Func<T> action, int seconds = 60) => WindowThread.Call(Form, action, seconds);
 
         public void On(Action action)
         {

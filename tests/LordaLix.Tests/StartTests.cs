@@ -117,19 +117,7 @@ namespace LordaLix.Tests
         private static bool TakesInput(Form1 form)
         {
             MethodInfo isEnabled = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("IsEnabled", BindingFlags.Static | BindingFlags.NonPublic);
-            return Call(form, () => form.Enabled && (bool)isEnabled.Invoke(null, new object[] { form.Handle }));
-        }
-
-        /// <summary>
-        /// Runs the call in the thread of the window and gives its result. A thread that does not answer in time fails
-        /// the test, where Invoke would hold it and every test after it.
-        /// </summary>
-        private static T Call<T>(Control window, Func<T> call, int seconds = 60)
-        {
-            IAsyncResult pending = window.BeginInvoke(call);
-            if (!pending.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(seconds)))
-                throw new TimeoutException(window.GetType().Name + "'s thread does not answer");
-            return (T)window.EndInvoke(pending);
+            return WindowThread.Call(form, () => form.Enabled && (bool)isEnabled.Invoke(null, new object[] { form.Handle }));
         }
 
         /// <summary>A project's cfg.xml, with these functions, as the project manager reads it.</summary>
@@ -228,7 +216,7 @@ namespace LordaLix.Tests
                         return;
                     // Asked while the main window is still dimmed behind it.
                     asked = main != null && main.Opacity < 1;
-                    Call(login, () =>
+                    WindowThread.Call(login, () =>
                     {
                         login.Controls.Find("passwordTextBox", true).Single().Text = Password;
                         ((Button)login.Controls.Find("loginButton", true).Single()).PerformClick();

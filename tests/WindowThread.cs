@@ -1,0 +1,23 @@
+using System;
+using System.Windows.Forms;
+
+namespace LordaLix.Tests
+{
+    /// <summary>Calls from a test into the thread of a window of the program.</summary>
+    internal static class WindowThread
+    {
+        /// <summary>
+        /// Runs the call in the thread of the window and gives its result. A thread that does not answer in time fails
+        /// the test, where Invoke would hold it and every test after it.
+        /// </summary>
+        public static T Call<T>(Control window, Func<T> call, int seconds = 60)
+        {
+            if (!window.InvokeRequired)
+                return call();
+            IAsyncResult pending = window.BeginInvoke(call);
+            if (!pending.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(seconds)))
+                throw new TimeoutException(window.GetType().Name + "'s thread does not answer");
+            return (T)window.EndInvoke(pending);
+        }
+    }
+}
