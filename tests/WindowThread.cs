@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace LordaLix.Tests
@@ -18,6 +21,17 @@ namespace LordaLix.Tests
             if (!pending.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(seconds)))
                 throw new TimeoutException(window.GetType().Name + "'s thread does not answer");
             return (T)window.EndInvoke(pending);
+        }
+
+        /// <summary>
+        /// The open windows, read from a test's thread: when a window's thread opens or closes one while the list is
+        /// read, it is read again.
+        /// </summary>
+        public static List<Form> OpenForms()
+        {
+            for (int attempt = 0; ; attempt++)
+                try { return Application.OpenForms.Cast<Form>().ToList(); }
+                catch (InvalidOperationException) when (attempt < 100) { Thread.Sleep(10); }
         }
     }
 }

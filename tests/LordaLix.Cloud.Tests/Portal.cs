@@ -114,7 +114,7 @@ namespace LordaLix.Cloud.Tests
             DateTime deadline = DateTime.UtcNow.AddSeconds(seconds);
             while (!(Form != null && Form.IsHandleCreated ? On(condition) : condition()))
             {
-                Assert.True(DateTime.UtcNow < deadline, what + "; open: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "'")));
+                Assert.True(DateTime.UtcNow < deadline, what + "; open: " + string.Join(", ", WindowThread.OpenForms().Select(f => f.GetType().Name + " '" + f.Text + "'")));
                 Thread.Sleep(200);
             }
         }
@@ -133,7 +133,7 @@ namespace LordaLix.Cloud.Tests
             string texts = null;
             Until(() =>
             {
-                foreach (Form prompt in Application.OpenForms.Cast<Form>().Where(f => f != Form && f.Visible).ToList())
+                foreach (Form prompt in WindowThread.OpenForms().Where(f => f != Form && f.Visible).ToList())
                 {
                     Button found = Controls<Button>(prompt).FirstOrDefault(b => b.Enabled && b.Visible && b.Text.Replace("&", "") == button);
                     if (found != null)

@@ -5,6 +5,7 @@ using Ionic.Zip;
 using System.Windows.Forms;
 using SmartHomeServerStandIn;
 using Xunit;
+using LordaLix.Tests;
 
 namespace LordaLix.Deploy.Tests
 {
@@ -183,8 +184,8 @@ namespace LordaLix.Deploy.Tests
                 window.Click("exportMultisiteBtn");
                 window.Answer("Save");
                 Assert.Equal(Exported(), window.Answer("OK"));
-                for (int i = 0; i < 100 && Application.OpenForms.OfType<WaitDialog>().Any(); i++) System.Threading.Thread.Sleep(300);
-                Assert.Empty(Application.OpenForms.OfType<WaitDialog>());
+                for (int i = 0; i < 100 && WindowThread.OpenForms().OfType<WaitDialog>().Any(); i++) System.Threading.Thread.Sleep(300);
+                Assert.Empty(WindowThread.OpenForms().OfType<WaitDialog>());
                 ZipFile site = ZipFile.Read(siteFile);
                 Assert.NotNull(site["cfg.xml"]);
                 Assert.Equal(window.ProjectName, Entry(site, "cfg_server.xml", Utils.StaticRes.ImportDefaultPassword).DocumentElement.Name);
@@ -257,8 +258,8 @@ namespace LordaLix.Deploy.Tests
                 window.Answer("Yes");            // optimize the unlinked multisite away
                 window.Answer("Save");
                 Assert.Equal(Exported(), window.Answer("OK"));
-                for (int i = 0; i < 100 && Application.OpenForms.OfType<WaitDialog>().Any(); i++) System.Threading.Thread.Sleep(300);
-                Assert.Empty(Application.OpenForms.OfType<WaitDialog>());
+                for (int i = 0; i < 100 && WindowThread.OpenForms().OfType<WaitDialog>().Any(); i++) System.Threading.Thread.Sleep(300);
+                Assert.Empty(WindowThread.OpenForms().OfType<WaitDialog>());
                 Assert.False(Directory.Exists(orphan));
                 ZipFile project = ZipFile.Read(projectFile);
                 Assert.Equal(window.ProjectName, Entry(project, "cfg.xml", Utils.StaticRes.ImportDefaultPassword).DocumentElement.Name);
@@ -278,7 +279,7 @@ namespace LordaLix.Deploy.Tests
             window.Answer("Close");
             Assert.Contains(Resource("CONN_ERROR"), window.Answer("OK"));
             System.Threading.Thread.Sleep(1000);
-            Assert.Empty(Application.OpenForms.OfType<PublishWebDialog>());
+            Assert.Empty(WindowThread.OpenForms().OfType<PublishWebDialog>());
         }
 
         [Fact]

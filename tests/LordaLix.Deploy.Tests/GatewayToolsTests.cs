@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using LordaLix.Tests;
 
 namespace LordaLix.Deploy.Tests
 {
@@ -35,7 +36,7 @@ namespace LordaLix.Deploy.Tests
             window.Click("vncConnectionToolStripMenuItem");
             Form viewer = null;
             for (int i = 0; i < 100 && viewer == null; i++, System.Threading.Thread.Sleep(300))
-                viewer = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != window.Form && f.Text.StartsWith("VNC"));
+                viewer = WindowThread.OpenForms().FirstOrDefault(f => f != window.Form && f.Text.StartsWith("VNC"));
             Assert.True(viewer != null, window.OpenWindows());
             Assert.Contains("(127.0.0.2)", viewer.Text);
             MainWindow.Call(viewer, viewer.Close);

@@ -68,7 +68,7 @@ namespace LordaLix.Deploy.Tests
                 Thread.Sleep(500);
                 if (form == null || !form.IsHandleCreated) continue;
                 TreeView proLine = (TreeView)form.Controls.Find("proLineTreeView", true).Single();
-                opened = proLine.SelectedNode != null && !Application.OpenForms.OfType<WaitDialog>().Any();
+                opened = proLine.SelectedNode != null && !WindowThread.OpenForms().OfType<WaitDialog>().Any();
             }
             if (!opened) throw new TimeoutException("the project did not open");
             Form = form;
@@ -128,7 +128,7 @@ namespace LordaLix.Deploy.Tests
             {
                 try
                 {
-                    foreach (Form prompt in Application.OpenForms.Cast<Form>().Where(f => f != Form && f.Visible).ToList())
+                    foreach (Form prompt in WindowThread.OpenForms().Where(f => f != Form && f.Visible).ToList())
                     {
                         Button found = Buttons(prompt).FirstOrDefault(b => b.Enabled && b.Visible && b.Text.Replace("&", "") == button);
                         if (found != null)
@@ -152,7 +152,7 @@ namespace LordaLix.Deploy.Tests
         /// <summary>The windows open beside the main one and what they show, for a failure's message.</summary>
         public string OpenWindows()
         {
-            return string.Join("; ", Application.OpenForms.Cast<Form>().Where(f => f != Form).ToList().Select(f => f.GetType().Name + " '" + f.Text + "': " + Said(f)));
+            return string.Join("; ", WindowThread.OpenForms().Where(f => f != Form).ToList().Select(f => f.GetType().Name + " '" + f.Text + "': " + Said(f)));
         }
 
         /// <summary>A message box's text (a private field of mono's message box), else the labels and lists a window shows.</summary>
@@ -168,7 +168,7 @@ namespace LordaLix.Deploy.Tests
             DateTime deadline = DateTime.UtcNow.AddSeconds(seconds);
             while (DateTime.UtcNow < deadline)
             {
-                T shown = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T shown = WindowThread.OpenForms().OfType<T>().FirstOrDefault(f => f.Visible);
                 if (shown != null)
                     return Call(shown, () => Texts(shown).ToList());
                 Thread.Sleep(300);

@@ -10,6 +10,7 @@ using EtsAnalyzer.Models.Output;
 using sysComponents;
 using UIComponents;
 using Xunit;
+using LordaLix.Tests;
 
 namespace LordaLix.Editing.Tests
 {
@@ -40,7 +41,7 @@ namespace LordaLix.Editing.Tests
         private static T Open<T>() where T : Form
         {
             T form = null;
-            EditorSession.WaitFor(() => (form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible)) != null, typeof(T).Name + " did not open");
+            EditorSession.WaitFor(() => (form = WindowThread.OpenForms().OfType<T>().FirstOrDefault(f => f.Visible)) != null, typeof(T).Name + " did not open");
             return form;
         }
 

@@ -40,7 +40,7 @@ namespace LordaLix.Tests
         {
             try
             {
-                foreach (Form prompt in Application.OpenForms.Cast<Form>().Where(f => !(f is Form1)).ToList())
+                foreach (Form prompt in WindowThread.OpenForms().Where(f => !(f is Form1)).ToList())
                     // Posted: a window thread held by the open answers when it is free again.
                     prompt.BeginInvoke(new Action(() =>
                     {
@@ -93,7 +93,7 @@ namespace LordaLix.Tests
             while (rootNodeText != projectName && DateTime.UtcNow < deadline)
             {
                 Thread.Sleep(500);
-                form = form ?? Application.OpenForms.OfType<Form1>().FirstOrDefault();
+                form = form ?? WindowThread.OpenForms().OfType<Form1>().FirstOrDefault();
                 // Before the window is listed too: its load asks its questions first.
                 eachRound?.Invoke(form);
                 if (form == null || !form.IsHandleCreated)
@@ -101,7 +101,7 @@ namespace LordaLix.Tests
                 // Read from this thread: a call into the window's thread would compete with it for the display.
                 TreeView proLine = (TreeView)form.Controls.Find("proLineTreeView", true).Single();
                 // The open has ended when its wait dialog is gone and the first page is selected.
-                bool opened = proLine.SelectedNode != null && !Application.OpenForms.OfType<WaitDialog>().Any();
+                bool opened = proLine.SelectedNode != null && !WindowThread.OpenForms().OfType<WaitDialog>().Any();
                 rootNodeText = form.Visible && form.Opacity == 1 && opened ? proLine.Nodes[0].Text : null;
             }
             Assert.NotNull(form);
@@ -211,7 +211,7 @@ namespace LordaLix.Tests
                 bool asked = false;
                 Form1 form = WaitForProject(projectName, main =>
                 {
-                    LoginWizard login = Application.OpenForms.OfType<LoginWizard>().FirstOrDefault(f => f.Visible);
+                    LoginWizard login = WindowThread.OpenForms().OfType<LoginWizard>().FirstOrDefault(f => f.Visible);
                     if (login == null)
                         return;
                     // Asked while the main window is still dimmed behind it.
@@ -261,7 +261,7 @@ namespace LordaLix.Tests
                 while (login == null && DateTime.UtcNow < deadline)
                 {
                     Thread.Sleep(500);
-                    login = Application.OpenForms.OfType<LoginWizard>().FirstOrDefault(f => f.Visible);
+                    login = WindowThread.OpenForms().OfType<LoginWizard>().FirstOrDefault(f => f.Visible);
                 }
                 Assert.NotNull(login);
                 login.BeginInvoke(new Action(((Button)login.Controls.Find("exitButton", true).Single()).PerformClick));
