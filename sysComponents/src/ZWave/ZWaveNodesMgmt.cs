@@ -18,7 +18,7 @@ namespace sysComponents.ZWave
     {
         #region variables
         public SysZWaveController controller;
-        private static string xmlFileUrl = "http://updates.example/apps/last_version_cfg_zwavedb.xml";
+        private static string xmlFileUrl = "https://updates.example/apps/last_version_cfg_zwavedb.xml";
         private static string xmlFile = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + Path.DirectorySeparatorChar + "Elrivex" + Path.DirectorySeparatorChar + "GarvaVioConfigurator" + Path.DirectorySeparatorChar + "last_ver_zwavedb.xml";
         private static string temp_dbFile = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + Path.DirectorySeparatorChar + "Elrivex" + Path.DirectorySeparatorChar + "GarvaVioConfigurator" + Path.DirectorySeparatorChar + "temp_db.zip";
         private static string extract_path = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + Path.DirectorySeparatorChar + "Elrivex" + Path.DirectorySeparatorChar + "GarvaVioConfigurator" + Path.DirectorySeparatorChar + "extract_db_path";
