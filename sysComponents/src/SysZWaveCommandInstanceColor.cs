@@ -33,8 +33,8 @@ namespace sysComponents
         public CommunicationObject _value_W_comm_obj;
 
         /// <summary>
-        /// Controls whether the white groups are loaded from XML, turned into bus objects and shown
-        /// in the settings grid.
+        /// Controls whether the white groups are turned into bus objects and shown in the settings
+        /// grid. They are loaded and saved either way.
         /// </summary>
         public bool _enable_white;
 
@@ -90,14 +90,10 @@ namespace sysComponents
             attr = node.Attributes["value_B_group"];
             if (attr != null) if (!string.IsNullOrEmpty(attr.Value)) _value_B_group = new KnxReadGroup(true, attr.Value, null, null); else _value_B_group = new KnxReadGroup(true);
 
-            // The white read group is read only when enable_white has already been parsed above,
-            // so that attribute must stay ahead of this block. With white disabled, a stored
-            // value_W_group is ignored and the group keeps its constructor or previous value.
-            if (_enable_white)
-            {
-                attr = node.Attributes["value_W_group"];
-                if (attr != null) if (!string.IsNullOrEmpty(attr.Value)) _value_W_group = new KnxReadGroup(true, attr.Value, null, null); else _value_W_group = new KnxReadGroup(true);
-            }
+            // The white groups are read even while white is disabled, so updateNode writes them
+            // back unchanged.
+            attr = node.Attributes["value_W_group"];
+            if (attr != null) if (!string.IsNullOrEmpty(attr.Value)) _value_W_group = new KnxReadGroup(true, attr.Value, null, null); else _value_W_group = new KnxReadGroup(true);
 
             attr = node.Attributes["value_R_fb_group"];
             if (attr != null) if (!string.IsNullOrEmpty(attr.Value)) _value_R_fb_group = new KnxWriteGroup(true, attr.Value, null); else _value_R_fb_group = new KnxWriteGroup(true);
@@ -108,12 +104,8 @@ namespace sysComponents
             attr = node.Attributes["value_B_fb_group"];
             if (attr != null) if (!string.IsNullOrEmpty(attr.Value)) _value_B_fb_group = new KnxWriteGroup(true, attr.Value, null); else _value_B_fb_group = new KnxWriteGroup(true);
 
-            // The same ordering rule applies to the white feedback group.
-            if (_enable_white)
-            {
-                attr = node.Attributes["value_W_fb_group"];
-                if (attr != null) if (!string.IsNullOrEmpty(attr.Value)) _value_W_fb_group = new KnxWriteGroup(true, attr.Value, null); else _value_W_fb_group = new KnxWriteGroup(true);
-            }
+            attr = node.Attributes["value_W_fb_group"];
+            if (attr != null) if (!string.IsNullOrEmpty(attr.Value)) _value_W_fb_group = new KnxWriteGroup(true, attr.Value, null); else _value_W_fb_group = new KnxWriteGroup(true);
         }
 
 

@@ -65,6 +65,25 @@ namespace sysComponents.Missing.Tests
         }
 
         [Fact]
+        public void ColorInstanceWithWhiteDisabled_ReloadedAndSaved_KeepsItsWhiteGroups()
+        {
+            XmlDocument doc = new XmlDocument();
+            Components.ResetDescriptors();
+            SysZWaveController ctrl = Components.Create<SysZWaveController>(doc, 1);
+            XmlElement nodes = doc.CreateElement("Nodes");
+            nodes.InnerXml = "<Node id=\"5\"><Instance cmd_id=\"51\" endpoint=\"0\" use_gateway=\"1\" enable_white=\"0\" value_R_group=\"1/2/1\" value_W_group=\"1/2/3\" value_W_fb_group=\"1/2/4\"/></Node>";
+            ctrl.my_node.AppendChild(nodes);
+
+            SysZWaveController loaded = Components.Reload(doc, ctrl);
+            loaded.saveNodesToXml();
+
+            XmlElement instance = (XmlElement)loaded.my_node.SelectSingleNode("Nodes/Node/Instance");
+            Assert.Equal("1/2/1", instance.GetAttribute("value_R_group"));
+            Assert.Equal("1/2/3", instance.GetAttribute("value_W_group"));
+            Assert.Equal("1/2/4", instance.GetAttribute("value_W_fb_group"));
+        }
+
+        [Fact]
         public void GatewayAskingForLogin_IsLoggedInOnce_AndAnErrorAnswerIsReported()
         {
             using (Controller api = Gateway(Nodes.Replace("\"size\":1,", "\"size\":1,\"value\":17,").Replace("\"Lifeline\"", "\"Lifeline\",\"nodes\":[1,3],\"nodes_multi\":[4]")))
