@@ -28,7 +28,7 @@ namespace sysComponents
             GenericStatusDesc statusDesc = new GenericStatusDesc("Current_temp", name + "-" + OpenWeatherRes.Current_temp, GenericStatusDesc.GenericStatusDescType.Value, 0, null, getHtmlName(), index, this, 1, "_Current_temp_comm_obj", 10, 200, 1, this, name);
             // The first argument to SetCategory is the day group id that is shared by the points
             // of one day. Current conditions use 2, the selectable day uses 1, and forecast days
-            // one to five use 3 to 7, so the id is the day offset plus 2. For example, day three
+            // one to six use 3 to 8, so the id is the day offset plus 2. For example, day three
             // gets 5.
             statusDesc.SetCategory(2, OpenWeatherRes.today_description);
             // Each constructor call carries two numbers that play different roles. The ninth
@@ -389,55 +389,55 @@ namespace sysComponents
 
             // today plus 6
             statusDesc = new GenericStatusDesc("D6_temp", name + "-" + OpenWeatherRes.D6_temp, GenericStatusDesc.GenericStatusDescType.Value, 0, null, getHtmlName(), index, this, 84, "_D6_temp_comm_obj", 10, 200, 1, this, name);
-            statusDesc.SetCategory(7, OpenWeatherRes.todayplus6_description);
+            statusDesc.SetCategory(8, OpenWeatherRes.todayplus6_description);
             addStatusToSystem(statusDesc);
 
             statusDesc = new GenericStatusDesc("D6_tempMax", name + "-" + OpenWeatherRes.D6_tempMax, GenericStatusDesc.GenericStatusDescType.Value, 0, null, getHtmlName(), index, this, 85, "_D6_tempMax_comm_obj", 10, 200, 2, this, name);
-            statusDesc.SetCategory(7, OpenWeatherRes.todayplus6_description);
+            statusDesc.SetCategory(8, OpenWeatherRes.todayplus6_description);
             addStatusToSystem(statusDesc);
 
             statusDesc = new GenericStatusDesc("D6_tempMin", name + "-" + OpenWeatherRes.D6_tempMin, GenericStatusDesc.GenericStatusDescType.Value, 0, null, getHtmlName(), index, this, 86, "_D6_tempMin_comm_obj", 10, 200, 3, this, name);
-            statusDesc.SetCategory(7, OpenWeatherRes.todayplus6_description);
+            statusDesc.SetCategory(8, OpenWeatherRes.todayplus6_description);
             addStatusToSystem(statusDesc);
 
             statusDesc = new GenericStatusDesc("D6_clouds", name + "-" + OpenWeatherRes.D6_clouds, GenericStatusDesc.GenericStatusDescType.Value, 0, null, getHtmlName(), index, this, 87, "_D6_clouds_comm_obj", 10, 200, 5, this, name);
-            statusDesc.SetCategory(7, OpenWeatherRes.todayplus6_description);
+            statusDesc.SetCategory(8, OpenWeatherRes.todayplus6_description);
             addStatusToSystem(statusDesc);
 
             statusDesc = new GenericStatusDesc("D6_dew_point", name + "-" + OpenWeatherRes.D6_dew_point, GenericStatusDesc.GenericStatusDescType.Value, 0, null, getHtmlName(), index, this, 88, "_D6_dew_point_comm_obj", 10, 200, 6, this, name);
-            statusDesc.SetCategory(7, OpenWeatherRes.todayplus6_description);
+            statusDesc.SetCategory(8, OpenWeatherRes.todayplus6_description);
             addStatusToSystem(statusDesc);
 
             statusDesc = new GenericStatusDesc("D6_hum", name + "-" + OpenWeatherRes.D6_hum, GenericStatusDesc.GenericStatusDescType.Value, 0, null, getHtmlName(), index, this, 89, "_D6_hum_comm_obj", 10, 200, 7, this, name);
-            statusDesc.SetCategory(7, OpenWeatherRes.todayplus6_description);
+            statusDesc.SetCategory(8, OpenWeatherRes.todayplus6_description);
             addStatusToSystem(statusDesc);
 
             statusDesc = new GenericStatusDesc("D6_press", name + "-" + OpenWeatherRes.D6_press, GenericStatusDesc.GenericStatusDescType.Value, 0, null, getHtmlName(), index, this, 90, "_D6_press_comm_obj", 10, 200, 8, this, name);
-            statusDesc.SetCategory(7, OpenWeatherRes.todayplus6_description);
+            statusDesc.SetCategory(8, OpenWeatherRes.todayplus6_description);
             addStatusToSystem(statusDesc);
 
             statusDesc = new GenericStatusDesc("D6_tempfl", name + "-" + OpenWeatherRes.D6_tempfl, GenericStatusDesc.GenericStatusDescType.Value, 0, null, getHtmlName(), index, this, 91, "_D6_tempfl_comm_obj", 10, 200, 4, this, name);
-            statusDesc.SetCategory(7, OpenWeatherRes.todayplus6_description);
+            statusDesc.SetCategory(8, OpenWeatherRes.todayplus6_description);
             addStatusToSystem(statusDesc);
 
             statusDesc = new GenericStatusDesc("D6_Weather_desc", name + "-" + OpenWeatherRes.D6_Weather_desc, GenericStatusDesc.GenericStatusDescType.ValueBin, 0, null, getHtmlName(), index, this, 93, "_D6_Weather_desc_comm_obj", 10, 200, 9, this, name);
-            statusDesc.SetCategory(7, OpenWeatherRes.todayplus6_description);
+            statusDesc.SetCategory(8, OpenWeatherRes.todayplus6_description);
             addStatusToSystem(statusDesc);
 
             statusDesc = new GenericStatusDesc("D6_Weather_ID", name + "-" + OpenWeatherRes.D6_Weather_ID, GenericStatusDesc.GenericStatusDescType.Value, 0, null, getHtmlName(), index, this, 94, "_D6_Weather_ID_comm_obj", 10, 200, 10, this, name);
-            statusDesc.SetCategory(7, OpenWeatherRes.todayplus6_description);
+            statusDesc.SetCategory(8, OpenWeatherRes.todayplus6_description);
             addStatusToSystem(statusDesc);
 
             statusDesc = new GenericStatusDesc("D6_Weather_Icon", name + "-" + OpenWeatherRes.D6_Weather_Icon, GenericStatusDesc.GenericStatusDescType.ValueBin, 0, null, getHtmlName(), index, this, 95, "_D6_Weather_Icon_comm_obj", 10, 200, 11, this, name);
-            statusDesc.SetCategory(7, OpenWeatherRes.todayplus6_description);
+            statusDesc.SetCategory(8, OpenWeatherRes.todayplus6_description);
             addStatusToSystem(statusDesc);
 
             statusDesc = new GenericStatusDesc("D6_wind", name + "-" + OpenWeatherRes.D6_wind, GenericStatusDesc.GenericStatusDescType.Value, 0, null, getHtmlName(), index, this, 96, "_D6_wind_comm_obj", 10, 200, 12, this, name);
-            statusDesc.SetCategory(7, OpenWeatherRes.todayplus6_description);
+            statusDesc.SetCategory(8, OpenWeatherRes.todayplus6_description);
             addStatusToSystem(statusDesc);
 
             statusDesc = new GenericStatusDesc("D6_winddeg", name + "-" + OpenWeatherRes.D6_winddeg, GenericStatusDesc.GenericStatusDescType.Value, 0, null, getHtmlName(), index, this, 97, "_D6_winddeg_comm_obj", 10, 200, 13, this, name);
-            statusDesc.SetCategory(7, OpenWeatherRes.todayplus6_description);
+            statusDesc.SetCategory(8, OpenWeatherRes.todayplus6_description);
             addStatusToSystem(statusDesc);
 
             // dinamic day 1

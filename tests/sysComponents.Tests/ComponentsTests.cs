@@ -234,6 +234,9 @@ namespace sysComponents.Tests
             var statuses = commonDefs.statusDescs[GenericCommandDesc.generateID(weather.getHtmlName(), 0)];
             Assert.Contains(statuses.Values, s => s.name == "Current_temp");
             Assert.Contains(statuses.Values, s => s.name == "whatsshowingdinamic");
+            // Each forecast day is a category of its own: day five under 7, day six under 8.
+            Assert.All(statuses.Values.Where(s => s.name.StartsWith("D5_")), s => Assert.Equal(7, s.CategoryCode));
+            Assert.All(statuses.Values.Where(s => s.name.StartsWith("D6_")), s => Assert.Equal(8, s.CategoryCode));
         }
         [Fact]
         public void IftttAccount_KeyEditedThroughItsProperties_ReloadsAndPublishesBothTriggerCommands()
