@@ -599,7 +599,7 @@ namespace sysComponents
 				0, null, nome_oggetto, index, this, 703, 20, 20, 2).addCommandToSystem();
 
 			new GenericCommandDesc("setOutputMute", name + "-" + sysComponents.Resources.SysMatrixAudio.setOutputMute, 
-				1, new string[2] { sysComponents.Resources.SysMatrixAudio.output_number, sysComponents.Resources.SysMatrixAudio.mute_value }, new string[2] { "output_number", "mute_value" }, nome_oggetto, index, this, 704, 20, 20, 3).addCommandToSystem();
+				2, new string[2] { sysComponents.Resources.SysMatrixAudio.output_number, sysComponents.Resources.SysMatrixAudio.mute_value }, new string[2] { "output_number", "mute_value" }, nome_oggetto, index, this, 704, 20, 20, 3).addCommandToSystem();
             
 			new GenericCommandDesc("setOutputVolumeUp", name + "-" + sysComponents.Resources.SysMatrixAudio.setOutputVolumeUp,
 				1, new string[1] { sysComponents.Resources.SysMatrixAudio.output_number }, new string[1] { "output_number" }, nome_oggetto, index, this, 705, 20, 20, 4).addCommandToSystem();
@@ -621,7 +621,7 @@ namespace sysComponents
 					2, new string[2] { sysComponents.Resources.SysMatrixAudio.output_number, sysComponents.Resources.SysMatrixAudio.STIFcommand }, new string[2] { "output_number", "STIFcommand" }, nome_oggetto, index, this, 711, 20, 20, 7).addCommandToSystem();
 
 					new GenericCommandDesc("setOutputLoudness", name + "-" + sysComponents.Resources.SysMatrixAudio.setOutputLoudness,
-					1, new string[2] { sysComponents.Resources.SysMatrixAudio.output_number, sysComponents.Resources.SysMatrixAudio.loudness_value }, new string[2] { "output_number", "loudness_value" }, nome_oggetto, index, this, 710, 20, 20, 8).addCommandToSystem();
+					2, new string[2] { sysComponents.Resources.SysMatrixAudio.output_number, sysComponents.Resources.SysMatrixAudio.loudness_value }, new string[2] { "output_number", "loudness_value" }, nome_oggetto, index, this, 710, 20, 20, 8).addCommandToSystem();
 
                     break;
 				}
@@ -641,10 +641,10 @@ namespace sysComponents
 					// The Ecler commands reuse ids 710 and 711, which Tutondo also uses. Only one
 					// model is active at a time, so the two sets are never registered together.
 					new GenericCommandDesc("scrollInputUp", name + "-" + sysComponents.Resources.SysMatrixAudio.scrollInputUp,
-					2, new string[1] { sysComponents.Resources.SysMatrixAudio.output_number }, new string[1] { "output_number" }, nome_oggetto, index, this, 710, 20, 20, 9).addCommandToSystem();
+					1, new string[1] { sysComponents.Resources.SysMatrixAudio.output_number }, new string[1] { "output_number" }, nome_oggetto, index, this, 710, 20, 20, 9).addCommandToSystem();
 
 					new GenericCommandDesc("scrollInputDown", name + "-" + sysComponents.Resources.SysMatrixAudio.scrollInputDown,
-					2, new string[1] { sysComponents.Resources.SysMatrixAudio.output_number }, new string[1] { "output_number" }, nome_oggetto, index, this, 711, 20, 20, 10).addCommandToSystem();
+					1, new string[1] { sysComponents.Resources.SysMatrixAudio.output_number }, new string[1] { "output_number" }, nome_oggetto, index, this, 711, 20, 20, 10).addCommandToSystem();
 					break;
 				}
 			}

@@ -714,6 +714,10 @@ namespace sysComponents.Tests
             Assert.Equal(5800, matrix.tcp_port);
             var id = GenericCommandDesc.generateID(matrix.getHtmlName(), 4);
             Assert.True(commonDefs.commandDescs[id].ContainsKey(710));
+            // Every command declares as many parameters as it names, mute and loudness included.
+            Assert.All(commonDefs.commandDescs[id].Values, c => Assert.Equal(c.param_description?.Count ?? 0, c.num_parametri));
+            Edit(matrix, "device", SysMatrixAudioDevice.TutondoMTx816);
+            Assert.All(commonDefs.commandDescs[id].Values, c => Assert.Equal(c.param_description?.Count ?? 0, c.num_parametri));
 
             Edit(matrix, "device", SysMatrixAudioDevice.KramerVS);
             Assert.Equal(SysMatrixAudioDevice.KramerVS, Reload(doc, matrix).device);
