@@ -98,9 +98,9 @@ namespace PulsarWeb
              }
             catch (Exception )
             {
-               last_sending_time = DateTime.Now;
                 return false;
             }
+            last_sending_time = DateTime.Now;
             return true;
         }
 
