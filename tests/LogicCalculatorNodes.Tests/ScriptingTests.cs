@@ -52,5 +52,14 @@ namespace LogicCalculatorNodes.Tests
             network.NodeCollection["x"].outputConnectors[0].forceDataFromSym(2.0);
             Assert.Null(network.NodeCollection["s"].outputConnectors[0].data);
         }
+
+        [Fact]
+        public void ScriptCallingFilesInItsBodyIsBlocked()
+        {
+            LogicNetwork network = LoadWithScript("namespace Demo { public class Calc { public double MainMethod(double a) { return System.IO.File.Exists(\"none\") ? 0 : a; } } }");
+            network.NodeCollection["g"].outputConnectors[0].forceDataFromSym(true);
+            network.NodeCollection["x"].outputConnectors[0].forceDataFromSym(2.0);
+            Assert.Null(network.NodeCollection["s"].outputConnectors[0].data);
+        }
     }
 }

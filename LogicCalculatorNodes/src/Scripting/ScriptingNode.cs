@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Xml;
 using System.Reflection;
+using System.Reflection.Emit;
 
 using LogicCalculator.Utils;
 
@@ -280,7 +283,8 @@ namespace LogicCalculator.Nodes.Scripting
     }
 
     /// <summary>
-    /// Two stages: a text scan of the source, and a type scan of the compiled assembly.
+    /// Two stages: a text scan of the source, and a scan of the compiled assembly's types and of
+    /// what their method bodies use.
     /// </summary>
     public static class ScriptSecurityValidator
     {
@@ -300,6 +304,10 @@ namespace LogicCalculator.Nodes.Scripting
             "System.Reflection", "DllImport", "Marshal.",
             "Environment.Exit", "Environment.GetEnvironmentVariable", "Microsoft.Win32"
         };
+
+        // IL opcodes by value, to read method bodies.
+        private static readonly Dictionary<short, OpCode> IlOpCodes = typeof(OpCodes)
+            .GetFields(BindingFlags.Public | BindingFlags.Static).Select(f => (OpCode)f.GetValue(null)).ToDictionary(op => op.Value);
 
         // === FIRST STAGE: Source scanning (Gatekeeper forbidden keywords check) ===
         public static void ValidateSourceText(string scriptContent)
@@ -382,6 +390,32 @@ namespace LogicCalculator.Nodes.Scripting
                                     ValidateType(param.ParameterType);
                             }
                         }
+                    }
+                }
+
+                // Check method and constructor bodies: each method, field or token they use is checked
+                // by its declaring type, so a forbidden call behind a plain signature is caught too.
+                foreach (MethodBase code in methods.Concat<MethodBase>(type.GetConstructors(
+                    BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static |
+                    BindingFlags.NonPublic | BindingFlags.DeclaredOnly)))
+                {
+                    MethodBody body = code.GetMethodBody();
+                    byte[] il = body != null ? body.GetILAsByteArray() : new byte[0];
+                    for (int i = 0; i < il.Length; )
+                    {
+                        OpCode op = IlOpCodes[il[i] == 0xFE ? unchecked((short)(0xFE00 | il[i + 1])) : il[i]];
+                        i += op.Size;
+                        if (op.OperandType == OperandType.InlineMethod || op.OperandType == OperandType.InlineField || op.OperandType == OperandType.InlineTok)
+                        {
+                            MemberInfo used = code.Module.ResolveMember(BitConverter.ToInt32(il, i),
+                                type.GetGenericArguments(), code.IsGenericMethod ? code.GetGenericArguments() : null);
+                            ValidateType(used as Type ?? used.DeclaringType);
+                        }
+                        i += op.OperandType == OperandType.InlineNone ? 0
+                            : op.OperandType == OperandType.ShortInlineBrTarget || op.OperandType == OperandType.ShortInlineI || op.OperandType == OperandType.ShortInlineVar ? 1
+                            : op.OperandType == OperandType.InlineVar ? 2
+                            : op.OperandType == OperandType.InlineI8 || op.OperandType == OperandType.InlineR ? 8
+                            : op.OperandType == OperandType.InlineSwitch ? 4 + 4 * BitConverter.ToInt32(il, i) : 4;
                     }
                 }
 
