@@ -725,8 +725,6 @@ namespace UIComponents
             {
                 int zwave_node_id;
                 attr = XmlCfg.Attributes["zwave_node_id"];
-                // The endpoint attribute is read only after its command id parses. A missing
-                // endpoint attribute would then be dereferenced.
                 if (attr != null && int.TryParse(attr.Value, out zwave_node_id))
                 {
                     _zwaveCtrl.nodes.TryGetValue(zwave_node_id, out _zwave_node);
@@ -742,7 +740,7 @@ namespace UIComponents
                     if (attr != null && byte.TryParse(attr.Value, out _zwave_cmd_id))
                     {
                         attr = XmlCfg.Attributes["zwave_cmd_endpoint_setpoint"];
-                        if (byte.TryParse(attr.Value, out _zwave_cmd_endpoint))
+                        if (attr != null && byte.TryParse(attr.Value, out _zwave_cmd_endpoint))
                         {
                             _zwave_instance_setpoint = _zwave_node.getCommandInstance(_zwave_cmd_id, _zwave_cmd_endpoint);
                         }
@@ -752,7 +750,7 @@ namespace UIComponents
                     if (attr != null && byte.TryParse(attr.Value, out _zwave_cmd_id))
                     {
                         attr = XmlCfg.Attributes["zwave_cmd_endpoint_actual"];
-                        if (byte.TryParse(attr.Value, out _zwave_cmd_endpoint))
+                        if (attr != null && byte.TryParse(attr.Value, out _zwave_cmd_endpoint))
                         {
                             _zwave_instance_actual = _zwave_node.getCommandInstance(_zwave_cmd_id, _zwave_cmd_endpoint);
                         }
@@ -762,7 +760,7 @@ namespace UIComponents
                     if (attr != null && byte.TryParse(attr.Value, out _zwave_cmd_id))
                     {
                         attr = XmlCfg.Attributes["zwave_cmd_endpoint_mode"];
-                        if (byte.TryParse(attr.Value, out _zwave_cmd_endpoint))
+                        if (attr != null && byte.TryParse(attr.Value, out _zwave_cmd_endpoint))
                         {
                             _zwave_instance_mode = _zwave_node.getCommandInstance(_zwave_cmd_id, _zwave_cmd_endpoint);
                         }
@@ -772,7 +770,7 @@ namespace UIComponents
                     if (attr != null && byte.TryParse(attr.Value, out _zwave_cmd_id))
                     {
                         attr = XmlCfg.Attributes["zwave_cmd_endpoint_on_off"];
-                        if (byte.TryParse(attr.Value, out _zwave_cmd_endpoint))
+                        if (attr != null && byte.TryParse(attr.Value, out _zwave_cmd_endpoint))
                         {
                             _zwave_instance_on_off = _zwave_node.getCommandInstance(_zwave_cmd_id, _zwave_cmd_endpoint);
                         }

@@ -51,5 +51,28 @@ namespace UIComponents.Tests
             Edit(comfort, "setpointrange_mintemp_winter", 18);
             Assert.Equal(18, Reload(doc, comfort).setpointrange_mintemp_winter);
         }
+
+        [Fact]
+        public void Thermostat_WithAZWaveCommandMissingItsEndpoint_StillLoadsItsOtherCommands()
+        {
+            var controller = AddSystemComponent<sysComponents.SysZWaveController>(1);
+            var node = new sysComponents.SysZWaveController.SysZWaveNode { _NodeId = 5 };
+            var onOff = new sysComponents.SysZWaveController.SysZWaveCommandInstance(37, 0);
+            node._CommandInstances.Add(onOff);
+            controller._nodes[5] = node;
+            var doc = new XmlDocument();
+            var element = (XmlElement)Place<UIComfort>(doc).my_node;
+            element.SetAttribute("ZWaveGW_index", "1");
+            element.SetAttribute("zwave_node_id", "5");
+            element.SetAttribute("zwave_cmd_id_setpoint", "67");
+            element.SetAttribute("zwave_cmd_id_on_off", "37");
+            element.SetAttribute("zwave_cmd_endpoint_on_off", "0");
+
+            var loaded = new UIComfort();
+            Wire(loaded);
+            loaded.init(element, 0, 0);
+            Assert.Null(loaded.zwave_instance_setpoint);
+            Assert.Same(onOff, loaded.zwave_instance_on_off);
+        }
     }
 }
