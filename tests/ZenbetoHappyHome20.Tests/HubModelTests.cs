@@ -41,6 +41,18 @@ public class HubModelTests
     }
 
     [Fact]
+    public void ConnectivityMessagesOfOneTypeAndTextAreOneEntryInASet()
+    {
+        var messages = new HashSet<Zenbeto.HappyHome20.ObjModel.Offload.ConnectivityMessage>
+        {
+            new() { Type = "offline", TextId = 3, Color = 0xFF0000, Duration = 10 },
+            new() { Type = "offline", TextId = 3, Color = 0x00FF00, Duration = 30 },
+        };
+
+        Assert.Single(messages);
+    }
+
+    [Fact]
     public void ColoursConvertBetweenHsvRgbAndRgbw()
     {
         var red = ColorUtils.HSVtoRGB(new HSV(0, 1, 1));

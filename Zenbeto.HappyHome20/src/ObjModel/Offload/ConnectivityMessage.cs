@@ -31,12 +31,6 @@ namespace Zenbeto.HappyHome20.ObjModel.Offload
             var hashCode = 1356191614;
             hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(this.Type);
             hashCode = hashCode * -1521134295 + this.TextId.GetHashCode();
-            hashCode = hashCode * -1521134295 + this.Color.GetHashCode();
-            hashCode = hashCode * -1521134295 + this.Brightness.GetHashCode();
-            hashCode = hashCode * -1521134295 + this.LedEffect.GetHashCode();
-            hashCode = hashCode * -1521134295 + this.TextEffect.GetHashCode();
-            hashCode = hashCode * -1521134295 + this.Duration.GetHashCode();
-            hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(this.CustomMessage);
             return hashCode;
         }
     }
