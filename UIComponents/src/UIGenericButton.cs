@@ -105,7 +105,7 @@ namespace UIComponents
                 {
                     // When the type is rejected, the dialog is shown and the previous binding and
                     // XML attributes stay unchanged.
-                    if (value.type != GenericStatusDesc.GenericStatusDescType.ValueBin && value.type != GenericStatusDesc.GenericStatusDescType.U_CHAR_NUMERIC && value.type == GenericStatusDesc.GenericStatusDescType.U_CHAR_PERCENTAGE)
+                    if (value.type != GenericStatusDesc.GenericStatusDescType.ValueBin && value.type != GenericStatusDesc.GenericStatusDescType.U_CHAR_NUMERIC && value.type != GenericStatusDesc.GenericStatusDescType.U_CHAR_PERCENTAGE)
                     {
                         System.Windows.Forms.MessageBox.Show(commonDefs.main_form, "Status data type not compatible!");
                         return;
@@ -136,7 +136,7 @@ namespace UIComponents
             {
                 if (value != null)
                 {
-                    if (value.type != GenericStatusDesc.GenericStatusDescType.ValueBin && value.type != GenericStatusDesc.GenericStatusDescType.U_CHAR_NUMERIC && value.type == GenericStatusDesc.GenericStatusDescType.U_CHAR_PERCENTAGE)
+                    if (value.type != GenericStatusDesc.GenericStatusDescType.ValueBin && value.type != GenericStatusDesc.GenericStatusDescType.U_CHAR_NUMERIC && value.type != GenericStatusDesc.GenericStatusDescType.U_CHAR_PERCENTAGE)
                     {
                         System.Windows.Forms.MessageBox.Show(commonDefs.main_form, "Status data type not compatible!");
                         return;

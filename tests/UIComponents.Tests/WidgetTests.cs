@@ -211,6 +211,25 @@ namespace UIComponents.Tests
         }
 
         [Fact]
+        public void GenericButton_TakesAPercentageStatusForPressed_AndRefusesAText()
+        {
+            var doc = new XmlDocument();
+            var button = Place<UIGenericButton>(doc);
+            var level = new GenericStatusDesc("Level", "", GenericStatusDesc.GenericStatusDescType.U_CHAR_PERCENTAGE, 0, null, "dimmer", 1, null, 2, null);
+            var text = new GenericStatusDesc("Text", "", GenericStatusDesc.GenericStatusDescType.String, 0, null, "label", 1, null, 3, null);
+            // The refusal shows a message box; the timer answers it.
+            using (var answer = new Timer { Interval = 100 })
+            {
+                answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList().ForEach(f => f.Close());
+                answer.Start();
+                button.status_for_pressed = level;
+                button.status_for_pressed = text;
+            }
+
+            Assert.Equal(level.id, ((XmlElement)button.my_node).GetAttribute("status_id_for_pressed"));
+        }
+
+        [Fact]
         public void IntercomButton_HidingItsPanelResetsTheScale_AndReloads()
         {
             var doc = new XmlDocument();
