@@ -79,9 +79,9 @@ namespace UIComponents
 			if (value != null && destinationType == typeof(string) && value.GetType() == typeof(SysTesterTest))
 			{
 				SysTesterTest test = (SysTesterTest)value;
-				// Only tests whose index is still in the list get a name. Everything else converts
-				// to null, not through the base.
-				if (m_list.Any(t => t.index == test.index))
+				// Once the list is built, only tests whose index is still in it get a name.
+				// Everything else converts to null, not through the base.
+				if (m_list == null || m_list.Any(t => t.index == test.index))
 				{
 					return test.name;
 				}

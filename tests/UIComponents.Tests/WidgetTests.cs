@@ -230,6 +230,13 @@ namespace UIComponents.Tests
         }
 
         [Fact]
+        public void TestConverter_NamesATestBeforeTheGridAsksForTheList()
+        {
+            var test = new SysTesterTest { name = "Door", index = 0 };
+            Assert.Equal("Door", new UITestConverter().ConvertTo(null, null, test, typeof(string)));
+        }
+
+        [Fact]
         public void IntercomButton_HidingItsPanelResetsTheScale_AndReloads()
         {
             var doc = new XmlDocument();
