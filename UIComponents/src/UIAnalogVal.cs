@@ -392,7 +392,7 @@ namespace UIComponents
 					if (currentAttribute1 != null && byte.TryParse(currentAttribute1.Value, out commandID))
 					{
 						currentAttribute1 = XmlCfg.Attributes["zwave_cmd_endpoint"];
-						if (byte.TryParse(currentAttribute1.Value, out endPointID)) _zwave_instance = _zwave_node.getCommandInstance(commandID, endPointID);
+						if (currentAttribute1 != null && byte.TryParse(currentAttribute1.Value, out endPointID)) _zwave_instance = _zwave_node.getCommandInstance(commandID, endPointID);
 					}
 				}
 
@@ -409,7 +409,7 @@ namespace UIComponents
 					if (currentAttribute1 != null && byte.TryParse(currentAttribute1.Value, out commandID))
 					{
 						currentAttribute1 = XmlCfg.Attributes["zwave_cmd_send_endpoint"];
-						if (byte.TryParse(currentAttribute1.Value, out endPointID)) _zwave_instance_send = _zwave_node_send.getCommandInstance(commandID, endPointID);
+						if (currentAttribute1 != null && byte.TryParse(currentAttribute1.Value, out endPointID)) _zwave_instance_send = _zwave_node_send.getCommandInstance(commandID, endPointID);
 					}
 				}
 			}

@@ -561,7 +561,7 @@ namespace UIComponents
                     if (xmlAttribute2 != null && byte.TryParse(xmlAttribute2.Value, out commandId))
                     {
                         xmlAttribute2 = XmlCfg.Attributes["zwave_cmd_endpoint"];
-                        if (byte.TryParse(xmlAttribute2.Value, out endpointId))
+                        if (xmlAttribute2 != null && byte.TryParse(xmlAttribute2.Value, out endpointId))
                         {
                             _zwave_instance = _zwave_node.getCommandInstance(commandId, endpointId);
                         }

@@ -387,7 +387,7 @@ namespace UIComponents
                         // The endpoint attribute is read only after the command id parsed; both
                         // are written together by the zwave_instance setter.
                         tempAttribute = XmlCfg.Attributes["zwave_cmd_endpoint"];
-                        if (byte.TryParse(tempAttribute.Value, out tempB2))
+                        if (tempAttribute != null && byte.TryParse(tempAttribute.Value, out tempB2))
                         {
                             _zwave_instance = _zwave_node.getCommandInstance(tempB1, tempB2);
                         }

@@ -363,7 +363,7 @@ namespace sysComponents
                 if (byte.TryParse(att_loc.Value, out _zwaveGW_instance_id))
                 {
                     att_loc = XmlCfg.Attributes["zwave_cmd_endpoint"];
-                    byte.TryParse(att_loc.Value, out _zwaveGW_instance_endpoint);
+                    if (att_loc != null) byte.TryParse(att_loc.Value, out _zwaveGW_instance_endpoint);
                 }
 
             // Outside the main project, the comm object is not rebuilt by
