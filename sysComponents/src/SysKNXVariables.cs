@@ -285,8 +285,7 @@ namespace sysComponents
        
 
         /// <summary>
-        /// This relies on IndexOfKNXGroup, which is shown returning null here, so reading
-        /// PointersCollection would throw.
+        /// The pointers found by IndexOfKNXGroup are kept in CollObjPtr for the search window.
         /// </summary>
         public override bool HasKNXGroup(string knxGroup)
         {
@@ -296,20 +295,20 @@ namespace sysComponents
 
         public override CollectionEditorPlusItemPointer IndexOfKNXGroup(string knxGroup)
         {
-            // Each match builds an anonymous object that is then discarded. The method always
-            // returns null.
+            // One pointer for the trigger group and one for each variable that uses the group.
+            CollectionEditorPlusItemPointer ptr = new CollectionEditorPlusItemPointer(this);
             if (_write_trigger_knx_group.hasKNXGroup(knxGroup))
             {
-                var trigger_item = new { name = "Trigger KNX group", type = "Write_trigger_knx_group", group = knxGroup };
+                ptr.PointersCollection.Add(new PointerItem("Trigger KNX group"));
             }
             foreach (SysKNXVariable c in variables)
             {
                 if (c.KNX_group.hasKNXGroup(knxGroup))
                 {
-                    var variable_item = new { name = c.name, type = "Variables", knx_group = c.KNX_group };
+                    ptr.PointersCollection.Add(new PointerItem(c.name));
                 }
             }
-            return null;
+            return ptr;
         }
 
         public override void SelectObject()

@@ -974,5 +974,16 @@ namespace sysComponents.Tests
                 System.Threading.Thread.CurrentThread.CurrentCulture = culture;
             }
         }
+
+        [Fact]
+        public void KnxVariables_SearchedByGroup_ListTheVariableThatUsesIt()
+        {
+            var doc = new XmlDocument();
+            var variables = Create<SysKNXVariables>(doc, 0);
+            Edit(variables, "variables", new List<SysKNXVariable> { new SysKNXVariable { name = "Level", KNX_group = new KnxWriteGroup(true, "1/2/3") } });
+            Assert.True(variables.HasKNXGroup("1/2/3"));
+            Assert.Equal("Level", Assert.Single(variables.CollObjPtr.PointersCollection).PointerLabel);
+            Assert.False(variables.HasKNXGroup("1/2/4"));
+        }
     }
 }
