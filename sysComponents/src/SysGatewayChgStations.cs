@@ -35,6 +35,8 @@ namespace sysComponents
             // the XML always mirrors the dictionary after an edit.
             set
             {
+                // Rimuove la vecchia lista dei comandi relativa agli stations
+                removeCommandDescs();
                 _stations = value;
                 XmlDocument doc = my_node.OwnerDocument;
                 XmlNode Values = my_node["Values"];
@@ -52,8 +54,6 @@ namespace sysComponents
                     station.updateNode(ref station_elem);
                     Values.AppendChild(station_elem);
                 }
-                // Rimuove la vecchia lista dei comandi relativa agli stations
-                removeCommandDescs();
                 // Rigenera i comandi relativi agli stations
                 generateCommandDescs();
             }

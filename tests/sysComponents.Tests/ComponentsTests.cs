@@ -554,6 +554,20 @@ namespace sysComponents.Tests
         }
 
         [Fact]
+        public void ChargingStations_StationRemovedThroughItsProperties_LosesItsCommands()
+        {
+            var doc = new XmlDocument();
+            var gateway = Create<SysGatewayChgStations>(doc, 0);
+            var garage = new ChgStations.ChgStation { parent = gateway, index = 1, name = "Garage" };
+            var yard = new ChgStations.ChgStation { parent = gateway, index = 2, name = "Yard" };
+            Edit(gateway, "stations", new Dictionary<int, ChgStations.ChgStation> { { 1, garage }, { 2, yard } });
+            // The editor hands back a new dictionary without the removed station.
+            Edit(gateway, "stations", new Dictionary<int, ChgStations.ChgStation> { { 1, garage } });
+            Assert.True(commonDefs.commandDescs.ContainsKey(GenericCommandDesc.generateID(gateway.getHtmlName(), 1)));
+            Assert.False(commonDefs.commandDescs.ContainsKey(GenericCommandDesc.generateID(gateway.getHtmlName(), 2)));
+        }
+
+        [Fact]
         public void Velux_LastConnectionSavedAsAFileTime_ShowsInTheGridAsItsDate()
         {
             var doc = new XmlDocument();
