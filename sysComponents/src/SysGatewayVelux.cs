@@ -163,8 +163,10 @@ namespace sysComponents
             get => elements; /* Valore Proprietà in Lettura */
             set
             {
-                // Assigning a new dictionary regenerates the command list, which first removes the
-                // commands of the current elements; init assigns an empty one before loading.
+                // The commands of the elements being replaced are removed first, then the command
+                // list is regenerated; init assigns an empty one before loading.
+                if (elements != null)
+                    removeCommandDescs();
                 elements = value;
                 /* Evento generale richiesto in scrittura */
                 generateCommandDescs();

@@ -554,6 +554,16 @@ namespace sysComponents.Tests
         }
 
         [Fact]
+        public void Velux_ElementRemovedThroughItsProperties_LosesItsCommands()
+        {
+            var doc = new XmlDocument();
+            var velux = Create<SysGatewayVelux>(doc, 0);
+            Edit(velux, "data", new Dictionary<int, SysGatewayVeluxElement> { { 3, new SysGatewayVeluxElement { parent = velux, index = 3, name = "Roof window" } } });
+            Edit(velux, "data", new Dictionary<int, SysGatewayVeluxElement>());
+            Assert.False(commonDefs.commandDescs.ContainsKey(GenericCommandDesc.generateID(velux.getHtmlName(), 3)));
+        }
+
+        [Fact]
         public void ChargingStations_StationRemovedThroughItsProperties_LosesItsCommands()
         {
             var doc = new XmlDocument();
