@@ -132,20 +132,18 @@ namespace sysComponents
 
             // The intervals are read before the minimum temperatures so the derived maximum uses
             // the loaded interval. With the defaults, 14 + 12 = 26. The maximum is never read from
-            // XML; it is always recomputed here.
+            // XML; it is always recomputed here, also when only the interval was saved.
             if (XmlCfg.Attributes["winter_min_temp"] != null)
             {
                 _winter_min_temp = int.Parse(XmlCfg.Attributes["winter_min_temp"].Value);
-                // The maximum stays at its default of 26 unless winter_min_temp is present in the
-                // XML, even when winter_interval was loaded.
-                _winter_max_temp = _winter_min_temp + _winter_interval;
             }
+            _winter_max_temp = _winter_min_temp + _winter_interval;
 
             if (XmlCfg.Attributes["summer_min_temp"] != null)
             {
                 _summer_min_temp = int.Parse(XmlCfg.Attributes["summer_min_temp"].Value);
-                _summer_max_temp = _summer_min_temp + _summer_interval;
             }
+            _summer_max_temp = _summer_min_temp + _summer_interval;
 
             if (XmlCfg.Attributes["status_fb_group"] != null)
                 _status_fb_group = new KnxWriteGroup(true, XmlCfg.Attributes["status_fb_group"].Value, null);

@@ -1000,6 +1000,15 @@ namespace sysComponents.Tests
         }
 
         [Fact]
+        public void ChronoTermo_OnlyTheWinterIntervalEdited_ReloadsWithTheMaximumOfThatInterval()
+        {
+            var doc = new XmlDocument();
+            var chrono = Create<SysChronoTermo>(doc, 1);
+            Edit(chrono, "winter_interval", 8);
+            Assert.Equal(22, Reload(doc, chrono).winter_max_temp);
+        }
+
+        [Fact]
         public void KnxVariables_SearchedByGroup_ListTheVariableThatUsesIt()
         {
             var doc = new XmlDocument();
