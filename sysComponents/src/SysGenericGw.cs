@@ -201,7 +201,7 @@ namespace sysComponents {
             dpt = CommunicationObject.ObjFunctionType.value1bytesigned;
             break;
             case SysGenericGwFromKnxType.UInt_1byte:
-            dpt = CommunicationObject.ObjFunctionType.value1bytesigned;
+            dpt = CommunicationObject.ObjFunctionType.value1byte;
             break;
             case SysGenericGwFromKnxType.bit:
             dpt = CommunicationObject.ObjFunctionType.on_off;

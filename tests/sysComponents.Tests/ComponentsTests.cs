@@ -1009,6 +1009,18 @@ namespace sysComponents.Tests
         }
 
         [Fact]
+        public void GenericGateway_UnsignedByteRule_GetsAnUnsignedByteObject()
+        {
+            var doc = new XmlDocument();
+            var gateway = Create<SysGenericGw>(doc, 0);
+            var rule = new SysGenericGwFromKnx { parent = gateway, KNX_group = new KnxReadGroup(true, "1/2/3"), teleType = SysGenericGwFromKnxType.UInt_1byte };
+            Edit(gateway, "fromKnx", new List<SysGenericGwFromKnx> { rule });
+            var ets = new System.Collections.Hashtable();
+            Assert.True(gateway.generateCommunicationObj(gateway.my_node, new System.Collections.ArrayList(), ets));
+            Assert.Equal(KNXTelegramType.ByteUnsigned, ((KNXObject)ets[rule.KNX_group.groups[0].RawAddress]).type);
+        }
+
+        [Fact]
         public void KnxVariables_SearchedByGroup_ListTheVariableThatUsesIt()
         {
             var doc = new XmlDocument();
