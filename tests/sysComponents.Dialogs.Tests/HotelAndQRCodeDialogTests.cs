@@ -144,6 +144,40 @@ namespace sysComponents.Dialogs.Tests
         }
     }
 
+    public class GroupManagerDialogTests
+    {
+        /// <summary>A page lamp: it points back at the group element that links it.</summary>
+        class Lamp
+        {
+            public SysGroupLight _groupedControlElement;
+        }
+
+        [Fact]
+        public void LightsEditor_Cancelled_LeavesTheLampPointingAtTheKeptLight()
+        {
+            commonDefs.commandDescs = new Utils.OrderedDictionary<string, Dictionary<int, GenericCommandDesc>>();
+            var doc = new XmlDocument();
+            doc.AppendChild(doc.CreateElement("system"));
+            var group = new SysGroupManager { propEditorRefresh = () => { } };
+            Assert.True(group.initWithContainer(doc.DocumentElement, 1, ""));
+            var lamp = new Lamp();
+            var light = new SysGroupLight { index = 0, name = "Hall", ref_object = lamp };
+            group.lights = new Dictionary<int, SysGroupLight> { { 0, light } };
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.OfType<CollectionEditorPlus>().FirstOrDefault();
+                if (form == null) return;
+                timer.Stop();
+                form.Close();
+            };
+            timer.Start();
+            var property = TypeDescriptor.GetProperties(group)["lights"];
+            Assert.Same(group.lights, ((UITypeEditor)property.GetEditor(typeof(UITypeEditor))).EditValue(new GridContext(group, property), null, group.lights));
+            Assert.Same(light, lamp._groupedControlElement);
+        }
+    }
+
     /// <summary>The context the property grid hands an editor or converter.</summary>
     sealed class GridContext : ITypeDescriptorContext
     {
