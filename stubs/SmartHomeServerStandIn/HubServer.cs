@@ -38,6 +38,8 @@ namespace SmartHomeServerStandIn
         private readonly Dictionary<string, JObject> parameters = new Dictionary<string, JObject>();
         /// <summary>Every command sent: channel, command and value.</summary>
         public readonly List<string> CommandsSent = new List<string>();
+        /// <summary>Every gwsmarthome-... call, by its name without the prefix.</summary>
+        public readonly List<string> Calls = new List<string>();
         /// <summary>The controller's Zigbee service, behind the zigbee-... calls.</summary>
         public readonly ZigbeeService Zigbee;
         /// <summary>The smart-plate alarms, all off until set.</summary>
@@ -157,6 +159,7 @@ namespace SmartHomeServerStandIn
                 return Zigbee.Answer(query, body);
             string cmd = (query["cmd"] ?? "").Replace("gwsmarthome-", "");
             string channel = query["channelId"];
+            Calls.Add(cmd);
             switch (cmd)
             {
                 case "checkStatus":

@@ -283,7 +283,7 @@ namespace sysComponents
 
         private void buttonCreateConfiguration_Click(object sender, EventArgs e)
         {
-            ResetConfiguration();
+            CreateConfiguration();
         }
 
         private async void ResetConfiguration()

@@ -55,6 +55,47 @@ namespace sysComponents.Dialogs.Tests
         }
 
         [Fact]
+        public void CreateConfigurationButton_AsksTheServerToCreateTheConfiguration()
+        {
+            GW_Models.GWModels.ReadAllModels();
+            using (var server = new HubServer("127.0.0.1"))
+            {
+                server.Start();
+                var doc = new XmlDocument();
+                var sys = Controller.SystemNode(doc);
+                var gateway = new SysGWSmartHome { searchObjByType = (t, b) => new List<object> { sys } };
+                Assert.True(gateway.initWithContainer(doc.DocumentElement, 1, ""));
+                var hub = new SysGWSmartHomeHub { parent = gateway, name = "Home", hubIdentifier = HubServer.HubId };
+                hub.ParseProject(server.HubJson());
+
+                var viewer = new GWSmartHomeViewer(hub);
+                var steps = new Timer { Interval = 200 };
+                int ticks = 0, clicked = 0;
+                steps.Tick += (s, e) =>
+                {
+                    ++ticks;
+                    if (clicked == 0 && (ticks > 100 || (bool)typeof(GWSmartHomeViewer).GetProperty("IsServerReady", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(viewer)))
+                    {
+                        // The diagnostic page, as its status label opens it, and its create-configuration button.
+                        typeof(GWSmartHomeViewer).GetMethod("statusLabelDiagnostic_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(viewer, new object[] { null, EventArgs.Empty });
+                        Controller.Field<Button>(viewer, "buttonCreateConfiguration").PerformClick();
+                        clicked = ticks;
+                    }
+                    else if (clicked > 0 && (ticks > clicked + 50 || server.Calls.Contains("createConfiguration") || server.Calls.Contains("resetConfiguration")))
+                    {
+                        steps.Stop();
+                        viewer.Close();
+                    }
+                };
+                viewer.Shown += (s, e) => steps.Start();
+                viewer.showGWSmartHomeDialog(false, null, null);
+
+                Assert.Contains("createConfiguration", server.Calls);
+                Assert.DoesNotContain("resetConfiguration", server.Calls);
+            }
+        }
+
+        [Fact]
         public void BatterylessQRCode_GivesTheDeviceIdAndKey()
         {
             BatterylessUtils.ExtractQRCodeInfo("GPD:0170abcd;KEY:0123456789abcdef0123456789ABCDEF;TYPE:2", out string id, out string key);
