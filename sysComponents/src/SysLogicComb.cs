@@ -271,7 +271,7 @@ namespace sysComponents
         {
             CollectionEditorPlusItemPointer tmpPtr = IndexOfKNXGroup(knxGroup);
             CollObjPtr = tmpPtr;
-            return tmpPtr.PointersCollection.Count > 0;
+            return tmpPtr != null && tmpPtr.PointersCollection.Count > 0;
         }
 
         public override CollectionEditorPlusItemPointer IndexOfKNXGroup(string knxGroup)

@@ -1029,6 +1029,8 @@ namespace sysComponents.Tests
             Assert.True(variables.HasKNXGroup("1/2/3"));
             Assert.Equal("Level", Assert.Single(variables.CollObjPtr.PointersCollection).PointerLabel);
             Assert.False(variables.HasKNXGroup("1/2/4"));
+            // A logic block, which lists no group, is passed over by the same search.
+            Assert.False(Create<SysLogicComb>(doc, 1).HasKNXGroup("1/2/3"));
         }
     }
 }
