@@ -53,6 +53,13 @@ namespace sysComponents
                 }
                 value = val;
             }
+            else
+            {
+                // The copies took over the controls' back-pointers; the kept groups take them back.
+                foreach (SysGroupThermo elem in val.Values)
+                    if (elem.ref_object != null)
+                        elem.updateGroupControlElement(elem.ref_object, elem);
+            }
             OwnerObj.EditingThermos = null;
             UndoRedoManager.Instance().restoreStackCondition();
             return value;
