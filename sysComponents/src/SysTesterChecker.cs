@@ -154,7 +154,7 @@ namespace sysComponents
                         switch (st._knx_data_type)
                         {
                             case SysLogValueType.UInt_1byte:
-                                funcType = CommunicationObject.ObjFunctionType.value1bytesigned;
+                                funcType = CommunicationObject.ObjFunctionType.value1byte;
                                 break;
                             case SysLogValueType.bit:
                                 funcType = CommunicationObject.ObjFunctionType.on_off;
