@@ -399,24 +399,8 @@ namespace LogicCalculator.Nodes.Scripting
                     BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static |
                     BindingFlags.NonPublic | BindingFlags.DeclaredOnly)))
                 {
-                    MethodBody body = code.GetMethodBody();
-                    byte[] il = body != null ? body.GetILAsByteArray() : new byte[0];
-                    for (int i = 0; i < il.Length; )
-                    {
-                        OpCode op = IlOpCodes[il[i] == 0xFE ? unchecked((short)(0xFE00 | il[i + 1])) : il[i]];
-                        i += op.Size;
-                        if (op.OperandType == OperandType.InlineMethod || op.OperandType == OperandType.InlineField || op.OperandType == OperandType.InlineTok)
-                        {
-                            MemberInfo used = code.Module.ResolveMember(BitConverter.ToInt32(il, i),
-                                type.GetGenericArguments(), code.IsGenericMethod ? code.GetGenericArguments() : null);
-                            ValidateType(used as Type ?? used.DeclaringType);
-                        }
-                        i += op.OperandType == OperandType.InlineNone ? 0
-                            : op.OperandType == OperandType.ShortInlineBrTarget || op.OperandType == OperandType.ShortInlineI || op.OperandType == OperandType.ShortInlineVar ? 1
-                            : op.OperandType == OperandType.InlineVar ? 2
-                            : op.OperandType == OperandType.InlineI8 || op.OperandType == OperandType.InlineR ? 8
-                            : op.OperandType == OperandType.InlineSwitch ? 4 + 4 * BitConverter.ToInt32(il, i) : 4;
-                    }
+                    foreach (MemberInfo used in MembersUsedBy(code))
+                        ValidateType(used as Type ?? used.DeclaringType);
                 }
 
                 // Check fields
@@ -438,6 +422,31 @@ namespace LogicCalculator.Nodes.Scripting
         }
 
         // Recursively verify type / generic arguments / array element types
+        /// <summary>
+        /// The methods, fields and types that a method or constructor body uses, read from its IL.
+        /// The script editor's check reads bodies through this too.
+        /// </summary>
+        public static IEnumerable<MemberInfo> MembersUsedBy(MethodBase code)
+        {
+            MethodBody body = code.GetMethodBody();
+            byte[] il = body != null ? body.GetILAsByteArray() : new byte[0];
+            for (int i = 0; i < il.Length; )
+            {
+                OpCode op = IlOpCodes[il[i] == 0xFE ? unchecked((short)(0xFE00 | il[i + 1])) : il[i]];
+                i += op.Size;
+                if (op.OperandType == OperandType.InlineMethod || op.OperandType == OperandType.InlineField || op.OperandType == OperandType.InlineTok)
+                {
+                    yield return code.Module.ResolveMember(BitConverter.ToInt32(il, i),
+                        code.DeclaringType.GetGenericArguments(), code.IsGenericMethod ? code.GetGenericArguments() : null);
+                }
+                i += op.OperandType == OperandType.InlineNone ? 0
+                    : op.OperandType == OperandType.ShortInlineBrTarget || op.OperandType == OperandType.ShortInlineI || op.OperandType == OperandType.ShortInlineVar ? 1
+                    : op.OperandType == OperandType.InlineVar ? 2
+                    : op.OperandType == OperandType.InlineI8 || op.OperandType == OperandType.InlineR ? 8
+                    : op.OperandType == OperandType.InlineSwitch ? 4 + 4 * BitConverter.ToInt32(il, i) : 4;
+            }
+        }
+
         private static void ValidateType(Type type)
         {
             if (type == null) return;

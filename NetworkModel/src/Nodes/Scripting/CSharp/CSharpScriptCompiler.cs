@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
-using System.Reflection.Emit;
 using System.Security;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -187,10 +186,6 @@ namespace NetworkModel.Nodes.Scripting.CSharp
             "Microsoft.Win32"
         };
 
-        // IL opcodes by value, to read method bodies
-        private static readonly Dictionary<short, OpCode> IlOpCodes = typeof(OpCodes)
-            .GetFields(BindingFlags.Public | BindingFlags.Static).Select(f => (OpCode)f.GetValue(null)).ToDictionary(op => op.Value);
-
         public static void ValidateSourceText(string scriptContent)
         {
             if (string.IsNullOrEmpty(scriptContent))
@@ -266,24 +261,8 @@ namespace NetworkModel.Nodes.Scripting.CSharp
                 // declaring type, however its name was written in the source
                 foreach (MethodBase code in methods.Concat<MethodBase>(type.GetConstructors(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly)))
                 {
-                    var body = code.GetMethodBody();
-                    byte[] il = body != null ? body.GetILAsByteArray() : new byte[0];
-                    for (int i = 0; i < il.Length; )
-                    {
-                        OpCode op = IlOpCodes[il[i] == 0xFE ? unchecked((short)(0xFE00 | il[i + 1])) : il[i]];
-                        i += op.Size;
-                        if (op.OperandType == OperandType.InlineMethod || op.OperandType == OperandType.InlineField || op.OperandType == OperandType.InlineTok)
-                        {
-                            MemberInfo used = code.Module.ResolveMember(BitConverter.ToInt32(il, i),
-                                type.GetGenericArguments(), code.IsGenericMethod ? code.GetGenericArguments() : null);
-                            ValidateType(used as Type ?? used.DeclaringType);
-                        }
-                        i += op.OperandType == OperandType.InlineNone ? 0
-                            : op.OperandType == OperandType.ShortInlineBrTarget || op.OperandType == OperandType.ShortInlineI || op.OperandType == OperandType.ShortInlineVar ? 1
-                            : op.OperandType == OperandType.InlineVar ? 2
-                            : op.OperandType == OperandType.InlineI8 || op.OperandType == OperandType.InlineR ? 8
-                            : op.OperandType == OperandType.InlineSwitch ? 4 + 4 * BitConverter.ToInt32(il, i) : 4;
-                    }
+                    foreach (MemberInfo used in LogicCalculator.Nodes.Scripting.ScriptSecurityValidator.MembersUsedBy(code))
+                        ValidateType(used as Type ?? used.DeclaringType);
                 }
 
                 // 3. Field declarations & types
