@@ -297,7 +297,7 @@ namespace PrinoTec
         {
             try
             {
-                foreach (string productCode in EnumerateRelatedProducts(ProductUpgradeCode))
+                foreach (string productCode in EnumerateRelatedProducts(ProductUpgradeCode).ToList())
                 {
                     try
                     {
