@@ -117,8 +117,10 @@ namespace commComponents
 
         /// <summary>
         /// Conversion runs only when no cached PDF exists. After Generate writes new content, Clear
-        /// must run first, or the old PDF is reused.
+        /// must run first, or the old PDF is reused. The export and the mail threads call it in
+        /// turn, so one converter run fills the cache for both.
         /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         internal void Export(string moveFilePath)
         {
             if (!File.Exists(ExportedFilePath))
