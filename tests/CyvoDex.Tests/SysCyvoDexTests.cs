@@ -33,6 +33,24 @@ namespace CyvoDex.Tests
             Assert.Equal(new byte[] { 0x00, 0xDB, 0xDC, 0xC0 }, frame.Skip(frame.Length - 4));
             Assert.Equal(40, frame.Length);
         }
+
+        [Fact]
+        public void SceneListReplyKeepsEveryScene()
+        {
+            // header 4 bytes | count | (ID, 64-byte name) per scene | remaining
+            byte[] reply = new byte[4 + 1 + 2 * 65 + 1];
+            reply[4] = 2;
+            reply[5] = 7;
+            reply[6] = (byte)'A';
+            reply[70] = 9;
+            reply[71] = (byte)'B';
+            var scenes = new AllScenes();
+
+            scenes.AddByteArray(reply);
+
+            Assert.Equal(new byte[] { 7, 9 }, scenes.Keys);
+            Assert.Equal("B", scenes[9].Name);
+        }
     }
 
     public class SysCyvoDexTests : IDisposable
