@@ -181,6 +181,22 @@ namespace LogicCalculatorNodes.Tests
         }
 
         [Fact]
+        public void DelayedFilterSendsItsValueWhenTheNextInputIsStopped()
+        {
+            // 1 passes, 0 stops; every value waits one second.
+            LogicNetwork network = Load("<Document><Nodes><Input.KNXinput GUID='k' val_type='0'/>"
+                + "<Logic.FilterNode GUID='f' filter_type='0' delay_type='3' delay_uom='1' delay='1'><Inputs><Input index='0'/></Inputs><Outputs><Output index='0'/></Outputs></Logic.FilterNode>"
+                + "</Nodes><Connections>" + Link("k", 0, "f", 0) + "</Connections></Document>");
+            DateTime start = DateTime.Now;
+            network.engine.Prepare(start);
+            var input = network.NodeCollection["k"].outputConnectors[0];
+            input.forceDataFromSym(true);
+            input.forceDataFromSym(false);
+            network.engine.Tick(start.AddSeconds(2));
+            Assert.Equal(true, Out(network, "f"));
+        }
+
+        [Fact]
         public void DateInputWithAStartValueLetsTheSchemeStart()
         {
             LogicNetwork network = Load("<Document><Nodes><Input.KNXinput GUID='d' val_type='12' startup_val='2'/>"

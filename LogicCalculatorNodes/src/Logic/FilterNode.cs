@@ -107,8 +107,8 @@ namespace LogicCalculator.Nodes.Logic
         }
 
         /// <summary>
-        /// Polled externally; sends val_to_send once due_time is reached. A newer input while
-        /// running overwrites val_to_send and due_time, so only the latest value goes out.
+        /// Polled externally; sends val_to_send once due_time is reached. A newer value to send
+        /// while running overwrites val_to_send and due_time, so only the latest value goes out.
         /// </summary>
         public override void TimedAction(int timestamp, DateTime now)
         {
@@ -301,12 +301,12 @@ namespace LogicCalculator.Nodes.Logic
                     }
                 }
 
-                // Set before evaluateDelay, which tests this field, and kept for TimedAction to
-                // send later.
-                val_to_send = to_send_raw;
-
                 if (value_changed)
                 {
+                    // Set before evaluateDelay, which tests this field, and kept for TimedAction to
+                    // send later; a stopped or unchanged value leaves a pending one as it is.
+                    val_to_send = to_send_raw;
+
                     if (evaluateDelay(to_send_raw))
                     {
                         // Returning here leaves the output unchanged until TimedAction fires;
