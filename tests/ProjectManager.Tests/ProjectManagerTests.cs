@@ -141,6 +141,15 @@ namespace ProjectManager.Tests
         }
 
         [Fact]
+        public void AscendingServerSerialListsTheLowestSerialFirst()
+        {
+            CreateProject("SerialB", "2");
+            CreateProject("SerialA", "1");
+            var sorted = StoredProjectsShared.SortAndOrderProjects(OrderBy.ServerSerial, SortingOrder.Ascending).Where(p => p.Name.StartsWith("Serial"));
+            Assert.Equal(new[] { "SerialA", "SerialB" }, sorted.Select(p => p.Name));
+        }
+
+        [Fact]
         public void OpenWindowListsTheStoredProjectsAndPinsOneFirst()
         {
             CreateProject("Alpha");

@@ -82,7 +82,7 @@ namespace ProjectManager.Business
                 }
                 else
                 {
-                    sortedOtherProjects = otherProjects.OrderByDescending(ob => ob.ServerSerial);
+                    sortedOtherProjects = otherProjects.OrderBy(ob => ob.ServerSerial);
                 }
             }
             else
@@ -101,7 +101,7 @@ namespace ProjectManager.Business
                 }
                 else
                 {
-                    sortedOtherProjects = otherProjects.OrderBy(ob => ob.ServerSerial);
+                    sortedOtherProjects = otherProjects.OrderByDescending(ob => ob.ServerSerial);
                 }
             }
 
