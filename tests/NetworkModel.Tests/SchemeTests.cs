@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using commComponents;
 using LogicCalculator;
 using Xunit;
 
@@ -86,6 +88,25 @@ namespace NetworkModel.Tests
             network.createNewNode("Output.Command", 10, 200, ref owner);
             Assert.Equal(3, network.Nodes.Count);
             Assert.IsType<Nodes.Output.CommandViewModel>(network.Nodes[2]);
+        }
+
+        [Fact]
+        public void ClearedCommandDropsItsParameterInputs()
+        {
+            NetworkViewModel network = NewScheme(out _);
+            Form owner = null;
+            network.createNewNode("Output.Command", 10, 200, ref owner);
+            var command = (Nodes.Output.CommandViewModel)network.Nodes[2];
+            if (commonDefs.commandDescs == null)
+                commonDefs.commandDescs = new Utils.OrderedDictionary<string, Dictionary<int, GenericCommandDesc>>();
+            var dim = new GenericCommandDesc("dim", "Dim", 1, new[] { "level" }, new[] { "{0}" }, "Lamp", 1, null, 7);
+            commonDefs.commandDescs[dim.id] = new Dictionary<int, GenericCommandDesc> { { 7, dim } };
+            command.command = dim;
+            command._commandParameters[0].is_input = true;
+            Link(network, network.Nodes[0], command);
+
+            command.command = null;
+            Assert.Empty(command.InputConnectors);
         }
 
         [Fact]

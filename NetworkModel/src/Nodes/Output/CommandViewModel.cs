@@ -226,6 +226,7 @@ namespace NetworkModel.Nodes.Output
                     _command = null;
                     _command_code = -1;
                     _command_id = null;
+                    removeInputsForParams();
                     prepareForCommand();
                     NodeType = NodesInfo.Output_Command;
                 }
