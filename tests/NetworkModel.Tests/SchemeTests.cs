@@ -110,6 +110,20 @@ namespace NetworkModel.Tests
         }
 
         [Fact]
+        public void MatrixWireRemovedAfterATypeSwitchIsUnlinked()
+        {
+            NetworkViewModel network = NewScheme(out _);
+            Form owner = null;
+            network.createNewNode("Logic.LogicMatrixNode", 10, 200, ref owner);
+            NodeViewModel matrix = network.Nodes[2];
+            Link(network, matrix, network.Nodes[0]);
+            matrix.GetType().GetProperty("data_type").SetValue(matrix, SysLogValueType.Int_1byte);
+
+            network.Connections[0].NullConnection();
+            Assert.Empty(matrix.refCoreNode.outputConnectors[0].connectedPorts);
+        }
+
+        [Fact]
         public void ValueTypedWhileSimulatingReachesTheLinkedBlock()
         {
             NetworkViewModel network = NewScheme(out _);

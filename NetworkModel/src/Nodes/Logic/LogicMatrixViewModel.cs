@@ -180,8 +180,8 @@ namespace NetworkModel.Nodes.Logic
 
                 #region Output
 
-                // Outputs carry no connection handling here; only their core and tree references
-                // are moved.
+                // The core node has already copied each output's links to its new core output, so
+                // only the connections and the core and tree references are moved.
                 for (int j = 0; j < this.OutputConnectors.Count; j++)
                 {
                     //Before
@@ -190,6 +190,9 @@ namespace NetworkModel.Nodes.Logic
                     //After
                     Connectors.OutputViewModel _updated_output = new Connectors.AnalogOutputViewModel(_output.Name);
 
+                    //Move the connections to the new output
+                    while (_output.AttachedConnections.Count > 0)
+                        _output.AttachedConnections[0].SourceConnector = _updated_output;
 
                     //Update New Object References
                     _updated_output.ParentNode = this;
@@ -259,6 +262,9 @@ namespace NetworkModel.Nodes.Logic
                     //After
                     Connectors.OutputViewModel _updated_output = new Connectors.Logic.LogicOutputViewModel(_output.Name);
 
+                    //Move the connections to the new output
+                    while (_output.AttachedConnections.Count > 0)
+                        _output.AttachedConnections[0].SourceConnector = _updated_output;
 
                     //Update New Object References
                     _updated_output.ParentNode = this;
