@@ -90,23 +90,43 @@ namespace NetworkModel.Tests
             Assert.IsType<Nodes.Output.CommandViewModel>(network.Nodes[2]);
         }
 
-        [Fact]
-        public void ClearedCommandDropsItsParameterInputs()
+        /// <summary>Adds a command block set to a one-parameter command of the system.</summary>
+        private static Nodes.Output.CommandViewModel AddCommand(NetworkViewModel network)
         {
-            NetworkViewModel network = NewScheme(out _);
             Form owner = null;
             network.createNewNode("Output.Command", 10, 200, ref owner);
-            var command = (Nodes.Output.CommandViewModel)network.Nodes[2];
+            var command = (Nodes.Output.CommandViewModel)network.Nodes[network.Nodes.Count - 1];
             if (commonDefs.commandDescs == null)
                 commonDefs.commandDescs = new Utils.OrderedDictionary<string, Dictionary<int, GenericCommandDesc>>();
             var dim = new GenericCommandDesc("dim", "Dim", 1, new[] { "level" }, new[] { "{0}" }, "Lamp", 1, null, 7);
             commonDefs.commandDescs[dim.id] = new Dictionary<int, GenericCommandDesc> { { 7, dim } };
             command.command = dim;
+            return command;
+        }
+
+        [Fact]
+        public void ClearedCommandDropsItsParameterInputs()
+        {
+            NetworkViewModel network = NewScheme(out _);
+            var command = AddCommand(network);
             command._commandParameters[0].is_input = true;
             Link(network, network.Nodes[0], command);
 
             command.command = null;
             Assert.Empty(command.InputConnectors);
+        }
+
+        [Fact]
+        public void ClearedCommandStaysClearedWhenTheSchemeIsReopened()
+        {
+            NetworkViewModel network = NewScheme(out string path);
+            AddCommand(network).command = null;
+            network.commitChanges(path, true);
+
+            var reloaded = new NetworkViewModel();
+            Form owner = null;
+            reloaded.initFromXml(path, ref owner);
+            Assert.Null(((Nodes.Output.CommandViewModel)reloaded.Nodes[2]).command);
         }
 
         [Fact]

@@ -226,6 +226,8 @@ namespace NetworkModel.Nodes.Output
                     _command = null;
                     _command_code = -1;
                     _command_id = null;
+                    ((XmlElement)refXmlNode).RemoveAttribute("command_id");
+                    ((XmlElement)refXmlNode).RemoveAttribute("command_code");
                     removeInputsForParams();
                     prepareForCommand();
                     NodeType = NodesInfo.Output_Command;
