@@ -632,7 +632,7 @@ namespace sysComponents
 				//LIGHT
 				foreach (var light in _light.Values)
 				{
-					if (light.selected_device.Contains(oldIeee))
+					if (light.selected_device?.Contains(oldIeee) == true)
 					{
 						light.selected_device = light.selected_device.Replace(oldIeee, newIeee);
 					}
@@ -640,7 +640,7 @@ namespace sysComponents
 				//THERMOSTAT
 				foreach (var thermo in _thermostat.Values)
 				{
-					if (thermo.selected_device.Contains(oldIeee))
+					if (thermo.selected_device?.Contains(oldIeee) == true)
 					{
 						thermo.selected_device = thermo.selected_device.Replace(oldIeee, newIeee);
 					}
@@ -648,7 +648,7 @@ namespace sysComponents
 				//SHUTTER
 				foreach (var shutter in _shutter.Values)
 				{
-					if (shutter.selected_device.Contains(oldIeee))
+					if (shutter.selected_device?.Contains(oldIeee) == true)
 					{
 						shutter.selected_device = shutter.selected_device.Replace(oldIeee, newIeee);
 					}
@@ -657,17 +657,16 @@ namespace sysComponents
 				foreach (var analog in _analog.Values)
 				{
 					var propId = analog.reported_property;
-					if (analog.selected_device.Contains(oldIeee))
+					if (analog.selected_device?.Contains(oldIeee) == true)
 					{
 						analog.selected_device = analog.selected_device.Replace(oldIeee, newIeee);
 					}
 
-					if (propId != null)
+					if (propId != null && analog.selected_device != null && reported_properties.ContainsKey(analog.selected_device))
 					{
 						// This runs after selected_device has been rewritten, so the lookup uses
-						// the new identifier key. A missing key throws KeyNotFoundException, and
-						// the empty catch below then silently skips every analog that was not yet
-						// processed.
+						// the new identifier key. An analog whose device has no entry keeps its
+						// property.
 						analog.reported_property = reported_properties[analog.selected_device].FirstOrDefault(f => f.Id == propId.Id);
 					}
 				}

@@ -96,6 +96,24 @@ namespace sysComponents.Dialogs.Tests
         }
 
         [Fact]
+        public void ReplaceDevice_MovesTheAnalogToTheNewDevice_PastALightWithNoDeviceAndAnAnalogWithNoProperties()
+        {
+            var power = new Zenbeto.HappyHome20.ObjModel.AnalogValue { Id = "power", Name = "Power" };
+            var meter = new SysGWSmartHomeAnalog { selected_device = "0011223344556677", reported_property = power };
+            var hub = new SysGWSmartHomeHub
+            {
+                light = new Dictionary<int, SysGWSmartHomeLight> { { 0, new SysGWSmartHomeLight() } },
+                analog = new Dictionary<int, SysGWSmartHomeAnalog> { { 0, new SysGWSmartHomeAnalog { selected_device = "0011223344556688" } }, { 1, meter } }
+            };
+            hub.reported_properties["0011223344556677"] = new List<Zenbeto.HappyHome20.ObjModel.AnalogValue> { power };
+
+            hub.ReplaceDevice("0011223344556677", "00112233445566AA");
+
+            Assert.Equal("00112233445566AA", meter.selected_device);
+            Assert.Same(power, meter.reported_property);
+        }
+
+        [Fact]
         public void BatterylessQRCode_GivesTheDeviceIdAndKey()
         {
             BatterylessUtils.ExtractQRCodeInfo("GPD:0170abcd;KEY:0123456789abcdef0123456789ABCDEF;TYPE:2", out string id, out string key);
