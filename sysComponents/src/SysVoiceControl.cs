@@ -1236,14 +1236,14 @@ namespace sysComponents
                 // string ends with a payload holding an empty endpoint list.
                 completeresp = completeresp + "|||" + JSONresp;
 
-                // Any exception anywhere above is caught below and the method returns "". The
-                // caller still compresses and stores that empty result, and ids keeps whatever
-                // endpoint IDs were appended before the failure.
+                // Any exception anywhere above is caught below, shown, and the method returns "".
+                // The caller still compresses and stores that empty result, and ids keeps
+                // whatever endpoint IDs were appended before the failure.
                 return completeresp;
             }
             catch (Exception e)
             {
-                Console.WriteLine(e.Message);
+                MessageBox.Show(commonDefs.main_form, e.Message);
                 return "";
             }
         }
@@ -1874,8 +1874,9 @@ namespace sysComponents
                 // the JSON.
                 return JsonConvert.SerializeObject(syncMessage, Newtonsoft.Json.Formatting.None, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
             }
-            catch
+            catch (Exception e)
             {
+                MessageBox.Show(commonDefs.main_form, e.Message);
                 return "";
             }
         }

@@ -1,8 +1,10 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Windows.Forms;
 using System.Xml;
 using commComponents;
 using Ionic.Zlib;
@@ -44,6 +46,27 @@ namespace sysComponents.Missing.Tests
             // A scene reports no properties, and nulls are left out.
             Assert.Null(controller["properties"]);
             Assert.Equal("Alexa", (string)endpoint["capabilities"][1]["interface"]);
+        }
+
+        [Fact]
+        public void ThermostatWhoseWidgetSettingsCannotBeRead_IsReportedByGoogleAndAlexaDiscovery()
+        {
+            Components.ResetDescriptors();
+            XmlDocument doc = new XmlDocument();
+            SysVoiceControl voice = Components.Create<SysVoiceControl>(doc, 1);
+            SysVoiceCThermo thermo = new SysVoiceCThermo { name = "Living", index = 1, words = "" };
+            // The referenced widget has none of the thermostat settings the discovery reads.
+            typeof(SysVoiceCElement).GetField("_ref_object", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(thermo, new object());
+            voice._thermos = new Dictionary<int, SysVoiceCThermo> { { 1, thermo } };
+
+            int shown = 0;
+            using (Timer answer = new Timer { Interval = 100 })
+            {
+                answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList().ForEach(f => { shown++; f.Close(); });
+                answer.Start();
+                voice.generateCommunicationObjPost(voice.my_node, new ArrayList(), new Hashtable());
+            }
+            Assert.Equal(2, shown);
         }
 
         [Fact]
