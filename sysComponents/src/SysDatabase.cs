@@ -140,7 +140,7 @@ namespace sysComponents
                                             null,
                                             gridView, null))
                             {
-                                if (g.PropertyDescriptor.Name.ToString().ToUpper() == "variables".ToUpper())
+                                if (g.PropertyDescriptor?.Name.ToString().ToUpper() == "variables".ToUpper())
                                 {
                                     g.Select();
                                     // F4 on the selected "variables" row opens its collection
