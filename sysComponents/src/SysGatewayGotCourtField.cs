@@ -402,7 +402,7 @@ namespace sysComponents
                             System.Windows.Forms.GridItemCollection gridItemcollection = (GridItemCollection)view.GetType().InvokeMember("GetAllGridEntries", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.InvokeMethod, null, view, null);
                             foreach (GridItem gridItem in gridItemcollection)
                             {
-                                if (gridItem.PropertyDescriptor.Name.ToString().ToUpper() == "variables".ToUpper())
+                                if (gridItem.PropertyDescriptor?.Name.ToString().ToUpper() == "variables".ToUpper())
                                 {
                                     gridItem.Select();
                                     System.Windows.Forms.SendKeys.SendWait("{F4}");

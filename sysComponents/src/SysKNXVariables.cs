@@ -338,7 +338,7 @@ namespace sysComponents
                             object gridView = grid.GetType().GetField("gridView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(grid);                            
                             foreach (GridItem g in (GridItemCollection)gridView.GetType().InvokeMember("GetAllGridEntries", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod, null, gridView, null))
                             {
-                                if (g.PropertyDescriptor.Name.ToString().ToUpper() == pi.GetType().GetProperty("type").GetValue(pi, null).ToString().ToUpper())
+                                if (g.PropertyDescriptor?.Name.ToString().ToUpper() == pi.GetType().GetProperty("type").GetValue(pi, null).ToString().ToUpper())
                                 {
                                     g.Select();
                                     // F4 opens the drop-down or editor of the selected grid entry.

@@ -317,7 +317,7 @@ namespace sysComponents
                             {
                                 // Matches a grid entry by comparing its property name, ignoring
                                 // case, with the value of the pointer's "type" property.
-                                if (item.PropertyDescriptor.Name.ToString().ToUpper() == p.GetType().GetProperty("type").GetValue(p, null).ToString().ToUpper())
+                                if (item.PropertyDescriptor?.Name.ToString().ToUpper() == p.GetType().GetProperty("type").GetValue(p, null).ToString().ToUpper())
                                 {
                                     item.Select();
                                     // F4 opens the drop-down or editor of the selected grid entry.

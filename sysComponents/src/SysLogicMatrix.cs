@@ -452,7 +452,7 @@ namespace sysComponents
                             GridItemCollection gic = (GridItemCollection)view.GetType().InvokeMember("GetAllGridEntries", BindingFlags.InvokeMethod | BindingFlags.NonPublic | BindingFlags.Instance, null, view, null);
                             foreach (GridItem pdc in gic)
                             {
-                                if (pdc.PropertyDescriptor.Name.ToString().ToUpper() == pi.GetType().GetProperty("type").GetValue(pi, null).ToString().ToUpper())
+                                if (pdc.PropertyDescriptor?.Name.ToString().ToUpper() == pi.GetType().GetProperty("type").GetValue(pi, null).ToString().ToUpper())
                                 {
                                     pdc.Select();
                                     // F4 opens the drop-down editor of the selected entry.

@@ -418,7 +418,7 @@ namespace sysComponents
 
                             foreach (GridItem it in coll)
                             {
-                                if (it.PropertyDescriptor.Name.ToString().ToUpper() == "values".ToUpper())
+                                if (it.PropertyDescriptor?.Name.ToString().ToUpper() == "values".ToUpper())
                                 {
                                     it.Select();
                                     // F4 opens the drop-down editor of the selected "values" row,

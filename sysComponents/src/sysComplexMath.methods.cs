@@ -99,7 +99,7 @@ namespace sysComponents
                             GridItemCollection gridEntries = (GridItemCollection)view.GetType().InvokeMember("GetAllGridEntries", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.InvokeMethod, null, view, null);
                             foreach (GridItem entries in gridEntries)
                             {
-                                if (entries.PropertyDescriptor.Name.ToString() == "expressions")
+                                if (entries.PropertyDescriptor?.Name.ToString() == "expressions")
                                 {
                                     entries.Select();
                                     // Selects the expressions entry and sends F4 to open its
