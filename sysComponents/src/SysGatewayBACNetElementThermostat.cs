@@ -213,6 +213,27 @@ namespace sysComponents
             // Written as the enum's integer, e.g. Advanced becomes "1".
             node.SetAttribute("v_type", ((int)_value_type).ToString());
 
+            if (_bacnet_actual_temp != null)
+            {
+                _bacnet_actual_temp.updateNode(ref node, "atemp_");
+            }
+            if (_bacnet_setpoint_temp_fb != null)
+            {
+                _bacnet_setpoint_temp_fb.updateNode(ref node, "stemp_");
+            }
+            if (_bacnet_modality_fb != null)
+            {
+                _bacnet_modality_fb.updateNode(ref node, "mod_fb_");
+            }
+            if (_bacnet_modality_cmd != null)
+            {
+                _bacnet_modality_cmd.updateNode(ref node, "mod_");
+            }
+            if (_bacnet_setpoint_temp_shift != null)
+            {
+                _bacnet_setpoint_temp_shift.updateNode(ref node, "shift_");
+            }
+
             if (_knx_actual_group != null)
             {
                 node.SetAttribute("knx_actual_group", _knx_actual_group.ToString());

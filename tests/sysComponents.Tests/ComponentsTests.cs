@@ -419,6 +419,20 @@ namespace sysComponents.Tests
             Assert.Equal(SysGatewayBACNetElementThermostat.SysGatewayBACNetElementThermostatType.Advanced, loaded.thermostat_values[0].value_type);
             Assert.True(loaded.shutter_values[0].use_4bit_move);
         }
+        [Fact]
+        public void BacnetGateway_ThermostatInputPolledEvery5s_SurvivesSaveAndReload()
+        {
+            var doc = new XmlDocument();
+            var gateway = Create<SysGatewayBACNet>(doc, 1);
+            var thermostat = new SysGatewayBACNetElementThermostat { index = 0 };
+            thermostat.bacnet_actual_temp.useCOV = false;
+            thermostat.bacnet_actual_temp.pollPeriod = 5;
+            Edit(gateway, "thermostat_values", new Dictionary<int, SysGatewayBACNetElementThermostat> { { 0, thermostat } });
+
+            var loaded = Reload(doc, gateway).thermostat_values[0].bacnet_actual_temp;
+            Assert.False(loaded.useCOV);
+            Assert.Equal(5, loaded.pollPeriod);
+        }
             [Fact]
         public void Irrigation_ZonesAndRainSensorEditedThroughItsProperties_ReloadAndPublishTheChronoCommand()
         {
