@@ -110,7 +110,7 @@ namespace sysComponents
             return objToclone;
         }
 
-        void updateProperties()
+        public void updateProperties()
         {
             // "_valuetoCheck == 0" tests the enum member at position 0; the same rule drives
             // Threshold and Condition, so the two always appear or hide together.

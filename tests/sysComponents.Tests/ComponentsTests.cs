@@ -239,6 +239,31 @@ namespace sysComponents.Tests
             Assert.All(statuses.Values.Where(s => s.name.StartsWith("D6_")), s => Assert.Equal(8, s.CategoryCode));
         }
         [Fact]
+        public void OpenWeather_AlertsEditorOpenOnARainAlert_HidesItsThreshold()
+        {
+            var doc = new XmlDocument();
+            var weather = Create<SysOpenWeather>(doc, 0);
+            weather.Alerts = new Dictionary<int, SysOWMAlert> { { 0, new SysOWMAlert { index = 0, ValueToCheck = SysOWMCheckableValues.Rain } }, { 1, new SysOWMAlert { index = 1, ValueToCheck = SysOWMCheckableValues.Wind } } };
+            List<string> shown = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var form = System.Windows.Forms.Application.OpenForms.OfType<CollectionEditorPlus>().FirstOrDefault();
+                if (form == null) return;
+                timer.Stop();
+                // The editor opens on the first alert, the rain one.
+                var grid = (System.Windows.Forms.PropertyGrid)typeof(CollectionEditorPlus).GetField("propertyGrid", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+                var root = grid.SelectedGridItem;
+                while (root.Parent != null) root = root.Parent;
+                shown = root.GridItems.Cast<System.Windows.Forms.GridItem>().SelectMany(c => c.GridItems.Cast<System.Windows.Forms.GridItem>().Prepend(c)).Select(i => i.PropertyDescriptor?.Name).ToList();
+                form.Close();
+            };
+            timer.Start();
+            var property = TypeDescriptor.GetProperties(weather)["Alerts"];
+            ((System.Drawing.Design.UITypeEditor)property.GetEditor(typeof(System.Drawing.Design.UITypeEditor))).EditValue(new GridContext(weather, property), null, weather.Alerts);
+            Assert.DoesNotContain("Theshold", shown);
+        }
+        [Fact]
         public void IftttAccount_KeyEditedThroughItsProperties_ReloadsAndPublishesBothTriggerCommands()
         {
             var doc = new XmlDocument();
