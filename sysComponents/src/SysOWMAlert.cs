@@ -152,8 +152,7 @@ namespace sysComponents
             this.Name = child.GetAttributeAsString("name");
             if (child.GetAttributeAsInt("valuetoCheck", out int valToCheck, -1))
                 _valuetoCheck = (SysOWMCheckableValues)valToCheck;
-            // Written with the current culture in UpdateNode, so a file moved between locales with
-            // different decimal separators may not read back the same value.
+            // Written with the invariant culture in UpdateNode, so it reads back under any locale.
             child.GetAttributeAsDouble("theshold", out _Theshold, -1);
             if (child.GetAttributeAsInt("OffAlertValue", out int offAlert, 0))
                 _OffAlertValue = (SysOWMKNXAlertValues)offAlert;
@@ -186,7 +185,7 @@ namespace sysComponents
             new_elem.SetAttribute("index", this._index.ToString());
             new_elem.SetAttribute("name", this.Name);
             new_elem.SetAttribute("valuetoCheck", ((int)this._valuetoCheck).ToString());
-            new_elem.SetAttribute("theshold", this._Theshold.ToString());
+            new_elem.SetAttribute("theshold", this._Theshold.ToString(System.Globalization.CultureInfo.InvariantCulture));
             new_elem.SetAttribute("OffAlertValue", ((int)this._OffAlertValue).ToString());
             new_elem.SetAttribute("InAlertValue", ((int)this._InAlertValue).ToString());
             new_elem.SetAttribute("whentoChek", ((int)this._WhenCheckValue).ToString());

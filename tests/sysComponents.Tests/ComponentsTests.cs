@@ -264,6 +264,24 @@ namespace sysComponents.Tests
             Assert.DoesNotContain("Theshold", shown);
         }
         [Fact]
+        public void OpenWeather_AlertThresholdSavedUnderACommaCulture_ReloadsTheSame()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("it-IT");
+                var doc = new XmlDocument();
+                var weather = Create<SysOpenWeather>(doc, 0);
+                Edit(weather, "Alerts", new Dictionary<int, SysOWMAlert> { { 0, new SysOWMAlert { index = 0, Theshold = 2.5 } } });
+
+                Assert.Equal(2.5, Reload(doc, weather).Alerts[0].Theshold);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+        [Fact]
         public void IftttAccount_KeyEditedThroughItsProperties_ReloadsAndPublishesBothTriggerCommands()
         {
             var doc = new XmlDocument();
