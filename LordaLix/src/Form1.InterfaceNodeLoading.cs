@@ -66,10 +66,6 @@ namespace LordaLix
 					if (availableUITypes.ContainsKey(xmlNode.Name) || availableUIWidgetTypes.ContainsKey(xmlNode.Name))
 					{
 						uIflashObj = AddUiFlashObjectFromXml(null, inProLineTreeNode, exchange_indexes, xmlNode, treeNode, null);
-						if (uIflashObj != null && uIflashObj.GetType() == typeof(UIWebBrowser))
-						{
-							webBrowserObjectsCount++;
-						}
 					}
 				}
 				else
@@ -265,9 +261,7 @@ namespace LordaLix
 				return null;
 			}
 			global::UIComponents.UIflashObj uIflashObj = (global::UIComponents.UIflashObj)GetNewObject((Type)array[0]);
-			// webBrowserObjectsCount goes up here for every web browser built. The caller in
-			// AddUINode also counts the returned object, so one web browser loaded through that
-			// path is counted twice.
+			// webBrowserObjectsCount goes up here, once for every web browser built.
 			if (uIflashObj.GetType() == typeof(UIComponents.UIWebBrowser))
 			{
 				webBrowserObjectsCount++;
