@@ -374,10 +374,10 @@ namespace LordaLix
                                                 if (SatisfySearchCriteria(ref rsKnxGroup))
                                                 {
                                                     string to = rsKnxGroup.ToString();
-                                                    // This is a plain text replace over the whole
-                                                    // parameter string, so every other parameter holding
-                                                    // the same address text is changed too.
-                                                    currentArg = currentArg.Replace(from, to);
+                                                    // Only this parameter's own segment is rewritten;
+                                                    // the others keep their text.
+                                                    splitted[c] = splitted[c].Replace(from, to);
+                                                    currentArg = string.Join("|", splitted);
                                                     rsUIGenericButton.cmd_params = currentArg;
                                                     if (matches.Contains(knxObj))
                                                     {
@@ -652,9 +652,10 @@ namespace LordaLix
                                             if (SatisfySearchCriteria(ref rsKnxGroup))
                                             {
                                                 string to = rsKnxGroup.ToString();
-                                                // The whole-string replace also changes any other
-                                                // parameter holding the same address text.
-                                                currentParam = currentParam.Replace(from, to);
+                                                // Only this parameter's own segment is rewritten;
+                                                // the others keep their text.
+                                                splitted[c] = splitted[c].Replace(from, to);
+                                                currentParam = string.Join("|", splitted);
                                                 associatedProperty.SetValue(entry, currentParam);
 
                                                 PointerItem ptr = new PointerItem(name, from, to);

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
 using commComponents;
 using UIComponents;
 using Xunit;
@@ -43,6 +45,20 @@ namespace LordaLix.Editing.Tests
             Assert.Equal("4/5/4", kitchen.stop_group.ToString());
             Assert.Equal("1/3/3", hall.move_group.ToString());
             session.Run(() => window.Close());
+        }
+
+        [Fact]
+        public void Knx_replace_rewrites_the_group_of_a_button_command_and_not_its_text_holding_a_longer_address()
+        {
+            // The gateway's own "send a text to a group" command: a group, then the text.
+            GenericCommandDesc send = session.Run(() => commonDefs.commandDescs.Values.SelectMany(c => c.Values).First(c => c.name == "sendKNXStringTelegram"));
+            var button = new UIGenericButton { my_node = new XmlDocument().CreateElement("UIGenericButton") };
+            button.command = send;
+            button.cmd_params = "1/1/1|1/1/10";
+            var matches = new List<IKNXObj>();
+            typeof(ReplaceKnxLevelByInstance).GetMethod("PerformReplaceRecursvely", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(TreeNode), typeof(List<IKNXObj>).MakeByRefType() }, null)
+                .Invoke(new ReplaceKnxLevelByInstance("1/1/1", "3/3/3"), new object[] { new TreeNode { Tag = button }, matches });
+            Assert.Equal("3/3/3|1/1/10", button.cmd_params);
         }
 
         [Fact]
