@@ -21,8 +21,8 @@ namespace LordaLix
 
         public WizardMessage(string textMessage, string title)
         {
-            this.Text = title;
             InitializeComponent();
+            this.Text = title;
 
             if (Utilities.IsFontInstalled(this, "Arial Unicode MS"))
                 this.Font = new Font("Arial Unicode MS", this.Font.Size);

@@ -155,6 +155,20 @@ namespace LordaLix.Projects.Tests
         }
 
         [Fact]
+        public void The_wizard_warns_of_an_empty_place_under_the_warning_title()
+        {
+            ProjectWizard wizard = _main.On(() => new ProjectWizard(_main.Form));
+            _main.On(() => wizard.DrawStep4());
+            _main.Later(_main.Form, () => MainWindow.Handler(wizard, "CloseStep4").Invoke(wizard, null));
+            Form warning = _main.WaitFor<Form>(f => f.GetType().Name == "WizardMessage");
+            string title = _main.On(() => warning.Text);
+            _main.Later(warning, MainWindow.Field<Button>(warning, "okButton").PerformClick);
+            _main.Until(() => !warning.Visible, "the warning stayed open");
+            _main.On(() => wizard.Dispose());
+            Assert.Equal(new System.Resources.ResourceManager("LordaLix.Properties.MyResources", typeof(Form1).Assembly).GetString("Wiz_warning"), title);
+        }
+
+        [Fact]
         public void The_wizard_refuses_an_empty_project_name()
         {
             _main.NewProject(NewName("Before"));
