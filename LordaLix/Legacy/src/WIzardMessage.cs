@@ -12,9 +12,8 @@ namespace LordaLix
         
         public WizardMessage(string textMessage, string title)
         {
-            this.Text = title;
-            
             InitializeComponent();
+            this.Text = title;
 
             if (commComponents.Utilities.IsFontInstalled(this, "Arial Unicode MS"))
             {
