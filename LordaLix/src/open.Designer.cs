@@ -61,7 +61,7 @@ namespace LordaLix
 				SearchTextBox.TextChanged -= SearchTextBox_TextChanged;
 				SearchTextBox.Text = LordaLix.Properties.MyResources.SearchHint;
 				SearchTextBox.TextChanged += SearchTextBox_TextChanged;
-				string[] directory = new string[] { };
+				string[] directory = Directory.GetDirectories(RuntimeCurrentLoadedProjectInfo.ProjectsContainerDirectory);
 				projects.Clear();
 
 				if (dataGridView1.CurrentCell != null)

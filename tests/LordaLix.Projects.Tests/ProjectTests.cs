@@ -169,6 +169,19 @@ namespace LordaLix.Projects.Tests
         }
 
         [Fact]
+        public void The_open_window_lists_a_saved_project()
+        {
+            string name = NewName("Listed");
+            _main.NewProject(name);
+            string[] listed = _main.On(() =>
+            {
+                using (Open open = new Open(_main.Form))
+                    return MainWindow.Field<DataGridView>(open, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["dgv_name"].Value.ToString()).ToArray();
+            });
+            Assert.Contains(name, listed);
+        }
+
+        [Fact]
         public void The_wizard_refuses_an_empty_project_name()
         {
             _main.NewProject(NewName("Before"));
