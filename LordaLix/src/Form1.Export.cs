@@ -773,9 +773,9 @@ namespace LordaLix
                     s += ex.Message;
                     MessageBox.Show(_provisiniongForm, s, MyResources.MessageBox_Exception_caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
+                // After an exception provisioning stops here and goes on to no later step.
+                return false;
             }
-            // After an exception this still returns true, so provisioning goes on to the next
-            // steps.
             return true;
         }
 

@@ -146,6 +146,28 @@ namespace LordaLix.Deploy.Tests
         }
 
         [Fact]
+        public void Provisioning_stops_when_its_upload_fails()
+        {
+            // The gateway's address typed with a port: the upload cannot be addressed.
+            window.SetGateway("127.0.0.1:5051", "secret");
+            try
+            {
+                window.Click("provisioningMenuItem");
+                Assert.Contains(Resource("Text_problem_during_conf_export"), window.Answer("OK"));
+                for (int i = 0; i < 50 && WindowThread.OpenForms().OfType<ProvisiniongForm>().Any(); i++) System.Threading.Thread.Sleep(200);
+                Assert.Empty(WindowThread.OpenForms().OfType<ProvisiniongForm>());
+            }
+            finally
+            {
+                // The address resolver, still on the typed address, is given the gateway's again.
+                Utils.EndpointResolver.SetHostAsync("127.0.0.1").Wait();
+                Utils.EndpointResolver.InvalidateUri();
+                for (int i = 0; i < 50; i++, System.Threading.Thread.Sleep(200))
+                    try { Utils.EndpointResolver.GetBaseUri(); break; } catch (System.InvalidOperationException) { }
+            }
+        }
+
+        [Fact]
         public void The_local_web_server_gives_tablets_the_project_package()
         {
             window.SetGateway("127.0.0.1", "secret");
