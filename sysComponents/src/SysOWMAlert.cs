@@ -75,6 +75,7 @@ namespace sysComponents
 
         [Browsable(true)]
         [PropertyOrder(6)]
+        [JsonIgnore]
         [Editor(typeof(KnxGroupEditor), typeof(UITypeEditor))]
         [TypeConverter(typeof(KnxGroupAddressConverter))]
         public KnxWriteGroup knx_alert_group { get { return this._knx_alert_group; } set { this._knx_alert_group = value; } }
@@ -103,10 +104,11 @@ namespace sysComponents
             updateProperties();
         }
 
-        internal SysOWMAlert Clone()
+        public SysOWMAlert Clone()
         {
             SysOWMAlert objToclone = (SysOWMAlert)base.Clone();
             objToclone.parent = parent;
+            objToclone.knx_alert_group = new KnxWriteGroup(_knx_alert_group.internal_enabled, _knx_alert_group.ToString(), null);
             return objToclone;
         }
 

@@ -282,6 +282,26 @@ namespace sysComponents.Tests
             }
         }
         [Fact]
+        public void OpenWeather_AlertsEditorConfirmedOnASavedAlert_KeepsItAndItsGroup()
+        {
+            var doc = new XmlDocument();
+            var weather = Create<SysOpenWeather>(doc, 0);
+            Edit(weather, "Alerts", new Dictionary<int, SysOWMAlert> { { 0, new SysOWMAlert { index = 0, knx_alert_group = new KnxWriteGroup(true, "1/2/3", null) } } });
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var form = System.Windows.Forms.Application.OpenForms.OfType<CollectionEditorPlus>().FirstOrDefault();
+                if (form == null) return;
+                timer.Stop();
+                form.DialogResult = System.Windows.Forms.DialogResult.OK;
+            };
+            timer.Start();
+            var property = TypeDescriptor.GetProperties(weather)["Alerts"];
+            Edit(weather, "Alerts", ((System.Drawing.Design.UITypeEditor)property.GetEditor(typeof(System.Drawing.Design.UITypeEditor))).EditValue(new GridContext(weather, property), null, weather.Alerts));
+
+            Assert.Equal("1/2/3", Reload(doc, weather).Alerts[0].knx_alert_group.ToString());
+        }
+        [Fact]
         public void IftttAccount_KeyEditedThroughItsProperties_ReloadsAndPublishesBothTriggerCommands()
         {
             var doc = new XmlDocument();
