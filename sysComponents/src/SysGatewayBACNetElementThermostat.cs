@@ -88,8 +88,11 @@ namespace sysComponents
         /// </summary>
         public SysGatewayBACNetElementThermostat Clone()
         {
-            // KNX groups and communication objects stay as base.Clone left them.
+            // The read groups and communication objects stay as base.Clone left them; the write
+            // groups are rebuilt from their text, as JSON cannot read them back.
             SysGatewayBACNetElementThermostat clone = (SysGatewayBACNetElementThermostat)base.Clone();
+            clone.knx_setpoint_fb_group = new KnxWriteGroup(_knx_setpoint_fb_group.internal_enabled, _knx_setpoint_fb_group.ToString(), null);
+            clone.knx_mode_fb_group = new KnxWriteGroup(_knx_mode_fb_group.internal_enabled, _knx_mode_fb_group.ToString(), null);
 
             if (_bacnet_actual_temp != null)
             {
@@ -390,6 +393,7 @@ namespace sysComponents
             }
         }
 
+        [JsonIgnore]
         [Browsable(true), PropertyOrder(103)]
         [Editor(typeof(KnxGroupEditor), typeof(System.Drawing.Design.UITypeEditor)),
             TypeConverter(typeof(KnxGroupAddressConverter))]
@@ -405,6 +409,7 @@ namespace sysComponents
             }
         }
 
+        [JsonIgnore]
         [Browsable(true), PropertyOrder(103)]
         [Editor(typeof(KnxGroupEditor), typeof(System.Drawing.Design.UITypeEditor)),
             TypeConverter(typeof(KnxGroupAddressConverter))]

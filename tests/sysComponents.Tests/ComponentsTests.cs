@@ -483,6 +483,18 @@ namespace sysComponents.Tests
             Assert.True(loaded.shutter_values[0].use_4bit_move);
         }
         [Fact]
+        public void BacnetGateway_ThermostatClonedByItsEditor_SavesItsFeedbackGroups()
+        {
+            var doc = new XmlDocument();
+            var gateway = Create<SysGatewayBACNet>(doc, 1);
+            var thermostat = new SysGatewayBACNetElementThermostat { index = 0, knx_setpoint_fb_group = new KnxWriteGroup(true, "1/2/3", null), knx_mode_fb_group = new KnxWriteGroup(true, "1/2/4", null) };
+            Edit(gateway, "thermostat_values", new Dictionary<int, SysGatewayBACNetElementThermostat> { { 0, thermostat.Clone() } });
+
+            var loaded = Reload(doc, gateway).thermostat_values[0];
+            Assert.Equal("1/2/3", loaded.knx_setpoint_fb_group.ToString());
+            Assert.Equal("1/2/4", loaded.knx_mode_fb_group.ToString());
+        }
+        [Fact]
         public void BacnetGateway_ThermostatInputPolledEvery5s_SurvivesSaveAndReload()
         {
             var doc = new XmlDocument();
