@@ -314,6 +314,9 @@ namespace sysComponents
             browsable = (BrowsableAttribute)pdc["knx_mode_fb_group"].Attributes[typeof(BrowsableAttribute)];
             field = browsable.GetType().GetField(commonDefs.BrowsableField, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
             field.SetValue(browsable, use_gateway); 
+
+            // The shown input's pollPeriod row follows its own useCOV, not the last input loaded.
+            _bacnet_actual_temp?.updateProperties();
         }
 
         /// <summary>

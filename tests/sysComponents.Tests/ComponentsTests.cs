@@ -508,6 +508,29 @@ namespace sysComponents.Tests
             Assert.False(loaded.useCOV);
             Assert.Equal(5, loaded.pollPeriod);
         }
+        [Fact]
+        public void BacnetGateway_ThermostatEditorOpenOnAPolledInput_ShowsItsPollPeriod()
+        {
+            var doc = new XmlDocument();
+            var gateway = Create<SysGatewayBACNet>(doc, 1);
+            var thermostat = new SysGatewayBACNetElementThermostat { index = 0 };
+            thermostat.bacnet_actual_temp.useCOV = false;
+            Edit(gateway, "thermostat_values", new Dictionary<int, SysGatewayBACNetElementThermostat> { { 0, thermostat } });
+            bool? shown = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var form = System.Windows.Forms.Application.OpenForms.OfType<CollectionEditorPlus>().FirstOrDefault();
+                if (form == null) return;
+                timer.Stop();
+                shown = TypeDescriptor.GetProperties(thermostat.bacnet_actual_temp)["pollPeriod"].IsBrowsable;
+                form.Close();
+            };
+            timer.Start();
+            var property = TypeDescriptor.GetProperties(gateway)["thermostat_values"];
+            ((System.Drawing.Design.UITypeEditor)property.GetEditor(typeof(System.Drawing.Design.UITypeEditor))).EditValue(new GridContext(gateway, property), null, gateway.thermostat_values);
+            Assert.True(shown);
+        }
             [Fact]
         public void Irrigation_ZonesAndRainSensorEditedThroughItsProperties_ReloadAndPublishTheChronoCommand()
         {
