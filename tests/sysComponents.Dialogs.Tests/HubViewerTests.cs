@@ -13,6 +13,18 @@ namespace sysComponents.Dialogs.Tests
 {
     public class HubViewerTests
     {
+        // The stand-in server's hub, under a gateway in a new project's System node.
+        private static SysGWSmartHomeHub HubOf(HubServer server)
+        {
+            var doc = new XmlDocument();
+            var sys = Controller.SystemNode(doc);
+            var gateway = new SysGWSmartHome { searchObjByType = (t, b) => new List<object> { sys } };
+            Assert.True(gateway.initWithContainer(doc.DocumentElement, 1, ""));
+            var hub = new SysGWSmartHomeHub { parent = gateway, name = "Home", hubIdentifier = HubServer.HubId };
+            hub.ParseProject(server.HubJson());
+            return hub;
+        }
+
         [Fact]
         public void Viewer_ListsTheHubsChannels_AndSendsTheCommandOfTheSelectedOne()
         {
@@ -20,12 +32,7 @@ namespace sysComponents.Dialogs.Tests
             using (var server = new HubServer("127.0.0.1"))
             {
                 server.Start();
-                var doc = new XmlDocument();
-                var sys = Controller.SystemNode(doc);
-                var gateway = new SysGWSmartHome { searchObjByType = (t, b) => new List<object> { sys } };
-                Assert.True(gateway.initWithContainer(doc.DocumentElement, 1, ""));
-                var hub = new SysGWSmartHomeHub { parent = gateway, name = "Home", hubIdentifier = HubServer.HubId };
-                hub.ParseProject(server.HubJson());
+                var hub = HubOf(server);
 
                 var viewer = new GWSmartHomeViewer(hub);
                 var tree = Controller.Field<TreeView>(viewer, "tvChannels");
@@ -61,12 +68,7 @@ namespace sysComponents.Dialogs.Tests
             using (var server = new HubServer("127.0.0.1"))
             {
                 server.Start();
-                var doc = new XmlDocument();
-                var sys = Controller.SystemNode(doc);
-                var gateway = new SysGWSmartHome { searchObjByType = (t, b) => new List<object> { sys } };
-                Assert.True(gateway.initWithContainer(doc.DocumentElement, 1, ""));
-                var hub = new SysGWSmartHomeHub { parent = gateway, name = "Home", hubIdentifier = HubServer.HubId };
-                hub.ParseProject(server.HubJson());
+                var hub = HubOf(server);
 
                 var viewer = new GWSmartHomeViewer(hub);
                 var steps = new Timer { Interval = 200 };

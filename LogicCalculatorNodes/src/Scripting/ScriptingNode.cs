@@ -421,7 +421,6 @@ namespace LogicCalculator.Nodes.Scripting
             }
         }
 
-        // Recursively verify type / generic arguments / array element types
         /// <summary>
         /// The methods, fields and types that a method or constructor body uses, read from its IL.
         /// The script editor's check reads bodies through this too.
@@ -447,6 +446,7 @@ namespace LogicCalculator.Nodes.Scripting
             }
         }
 
+        // Recursively verify type / generic arguments / array element types
         private static void ValidateType(Type type)
         {
             if (type == null) return;
