@@ -8,6 +8,7 @@ using Zenbeto.Common.Poco;
 using Zenbeto.Core.Configuration;
 using Zenbeto.Core.Json;
 using Zenbeto.Core.Services;
+using Zenbeto.Core.Utils;
 using Zenbeto.HappyHome20.Hardware.AlsavanVirtual.Proto.ToMiniGw;
 using Zenbeto.HappyHome20.ObjModel;
 using Xunit;
@@ -67,6 +68,15 @@ public class StatusAndActorTests : IDisposable
 
         Assert.Empty(await _store.Get<DeviceStatus>(DeviceStatus.GetPartitionKey(Hub, "0011223344556677")));
         Assert.NotNull(await _store.Get<ChannelInfo>(ChannelInfo.GetPartitionKey(Hub), "ch1"));
+    }
+
+    [Fact]
+    public async Task NotEqualConditionOnABooleanPropertyHoldsWhenTheValueDiffers()
+    {
+        await _store.Set(new ChannelStatus(Hub, "ch1", "OnOff") { Value = true });
+        var match = new ReadProperty { FunctionChannel = "ch1", PropertyName = "OnOff", Operator = "!=", Value = false };
+
+        Assert.True(await WorkflowUtils.Evaluate(_store, Hub, match));
     }
 
     [Fact]

@@ -106,9 +106,9 @@ namespace Zenbeto.Core.Utils
 
 				case bool x:
 					{
-						// The operator is not consulted for bools; any op tests equality.
+						// "!=" tests inequality; any other op tests equality.
 						if (value is bool y)
-							return x == y;
+							return op == "!=" ? x != y : x == y;
 					}
 					break;
 
