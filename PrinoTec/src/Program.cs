@@ -738,9 +738,11 @@ namespace PrinoTec
         private static string NormalizeVersion(string raw)
         {
             var parts = raw.Split('.');
-            if (parts.Length == 1)
+            // Missing parts are filled with zeros, so "1.2.3" ranks equal to "1.2.3.0" and not
+            // lower, as Version ranks an absent part.
+            if (parts.Length < 4)
             {
-                return raw + ".0";
+                return raw + string.Concat(Enumerable.Repeat(".0", 4 - parts.Length));
             }
             if (parts.Length > 4)
             {

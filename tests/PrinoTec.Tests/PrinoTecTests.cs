@@ -74,6 +74,22 @@ namespace PrinoTec.Tests
         }
 
         [Fact]
+        public void VersionKeepsTheEntryOfTheSameReleaseWrittenWithFewerParts()
+        {
+            string same = AddArpEntry("1.2.3");
+            try
+            {
+                Run("1.2.3.0", ProgramFilesWithLeftovers());
+
+                Assert.True(ArpEntryExists(same));
+            }
+            finally
+            {
+                Registry.LocalMachine.DeleteSubKeyTree(Uninstall + "\\" + same, false);
+            }
+        }
+
+        [Fact]
         public void UninstallRemovesTheInstallFoldersAndTheirEmptyParent()
         {
             string programFiles = ProgramFilesWithLeftovers();
