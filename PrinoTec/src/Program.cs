@@ -295,6 +295,8 @@ namespace PrinoTec
 
         private static void UninstallExistingMsiProducts(Version currentVersion)
         {
+            // Set when a related product stays installed, as its files are in the standard folders.
+            bool productKept = false;
             try
             {
                 foreach (string productCode in EnumerateRelatedProducts(ProductUpgradeCode).ToList())
@@ -309,6 +311,7 @@ namespace PrinoTec
                             !Version.TryParse(NormalizeVersion(installedVersion), out parsed))
                         {
                             Log("  Skipping " + productCode + ": could not determine its version.");
+                            productKept = true;
                             continue;
                         }
 
@@ -320,6 +323,7 @@ namespace PrinoTec
                             Log(string.Format(
                                 "  Skipping {0}: installed version {1} is not older than {2}.",
                                 productCode, parsed, currentVersion));
+                            productKept = true;
                             continue;
                         }
 
@@ -352,8 +356,12 @@ namespace PrinoTec
                 Log("ERROR while enumerating related MSI products: " + e.Message);
             }
 
-            // Also check standard installation folders just in case MSI doesn't register InstallLocation properly
-            CleanUpStandardInstallDirectories();
+            // Also check standard installation folders just in case MSI doesn't register InstallLocation properly,
+            // unless a kept product's files are in them
+            if (!productKept)
+            {
+                CleanUpStandardInstallDirectories();
+            }
         }
 
         private static int RunMsiExecUninstall(string productCode)
