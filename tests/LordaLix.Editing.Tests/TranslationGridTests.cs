@@ -41,6 +41,28 @@ namespace LordaLix.Editing.Tests
         }
 
         [Fact]
+        public void Export_then_import_gives_back_a_translation_holding_the_separator_and_a_line_break()
+        {
+            session.Select(session.Run(() => session.Tree("proLineTreeView").Nodes[0].Nodes[0].Nodes[0]));
+            session.Form.BeginInvoke(new Action(() => session.ClickToolbar("translatorToolStripButton")));
+            TranslatorForm window = null;
+            EditorSession.WaitFor(() => (window = session.Run(() => Application.OpenForms.OfType<TranslatorForm>().FirstOrDefault())) != null, "the translation window did not open", 30);
+            string file = System.IO.Path.Combine(session.Work, "export.csv");
+            session.Run(() =>
+            {
+                TreeView tree = window.TreeViewMigrate.ClonedTreeViewControl;
+                tree.SelectedNode = tree.Nodes.Find(session.ObjectNode("Title").Name, true)[0];
+                DataGridViewRow titleRow = window.DataGridController.DataGridViewControl.Rows.Cast<DataGridViewRow>().Single(r => (r.Tag as TreeNodeBind)?.TreeNode.Text.EndsWith(" - Title") == true);
+                titleRow.Cells[3].Value = "Uno; \"due\"\nTre";
+                window.DataGridController.TryExport(file, out _);
+                window.DataGridController.TryImport(file, out _);
+                window.Close();
+            });
+            Assert.True(((ITranslatableComponent)session.ObjectNode("Title").Tag).TryGetComponentTranslation("16", out string italian));
+            Assert.Equal("Uno; \"due\"\nTre", italian);
+        }
+
+        [Fact]
         public void Import_skips_a_language_it_cannot_read_and_fills_the_ones_after_it()
         {
             session.Select(session.Run(() => session.Tree("proLineTreeView").Nodes[0].Nodes[0].Nodes[0]));

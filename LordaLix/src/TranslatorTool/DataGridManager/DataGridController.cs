@@ -933,10 +933,46 @@ namespace LordaLix.TranslatorTool.DataGridManager
         {
             // Column 0 exports the invariant type label instead of the displayed text, so files
             // can be imported in any UI culture. Every field ends with ';', including the last
-            // one, and a newline follows the last column.
-            string cSVItem = dataGridViewCell.ColumnIndex == 0 ? iTranslatableComponent.GetInvariantTypeLabel() + CSV_SEPARATOR : (dataGridViewCell.Value == null ? string.Empty : dataGridViewCell.Value.ToString()) + CSV_SEPARATOR;
+            // one, and a newline follows the last column. A text holding ';', a quote or a line
+            // break is quoted, so the import reads it back as one field.
+            string cSVItem = dataGridViewCell.ColumnIndex == 0 ? iTranslatableComponent.GetInvariantTypeLabel() + CSV_SEPARATOR : QuoteCsvField(dataGridViewCell.Value == null ? string.Empty : dataGridViewCell.Value.ToString()) + CSV_SEPARATOR;
             if (dataGridViewCell.ColumnIndex == DataGridViewControl.Columns.Count - 1) cSVItem += Environment.NewLine;
             return cSVItem;
+        }
+        static string QuoteCsvField(string value)
+        {
+            return value.IndexOfAny(new[] { CSV_SEPARATOR, '"', '\r', '\n' }) < 0 ? value : "\"" + value.Replace("\"", "\"\"") + "\"";
+        }
+        static string UnquoteCsvField(string field)
+        {
+            return field.Length > 1 && field[0] == '"' && field[field.Length - 1] == '"' ? field.Substring(1, field.Length - 2).Replace("\"\"", "\"") : field;
+        }
+        /// <summary>
+        /// Splits CSV text at each separator that is outside a quoted field. A quote opens a field
+        /// only at its start, and "" inside it stands for one quote. The quotes are kept, so a
+        /// record split at its line breaks can be split again into its fields.
+        /// </summary>
+        static List<string> SplitOutsideQuotes(string text, char separator)
+        {
+            List<string> parts = new List<string>();
+            bool quoted = false;
+            int start = 0;
+            for (int i = 0; i < text.Length; i++)
+            {
+                if (quoted && text[i] == '"')
+                {
+                    if (i + 1 < text.Length && text[i + 1] == '"') i++;
+                    else quoted = false;
+                }
+                else if (!quoted && text[i] == '"' && (i == 0 || text[i - 1] == CSV_SEPARATOR || text[i - 1] == '\n')) quoted = true;
+                else if (!quoted && text[i] == separator)
+                {
+                    parts.Add(text.Substring(start, i - start));
+                    start = i + 1;
+                }
+            }
+            parts.Add(text.Substring(start));
+            return parts;
         }
         internal bool TryExport(string outputFilePath, out string errorMessage)
         {
@@ -1016,7 +1052,7 @@ namespace LordaLix.TranslatorTool.DataGridManager
         {
 
             // REMOVE EMPTY LAST SEPARATOR
-            string[] availableLanguageOrSourceData = currentLine.Split(CSV_SEPARATOR);
+            string[] availableLanguageOrSourceData = SplitOutsideQuotes(currentLine, CSV_SEPARATOR).Select(UnquoteCsvField).ToArray();
             // Every exported line ends with ';', so Split yields a trailing empty field, and the
             // last element is dropped. For example, "A;B;" gives {"A","B",""} and then {"A","B"}.
             string[] availableLanguageOrSourceDataWithEmptyLast = new string[availableLanguageOrSourceData.Length - 1];
@@ -1058,7 +1094,8 @@ namespace LordaLix.TranslatorTool.DataGridManager
                 // If the file does not exist, nothing is read and importedLines stays null.
                 if (File.Exists(inputFilePath))
                 {
-                    importedLines = File.ReadAllLines(inputFilePath, Encoding.UTF8);
+                    // A line break inside a quoted field stays in that field.
+                    importedLines = SplitOutsideQuotes(File.ReadAllText(inputFilePath, Encoding.UTF8), '\n').Select(l => l.TrimEnd('\r'));
                     // Blank lines are removed before counting, so line indexes below refer to
                     // non-blank lines only.
                     importedLines = importedLines.Where(l => !string.IsNullOrWhiteSpace(l));
