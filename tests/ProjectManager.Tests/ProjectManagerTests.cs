@@ -173,6 +173,26 @@ namespace ProjectManager.Tests
             }
         }
 
+        [Fact]
+        public void InvalidatedThumbnailStaysDrawableOnTheCardShowingIt()
+        {
+            string file = Path.Combine(Container, "shot.png");
+            using (var bitmap = new System.Drawing.Bitmap(20, 20)) bitmap.Save(file);
+            var cache = (System.Collections.IDictionary)typeof(ProjectScreenshotPictureBox).GetField("_thumbnailCache", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            using (var card = new ProjectScreenshotPictureBox())
+            {
+                PictureBox box = card.Controls.OfType<PictureBox>().Single();
+                card.SetScreenshot(file);
+                Assert.True(SpinWait.SpinUntil(() => cache.Contains(file) && box.BackgroundImage == cache[file], 10000));
+                System.Drawing.Image shown = box.BackgroundImage;
+
+                // A new capture of the project drops the cached thumbnail while the card still shows it.
+                ProjectScreenshotPictureBox.InvalidateCache(file);
+
+                Assert.Equal(new System.Drawing.Size(110, 90), shown.Size);
+            }
+        }
+
         private static ProjectButton[] ButtonsOf(Control control)
         {
             return control.Controls.OfType<ProjectButton>().Concat(control.Controls.Cast<Control>().SelectMany(ButtonsOf)).ToArray();

@@ -32,18 +32,16 @@ namespace ProjectManager.Controls.Buttons
         private PictureBox screenshotPictureBox;
 
         /// <summary>
-        /// Drops one path from the cache and disposes its image. Null or empty paths are ignored,
-        /// and an unknown path does nothing.
+        /// Drops one path from the cache. Null or empty paths are ignored, and an unknown path does
+        /// nothing. The image is not disposed, as a card may still show it; that card disposes it
+        /// when it shows another image.
         /// </summary>
         public static void InvalidateCache(string filePath)
         {
             if (string.IsNullOrEmpty(filePath))
                 return;
 
-            if (_thumbnailCache.TryRemove(filePath, out Image removed))
-            {
-                try { removed?.Dispose(); } catch { }
-            }
+            _thumbnailCache.TryRemove(filePath, out _);
         }
 
         public static void InvalidateCacheForDirectory(string directoryPath)
