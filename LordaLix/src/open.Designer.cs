@@ -401,7 +401,8 @@ namespace LordaLix
 					project_Name = doc1.DocumentElement.Name;
 
 					string input;
-					string output = "";
+					string output = Path.Combine(RuntimeCurrentLoadedProjectInfo.ProjectsContainerDirectory, project_Name);
+					Directory.CreateDirectory(output);
 					// Move the configuration files
 					foreach (var s in Directory.GetFiles(tempCfg))
 					{

@@ -182,6 +182,29 @@ namespace LordaLix.Projects.Tests
         }
 
         [Fact]
+        public void The_open_window_imports_an_archive_into_a_folder_of_the_projects_container()
+        {
+            string name = NewName("Imported");
+            string work = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), name)).FullName;
+            string cfg = Path.Combine(work, "cfg.xml"), archive = Path.Combine(work, name + ".tup");
+            File.WriteAllText(cfg, "<" + name + " version=\"1.0.0.0\"><Functions /><System /></" + name + ">");
+            using (Ionic.Zip.ZipFile zip = new Ionic.Zip.ZipFile { Password = Utils.StaticRes.ImportDefaultPassword })
+            {
+                zip.AddFile(cfg, "");
+                zip.Save(archive);
+            }
+            _main.On(() =>
+            {
+                using (Open open = new Open(_main.Form))
+                {
+                    typeof(Open).GetField("fileName", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(open, archive);
+                    MainWindow.Handler(open, "ImportBackWorker_DoWork").Invoke(open, new object[] { null, new System.ComponentModel.DoWorkEventArgs(null) });
+                }
+            });
+            Assert.True(File.Exists(Path.Combine(RuntimeCurrentLoadedProjectInfo.ProjectsContainerDirectory, name, "cfg.xml")));
+        }
+
+        [Fact]
         public void The_wizard_refuses_an_empty_project_name()
         {
             _main.NewProject(NewName("Before"));
