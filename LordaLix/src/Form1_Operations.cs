@@ -85,12 +85,11 @@ namespace LordaLix
 						foreach (SysProvisioningDevice provDev in sameUserDevices)
 						{
 							string ipaddr = provDev.server_ip;
-							// A device without a serial is skipped; the first device without a user
-							// stops adding devices for the whole group.
+							// A device without a serial is skipped; a device without a user is
+							// provisioned with the whole project's package and shows no user.
 							if (provDev.server_serial == null) continue;
-							if (provDev.user == null) break;
 
-							ClientConnection updateClient = new ClientConnection(provDev.name, provDev.server_serial, provDev.user.name);
+							ClientConnection updateClient = new ClientConnection(provDev.name, provDev.server_serial, provDev.user?.name);
 							updateClient.onProvisioningDownloadCompleted += new ClientConnection.ProvisioningDownloadCompleted(this._provisiniongForm.SetCompleted);
 							updateClient.onProvisioningDownloadError += new ClientConnection.ProvisioningDownloadError(this._provisiniongForm.SetError);
 

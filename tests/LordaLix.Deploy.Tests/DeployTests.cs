@@ -115,17 +115,19 @@ namespace LordaLix.Deploy.Tests
             }
         }
 
-        [Fact]
-        public void Provisioning_uploads_to_the_gateway_and_hands_each_panel_its_package()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]     // a panel without a user gets the whole project's package
+        public void Provisioning_uploads_to_the_gateway_and_hands_each_panel_its_package(bool withUser)
         {
-            commComponents.UserObj user = new commComponents.UserObj(7, "panel");
+            commComponents.UserObj user = withUser ? new commComponents.UserObj(7, "panel") : null;
             sysComponents.SysProvisioningDevice panel = new sysComponents.SysProvisioningDevice("Hall", sysComponents.SysProvisioningType.Generic, "P-1", "127.0.0.1", user);
             using (HubServer gateway = MainWindow.Gateway())
             using (PanelStandIn.Panel device = new PanelStandIn.Panel("127.0.0.1", PanelStandIn.Panel.ProvisioningPort))
             {
                 device.Start();
                 window.SetGateway("127.0.0.1", "secret");
-                MainWindow.Call(window.Form, () => { window.System.privileges.users.Add(user); window.System.deploy_devices.Add(panel); });
+                MainWindow.Call(window.Form, () => { if (withUser) window.System.privileges.users.Add(user); window.System.deploy_devices.Add(panel); });
                 try
                 {
                     window.Click("provisioningMenuItem");
