@@ -603,8 +603,8 @@ namespace LordaLix
                             // The value is clamped so the rescaled position never exceeds the
                             // largest one the bar accepts.
                             vScrollBar1.Value = (int)Math.Min(Math.Round((vScrollBar1.Maximum - vScrollBar1.LargeChange - 1) * valueratio), vScrollBar1.Maximum - vScrollBar1.LargeChange);
-                            child.Location = new System.Drawing.Point(child.Location.X, -vScrollBar1.Value);
                         }
+                        child.Location = new System.Drawing.Point(child.Location.X, -vScrollBar1.Value);
                     }
                     else
                     {
@@ -629,8 +629,8 @@ namespace LordaLix
                         if (hScrollBar1.Value != 0)
                         {
                             hScrollBar1.Value = (int)Math.Min(Math.Round((hScrollBar1.Maximum - hScrollBar1.LargeChange - 1) * valueratio), hScrollBar1.Maximum - hScrollBar1.LargeChange);
-                            child.Location = new System.Drawing.Point(-hScrollBar1.Value, child.Location.Y);
                         }
+                        child.Location = new System.Drawing.Point(-hScrollBar1.Value, child.Location.Y);
                     }
                     else
                     {

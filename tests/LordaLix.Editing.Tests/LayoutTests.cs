@@ -118,6 +118,18 @@ namespace LordaLix.Editing.Tests
         }
 
         [Fact]
+        public void Ctrl_arrows_scroll_the_canvas_and_back_to_its_edges()
+        {
+            session.Select(session.Run(() => session.Tree("proLineTreeView").Nodes[0].Nodes[0].Nodes[0]));
+            session.Click("zoomResetBtn");
+            PanelExt panel = EditorSession.Part<PanelExt>(session.Form, "panel1");
+            session.Run(() => { panel.HorizontalScrollOf(7); panel.VerticalScrollOf(7); });
+            Assert.Equal(new Point(-7, -7), session.Run(() => Canvas.Location));
+            session.Run(() => { panel.HorizontalScrollOf(-7); panel.VerticalScrollOf(-7); });
+            Assert.Equal(Point.Empty, session.Run(() => Canvas.Location));
+        }
+
+        [Fact]
         public void Snap_grid_button_and_size_menu_reach_the_canvas_and_the_project()
         {
             XmlElement root = Root();
