@@ -578,107 +578,114 @@ namespace sysComponents
                 AllNodes nodes = null;
                 AllGroups groups = null;
 
-                var connectedStatus = cyvoDex.ConnectAndGetObjects(out nodes, out groups, out responseMessage);
-
-                if (connectedStatus)
+                bool connectedStatus = false;
+                try
                 {
-                    // An empty or missing group list from the gateway keeps the groups already
-                    // known.
-                    if (groups != null && groups.Count > 0)
-                    {
-                        _groups = groups;
-                    }
+                    connectedStatus = cyvoDex.ConnectAndGetObjects(out nodes, out groups, out responseMessage);
 
-                    // Nodes are renumbered from 0 on every connection, so the dictionary key,
-                    // Index and insertion order always match.
-                    Nodes = new Dictionary<int, SytemexNode>();
-
-                    Status = "Connected";
-                    LastConnection = DateTime.Now.ToFileTime().ToString();
-                    ((XmlElement)my_node).SetAttribute("lastConnection", _lastConnection); 
-                    foreach (var veluxNode in nodes)
+                    if (connectedStatus)
                     {
-                        // A side-by-side tilt node yields three entries: both curtains, the upper
-                        // and the lower. Example: one such node followed by a plain node gives
-                        // indexes 0, 1, 2 and 3.
-                        if (veluxNode.Value.node_type == NodeTypeWithSubtype.TILT_SIDE_BY_SIDE)
+                        // An empty or missing group list from the gateway keeps the groups already
+                        // known.
+                        if (groups != null && groups.Count > 0)
                         {
-                            var tempNode = veluxNode.Value;
-                            tempNode.nodeParameter = NodeParameter.MP;
-                            tempNode.AdditionalInfo = "Position both curtains";
-                            // tempNode is the object from the gateway list and is changed in
-                            // place, so later entries are clones of it.
-                            tempNode.Index = Nodes.Count;
-                            Nodes.Add(Nodes.Count, tempNode);
-
-                            SytemexNode extraNode = tempNode.Clone();
-                            extraNode.nodeParameter = NodeParameter.OP;
-                            extraNode.AdditionalInfo = "Position upper curtain";
-                            extraNode.Index = Nodes.Count;
-                            Nodes.Add(Nodes.Count, extraNode);
-
-                            extraNode = tempNode.Clone();
-                            extraNode.nodeParameter = NodeParameter.ON;
-                            extraNode.AdditionalInfo = "Position lower curtain";
-                            extraNode.Index = Nodes.Count;
-                            Nodes.Add(Nodes.Count, extraNode);
+                            _groups = groups;
                         }
-                        else
+
+                        // Nodes are renumbered from 0 on every connection, so the dictionary key,
+                        // Index and insertion order always match.
+                        Nodes = new Dictionary<int, SytemexNode>();
+
+                        Status = "Connected";
+                        LastConnection = DateTime.Now.ToFileTime().ToString();
+                        ((XmlElement)my_node).SetAttribute("lastConnection", _lastConnection); 
+                        foreach (var veluxNode in nodes)
                         {
-                            var tempNode = veluxNode.Value;
-                            tempNode.nodeParameter = NodeParameter.MP;
-                            tempNode.AdditionalInfo = "Position";
-                            tempNode.Index = Nodes.Count;
-                            Nodes.Add(Nodes.Count, tempNode);
-
-                            SytemexNode extraNode = tempNode.Clone();
-                            switch (veluxNode.Value.node_type)
+                            // A side-by-side tilt node yields three entries: both curtains, the upper
+                            // and the lower. Example: one such node followed by a plain node gives
+                            // indexes 0, 1, 2 and 3.
+                            if (veluxNode.Value.node_type == NodeTypeWithSubtype.TILT_SIDE_BY_SIDE)
                             {
-                                case NodeTypeWithSubtype.DUALRELAY_WITH_TILT:
-                                    extraNode.nodeParameter = NodeParameter.OP;
-                                    extraNode.AdditionalInfo = "Slats orientation";
-                                    break;
-                                case NodeTypeWithSubtype.OPENING_WINDOW_WITH_TILT:
-                                    extraNode.nodeParameter = NodeParameter.FP5;
-                                    extraNode.AdditionalInfo = "Slats orientation";
-                                    break;
-                                case NodeTypeWithSubtype.VERTICAL_TILT:
-                                    extraNode.nodeParameter = NodeParameter.FP5;
-                                    extraNode.AdditionalInfo = "Slats orientation";
-                                    break;
-                                case NodeTypeWithSubtype.VENETIAN_BLIND_WITH_TILT:
-                                    extraNode.nodeParameter = NodeParameter.FP5;
-                                    extraNode.AdditionalInfo = "Hangers orientation";
-                                    break;
-                                case NodeTypeWithSubtype.OPENING_NOTTILT:
-                                default:
-                                    extraNode.nodeParameter = NodeParameter.MP;
-                                    extraNode.AdditionalInfo = "Position";
-                                    break;
-                            }
+                                var tempNode = veluxNode.Value;
+                                tempNode.nodeParameter = NodeParameter.MP;
+                                tempNode.AdditionalInfo = "Position both curtains";
+                                // tempNode is the object from the gateway list and is changed in
+                                // place, so later entries are clones of it.
+                                tempNode.Index = Nodes.Count;
+                                Nodes.Add(Nodes.Count, tempNode);
 
-                            // An extra entry is added only for types with a second parameter;
-                            // otherwise the clone is dropped and the node takes one index.
-                            if (extraNode.nodeParameter != NodeParameter.MP)
-                            {
+                                SytemexNode extraNode = tempNode.Clone();
+                                extraNode.nodeParameter = NodeParameter.OP;
+                                extraNode.AdditionalInfo = "Position upper curtain";
+                                extraNode.Index = Nodes.Count;
+                                Nodes.Add(Nodes.Count, extraNode);
+
+                                extraNode = tempNode.Clone();
+                                extraNode.nodeParameter = NodeParameter.ON;
+                                extraNode.AdditionalInfo = "Position lower curtain";
                                 extraNode.Index = Nodes.Count;
                                 Nodes.Add(Nodes.Count, extraNode);
                             }
-                        }
-                    }
-                    // Elements keep NodeIndex and GroupIndex, so after renumbering they are
-                    // pointed again at the nodes and groups now under those keys.
-                    riassociateNodesAndGroups();
-                    // Persists the new lists so init can restore them without connecting.
-                    savenodesandgroups();
-                }
-                else
-                {
-                    Status = responseMessage;
-                }
+                            else
+                            {
+                                var tempNode = veluxNode.Value;
+                                tempNode.nodeParameter = NodeParameter.MP;
+                                tempNode.AdditionalInfo = "Position";
+                                tempNode.Index = Nodes.Count;
+                                Nodes.Add(Nodes.Count, tempNode);
 
-                // The connection is closed on success and on failure alike.
-                cyvoDex.stopCommunication();
+                                SytemexNode extraNode = tempNode.Clone();
+                                switch (veluxNode.Value.node_type)
+                                {
+                                    case NodeTypeWithSubtype.DUALRELAY_WITH_TILT:
+                                        extraNode.nodeParameter = NodeParameter.OP;
+                                        extraNode.AdditionalInfo = "Slats orientation";
+                                        break;
+                                    case NodeTypeWithSubtype.OPENING_WINDOW_WITH_TILT:
+                                        extraNode.nodeParameter = NodeParameter.FP5;
+                                        extraNode.AdditionalInfo = "Slats orientation";
+                                        break;
+                                    case NodeTypeWithSubtype.VERTICAL_TILT:
+                                        extraNode.nodeParameter = NodeParameter.FP5;
+                                        extraNode.AdditionalInfo = "Slats orientation";
+                                        break;
+                                    case NodeTypeWithSubtype.VENETIAN_BLIND_WITH_TILT:
+                                        extraNode.nodeParameter = NodeParameter.FP5;
+                                        extraNode.AdditionalInfo = "Hangers orientation";
+                                        break;
+                                    case NodeTypeWithSubtype.OPENING_NOTTILT:
+                                    default:
+                                        extraNode.nodeParameter = NodeParameter.MP;
+                                        extraNode.AdditionalInfo = "Position";
+                                        break;
+                                }
+
+                                // An extra entry is added only for types with a second parameter;
+                                // otherwise the clone is dropped and the node takes one index.
+                                if (extraNode.nodeParameter != NodeParameter.MP)
+                                {
+                                    extraNode.Index = Nodes.Count;
+                                    Nodes.Add(Nodes.Count, extraNode);
+                                }
+                            }
+                        }
+                        // Elements keep NodeIndex and GroupIndex, so after renumbering they are
+                        // pointed again at the nodes and groups now under those keys.
+                        riassociateNodesAndGroups();
+                        // Persists the new lists so init can restore them without connecting.
+                        savenodesandgroups();
+                    }
+                    else
+                    {
+                        Status = responseMessage;
+                    }
+                }
+                finally
+                {
+                    // The connection is closed on success and on failure alike, and also when
+                    // the attempt throws or is aborted by a newer one.
+                    cyvoDex.stopCommunication();
+                }
                 return connectedStatus;
             }
 

@@ -713,6 +713,33 @@ namespace sysComponents.Tests
         }
 
         [Fact]
+        public void Velux_ConnectClickedAgainWhileConnecting_LeavesNoConnectionPollingTheGateway()
+        {
+            using (var gateway = new Klf200GatewayStandIn.GatewayStandIn("127.0.0.1", 0, "velux123"))
+            {
+                var velux = Create<SysGatewayVelux>(new XmlDocument(), 0);
+                velux.ip_address = "127.0.0.1";
+                velux.ip_port = (ushort)gateway.Port;
+                velux.password = "velux123";
+                var connect = typeof(SysGatewayVelux).GetMethod("ExecuteConnection", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                var running = typeof(SysGatewayVelux).GetField("_connectionThreadInstanceToNotUse", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                connect.Invoke(velux, null);
+                var first = (System.Threading.Thread)running.GetValue(velux);
+                // The first attempt is logged in and waiting for the lists when the second click aborts it.
+                Assert.True(System.Threading.SpinWait.SpinUntil(() => { lock (gateway.Received) return gateway.Received.Contains(CyvoDex.Constants.Command.GW_GET_ALL_NODES_INFORMATION_REQ); }, 5000));
+                connect.Invoke(velux, null);
+                first.Join();
+                ((System.Threading.Thread)running.GetValue(velux)).Join();
+                Assert.Equal("Connected", velux.Status);
+
+                lock (gateway.Received) gateway.Received.Clear();
+                System.Threading.Thread.Sleep(2500);
+                // A connection left open would ask the gateway for its state every second.
+                lock (gateway.Received) Assert.Empty(gateway.Received);
+            }
+        }
+
+        [Fact]
         public void Ets_KnxprojConvertedThroughTheAnalyzer_ReloadsFromTheProjectWithItsFunctionsAndGroupTree()
         {
             string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N"));
