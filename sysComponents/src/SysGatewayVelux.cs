@@ -704,10 +704,10 @@ namespace sysComponents
                     element.Value.Node = element.Value.parent.Nodes[element.Value.NodeIndex];
                 }
 
-                // Convert.ToByte throws if GroupIndex is outside 0 to 255, which ends the whole
-                // reassociation loop.
-                byte tmpId = Convert.ToByte(element.Value.GroupIndex);
-                if (element.Value.parent.Groups.ContainsKey(tmpId))
+                // A GroupIndex outside 0 to 255, such as the 999 that init leaves on an element
+                // saved without a group, matches no group and keeps the element's Group.
+                byte tmpId = (byte)element.Value.GroupIndex;
+                if (element.Value.GroupIndex <= byte.MaxValue && element.Value.parent.Groups.ContainsKey(tmpId))
                 {
                     element.Value.Group = element.Value.parent.Groups[tmpId];
                 }

@@ -740,6 +740,29 @@ namespace sysComponents.Tests
         }
 
         [Fact]
+        public void Velux_GroupElementSavedWithoutAGroup_ConnectsAndKeepsItWithoutAGroup()
+        {
+            using (var gateway = new Klf200GatewayStandIn.GatewayStandIn("127.0.0.1", 0, "velux123"))
+            {
+                gateway.Groups.Add(new Klf200GatewayStandIn.GatewayStandIn.Group { Id = 2, Name = "Ground floor", NodeIds = new byte[0] });
+                var doc = new XmlDocument();
+                var velux = Create<SysGatewayVelux>(doc, 0);
+                velux.ip_address = "127.0.0.1";
+                velux.ip_port = (ushort)gateway.Port;
+                velux.password = "velux123";
+                var skylights = new SysGatewayVeluxElement { parent = velux, index = 0, name = "Skylights", elementType = SysGatewayVeluxElementType.Group };
+                Edit(velux, "data", new Dictionary<int, SysGatewayVeluxElement> { { 0, skylights } });
+                velux.generateCommunicationObjPost(velux.my_node, new System.Collections.ArrayList(), new System.Collections.Hashtable());
+                var loaded = Reload(doc, velux);
+
+                var connect = typeof(SysGatewayVelux).GetMethod("tryConnect", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                Assert.True((bool)connect.Invoke(loaded, null));
+                Assert.Equal("Connected", loaded.Status);
+                Assert.Null(loaded.data[0].Group);
+            }
+        }
+
+        [Fact]
         public void Ets_KnxprojConvertedThroughTheAnalyzer_ReloadsFromTheProjectWithItsFunctionsAndGroupTree()
         {
             string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N"));
