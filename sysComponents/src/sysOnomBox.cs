@@ -1381,7 +1381,7 @@ namespace sysComponents
             get { return _T1_probe_modbus_gateway; }
             // The datapoint is removed from the old gateway before the reference is swapped, then
             // recreated on the new one. Setting null removes it without adding it anywhere. The
-            // gateway is not written to the XML or to JSON by this setter.
+            // gateway is written to the XML by its index (-1 for none), not to JSON.
             set
             {
                 // se non è lo stesso
@@ -1396,6 +1396,7 @@ namespace sysComponents
                     // se è lo stesso non devo fare niente
                     _T1_probe_modbus_gateway = value;
                 }
+                ((XmlElement)this.my_node).SetAttribute("T1_probe_modbus_gateway", (value == null ? -1 : value.index).ToString());
             }
         }
 
@@ -1604,6 +1605,7 @@ namespace sysComponents
                     // se è lo stesso non devo fare niente
                     _T2_probe_modbus_gateway = value;
                 }
+                ((XmlElement)this.my_node).SetAttribute("T2_probe_modbus_gateway", (value == null ? -1 : value.index).ToString());
             }
         }
 

@@ -763,6 +763,22 @@ namespace sysComponents.Tests
         }
 
         [Fact]
+        public void OnomBox_ProbeModbusGatewayEditedThroughItsProperties_ReloadsWithIt()
+        {
+            var doc = new XmlDocument();
+            var modbus = Create<SysGatewayModbus>(doc, 2);
+            var onom = Create<SysOnomBox>(doc, 0);
+            Edit(onom, "T1_probe_enable", true);
+            Edit(onom, "T1_probe_bus", SysOnomBox.OnomAvailableBuses.Modbus);
+            Edit(onom, "T1_probe_modbus_gateway", modbus);
+
+            var loaded = Reload(doc, onom);
+            loaded.searchObjByType = (type, sys) => new List<object> { modbus };
+            loaded.updateAfterSystemLoadFinished();
+            Assert.Same(modbus, loaded.T1_probe_modbus_gateway);
+        }
+
+        [Fact]
         public void Ets_KnxprojConvertedThroughTheAnalyzer_ReloadsFromTheProjectWithItsFunctionsAndGroupTree()
         {
             string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N"));
