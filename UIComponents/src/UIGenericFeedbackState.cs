@@ -520,9 +520,9 @@ namespace UIComponents
         }
         public UIGenericFeedbackState Clone()
         {
-            // base.Clone is followed by explicit copies of the fields set below. The extra text,
-            // image and both background colours are shared with the original, not duplicated. Only
-            // the text colour and font get new instances.
+            // base.Clone is followed by explicit copies of the fields set below. The image and both
+            // background colours are shared with the original, not duplicated. The text colour,
+            // extra text and font get new instances.
             UIGenericFeedbackState clone = (UIGenericFeedbackState)base.Clone();
             clone.parent = parent;
             clone._text_color = new MyColor(text_color);
@@ -535,7 +535,13 @@ namespace UIComponents
             clone._bg_visible = bg_visible;
             clone._bg_border_thickness = bg_border_thickness;
 
-            clone._extraText = ExtraText;
+            // The extra text is copied with its translations, on a copy of its XML node, so text
+            // edited on the clone does not reach the original state.
+            if (ExtraText != null)
+            {
+                clone._extraText = new UIExtraText(parent, ExtraText.ExtraTextField, ExtraText.Index, parent.set_qt_obj_property);
+                clone._extraText.TryInitializeTranslations(ExtraText._componentXmlNode.CloneNode(true));
+            }
             clone.normal_command = normal_command;
             clone.hold_command = hold_command;
             // The copied font is built from the original's name, style and file, and it is

@@ -230,6 +230,18 @@ namespace UIComponents.Tests
         }
 
         [Fact]
+        public void FeedbackState_TextEditedOnItsEditorCopy_LeavesTheStatesExtraText()
+        {
+            var doc = new XmlDocument();
+            UIGenericFeedbackState state = Reload(doc, Place<UIGenericFeedback>(doc)).states[0];
+            string before = state.ExtraText.GetExtraText();
+
+            state.Clone().text = "Open";
+
+            Assert.Equal(before, state.ExtraText.GetExtraText());
+        }
+
+        [Fact]
         public void TestConverter_NamesATestBeforeTheGridAsksForTheList()
         {
             var test = new SysTesterTest { name = "Door", index = 0 };
