@@ -1392,11 +1392,11 @@ namespace commComponents
             {
                 return new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
                 {
-                    { "temperature", "temperature_group" },
-                    { "setpoint", "setpoint_group" },
-                    { "setpoint_feedback", "setpoint_fb_group" },
+                    { "temperature", "actual_temp_group" },
+                    { "setpoint_feedback", "setpoint_temp_fb_group" },
+                    { "setpoint", "setpoint_temp_group" },
                     { "hvac_mode", "mode_group" },
-                    { "hvac_status", "mode_fb_group" },
+                    { "hvac_status", "status_group" },
                     { "valve_command", "valve_group" }, 
                     { "valve_state", "valve_fb_group" },
                     { "heating_command", "heating_group" },

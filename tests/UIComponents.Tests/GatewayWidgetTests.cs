@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using commComponents;
@@ -50,6 +51,20 @@ namespace UIComponents.Tests
 
             Edit(comfort, "setpointrange_mintemp_winter", 18);
             Assert.Equal(18, Reload(doc, comfort).setpointrange_mintemp_winter);
+        }
+
+        [Fact]
+        public void Thermostat_ReimportedFromEtsWithItsOwnSetpointAddresses_NeedsNoUpdate()
+        {
+            var comfort = Place<UIComfort>(new XmlDocument());
+            Edit(comfort, "setpoint_temp_group", new KnxWriteGroup("1/1/1"));
+            Edit(comfort, "setpoint_temp_fb_group", new KnxReadGroup(false, "1/1/2"));
+            var import = new ImportableLogicalFunction { Name = comfort.Etichetta, Type = "THERMOSTAT" };
+            import.GroupAddresses["setpoint"] = new List<ImportableGroupAddress> { new ImportableGroupAddress { Address = "1/1/1" } };
+            import.GroupAddresses["setpoint_feedback"] = new List<ImportableGroupAddress> { new ImportableGroupAddress { Address = "1/1/2" } };
+            var project = new ImportEtsUI.ProjectObjectRef { Instance = comfort, TypeName = typeof(UIComfort).FullName };
+
+            Assert.Empty(ImportEtsUI.AnalyzeSyncStatus(new List<ImportableLogicalFunction> { import }, new List<ImportEtsUI.ProjectObjectRef> { project }, "Page", "Function"));
         }
 
         [Fact]
