@@ -23,15 +23,15 @@ namespace commComponents
 
         protected override WebResponse GetWebResponse(WebRequest request)
         {
-            return ValidateResponse((HttpWebResponse)base.GetWebResponse(request));
+            return ValidateResponse(request, (HttpWebResponse)base.GetWebResponse(request));
         }
 
         protected override WebResponse GetWebResponse(WebRequest request, IAsyncResult result)
         {
-            return ValidateResponse((HttpWebResponse)base.GetWebResponse(request, result));
+            return ValidateResponse(request, (HttpWebResponse)base.GetWebResponse(request, result));
         }
 
-        private WebResponse ValidateResponse(HttpWebResponse response)
+        private WebResponse ValidateResponse(WebRequest request, HttpWebResponse response)
         {
             // Check for redirect status codes (300-399)
             if ((int)response.StatusCode >= 300 && (int)response.StatusCode < 400)
@@ -40,9 +40,9 @@ namespace commComponents
                 if (!string.IsNullOrEmpty(location))
                 {
                     Uri redirected;
-                    // Relative Location values are returned unchanged because they cannot carry a
-                    // different scheme.
-                    if (Uri.TryCreate(location, UriKind.Absolute, out redirected))
+                    // A relative Location is taken against the requested address, so it cannot
+                    // carry a different scheme.
+                    if (Uri.TryCreate(response.ResponseUri, location, out redirected))
                     {
                         // With auto-redirect off, ResponseUri is the requested address.
                         Uri original = response.ResponseUri;
@@ -52,6 +52,13 @@ namespace commComponents
                             // headers.
                             throw new WebException("Scheme change blocked: " + original.Scheme + " → " + redirected.Scheme, null, WebExceptionStatus.ProtocolError, response);
                         }
+
+                        // A same-scheme redirect is followed with a new request to its target. Each
+                        // hop lowers the redirect limit by one; past it the setter throws.
+                        response.Close();
+                        HttpWebRequest next = (HttpWebRequest)GetWebRequest(redirected);
+                        next.MaximumAutomaticRedirections = ((HttpWebRequest)request).MaximumAutomaticRedirections - 1;
+                        return GetWebResponse(next);
                     }
                 }
             }
