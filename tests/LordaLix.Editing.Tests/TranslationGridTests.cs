@@ -40,19 +40,32 @@ namespace LordaLix.Editing.Tests
             Assert.Contains("Intestazione", ((UIComponents.UIflashObj)titleObject).my_node.OuterXml);
         }
 
-        [Fact]
-        public void Export_then_import_gives_back_a_translation_holding_the_separator_and_a_line_break()
+        // Opens the translation window from the toolbar on the first page; the window is modal, so the click is queued.
+        private TranslatorForm OpenTranslator()
         {
             session.Select(session.Run(() => session.Tree("proLineTreeView").Nodes[0].Nodes[0].Nodes[0]));
             session.Form.BeginInvoke(new Action(() => session.ClickToolbar("translatorToolStripButton")));
             TranslatorForm window = null;
             EditorSession.WaitFor(() => (window = session.Run(() => Application.OpenForms.OfType<TranslatorForm>().FirstOrDefault())) != null, "the translation window did not open", 30);
+            return window;
+        }
+
+        // Picks the Title object in the window's tree and returns its row; runs on the window's thread.
+        private DataGridViewRow TitleRowShown(TranslatorForm window)
+        {
+            TreeView tree = window.TreeViewMigrate.ClonedTreeViewControl;
+            tree.SelectedNode = tree.Nodes.Find(session.ObjectNode("Title").Name, true)[0];
+            return window.DataGridController.DataGridViewControl.Rows.Cast<DataGridViewRow>().Single(r => (r.Tag as TreeNodeBind)?.TreeNode.Text.EndsWith(" - Title") == true);
+        }
+
+        [Fact]
+        public void Export_then_import_gives_back_a_translation_holding_the_separator_and_a_line_break()
+        {
+            TranslatorForm window = OpenTranslator();
             string file = System.IO.Path.Combine(session.Work, "export.csv");
             session.Run(() =>
             {
-                TreeView tree = window.TreeViewMigrate.ClonedTreeViewControl;
-                tree.SelectedNode = tree.Nodes.Find(session.ObjectNode("Title").Name, true)[0];
-                DataGridViewRow titleRow = window.DataGridController.DataGridViewControl.Rows.Cast<DataGridViewRow>().Single(r => (r.Tag as TreeNodeBind)?.TreeNode.Text.EndsWith(" - Title") == true);
+                DataGridViewRow titleRow = TitleRowShown(window);
                 titleRow.Cells[3].Value = "Uno; \"due\"\nTre";
                 window.DataGridController.TryExport(file, out _);
                 window.DataGridController.TryImport(file, out _);
@@ -65,16 +78,11 @@ namespace LordaLix.Editing.Tests
         [Fact]
         public void Import_skips_a_language_it_cannot_read_and_fills_the_ones_after_it()
         {
-            session.Select(session.Run(() => session.Tree("proLineTreeView").Nodes[0].Nodes[0].Nodes[0]));
-            session.Form.BeginInvoke(new Action(() => session.ClickToolbar("translatorToolStripButton")));
-            TranslatorForm window = null;
-            EditorSession.WaitFor(() => (window = session.Run(() => Application.OpenForms.OfType<TranslatorForm>().FirstOrDefault())) != null, "the translation window did not open", 30);
+            TranslatorForm window = OpenTranslator();
             string file = System.IO.Path.Combine(session.Work, "import.csv");
             string error = session.Run(() =>
             {
-                TreeView tree = window.TreeViewMigrate.ClonedTreeViewControl;
-                tree.SelectedNode = tree.Nodes.Find(session.ObjectNode("Title").Name, true)[0];
-                DataGridViewRow titleRow = window.DataGridController.DataGridViewControl.Rows.Cast<DataGridViewRow>().Single(r => (r.Tag as TreeNodeBind)?.TreeNode.Text.EndsWith(" - Title") == true);
+                DataGridViewRow titleRow = TitleRowShown(window);
                 string type = ((TreeNodeBind)titleRow.Tag).ITranslatableComponent.GetInvariantTypeLabel();
                 // The header's first language is no number: its column is skipped, the Italian one after it is read.
                 System.IO.File.WriteAllText(file, "TYPE;LABEL;xx;16;\n" + type + ";" + titleRow.Cells[1].Value + ";-;Didascalia;\n");
