@@ -42,15 +42,15 @@ namespace CustomFontDialog
 
 
         /// <summary>
-        /// Builds one entry per family. Any exception ends the scan, and the families gathered so
-        /// far are still returned.
+        /// Builds one entry per family. A file that throws, e.g. one that is no font, is skipped and
+        /// the scan goes on.
         /// </summary>
         public static List<CustomFontFamily> GetFontInstances()
         {
             List<CustomFontFamily> installed_fonts = new List<CustomFontFamily>();
-            try
+            foreach (var f_path in AllFontsPath)
             {
-                foreach (var f_path in AllFontsPath)
+                try
                 {
                     // Each file is loaded into its own collection, so Families holds only that
                     // file's families.
@@ -108,10 +108,10 @@ namespace CustomFontDialog
 
 
                 }
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine(ex.Message);
+                catch (Exception ex)
+                {
+                    Console.WriteLine(ex.Message);
+                }
             }
 
             return installed_fonts;

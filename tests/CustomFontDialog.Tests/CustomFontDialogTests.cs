@@ -83,6 +83,26 @@ public class CustomFontDialogTests
     }
 
     [Fact]
+    public void GetFontInstances_SkipsAFileThatIsNoFont_AndReadsTheFontsAfterIt()
+    {
+        // A text file named like a font, read before a real font in the folder below it.
+        string fonts = Environment.GetFolderPath(Environment.SpecialFolder.Fonts);
+        string folder = Path.Combine(fonts, "bad-first");
+        bool made = !Directory.Exists(fonts);
+        Directory.CreateDirectory(Path.Combine(folder, "good"));
+        File.WriteAllText(Path.Combine(folder, "bad.ttf"), "not a font");
+        File.Copy(FontFile, Path.Combine(folder, "good", Path.GetFileName(FontFile)));
+        try
+        {
+            Assert.Contains(CustomFontHelper.GetFontInstances(), f => f.Family.Name == "DejaVu Sans");
+        }
+        finally
+        {
+            Directory.Delete(made ? fonts : folder, true);
+        }
+    }
+
+    [Fact]
     public void FontForm_OkWithoutSelection_LeavesNoSelectedFont()
     {
         using (CustomFontForm form = new CustomFontForm(new List<CustomFontFamily>()))
