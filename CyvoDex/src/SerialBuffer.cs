@@ -334,8 +334,8 @@ namespace CyvoDex
         }
 
         /// <summary>
-        /// Consumes lenght bytes, advancing the read pointer by lenght even when start is non-zero,
-        /// so the first start bytes are also skipped. Returns null if the lock is not taken.
+        /// Returns the lenght bytes after the first start bytes and consumes both, advancing the read
+        /// pointer by start + lenght. Returns null if the lock is not taken.
         /// </summary>
         public byte[ ] BytesFromBuffer( int start, int lenght )
         {
@@ -354,8 +354,8 @@ namespace CyvoDex
                         {
                             app[ i ] = buffer[ ( pos_to_read + start + i ) % capacity ];
                         }
-                        pos_to_read = ( pos_to_read + lenght ) % capacity;
-                        n_bytes -= lenght;
+                        pos_to_read = ( pos_to_read + start + lenght ) % capacity;
+                        n_bytes -= start + lenght;
                     }
                 }
                 catch( Exception )
@@ -376,7 +376,7 @@ namespace CyvoDex
         public void BytesFromBufferToArray( byte[ ] dest, int dest_start, int start, int lenght )
         {
             // Unlike BytesFromBuffer, this one refuses a request longer than the bytes held.
-            if( lenght <= n_bytes )
+            if( start + lenght <= n_bytes )
             {
                 bool lock_taken = Monitor.TryEnter( buffer.SyncRoot, 300 );
                 try
@@ -387,8 +387,8 @@ namespace CyvoDex
                         {
                             dest[ i + dest_start ] = buffer[ ( pos_to_read + start + i ) % capacity ];
                         }
-                        pos_to_read = ( pos_to_read + lenght ) % capacity;
-                        n_bytes -= lenght;
+                        pos_to_read = ( pos_to_read + start + lenght ) % capacity;
+                        n_bytes -= start + lenght;
                     }
                 }
                 catch( Exception )

@@ -35,6 +35,16 @@ namespace CyvoDex.Tests
         }
 
         [Fact]
+        public void ReadFromAnOffsetConsumesTheBytesItReturned()
+        {
+            var buffer = new SerialBuffer(16);
+            buffer.Add(new byte[] { 1, 2, 3, 4, 5, 6 }, 6);
+
+            Assert.Equal(new byte[] { 3, 4 }, buffer.BytesFromBuffer(2, 2));
+            Assert.Equal(new byte[] { 5, 6 }, buffer.BytesFromBuffer());
+        }
+
+        [Fact]
         public void SceneListReplyKeepsEveryScene()
         {
             // header 4 bytes | count | (ID, 64-byte name) per scene | remaining
