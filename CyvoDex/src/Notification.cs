@@ -153,13 +153,11 @@ namespace CyvoDex
         }
     }
 
-    /// <summary>
-    /// Type is never assigned here, so it keeps the enum's default value.
-    /// </summary>
     public class GetNodeCommandExecutiondFinished : Notification
     {
         public GetNodeCommandExecutiondFinished(UInt16 SessionID)
         {
+            Type = NotificationType.GetNodeCommandExecutiondFinished;
             this.SessionID = SessionID;
         }
 

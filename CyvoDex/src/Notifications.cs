@@ -17,6 +17,7 @@ namespace CyvoDex
         ProtocolVersion,
         Version,
         ExceptionNotification,
-        ConnectionIssue
+        ConnectionIssue,
+        GetNodeCommandExecutiondFinished
     }
 }

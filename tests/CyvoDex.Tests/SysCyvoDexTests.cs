@@ -45,6 +45,12 @@ namespace CyvoDex.Tests
         }
 
         [Fact]
+        public void NodeCommandFinishedNotificationNamesItsOwnType()
+        {
+            Assert.Equal(NotificationType.GetNodeCommandExecutiondFinished, new GetNodeCommandExecutiondFinished(7).Type);
+        }
+
+        [Fact]
         public void SceneListReplyKeepsEveryScene()
         {
             // header 4 bytes | count | (ID, 64-byte name) per scene | remaining
