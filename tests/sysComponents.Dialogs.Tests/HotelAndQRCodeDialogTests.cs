@@ -142,6 +142,26 @@ namespace sysComponents.Dialogs.Tests
             ((UITypeEditor)property.GetEditor(typeof(UITypeEditor))).EditValue(new GridContext(gateway, property), null, gateway.nodes);
             Assert.Equal(new[] { "Controller" }, listed);
         }
+
+        [Fact]
+        public void RoutingTable_SavedIntoAFolderThatDoesNotExist_TellsTheDialogNoImageWasWritten()
+        {
+            var flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
+            using (var table = new ZWave.ZWaveRoutingTable())
+            using (var shown = new Bitmap(table.Width, table.Height))
+            {
+                // The table shows its three starting nodes once read, as the dialog paints it.
+                typeof(ZWave.ZWaveRoutingTable).GetMethod("setUpdatingFinished", flags).Invoke(table, null);
+                table.DrawToBitmap(shown, table.ClientRectangle);
+                var save = typeof(ZWave.ZWaveRoutingTable).GetMethod("SaveAsImage", flags);
+                Assert.Equal(false, save.Invoke(table, new object[] { System.IO.Path.Combine(folder, "routing.jpg") }));
+                System.IO.Directory.CreateDirectory(folder);
+                Assert.Equal(true, save.Invoke(table, new object[] { System.IO.Path.Combine(folder, "routing.jpg") }));
+                Assert.True(System.IO.File.Exists(System.IO.Path.Combine(folder, "routing.jpg")));
+            }
+            System.IO.Directory.Delete(folder, true);
+        }
     }
 
     public class GroupManagerDialogTests

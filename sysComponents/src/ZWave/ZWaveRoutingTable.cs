@@ -182,12 +182,12 @@ namespace sysComponents.ZWave
         /// <summary>
         /// Renders the same matrix to a bitmap without any scroll offset. A fixed 50 x 20 "Device"
         /// size gives row_size 24, device_table_width 56 and device_table_top 2. With three nodes
-        /// and a column_size of 20, the image is 116 x 98.
+        /// and a column_size of 20, the image is 116 x 98. Returns false when no file was written.
         /// </summary>
-        internal void SaveAsImage(string file)
+        internal bool SaveAsImage(string file)
         {
             // While updating, there is no routing_table to draw.
-            if (updating) return;
+            if (updating) return false;
             SolidBrush solidBlackBrush = new SolidBrush(Color.Black);
             SolidBrush solidRedBrush = new SolidBrush(Color.Red);
             SolidBrush solidGreenBrush = new SolidBrush(Color.FromArgb(0, 153, 0));
@@ -196,6 +196,7 @@ namespace sysComponents.ZWave
             SolidBrush solidOrangeBrush = new SolidBrush(Color.FromArgb(255, 128, 0));
             SolidBrush solidGrayBrush = new SolidBrush(Color.LightGray);
             Font DefaultFont = new Font(this.Font.FontFamily, 10, FontStyle.Regular);
+            bool saved = false;
 
             try
             {
@@ -205,8 +206,8 @@ namespace sysComponents.ZWave
                 int device_table_width = (int)Math.Round(Math.Max(DeviceTextMeasure.Width + 6, 20));
                 int device_table_top = (int)Math.Round(row_size - 2 - DeviceTextMeasure.Height);
                 // Sizes come from routing_values_width and column_size as filled by an earlier
-                // paint. If the cache is null, this throws before the measuring branch below and
-                // no file is written.
+                // paint. If the cache is null, this throws before the measuring branch below, no
+                // file is written and false is returned.
                 int columns = routing_values_width.Count;
                 int width = device_table_width + column_size * columns;
                 // Using columns + 1 rows leaves room for the header row.
@@ -278,6 +279,7 @@ namespace sysComponents.ZWave
                 }
 
                 image.Save(file, ImageFormat.Png);
+                saved = true;
             }
             catch { }
 
@@ -288,6 +290,7 @@ namespace sysComponents.ZWave
             solidOrangeBrush.Dispose();
             solidGrayBrush.Dispose();
             solidGreenBrush3.Dispose();
+            return saved;
         }
 
         internal void setUpdating()

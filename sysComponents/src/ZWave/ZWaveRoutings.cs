@@ -123,7 +123,8 @@ namespace sysComponents.ZWave
 
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                zWaveRoutingTable1.SaveAsImage(saveFileDialog1.FileName);
+                if (!zWaveRoutingTable1.SaveAsImage(saveFileDialog1.FileName))
+                    MessageBox.Show(this, "Routing table could not be saved to " + saveFileDialog1.FileName, "Routing Table", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
     }
