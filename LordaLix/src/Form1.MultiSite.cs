@@ -512,6 +512,7 @@ namespace LordaLix
 			string siteCfgServer = Path.Combine(sourcePath, "cfg_server.xml");
 			foreach (object element in results)
 			{
+				Exception failure = null;
 				try
 				{
 					// Every imported element reads the site configuration and points the current
@@ -580,16 +581,20 @@ namespace LordaLix
 						liveItem.MembershipProject = liveItem.ItemDirectoryInfo.FullName;
 					}
 				}
-				catch
+				catch (Exception ex)
 				{
+					failure = ex;
 				}
 				// The local project configuration and directory must be restored before
 				// PasteMainEntryPoint, otherwise the paste would write into the site folder with
-				// the site configuration. This runs after each element, whether or not the import
-				// above threw.
+				// the site configuration. They are restored after each element, whether or not the
+				// import above threw; an element that failed is reported and not pasted.
 				_primaryFlashCfgFile = tempFlashCfg;
 				RuntimeCurrentLoadedProjectInfo.CurrentLoadedProjectDirectory = currProj;
-				PasteMainEntryPoint(false, false);
+				if (failure != null)
+					MessageBox.Show(this, failure.Message);
+				else
+					PasteMainEntryPoint(false, false);
 				// Live items are cleared after every paste so that the next element starts from an
 				// empty clipboard and is not pasted twice.
 				_clipboardManager.ClipboardLiveItems.Clear();

@@ -67,6 +67,31 @@ namespace LordaLix.Projects.Tests
         }
 
         [Fact]
+        public void A_multisite_lamp_without_its_index_is_reported_and_the_copied_objects_are_not_pasted()
+        {
+            TreeNode page = PageWithTwoObjects("Site");
+            Select(page.Nodes[0]);
+            _main.Call("copyUImenuItem_Click", null, EventArgs.Empty);
+            // The lamp taken from the site has lost its index attribute: its conversion fails.
+            TreeNode added = _main.AddTo(page, t => t == typeof(UILampada));
+            UILampada lamp = (UILampada)_main.On(() => added.Tag);
+            _main.On(() => lamp.my_node.Attributes.RemoveNamedItem("index"));
+            System.Xml.XmlDocument node = new System.Xml.XmlDocument();
+            node.LoadXml("<Site project_name=\"Broken\" res_index=\"90\" />");
+            sysComponents.ElrivexMultiSite site = new sysComponents.ElrivexMultiSite();
+            site.init(node.DocumentElement);
+            using (Ionic.Zip.ZipFile zip = new Ionic.Zip.ZipFile())
+            {
+                zip.AddEntry("cfg_server.xml", "<Site><Functions /></Site>");
+                zip.Save(site.project_path);
+            }
+            Select(page);
+            _main.Later(_main.Form, () => MainWindow.Handler(_main.Form, "ImportObjects").Invoke(_main.Form, new object[] { site, new System.Collections.Generic.List<object> { lamp } }));
+            _main.Answer("OK");
+            Assert.Equal(3, _main.On(() => page.Nodes.Count));
+        }
+
+        [Fact]
         public void Undo_takes_back_an_added_object_and_redo_adds_it_again()
         {
             TreeNode page = PageWithTwoObjects("Undo");
