@@ -253,13 +253,15 @@ namespace LordaLix
                 if(result == DialogResult.Yes)
                 {
                     // If the deleted project is the open one, the main title reverts to the
-                    // application name. The folder is removed recursively and exceptions are not
-                    // caught here.
+                    // application name and its folder and name are cleared, as at start. The
+                    // folder is removed recursively and exceptions are not caught here.
                     if (Form1.currentDir != null)
                     {
                         if (Form1.currentDir == projects[listBox1.SelectedItem].ToString())
                         {
                             this.mainForm.Text = Form1.applName;
+                            Form1.currentDir = "";
+                            Form1.currentCfg = "";
                         }
                     }
                     Directory.Delete(projects[listBox1.SelectedItem].ToString(),true);
